@@ -1,0 +1,201 @@
+using WelveTor.Properties;
+using System;
+using System.Windows.Forms;
+
+namespace RadioControl
+{
+	public partial class InputOutputForm : Form
+	{
+		private void OnHueSliderScroll(object sender, ScrollEventArgs e)
+		{
+			string reply = DeviceCommands.WriteId(balanceSlider.Value);
+			// Maps the slider value onto 0 to 100 by taking 255 as full scale: 128 gives 50.196,
+			// which rounds to 50, and 255 gives 100. Convert.ToInt32 rounds halves to the even
+			// number.
+			int num = Convert.ToInt32((double)balanceSlider.Value / 255.0 * 100.0);
+			toolTip.SetToolTip(balanceSlider, num.ToString() + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128110));
+			bool speechEnable = Settings.Default.SpeechEnable;
+			if (speechEnable)
+			{
+				// Any announcement still playing is stopped first, so fast scrolling speaks only
+				// the latest level instead of queueing every step.
+				SpeechService.StopSpeaking();
+				SpeechService.Speak(num.ToString() + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128113));
+			}
+		}
+
+		private void OnRedSliderScroll(object sender, ScrollEventArgs e)
+		{
+			string reply = DeviceCommands.WriteCounter(redSlider.Value);
+			int num = Convert.ToInt32((double)redSlider.Value / 255.0 * 100.0);
+			toolTip.SetToolTip(redSlider, num.ToString() + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128110));
+			bool speechEnable = Settings.Default.SpeechEnable;
+			if (speechEnable)
+			{
+				SpeechService.StopSpeaking();
+				SpeechService.Speak(num.ToString() + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128113));
+			}
+		}
+
+		private void OnBlueSliderScroll(object sender, ScrollEventArgs e)
+		{
+			DeviceCommands.WritePageSetting(blueSlider.Value);
+			int num = Convert.ToInt32((double)blueSlider.Value / 255.0 * 100.0);
+			toolTip.SetToolTip(blueSlider, num.ToString() + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128110));
+			bool speechEnable = Settings.Default.SpeechEnable;
+			if (speechEnable)
+			{
+				SpeechService.StopSpeaking();
+				SpeechService.Speak(num.ToString() + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128113));
+			}
+		}
+
+		private void OnLanguageChanged(object sender, EventArgs e)
+		{
+			// While isLoaded is set, this change only clears the flag and is neither sent nor
+			// spoken, so exactly one change after the flag is set is skipped.
+			bool isLoaded = this.isLoaded;
+			if (!isLoaded)
+			{
+				string reply = DeviceCommands.SetMode4(languageCombo.SelectedItem.ToString());
+				bool speechEnable = Settings.Default.SpeechEnable;
+				if (speechEnable)
+				{
+					SpeechService.StopSpeaking();
+					SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128242) + languageCombo.Text);
+				}
+			}
+			// Cleared on every call, so any later selection change is sent to the radio.
+			this.isLoaded = false;
+		}
+
+		private void OnVoiceChanged(object sender, EventArgs e)
+		{
+			bool isLoaded = this.isLoaded;
+			if (!isLoaded)
+			{
+				string reply = DeviceCommands.WriteEnterpriseState(stepCombo.SelectedItem.ToString());
+				bool speechEnable = Settings.Default.SpeechEnable;
+				if (speechEnable)
+				{
+					SpeechService.StopSpeaking();
+					SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128297) + stepCombo.Text);
+				}
+			}
+			this.isLoaded = false;
+		}
+
+		private void OnThemeChanged(object sender, EventArgs e)
+		{
+			bool isLoaded = this.isLoaded;
+			if (!isLoaded)
+			{
+				string reply = DeviceCommands.WriteOemState(channelCombo.SelectedItem.ToString());
+				bool speechEnable = Settings.Default.SpeechEnable;
+				if (speechEnable)
+				{
+					SpeechService.StopSpeaking();
+					SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128332) + channelCombo.Text);
+				}
+			}
+			this.isLoaded = false;
+		}
+
+		private void OnGenderChanged(object sender, EventArgs e)
+		{
+			bool isLoaded = this.isLoaded;
+			if (!isLoaded)
+			{
+				string reply = DeviceCommands.SetPageMode(dimmerCombo.SelectedItem.ToString());
+				bool speechEnable = Settings.Default.SpeechEnable;
+				if (speechEnable)
+				{
+					SpeechService.StopSpeaking();
+					SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128379) + dimmerCombo.Text);
+				}
+			}
+			this.isLoaded = false;
+		}
+
+		private void OnAgeChanged(object sender, EventArgs e)
+		{
+			bool isLoaded = this.isLoaded;
+			if (!isLoaded)
+			{
+				string reply = DeviceCommands.WriteKioskState(ageCombo.SelectedItem.ToString());
+				bool speechEnable = Settings.Default.SpeechEnable;
+				if (speechEnable)
+				{
+					SpeechService.StopSpeaking();
+					SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128379) + ageCombo.Text);
+				}
+			}
+			this.isLoaded = false;
+		}
+
+		private void OnFormKeyDown(object sender, KeyEventArgs e)
+		{
+			// Ctrl+S runs the same path as clicking the save button.
+			bool flag = e.Control && e.KeyCode == Keys.S;
+			if (flag)
+			{
+				saveButton.PerformClick();
+			}
+		}
+
+		private void OnProfileChanged(object sender, EventArgs e)
+		{
+			// Unlike the text-based lists, this handler never clears isLoaded, so sends stay
+			// skipped until something else clears it.
+			bool isLoaded = this.isLoaded;
+			if (!isLoaded)
+			{
+				// The index is sent as at least two digits: index 3 gives "03", index 12 stays
+				// "12". With no selection, -1 gives "-1".
+				string value = filterCombo.SelectedIndex.ToString().PadLeft(2, '0');
+				DeviceCommands.WriteStatus(value);
+			}
+		}
+
+		private void OnRateChanged(object sender, EventArgs e)
+		{
+			bool isLoaded = this.isLoaded;
+			if (!isLoaded)
+			{
+				string value = powerCombo.SelectedIndex.ToString().PadLeft(2, '0');
+				DeviceCommands.WriteSecondaryStatus(value);
+			}
+		}
+
+		private void OnVolumeChanged(object sender, EventArgs e)
+		{
+			bool isLoaded = this.isLoaded;
+			if (!isLoaded)
+			{
+				string value = modeCombo.SelectedIndex.ToString().PadLeft(2, '0');
+				string reply = DeviceCommands.WriteTertiaryStatus(value);
+			}
+		}
+
+		private void OnPitchChanged(object sender, EventArgs e)
+		{
+			bool isLoaded = this.isLoaded;
+			if (!isLoaded)
+			{
+				string value = firstVoiceCombo.SelectedIndex.ToString().PadLeft(2, '0');
+				string reply = DeviceCommands.WriteMode3(value);
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			// components is null when the designer created no components that need disposing.
+			bool flag = disposing && this.components != null;
+			if (flag)
+			{
+				this.components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
+}

@@ -1,0 +1,399 @@
+using System;
+using System.Windows.Forms;
+
+namespace RadioControl
+{
+    public partial class MainForm4 : Form, IDocumentModel
+    {
+        private void ToggleButtonAState(object sender, EventArgs e)
+        {
+            // The tuner toggles only outside modes 20791 and 38262. In those two modes a click
+            // leaves both the colour and the radio unchanged.
+            if (currentMode != StringTable.Get(20791) && currentMode != StringTable.Get(38262))
+            {
+                // The button's ForeColor doubles as the on/off state, so the colour must be set in
+                // step with each command sent. 18632 is sent when turning on and 18625 when
+                // turning off.
+                if (TunerPrimaryButton.ForeColor == inactiveColor)
+                {
+                    TunerPrimaryButton.ForeColor = activeColor;
+                    TunerPrimaryButton.FlatStyle = FlatStyle.Standard;
+                    string kindOnResult = DeviceCommands.SetKind(StringTable.Get(18632));
+                }
+                else
+                {
+                    TunerPrimaryButton.ForeColor = inactiveColor;
+                    TunerPrimaryButton.FlatStyle = FlatStyle.Popup;
+                    string kindOffResult = DeviceCommands.SetKind(StringTable.Get(18625));
+                }
+            }
+        }
+
+        private void ApplyAlternateButtonStyle(object sender, EventArgs e)
+        {
+            if (currentMode != StringTable.Get(20791))
+            {
+                // The alternate style is applied only while TunerPrimaryButton is active. The
+                // command is sent only in that case too, and ToggleButton is never reset here.
+                if (TunerPrimaryButton.ForeColor == activeColor)
+                {
+                    ToggleButton.ForeColor = activeColor;
+                    ToggleButton.FlatStyle = FlatStyle.Standard;
+                    string kindResult = DeviceCommands.SetKind(StringTable.Get(48837));
+                }
+            }
+        }
+
+        private void ToggleButtonBState(object sender, EventArgs e)
+        {
+            if (currentMode != StringTable.Get(42260) || currentMode != StringTable.Get(38262))
+            {
+                if (IpButton.ForeColor == inactiveColor)
+                {
+                    IpButton.ForeColor = activeColor;
+                    IpButton.FlatStyle = FlatStyle.Standard;
+                    string levelOnResult = DeviceCommands.SetLevel(StringTable.Get(18632));
+                }
+                else
+                {
+                    IpButton.ForeColor = inactiveColor;
+                    IpButton.FlatStyle = FlatStyle.Popup;
+                    string levelOffResult = DeviceCommands.SetLevel(StringTable.Get(18625));
+                }
+            }
+        }
+        private void SelectVfoAFromModes(object sender, EventArgs e)
+        {
+            if (currentMode != StringTable.Get(20791))
+            {
+                // For the listed modes no SetBinaryOption is sent. Only activeVFO and the button
+                // styles change, after a CheckConnection call.
+                if (!(currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393) || currentMode == StringTable.Get(38024) || currentMode == StringTable.Get(42260) || currentMode == StringTable.Get(38262)))
+                {
+                    activeVFO = StringTable.Get(21223);
+                    string optionResult = DeviceCommands.SetBinaryOption(StringTable.Get(21223));
+                    connectButton.ForeColor = inactiveColor;
+                    connectButton.FlatStyle = FlatStyle.Popup;
+                    vfoBButton.ForeColor = activeColor;
+                    vfoBButton.FlatStyle = FlatStyle.Standard;
+                }
+                else
+                {
+                    activeVFO = StringTable.Get(21223);
+                    string connectionResult = DeviceCommands.CheckConnection();
+                    vfoBButton.ForeColor = activeColor;
+                    vfoBButton.FlatStyle = FlatStyle.Standard;
+                    connectButton.ForeColor = inactiveColor;
+                    connectButton.FlatStyle = FlatStyle.Popup;
+                }
+            }
+            else
+            {
+                string connectionResult = DeviceCommands.CheckConnection();
+                connectButton.ForeColor = inactiveColor;
+                connectButton.FlatStyle = FlatStyle.Popup;
+                vfoBButton.ForeColor = activeColor;
+                vfoBButton.FlatStyle = FlatStyle.Standard;
+            }
+        }
+        private void SelectVfoBFromModes(object sender, EventArgs e)
+        {
+            if (currentMode != StringTable.Get(20791))
+            {
+                // This branch sends the VFO selection only for modes outside both mode lists.
+                // Modes 38262 and 42260 are caught by the next branch, and the remaining listed
+                // modes reach the third branch.
+                if (!(currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393) || currentMode == StringTable.Get(38024) || currentMode == StringTable.Get(42260)) && currentMode != StringTable.Get(38262))
+                {
+                    activeVFO = StringTable.Get(21226);
+                    string optionResult = DeviceCommands.SetBinaryOption(StringTable.Get(21226));
+                    connectButton.ForeColor = activeColor;
+                    connectButton.FlatStyle = FlatStyle.Standard;
+                    vfoBButton.ForeColor = inactiveColor;
+                    vfoBButton.FlatStyle = FlatStyle.Popup;
+                }
+                else if (currentMode == StringTable.Get(38262) || currentMode == StringTable.Get(42260))
+                {
+                    activeVFO = StringTable.Get(21226);
+                    string optionResult = DeviceCommands.SetBinaryOption(StringTable.Get(21226));
+                    connectButton.ForeColor = activeColor;
+                    connectButton.FlatStyle = FlatStyle.Standard;
+                    vfoBButton.ForeColor = inactiveColor;
+                    vfoBButton.FlatStyle = FlatStyle.Popup;
+                }
+                else if (connectButton.ForeColor != activeColor)
+                {
+                    activeVFO = StringTable.Get(21223);
+                    string probeResult = DeviceCommands.ReadProbeStatus();
+                    connectButton.ForeColor = activeColor;
+                    connectButton.FlatStyle = FlatStyle.Standard;
+                    vfoBButton.ForeColor = inactiveColor;
+                    vfoBButton.FlatStyle = FlatStyle.Popup;
+                }
+            }
+            else if (!isAltMode)
+            {
+                string linkResult = DeviceCommands.VerifyLinkStatus();
+                connectButton.ForeColor = activeColor;
+                connectButton.FlatStyle = FlatStyle.Standard;
+                vfoBButton.ForeColor = inactiveColor;
+                vfoBButton.FlatStyle = FlatStyle.Popup;
+            }
+        }
+
+        private void RefreshVfoLabelFromMode(object sender, EventArgs e)
+        {
+            // For these four modes the handler deliberately sends nothing. Otherwise the polarity
+            // sent is the opposite of dualWatchButton's current highlight: an active button sends
+            // 18625 and an inactive one sends 18632.
+            if (currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393) || currentMode == StringTable.Get(38262) || currentMode == StringTable.Get(42260))
+            {
+            }
+            else if (dualWatchButton.ForeColor == activeColor)
+            {
+                string polarityResult = DeviceCommands.SetPolarityOption(StringTable.Get(18625));
+            }
+            else
+            {
+                DeviceCommands.SetPolarityOption(StringTable.Get(18632));
+            }
+        }
+        private void SwapVfoButtonStyles(object sender, EventArgs e)
+        {
+            if (currentMode != StringTable.Get(20791))
+            {
+                string probeResult = DeviceCommands.ReadProbeStatus();
+                // ReadProbeStatus runs for every mode except 20791, but the two buttons swap
+                // styles only for 38378 and 38393. In other modes the styles stay as they are.
+                if (currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393))
+                {
+                    if (vfoBButton.ForeColor == activeColor)
+                    {
+                        vfoBButton.ForeColor = inactiveColor;
+                        vfoBButton.FlatStyle = FlatStyle.Popup;
+                        connectButton.ForeColor = activeColor;
+                        connectButton.FlatStyle = FlatStyle.Standard;
+                    }
+                    else
+                    {
+                        vfoBButton.ForeColor = activeColor;
+                        vfoBButton.FlatStyle = FlatStyle.Standard;
+                        connectButton.ForeColor = inactiveColor;
+                        connectButton.FlatStyle = FlatStyle.Popup;
+                    }
+                }
+            }
+            else
+            {
+                string probeResult = DeviceCommands.ReadProbeStatus();
+                isAltMode = false;
+            }
+        }
+
+        private void LogCurrentStatus(object sender, EventArgs e)
+        {
+            string statusCode = DeviceCommands.ReadStatusCode();
+            // The status code is read once for every mode, and read a second time for all modes
+            // except 42260.
+            if (currentMode != StringTable.Get(42260))
+            {
+                string repeatedStatusCode = DeviceCommands.ReadStatusCode();
+            }
+        }
+
+        private void ToggleStatusButton(object sender, EventArgs e)
+        {
+            // splitButton2's colour holds the toggle state. The inactive colour switches it on
+            // with 18632, and any other colour switches it off with 18625.
+            if (splitButton2.ForeColor == inactiveColor)
+            {
+                splitButton2.ForeColor = activeColor;
+                splitButton2.FlatStyle = FlatStyle.Standard;
+                DeviceCommands.WriteResultType(StringTable.Get(18632));
+            }
+            else
+            {
+                splitButton2.ForeColor = inactiveColor;
+                splitButton2.FlatStyle = FlatStyle.Popup;
+                string resultTypeResult = DeviceCommands.WriteResultType(StringTable.Get(18625));
+            }
+        }
+
+        /// <summary>
+        /// Each step selector sets tuningStep and highlights exactly one of the three step buttons,
+        /// so the highlight always shows the active step.
+        /// </summary>
+        private void SelectModeOne(object sender, EventArgs e)
+        {
+            // Mode one uses a step of 1. Modes two and three use DigitCount and HundredStep, which
+            // are defined elsewhere in the class.
+            tuningStep = 1;
+            buttonAutoRun.ForeColor = activeColor;
+            buttonAutoRun.FlatStyle = FlatStyle.Standard;
+            modeTwoButton.ForeColor = inactiveColor;
+            modeTwoButton.FlatStyle = FlatStyle.Popup;
+            modeThreeButton.ForeColor = inactiveColor;
+            modeThreeButton.FlatStyle = FlatStyle.Popup;
+        }
+
+        private void SelectModeTwo(object sender, EventArgs e)
+        {
+            tuningStep = DigitCount;
+            buttonAutoRun.ForeColor = inactiveColor;
+            buttonAutoRun.FlatStyle = FlatStyle.Popup;
+            modeTwoButton.ForeColor = activeColor;
+            modeTwoButton.FlatStyle = FlatStyle.Standard;
+            modeThreeButton.ForeColor = inactiveColor;
+            modeThreeButton.FlatStyle = FlatStyle.Popup;
+        }
+
+
+        private void SelectModeThree(object sender, EventArgs e)
+        {
+            tuningStep = HundredStep;
+            modeThreeButton.ForeColor = activeColor;
+            modeThreeButton.FlatStyle = FlatStyle.Standard;
+            modeTwoButton.ForeColor = inactiveColor;
+            modeTwoButton.FlatStyle = FlatStyle.Popup;
+            buttonAutoRun.ForeColor = inactiveColor;
+            buttonAutoRun.FlatStyle = FlatStyle.Popup;
+        }
+
+        private void OnSpareButtonOneClick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnSpareButtonTwoClick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnSaveOptionCheckedChanged(object sender, EventArgs e)
+        {
+            // The checkbox state maps directly to the command: checked sends 18632 and unchecked
+            // sends 18625. The same pairing is used by the other option checkboxes.
+            if (noiseReductionCheckBox.Checked)
+            {
+                string powerOnResult = DeviceCommands.SetPowerState(StringTable.Get(18632));
+            }
+            else
+            {
+                string powerOffResult = DeviceCommands.SetPowerState(StringTable.Get(18625));
+            }
+        }
+
+        private void OnLogOptionCheckedChanged(object sender, EventArgs e)
+        {
+            if (logOptionCheckBox.Checked)
+            {
+                DeviceCommands.SetLedState(StringTable.Get(18632));
+            }
+            else
+            {
+                string ledOffResult = DeviceCommands.SetLedState(StringTable.Get(18625));
+            }
+        }
+
+        private void OnSpareButtonThreeClick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnSpareButtonFourClick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnDebugOptionCheckedChanged(object sender, EventArgs e)
+        {
+            if (MonitorCheckBox.Checked)
+            {
+                DeviceCommands.WritePowerState(StringTable.Get(18632));
+            }
+            else
+            {
+                string powerStateOffResult = DeviceCommands.WritePowerState(StringTable.Get(18625));
+            }
+        }
+
+        private void OnComboSelectionChanged(object sender, EventArgs e)
+        {
+            // The value sent is CompressionSlider's current Value, not the combo selection. That
+            // value is passed as-is with no range check here.
+            string offsetResult = DeviceCommands.WriteOffset(CompressionSlider.Value);
+        }
+
+        private void OnSpareButtonFiveClick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnSpareButtonSixClick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnSpareButtonSevenClick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnSpareButtonEightClick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnSpareButtonNineClick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnFormLoad3(object sender, EventArgs e)
+        {
+            // Styles are reset before usbButton is highlighted, so only that button stays marked
+            // active after load.
+            ResetButtonStyles();
+            usbButton.ForeColor = activeColor;
+            usbButton.FlatStyle = FlatStyle.Standard;
+            // Both branches apply the same USB setting. One path goes through WriteSettings with
+            // the VFO named explicitly, and the other path, for StringTable.Get(20791), goes
+            // through WriteMode, which takes no VFO argument.
+            if (currentMode != StringTable.Get(20791))
+            {
+                if (activeVFO == StringTable.Get(21223))
+                {
+                    // A filter that is still null falls back to StringTable.Get(37679) and is
+                    // stored, so later loads reuse that value. A filter that is already set is
+                    // never overwritten here.
+                    if (vfoA_USB_Filter == null)
+                    {
+                        vfoA_USB_Filter = StringTable.Get(37679);
+                    }
+                    string settingsAResult = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7439), StringTable.Get(21362), vfoA_USB_Filter);
+                }
+                else
+                {
+                    // This is the same fallback as VFO A, but it fills vfoB_USB_Filter
+                    // independently, so one VFO can keep its own filter while the other gets the
+                    // default.
+                    if (vfoB_USB_Filter == null)
+                    {
+                        vfoB_USB_Filter = StringTable.Get(37679);
+                    }
+                    string settingsBResult = DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
+                }
+            }
+            else
+            {
+                if (activeVFO == StringTable.Get(21223))
+                {
+                    if (vfoA_USB_Filter == null)
+                    {
+                        vfoA_USB_Filter = StringTable.Get(37679);
+                    }
+                    string modeAResult = DeviceCommands.WriteMode(StringTable.Get(7439), vfoA_USB_Filter);
+                }
+                else
+                {
+                    if (vfoB_USB_Filter == null)
+                    {
+                        vfoB_USB_Filter = StringTable.Get(37679);
+                    }
+                    string modeBResult = DeviceCommands.WriteMode(StringTable.Get(7439), vfoB_USB_Filter);
+                }
+            }
+        }
+    }
+}

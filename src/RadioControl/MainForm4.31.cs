@@ -1,0 +1,707 @@
+namespace RadioControl
+{
+    public partial class MainForm4 : System.Windows.Forms.Form, IDocumentModel
+    {
+        /// <summary>
+        /// Adds step units of the digit under the selection (bandIndex) to the frequency shown in
+        /// FrequencyBox, sends the result to the radio and redraws the dotted text. The caret
+        /// position only means a digit weight together with the text length, because the dots shift
+        /// every position as the number grows.
+        /// </summary>
+        private void ApplyStep(int step)
+        {
+            #region Variable Declarations
+            // The box holds the frequency in dotted groups of three; the separator is removed
+            // before parsing, so the digits alone form the value.
+            string e = FrequencyBox.Text;
+            string m = e.Replace(StringTable.GetString(18390), "");
+            double ag = System.Convert.ToDouble(m);
+            string ar;
+            #endregion
+
+            // Each text length has its own map from caret position to digit weight. Positions that
+            // hold a separator have no case, so a caret resting on one leaves the value unchanged.
+            switch (FrequencyBox.TextLength)
+            {
+                // Nine characters are seven digits and two separators. For example, with the caret
+                // at index 0 of "1.234.567", step 1 adds 1000000 and gives 2234567.
+                case 9:
+                    switch (bandIndex)
+                    {
+                        case 0:
+                            ag += step * 1000000;
+                            break;
+                        case 2:
+                            ag += step * 100000;
+                            break;
+                        case 3:
+                            ag += step * 10000;
+                            break;
+                        case 4:
+                            ag += step * 1000;
+                            break;
+                        case 6:
+                            // HundredStep and DigitCount are used as the weights of the hundreds
+                            // and tens digit in every length; their values are not shown here.
+                            ag += step * HundredStep;
+                            break;
+                        case 7:
+                            ag += step * DigitCount;
+                            break;
+                        case 8:
+                            ag += step;
+                            break;
+                    }
+                    break;
+                case 10:
+                    switch (bandIndex)
+                    {
+                        case 0:
+                            ag += step * 10000000;
+                            break;
+                        case 1:
+                            ag += step * 1000000;
+                            break;
+                        case 3:
+                            ag += step * 100000;
+                            break;
+                        case 4:
+                            ag += step * 10000;
+                            break;
+                        case 5:
+                            ag += step * 1000;
+                            break;
+                        case 7:
+                            ag += step * HundredStep;
+                            break;
+                        case 8:
+                            ag += step * DigitCount;
+                            break;
+                        case 9:
+                            ag += step;
+                            break;
+                    }
+                    break;
+                case 11:
+                    switch (bandIndex)
+                    {
+                        case 0:
+                            ag += step * 100000000;
+                            break;
+                        case 1:
+                            ag += step * 10000000;
+                            break;
+                        case 2:
+                            ag += step * 1000000;
+                            break;
+                        case 4:
+                            ag += step * 100000;
+                            break;
+                        case 5:
+                            ag += step * 10000;
+                            break;
+                        case 6:
+                            ag += step * 1000;
+                            break;
+                        case 8:
+                            ag += step * HundredStep;
+                            break;
+                        case 9:
+                            ag += step * DigitCount;
+                            break;
+                        case 10:
+                            ag += step;
+                            break;
+                    }
+                    break;
+                case 12:
+                    switch (bandIndex)
+                    {
+                        case 1:
+                            ag += step * 100000000;
+                            break;
+                        case 2:
+                            ag += step * 10000000;
+                            break;
+                        case 3:
+                            ag += step * 1000000;
+                            break;
+                        case 5:
+                            ag += step * 100000;
+                            break;
+                        case 6:
+                            ag += step * 10000;
+                            break;
+                        case 7:
+                            ag += step * 1000;
+                            break;
+                        case 9:
+                            ag += step * HundredStep;
+                            break;
+                        case 10:
+                            ag += step * DigitCount;
+                            break;
+                        case 11:
+                            ag += step;
+                            break;
+                    }
+                    break;
+                case 13:
+                    switch (bandIndex)
+                    {
+                        case 1:
+                            ag += step * 1000000000;
+                            break;
+                        case 2:
+                            ag += step * 100000000;
+                            break;
+                        case 3:
+                            ag += step * 10000000;
+                            break;
+                        case 4:
+                            ag += step * 1000000;
+                            break;
+                        case 6:
+                            ag += step * 100000;
+                            break;
+                        case 7:
+                            ag += step * 10000;
+                            break;
+                        case 8:
+                            ag += step * 1000;
+                            break;
+                        case 10:
+                            ag += step * HundredStep;
+                            break;
+                        case 11:
+                            ag += step * DigitCount;
+                            break;
+                        case 12:
+                            ag += step;
+                            break;
+                    }
+                    break;
+                case 14:
+                    switch (bandIndex)
+                    {
+                        case 0:
+                            // The L suffix keeps this product in long arithmetic. Without it the
+                            // constant does not fit in int and the multiplication has a different
+                            // type and range.
+                            ag += step * 10000000000L;
+                            break;
+                        case 1:
+                            ag += step * 1000000000;
+                            break;
+                        case 2:
+                            ag += step * 100000000;
+                            break;
+                        case 3:
+                            // In the fourteen-character layout, positions 2 and 3, 6 and 7, and 9
+                            // and 10 map to the same weight. This table differs from the evenly
+                            // spaced pattern used for the other lengths.
+                            ag += step * 100000000;
+                            break;
+                        case 4:
+                            ag += step * 10000000;
+                            break;
+                        case 5:
+                            ag += step * 1000000;
+                            break;
+                        case 6:
+                            ag += step * 100000;
+                            break;
+                        case 7:
+                            ag += step * 100000;
+                            break;
+                        case 8:
+                            ag += step * 10000;
+                            break;
+                        case 9:
+                            ag += step * 1000;
+                            break;
+                        case 10:
+                            ag += step * 1000;
+                            break;
+                        case 11:
+                            ag += step * HundredStep;
+                            break;
+                        case 12:
+                            ag += step * DigitCount;
+                            break;
+                        case 13:
+                            ag += step;
+                            break;
+                    }
+                    break;
+                case 15:
+                    switch (bandIndex)
+                    {
+                        case 0:
+                            // Fifteen characters hold twelve digits, the most the range check
+                            // below allows.
+                            ag += step * 100000000000L;
+                            break;
+                        case 1:
+                            ag += step * 10000000000L;
+                            break;
+                        case 2:
+                            ag += step * 1000000000;
+                            break;
+                        case 4:
+                            ag += step * 100000000;
+                            break;
+                        case 5:
+                            ag += step * 10000000;
+                            break;
+                        case 6:
+                            ag += step * 1000000;
+                            break;
+                        case 8:
+                            ag += step * 100000;
+                            break;
+                        case 9:
+                            ag += step * 10000;
+                            break;
+                        case 10:
+                            ag += step * 1000;
+                            break;
+                        case 12:
+                            ag += step * HundredStep;
+                            break;
+                        case 13:
+                            ag += step * DigitCount;
+                            break;
+                        case 14:
+                            ag += step;
+                            break;
+                    }
+                    break;
+            }
+
+
+
+            // Only results above zero and at most twelve digits are sent or shown. Anything else,
+            // including a step that goes below zero, leaves the display and the radio unchanged.
+            if ((ag > 0) && (ag <= 999999999999))
+            {
+                // Converting to Int64 drops any fraction, so ar is a plain digit string, and its
+                // length chooses the layout below.
+                ar = System.Convert.ToString(System.Convert.ToInt64(ag));
+                // One mode string picks a different write path. In that mode the split case writes
+                // the counter value and the plain case writes the setting. In every other mode
+                // both cases write the counter value.
+                if (currentMode != StringTable.GetString(20791))
+                {
+                    if (splitEnabled == true)
+                    {
+                        // Outside the low to high band limits, a split write is skipped. The
+                        // display is still updated below, so the box can show a frequency the
+                        // radio did not receive.
+                        if ((ag >= lowFrequencyHz) && (ag <= highFrequencyHz))
+                        {
+                            #region Variable Declarations
+                            // With split on, the radio receives the shown frequency minus
+                            // splitOffset. For example, 14250000 with an offset of 5000 sends
+                            // 14245000.
+                            double av = System.Convert.ToDouble(ar) - splitOffset;
+                            string bh = DeviceCommands.WriteCounterValue(System.Convert.ToString(av));
+                            #endregion
+                        }
+                    }
+                    else
+                    {
+                        string bi = DeviceCommands.WriteCounterValue(ar);
+                    }
+                }
+                else
+                {
+                    if (splitEnabled == true)
+                    {
+                        #region Variable Declarations
+                        double ax = System.Convert.ToDouble(ar) - splitOffset;
+                        string bl = DeviceCommands.WriteCounterValue(System.Convert.ToString(ax));
+                        #endregion
+                    }
+                    else
+                    {
+                        string bm = DeviceCommands.WriteSetting(ar);
+                    }
+                }
+                // Lengths below six digits fit no case and leave the old text in place, so what is
+                // shown can differ from what was sent.
+                switch (ar.Length)
+                {
+                    case 6:
+                        // Six digits get a prefix string before the first group, which keeps the
+                        // text length in step with the layouts the table above expects.
+                        FrequencyBox.Text = StringTable.GetString(48407) + ar.Substring(0, 3) + StringTable.GetString(18390) + ar.Substring(3, 3);
+                        break;
+                    case 7:
+                        FrequencyBox.Text = ar.Substring(0, 1) + StringTable.GetString(18390) + ar.Substring(1, 3) + StringTable.GetString(18390) + ar.Substring(4, 3);
+                        break;
+                    case 8:
+                        FrequencyBox.Text = ar.Substring(0, 2) + StringTable.GetString(18390) + ar.Substring(2, 3) + StringTable.GetString(18390) + ar.Substring(5, 3);
+                        break;
+                    case 9:
+                        FrequencyBox.Text = ar.Substring(0, 3) + StringTable.GetString(18390) + ar.Substring(3, 3) + StringTable.GetString(18390) + ar.Substring(6, 3);
+                        break;
+                    case 10:
+                        FrequencyBox.Text = ar.Substring(0, 1) + StringTable.GetString(18390) + ar.Substring(1, 3) + StringTable.GetString(18390) + ar.Substring(4, 3) + StringTable.GetString(18390) + ar.Substring(7, 3);
+                        break;
+                    case 11:
+                        FrequencyBox.Text = ar.Substring(0, 2) + StringTable.GetString(18390) + ar.Substring(2, 3) + StringTable.GetString(18390) + ar.Substring(5, 3) + StringTable.GetString(18390) + ar.Substring(8, 3);
+                        break;
+                    case 12:
+                        FrequencyBox.Text = ar.Substring(0, 3) + StringTable.GetString(18390) + ar.Substring(3, 3) + StringTable.GetString(18390) + ar.Substring(6, 3) + StringTable.GetString(18390) + ar.Substring(9, 3);
+                        break;
+                }
+                // The selection is put back on the same index. If the number gained or lost a
+                // digit, that index now points at a different digit.
+                FrequencyBox.SelectionStart = bandIndex;
+                FrequencyBox.SelectionLength = 1;
+            }
+        }
+
+
+
+        /// <summary>
+        /// A mouse click starts editing. The selection is then widened to one character and moved
+        /// off a separator and off the end of the text, so that a digit is selected.
+        /// </summary>
+        private void HandleMouseDown(object sender, System.Windows.Forms.MouseEventArgs args)
+        {
+            isEditing = true;
+            caretIndex = frequencyBox.SelectionStart;
+            frequencyBox.SelectionLength = 1;
+            if (frequencyBox.SelectedText == StringTable.GetString(18390))
+            {
+                frequencyBox.SelectionStart = caretIndex + 1;
+                caretIndex += 1;
+            }
+            if (frequencyBox.TextLength == frequencyBox.SelectionStart)
+            {
+                // Clicking past the last character selects the last digit instead.
+                frequencyBox.SelectionStart = caretIndex - 1;
+                frequencyBox.SelectionLength = 1;
+            }
+
+            // The accept and cancel buttons show while editing is in progress.
+            buttonsHidden = false;
+            acceptButton.Visible = true;
+            cancelButton.Visible = true;
+        }
+        /// <summary>
+        /// Arrow keys move between digits, skipping separators. Up and down step the frequency.
+        /// Digit, plus and minus keys compute a new value for the digit under the caret.
+        /// </summary>
+        private void HandleKeyDown(object sender, System.Windows.Forms.KeyEventArgs args)
+        {
+            #region Variable Declarations
+            bool e = false;
+
+            #endregion
+            // Any exception, for example from a caret on an empty box or a non-digit character, is
+            // swallowed, so a bad keystroke does nothing.
+            try
+            {
+                caretIndex = frequencyBox.SelectionStart;
+                // A caret sitting after the last character is moved back onto the last one.
+                if (caretIndex > frequencyBox.Text.Length - 1)
+                {
+                    caretIndex -= 1;
+                }
+                if (frequencyBox.Text.Substring(caretIndex, 1) == StringTable.GetString(18390))
+                {
+                    caretIndex += 1;
+                }
+                #region Variable Declarations
+                string m = frequencyBox.Text;
+                // Before the switch, ag holds the digit currently under the caret.
+                int ag = System.Convert.ToInt32(frequencyBox.Text.Substring(caretIndex, 1));
+
+                #endregion
+                switch (args.KeyCode)
+                {
+                    case System.Windows.Forms.Keys.Down:
+                        args.Handled = true;
+                        StepFrequency(-1);
+                        // Setting e marks that the frequency was already changed, so the
+                        // digit-rewrite block below is skipped.
+                        e = true;
+                        frequencyBox.SelectionStart = caretIndex;
+                        frequencyBox.SelectionLength = 1;
+                        break;
+                    case System.Windows.Forms.Keys.Up:
+                        args.Handled = true;
+                        StepFrequency(1);
+                        e = true;
+                        frequencyBox.SelectionStart = caretIndex;
+                        frequencyBox.SelectionLength = 1;
+                        break;
+                    case System.Windows.Forms.Keys.Left:
+                        args.Handled = true;
+                        // At index 0 the Left key does nothing, and at the last index the Right
+                        // key does nothing. Both return early, so they never reach the rewrite
+                        // block.
+                        if (caretIndex != 0)
+                        {
+                            caretIndex -= 1;
+                            if (frequencyBox.Text.Substring(caretIndex, 1) == StringTable.GetString(18390))
+                            {
+                                caretIndex -= 1;
+                            }
+                            frequencyBox.SelectionStart = caretIndex;
+                            frequencyBox.SelectionLength = 1;
+                        }
+                        return;
+                    case System.Windows.Forms.Keys.Right:
+                        args.Handled = true;
+                        if (caretIndex != frequencyBox.Text.Length - 1)
+                        {
+                            caretIndex += 1;
+                            if (frequencyBox.Text.Substring(caretIndex, 1) == StringTable.GetString(18390))
+                            {
+                                caretIndex += 1;
+                            }
+                            frequencyBox.SelectionStart = caretIndex;
+                            frequencyBox.SelectionLength = 1;
+                        }
+                        return;
+                    case System.Windows.Forms.Keys.D1:
+                        ag = 1;
+                        break;
+                    case System.Windows.Forms.Keys.D2:
+                        ag = 2;
+                        break;
+                    case System.Windows.Forms.Keys.D3:
+                        ag = 3;
+                        break;
+                    case System.Windows.Forms.Keys.D4:
+                        ag = 4;
+                        break;
+                    case System.Windows.Forms.Keys.D5:
+                        ag = 5;
+                        break;
+                    case System.Windows.Forms.Keys.D6:
+                        ag = 6;
+                        break;
+                    case System.Windows.Forms.Keys.D7:
+                        ag = 7;
+                        break;
+                    case System.Windows.Forms.Keys.D8:
+                        ag = 8;
+                        break;
+                    case System.Windows.Forms.Keys.D9:
+                        ag = 9;
+                        break;
+                    case System.Windows.Forms.Keys.D0:
+                        ag = 0;
+                        break;
+                    // Plus and minus wrap the single digit around, so 9 goes to 0 and 0 goes to 9,
+                    // with no carry. The wrap for plus compares against DigitCount.
+                    case System.Windows.Forms.Keys.Add:
+                        ag += 1;
+                        if (ag == DigitCount)
+                        {
+                            ag = 0;
+                        }
+                        break;
+                    case System.Windows.Forms.Keys.Subtract:
+                        if (ag == 0)
+                        {
+                            ag = 9;
+                        }
+                        else
+                        {
+                            ag -= 1;
+                        }
+                        break;
+                    case System.Windows.Forms.Keys.NumPad0:
+                        ag = 0;
+                        break;
+                    case System.Windows.Forms.Keys.NumPad1:
+                        ag = 1;
+                        break;
+                    case System.Windows.Forms.Keys.NumPad2:
+                        ag = 2;
+                        break;
+                    case System.Windows.Forms.Keys.NumPad3:
+                        ag = 3;
+                        break;
+                    case System.Windows.Forms.Keys.NumPad4:
+                        ag = 4;
+                        break;
+                    case System.Windows.Forms.Keys.NumPad5:
+                        ag = 5;
+                        break;
+                    case System.Windows.Forms.Keys.NumPad6:
+                        ag = 6;
+                        break;
+                    case System.Windows.Forms.Keys.NumPad7:
+                        ag = 7;
+                        break;
+                    case System.Windows.Forms.Keys.NumPad8:
+                        ag = 8;
+                        break;
+                    case System.Windows.Forms.Keys.NumPad9:
+                        ag = 9;
+                        break;
+
+
+
+
+                    // These keys are listed so that they leave the digit unchanged.
+                    case System.Windows.Forms.Keys.Select:
+                        break;
+                    case System.Windows.Forms.Keys.Print:
+                        break;
+                    case System.Windows.Forms.Keys.Execute:
+                        break;
+                    case System.Windows.Forms.Keys.Snapshot:
+                        break;
+                    case System.Windows.Forms.Keys.Insert:
+                        break;
+                    case System.Windows.Forms.Keys.Delete:
+                        break;
+                    case System.Windows.Forms.Keys.Help:
+                        break;
+                    case System.Windows.Forms.Keys.Multiply:
+                        break;
+                    case System.Windows.Forms.Keys.Separator:
+                        break;
+
+
+                }
+                #region Variable Declarations
+                string ar;
+                string @as;
+                string at;
+
+                #endregion
+                if (e == false)
+                {
+                    ar = frequencyBox.Text;
+                    // This builds the text with the new digit and strips the separators. The
+                    // result is not written back to the box or sent to the radio here.
+                    @as = ar.Substring(0, caretIndex) + ag.ToString() + ar.Substring(caretIndex + 1, ar.Length - caretIndex - 1);
+                    at = @as.Replace(StringTable.GetString(18390), "");
+                    frequencyBox.SelectionStart = caretIndex;
+                    frequencyBox.SelectionLength = 1;
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+        }
+        private void HandleBoxWheel(object sender, System.Windows.Forms.MouseEventArgs args)
+        {
+            // The wheel only tunes after a click has started editing, so scrolling over the box at
+            // other times does nothing.
+            if (isEditing == false)
+            {
+                return;
+            }
+            #region Variable Declarations
+
+            // The wheel delta is scaled by the system scroll-line setting. With a standard notch
+            // of 120 and 3 lines, this gives 120*3/360 = 1 step per notch. Integer division turns
+            // smaller deltas into 0.
+            int e = args.Delta * System.Windows.Forms.SystemInformation.MouseWheelScrollLines / 360;
+
+            #endregion
+            caretIndex = frequencyBox.SelectionStart;
+            frequencyBox.SelectionLength = 1;
+            if (frequencyBox.SelectedText == StringTable.GetString(18390))
+            {
+                frequencyBox.SelectionStart = caretIndex + 1;
+                caretIndex += 1;
+            }
+            if (frequencyBox.TextLength == frequencyBox.SelectionStart)
+            {
+                frequencyBox.SelectionStart = caretIndex - 1;
+                frequencyBox.SelectionLength = 1;
+            }
+            StepFrequency(e);
+            frequencyBox.SelectionStart = caretIndex;
+            frequencyBox.SelectionLength = 1;
+        }
+        private void HandleAdjustWheel(object sender, System.Windows.Forms.MouseEventArgs args)
+        {
+            // The offset only responds to the wheel while one of the step buttons shows the active
+            // colour.
+            if ((StepDownButton.ForeColor == activeColor) || (StepUpButton.ForeColor == activeColor))
+            {
+                #region Variable Declarations
+                double m = System.Convert.ToDouble(adjustBox.Text);
+                // The right side is computed in integers before it becomes a double, so fractional
+                // notches are lost, the same as in the tuning wheel.
+                double ag = args.Delta * System.Windows.Forms.SystemInformation.MouseWheelScrollLines / 360;
+
+                #endregion
+                LastSelectionStart = adjustBox.SelectionStart;
+                adjustBox.SelectionLength = 1;
+                if (adjustBox.SelectedText == StringTable.GetString(18390))
+                {
+                    adjustBox.SelectionStart = LastSelectionStart + 1;
+                    LastSelectionStart += 1;
+                }
+                else if (adjustBox.SelectionStart == 0)
+                {
+                    adjustBox.SelectionStart = 1;
+                    LastSelectionStart = 1;
+                }
+                if (adjustBox.TextLength == adjustBox.SelectionStart)
+                {
+                    adjustBox.SelectionStart = LastSelectionStart - 1;
+                    adjustBox.SelectionLength = 1;
+                }
+                // The selected index sets the step size. Index 1 is the units digit, index 3 is
+                // tenths, index 4 is hundredths, and any other index is thousandths.
+                if (LastSelectionStart == 1)
+                {
+                    m += (ag * 1);
+                }
+                else if (LastSelectionStart == 3)
+                {
+                    m += (ag * 0.1);
+                }
+                else if (LastSelectionStart == 4)
+                {
+                    m += (ag * 0.01);
+                }
+                else
+                {
+                    m += (ag * 0.001);
+                }
+
+                // The value is clamped to plus or minus 9.999, so after scaling by 1000 it stays
+                // within four digits.
+                if (m > 9.999)
+                {
+                    m = 9.999;
+                }
+                else if (m < -9.999)
+                {
+                    m = -9.999;
+                }
+                // Positive values get a prefix string, and negative values are padded to five
+                // characters. This keeps the sign in index 0 and the digits at the fixed indices
+                // the step table above depends on.
+                if (m >= 0)
+                {
+                    adjustBox.Text = StringTable.GetString(50534) + m.ToString(StringTable.GetString(51079));
+                }
+                else
+                {
+                    adjustBox.Text = m.ToString(StringTable.GetString(51079)).PadLeft(5, '0');
+                }
+                // The radio receives the offset in thousandths. For example, 1.25 is sent as
+                // "1250". Floating-point scaling can add stray fractional digits to that string.
+                DeviceCommands.WriteTag(System.Convert.ToString(m * 1000));
+                adjustBox.SelectionStart = LastSelectionStart;
+                adjustBox.SelectionLength = 1;
+            }
+        }
+    }
+}

@@ -1,0 +1,422 @@
+using System;
+using System.Windows.Forms;
+
+namespace RadioControl;
+
+public partial class MainForm4 : Form, IDocumentModel
+{
+	private void OnPowerTrackScroll(object sender, ScrollEventArgs e)
+	{
+		// In split mode the per-band limits are skipped entirely; the slider is capped only by
+		// rfLevel.
+		if (splitEnabled)
+		{
+			if (rfPowerSlider.Value > rfLevel)
+			{
+				DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+			}
+			else
+			{
+				DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+			}
+		}
+		else
+		{
+			// Limits are reloaded only when the settings flag is set, and the flag is cleared
+			// afterwards so the reload happens once per change rather than on every scroll event.
+			if (WelveTor.Properties.Settings.Default.PowerLimitsChanged)
+			{
+				LoadPowerLimits();
+				WelveTor.Properties.Settings.Default.PowerLimitsChanged = false;
+			}
+			// Each band branch sends the slider value, clamped to that band's limit. A band
+			// matching none of the entries falls through and sends the slider value unclamped.
+			string ah = bnBand;
+			if (ah == StringTable.GetString(48281))
+			{
+				if (rfPowerSlider.Value > powerLimit1)
+				{
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit1));
+				}
+				else
+				{
+					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				}
+			}
+			else if (ah == StringTable.GetString(48290))
+			{
+				if (rfPowerSlider.Value > powerLimit2)
+				{
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit2));
+				}
+				else
+				{
+					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				}
+			}
+			else if (ah == StringTable.GetString(48299))
+			{
+				if (rfPowerSlider.Value > powerLimit3)
+				{
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit3));
+				}
+				else
+				{
+					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				}
+			}
+			else if (ah == StringTable.GetString(48308))
+			{
+				if (rfPowerSlider.Value > powerLimit4)
+				{
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit4));
+				}
+				else
+				{
+					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				}
+			}
+			else if (ah == StringTable.GetString(48317))
+			{
+				if (rfPowerSlider.Value > powerLimit30Level)
+				{
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit30Level));
+				}
+				else
+				{
+					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				}
+			}
+			else if (ah == StringTable.GetString(48326))
+			{
+				// This branch compares rfPower rather than rfPowerSlider.Value, so the cap here
+				// depends on that field and not on the slider position.
+				if (rfPower > powerLimit20Level)
+				{
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit20Level));
+				}
+				else
+				{
+					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				}
+			}
+			else if (ah == StringTable.GetString(48335))
+			{
+				if (rfPowerSlider.Value > powerLimit17Level)
+				{
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit17Level));
+				}
+				else
+				{
+					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				}
+			}
+			else if (ah == StringTable.GetString(48344))
+			{
+				if (rfPowerSlider.Value > powerLimit15Level)
+				{
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit15Level));
+				}
+				else
+				{
+					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				}
+			}
+			else if (ah == StringTable.GetString(48353))
+			{
+				if (rfPowerSlider.Value > powerLimit12Level)
+				{
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit12Level));
+				}
+				else
+				{
+					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				}
+			}
+			else if (ah == StringTable.GetString(48362))
+			{
+				if (rfPowerSlider.Value > powerLimit10)
+				{
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit10));
+				}
+				else
+				{
+					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				}
+			}
+			else if (ah == StringTable.GetString(48371))
+			{
+				if (rfPowerSlider.Value > powerLimit11)
+				{
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit11));
+				}
+				else
+				{
+					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				}
+			}
+			else if (ah == StringTable.GetString(48222))
+			{
+				if (rfPowerSlider.Value > powerLimit12)
+				{
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit12));
+				}
+				else
+				{
+					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				}
+			}
+			else
+			{
+				DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+			}
+		}
+		// The tooltip scale depends on mode: these four modes map 0..255 to 0..200, the rest to
+		// 0..HundredStep. With integer division, a slider value of 128 shows 100 on the 200 scale.
+		if (currentMode == StringTable.GetString(38039) || currentMode == StringTable.GetString(38054) || currentMode == StringTable.GetString(38069) || currentMode == StringTable.GetString(44164))
+		{
+			// Multiplication happens before division so integer truncation only drops the final
+			// fraction; 255 always maps exactly to 200.
+			int num = rfPowerSlider.Value * 200 / 255;
+			sliderToolTip.SetToolTip(rfPowerSlider, Convert.ToString(num));
+		}
+		else
+		{
+			int num = rfPowerSlider.Value * HundredStep / 255;
+			sliderToolTip.SetToolTip(rfPowerSlider, Convert.ToString(num));
+		}
+	}
+
+	private void OnModeTrackScroll(object sender, ScrollEventArgs e)
+	{
+		// The same slider feeds two different commands depending on Mode, but the tooltip scaling
+		// below is the same for both.
+		if (Mode == StringTable.GetString(7230) || Mode == StringTable.GetString(11235))
+		{
+			DeviceCommands.WriteCount(modeLevelSlider.Value);
+		}
+		else
+		{
+			DeviceCommands.WriteLevel2(modeLevelSlider.Value);
+		}
+		int num = modeLevelSlider.Value * HundredStep / 255;
+		sliderToolTip.SetToolTip(modeLevelSlider, Convert.ToString(num));
+	}
+
+	private void OnVolumeTrackScroll(object sender, ScrollEventArgs e)
+	{
+		DeviceCommands.WriteLevelLocked(MonitorSlider.Value);
+		int num = MonitorSlider.Value * HundredStep / 255;
+		sliderToolTip.SetToolTip(MonitorSlider, Convert.ToString(num));
+	}
+
+	private void OnSquelchTrackScroll(object sender, ScrollEventArgs e)
+	{
+		DeviceCommands.WriteOffset(CompressionSlider.Value);
+		// Scaled by DigitCount rather than HundredStep, so this tooltip's range differs from the
+		// other level sliders.
+		int num = CompressionSlider.Value * DigitCount / 255;
+		sliderToolTip.SetToolTip(CompressionSlider, Convert.ToString(num));
+	}
+
+	private void OnBassTrackScroll(object sender, ScrollEventArgs e)
+	{
+		DeviceCommands.WriteThreshold(VoxGainSlider.Value);
+		int num = VoxGainSlider.Value * HundredStep / 255;
+		sliderToolTip.SetToolTip(VoxGainSlider, Convert.ToString(num));
+	}
+
+	private void OnTrebleTrackScroll(object sender, ScrollEventArgs e)
+	{
+		DeviceCommands.WriteGain(antivoxGainSlider.Value);
+		int num = antivoxGainSlider.Value * HundredStep / 255;
+		sliderToolTip.SetToolTip(antivoxGainSlider, Convert.ToString(num));
+	}
+
+	private void OnGainTrackScroll(object sender, ScrollEventArgs e)
+	{
+		DeviceCommands.WriteModeCode(voxDelaySlider.Value);
+		// The tooltip shows the raw value divided by ten, e.g. 25 shows 2.5.
+		double num = (double)voxDelaySlider.Value / 10.0;
+		sliderToolTip.SetToolTip(voxDelaySlider, Convert.ToString(num));
+	}
+
+	private void OnBrightnessTrackScroll(object sender, ScrollEventArgs e)
+	{
+		DeviceCommands.ReadSegmentB(pitchSlider.Value);
+		// The tooltip maps 0..255 onto 300..900; for example, 128 gives 128*600/255 = 301, plus
+		// 300, which is 601.
+		int num = pitchSlider.Value * 600 / 255 + 300;
+		sliderToolTip.SetToolTip(pitchSlider, Convert.ToString(num));
+	}
+
+	private void OnFilterTrackScroll(object sender, ScrollEventArgs e)
+	{
+		DeviceCommands.ReadSegmentA(speedSlider.Value);
+	}
+
+	private void OnContrastTrackScroll(object sender, ScrollEventArgs e)
+	{
+		DeviceCommands.ProbeLevel(innerShiftSlider.Value);
+	}
+
+	private void OnDisplayTrackScroll(object sender, ScrollEventArgs e)
+	{
+		DeviceCommands.WriteLevel(displaySlider.Value);
+	}
+
+	private void OnStepUpTrackScroll(object sender, ScrollEventArgs e)
+	{
+		// Outside that one mode a single command is sent. In that mode the profile key depends on
+		// bnBand, and any other band sends nothing while the tooltip still updates.
+		if (currentMode != StringTable.GetString(20791))
+		{
+			DeviceCommands.SetFanSpeed(NoiseBlankerDepthSlider.Value);
+		}
+		else if (bnBand == StringTable.GetString(46656))
+		{
+			DeviceCommands.WriteProfileValue(StringTable.GetString(18448), NoiseBlankerDepthSlider.Value);
+		}
+		else if (bnBand == StringTable.GetString(46789))
+		{
+			DeviceCommands.WriteProfileValue(StringTable.GetString(46798), NoiseBlankerDepthSlider.Value);
+		}
+		else if (bnBand == StringTable.GetString(46803))
+		{
+			DeviceCommands.WriteProfileValue(StringTable.GetString(46812), NoiseBlankerDepthSlider.Value);
+		}
+		// The tooltip is shown one-based, so a raw value of 0 displays as 1.
+		int num = NoiseBlankerDepthSlider.Value + 1;
+		sliderToolTip.SetToolTip(NoiseBlankerDepthSlider, Convert.ToString(num));
+	}
+
+	private void OnLevelTrackScroll(object sender, ScrollEventArgs e)
+	{
+		// This uses the same mode and band dispatch as the depth slider above, but writes through
+		// WriteDeviceValue instead of WriteProfileValue.
+		if (currentMode != StringTable.GetString(20791))
+		{
+			DeviceCommands.SetVoltage(NoiseBlankerWidthSlider.Value);
+		}
+		else if (bnBand == StringTable.GetString(46656))
+		{
+			DeviceCommands.WriteDeviceValue(StringTable.GetString(18448), NoiseBlankerWidthSlider.Value);
+		}
+		else if (bnBand == StringTable.GetString(46789))
+		{
+			DeviceCommands.WriteDeviceValue(StringTable.GetString(46798), NoiseBlankerWidthSlider.Value);
+		}
+		else if (bnBand == StringTable.GetString(46803))
+		{
+			DeviceCommands.WriteDeviceValue(StringTable.GetString(46812), NoiseBlankerWidthSlider.Value);
+		}
+		// The tooltip maps 0..255 onto 1..100; for example, 255 gives 99 + 1, which is 100.
+		int num = NoiseBlankerWidthSlider.Value * 99 / 255 + 1;
+		sliderToolTip.SetToolTip(NoiseBlankerWidthSlider, Convert.ToString(num));
+	}
+
+	private void OnChannelTrackScroll(object sender, ScrollEventArgs e)
+	{
+		DeviceCommands.SetTemperatureLimit(Convert.ToInt32(NoiseBlankerSlider.Value));
+		int num = NoiseBlankerSlider.Value * HundredStep / 255;
+		sliderToolTip.SetToolTip(NoiseBlankerSlider, Convert.ToString(num));
+	}
+
+	private void OnNoiseTrackScroll(object sender, ScrollEventArgs e)
+	{
+		// Nothing is sent in that mode, and this handler never sets a tooltip.
+		if (currentMode != StringTable.GetString(20791))
+		{
+			DeviceCommands.ApplyCode(noiseSlider.Value);
+		}
+	}
+
+	private void OnMicTrackScroll(object sender, ScrollEventArgs e)
+	{
+		DeviceCommands.SetCounterValue(NoiseReductionSlider.Value);
+		// The tooltip maps 0..255 onto 0..15; for example, 128 gives 7.
+		int num = NoiseReductionSlider.Value * 15 / 255;
+		sliderToolTip.SetToolTip(NoiseReductionSlider, Convert.ToString(num));
+	}
+
+	private void OnAgcTrackScroll(object sender, ScrollEventArgs e)
+	{
+		DeviceCommands.ProbeDevice(manualNotchLevelSlider.Value);
+	}
+
+	private void OnTuneTrackScroll(object sender, ScrollEventArgs e)
+	{
+		// The position is not sent in either of these two modes.
+		if (currentMode != StringTable.GetString(44223) && currentMode != StringTable.GetString(38024))
+		{
+			DeviceCommands.ProbeChannel(apfPositionSlider.Value);
+		}
+	}
+
+	private void OnOffsetTrackScroll(object sender, ScrollEventArgs e)
+	{
+		// This command takes the level as a string, unlike the integer-based commands elsewhere.
+		DeviceCommands.WriteFlag(Convert.ToString(apfLevelSlider.Value));
+		int value = apfLevelSlider.Value;
+		sliderToolTip.SetToolTip(apfLevelSlider, Convert.ToString(value));
+	}
+
+	private void OnRangeTrackScroll(object sender, ScrollEventArgs e)
+	{
+		DeviceCommands.ReadSegment(bandwidthSlider.Value);
+	}
+
+	private void ToggleToolWindow(object sender, EventArgs e)
+	{
+		// The menu item's check state tracks whether the scanning window is open. Closing the
+		// window some other way leaves the item checked, so the next click calls Close on that
+		// form again instead of opening a new one.
+		if (!muteMenuItem.Checked)
+		{
+			Form val = new ScanningForm(this);
+			scanningForm = val;
+			scanningForm.Show();
+			muteMenuItem.Checked = true;
+		}
+		else
+		{
+			scanningForm.Close();
+			muteMenuItem.Checked = false;
+		}
+	}
+
+	private void ToggleSecondaryWindow(object sender, EventArgs e)
+	{
+		// The secondary window cannot be toggled while split is enabled; the user gets a message
+		// instead, and the check state is left unchanged.
+		if (splitEnabled)
+		{
+			MessageBox.Show(StringTable.GetString(53106));
+		}
+		else if (!consoleMenuItem.Checked)
+		{
+			Form val2 = new MainForm5(this);
+			// The new window is kept in ParentForm so a later click can close the same instance.
+			ParentForm = val2;
+			ParentForm.Show();
+			consoleMenuItem.Checked = true;
+		}
+		else
+		{
+			ParentForm.Close();
+			consoleMenuItem.Checked = false;
+		}
+	}
+
+	private void ShowSystemInfo(object sender, EventArgs e)
+	{
+		DeviceCommands.VerifyTertiaryAccess();
+		DeviceCommands.VerifyDeviceAccess();
+	}
+
+	private void RefreshSystemInfo(object sender, EventArgs e)
+	{
+		DeviceCommands.VerifyTertiaryAccess();
+		DeviceCommands.VerifyDeviceAccess();
+	}
+}

@@ -1,0 +1,438 @@
+using System;
+using System.Windows.Forms;
+
+namespace RadioControl
+{
+    public partial class MainForm6 : System.Windows.Forms.Form, IDocumentModel
+    {
+        private void OnSpareOneClick(object sender, System.EventArgs e)
+        { }
+        private void OnTxButtonClick(object sender, System.EventArgs e)
+        {
+            // Acts only when currentMode is neither of the two excluded modes; in those modes the
+            // click changes no color and sends nothing.
+            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
+            {
+                // The button's ForeColor is the only record of this toggle's state, so the color
+                // test decides which command is sent. Changing activeColor or inactiveColor
+                // elsewhere changes which branch runs.
+                if (SaveButton.ForeColor == inactiveColor)
+                {
+                    SaveButton.ForeColor = activeColor;
+                    SaveButton.FlatStyle = FlatStyle.Standard;
+                    string toggleText = DeviceCommands.SetKind(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                    if (WelveTor.Properties.Settings.Default.SpeechEnable)
+                    {
+                        // Any speech already in progress is stopped first, so quick repeated
+                        // clicks announce only the latest state.
+                        SpeechService.StopSpeaking();
+                        SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227610));
+                    }
+                }
+                else
+                {
+                    SaveButton.ForeColor = inactiveColor;
+                    SaveButton.FlatStyle = FlatStyle.Popup;
+                    string toggleText = DeviceCommands.SetKind(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    if (WelveTor.Properties.Settings.Default.SpeechEnable)
+                    {
+                        SpeechService.StopSpeaking();
+                        SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227645));
+                    }
+                }
+            }
+        }
+
+
+        private void OnRxButtonClick(object sender, System.EventArgs e)
+        {
+            // The toggle is read from SaveButton's color, not ActionButton's. ActionButton is only
+            // ever set active here, never cleared.
+            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791))
+            {
+                if (SaveButton.ForeColor == activeColor)
+                {
+                    ActionButton.ForeColor = activeColor;
+                    ActionButton.FlatStyle = FlatStyle.Standard;
+                    string toggleText = DeviceCommands.SetKind(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48837));
+                }
+                // The announcement is made whenever the mode check passes, even when SaveButton is
+                // inactive and no command was sent.
+                if (WelveTor.Properties.Settings.Default.SpeechEnable)
+                {
+                    SpeechService.StopSpeaking();
+                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227682));
+                }
+            }
+        }
+
+
+        private void OnAltButtonClick(object sender, System.EventArgs e)
+        {
+            // Because of the OR, this test is false only if currentMode equals both strings at
+            // once. In practice the toggle runs in every mode.
+            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260) || currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
+            {
+                if (ipButton.ForeColor == inactiveColor)
+                {
+                    ipButton.ForeColor = activeColor;
+                    ipButton.FlatStyle = FlatStyle.Standard;
+                    DeviceCommands.SetLevel(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                    if (WelveTor.Properties.Settings.Default.SpeechEnable)
+                    {
+                        SpeechService.StopSpeaking();
+                        SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227695));
+                    }
+
+                }
+                else
+                {
+                    ipButton.ForeColor = inactiveColor;
+                    ipButton.FlatStyle = FlatStyle.Popup;
+                    // Both branches call SetLevel with the same pair of arguments used by the
+                    // other on/off toggles. Only the button color decides between them.
+                    string toggleText = DeviceCommands.SetLevel(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    if (WelveTor.Properties.Settings.Default.SpeechEnable)
+                    {
+                        SpeechService.StopSpeaking();
+                        SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227728));
+                    }
+                }
+
+            }
+        }
+
+
+        /// <summary>
+        /// Selects the VFO on the radio and moves the highlight. statusButton and vfoBButton are
+        /// kept opposite in color, so exactly one of them shows as active after every path.
+        /// </summary>
+        private void OnVfoAChecked(object sender, System.EventArgs e)
+        {
+            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791))
+            {
+                // The listed modes take the second branch, which calls CheckConnection instead of
+                // SetBinaryOption. activeVFO is set to the same value in either branch.
+                if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38024) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
+                {
+                    activeVFO = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21223);
+                    DeviceCommands.SetBinaryOption(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21223));
+                    statusButton.ForeColor = inactiveColor;
+                    statusButton.FlatStyle = FlatStyle.Popup;
+                    vfoBButton.ForeColor = activeColor;
+                    vfoBButton.FlatStyle = FlatStyle.Standard;
+
+                }
+                else
+                {
+                    activeVFO = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21223);
+                    string toggleText = DeviceCommands.CheckConnection();
+                    vfoBButton.ForeColor = activeColor;
+                    vfoBButton.FlatStyle = FlatStyle.Standard;
+                    statusButton.ForeColor = inactiveColor;
+                    statusButton.FlatStyle = FlatStyle.Popup;
+                }
+            }
+            else
+            {
+                // In the first-checked mode activeVFO is left unchanged; only the command and the
+                // colors are applied.
+                DeviceCommands.CheckConnection();
+                statusButton.ForeColor = inactiveColor;
+                statusButton.FlatStyle = FlatStyle.Popup;
+                vfoBButton.ForeColor = activeColor;
+                vfoBButton.FlatStyle = FlatStyle.Standard;
+            }
+        }
+
+
+        /// <summary>
+        /// This mirrors OnVfoAChecked with the colors reversed. In the first-checked mode nothing
+        /// happens while alternateMode is true.
+        /// </summary>
+        private void OnVfoBChecked(object sender, System.EventArgs e)
+        {
+            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791))
+            {
+                if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38024) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
+                {
+                    activeVFO = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21226);
+                    string toggleText = DeviceCommands.SetBinaryOption(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21226));
+                    statusButton.ForeColor = activeColor;
+                    statusButton.FlatStyle = FlatStyle.Standard;
+                    vfoBButton.ForeColor = inactiveColor;
+                    vfoBButton.FlatStyle = FlatStyle.Popup;
+                }
+                else if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260))
+                {
+                    // When statusButton already shows as active, this branch does nothing, so a
+                    // repeated check sends no second ReadProbeStatus.
+                    if (statusButton.ForeColor != activeColor)
+                    {
+                        // This branch stores the same activeVFO value that OnVfoAChecked stores,
+                        // not the one set by the other branches of this method.
+                        activeVFO = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21223);
+                        string toggleText = DeviceCommands.ReadProbeStatus();
+
+                        statusButton.ForeColor = activeColor;
+                        statusButton.FlatStyle = FlatStyle.Standard;
+                        vfoBButton.ForeColor = inactiveColor;
+                        vfoBButton.FlatStyle = FlatStyle.Popup;
+                    }
+                }
+                else
+                {
+                    activeVFO = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21226);
+                    DeviceCommands.SetBinaryOption(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21226));
+                    statusButton.ForeColor = activeColor;
+                    statusButton.FlatStyle = FlatStyle.Standard;
+                    vfoBButton.ForeColor = inactiveColor;
+                    vfoBButton.FlatStyle = FlatStyle.Popup;
+
+                }
+            }
+            else
+            {
+                if (alternateMode == false)
+                {
+                    string toggleText = DeviceCommands.VerifyLinkStatus();
+
+                    statusButton.ForeColor = activeColor;
+                    statusButton.FlatStyle = FlatStyle.Standard;
+                    vfoBButton.ForeColor = inactiveColor;
+                    vfoBButton.FlatStyle = FlatStyle.Popup;
+
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// The listed modes return before anything is sent. In every other mode the polarity
+        /// command is sent from dualWatchButton's color alone.
+        /// </summary>
+        private void UpdateVfoColors(object sender, System.EventArgs e)
+        {
+            if (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
+                return;
+            // The argument is inverted from the color: an active button sends the value that the
+            // other toggles use for switching off. This color is read but never changed here.
+            if (dualWatchButton.ForeColor == activeColor)
+            {
+                string toggleText = DeviceCommands.SetPolarityOption(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+            }
+            else
+            {
+                string toggleText = DeviceCommands.SetPolarityOption(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+            }
+        }
+
+
+        /// <summary>
+        /// ReadProbeStatus is sent in every mode except the first-checked one. The VFO highlight is
+        /// swapped only in the two listed modes; other modes keep their colors.
+        /// </summary>
+        private void OnVfoSwapClick(object sender, System.EventArgs e)
+        {
+            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791))
+            {
+                string toggleText = DeviceCommands.ReadProbeStatus();
+                if (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393))
+                {
+                    if (vfoBButton.ForeColor == activeColor)
+                    {
+                        vfoBButton.ForeColor = inactiveColor;
+                        vfoBButton.FlatStyle = FlatStyle.Popup;
+                        statusButton.ForeColor = activeColor;
+                        statusButton.FlatStyle = FlatStyle.Standard;
+
+                    }
+                    else
+                    {
+                        vfoBButton.ForeColor = activeColor;
+                        vfoBButton.FlatStyle = FlatStyle.Standard;
+                        statusButton.ForeColor = inactiveColor;
+                        statusButton.FlatStyle = FlatStyle.Popup;
+                    }
+                }
+            }
+            else
+            {
+                string toggleText = DeviceCommands.ReadProbeStatus();
+                // Clearing alternateMode makes the next OnVfoBChecked in this mode update the
+                // display again.
+                alternateMode = false;
+            }
+        }
+
+
+        private void OnMemoryStatusRequested(object sender, System.EventArgs e)
+        {
+            // The status code is read once in every mode, and a second time unless currentMode is
+            // the one tested below. Both results are discarded.
+            string internalFunction = DeviceCommands.ReadStatusCode();
+            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260))
+            {
+                string internalFunction2 = DeviceCommands.ReadStatusCode();
+            }
+        }
+
+        /// <summary>
+        /// Unlike the other toggles, this one has no mode check and no speech announcement.
+        /// </summary>
+        private void OnPowerButtonClick(object sender, System.EventArgs e)
+        {
+            if (splitButton.ForeColor == inactiveColor)
+            {
+                splitButton.ForeColor = activeColor;
+                splitButton.FlatStyle = FlatStyle.Standard;
+                string toggleText = DeviceCommands.WriteResultType(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+            }
+            else
+            {
+                splitButton.ForeColor = inactiveColor;
+                splitButton.FlatStyle = FlatStyle.Popup;
+                string toggleText = DeviceCommands.WriteResultType(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+            }
+        }
+
+
+        /// <summary>
+        /// The three band buttons form a radio group. Each handler sets bandIndex and highlights
+        /// exactly one of them, so they must be kept in step when a button is added.
+        /// </summary>
+        private void OnBandSelectClick(object sender, System.EventArgs e)
+        {
+            // bandIndex takes 1, DigitBase or HighPowerScale, depending on which of the three
+            // handlers ran. None of them sends a command to the radio.
+            bandIndex = 1;
+            buttonTransmit.ForeColor = activeColor;
+            buttonTransmit.FlatStyle = FlatStyle.Standard;
+            cfd06b077687e42ab83af0ba4ddd872b8.ForeColor = inactiveColor;
+            cfd06b077687e42ab83af0ba4ddd872b8.FlatStyle = FlatStyle.Popup;
+            cefbc5583376f3f1d0b9f7a9f788e9e7b.ForeColor = inactiveColor;
+            cefbc5583376f3f1d0b9f7a9f788e9e7b.FlatStyle = FlatStyle.Popup;
+        }
+
+
+        private void OnModeLsbClick(object sender, System.EventArgs e)
+        {
+            bandIndex = DigitBase;
+            buttonTransmit.ForeColor = inactiveColor;
+            buttonTransmit.FlatStyle = FlatStyle.Popup;
+            cfd06b077687e42ab83af0ba4ddd872b8.ForeColor = activeColor;
+            cfd06b077687e42ab83af0ba4ddd872b8.FlatStyle = FlatStyle.Standard;
+            cefbc5583376f3f1d0b9f7a9f788e9e7b.ForeColor = inactiveColor;
+            cefbc5583376f3f1d0b9f7a9f788e9e7b.FlatStyle = FlatStyle.Popup;
+        }
+
+
+        private void OnModeUsbClick(object sender, System.EventArgs e)
+        {
+            bandIndex = HighPowerScale;
+            cefbc5583376f3f1d0b9f7a9f788e9e7b.ForeColor = activeColor;
+            cefbc5583376f3f1d0b9f7a9f788e9e7b.FlatStyle = FlatStyle.Standard;
+            cfd06b077687e42ab83af0ba4ddd872b8.ForeColor = inactiveColor;
+            cfd06b077687e42ab83af0ba4ddd872b8.FlatStyle = FlatStyle.Popup;
+            buttonTransmit.ForeColor = inactiveColor;
+            buttonTransmit.FlatStyle = FlatStyle.Popup;
+        }
+
+        private void OnSpareTwoClick(object sender, System.EventArgs e)
+        { }
+        /// <summary>
+        /// The command follows checkBoxChannelC.Checked directly, so a change made in code to
+        /// Checked also sends the command and, if enabled, the speech.
+        /// </summary>
+        private void OnSpeechCheckedChanged(object sender, System.EventArgs e)
+        {
+            if (checkBoxChannelC.Checked)
+            {
+                string toggleText = DeviceCommands.SetPowerState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                if (WelveTor.Properties.Settings.Default.SpeechEnable)
+                {
+                    SpeechService.StopSpeaking();
+                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227759));
+                }
+            }
+            else
+            {
+                string toggleText = DeviceCommands.SetPowerState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+
+                if (WelveTor.Properties.Settings.Default.SpeechEnable)
+                {
+                    SpeechService.StopSpeaking();
+                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227826));
+                }
+            }
+        }
+
+        private void OnStatusCheckedChanged(object sender, System.EventArgs e)
+        {
+            // The LED command follows checkBoxChannelA.Checked. As with the other checkboxes, a
+            // change made in code also reaches the radio.
+            if (checkBoxChannelA.Checked)
+            {
+                string toggleText = DeviceCommands.SetLedState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                if (WelveTor.Properties.Settings.Default.SpeechEnable)
+                {
+                    SpeechService.StopSpeaking();
+                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227897));
+                }
+            }
+            else
+            {
+                DeviceCommands.SetLedState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                if (WelveTor.Properties.Settings.Default.SpeechEnable)
+                {
+                    SpeechService.StopSpeaking();
+                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227960));
+                }
+            }
+        }
+
+
+        private void OnPlaceholderOneClick(object sender, System.EventArgs e)
+        { }
+        private void OnPlaceholderTwoClick(object sender, System.EventArgs e)
+        { }
+
+
+        private void OnLogCheckedChanged(object sender, System.EventArgs e)
+        {
+            // WritePowerState follows checkBoxChannelD.Checked. This is a separate command from
+            // the SetPowerState sent by OnSpeechCheckedChanged.
+            if (checkBoxChannelD.Checked)
+            {
+                DeviceCommands.WritePowerState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                if (WelveTor.Properties.Settings.Default.SpeechEnable)
+                {
+                    SpeechService.StopSpeaking();
+                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(228027));
+                }
+            }
+            else
+            {
+                string toggleText = DeviceCommands.WritePowerState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                if (WelveTor.Properties.Settings.Default.SpeechEnable)
+                {
+                    SpeechService.StopSpeaking();
+                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(228078));
+                }
+            }
+        }
+
+        private void OnIdleTick(object sender, System.EventArgs e)
+        { }
+
+        /// <summary>
+        /// Every change of the slider value is sent unfiltered, so dragging it sends one
+        /// WriteOffset per step. The range is whatever the slider's Minimum and Maximum allow.
+        /// </summary>
+        private void OnVolumeValueChanged(object sender, System.EventArgs e)
+        {
+            DeviceCommands.WriteOffset(compressionLevelSlider.Value);
+        }
+
+    }
+}

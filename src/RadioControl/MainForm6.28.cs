@@ -1,0 +1,748 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+using WelveTor.Properties;
+
+namespace RadioControl
+{
+    public partial class MainForm6 : Form, IDocumentModel
+    {
+        /// <summary>
+        /// The memoryEnabled flag prevents a second keypad from opening; the keypad opens 50 pixels
+        /// right of and below the main window.
+        /// </summary>
+        private void ShowKeypadAtOffset(
+          object sender,
+          MouseEventArgs e)
+        {
+            if (!this.memoryEnabled)
+            {
+                this.memoryEnabled = true;
+                Point point = this.Location;
+                Form form = new KeypadForm(this);
+                form.StartPosition = FormStartPosition.Manual;
+                form.Location = new Point(point.X + 50, point.Y + 50);
+                KeypadForm._keypadLabel = StringTable.Get(45923);
+                form.Show(this);
+            }
+        }
+
+        private void ShowAboutDialog(
+          object sender,
+          EventArgs e)
+        {
+            Form form = new AboutDialog();
+            form.ShowDialog();
+        }
+
+        private void OpenHomepage(
+          object sender,
+          EventArgs e)
+        {
+            Process process = Process.Start(StringTable.Get(50719));
+        }
+
+        private void OpenSupportPage(
+          object sender,
+          EventArgs e)
+        {
+            Process process = Process.Start(StringTable.Get(50810));
+        }
+
+        /// <summary>
+        /// Speech is stopped before speaking so the exit prompt is not queued behind earlier
+        /// speech.
+        /// </summary>
+        private void ConfirmExit(
+          object sender,
+          EventArgs e)
+        {
+            if (Settings.Default.SpeechEnable)
+            {
+                SpeechService.StopSpeaking();
+                SpeechService.Speak(StringTable.Get(229089));
+            }
+            if (MessageBox.Show(StringTable.Get(50913), StringTable.Get(51020), MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            // Set before Close so the closing path can tell a confirmed exit from a plain close.
+            this.isExiting = true;
+            // If Close throws, Application.Exit is still called so the confirmed exit completes.
+            try
+            {
+                this.Close();
+                Application.Exit();
+            }
+            catch (Exception)
+            {
+                Application.Exit();
+            }
+        }
+
+        private void CloseMainWindow(
+          object sender,
+          EventArgs e)
+        {
+            this.Close();
+        }
+
+        /// <summary>
+        /// Each auxiliary controller is updated only when it is present, since the absent
+        /// controller fields are not used.
+        /// </summary>
+        private void ApplyAutoVfoSettings(
+          object sender,
+          EventArgs e)
+        {
+            if (Settings.Default.SpeechEnable)
+                SpeechService.StopSpeaking();
+            this.sessionHost.ApplySettings();
+            string k3Scope = Settings.Default.K3Scope;
+            if (k3Scope == StringTable.Get(45939))
+                this.scopeMenuItem.Enabled = true;
+            if (this.aux1Present)
+                this.auxController1.SetAutoVfo(Settings.Default.Aux1AutoVFOA);
+            if (this.aux2Present)
+                this.auxController2.SetAutoVfo(Settings.Default.Aux2AutoVFOA);
+            if (this.aux3Present)
+                this.auxController3.SetAutoVfo(Settings.Default.Aux3AutoVFOA);
+            if (!this.aux4Present)
+                return;
+            this.auxController4.SetAutoVfo(Settings.Default.Aux4AutoVFOA);
+        }
+
+        /// <summary>
+        /// Clipboard text is read as kHz and written in Hz, e.g. "14.074" becomes 14074. Parse
+        /// failures and empty clipboard text are ignored.
+        /// </summary>
+        private void PasteKilohertz(
+          object sender,
+          EventArgs e)
+        {
+            try
+            {
+                string str = Clipboard.GetText(TextDataFormat.Text);
+                if (str != "")
+                {
+                    if (str.Contains(StringTable.Get(18387)))
+                        str = str.Replace(StringTable.Get(18387), StringTable.Get(18390));
+                    double num1 = Convert.ToDouble(str) * 1000.0;
+                    string text = Convert.ToString(num1);
+                    string at = DeviceCommands.WriteCounterValue(text);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Same as PasteKilohertz but scaled from MHz, e.g. "14.074" becomes 14074000.
+        /// </summary>
+        private void PasteMegahertz(
+          object sender,
+          EventArgs e)
+        {
+            try
+            {
+                string str = Clipboard.GetText(TextDataFormat.Text);
+                if (str != "")
+                {
+                    if (str.Contains(StringTable.Get(18387)))
+                    {
+                        str = str.Replace(StringTable.Get(18387), StringTable.Get(18390));
+                    }
+                    double num1 = Convert.ToDouble(str) * 1000000.0;
+                    string text = Convert.ToString(num1);
+                    string ar = DeviceCommands.WriteCounterValue(text);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void ToggleDockedPanel(
+          object sender,
+          EventArgs e)
+        {
+            if (Settings.Default.SpeechEnable)
+                SpeechService.StopSpeaking();
+            // The menu check mark records whether the child form is open; closing the form
+            // elsewhere without clearing the mark makes the next click call Close on the existing
+            // instance.
+            if (!this.PanelMenuItem.Checked)
+            {
+                Form form = new ImportForm(this);
+                this.childFormA = form;
+                form.Show();
+                this.PanelMenuItem.Checked = true;
+            }
+            else
+            {
+                this.childFormA.Close();
+                this.PanelMenuItem.Checked = false;
+            }
+        }
+
+        private void ToggleScopeWindow(
+          object sender,
+          EventArgs e)
+        {
+            if (!this.audioMenuItem.Checked)
+            {
+                Form form = new KeyerMemoryForm(this);
+                this.childFormB = form;
+                form.Show();
+                this.audioMenuItem.Checked = true;
+            }
+            else
+            {
+                this.childFormB.Close();
+                this.audioMenuItem.Checked = false;
+            }
+        }
+
+        private void ToggleMemoryWindow(
+          object sender,
+          EventArgs e)
+        {
+            if (!this.ScopeToolMenuItem.Checked)
+            {
+                MacroForm form = new MacroForm(this);
+                this.macroForm = form;
+                this.macroForm.Show();
+                this.ScopeToolMenuItem.Checked = true;
+            }
+            else
+            {
+                this.macroForm.Close();
+                this.ScopeToolMenuItem.Checked = false;
+            }
+        }
+
+        private void ToggleSettingsPanel(
+          object sender,
+          EventArgs e)
+        {
+            if (!this.tunerMenuItem.Checked)
+            {
+                Form form = new PageCacheForm(this);
+                this.pageCacheForm = form;
+                form.Show();
+                this.tunerMenuItem.Checked = true;
+            }
+            else
+            {
+                this.pageCacheForm.Close();
+                this.tunerMenuItem.Checked = false;
+            }
+        }
+
+        private void SendFrameToBack(
+          object sender,
+          EventArgs e)
+        {
+            this.mainFrame.SendToBack();
+        }
+
+        public string GetHost()
+        {
+            return this.filter;
+        }
+
+        public string GetToken()
+        {
+            return this.dataModeMode;
+        }
+
+        public string GetPrefix()
+        {
+            return this.agc;
+        }
+
+        public string GetSignature()
+        {
+            return this.preAmpStatus;
+        }
+
+        public string GetKey()
+        {
+            return this.attenuator;
+        }
+
+        public string GetRegion()
+        {
+            return this.autoNotchStatus;
+        }
+
+        public string GetTag()
+        {
+            return this.manualNotchStatus;
+        }
+
+        public string GetNote()
+        {
+            return this.manualNotchWidth;
+        }
+
+        /// <summary>
+        /// A value equal to the sentinel string is ignored. A missing filter for the active VFO is
+        /// defaulted and stored before writing.
+        /// </summary>
+        public void SetPath(string value)
+        {
+            if (!(value != StringTable.Get(8375)))
+                return;
+            if (this.activeVFO == StringTable.Get(21223))
+            {
+                if (this.vfoA_USB_Filter == null)
+                    this.vfoA_USB_Filter = StringTable.Get(37679);
+                string n = DeviceCommands.WriteSettings(StringTable.Get(21223), value, StringTable.Get(21362), this.vfoA_USB_Filter);
+            }
+            else
+            {
+                if (this.vfoB_USB_Filter == null)
+                    this.vfoB_USB_Filter = StringTable.Get(37679);
+                string n = DeviceCommands.WriteSettings(StringTable.Get(21226), value, StringTable.Get(21362), this.vfoB_USB_Filter);
+            }
+        }
+
+        /// <summary>
+        /// Always targets VFO A, whatever VFO is active.
+        /// </summary>
+        public void SetHeader(
+          string value,
+          string kind)
+        {
+            if (kind == StringTable.Get(18632))
+            {
+                string am = DeviceCommands.WriteSettings(StringTable.Get(21223), value, StringTable.Get(21367), this.vfoA_USB_Filter);
+            }
+            else
+            {
+                string ar = DeviceCommands.WriteSettings(StringTable.Get(21223), value, StringTable.Get(21362), this.vfoA_USB_Filter);
+            }
+        }
+
+        public void SetLocation(
+          string band)
+        {
+            if (band == StringTable.Get(9147))
+            {
+                this.btnBand70cm.PerformClick();
+            }
+            else if (band == StringTable.Get(51037))
+            {
+                this.btnBand33cm.PerformClick();
+            }
+            else if (band == StringTable.Get(44264))
+            {
+                this.btnBand23cm.PerformClick();
+            }
+            else
+            {
+                // The satellite button is clicked only when the band matches and alternate mode is
+                // off.
+                if (!(band == StringTable.Get(51046)) || this.alternateMode)
+                    return;
+                this.satButton.PerformClick();
+            }
+        }
+
+        public bool IsReady()
+        {
+            return this.menuSpectrum.Checked;
+        }
+
+        public bool IsValid()
+        {
+            return this.menuSpectrumB.Checked;
+        }
+
+        public void Disconnect()
+        {
+            this.menuAnalyzer.Checked = false;
+        }
+
+        /// <summary>
+        /// Returns VFO A's frequency whether or not the offset is active.
+        /// </summary>
+        public string GetTitle()
+        {
+            if (!this.offsetEnabled)
+                return this.frequencyVFO_A;
+            return this.frequencyVFO_A;
+        }
+
+        public string GetSubtitle()
+        {
+            if (!this.offsetEnabled)
+                return this.frequencyVFO_A;
+            return this.vfoAFrequencyText;
+        }
+
+        public string GetDescription()
+        {
+            if (!this.offsetEnabled)
+                return this.frequencyVFO_B;
+            return this.currentMode == StringTable.Get(20791) ? this.frequencyVFO_B : this.vfoBFrequencyText;
+        }
+
+        public string GetFooter()
+        {
+            return !this.offsetEnabled ? this.frequencyVFO_B : this.vfoBFrequencyText;
+        }
+
+        /// <summary>
+        /// With the offset active, the value is in the displayed range and must fall between
+        /// GetHeight and GetRatio inclusive; the device is written with the offset removed.
+        /// </summary>
+        public void SetCategory(string frequency)
+        {
+            if (!this.offsetEnabled)
+            {
+                if (this.alternateMode)
+                {
+                    DeviceCommands.WriteSetting(frequency);
+                }
+                else
+                {
+                    string ak = DeviceCommands.WriteCounterValue(frequency);
+                }
+            }
+            else
+            {
+                double num1 = Convert.ToDouble(frequency);
+                double num2 = this.GetHeight();
+                double num3 = this.GetRatio();
+                // Non-short-circuit & is used; both comparisons are always evaluated, which is
+                // harmless for doubles.
+                if (!(num1 >= num2 & num1 <= num3))
+                    return;
+                double num4 = num1 - this.offsetHz;
+                string text = Convert.ToString(num4);
+                string str = DeviceCommands.WriteCounterValue(text);
+            }
+        }
+
+        /// <summary>
+        /// Mirror of SetCategory for the other write path; the same inclusive range check and
+        /// offset subtraction apply.
+        /// </summary>
+        public void SetSource(string frequency)
+        {
+            if (!this.offsetEnabled)
+            {
+                if (this.alternateMode)
+                {
+                    string ak = DeviceCommands.ReadCalibration(frequency);
+                }
+                else
+                {
+                    string al = DeviceCommands.WriteTextValue(frequency);
+                }
+            }
+            else
+            {
+                double num1 = Convert.ToDouble(frequency);
+                double num2 = this.GetHeight();
+                double num3 = this.GetRatio();
+                if (!(num1 >= num2 & num1 <= num3))
+                    return;
+                double num4 = num1 - this.offsetHz;
+                string text = Convert.ToString(num4);
+                string str = DeviceCommands.WriteTextValue(text);
+            }
+        }
+
+        public string GetAddress()
+        {
+            return this.dspBandwidth;
+        }
+
+        /// <summary>
+        /// In the mode matched here the main DSP bandwidth is returned; any other mode returns the
+        /// sub bandwidth.
+        /// </summary>
+        public string GetUserName()
+        {
+            return this.currentMode != StringTable.Get(42260) ? this.dspSubBandwidth : this.dspBandwidth;
+        }
+
+        public string GetPassword()
+        {
+            return this.dspShift;
+        }
+
+        public string GetDatabase()
+        {
+            return this.currentMode != StringTable.Get(42260) ? this.dspSubShift : this.dspShift;
+        }
+
+        public int GetCount()
+        {
+            return this.cwSpeed;
+        }
+
+        /// <summary>
+        /// Converts the stored pitch step to a pitch in Hz: step 60 gives 60 * 5 + 300 = 600.
+        /// </summary>
+        public string GetFilePath()
+        {
+            double d = Convert.ToDouble(this.cwPitch) * 5.0 + 300.0;
+            return Convert.ToString(d);
+        }
+
+        public string GetVersion()
+        {
+            return this.bnBand;
+        }
+
+        public string GetLabel()
+        {
+            return this.bnSubBand;
+        }
+
+        public string GetUnit()
+        {
+            return this.modeVFO_A;
+        }
+
+        public string GetFormat()
+        {
+            return this.currentMode != StringTable.Get(42260) ? this.subMode : this.modeVFO_A;
+        }
+
+        public string GetStatus()
+        {
+            return this.splitStatus;
+        }
+
+        public string GetSuffix()
+        {
+            return this.currentBand;
+        }
+
+        public bool IsEnabled()
+        {
+            return this.isDirty;
+        }
+
+        public string Lookup(string frequency)
+        {
+            // An empty string is returned when no row matches or the select fails; the first
+            // matching row supplies columns 0 and 5.
+            string result;
+            // Single quotes are doubled so a frequency containing an apostrophe cannot end the
+            // string literal in the DataTable filter expression; a null frequency is treated as
+            // empty.
+            string filterExpression = StringTable.Get(51053) + (frequency ?? "").Replace("'", "''") + StringTable.Get(21220);
+            try
+            {
+                DataRow[] dataRowArray = this.ChannelTable.Select(filterExpression);
+                result = Convert.ToString(dataRowArray[0][0]) + StringTable.Get(37948) + Convert.ToString(dataRowArray[0][5]);
+            }
+            catch (Exception)
+            {
+                return "";
+            }
+            return result;
+        }
+
+        public void SetIndex(int index)
+        {
+            // Rows may be removed from a non-UI thread; marshal onto the form's thread before
+            // touching the bound DataTable.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action<int>(this.SetIndex), index);
+            }
+            else
+            {
+                // An out-of-range index or an already deleted row throws here and is ignored, so
+                // the call is a no-op in those cases.
+                try
+                {
+                    this.ChannelTable.Rows[index].Delete();
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
+        public void SetScale(double value)
+        {
+            string text = Convert.ToString(value);
+            if (this.currentMode != StringTable.Get(20791))
+            {
+                string ak = DeviceCommands.WriteCounterValue(text);
+            }
+            else
+            {
+                string al = DeviceCommands.WriteSetting(text);
+            }
+        }
+
+        public void SetOffset(double value)
+        {
+            string text = Convert.ToString(value);
+            DeviceCommands.WriteTextValue(text);
+        }
+
+        public string GetCaption()
+        {
+            return this.splitStatus;
+        }
+
+        /// <summary>
+        /// Keeps the recent-channel history bounded: once the add brings the table to exactly 200
+        /// rows, the oldest row (index 0) is marked deleted.
+        /// </summary>
+        public void AddDataRow(DataRow source)
+        {
+            DataRow row = this.ChannelTable.Rows.Add(source.ItemArray);
+            int count = this.ChannelTable.Rows.Count;
+            // Only an exact count of 200 triggers the trim, so the table must never be allowed to
+            // pass 200 by another path or it will stop trimming.
+            if (count != 200)
+                return;
+            this.ChannelTable.Rows[0].Delete();
+        }
+
+        public string GetText()
+        {
+            return this.Mode;
+        }
+
+        public void SetIdentifier(string identifier)
+        {
+        }
+
+        public string GetCode()
+        {
+            return this.transceiverStatus;
+        }
+
+        public void Apply()
+        {
+            this.isPolling = true;
+        }
+
+        public void Commit()
+        {
+            this.isPolling = false;
+        }
+
+        /// <summary>
+        /// Frequency arrives in kHz and is sent in Hz, e.g. "7074" becomes 7074000. With the offset
+        /// active it must lie within the low and high limits, and the offset is subtracted before
+        /// writing.
+        /// </summary>
+        public void Register(
+          string frequency,
+          string key,
+          string value)
+        {
+            // A frequency that does not parse as a number is swallowed by the catch, so nothing is
+            // written and no event fires.
+            try
+            {
+                double num1 = Convert.ToDouble(frequency) * 1000.0;
+                frequency = Convert.ToString(num1);
+                string str;
+                if (this.offsetEnabled)
+                {
+                    // Out-of-range frequencies are dropped silently and the state-changed handler
+                    // is not raised.
+                    if (!(num1 >= this.lowFrequencyHz & num1 <= this.highFrequencyHz))
+                        return;
+                    double num3 = num1 - this.offsetHz;
+                    frequency = Convert.ToString(num3);
+                    str = DeviceCommands.WriteCounterValue(frequency);
+                    if (this.stateChangedHandler != null)
+                        this.stateChangedHandler(this, new KeyValueEventArgs(key, value));
+                }
+                else
+                {
+                    str = DeviceCommands.WriteCounterValue(frequency);
+                    if (this.stateChangedHandler == null)
+                        return;
+                    this.stateChangedHandler(this, new KeyValueEventArgs(key, value));
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public void Unregister(
+          string frequency,
+          string key,
+          string value)
+        {
+            try
+            {
+                // Same kHz-to-Hz scaling as Register, but this path has no range check before the
+                // offset is applied.
+                double num1 = Convert.ToDouble(frequency) * 1000.0;
+                frequency = Convert.ToString(num1);
+                if (this.offsetEnabled)
+                {
+                    double num3 = num1 - this.offsetHz;
+                    frequency = Convert.ToString(num3);
+                    string str = DeviceCommands.WriteTextValue(frequency);
+                    if (this.stateChangedHandler != null)
+                        this.stateChangedHandler(this, new KeyValueEventArgs(key, value));
+                }
+                else
+                {
+                    string str = DeviceCommands.WriteTextValue(frequency);
+                    if (this.stateChangedHandler == null)
+                        return;
+                    this.stateChangedHandler(this, new KeyValueEventArgs(key, value));
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public void Connect()
+        {
+            this.ChannelTable.Rows.Clear();
+        }
+
+        public string GetBlankValueA()
+        {
+            return StringTable.Get(5820);
+        }
+
+        public string GetBlankValueB()
+        {
+            return StringTable.Get(5820);
+        }
+
+        public string GetBlankValueC()
+        {
+            return StringTable.Get(5820);
+        }
+
+        public string GetBlankValueD()
+        {
+            return StringTable.Get(5820);
+        }
+
+        public string GetBlankValueE()
+        {
+            return StringTable.Get(5820);
+        }
+
+        public string GetBlankValueF()
+        {
+            return StringTable.Get(5820);
+        }
+    }
+}

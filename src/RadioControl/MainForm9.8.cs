@@ -1,0 +1,390 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+
+namespace RadioControl
+{
+	public partial class MainForm9 : Form
+	{
+		/// <summary>
+		/// Returns true once the lookup result or error has been handled, false for an empty
+		/// callsign or any exception. RecordFields[13] carries the lookup status text.
+		/// </summary>
+		private bool LookupAndAddRecord()
+		{
+			try
+			{
+				if (!string.IsNullOrEmpty(callsignTextBox.Text))
+				{
+					QrzClient qrzClient = new QrzClient();
+					lookupCallsign = callsignTextBox.Text;
+					if (!isCatEnabled)
+					{
+						// With CAT enabled there is no lookup, so RecordFields from the previous
+						// call is reused.
+						RecordFields = qrzClient.LookupCallsign(global::WelveTor.Properties.Settings.Default.QRZUserID, global::WelveTor.Properties.Settings.Default.QRZPassword, ApiKey, lookupCallsign);
+					}
+					if (string.IsNullOrEmpty(RecordFields[13]) || RecordFields[13].Contains(StringTable.GetMessage(173644)) || RecordFields[13].Contains(StringTable.GetMessage(173663)))
+					{
+						fullAddress = RecordFields[2] + StringTable.GetMessage(15044) + RecordFields[3] + StringTable.GetMessage(15044) + RecordFields[4] + StringTable.GetMessage(15044) + RecordFields[5] + StringTable.GetMessage(15044) + RecordFields[6] + StringTable.GetMessage(15044) + RecordFields[7];
+						// The key from this result is passed to the next lookup.
+						ApiKey = RecordFields[15];
+						DateTime uTCNow = DateTime.UtcNow;
+						string format = StringTable.GetMessage(173698);
+						string format2 = StringTable.GetMessage(156093);
+						string val = uTCNow.ToString(format);
+						string val2 = uTCNow.ToString(format2);
+						string text = Comments;
+						// While the log is open no row is added, yet true is still returned.
+						if (!isLogOpen)
+						{
+							// A null callsign field means the lookup returned none, so the typed
+							// callsign is used.
+							if (RecordFields[0] == null)
+							{
+								RecordFields[0] = callsignTextBox.Text;
+								if (RecordFields[13].Contains(StringTable.GetMessage(173644)))
+								{
+									text = (Comments = Comments + StringTable.GetMessage(173715));
+								}
+								else if (RecordFields[13].Contains(StringTable.GetMessage(173663)))
+								{
+									text = (Comments = Comments + StringTable.GetMessage(76733) + RecordFields[13]);
+									if (!isCatEnabled)
+									{
+										DialogResult dialogResult = MessageBox.Show(StringTable.GetMessage(173754));
+										isCatEnabled = true;
+										lookupButton.Enabled = false;
+									}
+								}
+								else
+								{
+									isCatEnabled = false;
+								}
+							}
+							// Values must follow the LogTable column order. This row fills 20
+							// columns, while the error path fills only the first 18.
+							DataRow dataRow = LogTable.Rows.Add(RecordFields[0], RecordFields[2], fullAddress, RecordFields[5], RecordFields[7], RecordFields[8], RecordFields[9], RecordFields[10], StationCall, Notes, Callsign, rstSentTextBox.Text, rstReceivedTextBox.Text, val2, val, RecordFields[11], RecordFields[12], text, "", City);
+						}
+						return true;
+					}
+					if (RecordFields[13].Contains(StringTable.GetMessage(167337)))
+					{
+						DialogResult dialogResult2 = MessageBox.Show(StringTable.GetMessage(174070));
+						// Clearing the key makes the next lookup run without one.
+						ApiKey = "";
+					}
+					else if (RecordFields[13].Contains(StringTable.GetMessage(174189)) || RecordFields[13].Contains(StringTable.GetMessage(13586)))
+					{
+						// The limit message is shown at most once, since nothing here resets the
+						// flag.
+						if (!queryLimitShown)
+						{
+							DialogResult dialogResult3 = MessageBox.Show(StringTable.GetMessage(174206));
+							queryLimitShown = true;
+						}
+					}
+					else
+					{
+						DialogResult dialogResult4 = MessageBox.Show(RecordFields[13]);
+					}
+					// On a lookup error a row is still added from whatever RecordFields holds, and
+					// true is returned, so the caller still sends the contact.
+					DateTime uTCNow2 = DateTime.UtcNow;
+					string format3 = StringTable.GetMessage(173698);
+					string format4 = StringTable.GetMessage(156093);
+					string val3 = uTCNow2.ToString(format3);
+					string val4 = uTCNow2.ToString(format4);
+					string text2 = Comments;
+					LogTable.Rows.Add(RecordFields[0], RecordFields[2], fullAddress, RecordFields[5], RecordFields[7], RecordFields[8], RecordFields[9], RecordFields[10], StationCall, Notes, Callsign, rstSentTextBox.Text, rstReceivedTextBox.Text, val4, val3, RecordFields[11], RecordFields[12], text2);
+					return true;
+				}
+				DialogResult dialogResult5 = MessageBox.Show(StringTable.GetMessage(174616));
+				return false;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+		}
+
+		private void LogButton_Click(object sender, EventArgs e)
+		{
+			bool flag = IsValidFirstChannel();
+			if (!flag)
+			{
+				return;
+			}
+			flag = IsValidSecondChannel();
+			if (!flag)
+			{
+				return;
+			}
+			// Missing credentials or station details switch to CAT mode, which skips the online
+			// lookup.
+			if (!isCatEnabled && (string.IsNullOrEmpty(qrzUserId) || string.IsNullOrEmpty(qrzPassword) || string.IsNullOrEmpty(Address) || string.IsNullOrEmpty(City)))
+			{
+				MessageBox.Show(StringTable.GetMessage(174673));
+				isCatEnabled = true;
+			}
+			string text = documentModel.GetVersion();
+			Notes = LookupMessageText(text);
+			string text2 = documentModel.GetUnit();
+			Callsign = text2;
+			StationCall = documentModel.GetTitle();
+			if (!string.IsNullOrEmpty(callsignTextBox.Text) && callsignTextBox.Text != StringTable.GetMessage(169121) && callsignTextBox.Text != StringTable.GetMessage(169138))
+			{
+				if (dxccLog)
+				{
+					bool flag2 = LookupAndAddRecord();
+					if (flag2)
+					{
+						bool flag3 = SendToLog4Om();
+						if (flag3)
+						{
+							callsignTextBox.Text = StringTable.GetMessage(175079);
+							return;
+						}
+						callsignTextBox.Text = StringTable.GetMessage(175096);
+						// This removes the row just added, which relies on LookupAndAddRecord
+						// appending it as the last row before the send.
+						DataRow dataRow = LogTable.Rows[LogTable.Rows.Count - 1];
+						dataRow.Delete();
+					}
+					else
+					{
+						callsignTextBox.Text = StringTable.GetMessage(175096);
+					}
+				}
+				else if (isRadioConnected)
+				{
+					// StationCall holds the frequency text from GetTitle, scaled here from Hz to
+					// MHz, e.g. 14074000 becomes 14.074. Both conversions use the current culture,
+					// and non-numeric text throws out of this handler.
+					Frequency = Convert.ToDouble(StationCall) / 1000000.0;
+					StationCall = Convert.ToString(Frequency);
+					// An existing log file is appended to. Otherwise one is created first.
+					if (LogFilePath != "")
+					{
+						bool flag4 = LookupAndAddRecord();
+						if (flag4)
+						{
+							bool flag5 = WriteLogFile();
+							if (flag5)
+							{
+								// The header is written only with the first successful write.
+								IncludeHeader = false;
+								callsignTextBox.Text = StringTable.GetMessage(175079);
+							}
+							else
+							{
+								callsignTextBox.Text = StringTable.GetMessage(175096);
+								DataRow dataRow2 = LogTable.Rows[LogTable.Rows.Count - 1];
+								dataRow2.Delete();
+							}
+						}
+						else
+						{
+							callsignTextBox.Text = StringTable.GetMessage(175096);
+						}
+						return;
+					}
+					bool flag6 = CreateLogFile();
+					if (flag6)
+					{
+						bool flag7 = LookupAndAddRecord();
+						if (flag7)
+						{
+							bool flag8 = WriteLogFile();
+							if (flag8)
+							{
+								IncludeHeader = false;
+								ApplyStatusCommand(StringTable.GetMessage(132302));
+								callsignTextBox.Text = StringTable.GetMessage(175079);
+							}
+							else
+							{
+								callsignTextBox.Text = StringTable.GetMessage(175096);
+								DataRow dataRow3 = LogTable.Rows[LogTable.Rows.Count - 1];
+								dataRow3.Delete();
+							}
+						}
+						else
+						{
+							callsignTextBox.Text = StringTable.GetMessage(175096);
+						}
+						return;
+					}
+					// If the file cannot be created, radio logging is turned off and the fallback
+					// type is saved to settings.
+					LogFilePath = "";
+					isRadioConnected = false;
+					ApplyStatusCommand(StringTable.GetMessage(132359));
+					global::WelveTor.Properties.Settings.Default.TypeOfLogging = StringTable.GetMessage(132359);
+				}
+				else if (contestLog)
+				{
+					// The contest target takes the frequency unscaled.
+					Frequency = Convert.ToDouble(StationCall);
+					StationCall = Convert.ToString(Frequency);
+					bool flag9 = LookupAndAddRecord();
+					if (flag9)
+					{
+						bool flag10 = SaveToDatabase();
+						if (flag10)
+						{
+							callsignTextBox.Text = StringTable.GetMessage(175079);
+							return;
+						}
+						callsignTextBox.Text = StringTable.GetMessage(175096);
+						DataRow dataRow4 = LogTable.Rows[LogTable.Rows.Count - 1];
+						dataRow4.Delete();
+					}
+					else
+					{
+						callsignTextBox.Text = StringTable.GetMessage(175096);
+					}
+				}
+				else if (cabrilloLog)
+				{
+					Frequency = Convert.ToDouble(StationCall) / 1000000.0;
+					StationCall = Convert.ToString(Frequency);
+					bool flag11 = LookupAndAddRecord();
+					if (flag11)
+					{
+						bool flag12 = SendToDxKeeper();
+						if (flag12)
+						{
+							callsignTextBox.Text = StringTable.GetMessage(175079);
+							return;
+						}
+						callsignTextBox.Text = StringTable.GetMessage(175096);
+						DataRow dataRow5 = LogTable.Rows[LogTable.Rows.Count - 1];
+						dataRow5.Delete();
+					}
+					else
+					{
+						callsignTextBox.Text = StringTable.GetMessage(175096);
+					}
+				}
+				else if (hamLog)
+				{
+					Frequency = Convert.ToDouble(StationCall) / 1000000.0;
+					StationCall = Convert.ToString(Frequency);
+					bool flag13 = LookupAndAddRecord();
+					if (flag13)
+					{
+						bool flag14 = SendToN3fjp();
+						if (flag14)
+						{
+							callsignTextBox.Text = StringTable.GetMessage(175079);
+							return;
+						}
+						callsignTextBox.Text = StringTable.GetMessage(175096);
+						DataRow dataRow6 = LogTable.Rows[LogTable.Rows.Count - 1];
+						dataRow6.Delete();
+					}
+					else
+					{
+						callsignTextBox.Text = StringTable.GetMessage(175096);
+					}
+				}
+				else if (adifLog)
+				{
+					Frequency = Convert.ToDouble(StationCall) / 1000000.0;
+					StationCall = Convert.ToString(Frequency);
+					bool flag15 = LookupAndAddRecord();
+					if (flag15)
+					{
+						bool flag16 = ExportRecordQuietly();
+						if (flag16)
+						{
+							callsignTextBox.Text = StringTable.GetMessage(175079);
+							return;
+						}
+						callsignTextBox.Text = StringTable.GetMessage(175096);
+						DataRow dataRow7 = LogTable.Rows[LogTable.Rows.Count - 1];
+						dataRow7.Delete();
+					}
+					else
+					{
+						callsignTextBox.Text = StringTable.GetMessage(175096);
+					}
+				}
+				else
+				{
+					MessageBox.Show(StringTable.GetMessage(175111));
+				}
+			}
+			else
+			{
+				DialogResult dialogResult = MessageBox.Show(StringTable.GetMessage(175222));
+			}
+		}
+
+		private void ShowLogMenuItem_Click(object sender, EventArgs e)
+		{
+			// The first click creates and shows the report window. Later clicks close that same
+			// window.
+			if (!isDirty)
+			{
+				clearMenuItem.Checked = true;
+				reportForm = new ReportBuilder(this);
+				openForm = reportForm;
+				openForm.Show();
+				isDirty = true;
+			}
+			else
+			{
+				openForm.Close();
+				clearMenuItem.Checked = false;
+			}
+		}
+
+		private void OptionsMenuItem_Click(object sender, EventArgs e)
+		{
+			optionsMenuItem.Checked = false;
+			// The type is read before the dialog so a change can be detected afterwards.
+			string typeOfLogging = global::WelveTor.Properties.Settings.Default.TypeOfLogging;
+			SettingsForm2 settingsForm = new SettingsForm2(this);
+			settingsForm.StartPosition = FormStartPosition.CenterParent;
+			DialogResult dialogResult = settingsForm.ShowDialog(this);
+			if (typeOfLogging != global::WelveTor.Properties.Settings.Default.TypeOfLogging)
+			{
+				// Rows logged for the previous target are dropped when the logging type changes.
+				LogTable.Rows.Clear();
+			}
+			// The status is refreshed for the active target. The radio connection is checked first
+			// here, but after the DXCC target in LogButton_Click.
+			if (isRadioConnected)
+			{
+				ApplyStatusCommand(StringTable.GetMessage(132302));
+			}
+			else if (dxccLog)
+			{
+				ApplyStatusCommand(StringTable.GetMessage(132346));
+			}
+			else if (contestLog)
+			{
+				ApplyStatusCommand(StringTable.GetMessage(132311));
+				bool flag = OpenLogDatabase();
+				if (!flag)
+				{
+					DialogResult dialogResult2 = MessageBox.Show(StringTable.GetMessage(175281));
+				}
+			}
+			else if (cabrilloLog)
+			{
+				ApplyStatusCommand(StringTable.GetMessage(132318));
+			}
+			else if (hamLog)
+			{
+				ApplyStatusCommand(StringTable.GetMessage(132335));
+			}
+			else
+			{
+				ApplyStatusCommand(StringTable.GetMessage(132359));
+			}
+		}
+	}
+}

@@ -1,0 +1,342 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RadioControl
+{
+    public partial class ScopeForm : Form
+    {
+
+        public string ComPortName;
+        public string ChannelMode;
+        private string lastFrequency;
+        private string frequencyText;
+        private string modeText;
+        private string bandName;
+        private string keyerText;
+        private string currentMode;
+        public string OutputFolder;
+        private string filterName;
+        private string gainSetting;
+        private string agcText;
+        private string noiseBlankerText;
+        private string attenuatorText;
+        private string lastAgcMode;
+        private string statusMessage;
+        private string logFilePath;
+        private string lastCommandText;
+        private double channelOffset;
+        private double secondaryFrequencyMHz;
+        private string ipAddressText;
+
+        private string[] commandQueue;
+        private double CenterFrequency;
+        public double BandwidthHz;
+        private double digitalFrequency;
+        private Color activeColor;
+
+        public double samplingRate { get; set; } = 0;
+
+        public Button ModeButton;
+
+        public Mitov.PlotLab.Scope spectrumScope;
+        private bool autoUpdateEnabled;
+        private bool isConnected;
+        private double lastVfoFrequencyMHz;
+
+        public double OffsetDb;
+        private bool isFrozen;
+
+        private IDocumentModel dataSource;
+
+
+        private string axisLabel;
+        private bool isSaving;
+        public double[] SampleBuffer;
+        private bool bufferLocked;
+        public double appliedRitOffset;
+        public double frequencyOffset;
+        public bool ShowAxisLabels;
+        private double defaultGain;
+        public bool IsVerbose;
+        public string lastPassbandSelection;
+        private double bufferLength;
+        private string pendingFrequency;
+        private SpectrumControlClient actionRunner;
+        private bool isTraceVisible;
+        private bool useDelay;
+        private double lastLevel;
+        private double currentLevel;
+        /// <summary>
+        /// Runs on a background thread for as long as autoUpdateEnabled stays true, blocking first
+        /// until the data source is enabled, then polling the radio roughly every 250 ms while the
+        /// port name matches.
+        /// </summary>
+        public void StartMonitoring()
+        {
+            while (!dataSource.IsEnabled())
+            {
+                System.Threading.Thread.Sleep(200);
+            }
+
+
+            ChannelMode = WelveTor.Properties.Settings.Default.K3Scope;
+            string text = dataSource.GetTitle();
+            string text2 = dataSource.GetDescription();
+            filterName = dataSource.GetFilePath();
+            bandName = dataSource.GetAddress();
+            modeText = bandName;
+            string agcMode = dataSource.GetUserName();
+            noiseBlankerText = dataSource.GetPassword();
+            attenuatorText = dataSource.GetDatabase();
+            gainSetting = dataSource.GetVersion();
+            OutputFolder = StringTable.GetString(76083);
+
+            // The saved waterfall range for the current gain setting is loaded before
+            // ApplyWaterfallRange so the first display uses stored limits rather than defaults.
+            LoadWaterfallRange(StringTable.GetString(76092));
+
+            ApplyWaterfallRange();
+            agcText = dataSource.GetUnit();
+            frequencyOffset = 0;
+            // Fields 2 and 3 of this comma list become the vertical zoom limits below, so
+            // logFilePath must hold at least four comma-separated numeric fields or the zoom call
+            // throws.
+            commandQueue = logFilePath.Split(new char[]
+            {
+                ','
+            });
+            BandwidthHz = 3072;
+            // The radio reports the frequency as text in Hz; dividing by 1000 puts it in the kHz
+            // units used by the scope axis and cursors.
+            CenterFrequency = Convert.ToDouble(text) / 1000.0;
+
+            // The visible span is centred on the radio frequency in kHz: samplingRate / 2000 is
+            // half the sampling rate converted from Hz to kHz, and frequencyOffset plus
+            // appliedRitOffset shifts both ends equally. For example, 14074 kHz with a 48000 Hz
+            // rate gives 14050 to 14098 kHz before offsets.
+            spectrumScope.XAxis.Min.Tick.Value = CenterFrequency - (samplingRate / 2000d) + (frequencyOffset + appliedRitOffset);
+            spectrumScope.XAxis.Max.Tick.Value = CenterFrequency + (samplingRate / 2000d) + (frequencyOffset + appliedRitOffset);
+            spectrumScope.ZoomTo(CenterFrequency - BandwidthHz / 2.0, CenterFrequency + BandwidthHz / 2.0, Convert.ToDouble(commandQueue[2]), Convert.ToDouble(commandQueue[3]));
+            spectrumScope.ZoomTo(CenterFrequency - BandwidthHz / 2.0, CenterFrequency + BandwidthHz / 2.0, Convert.ToDouble(commandQueue[2]), Convert.ToDouble(commandQueue[3]));
+            lastPassbandSelection = StringTable.GetString(124804);
+            UpdateTimeWindow();
+
+            // Clearing autoUpdateEnabled is the only way out of this loop; isConnected is reset
+            // only after it ends.
+            while (autoUpdateEnabled)
+            {
+                System.Threading.Thread.Sleep(50);
+                // When the port name does not match, the loop only sleeps 50 ms and never polls
+                // the radio, so nothing on the display updates.
+                if (ComPortName.Contains(StringTable.GetString(148633)))
+                {
+                    System.Threading.Thread.Sleep(200);
+                    text = dataSource.GetTitle();
+                    if (ChannelMode == StringTable.GetString(45939) && pendingFrequency != text)
+                    {
+                        pendingFrequency = text;
+                    }
+                    text2 = dataSource.GetDescription();
+                    bandName = dataSource.GetAddress();
+                    modeText = bandName;
+                    filterName = dataSource.GetFilePath();
+                    lastCommandText = dataSource.GetStatus();
+                    gainSetting = dataSource.GetVersion();
+                    agcText = dataSource.GetUnit();
+                    statusMessage = dataSource.GetFormat();
+                    agcMode = dataSource.GetUserName();
+                    lastAgcMode = agcMode;
+                    if (text != lastFrequency)
+                    {
+                        if (ChannelMode == StringTable.GetString(45939))
+                        {
+                            // The companion spectrum service is sent the raw frequency plus 10000,
+                            // in the same Hz units the radio reports.
+                            defaultGain = Convert.ToDouble(text) + 10000d;
+                            string requestText = Convert.ToString(defaultGain);
+                            actionRunner.SendRequest(requestText);
+                        }
+                        CenterFrequency = Convert.ToDouble(text) / 1000.0;
+                        currentMode = agcText;
+                        if (axisLabel == StringTable.GetString(50546))
+                        {
+                            UpdateTimeWindow();
+                        }
+                        if (axisLabel == StringTable.GetString(50559))
+                        {
+                            // In this axis mode the span is recentred only once the frequency
+                            // leaves the visible range, so tuning inside the window leaves the
+                            // axis still.
+                            if (CenterFrequency > spectrumScope.XAxis.Max.Tick.Value || CenterFrequency < spectrumScope.XAxis.Min.Tick.Value)
+                            {
+                                spectrumScope.XAxis.Min.Tick.Value = CenterFrequency - (samplingRate / 2000d) + (frequencyOffset + appliedRitOffset);
+                                spectrumScope.XAxis.Max.Tick.Value = CenterFrequency + (samplingRate / 2000d) + (frequencyOffset + appliedRitOffset);
+                                UpdateTimeWindow();
+                            }
+                        }
+                        lastFrequency = text;
+                        this.PositionCursors();
+
+
+                        // The sample buffer and channel 2 trace are wiped on retune so old data is
+                        // not drawn at the new frequency; the lock flag is dropped during the
+                        // clear and restored afterward.
+                        if (bufferLocked)
+                        {
+                            bufferLocked = false;
+                            // bufferLength must not exceed the length of SampleBuffer, or
+                            // Array.Clear throws.
+                            Array.Clear(SampleBuffer, 0, Convert.ToInt32(bufferLength));
+                            spectrumScope.Channels[2].Data.Clear();
+                            bufferLocked = true;
+                        }
+
+                    }
+                    if (text2 != frequencyText || lastAgcMode != agcMode)
+                    {
+                        digitalFrequency = Convert.ToDouble(text2) / 1000.0;
+                        frequencyText = text2;
+                        lastAgcMode = agcMode;
+                        this.PositionCursors();
+                    }
+
+                    if (agcText != currentMode)
+                    {
+                        bandName = dataSource.GetAddress();
+                        modeText = bandName;
+                        noiseBlankerText = dataSource.GetPassword();
+                        attenuatorText = dataSource.GetDatabase();
+                        currentMode = agcText;
+                        if (axisLabel == StringTable.GetString(50546))
+                        {
+                            UpdateTimeWindow();
+                        }
+                        this.PositionCursors();
+                    }
+                    noiseBlankerText = dataSource.GetPassword();
+                    channelOffset = Convert.ToDouble(noiseBlankerText) / 1000.0;
+                    if (lastVfoFrequencyMHz != channelOffset)
+                    {
+                        if (axisLabel == StringTable.GetString(50546))
+                        {
+                            UpdateTimeWindow();
+                        }
+                        lastVfoFrequencyMHz = channelOffset;
+                    }
+
+                    attenuatorText = dataSource.GetDatabase();
+                    secondaryFrequencyMHz = Convert.ToDouble(attenuatorText) / 1000.0;
+                    // The centre frequency and lastFrequency are refreshed on every pass, not only
+                    // on change, so cursors below always use the latest reading.
+                    CenterFrequency = Convert.ToDouble(text) / 1000.0;
+                    lastFrequency = text;
+                    keyerText = noiseBlankerText;
+                    this.PositionCursors();
+
+                    // On a gain change the range for the old setting is saved under the old
+                    // OutputFolder before OutputFolder is updated, and the range for the new
+                    // setting is then loaded; swapping these steps would file the ranges under the
+                    // wrong setting.
+                    if (gainSetting != OutputFolder)
+                    {
+                        if (isSaving)
+                        {
+                            if (!ShowAxisLabels)
+                            {
+                                SendGainForScope();
+                            }
+                        }
+                        // isFrozen is set and cleared within this block, so it is always true at
+                        // the check below and the text is always rebuilt here.
+                        isFrozen = true;
+                        SaveWaterfallRange(StringTable.GetString(76092));
+                        OutputFolder = gainSetting;
+                        if (isFrozen)
+                        {
+                            ipAddressText = StringTable.GetString(76103) + OutputFolder;
+                            isFrozen = false;
+                        }
+                        LoadWaterfallRange(StringTable.GetString(76092));
+                        this.PositionCursors();
+                        this.ApplyWaterfallRange();
+                    }
+                    if (OffsetDb != appliedRitOffset)
+                    {
+                        appliedRitOffset = OffsetDb;
+                        if (axisLabel == StringTable.GetString(50546))
+                        {
+                            UpdateTimeWindow();
+                        }
+                    }
+
+                    // Passband colour and cursor visibility are reapplied only when the passband
+                    // selection changes, to avoid restyling the scope every poll.
+                    if (lastCommandText != lastPassbandSelection)
+                    {
+
+                        if (lastCommandText == StringTable.GetString(18625))
+                        {
+
+                            this.spectrumScope.CursorLinks[1].Selection.Brush.Color = System.Drawing.ColorTranslator.FromHtml(WelveTor.Properties.Settings.Default.VFOBPassbandColor);
+
+                            // With this selection, verbose mode and the mode button in the active
+                            // colour hide the second passband cursors; in every other case they
+                            // are shown.
+                            if (this.IsVerbose && this.ModeButton.ForeColor == activeColor)
+                            {
+                                this.spectrumScope.Cursors[3].Visible = false;
+                                this.spectrumScope.Cursors[4].Visible = false;
+                                this.spectrumScope.Cursors[5].Visible = false;
+
+                                this.spectrumScope.CursorLinks[1].Selection.Visible = false;
+                            }
+                            else
+                            {
+                                this.spectrumScope.Cursors[3].Visible = true;
+                                this.spectrumScope.Cursors[4].Visible = true;
+                                this.spectrumScope.Cursors[5].Visible = true;
+
+                                this.spectrumScope.CursorLinks[1].Selection.Visible = true;
+                            }
+                        }
+                        else
+                        {
+
+                            this.spectrumScope.CursorLinks[1].Selection.Brush.Color = System.Drawing.ColorTranslator.FromHtml(WelveTor.Properties.Settings.Default.SplitPassbandColor);
+
+                            this.spectrumScope.Cursors[3].Visible = true;
+                            this.spectrumScope.Cursors[4].Visible = true;
+                            this.spectrumScope.Cursors[5].Visible = true;
+
+                            this.spectrumScope.CursorLinks[1].Selection.Visible = true;
+                        }
+
+                        lastPassbandSelection = lastCommandText;
+                    }
+                    // While the data source is active its width is watched, and a change to either
+                    // the width or the active state redraws the time window once and records the
+                    // new value.
+                    this.useDelay = this.dataSource.IsActive();
+                    if (this.useDelay)
+                    {
+                        this.currentLevel = this.dataSource.GetWidth();
+                        if (this.currentLevel != this.lastLevel)
+                        {
+                            this.UpdateTimeWindow();
+                            this.lastLevel = this.currentLevel;
+                        }
+                    }
+                    if (this.useDelay != this.isTraceVisible)
+                    {
+                        this.UpdateTimeWindow();
+                        this.isTraceVisible = this.useDelay;
+                    }
+
+                }
+            }
+            this.isConnected = false;
+
+        }
+    }
+}

@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Data;
+using System.IO;
+using System.IO.Compression;
+using Newtonsoft.Json;
+
+namespace WelveTor
+{
+    /// <summary>
+    /// Holds the loaded cty.xml tables and resolves a callsign to its adif code and entity name as
+    /// JSON.
+    /// </summary>
+    public class ClubLogEntities
+    {
+        private DataSet ds;
+        private DataTable entityTable;
+        private DataTable exceptionTable;
+        private DataTable prefixesTable;
+        bool recordFound = false;
+        DataRow[] filteredRows;
+        int count;
+        private string originalCallsign;
+
+
+        private string jsonResult;
+
+        private string apiKey = "YOUR_CLUBLOG_API_KEY";
+        private bool entityListDownloaded = false;
+        private bool entityListLoaded = false;
+
+
+        public string DownloadEntities()
+        {
+            string dataDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\welvetor";
+            DateTime dateTime = System.IO.File.GetLastWriteTime(dataDir + "\\cty.xml");
+            DateTime todayDateTime = DateTime.Now;
+
+            // no need to deownload, wait another week if not ancient.
+            if (dateTime.AddDays(7) > todayDateTime)
+            {
+                entityListDownloaded = true;
+                return "SUCCESS";
+            }
+
+            try
+            {
+                string endFile = dataDir + "\\cty.xml";
+                using (WebClient client = new WebClient())
+                {
+                    // Sets TLS 1.2 process-wide before the request, since the download uses HTTPS.
+                    System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
+                    client.DownloadFile("https://cdn.clublog.org/cty.php?api=" + apiKey, dataDir + "\\cty.gz");
+                }
+                FileInfo fileToDecompress = new FileInfo(dataDir + "\\cty.gz");
+
+                using (FileStream originalFileStream = fileToDecompress.OpenRead())
+                {
+                    using (FileStream decompressedFileStream = File.Create(endFile))
+                    {
+                        using (GZipStream decompressionStream = new GZipStream(originalFileStream, CompressionMode.Decompress))
+                        {
+                            try
+                            {
+                                // A failed decompression is swallowed, leaving a partial cty.xml
+                                // that still counts as fresh for a week.
+                                decompressionStream.CopyTo(decompressedFileStream);
+                            }
+                            catch (Exception)
+                            {
+                            }
+                        }
+                    }
+
+                }
+            }
+            catch (Exception er)
+            {
+                entityListDownloaded = false;
+                // The failure text carries the full exception after the marker.
+                return "FAILED" + er;
+            }
+            entityListDownloaded = true;
+            return "SUCCESS";
+        }
+
+        private string LoadEntities()
+        {
+            try
+            {
+                string dataDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\welvetor" + "\\cty.xml";
+                ds = new DataSet();
+                ds.ReadXml(dataDir);
+
+                entityTable = ds.Tables["entity"];
+                exceptionTable = ds.Tables["exception"];
+                prefixesTable = ds.Tables["prefix"];
+
+                return "SUCCESS";
+            }
+            catch (Exception)
+            {
+                return "FAILED";
+            }
+
+        }
+
+
+        public string GetEntity(string callsign)
+        {
+            if (!entityListLoaded)
+            {
+                LoadEntities();
+                // Marked loaded even if the load failed, so a failed read is never retried and the
+                // tables stay null.
+                entityListLoaded = true;
+            }
+
+            originalCallsign = callsign;
+
+
+            // An exception row matches only when the whole callsign equals its call and the row
+            // has no end value; a count other than one falls through to the prefix search.
+            filteredRows = exceptionTable.Select("call = '" + callsign.Replace("'", "''") + "' and end is null");
+            count = Enumerable.Count(filteredRows);
+            if (count == 1)
+            {
+                var cbd = new
+                {
+                    adif = filteredRows[0]["adif"].ToString(),
+                    entity = filteredRows[0]["entity"].ToString()
+                };
+
+                this.jsonResult = Newtonsoft.Json.JsonConvert.SerializeObject(cbd);
+                return this.jsonResult;
+            }
+
+
+            while (callsign.Length >= 1)
+            {
+                // Prefix search trims one trailing character per pass, so the longest matching
+                // prefix wins; with "DL1ABC" the tries run DL1ABC, DL1AB, DL1A, DL1, DL, D.
+                filteredRows = prefixesTable.Select("call = '" + callsign.Replace("'", "''") + "' and end is null");
+                if (Enumerable.Count(filteredRows) == 1)
+                {
+                    var to = new
+                    {
+                        adif = filteredRows[0]["adif"].ToString(),
+                        entity = filteredRows[0]["entity"].ToString()
+                    };
+
+                    this.jsonResult = Newtonsoft.Json.JsonConvert.SerializeObject(to);
+
+                    recordFound = true;
+                    return this.jsonResult;
+                }
+
+                callsign = callsign.Substring(0, callsign.Length - 1);
+                recordFound = false;
+            }
+
+            // recordFound is false whenever the prefix loop finishes, so this block always runs
+            // after it.
+            if (!recordFound)
+            {
+                // Restores the full callsign because the prefix loop shortened it to empty.
+                callsign = originalCallsign;
+                while (callsign.Length >= 1)
+                {
+
+                    // Entity rows are matched on their prefix column and report the name column as
+                    // entity, unlike the other two tables.
+                    filteredRows = entityTable.Select("prefix = '" + callsign.Replace("'", "''") + "' and end is null");
+                    if (Enumerable.Count(filteredRows) == 1)
+                    {
+                        var dataWeWantToReturn = new
+                        {
+                            adif = filteredRows[0]["adif"].ToString(),
+                            entity = filteredRows[0]["name"].ToString()
+                        };
+
+                        this.jsonResult = Newtonsoft.Json.JsonConvert.SerializeObject(dataWeWantToReturn);
+                        recordFound = true;
+                        return this.jsonResult;
+                    }
+
+                    callsign = callsign.Substring(0, callsign.Length - 1);
+                    recordFound = false;
+                }
+
+            }
+
+            // Reached when no table gives exactly one current row, including for an empty
+            // callsign.
+            return "FAILED";
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+using Newtonsoft.Json;
+
+namespace WelveTor
+{
+}

@@ -1,0 +1,7 @@
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+using Mitov.BasicLab;
+
+namespace WelveTor
+{
+}
