@@ -1,4 +1,3 @@
-using LicenseSpring;
 using Mitov.PlotLab;
 using System;
 using System.IO.Ports;

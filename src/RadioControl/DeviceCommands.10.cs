@@ -29,7 +29,7 @@ namespace RadioControl
                     if (lastResponse[0] == 0)
                     {
                         // A return inside the lock still releases syncLock when the method leaves.
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                     // The power state is read from byte 5, while the other state reads use byte 6.
                     // Any nonzero value counts as the 18632 state, not just 1.
@@ -37,17 +37,17 @@ namespace RadioControl
                     string text;
                     if (b != 0)
                     {
-                        text = ResourceStrings.GetString(18632);
+                        text = StringTable.GetString(18632);
                     }
                     else
                     {
-                        text = ResourceStrings.GetString(18625);
+                        text = StringTable.GetString(18625);
                     }
                     result = text;
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -66,7 +66,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock038, DataBlockLength034);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                     // The temperature is a single BCD byte at reply offset 5, so only two decimal
                     // digits can come back.
@@ -75,7 +75,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -85,7 +85,7 @@ namespace RadioControl
         {
             // The text compared here (resource 18625) is the same one that stands for the 0 state
             // in the other methods.
-            if (channel == ResourceStrings.GetString(18625))
+            if (channel == StringTable.GetString(18625))
             {
                 DataBlock039[5] = 0;
             }
@@ -108,16 +108,16 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock039, DataBlockLength035);
                     if (lastResponse[0] == 0)
                     {
-                        result = ResourceStrings.GetString(5825);
+                        result = StringTable.GetString(5825);
                     }
                     else
                     {
-                        result = ResourceStrings.GetString(5820);
+                        result = StringTable.GetString(5820);
                     }
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -136,31 +136,31 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock040, DataBlockLength036);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                     // Device values 0 to 3 map to four mode texts. Any other value gives the 5825
                     // error text, not an exception.
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.GetString(18625);
+                        return StringTable.GetString(18625);
                     }
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.GetString(18471);
+                        return StringTable.GetString(18471);
                     }
                     if (lastResponse[6] == 2)
                     {
-                        return ResourceStrings.GetString(18448);
+                        return StringTable.GetString(18448);
                     }
                     if (lastResponse[6] == 3)
                     {
-                        return ResourceStrings.GetString(18474);
+                        return StringTable.GetString(18474);
                     }
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -171,25 +171,25 @@ namespace RadioControl
             // The mode text is matched to the same 0 to 3 values that ReadModeName decodes, so
             // both methods must change together. Text that matches none of them returns the error
             // text before anything is sent.
-            if (mode == ResourceStrings.GetString(18625))
+            if (mode == StringTable.GetString(18625))
             {
                 // DataBlock041 is a shared static block changed outside the lock. Two writers on
                 // different threads could overwrite byte 6 before either one sends.
                 DataBlock041[6] = 0;
             }
-            else if (mode == ResourceStrings.GetString(18471))
+            else if (mode == StringTable.GetString(18471))
             {
                 DataBlock041[6] = 1;
             }
-            else if (mode == ResourceStrings.GetString(18448))
+            else if (mode == StringTable.GetString(18448))
             {
                 DataBlock041[6] = 2;
             }
             else
             {
-                if (!(mode == ResourceStrings.GetString(18474)))
+                if (!(mode == StringTable.GetString(18474)))
                 {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
                 DataBlock041[6] = 3;
             }
@@ -205,16 +205,16 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock041, DataBlockLength037);
                     if (lastResponse[0] == 0)
                     {
-                        result = ResourceStrings.GetString(5825);
+                        result = StringTable.GetString(5825);
                     }
                     else
                     {
-                        result = ResourceStrings.GetString(5820);
+                        result = StringTable.GetString(5820);
                     }
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -232,22 +232,22 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock081, DataBlockLength072);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                     // Only 0 and 1 are valid states. Any other reply byte gives the error text.
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.GetString(18625);
+                        return StringTable.GetString(18625);
                     }
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.GetString(18632);
+                        return StringTable.GetString(18632);
                     }
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -257,15 +257,15 @@ namespace RadioControl
         {
             // The on/off texts 18625 and 18632 must match those returned by ReadOutputState, so a
             // read result can be written straight back.
-            if (state == ResourceStrings.GetString(18625))
+            if (state == StringTable.GetString(18625))
             {
                 DataBlock082[6] = 0;
             }
             else
             {
-                if (!(state == ResourceStrings.GetString(18632)))
+                if (!(state == StringTable.GetString(18632)))
                 {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
                 DataBlock082[6] = 1;
             }
@@ -279,16 +279,16 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock082, DataBlockLength073);
                     if (lastResponse[0] == 0)
                     {
-                        result = ResourceStrings.GetString(5825);
+                        result = StringTable.GetString(5825);
                     }
                     else
                     {
-                        result = ResourceStrings.GetString(5820);
+                        result = StringTable.GetString(5820);
                     }
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -306,21 +306,21 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock127, DataBlockLength118);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.GetString(18625);
+                        return StringTable.GetString(18625);
                     }
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.GetString(18632);
+                        return StringTable.GetString(18632);
                     }
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -328,15 +328,15 @@ namespace RadioControl
 
         public static string WriteLockState(string state)
         {
-            if (state == ResourceStrings.GetString(18625))
+            if (state == StringTable.GetString(18625))
             {
                 DataBlock128[6] = 0;
             }
             else
             {
-                if (!(state == ResourceStrings.GetString(18632)))
+                if (!(state == StringTable.GetString(18632)))
                 {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
                 DataBlock128[6] = 1;
             }
@@ -350,16 +350,16 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock128, DataBlockLength119);
                     if (lastResponse[0] == 0)
                     {
-                        result = ResourceStrings.GetString(5825);
+                        result = StringTable.GetString(5825);
                     }
                     else
                     {
-                        result = ResourceStrings.GetString(5820);
+                        result = StringTable.GetString(5820);
                     }
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -377,27 +377,27 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock131, DataBlockLength122);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                     // The speed modes use their own texts (42901, 39784, 42910) for values 0, 1
                     // and 2, not the on/off texts.
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.GetString(42901);
+                        return StringTable.GetString(42901);
                     }
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.GetString(39784);
+                        return StringTable.GetString(39784);
                     }
                     if (lastResponse[6] == 2)
                     {
-                        return ResourceStrings.GetString(42910);
+                        return StringTable.GetString(42910);
                     }
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -406,19 +406,19 @@ namespace RadioControl
         public static string WriteSpeedMode(string mode)
         {
             // The order of these checks sets the 0 to 2 code, which must match ReadSpeedMode.
-            if (mode == ResourceStrings.GetString(42901))
+            if (mode == StringTable.GetString(42901))
             {
                 DataBlock132[6] = 0;
             }
-            else if (mode == ResourceStrings.GetString(39784))
+            else if (mode == StringTable.GetString(39784))
             {
                 DataBlock132[6] = 1;
             }
             else
             {
-                if (!(mode == ResourceStrings.GetString(42910)))
+                if (!(mode == StringTable.GetString(42910)))
                 {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
                 DataBlock132[6] = 2;
             }
@@ -432,16 +432,16 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock132, DataBlockLength123);
                     if (lastResponse[0] == 0)
                     {
-                        result = ResourceStrings.GetString(5825);
+                        result = StringTable.GetString(5825);
                     }
                     else
                     {
-                        result = ResourceStrings.GetString(5820);
+                        result = StringTable.GetString(5820);
                     }
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -463,7 +463,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock129, DataBlockLength120);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                     // The serial number is read from two reply bytes, [6] then [7], in that order,
                     // and decoded together as BCD.
@@ -475,7 +475,7 @@ namespace RadioControl
                 {
                     // Returns from inside the catch so the pre-set result is skipped. Every
                     // failure gives the 5825 error text.
-                    result2 = ResourceStrings.GetString(5825);
+                    result2 = StringTable.GetString(5825);
                     return result2;
                 }
             }
@@ -505,7 +505,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock130, DataBlockLength121);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                     // On success this returns the empty text, not the 5820 text the write methods
                     // use. Callers tell success from failure by whether the result is empty or the
@@ -514,7 +514,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -532,21 +532,21 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock055, DataBlockLength047);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.GetString(18625);
+                        return StringTable.GetString(18625);
                     }
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.GetString(18632);
+                        return StringTable.GetString(18632);
                     }
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -556,15 +556,15 @@ namespace RadioControl
         {
             // Anything other than the two state texts, including null, returns the error text
             // without touching the device.
-            if (state == ResourceStrings.GetString(18625))
+            if (state == StringTable.GetString(18625))
             {
                 DataBlock056[6] = 0;
             }
             else
             {
-                if (!(state == ResourceStrings.GetString(18632)))
+                if (!(state == StringTable.GetString(18632)))
                 {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
                 DataBlock056[6] = 1;
             }
@@ -578,16 +578,16 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock056, DataBlockLength048);
                     if (lastResponse[0] == 0)
                     {
-                        result = ResourceStrings.GetString(5825);
+                        result = StringTable.GetString(5825);
                     }
                     else
                     {
-                        result = ResourceStrings.GetString(5820);
+                        result = StringTable.GetString(5820);
                     }
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -605,21 +605,21 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock155, DataBlockLength146);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.GetString(18625);
+                        return StringTable.GetString(18625);
                     }
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.GetString(18632);
+                        return StringTable.GetString(18632);
                     }
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -629,15 +629,15 @@ namespace RadioControl
         {
             // Byte 6 of the preset block holds the requested state. It stays set until the next
             // call changes it.
-            if (state == ResourceStrings.GetString(18625))
+            if (state == StringTable.GetString(18625))
             {
                 DataBlock156[6] = 0;
             }
             else
             {
-                if (!(state == ResourceStrings.GetString(18632)))
+                if (!(state == StringTable.GetString(18632)))
                 {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
                 DataBlock156[6] = 1;
             }
@@ -651,16 +651,16 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock156, DataBlockLength147);
                     if (lastResponse[0] == 0)
                     {
-                        result = ResourceStrings.GetString(5825);
+                        result = StringTable.GetString(5825);
                     }
                     else
                     {
-                        result = ResourceStrings.GetString(5820);
+                        result = StringTable.GetString(5820);
                     }
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;
@@ -678,21 +678,21 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock077, DataBlockLength068);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.GetString(18625);
+                        return StringTable.GetString(18625);
                     }
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.GetString(18632);
+                        return StringTable.GetString(18632);
                     }
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
                 catch (Exception)
                 {
-                    result = ResourceStrings.GetString(5825);
+                    result = StringTable.GetString(5825);
                 }
             }
             return result;

@@ -11,15 +11,15 @@ namespace RadioControl
         /// </summary>
         public static string SetPowerState(string state)
         {
-            if (state == ResourceStrings.Get(18625))
+            if (state == StringTable.Get(18625))
             {
                 DataBlock078[6] = 0;
             }
-            else if (state == ResourceStrings.Get(18632))
+            else if (state == StringTable.Get(18632))
             {
                 DataBlock078[6] = 1;
             }
-            else return ResourceStrings.Get(5825);
+            else return StringTable.Get(5825);
 
             // The lock makes the send and its matching read one exchange, so another command
             // cannot interleave its reply. It also serializes writes to the shared static frame
@@ -34,15 +34,15 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock078, DataBlockLength069);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
-                    else return ResourceStrings.Get(5820);
+                    else return StringTable.Get(5820);
                 }
                 catch (Exception)
                 {
                     // Any exception while reading returns the same failure string as a rejected
                     // reply, so callers cannot tell a timeout from a refusal.
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -63,7 +63,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock079, DataBlockLength070);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     // Bytes 6 and 7 of the reply carry the value, with byte 6 as the first byte of
                     // the BCD pair.
@@ -74,7 +74,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -100,13 +100,13 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock080, DataBlockLength071);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     return result;
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -125,21 +125,21 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock069, DataBlockLength060);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.Get(18625);
+                        return StringTable.Get(18625);
                     }
                     else if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.Get(18632);
+                        return StringTable.Get(18632);
                     }
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -149,15 +149,15 @@ namespace RadioControl
         /// </summary>
         public static string SetLedState(string state)
         {
-            if (state == ResourceStrings.Get(18625))
+            if (state == StringTable.Get(18625))
             {
                 DataBlock070[6] = 0;
             }
-            else if (state == ResourceStrings.Get(18632))
+            else if (state == StringTable.Get(18632))
             {
                 DataBlock070[6] = 1;
             }
-            else return ResourceStrings.Get(5825);
+            else return StringTable.Get(5825);
             lock(syncLock)
             {
                 Send(DataBlock070, 0, DataBlock070.Length);
@@ -166,13 +166,13 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock070, DataBlockLength061);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
-                    else return ResourceStrings.Get(5820);
+                    else return StringTable.Get(5820);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -189,7 +189,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock071, DataBlockLength062);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     bcd[0] = lastResponse[6];
                     bcd[1] = lastResponse[7];
@@ -198,7 +198,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -221,13 +221,13 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock072, DataBlockLength063);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     return result;
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -244,7 +244,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock073, DataBlockLength064);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     // Fan speed sits in the single reply byte 8. The high BCD byte is forced to
                     // zero, so the result is at most two decimal digits.
@@ -255,7 +255,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -275,13 +275,13 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock074, DataBlockLength065);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     return result;
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -298,7 +298,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock075, DataBlockLength066);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     // The voltage occupies reply bytes 8 and 9, not 6 and 7 like the other
                     // two-byte readings. SetVoltage writes to the same offsets.
@@ -309,7 +309,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -328,13 +328,13 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock076, DataBlockLength067);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     return result;
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -354,25 +354,25 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock065, DataBlockLength056);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.Get(37986);
+                        return StringTable.Get(37986);
                     }
                     else if (lastResponse[6] == 2)
                     {
-                        return ResourceStrings.Get(39784);
+                        return StringTable.Get(39784);
                     }
                     else if (lastResponse[6] == 3)
                     {
-                        return ResourceStrings.Get(39791);
+                        return StringTable.Get(39791);
                     }
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -383,19 +383,19 @@ namespace RadioControl
         /// </summary>
         public static string SetMode3(string mode)
         {
-            if (mode == ResourceStrings.Get(37986))
+            if (mode == StringTable.Get(37986))
             {
                 DataBlock066[6] = 1;
             }
-            else if (mode == ResourceStrings.Get(39784))
+            else if (mode == StringTable.Get(39784))
             {
                 DataBlock066[6] = 2;
             }
-            else if (mode == ResourceStrings.Get(39791))
+            else if (mode == StringTable.Get(39791))
             {
                 DataBlock066[6] = 3;
             }
-            else return ResourceStrings.Get(5825);
+            else return StringTable.Get(5825);
             lock(syncLock)
             {
                 Send(DataBlock066, 0, DataBlock066.Length);
@@ -404,13 +404,13 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock066, DataBlockLength057);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
-                    else return ResourceStrings.Get(5820);
+                    else return StringTable.Get(5820);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -457,13 +457,13 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock068, DataBlockLength059);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
-                    return ResourceStrings.Get(5820);
+                    return StringTable.Get(5820);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -484,7 +484,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock061, DataBlockLength052);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     bcd[0] = lastResponse[6];
                     bcd[1] = lastResponse[7];
@@ -493,7 +493,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -516,13 +516,13 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock062, DataBlockLength053);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     return result;
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -539,7 +539,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock083, DataBlockLength074);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     bcd[0] = lastResponse[6];
                     bcd[1] = lastResponse[7];
@@ -548,7 +548,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -568,13 +568,13 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock084, DataBlockLength075);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     return result;
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -591,7 +591,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock059, DataBlockLength050);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     bcd[0] = lastResponse[6];
                     bcd[1] = lastResponse[7];
@@ -600,7 +600,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -622,13 +622,13 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock060, DataBlockLength051);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     return result;
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }

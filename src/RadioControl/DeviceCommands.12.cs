@@ -35,9 +35,9 @@ namespace RadioControl
 					// Any failure while reading the reply is reported as status text 5825 rather
 					// than thrown, so callers must compare the returned string to tell failure
 					// apart.
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -68,9 +68,9 @@ namespace RadioControl
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -94,9 +94,9 @@ namespace RadioControl
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -124,9 +124,9 @@ namespace RadioControl
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 			finally
 			{
@@ -151,20 +151,20 @@ namespace RadioControl
 						// any other value is reported as 5825.
 						if (lastResponse[6] == 0)
 						{
-							return ResourceStrings.Get(18625);
+							return StringTable.Get(18625);
 						}
 						if (lastResponse[6] == 1)
 						{
-							return ResourceStrings.Get(18632);
+							return StringTable.Get(18632);
 						}
-						return ResourceStrings.Get(5825);
+						return StringTable.Get(5825);
 					}
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -172,7 +172,7 @@ namespace RadioControl
 		{
 			// The state text must match one of the two resource strings exactly; anything else
 			// returns 5825 before any command is sent.
-			if (state == ResourceStrings.Get(18625))
+			if (state == StringTable.Get(18625))
 			{
 				// The template byte is set before the lock is taken, so two callers racing here
 				// can overwrite each other's byte before either sends.
@@ -180,9 +180,9 @@ namespace RadioControl
 			}
 			else
 			{
-				if (!(state == ResourceStrings.Get(18632)))
+				if (!(state == StringTable.Get(18632)))
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
 				DataBlock090[6] = 1;
 			}
@@ -196,14 +196,14 @@ namespace RadioControl
 					{
 						// Status text 5820 is returned when the radio gives a non-zero first reply
 						// byte.
-						return ResourceStrings.Get(5820);
+						return StringTable.Get(5820);
 					}
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -227,9 +227,9 @@ namespace RadioControl
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -252,9 +252,9 @@ namespace RadioControl
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -270,34 +270,34 @@ namespace RadioControl
 					{
 						if (lastResponse[6] == 0)
 						{
-							return ResourceStrings.Get(18625);
+							return StringTable.Get(18625);
 						}
 						if (lastResponse[6] == 1)
 						{
-							return ResourceStrings.Get(18632);
+							return StringTable.Get(18632);
 						}
-						return ResourceStrings.Get(5825);
+						return StringTable.Get(5825);
 					}
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
 		public static string WriteAlarmState(string state)
 		{
-			if (state == ResourceStrings.Get(18625))
+			if (state == StringTable.Get(18625))
 			{
 				DataBlock104[6] = 0;
 			}
 			else
 			{
-				if (!(state == ResourceStrings.Get(18632)))
+				if (!(state == StringTable.Get(18632)))
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
 				DataBlock104[6] = 1;
 			}
@@ -309,14 +309,14 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock104, DataBlockLength095);
 					if (lastResponse[0] != 0)
 					{
-						return ResourceStrings.Get(5820);
+						return StringTable.Get(5820);
 					}
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -332,34 +332,34 @@ namespace RadioControl
 					{
 						if (lastResponse[6] == 0)
 						{
-							return ResourceStrings.Get(18625);
+							return StringTable.Get(18625);
 						}
 						if (lastResponse[6] == 1)
 						{
-							return ResourceStrings.Get(18632);
+							return StringTable.Get(18632);
 						}
-						return ResourceStrings.Get(5825);
+						return StringTable.Get(5825);
 					}
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
 		public static string WriteRelayState2(string state)
 		{
-			if (state == ResourceStrings.Get(18625))
+			if (state == StringTable.Get(18625))
 			{
 				DataBlock092[6] = 0;
 			}
 			else
 			{
-				if (!(state == ResourceStrings.Get(18632)))
+				if (!(state == StringTable.Get(18632)))
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
 				DataBlock092[6] = 1;
 			}
@@ -371,14 +371,14 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock092, DataBlockLength083);
 					if (lastResponse[0] != 0)
 					{
-						return ResourceStrings.Get(5820);
+						return StringTable.Get(5820);
 					}
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -402,9 +402,9 @@ namespace RadioControl
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -421,14 +421,14 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock094, DataBlockLength085);
 					if (lastResponse[0] != 0)
 					{
-						return ResourceStrings.Get(5820);
+						return StringTable.Get(5820);
 					}
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -452,9 +452,9 @@ namespace RadioControl
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -471,14 +471,14 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock096, DataBlockLength087);
 					if (lastResponse[0] != 0)
 					{
-						return ResourceStrings.Get(5820);
+						return StringTable.Get(5820);
 					}
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -499,16 +499,16 @@ namespace RadioControl
 						switch (lastResponse[8])
 						{
 						case 0:
-							text = ResourceStrings.Get(18625);
+							text = StringTable.Get(18625);
 							break;
 						case 1:
-							text = ResourceStrings.Get(43136);
+							text = StringTable.Get(43136);
 							break;
 						case 2:
-							text = ResourceStrings.Get(39784);
+							text = StringTable.Get(39784);
 							break;
 						case 3:
-							text = ResourceStrings.Get(43147);
+							text = StringTable.Get(43147);
 							break;
 						}
 						// Any code outside 0 to 3 leaves text empty, so an unknown mode comes back
@@ -518,9 +518,9 @@ namespace RadioControl
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -530,19 +530,19 @@ namespace RadioControl
 			{
 				// The text is matched against the same four strings ReadMode4 returns, so a value
 				// read there can be written back unchanged.
-				if (value == ResourceStrings.Get(18625))
+				if (value == StringTable.Get(18625))
 				{
 					DataBlock098[8] = 0;
 				}
-				else if (value == ResourceStrings.Get(43136))
+				else if (value == StringTable.Get(43136))
 				{
 					DataBlock098[8] = 1;
 				}
-				else if (value == ResourceStrings.Get(39784))
+				else if (value == StringTable.Get(39784))
 				{
 					DataBlock098[8] = 2;
 				}
-				else if (value == ResourceStrings.Get(43147))
+				else if (value == StringTable.Get(43147))
 				{
 					DataBlock098[8] = 3;
 				}
@@ -554,14 +554,14 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock098, DataBlockLength089);
 					if (lastResponse[0] != 0)
 					{
-						return ResourceStrings.Get(5820);
+						return StringTable.Get(5820);
 					}
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -591,9 +591,9 @@ namespace RadioControl
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 			finally
 			{
@@ -618,14 +618,14 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock100, DataBlockLength091);
 					if (lastResponse[0] != 0)
 					{
-						return ResourceStrings.Get(5820);
+						return StringTable.Get(5820);
 					}
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 	}

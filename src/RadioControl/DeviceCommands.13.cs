@@ -26,27 +26,27 @@ namespace RadioControl
                     // byte is not examined.
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     // Byte 6 holds the setting, 0 or 1. Any other value is reported as failure
                     // rather than guessed.
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.Get(18625);
+                        return StringTable.Get(18625);
                     }
 
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.Get(18632);
+                        return StringTable.Get(18632);
                     }
 
                     // This is reached when byte 6 is outside the known values.
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -56,15 +56,15 @@ namespace RadioControl
             // The choice is written into the frame before the lock is taken. DataBlock150 is
             // shared state, so a concurrent call for the same setting can change byte 6 before
             // this call sends.
-            if (value == ResourceStrings.Get(18625))
+            if (value == StringTable.Get(18625))
             {
                 DataBlock150[6] = 0;
             }
-            else if (value == ResourceStrings.Get(18632))
+            else if (value == StringTable.Get(18632))
             {
                 DataBlock150[6] = 1;
             }
-            else return ResourceStrings.Get(5825);
+            else return StringTable.Get(5825);
 
             lock (syncLock)
             {
@@ -76,14 +76,14 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
-                    return ResourceStrings.Get(5820);
+                    return StringTable.Get(5820);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -102,7 +102,7 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     digits[0] = lastResponse[6];
@@ -115,7 +115,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -139,7 +139,7 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     // On success this returns an empty string, not the success text that the Set
@@ -148,7 +148,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -168,29 +168,29 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.Get(18625);
+                        return StringTable.Get(18625);
                     }
 
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.Get(18632);
+                        return StringTable.Get(18632);
                     }
 
                     if (lastResponse[6] == 2)
                     {
-                        return ResourceStrings.Get(48837);
+                        return StringTable.Get(48837);
                     }
 
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -201,19 +201,19 @@ namespace RadioControl
         /// </summary>
         public static string SetKind(string value)
         {
-            if (value == ResourceStrings.Get(18625))
+            if (value == StringTable.Get(18625))
             {
                 DataBlock106[6] = 0;
             }
-            else if (value == ResourceStrings.Get(18632))
+            else if (value == StringTable.Get(18632))
             {
                 DataBlock106[6] = 1;
             }
-            else if (value == ResourceStrings.Get(48837))
+            else if (value == StringTable.Get(48837))
             {
                 DataBlock106[6] = 2;
             }
-            else return ResourceStrings.Get(5825);
+            else return StringTable.Get(5825);
 
             lock (syncLock)
             {
@@ -225,14 +225,14 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
-                    return ResourceStrings.Get(5820);
+                    return StringTable.Get(5820);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -254,7 +254,7 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     digits[0] = lastResponse[6];
@@ -265,7 +265,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -290,14 +290,14 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     return result;
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -316,7 +316,7 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     digits[0] = lastResponse[6];
@@ -327,7 +327,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -351,14 +351,14 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     return result;
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -375,39 +375,39 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.Get(18625);
+                        return StringTable.Get(18625);
                     }
 
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.Get(18632);
+                        return StringTable.Get(18632);
                     }
 
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
 
         public static string SetLevel(string value)
         {
-            if (value == ResourceStrings.Get(18625))
+            if (value == StringTable.Get(18625))
             {
                 DataBlock116[6] = 0;
             }
-            else if (value == ResourceStrings.Get(18632))
+            else if (value == StringTable.Get(18632))
             {
                 DataBlock116[6] = 1;
             }
-            else return ResourceStrings.Get(5825);
+            else return StringTable.Get(5825);
 
             lock (syncLock)
             {
@@ -419,14 +419,14 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
-                    return ResourceStrings.Get(5820);
+                    return StringTable.Get(5820);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -443,39 +443,39 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.Get(18625);
+                        return StringTable.Get(18625);
                     }
 
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.Get(18632);
+                        return StringTable.Get(18632);
                     }
 
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
 
         public static string SetTier(string value)
         {
-            if (value == ResourceStrings.Get(18625))
+            if (value == StringTable.Get(18625))
             {
                 DataBlock118[6] = 0;
             }
-            else if (value == ResourceStrings.Get(18632))
+            else if (value == StringTable.Get(18632))
             {
                 DataBlock118[6] = 1;
             }
-            else return ResourceStrings.Get(5825);
+            else return StringTable.Get(5825);
 
             lock (syncLock)
             {
@@ -487,14 +487,14 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
-                    return ResourceStrings.Get(5820);
+                    return StringTable.Get(5820);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -511,39 +511,39 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.Get(18625);
+                        return StringTable.Get(18625);
                     }
 
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.Get(18632);
+                        return StringTable.Get(18632);
                     }
 
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
 
         public static string SetMode2(string value)
         {
-            if (value == ResourceStrings.Get(18625))
+            if (value == StringTable.Get(18625))
             {
                 DataBlock120[6] = 0;
             }
-            else if (value == ResourceStrings.Get(18632))
+            else if (value == StringTable.Get(18632))
             {
                 DataBlock120[6] = 1;
             }
-            else return ResourceStrings.Get(5825);
+            else return StringTable.Get(5825);
 
             lock (syncLock)
             {
@@ -555,14 +555,14 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
-                    return ResourceStrings.Get(5820);
+                    return StringTable.Get(5820);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -584,7 +584,7 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     // BitConverter.ToString renders each byte as two hex digits joined by dashes,
@@ -602,16 +602,16 @@ namespace RadioControl
                     // The prefix depends only on whether the sign byte matches one resource
                     // string. Any other byte value gets the second prefix, not a failure.
                     sign =
-                        sign == ResourceStrings.Get(21362)
-                        ? ResourceStrings.Get(50534)
-                        : ResourceStrings.Get(37948);
+                        sign == StringTable.Get(21362)
+                        ? StringTable.Get(50534)
+                        : StringTable.Get(37948);
 
                     result = sign + result;
                     return result;
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -630,7 +630,7 @@ namespace RadioControl
                     // Contains matches the marker anywhere in the text, but only the first
                     // character is removed. The marker is expected as a leading prefix, which is
                     // the form ReadTag returns.
-                    if (value.Contains(ResourceStrings.Get(37948)))
+                    if (value.Contains(StringTable.Get(37948)))
                     {
                         // Byte 8 carries the sign, 1 when the marker is present and 0 otherwise.
                         // It is set before the digits because the marker must be removed before
@@ -661,19 +661,19 @@ namespace RadioControl
 
                         if (lastResponse[0] == 0)
                         {
-                            return ResourceStrings.Get(5825);
+                            return StringTable.Get(5825);
                         }
 
-                        return ResourceStrings.Get(5820);
+                        return StringTable.Get(5820);
                     }
                     catch (Exception)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                 }
                 catch
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }

@@ -25,19 +25,19 @@ namespace RadioControl
 					// A zero first byte in the reply marks a failed or empty exchange. Every
 					// method checks it before reading any payload byte.
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
+						return ( StringTable.GetString(5825) );
 					if( lastResponse [ 6 ] == 0 )
-						return  ( ResourceStrings.GetString(18625) );
+						return  ( StringTable.GetString(18625) );
 					if( lastResponse [ 6 ] == 1 )
-						return  ( ResourceStrings.GetString(42917) );
+						return  ( StringTable.GetString(42917) );
 					if( lastResponse [ 6 ] == 2 )
-						return  ( ResourceStrings.GetString(42926) );
+						return  ( StringTable.GetString(42926) );
 					// A mode byte outside 0 to 2 is reported as the failure text, not as a number.
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 				catch( System.Exception )
 				{
-					return  ( ResourceStrings.GetString(5825) );
+					return  ( StringTable.GetString(5825) );
 				}
 			}
 		}
@@ -47,14 +47,14 @@ namespace RadioControl
 			// The strings must match the texts ReadStatus8 returns for bytes 0, 1 and 2, so a
 			// value read back can be written unchanged. Any other string is rejected before the
 			// link is touched.
-			if( value == ResourceStrings.GetString(18625) )
+			if( value == StringTable.GetString(18625) )
 				DataBlock124[ 6 ] = 0;
-			else if( value == ResourceStrings.GetString(42917) )
+			else if( value == StringTable.GetString(42917) )
 				DataBlock124[ 6 ] = 1;
-			else if( value == ResourceStrings.GetString(42926) )
+			else if( value == StringTable.GetString(42926) )
 				DataBlock124[ 6 ] = 2;
 			else
-				return ( ResourceStrings.GetString(5825) );
+				return ( StringTable.GetString(5825) );
 
 			lock( syncLock )
 			{
@@ -63,12 +63,12 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock124, DataBlockLength115 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
-					return  ( ResourceStrings.GetString(5820) );
+						return ( StringTable.GetString(5825) );
+					return  ( StringTable.GetString(5820) );
 				}
 				catch( System.Exception )
 				{
-					return  ( ResourceStrings.GetString(5825) );
+					return  ( StringTable.GetString(5825) );
 				}
 			}
 		}
@@ -85,7 +85,7 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock125, DataBlockLength116 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
+						return ( StringTable.GetString(5825) );
 					bcd [ 0 ] = lastResponse [ 6 ];
 					bcd [ 1 ] = lastResponse [ 7 ];
 					// Bytes 6 and 7 of the reply hold a two-byte BCD number, which is returned as
@@ -95,7 +95,7 @@ namespace RadioControl
 				}
 				catch( System.Exception )
 				{
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 			}
 		}
@@ -115,13 +115,13 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock126, DataBlockLength117 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
+						return ( StringTable.GetString(5825) );
 					// A successful probe returns an empty string. Only a failure produces text.
 					return ( result );
 				}
 				catch( System.Exception )
 				{
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 			}
 		}
@@ -135,38 +135,38 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock141, DataBlockLength132 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
+						return ( StringTable.GetString(5825) );
 					// Edition bytes 0 to 3 map to four texts. WriteEdition uses the same texts and
 					// order.
 					if( lastResponse [ 6 ] == 0 )
-						return ( ResourceStrings.GetString(18625) );
+						return ( StringTable.GetString(18625) );
 					if( lastResponse [ 6 ] == 1 )
-						return ( ResourceStrings.GetString(42901) );
+						return ( StringTable.GetString(42901) );
 					if( lastResponse [ 6 ] == 2 )
-						return ( ResourceStrings.GetString(39784) );
+						return ( StringTable.GetString(39784) );
 					if( lastResponse [ 6 ] == 3 )
-						return ( ResourceStrings.GetString(42910) );
-					return ( ResourceStrings.GetString(5825) );
+						return ( StringTable.GetString(42910) );
+					return ( StringTable.GetString(5825) );
 				}
 				catch( System.Exception )
 				{
-					return  ( ResourceStrings.GetString(5825) );
+					return  ( StringTable.GetString(5825) );
 				}
 			}
 		}
 
 		public static string	WriteEdition(string value)
 		{
-			if( value == ResourceStrings.GetString(18625) )
+			if( value == StringTable.GetString(18625) )
 				DataBlock142 [ 6 ] = 0;
-			else if( value == ResourceStrings.GetString(42901) )
+			else if( value == StringTable.GetString(42901) )
 				DataBlock142 [ 6 ] = 1;
-			else if( value == ResourceStrings.GetString(39784) )
+			else if( value == StringTable.GetString(39784) )
 				DataBlock142 [ 6 ] = 2;
-			else if( value == ResourceStrings.GetString(42910) )
+			else if( value == StringTable.GetString(42910) )
 				DataBlock142 [ 6 ] = 3;
 			else
-				return ( ResourceStrings.GetString(5825) );
+				return ( StringTable.GetString(5825) );
 
 			lock( syncLock )
 			{
@@ -175,12 +175,12 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock142, DataBlockLength133 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
-					return  ( ResourceStrings.GetString(5820) );
+						return ( StringTable.GetString(5825) );
+					return  ( StringTable.GetString(5820) );
 				}
 				catch( System.Exception )
 				{
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 			}
 		}
@@ -194,30 +194,30 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock143, DataBlockLength134 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
+						return ( StringTable.GetString(5825) );
 					// The region value sits at byte 8, not byte 6 like the mode and edition
 					// values.
 					if( lastResponse [ 8 ] == 0 )
-						return  ( ResourceStrings.GetString(43125) );
+						return  ( StringTable.GetString(43125) );
 					if( lastResponse [ 8 ] == 1 )
-						return  ( ResourceStrings.GetString(42892) );
-					return ( ResourceStrings.GetString(5825) );
+						return  ( StringTable.GetString(42892) );
+					return ( StringTable.GetString(5825) );
 				}
 				catch( System.Exception )
 				{
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 			}
 		}
 
 		public static string	WriteRegion(string value)
 		{
-			if( value == ResourceStrings.GetString(43125) )
+			if( value == StringTable.GetString(43125) )
 				DataBlock144 [ 8 ] = 0;
-			else if( value == ResourceStrings.GetString(42892) )
+			else if( value == StringTable.GetString(42892) )
 				DataBlock144 [ 8 ] = 1;
 			else
-				return ( ResourceStrings.GetString(5825) );
+				return ( StringTable.GetString(5825) );
 
 			lock( syncLock )
 			{
@@ -226,12 +226,12 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock144, DataBlockLength135 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
-					return  ( ResourceStrings.GetString(5820) );
+						return ( StringTable.GetString(5825) );
+					return  ( StringTable.GetString(5820) );
 				}
 				catch( System.Exception )
 				{
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 			}
 		}
@@ -245,14 +245,14 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock145, DataBlockLength136 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
+						return ( StringTable.GetString(5825) );
 					// The raw byte is returned as decimal text from "0" to "255".
 					string result = Convert.ToString( lastResponse [ 8 ] );
 					return ( result );
 				}
 				catch( System.Exception )
 				{
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 			}
 		}
@@ -269,12 +269,12 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock146, DataBlockLength137 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
-					return ( ResourceStrings.GetString(5820) );
+						return ( StringTable.GetString(5825) );
+					return ( StringTable.GetString(5820) );
 				}
 				catch( System.Exception )
 				{
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 			}
 		}
@@ -291,7 +291,7 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock147, DataBlockLength138 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
+						return ( StringTable.GetString(5825) );
 					bcd [ 0 ] = lastResponse [ 6 ];
 					bcd [ 1 ] = lastResponse [ 7 ];
 					result = Convert.ToString( DecodeBcd( bcd ) );
@@ -299,7 +299,7 @@ namespace RadioControl
 				}
 				catch( System.Exception )
 				{
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 			}
 		}
@@ -318,12 +318,12 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock148, DataBlockLength139 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
+						return ( StringTable.GetString(5825) );
 					return ( result );
 				}
 				catch( System.Exception )
 				{
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 			}
 		}
@@ -340,7 +340,7 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock161, DataBlockLength152 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
+						return ( StringTable.GetString(5825) );
 					bcd [ 0 ] = lastResponse [ 6 ];
 					bcd [ 1 ] = lastResponse [ 7 ];
 					result = Convert.ToString( DecodeBcd( bcd ) );
@@ -348,7 +348,7 @@ namespace RadioControl
 				}
 				catch( System.Exception )
 				{
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 			}
 		}
@@ -368,7 +368,7 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock163, DataBlockLength154 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
+						return ( StringTable.GetString(5825) );
 					bcd [ 0 ] = lastResponse [ 6 ];
 					bcd [ 1 ] = lastResponse [ 7 ];
 					result = Convert.ToString( DecodeBcd( bcd ) );
@@ -376,7 +376,7 @@ namespace RadioControl
 				}
 				catch( System.Exception )
 				{
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 			}
 			finally
@@ -401,12 +401,12 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock162, DataBlockLength153 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
-					return ( ResourceStrings.GetString(5820) );
+						return ( StringTable.GetString(5825) );
+					return ( StringTable.GetString(5820) );
 				}
 				catch( System.Exception )
 				{
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 			}
 		}
@@ -423,12 +423,12 @@ namespace RadioControl
 				{
 					lastResponse = ReadResponse( DataBlock164, DataBlockLength155 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
-					return ( ResourceStrings.GetString(5820) );
+						return ( StringTable.GetString(5825) );
+					return ( StringTable.GetString(5820) );
 				}
 				catch( System.Exception )
 				{
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 			}
 		}
@@ -445,7 +445,7 @@ namespace RadioControl
 					Send( DataBlock171, 0, DataBlock171.Length );
 					lastResponse = ReadResponse( DataBlock171, DataBlockLength162 );
 					if( lastResponse [ 0 ] == 0 )
-						return ( ResourceStrings.GetString(5825) );
+						return ( StringTable.GetString(5825) );
 					string hex = BitConverter.ToString( lastResponse );
 					// BitConverter.ToString writes each byte as two hex digits plus a dash, so
 					// offset 18 is reply byte 6 and 14 characters cover bytes 6 to 10. A reply
@@ -462,7 +462,7 @@ namespace RadioControl
 				}
 				catch( System.Exception )
 				{
-					return ( ResourceStrings.GetString(5825) );
+					return ( StringTable.GetString(5825) );
 				}
 			}
 		}

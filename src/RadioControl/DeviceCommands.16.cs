@@ -16,7 +16,7 @@ namespace RadioControl
             {
                 try
                 {
-                    if (CIVADDR == ResourceStrings.Get(21223))
+                    if (CIVADDR == StringTable.Get(21223))
                     {
                         DataBlock172[6] = 0x00;
                     }
@@ -28,7 +28,7 @@ namespace RadioControl
                     // Only bytes 7 to 11 carry the command value. When Cmd matches none of these
                     // strings, they keep whatever an earlier call left in the shared buffer, and
                     // that is sent again.
-                    if (Cmd == ResourceStrings.Get(75676))
+                    if (Cmd == StringTable.Get(75676))
                     {
                         DataBlock172[7] = 0x00;
                         DataBlock172[8] = 0x00;
@@ -36,7 +36,7 @@ namespace RadioControl
                         DataBlock172[10] = 0x00;
                         DataBlock172[11] = 0x00;
                     }
-                    else if (Cmd == ResourceStrings.Get(75683))
+                    else if (Cmd == StringTable.Get(75683))
                     {
                         DataBlock172[7] = 0x00;
                         DataBlock172[8] = 0x00;
@@ -44,7 +44,7 @@ namespace RadioControl
                         DataBlock172[10] = 0x00;
                         DataBlock172[11] = 0x00;
                     }
-                    else if (Cmd == ResourceStrings.Get(44179))
+                    else if (Cmd == StringTable.Get(44179))
                     {
                         DataBlock172[7] = 0x00;
                         DataBlock172[8] = 0x00;
@@ -52,7 +52,7 @@ namespace RadioControl
                         DataBlock172[10] = 0x00;
                         DataBlock172[11] = 0x00;
                     }
-                    else if (Cmd == ResourceStrings.Get(48269))
+                    else if (Cmd == StringTable.Get(48269))
                     {
                         DataBlock172[7] = 0x00;
                         DataBlock172[8] = 0x00;
@@ -60,7 +60,7 @@ namespace RadioControl
                         DataBlock172[10] = 0x00;
                         DataBlock172[11] = 0x00;
                     }
-                    else if (Cmd == ResourceStrings.Get(48380))
+                    else if (Cmd == StringTable.Get(48380))
                     {
                         DataBlock172[7] = 0x00;
                         DataBlock172[8] = 0x50;
@@ -68,7 +68,7 @@ namespace RadioControl
                         DataBlock172[10] = 0x00;
                         DataBlock172[11] = 0x00;
                     }
-                    else if (Cmd == ResourceStrings.Get(18440))
+                    else if (Cmd == StringTable.Get(18440))
                     {
                         DataBlock172[7] = 0x00;
                         DataBlock172[8] = 0x00;
@@ -76,7 +76,7 @@ namespace RadioControl
                         DataBlock172[10] = 0x00;
                         DataBlock172[11] = 0x00;
                     }
-                    else if (Cmd == ResourceStrings.Get(40033))
+                    else if (Cmd == StringTable.Get(40033))
                     {
                         DataBlock172[7] = 0x00;
                         DataBlock172[8] = 0x50;
@@ -84,7 +84,7 @@ namespace RadioControl
                         DataBlock172[10] = 0x00;
                         DataBlock172[11] = 0x00;
                     }
-                    else if (Cmd == ResourceStrings.Get(75690))
+                    else if (Cmd == StringTable.Get(75690))
                     {
                         DataBlock172[7] = 0x00;
                         DataBlock172[8] = 0x25;
@@ -97,11 +97,11 @@ namespace RadioControl
                     // send that completes without throwing reports success.
                     Send(DataBlock172, 0, DataBlock172.Length);
                     lastResponse = ReadResponse(DataBlock172, DataBlockLength163);
-                    return (ResourceStrings.Get(5820));
+                    return (StringTable.Get(5820));
                 }
                 catch (Exception)
                 {
-                    return (ResourceStrings.Get(5825));
+                    return (StringTable.Get(5825));
                 }
             }
         }
@@ -113,7 +113,7 @@ namespace RadioControl
                 String strFREQ;
                 try
                 {
-                    if (CIVADDR == ResourceStrings.Get(21223))
+                    if (CIVADDR == StringTable.Get(21223))
                     {
                         DataBlock173[6] = 0x00;
                     }
@@ -128,7 +128,7 @@ namespace RadioControl
                     // decoding is attempted.
                     if (lastResponse[0] == 0x00)
                     {
-                        return (ResourceStrings.Get(5825));
+                        return (StringTable.Get(5825));
                     }
                     // BitConverter.ToString writes each byte as two hex digits followed by a dash,
                     // so byte n starts at index 3*n. Indexes 21, 24 and 27 are therefore response
@@ -151,7 +151,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return (ResourceStrings.Get(5825));
+                    return (StringTable.Get(5825));
                 }
             }
         }
@@ -162,7 +162,7 @@ namespace RadioControl
             {
                 try
                 {
-                    if (CIVADDR == ResourceStrings.Get(21223))
+                    if (CIVADDR == StringTable.Get(21223))
                     {
                         DataBlock174[6] = 0x00;
                     }
@@ -183,7 +183,7 @@ namespace RadioControl
                         DataBlock174[9] = 0;
                     }
 
-                    MODE = MODE.Replace(ResourceStrings.Get(37948), "");
+                    MODE = MODE.Replace(StringTable.Get(37948), "");
                     // Only elements 3 and 4 of the encoded result are copied into the packet, as
                     // bytes 7 and 8. The encoder must therefore return at least five bytes.
                     byte[] MODEBITS = EncodeBcd(Convert.ToInt32(MODE));
@@ -194,14 +194,14 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock174, DataBlockLength165);
                     if (lastResponse[0] == 0x00)
                     {
-                        return (ResourceStrings.Get(5825));
+                        return (StringTable.Get(5825));
                     }
 
-                    return (ResourceStrings.Get(5820));
+                    return (StringTable.Get(5820));
                 }
                 catch (Exception)
                 {
-                    return (ResourceStrings.Get(5825));
+                    return (StringTable.Get(5825));
                 }
             }
         }
@@ -212,7 +212,7 @@ namespace RadioControl
             {
                 // IsActive is updated before anything is sent. It keeps the new value even when
                 // the send or the reply check fails.
-                if (cmd == ResourceStrings.Get(18632))
+                if (cmd == StringTable.Get(18632))
                 {
                     DataBlock167[6] = 0x01;
                     IsActive = true;
@@ -225,7 +225,7 @@ namespace RadioControl
             }
             catch (Exception)
             {
-                return (ResourceStrings.Get(5825));
+                return (StringTable.Get(5825));
             }
             // The buffer byte is written before the lock is taken, and only the send and read run
             // under syncLock.
@@ -237,14 +237,14 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock167, DataBlockLength158);
                     if (lastResponse[0] == 0x00)
                     {
-                        return (ResourceStrings.Get(5825));
+                        return (StringTable.Get(5825));
                     }
 
-                    return (ResourceStrings.Get(5820));
+                    return (StringTable.Get(5820));
                 }
                 catch (Exception)
                 {
-                    return (ResourceStrings.Get(5825));
+                    return (StringTable.Get(5825));
                 }
             }
         }
@@ -263,23 +263,23 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock166, DataBlockLength157);
                     if (lastResponse[0] == 0x00)
                     {
-                        return (ResourceStrings.Get(5825));
+                        return (StringTable.Get(5825));
                     }
 
-                    return (ResourceStrings.Get(5820));
+                    return (StringTable.Get(5820));
                 }
                 catch (Exception)
                 {
                     // Exceptions here return a different resource string from the plain failure
                     // one. This lets callers tell a thrown error apart from a zero reply.
-                    return (ResourceStrings.Get(75663));
+                    return (StringTable.Get(75663));
                 }
             }
         }
 
         public static String SetSendMode(String cmd)
         {
-            if (cmd == ResourceStrings.Get(50676))
+            if (cmd == StringTable.Get(50676))
             {
                 DataBlock168[6] = 0x00;
             }
@@ -295,14 +295,14 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock168, DataBlockLength159);
                     if (lastResponse[0] == 0x00)
                     {
-                        return (ResourceStrings.Get(5825));
+                        return (StringTable.Get(5825));
                     }
 
-                    return (ResourceStrings.Get(5820));
+                    return (StringTable.Get(5820));
                 }
                 catch (Exception)
                 {
-                    return (ResourceStrings.Get(75663));
+                    return (StringTable.Get(75663));
                 }
             }
         }
@@ -311,9 +311,9 @@ namespace RadioControl
         {
             // When lastCommand equals this string, nothing is sent, and the method returns the
             // success string without touching the radio.
-            if (lastCommand != ResourceStrings.Get(38378))
+            if (lastCommand != StringTable.Get(38378))
             {
-                if (cmd == ResourceStrings.Get(50570))
+                if (cmd == StringTable.Get(50570))
                 {
                     DataBlock169[6] = 0x00;
                 }
@@ -329,23 +329,23 @@ namespace RadioControl
                         lastResponse = ReadResponse(DataBlock169, DataBlockLength160);
                         if (lastResponse[0] == 0x00)
                         {
-                            return (ResourceStrings.Get(5825));
+                            return (StringTable.Get(5825));
                         }
 
-                        return (ResourceStrings.Get(5820));
+                        return (StringTable.Get(5820));
                     }
                     catch (Exception)
                     {
-                        return (ResourceStrings.Get(75663));
+                        return (StringTable.Get(75663));
                     }
                 }
             }
-            return (ResourceStrings.Get(5820));
+            return (StringTable.Get(5820));
         }
 
         public static String SetChannel(String CIVADDR, String Cmd)
         {
-            if (CIVADDR == ResourceStrings.Get(21223))
+            if (CIVADDR == StringTable.Get(21223))
             {
                 DataBlock170[6] = 0x00;
             }
@@ -354,19 +354,19 @@ namespace RadioControl
                 DataBlock170[6] = 0x01;
             }
 
-            if (Cmd == ResourceStrings.Get(50546))
+            if (Cmd == StringTable.Get(50546))
             {
                 DataBlock170[7] = 0x00;
             }
-            else if (Cmd == ResourceStrings.Get(50559))
+            else if (Cmd == StringTable.Get(50559))
             {
                 DataBlock170[7] = 0x01;
             }
-            else if (Cmd == ResourceStrings.Get(75697))
+            else if (Cmd == StringTable.Get(75697))
             {
                 DataBlock170[7] = 0x02;
             }
-            else if (Cmd == ResourceStrings.Get(75712))
+            else if (Cmd == StringTable.Get(75712))
             {
                 DataBlock170[7] = 0x03;
             }
@@ -381,14 +381,14 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock170, DataBlockLength161);
                     if (lastResponse[0] == 0x00)
                     {
-                        return (ResourceStrings.Get(5825));
+                        return (StringTable.Get(5825));
                     }
 
-                    return (ResourceStrings.Get(5820));
+                    return (StringTable.Get(5820));
                 }
                 catch (Exception)
                 {
-                    return (ResourceStrings.Get(75663));
+                    return (StringTable.Get(75663));
                 }
             }
         }
@@ -398,15 +398,15 @@ namespace RadioControl
         /// </summary>
         public static String SetLevel2(String cmd)
         {
-            if (cmd == ResourceStrings.Get(18625))
+            if (cmd == StringTable.Get(18625))
             {
                 DataBlock182[8] = 0x00;
             }
-            else if (cmd == ResourceStrings.Get(18448))
+            else if (cmd == StringTable.Get(18448))
             {
                 DataBlock182[8] = 0x01;
             }
-            else if (cmd == ResourceStrings.Get(18474))
+            else if (cmd == StringTable.Get(18474))
             {
                 DataBlock182[8] = 0x02;
             }
@@ -422,14 +422,14 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock182, DataBlockLength173);
                     if (lastResponse[0] == 0x00)
                     {
-                        return (ResourceStrings.Get(5825));
+                        return (StringTable.Get(5825));
                     }
 
-                    return (ResourceStrings.Get(5820));
+                    return (StringTable.Get(5820));
                 }
                 catch (Exception)
                 {
-                    return (ResourceStrings.Get(75663));
+                    return (StringTable.Get(75663));
                 }
             }
         }
@@ -440,15 +440,15 @@ namespace RadioControl
         /// </summary>
         public static String ApplyLevel(String cmd)
         {
-            if (cmd == ResourceStrings.Get(18625))
+            if (cmd == StringTable.Get(18625))
             {
                 DataBlock182[8] = 0x00;
             }
-            else if (cmd == ResourceStrings.Get(18448))
+            else if (cmd == StringTable.Get(18448))
             {
                 DataBlock182[8] = 0x01;
             }
-            else if (cmd == ResourceStrings.Get(18474))
+            else if (cmd == StringTable.Get(18474))
             {
                 DataBlock182[8] = 0x02;
             }
@@ -464,14 +464,14 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock182, DataBlockLength173);
                     if (lastResponse[0] == 0x00)
                     {
-                        return (ResourceStrings.Get(5825));
+                        return (StringTable.Get(5825));
                     }
 
-                    return (ResourceStrings.Get(5820));
+                    return (StringTable.Get(5820));
                 }
                 catch (Exception)
                 {
-                    return (ResourceStrings.Get(75663));
+                    return (StringTable.Get(75663));
                 }
             }
         }
@@ -490,14 +490,14 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock183, DataBlockLength174);
                     if (lastResponse[0] == 0x00)
                     {
-                        return (ResourceStrings.Get(5825));
+                        return (StringTable.Get(5825));
                     }
 
-                    return (ResourceStrings.Get(5820));
+                    return (StringTable.Get(5820));
                 }
                 catch (Exception)
                 {
-                    return (ResourceStrings.Get(75663));
+                    return (StringTable.Get(75663));
                 }
             }
         }
@@ -511,7 +511,7 @@ namespace RadioControl
             lock (syncLock)
             {
                 String strMODE;
-                if (CIVADDR == ResourceStrings.Get(21223))
+                if (CIVADDR == StringTable.Get(21223))
                 {
                     DataBlock179[6] = 0x00;
                 }
@@ -525,7 +525,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock179, DataBlockLength170);
                     if (lastResponse[0] == 0x00)
                     {
-                        return (ResourceStrings.Get(5825));
+                        return (StringTable.Get(5825));
                     }
                     // Byte 7 of the reply is returned as a decimal string, for example 0x0A
                     // becomes "10". Replies shorter than 8 bytes throw and yield the failure
@@ -535,7 +535,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return (ResourceStrings.Get(5825));
+                    return (StringTable.Get(5825));
                 }
             }
         }
@@ -544,7 +544,7 @@ namespace RadioControl
         {
             lock (syncLock)
             {
-                if (CIVADDR == ResourceStrings.Get(21223))
+                if (CIVADDR == StringTable.Get(21223))
                 {
                     DataBlock180[6] = 0x00;
                 }
@@ -563,14 +563,14 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock180, DataBlockLength171);
                     if (lastResponse[0] == 0x00)
                     {
-                        return (ResourceStrings.Get(5825));
+                        return (StringTable.Get(5825));
                     }
 
-                    return (ResourceStrings.Get(5820));
+                    return (StringTable.Get(5820));
                 }
                 catch (Exception)
                 {
-                    return (ResourceStrings.Get(5825));
+                    return (StringTable.Get(5825));
                 }
             }
         }

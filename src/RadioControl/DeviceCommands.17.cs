@@ -11,19 +11,19 @@ namespace RadioControl
             // A frequency string that matches none of the entries keeps the default of 1, which is
             // the same value as the first entry, and the last entry maps to 16 just like an
             // earlier one.
-            if (receivedatafrequency == ResourceStrings.GetString(18393)) mode = 1;
-            else if (receivedatafrequency == ResourceStrings.GetString(18400)) mode = 2;
-            else if (receivedatafrequency == ResourceStrings.GetString(18410)) mode = 3;
-            else if (receivedatafrequency == ResourceStrings.GetString(18415)) mode = 4;
-            else if (receivedatafrequency == ResourceStrings.GetString(18420)) mode = 5;
-            else if (receivedatafrequency == ResourceStrings.GetString(18425)) mode = 6;
-            else if (receivedatafrequency == ResourceStrings.GetString(18430)) mode = 7;
-            else if (receivedatafrequency == ResourceStrings.GetString(18435)) mode = 8;
-            else if (receivedatafrequency == ResourceStrings.GetString(18440)) mode = 9;
-            else if (receivedatafrequency == ResourceStrings.GetString(18445)) mode = 16;
-            else if (receivedatafrequency == ResourceStrings.GetString(18448)) mode = 17;
-            else if (receivedatafrequency == ResourceStrings.GetString(46798)) mode = 18;
-            else if (receivedatafrequency == ResourceStrings.GetString(75727)) mode = 16;
+            if (receivedatafrequency == StringTable.GetString(18393)) mode = 1;
+            else if (receivedatafrequency == StringTable.GetString(18400)) mode = 2;
+            else if (receivedatafrequency == StringTable.GetString(18410)) mode = 3;
+            else if (receivedatafrequency == StringTable.GetString(18415)) mode = 4;
+            else if (receivedatafrequency == StringTable.GetString(18420)) mode = 5;
+            else if (receivedatafrequency == StringTable.GetString(18425)) mode = 6;
+            else if (receivedatafrequency == StringTable.GetString(18430)) mode = 7;
+            else if (receivedatafrequency == StringTable.GetString(18435)) mode = 8;
+            else if (receivedatafrequency == StringTable.GetString(18440)) mode = 9;
+            else if (receivedatafrequency == StringTable.GetString(18445)) mode = 16;
+            else if (receivedatafrequency == StringTable.GetString(18448)) mode = 17;
+            else if (receivedatafrequency == StringTable.GetString(46798)) mode = 18;
+            else if (receivedatafrequency == StringTable.GetString(75727)) mode = 16;
 
             // The request template is shared and static, so it is patched in place; the write
             // happens outside the lock, so two callers can overwrite each other's bytes before the

@@ -16,7 +16,7 @@ namespace RadioControl
         {
             // This branch handles every model other than the three named ones. It fills
             // DataBlock191, the layout with a single frequency set and a 10-byte name.
-            if (lastCommand != ResourceStrings.GetString(42260) && lastCommand != ResourceStrings.GetString(20791) && lastCommand != ResourceStrings.GetString(38262))
+            if (lastCommand != StringTable.GetString(42260) && lastCommand != StringTable.GetString(20791) && lastCommand != StringTable.GetString(38262))
             {
                 byte[] digits = new byte[2];
 
@@ -36,7 +36,7 @@ namespace RadioControl
                 // When this marker is given, the frame is cut short after the channel bytes and
                 // ends with 255, 253. Only the first 10 bytes are sent, and the rest of the frame
                 // is not built at all.
-                if (values[1] == ResourceStrings.GetString(75790))
+                if (values[1] == StringTable.GetString(75790))
 
                 {
                     DataBlock191[8] = 255;
@@ -61,18 +61,18 @@ namespace RadioControl
                             if (lastResponse[0] == 0)
                             {
 
-                                return ResourceStrings.GetString(5825);
+                                return StringTable.GetString(5825);
 
                             }
                             else
                             {
-                                return ResourceStrings.GetString(5820);
+                                return StringTable.GetString(5820);
                             }
 
                         }
                         catch (Exception)
                         {
-                            return ResourceStrings.GetString(5825);
+                            return StringTable.GetString(5825);
                         }
                     
                     }
@@ -98,69 +98,69 @@ namespace RadioControl
                 string option = values[3];
                 // Each recognized mode string maps to a fixed code. An unrecognized string leaves
                 // byte 14 at whatever value it held from the previous call.
-                if (option == ResourceStrings.GetString(7205))
+                if (option == StringTable.GetString(7205))
                 {
                     DataBlock191[14] = 0;
                 }
-                else if (option == ResourceStrings.GetString(7439))
+                else if (option == StringTable.GetString(7439))
                 {
                     DataBlock191[14] = 1;
                 }
-                else if (option == ResourceStrings.GetString(8365))
+                else if (option == StringTable.GetString(8365))
                 {
                     DataBlock191[14] = 2;
                 }
-                else if (option == ResourceStrings.GetString(7230))
+                else if (option == StringTable.GetString(7230))
                 {
                     DataBlock191[14] = 3;
                 }
-                else if (option == ResourceStrings.GetString(7260))
+                else if (option == StringTable.GetString(7260))
                 {
                     DataBlock191[14] = 4;
                 }
-                else if (option == ResourceStrings.GetString(8370))
+                else if (option == StringTable.GetString(8370))
                 {
                     DataBlock191[14] = 5;
                 }
-                else if (option == ResourceStrings.GetString(42783))
+                else if (option == StringTable.GetString(42783))
                 {
                     DataBlock191[14] = 6;
                 }
-                else if (option == ResourceStrings.GetString(11235))
+                else if (option == StringTable.GetString(11235))
                 {
                     DataBlock191[14] = 7;
                 }
-                else if (option == ResourceStrings.GetString(11244))
+                else if (option == StringTable.GetString(11244))
                 {
                     DataBlock191[14] = 8;
                 }
-                else if (option == ResourceStrings.GetString(42790))
+                else if (option == StringTable.GetString(42790))
                 {
                     DataBlock191[14] = 17;
                 }
-                else if (option == ResourceStrings.GetString(7253))
+                else if (option == StringTable.GetString(7253))
                 {
                     DataBlock191[14] = 18;
                 }
-                else if (option == ResourceStrings.GetString(11257))
+                else if (option == StringTable.GetString(11257))
                 {
                     DataBlock191[14] = 19;
                 }
-                else if (option == ResourceStrings.GetString(21357))
+                else if (option == StringTable.GetString(21357))
                 {
                     DataBlock191[14] = 23;
                 }
 
                 string  modeOption = values[4];
-                if (modeOption == ResourceStrings.GetString(21367))
+                if (modeOption == StringTable.GetString(21367))
                 {
                     DataBlock191[15] = 1;
                 }
-                else if (modeOption == ResourceStrings.GetString(37679))
+                else if (modeOption == StringTable.GetString(37679))
                 {
                     DataBlock191[15] = 2;
                 }
-                else if (modeOption == ResourceStrings.GetString(39598))
+                else if (modeOption == StringTable.GetString(39598))
                 {
                     DataBlock191[15] = 3;
                 }
@@ -177,19 +177,19 @@ namespace RadioControl
                 string groupOption = values[9];
                 byte groupBase;
                 bool groupKnown = true;
-                if (groupOption == ResourceStrings.GetString(21362))
+                if (groupOption == StringTable.GetString(21362))
                 {
                     groupBase = 0;
                 }
-                else if (groupOption == ResourceStrings.GetString(21367))
+                else if (groupOption == StringTable.GetString(21367))
                 {
                     groupBase = 16;
                 }
-                else if (groupOption == ResourceStrings.GetString(37679))
+                else if (groupOption == StringTable.GetString(37679))
                 {
                     groupBase = 32;
                 }
-                else if (groupOption == ResourceStrings.GetString(39598))
+                else if (groupOption == StringTable.GetString(39598))
                 {
                     groupBase = 48;
                 }
@@ -204,15 +204,15 @@ namespace RadioControl
                 if (groupKnown)
                 {
                     string innerOption = values[5];
-                    if (innerOption == ResourceStrings.GetString(18625))
+                    if (innerOption == StringTable.GetString(18625))
                     {
                         DataBlock191[16] = groupBase;
                     }
-                    else if (innerOption == ResourceStrings.GetString(75803))
+                    else if (innerOption == StringTable.GetString(75803))
                     {
                         DataBlock191[16] = (byte)(groupBase + 1);
                     }
-                    else if (innerOption == ResourceStrings.GetString(48419))
+                    else if (innerOption == StringTable.GetString(48419))
                     {
                         DataBlock191[16] = (byte)(groupBase + 2);
                     }
@@ -261,22 +261,22 @@ namespace RadioControl
 
                         if (lastResponse[0] == 0)
                         {
-                            return ResourceStrings.GetString(5825);
+                            return StringTable.GetString(5825);
                         }
                         else
                         {
-                            return ResourceStrings.GetString(5820);
+                            return StringTable.GetString(5820);
                         }
 
                     }
                     catch (Exception)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                 }
 
             }
-            else if (lastCommand != ResourceStrings.GetString(38262))
+            else if (lastCommand != StringTable.GetString(38262))
             {
 
                 // Convert.ToByte throws if values[0] is above 255 or is not an integer.
@@ -292,7 +292,7 @@ namespace RadioControl
 
                 // In this layout the short-frame marker is in values[2]. The trailer goes at 9 and
                 // 10, and 11 bytes are sent.
-                if (values[2] == ResourceStrings.GetString(75790))
+                if (values[2] == StringTable.GetString(75790))
                 {
                     DataBlock194[9] = 255;
 
@@ -310,18 +310,18 @@ namespace RadioControl
                             if (lastResponse[0] == 0)
                             {
 
-                                return ResourceStrings.GetString(5825);
+                                return StringTable.GetString(5825);
 
                             }
                             else
                             {
-                                return ResourceStrings.GetString(5820);
+                                return StringTable.GetString(5820);
                             }
 
                         }
                         catch (Exception)
                         {
-                            return ResourceStrings.GetString(5825);
+                            return StringTable.GetString(5825);
                         }
                     
                     }
@@ -330,7 +330,7 @@ namespace RadioControl
                 // Any value other than the first string, including an unknown one, writes 16. This
                 // byte is always overwritten, which also clears the 255 left by the short-frame
                 // path.
-                if (values[2] == ResourceStrings.GetString(21362))
+                if (values[2] == StringTable.GetString(21362))
                 {
                     DataBlock194[9] = 0;
                 }
@@ -356,29 +356,29 @@ namespace RadioControl
                 // There is no else branch here, so an unrecognized value keeps byte 16 from the
                 // previous call. The following field, by contrast, falls back to 0.
                 string toneOption = values[5];
-                if (toneOption == ResourceStrings.GetString(21367))
+                if (toneOption == StringTable.GetString(21367))
                 {
                     DataBlock194[16] = 1;
                 }
-                else if (toneOption == ResourceStrings.GetString(37679))
+                else if (toneOption == StringTable.GetString(37679))
                 {
                     DataBlock194[16] = 2;
                 }
-                else if (toneOption == ResourceStrings.GetString(39598))
+                else if (toneOption == StringTable.GetString(39598))
                 {
                     DataBlock194[16] = 3;
                 }
 
                 toneOption = values[6];
-                if (toneOption == ResourceStrings.GetString(21367))
+                if (toneOption == StringTable.GetString(21367))
                 {
                     DataBlock194[17] = 1;
                 }
-                else if (toneOption == ResourceStrings.GetString(37679))
+                else if (toneOption == StringTable.GetString(37679))
                 {
                     DataBlock194[17] = 2;
                 }
-                else if (toneOption == ResourceStrings.GetString(39598))
+                else if (toneOption == StringTable.GetString(39598))
                 {
                     DataBlock194[17] = 3;
                 }
@@ -392,47 +392,47 @@ namespace RadioControl
                 option = values[7];
                 // The codes fall into groups by high nibble: 0 to 3, then 16 to 19, then 32 to 34.
                 // An unmatched string leaves byte 18 unchanged.
-                if (option == ResourceStrings.GetString(21362))
+                if (option == StringTable.GetString(21362))
                 {
                     DataBlock194[18] = 0;
                 }
-                else if (option == ResourceStrings.GetString(21367))
+                else if (option == StringTable.GetString(21367))
                 {
                     DataBlock194[18] = 1;
                 }
-                else if (option == ResourceStrings.GetString(37679))
+                else if (option == StringTable.GetString(37679))
                 {
                     DataBlock194[18] = 2;
                 }
-                else if (option == ResourceStrings.GetString(39598))
+                else if (option == StringTable.GetString(39598))
                 {
                     DataBlock194[18] = 3;
                 }
-                else if (option == ResourceStrings.GetString(18440))
+                else if (option == StringTable.GetString(18440))
                 {
                     DataBlock194[18] = 16;
                 }
-                else if (option == ResourceStrings.GetString(75625))
+                else if (option == StringTable.GetString(75625))
                 {
                     DataBlock194[18] = 17;
                 }
-                else if (option == ResourceStrings.GetString(18435))
+                else if (option == StringTable.GetString(18435))
                 {
                     DataBlock194[18] = 18;
                 }
-                else if (option == ResourceStrings.GetString(75630))
+                else if (option == StringTable.GetString(75630))
                 {
                     DataBlock194[18] = 19;
                 }
-                else if (option == ResourceStrings.GetString(18420))
+                else if (option == StringTable.GetString(18420))
                 {
                     DataBlock194[18] = 32;
                 }
-                else if (option == ResourceStrings.GetString(49182))
+                else if (option == StringTable.GetString(49182))
                 {
                     DataBlock194[18] = 33;
                 }
-                else if (option == ResourceStrings.GetString(75635))
+                else if (option == StringTable.GetString(75635))
                 {
                     DataBlock194[18] = 34;
                 }
@@ -508,7 +508,7 @@ namespace RadioControl
                 // This model ends its frame after the first channel block plus a 16-byte field
                 // taken from values[31]. It then sends the whole buffer. The second block below is
                 // never built for it.
-                if (lastCommand == ResourceStrings.GetString(20791))
+                if (lastCommand == StringTable.GetString(20791))
                 {
                     byte[] bytes3 = Encoding.ASCII.GetBytes(values[31]);
                     Array.Copy(bytes3, 0, DataBlock194, 57, 16);
@@ -527,18 +527,18 @@ namespace RadioControl
                             if (lastResponse[0] == 0)
                             {
 
-                                return ResourceStrings.GetString(5825);
+                                return StringTable.GetString(5825);
 
                             }
                             else
                             {
-                                return ResourceStrings.GetString(5820);
+                                return StringTable.GetString(5820);
                             }
 
                         }
                         catch (Exception)
                         {
-                            return ResourceStrings.GetString(5825);
+                            return StringTable.GetString(5825);
                         }
                     
                     }
@@ -561,29 +561,29 @@ namespace RadioControl
 
 
                 toneOption = values[19];
-                if (toneOption == ResourceStrings.GetString(21367))
+                if (toneOption == StringTable.GetString(21367))
                 {
                     DataBlock194[63] = 1;
                 }
-                else if (toneOption == ResourceStrings.GetString(37679))
+                else if (toneOption == StringTable.GetString(37679))
                 {
                     DataBlock194[63] = 2;
                 }
-                else if (toneOption == ResourceStrings.GetString(39598))
+                else if (toneOption == StringTable.GetString(39598))
                 {
                     DataBlock194[63] = 3;
                 }
 
                 toneOption = values[20];
-                if (toneOption == ResourceStrings.GetString(21367))
+                if (toneOption == StringTable.GetString(21367))
                 {
                     DataBlock194[64] = 1;
                 }
-                else if (toneOption == ResourceStrings.GetString(37679))
+                else if (toneOption == StringTable.GetString(37679))
                 {
                     DataBlock194[64] = 2;
                 }
-                else if (toneOption == ResourceStrings.GetString(39598))
+                else if (toneOption == StringTable.GetString(39598))
                 {
                     DataBlock194[64] = 3;
                 }
@@ -594,47 +594,47 @@ namespace RadioControl
 
 
                 string option2 = values[21];
-                if (option2 == ResourceStrings.GetString(21362))
+                if (option2 == StringTable.GetString(21362))
                 {
                     DataBlock194[65] = 0;
                 }
-                else if (option2 == ResourceStrings.GetString(21367))
+                else if (option2 == StringTable.GetString(21367))
                 {
                     DataBlock194[65] = 1;
                 }
-                else if (option2 == ResourceStrings.GetString(37679))
+                else if (option2 == StringTable.GetString(37679))
                 {
                     DataBlock194[65] = 2;
                 }
-                else if (option2 == ResourceStrings.GetString(39598))
+                else if (option2 == StringTable.GetString(39598))
                 {
                     DataBlock194[65] = 3;
                 }
-                else if (option2 == ResourceStrings.GetString(18440))
+                else if (option2 == StringTable.GetString(18440))
                 {
                     DataBlock194[65] = 16;
                 }
-                else if (option2 == ResourceStrings.GetString(75625))
+                else if (option2 == StringTable.GetString(75625))
                 {
                     DataBlock194[65] = 17;
                 }
-                else if (option2 == ResourceStrings.GetString(18435))
+                else if (option2 == StringTable.GetString(18435))
                 {
                     DataBlock194[65] = 18;
                 }
-                else if (option2 == ResourceStrings.GetString(75630))
+                else if (option2 == StringTable.GetString(75630))
                 {
                     DataBlock194[65] = 19;
                 }
-                else if (option2 == ResourceStrings.GetString(18420))
+                else if (option2 == StringTable.GetString(18420))
                 {
                     DataBlock194[65] = 32;
                 }
-                else if (option2 == ResourceStrings.GetString(49182))
+                else if (option2 == StringTable.GetString(49182))
                 {
                     DataBlock194[65] = 33;
                 }
-                else if (option2 == ResourceStrings.GetString(75635))
+                else if (option2 == StringTable.GetString(75635))
                 {
                     DataBlock194[65] = 34;
                 }
@@ -716,17 +716,17 @@ namespace RadioControl
 
                         if (lastResponse[0] == 0)
                         {
-                            return ResourceStrings.GetString(5825);
+                            return StringTable.GetString(5825);
                         }
                         else
                         {
-                            return ResourceStrings.GetString(5820);
+                            return StringTable.GetString(5820);
                         }
 
                     }
                     catch (Exception)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                 }
 
@@ -752,7 +752,7 @@ namespace RadioControl
 
 
                 // Here the short frame puts its trailer at 10 and 11 and sends 12 bytes.
-                if (values[2] == ResourceStrings.GetString(75790))
+                if (values[2] == StringTable.GetString(75790))
                 {
                     DataBlock196[10] = 255;
 
@@ -770,24 +770,24 @@ namespace RadioControl
                             if (lastResponse[0] == 0)
                             {
 
-                                return ResourceStrings.GetString(5825);
+                                return StringTable.GetString(5825);
 
                             }
                             else
                             {
-                                return ResourceStrings.GetString(5820);
+                                return StringTable.GetString(5820);
                             }
 
                         }
                         catch (Exception)
                         {
-                            return ResourceStrings.GetString(5825);
+                            return StringTable.GetString(5825);
                         }
                     
                     }
                 }
 
-                if (values[2] == ResourceStrings.GetString(21362))
+                if (values[2] == StringTable.GetString(21362))
                 {
                     DataBlock196[10] = 0;
                 }
@@ -810,29 +810,29 @@ namespace RadioControl
                 DataBlock196[16] = MapNameToCode(values[4]);
 
                 string toneOption = values[5];
-                if (toneOption == ResourceStrings.GetString(21367))
+                if (toneOption == StringTable.GetString(21367))
                 {
                     DataBlock196[17] = 1;
                 }
-                else if (toneOption == ResourceStrings.GetString(37679))
+                else if (toneOption == StringTable.GetString(37679))
                 {
                     DataBlock196[17] = 2;
                 }
-                else if (toneOption == ResourceStrings.GetString(39598))
+                else if (toneOption == StringTable.GetString(39598))
                 {
                     DataBlock196[17] = 3;
                 }
 
                 toneOption = values[6];
-                if (toneOption == ResourceStrings.GetString(21367))
+                if (toneOption == StringTable.GetString(21367))
                 {
                     DataBlock196[18] = 1;
                 }
-                else if (toneOption == ResourceStrings.GetString(37679))
+                else if (toneOption == StringTable.GetString(37679))
                 {
                     DataBlock196[18] = 2;
                 }
-                else if (toneOption == ResourceStrings.GetString(39598))
+                else if (toneOption == StringTable.GetString(39598))
                 {
                     DataBlock196[18] = 3;
                 }
@@ -844,47 +844,47 @@ namespace RadioControl
                 string option;
 
                 option = values[7];
-                if (option == ResourceStrings.GetString(21362))
+                if (option == StringTable.GetString(21362))
                 {
                     DataBlock196[19] = 0;
                 }
-                else if (option == ResourceStrings.GetString(21367))
+                else if (option == StringTable.GetString(21367))
                 {
                     DataBlock196[19] = 1;
                 }
-                else if (option == ResourceStrings.GetString(37679))
+                else if (option == StringTable.GetString(37679))
                 {
                     DataBlock196[19] = 2;
                 }
-                else if (option == ResourceStrings.GetString(39598))
+                else if (option == StringTable.GetString(39598))
                 {
                     DataBlock196[19] = 3;
                 }
-                else if (option == ResourceStrings.GetString(18440))
+                else if (option == StringTable.GetString(18440))
                 {
                     DataBlock196[19] = 16;
                 }
-                else if (option == ResourceStrings.GetString(75625))
+                else if (option == StringTable.GetString(75625))
                 {
                     DataBlock196[19] = 17;
                 }
-                else if (option == ResourceStrings.GetString(18435))
+                else if (option == StringTable.GetString(18435))
                 {
                     DataBlock196[19] = 18;
                 }
-                else if (option == ResourceStrings.GetString(75630))
+                else if (option == StringTable.GetString(75630))
                 {
                     DataBlock196[19] = 19;
                 }
-                else if (option == ResourceStrings.GetString(18420))
+                else if (option == StringTable.GetString(18420))
                 {
                     DataBlock196[19] = 32;
                 }
-                else if (option == ResourceStrings.GetString(49182))
+                else if (option == StringTable.GetString(49182))
                 {
                     DataBlock196[19] = 33;
                 }
-                else if (option == ResourceStrings.GetString(75635))
+                else if (option == StringTable.GetString(75635))
                 {
                     DataBlock196[19] = 34;
                 }
@@ -956,29 +956,29 @@ namespace RadioControl
 
 
                 toneOption = values[19];
-                if (toneOption == ResourceStrings.GetString(21367))
+                if (toneOption == StringTable.GetString(21367))
                 {
                     DataBlock196[64] = 1;
                 }
-                else if (toneOption == ResourceStrings.GetString(37679))
+                else if (toneOption == StringTable.GetString(37679))
                 {
                     DataBlock196[64] = 2;
                 }
-                else if (toneOption == ResourceStrings.GetString(39598))
+                else if (toneOption == StringTable.GetString(39598))
                 {
                     DataBlock196[64] = 3;
                 }
 
                 toneOption = values[20];
-                if (toneOption == ResourceStrings.GetString(21367))
+                if (toneOption == StringTable.GetString(21367))
                 {
                     DataBlock196[65] = 1;
                 }
-                else if (toneOption == ResourceStrings.GetString(37679))
+                else if (toneOption == StringTable.GetString(37679))
                 {
                     DataBlock196[65] = 2;
                 }
-                else if (toneOption == ResourceStrings.GetString(39598))
+                else if (toneOption == StringTable.GetString(39598))
                 {
                     DataBlock196[65] = 3;
                 }
@@ -989,47 +989,47 @@ namespace RadioControl
 
 
                 string option2 = values[21];
-                if (option2 == ResourceStrings.GetString(21362))
+                if (option2 == StringTable.GetString(21362))
                 {
                     DataBlock196[66] = 0;
                 }
-                else if (option2 == ResourceStrings.GetString(21367))
+                else if (option2 == StringTable.GetString(21367))
                 {
                     DataBlock196[66] = 1;
                 }
-                else if (option2 == ResourceStrings.GetString(37679))
+                else if (option2 == StringTable.GetString(37679))
                 {
                     DataBlock196[66] = 2;
                 }
-                else if (option2 == ResourceStrings.GetString(39598))
+                else if (option2 == StringTable.GetString(39598))
                 {
                     DataBlock196[66] = 3;
                 }
-                else if (option2 == ResourceStrings.GetString(18440))
+                else if (option2 == StringTable.GetString(18440))
                 {
                     DataBlock196[66] = 16;
                 }
-                else if (option2 == ResourceStrings.GetString(75625))
+                else if (option2 == StringTable.GetString(75625))
                 {
                     DataBlock196[66] = 17;
                 }
-                else if (option2 == ResourceStrings.GetString(18435))
+                else if (option2 == StringTable.GetString(18435))
                 {
                     DataBlock196[66] = 18;
                 }
-                else if (option2 == ResourceStrings.GetString(75630))
+                else if (option2 == StringTable.GetString(75630))
                 {
                     DataBlock196[66] = 19;
                 }
-                else if (option2 == ResourceStrings.GetString(18420))
+                else if (option2 == StringTable.GetString(18420))
                 {
                     DataBlock196[66] = 32;
                 }
-                else if (option2 == ResourceStrings.GetString(49182))
+                else if (option2 == StringTable.GetString(49182))
                 {
                     DataBlock196[66] = 33;
                 }
-                else if (option2 == ResourceStrings.GetString(75635))
+                else if (option2 == StringTable.GetString(75635))
                 {
                     DataBlock196[66] = 34;
                 }
@@ -1105,17 +1105,17 @@ namespace RadioControl
 
                         if (lastResponse[0] == 0)
                         {
-                            return ResourceStrings.GetString(5825);
+                            return StringTable.GetString(5825);
                         }
                         else
                         {
-                            return ResourceStrings.GetString(5820);
+                            return StringTable.GetString(5820);
                         }
 
                     }
                     catch (Exception)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                 }
 

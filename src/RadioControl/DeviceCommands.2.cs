@@ -23,11 +23,11 @@ public static partial class DeviceCommands
                 // A zero in the first reply byte marks a failed exchange. Anything else counts as
                 // success, and the rest of the reply is not checked.
                 if (lastResponse[0] == 0)
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 else
-                    return ResourceStrings.GetString(5820); /* yes positive */
+                    return StringTable.GetString(5820); /* yes positive */
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -43,17 +43,17 @@ public static partial class DeviceCommands
             {
                 lastResponse = ReadResponse(DataBlock044, DataBlockLength040);
                 if (lastResponse[0] == 0)
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 // For this command the on/off flag is in byte 6. Values other than 0 or 1 are
                 // reported as failure rather than as a third state.
                 switch (lastResponse[6])
                 {
-                    case 0: return ResourceStrings.GetString(18625); /* radio OFF */
-                    case 1: return ResourceStrings.GetString(18632); /* radio ON */
-                    default: return ResourceStrings.GetString(5825); /* radio fail */
+                    case 0: return StringTable.GetString(18625); /* radio OFF */
+                    case 1: return StringTable.GetString(18632); /* radio ON */
+                    default: return StringTable.GetString(5825); /* radio fail */
                 }
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -70,18 +70,18 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(TrialBlob, DataBlockLength313);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
                 // For this command the flag is in byte 8, two bytes later than in
                 // ReadProductEdition and ReadBetaState.
                 switch (lastResponse[8])
                 {
-                    case 0: return ResourceStrings.GetString(18625); /* radio OFF */
-                    case 1: return ResourceStrings.GetString(18632); /* radio ON */
-                    default: return ResourceStrings.GetString(5825); /* radio fail */
+                    case 0: return StringTable.GetString(18625); /* radio OFF */
+                    case 1: return StringTable.GetString(18632); /* radio ON */
+                    default: return StringTable.GetString(5825); /* radio fail */
                 }
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -98,16 +98,16 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(DataBlock326, DataBlockLength315);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
                 switch (lastResponse[8])
                 {
-                    case 0: return ResourceStrings.GetString(18625); /* radio OFF */
-                    case 1: return ResourceStrings.GetString(18632); /* radio ON */
-                    default: return ResourceStrings.GetString(5825); /* radio fail */
+                    case 0: return StringTable.GetString(18625); /* radio OFF */
+                    case 1: return StringTable.GetString(18632); /* radio ON */
+                    default: return StringTable.GetString(5825); /* radio fail */
                 }
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -124,16 +124,16 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(DataBlock001, DataBlockLength001);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
                 switch (lastResponse[8])
                 {
-                    case 0: return ResourceStrings.GetString(18625); /* radio OFF */
-                    case 1: return ResourceStrings.GetString(18632); /* radio ON */
-                    default: return ResourceStrings.GetString(5825); /* radio fail */
+                    case 0: return StringTable.GetString(18625); /* radio OFF */
+                    case 1: return StringTable.GetString(18632); /* radio ON */
+                    default: return StringTable.GetString(5825); /* radio fail */
                 }
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -150,16 +150,16 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(DataBlock328, DataBlockLength317);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
                 switch (lastResponse[8])
                 {
-                    case 0: return ResourceStrings.GetString(18625); /* radio OFF */
-                    case 1: return ResourceStrings.GetString(18632); /* radio ON */
-                    default: return ResourceStrings.GetString(5825); /* radio fail */
+                    case 0: return StringTable.GetString(18625); /* radio OFF */
+                    case 1: return StringTable.GetString(18632); /* radio ON */
+                    default: return StringTable.GetString(5825); /* radio fail */
                 }
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -173,7 +173,7 @@ public static partial class DeviceCommands
         {
             // The comparison is exact string equality against the resource text, so the caller
             // must pass the same localized string that the resource table returns.
-            if (state == ResourceStrings.GetString(21223)) {
+            if (state == StringTable.GetString(21223)) {
                 DataBlock184[6] = 0;
             } else {
                 DataBlock184[6] = 1;
@@ -184,18 +184,18 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(DataBlock184, DataBlockLength175);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
                 // In this reply, byte 7 carries the mode. Values 0 and 1 map to their own texts,
                 // and any other value maps to text 39791, not to the fail text.
                 switch (lastResponse[7])
                 {
-                    case 0: return ResourceStrings.GetString(37986);
-                    case 1: return ResourceStrings.GetString(39784);
-                    default: return ResourceStrings.GetString(39791);
+                    case 0: return StringTable.GetString(37986);
+                    case 1: return StringTable.GetString(39784);
+                    default: return StringTable.GetString(39791);
                 }
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -205,7 +205,7 @@ public static partial class DeviceCommands
     /// </summary>
     public static string WriteRegionStatus(string state, string txMode)
     {
-        if (state == ResourceStrings.GetString(21223))
+        if (state == StringTable.GetString(21223))
         {
             DataBlock185[6] = 0;
         }
@@ -214,11 +214,11 @@ public static partial class DeviceCommands
             DataBlock185[6] = 1;
         }
 
-        if (txMode == ResourceStrings.GetString(37986))
+        if (txMode == StringTable.GetString(37986))
         {
             DataBlock185[7] = 0;
         }
-        else if (txMode == ResourceStrings.GetString(39784))
+        else if (txMode == StringTable.GetString(39784))
         {
             DataBlock185[7] = 1;
         }
@@ -236,11 +236,11 @@ public static partial class DeviceCommands
                 Send(DataBlock185, 0, DataBlock185.Length);
                 lastResponse = ReadResponse(DataBlock185, DataBlockLength176);
                 if (lastResponse[0] == 0)
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 else
-                    return ResourceStrings.GetString(5820); /* yes positive */
+                    return StringTable.GetString(5820); /* yes positive */
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -258,11 +258,11 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(DataBlock003, DataBlockLength003);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
-                return ResourceStrings.GetString(5820); /* yes positive */
+                return StringTable.GetString(5820); /* yes positive */
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -279,16 +279,16 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(BetaBlob, BetaOffset);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
                 switch (lastResponse[6])
                 {
-                    case 0: return ResourceStrings.GetString(18625); /* radio OFF */
-                    case 1: return ResourceStrings.GetString(18632); /* radio ON */
-                    default: return ResourceStrings.GetString(5825); /* radio fail */
+                    case 0: return StringTable.GetString(18625); /* radio OFF */
+                    case 1: return StringTable.GetString(18632); /* radio ON */
+                    default: return StringTable.GetString(5825); /* radio fail */
                 }
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -298,17 +298,17 @@ public static partial class DeviceCommands
     /// </summary>
     public static string WriteTrialState(string value)
     {
-        if (value == ResourceStrings.GetString(18625))
+        if (value == StringTable.GetString(18625))
         {
             // The setting byte is written into the shared block before the lock is taken, and it
             // stays set for later uses of the same block.
             DataBlock005[8] = 0;
         }
-        else if (value == ResourceStrings.GetString(18632))
+        else if (value == StringTable.GetString(18632))
         {
             DataBlock005[8] = 1;
         }
-        else return ResourceStrings.GetString(5825); /* radio fail */
+        else return StringTable.GetString(5825); /* radio fail */
 
 
         lock (syncLock)
@@ -319,13 +319,13 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(DataBlock005, DataBlockLength005);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
                 // A nonzero first reply byte is taken as confirmation, and the new value is not
                 // read back.
-                return ResourceStrings.GetString(5820); /* yes positive */
+                return StringTable.GetString(5820); /* yes positive */
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -339,18 +339,18 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(DataBlock310, DataBlockLength299);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
                 // The flag is in byte 8, but it maps to texts 75604 and 58734 instead of the OFF
                 // and ON texts.
                 switch (lastResponse[8])
                 {
-                    case 0: return ResourceStrings.GetString(75604);
-                    case 1: return ResourceStrings.GetString(58734);
-                    default: return ResourceStrings.GetString(5825); /* radio fail */
+                    case 0: return StringTable.GetString(75604);
+                    case 1: return StringTable.GetString(58734);
+                    default: return StringTable.GetString(5825); /* radio fail */
                 }
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -360,15 +360,15 @@ public static partial class DeviceCommands
     /// </summary>
     public static string WriteEnterpriseState(string value)
     {
-        if (value == ResourceStrings.GetString(75604))
+        if (value == StringTable.GetString(75604))
         {
             DataBlock311[8] = 0;
         }
-        else if (value == ResourceStrings.GetString(58734))
+        else if (value == StringTable.GetString(58734))
         {
             DataBlock311[8] = 1;
         }
-        else return ResourceStrings.GetString(5825); /* Error */
+        else return StringTable.GetString(5825); /* Error */
 
 
         lock (syncLock)
@@ -379,11 +379,11 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(DataBlock311, DataBlockLength300);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
-                return ResourceStrings.GetString(5820); /* yes positive */
+                return StringTable.GetString(5820); /* yes positive */
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -400,16 +400,16 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(DataBlock312, DataBlockLength301);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
                 switch (lastResponse[8])
                 {
-                    case 0: return ResourceStrings.GetString(75604);
-                    case 1: return ResourceStrings.GetString(58734);
-                    default: return ResourceStrings.GetString(5825); /* radio fail */
+                    case 0: return StringTable.GetString(75604);
+                    case 1: return StringTable.GetString(58734);
+                    default: return StringTable.GetString(5825); /* radio fail */
                 }
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -418,15 +418,15 @@ public static partial class DeviceCommands
     /// </summary>
     public static string WriteOemState(string value)
     {
-        if (value == ResourceStrings.GetString(75604))
+        if (value == StringTable.GetString(75604))
         {
             DataBlock313[8] = 0;
         }
-        else if (value == ResourceStrings.GetString(58734))
+        else if (value == StringTable.GetString(58734))
         {
             DataBlock313[8] = 1;
         }
-        else return ResourceStrings.GetString(5825); /* radio fail */
+        else return StringTable.GetString(5825); /* radio fail */
 
 
         lock (syncLock)
@@ -437,11 +437,11 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(DataBlock313, DataBlockLength302);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
-                return ResourceStrings.GetString(5820); /* yes positive */
+                return StringTable.GetString(5820); /* yes positive */
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -458,16 +458,16 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(DataBlock334, DataBlockLength323);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
                 switch (lastResponse[8])
                 {
-                    case 0: return ResourceStrings.GetString(18625); /* radio OFF */
-                    case 1: return ResourceStrings.GetString(18632); /* radio ON */
-                    default: return ResourceStrings.GetString(5825); /* radio fail */
+                    case 0: return StringTable.GetString(18625); /* radio OFF */
+                    case 1: return StringTable.GetString(18632); /* radio ON */
+                    default: return StringTable.GetString(5825); /* radio fail */
                 }
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -477,16 +477,16 @@ public static partial class DeviceCommands
     /// </summary>
     public static string WriteKioskState(string value)
     {
-        if (value == ResourceStrings.GetString(18625))
+        if (value == StringTable.GetString(18625))
         {
             DataBlock335[8] = 0;
         }
-        else if (value == ResourceStrings.GetString(18632))
+        else if (value == StringTable.GetString(18632))
         {
             DataBlock335[8] = 1;
         }
         else
-            return ResourceStrings.GetString(5825); /* radio fail */
+            return StringTable.GetString(5825); /* radio fail */
 
         lock (syncLock)
         {
@@ -496,11 +496,11 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(DataBlock335, DataBlockLength324);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
-                return ResourceStrings.GetString(5820); /* yes positive */
+                return StringTable.GetString(5820); /* yes positive */
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 
@@ -517,16 +517,16 @@ public static partial class DeviceCommands
                 lastResponse = ReadResponse(DataBlock320, DataBlockLength309);
                 if (lastResponse[0] == 0)
                 {
-                    return ResourceStrings.GetString(5825); /* radio fail */
+                    return StringTable.GetString(5825); /* radio fail */
                 }
                 switch (lastResponse[8])
                 {
-                    case 0: return ResourceStrings.GetString(18625); /* radio OFF */
-                    case 1: return ResourceStrings.GetString(18632); /* radio ON */
-                    default: return ResourceStrings.GetString(5825); /* radio fail */
+                    case 0: return StringTable.GetString(18625); /* radio OFF */
+                    case 1: return StringTable.GetString(18632); /* radio ON */
+                    default: return StringTable.GetString(5825); /* radio fail */
                 }
             }
-            catch (Exception) { return ResourceStrings.GetString(5825); } /* radio fail */
+            catch (Exception) { return StringTable.GetString(5825); } /* radio fail */
         }
     }
 }

@@ -60,17 +60,17 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock215, DataBlockLength206);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.Get(5825);
+						return StringTable.Get(5825);
 					}
 					if (lastResponse[8] == 0)
 					{
-						return ResourceStrings.Get(18625);
+						return StringTable.Get(18625);
 					}
-					return ResourceStrings.Get(18632);
+					return StringTable.Get(18632);
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
 			}
 		}
@@ -85,15 +85,15 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock217, DataBlockLength208);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.Get(5825);
+						return StringTable.Get(5825);
 					}
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
 			}
-			return ResourceStrings.Get(5820);
+			return StringTable.Get(5820);
 		}
 
 		public static string SetPollInterval(int interval)
@@ -134,15 +134,15 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock220, DataBlockLength211);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.Get(5825);
+						return StringTable.Get(5825);
 					}
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
 			}
-			return ResourceStrings.Get(5820);
+			return StringTable.Get(5820);
 		}
 
 		public static string QueryFrequency()
@@ -158,12 +158,12 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock216, DataBlockLength207);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.Get(5825);
+						return StringTable.Get(5825);
 					}
 				}
 				catch (Exception)
 				{
-					return ResourceStrings.Get(5825);
+					return StringTable.Get(5825);
 				}
 			}
 			finally
@@ -173,7 +173,7 @@ namespace RadioControl
 					Monitor.Exit(obj);
 				}
 			}
-			return ResourceStrings.Get(5820);
+			return StringTable.Get(5820);
 		}
 
 		public static string OpenSerial(string portName, int baudRate)
@@ -183,19 +183,19 @@ namespace RadioControl
 				serialPort = new SerialPort(portName, baudRate);
 				serialPort.ReadTimeout = 500;
 				serialPort.Open();
-				serialPort.NewLine = ResourceStrings.Get(5796);
-				serialPort.NewLine = ResourceStrings.Get(15044);
-				Encoding encoding = Encoding.GetEncoding(ResourceStrings.Get(5799));
+				serialPort.NewLine = StringTable.Get(5796);
+				serialPort.NewLine = StringTable.Get(15044);
+				Encoding encoding = Encoding.GetEncoding(StringTable.Get(5799));
 				serialPort.Encoding = encoding;
 				isConnected = true;
 				IsUdp = false;
 				IsConnected = true;
-				return ResourceStrings.Get(5820);
+				return StringTable.Get(5820);
 			}
 			catch (Exception)
 			{
 				IsConnected = false;
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -216,11 +216,11 @@ namespace RadioControl
 				isConnected = false;
 				IsUdp = true;
 				IsConnected = true;
-				return ResourceStrings.Get(5820);
+				return StringTable.Get(5820);
 			}
 			catch (Exception)
 			{
-				return ResourceStrings.Get(5825);
+				return StringTable.Get(5825);
 			}
 		}
 
@@ -228,7 +228,7 @@ namespace RadioControl
 		{
 			try
 			{
-				byte[] bytes = Encoding.ASCII.GetBytes(ResourceStrings.Get(75812));
+				byte[] bytes = Encoding.ASCII.GetBytes(StringTable.Get(75812));
 				int num = udpClient.Send(bytes, bytes.Length);
 			}
 			catch (Exception)
@@ -250,16 +250,16 @@ namespace RadioControl
 				{
 					icomCustomAddress = global::WelveTor.Properties.Settings.Default.IcomCustomAddress;
 				}
-				string s = ResourceStrings.Get(75833) + userName + ResourceStrings.Get(75842) + password + ResourceStrings.Get(75851) + icomModel + ResourceStrings.Get(75866) + icomCustomAddress + ResourceStrings.Get(5796);
+				string s = StringTable.Get(75833) + userName + StringTable.Get(75842) + password + StringTable.Get(75851) + icomModel + StringTable.Get(75866) + icomCustomAddress + StringTable.Get(5796);
 				byte[] bytes = Encoding.ASCII.GetBytes(s);
 				int num = udpClient.Send(bytes, bytes.Length);
 				byte[] array = udpClient.Receive(ref remoteEndPoint);
 				string @string = Encoding.Default.GetString(array);
-				if (@string == ResourceStrings.Get(5820))
+				if (@string == StringTable.Get(5820))
 				{
-					return ResourceStrings.Get(5820);
+					return StringTable.Get(5820);
 				}
-				if (@string == ResourceStrings.Get(75885))
+				if (@string == StringTable.Get(75885))
 				{
 					SplashForm splashForm = new SplashForm();
 					splashForm.Show();
@@ -268,17 +268,17 @@ namespace RadioControl
 					splashForm.Close();
 					array = udpClient.Receive(ref remoteEndPoint);
 					@string = Encoding.Default.GetString(array);
-					if (@string == ResourceStrings.Get(5820))
+					if (@string == StringTable.Get(5820))
 					{
-						return ResourceStrings.Get(5820);
+						return StringTable.Get(5820);
 					}
-					return ResourceStrings.Get(75890);
+					return StringTable.Get(75890);
 				}
-				return ResourceStrings.Get(75895);
+				return StringTable.Get(75895);
 			}
 			catch (Exception)
 			{
-				return ResourceStrings.Get(75890);
+				return StringTable.Get(75890);
 			}
 		}
 

@@ -144,7 +144,7 @@ namespace RadioControl
                                     // After each data frame there is a 5 ms pause unless the last
                                     // command is one of the four listed, which presumably stream
                                     // frames back to back.
-                                    if (lastCommand != ResourceStrings.Get(38009) && lastCommand != ResourceStrings.Get(44164) && lastCommand != ResourceStrings.Get(38039) && lastCommand != ResourceStrings.Get(38054))
+                                    if (lastCommand != StringTable.Get(38009) && lastCommand != StringTable.Get(44164) && lastCommand != StringTable.Get(38039) && lastCommand != StringTable.Get(38054))
                                     {
                                         System.Threading.Thread.Sleep(5);
                                     }
@@ -299,7 +299,7 @@ namespace RadioControl
                 // For the four commands listed here, the else branch below is used, with only 5
                 // attempts. It first skips up to 100 bytes through the first 0xFD, then reads the
                 // reply proper.
-                if (lastCommand != ResourceStrings.Get(44223) && lastCommand != ResourceStrings.Get(42260) && lastCommand != ResourceStrings.Get(38024) && lastCommand != ResourceStrings.Get(38069))
+                if (lastCommand != StringTable.Get(44223) && lastCommand != StringTable.Get(42260) && lastCommand != StringTable.Get(38024) && lastCommand != StringTable.Get(38069))
                 {
                     for (int attempt = 0; attempt < 50; attempt++)
                     {
@@ -367,7 +367,7 @@ namespace RadioControl
 
                                         i = -1;
                                         count = 0;
-                                        if (lastCommand != ResourceStrings.Get(38009) && lastCommand != ResourceStrings.Get(44164) && lastCommand != ResourceStrings.Get(38039) && lastCommand != ResourceStrings.Get(38054))
+                                        if (lastCommand != StringTable.Get(38009) && lastCommand != StringTable.Get(44164) && lastCommand != StringTable.Get(38039) && lastCommand != StringTable.Get(38054))
                                         {
                                             System.Threading.Thread.Sleep(5);
                                         }

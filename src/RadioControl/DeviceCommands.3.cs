@@ -393,11 +393,11 @@ namespace RadioControl {
                         {
                             // Both known states map to resource strings. Any other status byte is
                             // returned as the error text.
-                            return ResourceStrings.Get(75609);
+                            return StringTable.Get(75609);
                         }
                         else if (status == 0x01)
                         {
-                            return ResourceStrings.Get(75618);
+                            return StringTable.Get(75618);
                         }
                         else
                         {
@@ -553,15 +553,15 @@ namespace RadioControl {
                 // names reads the same value as the first one.
                 byte[] command = new byte[] { 0xFE, 0xFE, DeviceAddress, 0xF4, 0x1A, 0x05, 0x03, 0x22, 0xFD };
                 int responseLength = 10;
-                if (key == ResourceStrings.Get(18448))
+                if (key == StringTable.Get(18448))
                 {
                     command[7] = 0x22;
                 }
-                else if (key == ResourceStrings.Get(46798))
+                else if (key == StringTable.Get(46798))
                 {
                     command[7] = 0x25;
                 }
-                else if (key == ResourceStrings.Get(46812))
+                else if (key == StringTable.Get(46812))
                 {
                     command[7] = 0x28;
                 }
@@ -598,15 +598,15 @@ namespace RadioControl {
                 // key again falls back to 0x22.
                 byte[] command = new byte[] { 0xFE, 0xFE, DeviceAddress, 0xF4, 0x1A, 0x05, 0x03, 0x22, 0x00, 0xFD };
                 int responseLength = 6;
-                if (key == ResourceStrings.Get(18448))
+                if (key == StringTable.Get(18448))
                 {
                     command[7] = 0x22;
                 }
-                else if (key == ResourceStrings.Get(46798))
+                else if (key == StringTable.Get(46798))
                 {
                     command[7] = 0x25;
                 }
-                else if (key == ResourceStrings.Get(46812))
+                else if (key == StringTable.Get(46812))
                 {
                     command[7] = 0x28;
                 }

@@ -22,15 +22,15 @@ namespace RadioControl
                 string checker = ""; byte[] tempbyte = new byte[2]; byte[] command = { 0xfe, 0xfe, DeviceAddress, 0xf4, 0x1a, 0x05, 0x03, 0x23, 0xfd }; int commandsize = 11; string state = model;
                 // Byte 7 selects which value is read. If the model matches none of the three
                 // strings, the default 0x23 already in the frame is kept.
-                if (state == ResourceStrings.Get(18448))
+                if (state == StringTable.Get(18448))
                 {
                     command[7] = 0x23;
                 }
-                else if (state == ResourceStrings.Get(46798))
+                else if (state == StringTable.Get(46798))
                 {
                     command[7] = 0x26;
                 }
-                else if (state == ResourceStrings.Get(46812))
+                else if (state == StringTable.Get(46812))
                 {
                     command[7] = 0x29;
                 }
@@ -49,13 +49,13 @@ namespace RadioControl
                         checker = Convert.ToString(DecodeBcd(tempbyte));
                         return checker;
                     }
-                    else return ResourceStrings.Get(5825);
+                    else return StringTable.Get(5825);
                 }
                 catch (Exception)
                 {
                     // Any failure while reading or decoding gives the same error text as a missing
                     // reply, so callers see only one failure value.
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -69,15 +69,15 @@ namespace RadioControl
                 // Byte 7 selects the target the same way as in ReadDeviceValue, and bytes 8 and 9
                 // are filled with the value below.
                 byte[] command = { 0xfe, 0xfe, DeviceAddress, 0xf4, 0x1a, 0x05, 0x03, 0x23, 0, 0, 0xfd }; int commandsize = 6; string state = model;
-                if (state == ResourceStrings.Get(18448))
+                if (state == StringTable.Get(18448))
                 {
                     command[7] = 0x23;
                 }
-                else if (state == ResourceStrings.Get(46798))
+                else if (state == StringTable.Get(46798))
                 {
                     command[7] = 0x26;
                 }
-                else if (state == ResourceStrings.Get(46812))
+                else if (state == StringTable.Get(46812))
                 {
                     command[7] = 0x29;
                 }
@@ -97,9 +97,9 @@ namespace RadioControl
                     {
                         return checker;
                     }
-                    else return ResourceStrings.Get(5825);
+                    else return StringTable.Get(5825);
                 }
-                catch (Exception) { return ResourceStrings.Get(5825); }
+                catch (Exception) { return StringTable.Get(5825); }
             }
         }
         #endregion
@@ -115,15 +115,15 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock283, retryLimit);
                     // Reply byte 6 holds the state: 0 and 1 map to the two state texts, and any
                     // other value maps to the error text.
-                    if (lastResponse[0] == 0) return ResourceStrings.Get(5825);
+                    if (lastResponse[0] == 0) return StringTable.Get(5825);
                     switch (lastResponse[6])
                     {
-                        case 0: return ResourceStrings.Get(18625);
-                        case 1: return ResourceStrings.Get(18632);
-                        default: return ResourceStrings.Get(5825);
+                        case 0: return StringTable.Get(18625);
+                        case 1: return StringTable.Get(18632);
+                        default: return StringTable.Get(5825);
                     }
                 }
-                catch (Exception) { return ResourceStrings.Get(5825); }
+                catch (Exception) { return StringTable.Get(5825); }
             }
         }
         #endregion
@@ -133,17 +133,17 @@ namespace RadioControl
         {
             // An unrecognised state returns the error text before anything is sent. Byte 6 of the
             // shared frame is set to the requested on/off code.
-            if (state == ResourceStrings.Get(18632)) { DataBlock284[6] = 0x01; } else if (state == ResourceStrings.Get(18625)) { DataBlock284[6] = 0x00; } else return ResourceStrings.Get(5825);
+            if (state == StringTable.Get(18632)) { DataBlock284[6] = 0x01; } else if (state == StringTable.Get(18625)) { DataBlock284[6] = 0x00; } else return StringTable.Get(5825);
             lock (syncLock)
             {
                 Send(DataBlock284, 0, DataBlock284.Length);
                 try
                 {
                     lastResponse = ReadResponse(DataBlock284, frameLength);
-                    if (lastResponse[0] == 0) return ResourceStrings.Get(5825);
-                    return ResourceStrings.Get(5820);
+                    if (lastResponse[0] == 0) return StringTable.Get(5825);
+                    return StringTable.Get(5820);
                 }
-                catch (Exception) { return ResourceStrings.Get(5825); }
+                catch (Exception) { return StringTable.Get(5825); }
             }
         }
         #endregion
@@ -153,17 +153,17 @@ namespace RadioControl
         {
             // The valid state strings and their byte 6 codes are the same as in WriteState, but
             // this method sends a different frame.
-            if (state == ResourceStrings.Get(18632)) { DataBlock278[6] = 0x01; } else if (state == ResourceStrings.Get(18625)) { DataBlock278[6] = 0x00; } else return ResourceStrings.Get(5825);
+            if (state == StringTable.Get(18632)) { DataBlock278[6] = 0x01; } else if (state == StringTable.Get(18625)) { DataBlock278[6] = 0x00; } else return StringTable.Get(5825);
             lock (syncLock)
             {
                 Send(DataBlock278, 0, DataBlock278.Length);
                 try
                 {
                     lastResponse = ReadResponse(DataBlock278, DataBlockLength269);
-                    if (lastResponse[0] == 0) return ResourceStrings.Get(5825);
-                    return ResourceStrings.Get(5820);
+                    if (lastResponse[0] == 0) return StringTable.Get(5825);
+                    return StringTable.Get(5820);
                 }
-                catch (Exception) { return ResourceStrings.Get(5825); }
+                catch (Exception) { return StringTable.Get(5825); }
             }
         }
         #endregion
@@ -182,7 +182,7 @@ namespace RadioControl
                 try
                 {
                     lastResponse = ReadResponse(DataBlock279, DataBlockLength270);
-                    if (lastResponse[0] == 0) { returner[0] = ResourceStrings.Get(5825); return returner; }
+                    if (lastResponse[0] == 0) { returner[0] = StringTable.Get(5825); return returner; }
                     // BitConverter.ToString writes each byte as two hex digits followed by a dash,
                     // so byte n starts at character 3n. Substring(15, 5) therefore covers bytes 5
                     // and 6, for example "03-01".
@@ -193,23 +193,23 @@ namespace RadioControl
                     // The reply code is matched against the same mode list that WriteMode encodes,
                     // so a value read here can be written back. An unmatched code leaves the mode
                     // text empty.
-                    if (filterd == ResourceStrings.Get(21362)) nothing = ResourceStrings.Get(7205);
-                    else if (filterd == ResourceStrings.Get(21367)) nothing = ResourceStrings.Get(7439);
-                    else if (filterd == ResourceStrings.Get(37679)) nothing = ResourceStrings.Get(8365);
-                    else if (filterd == ResourceStrings.Get(39598)) nothing = ResourceStrings.Get(7230);
-                    else if (filterd == ResourceStrings.Get(50679)) nothing = ResourceStrings.Get(7260);
-                    else if (filterd == ResourceStrings.Get(50684)) nothing = ResourceStrings.Get(8370);
-                    else if (filterd == ResourceStrings.Get(50689)) nothing = ResourceStrings.Get(42783);
-                    else if (filterd == ResourceStrings.Get(50694)) nothing = ResourceStrings.Get(11235);
-                    else if (filterd == ResourceStrings.Get(50699)) nothing = ResourceStrings.Get(11244);
-                    else if (filterd == ResourceStrings.Get(75625)) nothing = ResourceStrings.Get(42790);
-                    else if (filterd == ResourceStrings.Get(18435)) nothing = ResourceStrings.Get(7253);
-                    else if (filterd == ResourceStrings.Get(75630)) nothing = ResourceStrings.Get(11257);
-                    else if (filterd == ResourceStrings.Get(18425)) nothing = ResourceStrings.Get(21357);
-                    else if (filterd == ResourceStrings.Get(75635)) nothing = ResourceStrings.Get(44273);
+                    if (filterd == StringTable.Get(21362)) nothing = StringTable.Get(7205);
+                    else if (filterd == StringTable.Get(21367)) nothing = StringTable.Get(7439);
+                    else if (filterd == StringTable.Get(37679)) nothing = StringTable.Get(8365);
+                    else if (filterd == StringTable.Get(39598)) nothing = StringTable.Get(7230);
+                    else if (filterd == StringTable.Get(50679)) nothing = StringTable.Get(7260);
+                    else if (filterd == StringTable.Get(50684)) nothing = StringTable.Get(8370);
+                    else if (filterd == StringTable.Get(50689)) nothing = StringTable.Get(42783);
+                    else if (filterd == StringTable.Get(50694)) nothing = StringTable.Get(11235);
+                    else if (filterd == StringTable.Get(50699)) nothing = StringTable.Get(11244);
+                    else if (filterd == StringTable.Get(75625)) nothing = StringTable.Get(42790);
+                    else if (filterd == StringTable.Get(18435)) nothing = StringTable.Get(7253);
+                    else if (filterd == StringTable.Get(75630)) nothing = StringTable.Get(11257);
+                    else if (filterd == StringTable.Get(18425)) nothing = StringTable.Get(21357);
+                    else if (filterd == StringTable.Get(75635)) nothing = StringTable.Get(44273);
                     returner[0] = nothing; returner[1] = attenstate; return returner;
                 }
-                catch (Exception) { returner[0] = ResourceStrings.Get(5825); return returner; }
+                catch (Exception) { returner[0] = StringTable.Get(5825); return returner; }
             }
         }
         #endregion
@@ -226,34 +226,34 @@ namespace RadioControl
                 string state = mode;
                 // An unrecognised mode leaves byte 5 as it was from the previous call, so the last
                 // mode that was set is sent again.
-                if (state == ResourceStrings.Get(7205)) DataBlock280[5] = 0;
-                else if (state == ResourceStrings.Get(7439)) DataBlock280[5] = 1;
-                else if (state == ResourceStrings.Get(8365)) DataBlock280[5] = 2;
-                else if (state == ResourceStrings.Get(7230)) DataBlock280[5] = 3;
-                else if (state == ResourceStrings.Get(7260)) DataBlock280[5] = 4;
-                else if (state == ResourceStrings.Get(8370)) DataBlock280[5] = 5;
-                else if (state == ResourceStrings.Get(42783)) DataBlock280[5] = 6;
-                else if (state == ResourceStrings.Get(11235)) DataBlock280[5] = 7;
-                else if (state == ResourceStrings.Get(11244)) DataBlock280[5] = 8;
-                else if (state == ResourceStrings.Get(42790)) DataBlock280[5] = 17;
-                else if (state == ResourceStrings.Get(7253)) DataBlock280[5] = 18;
-                else if (state == ResourceStrings.Get(11257)) DataBlock280[5] = 19;
-                else if (state == ResourceStrings.Get(21357)) DataBlock280[5] = 23;
-                else if (state == ResourceStrings.Get(44273)) DataBlock280[5] = 34;
+                if (state == StringTable.Get(7205)) DataBlock280[5] = 0;
+                else if (state == StringTable.Get(7439)) DataBlock280[5] = 1;
+                else if (state == StringTable.Get(8365)) DataBlock280[5] = 2;
+                else if (state == StringTable.Get(7230)) DataBlock280[5] = 3;
+                else if (state == StringTable.Get(7260)) DataBlock280[5] = 4;
+                else if (state == StringTable.Get(8370)) DataBlock280[5] = 5;
+                else if (state == StringTable.Get(42783)) DataBlock280[5] = 6;
+                else if (state == StringTable.Get(11235)) DataBlock280[5] = 7;
+                else if (state == StringTable.Get(11244)) DataBlock280[5] = 8;
+                else if (state == StringTable.Get(42790)) DataBlock280[5] = 17;
+                else if (state == StringTable.Get(7253)) DataBlock280[5] = 18;
+                else if (state == StringTable.Get(11257)) DataBlock280[5] = 19;
+                else if (state == StringTable.Get(21357)) DataBlock280[5] = 23;
+                else if (state == StringTable.Get(44273)) DataBlock280[5] = 34;
                 string filterstate = filter;
                 // Any filter text outside the three listed values is sent as 0.
-                if (filterstate == ResourceStrings.Get(21367)) DataBlock280[6] = 1;
-                else if (filterstate == ResourceStrings.Get(37679)) DataBlock280[6] = 2;
-                else if (filterstate == ResourceStrings.Get(39598)) DataBlock280[6] = 3;
+                if (filterstate == StringTable.Get(21367)) DataBlock280[6] = 1;
+                else if (filterstate == StringTable.Get(37679)) DataBlock280[6] = 2;
+                else if (filterstate == StringTable.Get(39598)) DataBlock280[6] = 3;
                 else DataBlock280[6] = 0;
                 try
                 {
                     Send(DataBlock280, 0, DataBlock280.Length);
                     lastResponse = ReadResponse(DataBlock280, DataBlockLength271);
-                    if (lastResponse[0] == 0) return ResourceStrings.Get(5825);
-                    return ResourceStrings.Get(5820);
+                    if (lastResponse[0] == 0) return StringTable.Get(5825);
+                    return StringTable.Get(5820);
                 }
-                catch (Exception) { return ResourceStrings.Get(5825); }
+                catch (Exception) { return StringTable.Get(5825); }
             }
         }
         #endregion
@@ -267,16 +267,16 @@ namespace RadioControl
                 try
                 {
                     lastResponse = ReadResponse(DataBlock277, DataBlockLength268);
-                    if (lastResponse[0] == 0) return ResourceStrings.Get(5825);
+                    if (lastResponse[0] == 0) return StringTable.Get(5825);
                     // Decoded the same way as ReadState, but from a different request frame.
                     switch (lastResponse[6])
                     {
-                        case 0: return ResourceStrings.Get(18625);
-                        case 1: return ResourceStrings.Get(18632);
-                        default: return ResourceStrings.Get(5825);
+                        case 0: return StringTable.Get(18625);
+                        case 1: return StringTable.Get(18632);
+                        default: return StringTable.Get(5825);
                     }
                 }
-                catch (Exception) { return ResourceStrings.Get(5825); }
+                catch (Exception) { return StringTable.Get(5825); }
             }
         }
         #endregion
@@ -291,7 +291,7 @@ namespace RadioControl
                 try
                 {
                     lastResponse = ReadResponse(DataBlock275, DataBlockLength266);
-                    if (lastResponse[0] == 0) return ResourceStrings.Get(5825);
+                    if (lastResponse[0] == 0) return StringTable.Get(5825);
                     // The serial number is held in reply bytes 5 to 9. At three characters per
                     // byte, Substring(15, 14) spans "AA-BB-CC-DD-EE".
                     string specs = System.BitConverter.ToString(lastResponse);
@@ -304,7 +304,7 @@ namespace RadioControl
                     checker = checker.TrimStart('0');
                     return checker;
                 }
-                catch (Exception) { return ResourceStrings.Get(5825); }
+                catch (Exception) { return StringTable.Get(5825); }
             }
         }
         #endregion
@@ -332,12 +332,12 @@ namespace RadioControl
                     {
                         Send(DataBlock276, 0, DataBlock276.Length);
                         lastResponse = ReadResponse(DataBlock276, DataBlockLength267);
-                        if (lastResponse[0] == 0) return ResourceStrings.Get(5825);
-                        return ResourceStrings.Get(5820);
+                        if (lastResponse[0] == 0) return StringTable.Get(5825);
+                        return StringTable.Get(5820);
                     }
-                    catch (Exception) { return ResourceStrings.Get(5825); }
+                    catch (Exception) { return StringTable.Get(5825); }
                 }
-                catch { return ResourceStrings.Get(5825); }
+                catch { return StringTable.Get(5825); }
             }
         }
         #endregion

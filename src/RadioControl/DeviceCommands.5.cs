@@ -16,12 +16,12 @@ namespace RadioControl {
                     lastResponse = ReadResponse(DataBlock272, DataBlockLength263);
 
                     if (lastResponse[0] == 0) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     } else
-                        return ResourceStrings.GetString(5820);
+                        return StringTable.GetString(5820);
 
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -32,12 +32,12 @@ namespace RadioControl {
                     lastResponse = ReadResponse(DataBlock273, DataBlockLength264);
 
                     if (lastResponse[0] == 0) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     } else
-                        return ResourceStrings.GetString(5820);
+                        return StringTable.GetString(5820);
 
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -47,12 +47,12 @@ namespace RadioControl {
                 try {
                     lastResponse = ReadResponse(DataBlock274, DataBlockLength265);
                     if (lastResponse[0] == 0)
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     else
-                        return ResourceStrings.GetString(5820);
+                        return StringTable.GetString(5820);
 
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -62,7 +62,7 @@ namespace RadioControl {
                 try {
                     lastResponse = ReadResponse(DataBlock265, DataBlockLength256);
                     if (lastResponse[0] == 0) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
 
                     // The key is 32 ASCII bytes starting at offset 7; a shorter reply throws, and
@@ -72,7 +72,7 @@ namespace RadioControl {
                     return licenseKey;
 
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -82,14 +82,14 @@ namespace RadioControl {
                 try {
                     lastResponse = ReadResponse(DataBlock266, DataBlockLength257);
                     if (lastResponse[0] == 0) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
 
                     // The identifier text is 36 ASCII bytes starting at offset 9.
                     string guid = System.Text.Encoding.ASCII.GetString(lastResponse, 9, 36);
                     return guid;
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -111,12 +111,12 @@ namespace RadioControl {
                     lastResponse = ReadResponse(DataBlock264, DataBlockLength255);
 
                     if (lastResponse[0] == 0) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     } else
-                        return ResourceStrings.GetString(5820);
+                        return StringTable.GetString(5820);
 
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -126,7 +126,7 @@ namespace RadioControl {
                 try {
                     lastResponse = ReadResponse(DataBlock252, DataBlockLength243);
                     if (lastResponse[0] == 0) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
 
                     // The status byte is at offset 6; DecodeBcd takes an array, so the single byte
@@ -137,7 +137,7 @@ namespace RadioControl {
 
                     return status;
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -148,21 +148,21 @@ namespace RadioControl {
                     lastResponse = ReadResponse(DataBlock253, DataBlockLength244);
 
                     if (lastResponse[0] == 0) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
                     byte mode = lastResponse[6];
 
                     // Only 0 and 1 have their own text; every other mode value maps to one shared
                     // string.
                     if (mode == 0)
-                        return ResourceStrings.GetString(18625);
+                        return StringTable.GetString(18625);
                     else if (mode == 1)
-                        return ResourceStrings.GetString(75640);
+                        return StringTable.GetString(75640);
                     else
-                        return ResourceStrings.GetString(75649);
+                        return StringTable.GetString(75649);
 
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -183,7 +183,7 @@ namespace RadioControl {
 
                     return hexId;
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -195,7 +195,7 @@ namespace RadioControl {
 
                     string result;
                     string hex = System.BitConverter.ToString(lastResponse);
-                    if (lastCommand == ResourceStrings.GetString(20791) || lastCommand == ResourceStrings.GetString(38262)) {
+                    if (lastCommand == StringTable.GetString(20791) || lastCommand == StringTable.GetString(38262)) {
                         // In hex text each response byte takes three characters, so start 15 is
                         // byte 5 and start 24 is byte 8; these match the two layouts that
                         // WriteCounterValue2 fills at bytes 5-7 or 8-10.
@@ -221,7 +221,7 @@ namespace RadioControl {
 
                     return result;
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -239,7 +239,7 @@ namespace RadioControl {
                     // The digit bytes go at 5-7 when lastCommand equals resource 20791 and at 8-10
                     // otherwise, reversed from the encoder's order (bcd[3] first). The offset must
                     // agree with what ReadNumericCode reads for the same lastCommand.
-                    if (lastCommand != ResourceStrings.GetString(20791)) {
+                    if (lastCommand != StringTable.GetString(20791)) {
                         DataBlock256[8] = bcd[3];
                         DataBlock256[9] = bcd[2];
                         DataBlock256[10] = bcd[1];
@@ -254,17 +254,17 @@ namespace RadioControl {
                         Send(DataBlock256, 0, DataBlock256.Length);
                         lastResponse = ReadResponse(DataBlock256, DataBlockLength247);
                         if (lastResponse[0] == 0) {
-                            return ResourceStrings.GetString(5825);
+                            return StringTable.GetString(5825);
                         } else
-                            return ResourceStrings.GetString(5820);
+                            return StringTable.GetString(5820);
 
                     } catch (System.Exception) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
 
                     }
 
                 } catch {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -296,7 +296,7 @@ namespace RadioControl {
                     string productName = System.Text.Encoding.ASCII.GetString(lastResponse, 6, 12);
                     return productName;
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
 
@@ -312,12 +312,12 @@ namespace RadioControl {
                 try {
                     lastResponse = ReadResponse(DataBlock268, DataBlockLength259);
                     if (lastResponse[0] == 0) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     } else
-                        return ResourceStrings.GetString(5820);
+                        return StringTable.GetString(5820);
 
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
 
                 }
             }
@@ -332,7 +332,7 @@ namespace RadioControl {
                     string description = System.Text.Encoding.ASCII.GetString(lastResponse, 6, 20);
                     return description;
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
 
             }
@@ -348,12 +348,12 @@ namespace RadioControl {
                 try {
                     lastResponse = ReadResponse(DataBlock270, DataBlockLength261);
                     if (lastResponse[0] == 0) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     } else
-                        return ResourceStrings.GetString(5820);
+                        return StringTable.GetString(5820);
 
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -364,11 +364,11 @@ namespace RadioControl {
                 try {
                     lastResponse = ReadResponse(DataBlock299, DataBlockLength288);
                     if (lastResponse[0] == 0) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     } else
-                        return ResourceStrings.GetString(5820);
+                        return StringTable.GetString(5820);
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
 
                 }
 
@@ -380,11 +380,11 @@ namespace RadioControl {
                 try {
                     lastResponse = ReadResponse(DataBlock300, DataBlockLength289);
                     if (lastResponse[0] == 0) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     } else
-                        return ResourceStrings.GetString(5820);
+                        return StringTable.GetString(5820);
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -394,11 +394,11 @@ namespace RadioControl {
                 try {
                     lastResponse = ReadResponse(DataBlock305, DataBlockLength294);
                     if (lastResponse[0] == 0) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     } else
-                        return ResourceStrings.GetString(5820);
+                        return StringTable.GetString(5820);
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -408,11 +408,11 @@ namespace RadioControl {
                 try {
                     lastResponse = ReadResponse(DataBlock306, DataBlockLength295);
                     if (lastResponse[0] == 0) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     } else
-                        return ResourceStrings.GetString(5820);
+                        return StringTable.GetString(5820);
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -424,13 +424,13 @@ namespace RadioControl {
 
                 string selectedCode = code;
 
-                if (selectedCode == ResourceStrings.GetString(18471)) commandByte = 161;
-                if (selectedCode == ResourceStrings.GetString(18448)) commandByte = 162;
-                if (selectedCode == ResourceStrings.GetString(18474)) commandByte = 163;
-                if (selectedCode == ResourceStrings.GetString(37895)) commandByte = 164;
-                if (selectedCode == ResourceStrings.GetString(40033)) commandByte = 165;
-                if (selectedCode == ResourceStrings.GetString(18445)) commandByte = 166;
-                if (selectedCode == ResourceStrings.GetString(62621)) commandByte = 167;
+                if (selectedCode == StringTable.GetString(18471)) commandByte = 161;
+                if (selectedCode == StringTable.GetString(18448)) commandByte = 162;
+                if (selectedCode == StringTable.GetString(18474)) commandByte = 163;
+                if (selectedCode == StringTable.GetString(37895)) commandByte = 164;
+                if (selectedCode == StringTable.GetString(40033)) commandByte = 165;
+                if (selectedCode == StringTable.GetString(18445)) commandByte = 166;
+                if (selectedCode == StringTable.GetString(62621)) commandByte = 167;
 
                 // The frame is shared, so byte 5 keeps this value until the next call to this
                 // method rewrites it.
@@ -440,11 +440,11 @@ namespace RadioControl {
                 try {
                     lastResponse = ReadResponse(DataBlock307, DataBlockLength296);
                     if (lastResponse[0] == 0) {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     } else
-                        return ResourceStrings.GetString(5820);
+                        return StringTable.GetString(5820);
                 } catch (System.Exception) {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }

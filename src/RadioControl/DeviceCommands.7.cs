@@ -23,13 +23,13 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock240, DataBlockLength231);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
-					return ResourceStrings.GetString(5820);
+					return StringTable.GetString(5820);
 				}
 				catch (System.Exception)
 				{
-					return ResourceStrings.GetString(5825);
+					return StringTable.GetString(5825);
 				}
 			}
 		}
@@ -46,7 +46,7 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock243, DataBlockLength234);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
 					// Bytes 8 and 9 of the reply hold the stored value and are decoded in the same
 					// order they were received.
@@ -57,7 +57,7 @@ namespace RadioControl
 				}
 				catch (System.Exception)
 				{
-					return ResourceStrings.GetString(5825);
+					return StringTable.GetString(5825);
 				}
 			}
 		}
@@ -75,13 +75,13 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock244, DataBlockLength235);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
-					return ResourceStrings.GetString(5820);
+					return StringTable.GetString(5820);
 				}
 				catch (System.Exception)
 				{
-					return ResourceStrings.GetString(5825);
+					return StringTable.GetString(5825);
 				}
 			}
 		}
@@ -96,24 +96,24 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock012, DataBlockLength012);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
 					// Byte 6 of the reply carries the state; values other than 0 or 1 are reported
 					// as failure.
 					byte b = lastResponse[6];
 					if (b == 0)
 					{
-						return ResourceStrings.GetString(21223);
+						return StringTable.GetString(21223);
 					}
 					if (b == 1)
 					{
-						return ResourceStrings.GetString(21226);
+						return StringTable.GetString(21226);
 					}
-					return ResourceStrings.GetString(5825);
+					return StringTable.GetString(5825);
 				}
 				catch (System.Exception)
 				{
-					return ResourceStrings.GetString(5825);
+					return StringTable.GetString(5825);
 				}
 			}
 		}
@@ -130,13 +130,13 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock006, DataBlockLength006);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
-					return ResourceStrings.GetString(5820);
+					return StringTable.GetString(5820);
 				}
 				catch (System.Exception)
 				{
-					return ResourceStrings.GetString(5825);
+					return StringTable.GetString(5825);
 				}
 			}
 		}
@@ -151,13 +151,13 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock007, DataBlockLength007);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
-					return ResourceStrings.GetString(5820);
+					return StringTable.GetString(5820);
 				}
 				catch (System.Exception)
 				{
-					return ResourceStrings.GetString(5825);
+					return StringTable.GetString(5825);
 				}
 			}
 		}
@@ -172,22 +172,22 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock014, DataBlockLength014);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
 					byte b = lastResponse[6];
 					if (b == 0)
 					{
-						return ResourceStrings.GetString(18625);
+						return StringTable.GetString(18625);
 					}
 					if (b == 1)
 					{
-						return ResourceStrings.GetString(18632);
+						return StringTable.GetString(18632);
 					}
-					return ResourceStrings.GetString(5825);
+					return StringTable.GetString(5825);
 				}
 				catch (System.Exception)
 				{
-					return ResourceStrings.GetString(5825);
+					return StringTable.GetString(5825);
 				}
 			}
 		}
@@ -199,9 +199,9 @@ namespace RadioControl
 				bool flag;
 				// Both branches below build and send the same frame, so the outcome is identical
 				// whichever way this flag turns out.
-				if (!(lastCommand != ResourceStrings.GetString(42260)))
+				if (!(lastCommand != StringTable.GetString(42260)))
 				{
-					flag = (lastCommand != ResourceStrings.GetString(20791));
+					flag = (lastCommand != StringTable.GetString(20791));
 				}
 				else
 				{
@@ -209,7 +209,7 @@ namespace RadioControl
 				}
 				if (flag)
 				{
-					if (option == ResourceStrings.GetString(21223))
+					if (option == StringTable.GetString(21223))
 					{
 						DataBlock013[6] = 0;
 					}
@@ -223,18 +223,18 @@ namespace RadioControl
 						lastResponse = ReadResponse(DataBlock013, DataBlockLength013);
 						if (lastResponse[0] == 0)
 						{
-							return ResourceStrings.GetString(5825);
+							return StringTable.GetString(5825);
 						}
-						return ResourceStrings.GetString(5820);
+						return StringTable.GetString(5820);
 					}
 					catch (System.Exception)
 					{
 						// A read exception here returns a different text from the zero-reply case,
 						// so callers can tell the two apart.
-						return ResourceStrings.GetString(75663);
+						return StringTable.GetString(75663);
 					}
 				}
-				if (option == ResourceStrings.GetString(21223))
+				if (option == StringTable.GetString(21223))
 				{
 					DataBlock013[6] = 0;
 				}
@@ -248,13 +248,13 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock013, DataBlockLength013);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
-					return ResourceStrings.GetString(5820);
+					return StringTable.GetString(5820);
 				}
 				catch (System.Exception)
 				{
-					return ResourceStrings.GetString(75663);
+					return StringTable.GetString(75663);
 				}
 			}
 		}
@@ -265,9 +265,9 @@ namespace RadioControl
 			{
 				// DataBlock015 is shared and never reset here, so a byte written by one branch
 				// stays in the frame for later calls that take the other branch.
-				if (lastCommand != ResourceStrings.GetString(44223))
+				if (lastCommand != StringTable.GetString(44223))
 				{
-					if (option == ResourceStrings.GetString(18625))
+					if (option == StringTable.GetString(18625))
 					{
 						DataBlock015[6] = 0;
 					}
@@ -281,18 +281,18 @@ namespace RadioControl
 						lastResponse = ReadResponse(DataBlock015, DataBlockLength015);
 						if (lastResponse[0] == 0)
 						{
-							return ResourceStrings.GetString(5825);
+							return StringTable.GetString(5825);
 						}
-						return ResourceStrings.GetString(5820);
+						return StringTable.GetString(5820);
 					}
 					catch (System.Exception)
 					{
-						return ResourceStrings.GetString(75663);
+						return StringTable.GetString(75663);
 					}
 				}
 				// Unlike the branch above, this path leaves byte 6 as it was and instead writes
 				// byte 5, choosing between 192 and 193.
-				if (option == ResourceStrings.GetString(18625))
+				if (option == StringTable.GetString(18625))
 				{
 					DataBlock015[5] = 192;
 				}
@@ -306,13 +306,13 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock015, DataBlockLength015);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
-					return ResourceStrings.GetString(5820);
+					return StringTable.GetString(5820);
 				}
 				catch (System.Exception)
 				{
-					return ResourceStrings.GetString(75663);
+					return StringTable.GetString(75663);
 				}
 			}
 		}
@@ -327,13 +327,13 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock258, DataBlockLength249);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
-					return ResourceStrings.GetString(5820);
+					return StringTable.GetString(5820);
 				}
 				catch (System.Exception)
 				{
-					return ResourceStrings.GetString(75663);
+					return StringTable.GetString(75663);
 				}
 			}
 		}
@@ -348,13 +348,13 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock259, DataBlockLength250);
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
-					return ResourceStrings.GetString(5820);
+					return StringTable.GetString(5820);
 				}
 				catch (System.Exception)
 				{
-					return ResourceStrings.GetString(75663);
+					return StringTable.GetString(75663);
 				}
 			}
 		}
@@ -366,7 +366,7 @@ namespace RadioControl
 				string text = "";
 				// The option picks both the request frame and the expected reply length; the same
 				// test is repeated below so the read matches what was sent.
-				if (option == ResourceStrings.GetString(21223))
+				if (option == StringTable.GetString(21223))
 				{
 					Send(DataBlock022, 0, DataBlock022.Length);
 				}
@@ -376,7 +376,7 @@ namespace RadioControl
 				}
 				try
 				{
-					if (option == ResourceStrings.GetString(21223))
+					if (option == StringTable.GetString(21223))
 					{
 						lastResponse = ReadResponse(DataBlock022, DataBlockLength018);
 					}
@@ -386,7 +386,7 @@ namespace RadioControl
 					}
 					if (lastResponse[0] == 0)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
 					string text2 = BitConverter.ToString(lastResponse);
 					// BitConverter.ToString writes each byte as two hex digits plus a dash, so
@@ -407,7 +407,7 @@ namespace RadioControl
 				}
 				catch (System.Exception)
 				{
-					return ResourceStrings.GetString(5825);
+					return StringTable.GetString(5825);
 				}
 			}
 		}
@@ -437,18 +437,18 @@ namespace RadioControl
 						lastResponse = ReadResponse(DataBlock023, DataBlockLength019);
 						if (lastResponse[0] == 0)
 						{
-							return ResourceStrings.GetString(5825);
+							return StringTable.GetString(5825);
 						}
-						return ResourceStrings.GetString(5820);
+						return StringTable.GetString(5820);
 					}
 					catch (System.Exception)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
 				}
 				catch
 				{
-					return ResourceStrings.GetString(5825);
+					return StringTable.GetString(5825);
 				}
 			}
 		}
@@ -472,7 +472,7 @@ namespace RadioControl
 					int num2 = Convert.ToInt32(baseValue);
 					int num3 = Convert.ToInt32(referenceValue);
 					double num4;
-					if (direction == ResourceStrings.GetString(48262))
+					if (direction == StringTable.GetString(48262))
 					{
 						// The new value is shifted from baseValue by how far value moved from
 						// referenceValue; e.g. value 150, reference 100, base 1000 gives 1050 here
@@ -490,7 +490,7 @@ namespace RadioControl
 						lastResponse = ReadResponse(DataBlock023, DataBlockLength019);
 						if (lastResponse[0] == 0)
 						{
-							return ResourceStrings.GetString(5825);
+							return StringTable.GetString(5825);
 						}
 						// The derived value is written through WriteTextValue only in debug mode;
 						// its nested lock is re-entrant on the same thread, and its result text is
@@ -499,16 +499,16 @@ namespace RadioControl
 						{
 							WriteTextValue(s);
 						}
-						return ResourceStrings.GetString(5820);
+						return StringTable.GetString(5820);
 					}
 					catch (System.Exception)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
 				}
 				catch
 				{
-					return ResourceStrings.GetString(5825);
+					return StringTable.GetString(5825);
 				}
 			}
 		}
@@ -539,22 +539,22 @@ namespace RadioControl
 						lastResponse = ReadResponse(DataBlock023, DataBlockLength019);
 						if (lastResponse[0] == 0)
 						{
-							return ResourceStrings.GetString(5825);
+							return StringTable.GetString(5825);
 						}
 						if (isDebugMode)
 						{
 							WriteTextValue(s);
 						}
-						return ResourceStrings.GetString(5820);
+						return StringTable.GetString(5820);
 					}
 					catch (System.Exception)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
 				}
 				catch
 				{
-					return ResourceStrings.GetString(5825);
+					return StringTable.GetString(5825);
 				}
 			}
 		}
@@ -579,18 +579,18 @@ namespace RadioControl
 						lastResponse = ReadResponse(DataBlock025, DataBlockLength021);
 						if (lastResponse[0] == 0)
 						{
-							return ResourceStrings.GetString(5825);
+							return StringTable.GetString(5825);
 						}
-						return ResourceStrings.GetString(5820);
+						return StringTable.GetString(5820);
 					}
 					catch (System.Exception)
 					{
-						return ResourceStrings.GetString(5825);
+						return StringTable.GetString(5825);
 					}
 				}
 				catch
 				{
-					return ResourceStrings.GetString(5825);
+					return StringTable.GetString(5825);
 				}
 			}
 		}

@@ -31,7 +31,7 @@ namespace RadioControl
                     // string.
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     // BitConverter.ToString writes each byte as two hex digits followed by a dash,
@@ -52,7 +52,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -71,24 +71,24 @@ namespace RadioControl
                     // gives the error string.
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     // Byte 6 holds the state. Only 0 and 1 are mapped, and any other value gives
                     // the error string.
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.Get(18922);
+                        return StringTable.Get(18922);
                     }
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.Get(18840);
+                        return StringTable.Get(18840);
                     }
 
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -101,22 +101,22 @@ namespace RadioControl
 
                 // DataBlock009 is a shared static frame. Byte 5 is changed inside the lock so that
                 // a concurrent send never carries a half-updated value.
-                if (mode == ResourceStrings.Get(18632))
+                if (mode == StringTable.Get(18632))
                 {
                     DataBlock009[5] = 1;	//Enable
                 }
-                else if (mode == ResourceStrings.Get(18625))
+                else if (mode == StringTable.Get(18625))
                 {
                     // The disable path sends the frame and returns at once. It never reads a
                     // reply, so a failed disable is still reported as 18625.
                     DataBlock009[5] = 0;   //Disable
                     Send(DataBlock009, 0, DataBlock009.Length);
-                    return ResourceStrings.Get(18625);
+                    return StringTable.Get(18625);
                 }
                 else
                 {
                     // Any mode string other than the two known ones sends nothing.
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
 
                 //Send command
@@ -134,13 +134,13 @@ namespace RadioControl
                     // is blocked for at least that long.
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
-                    return ResourceStrings.Get(5820);
+                    return StringTable.Get(5820);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -156,7 +156,7 @@ namespace RadioControl
 
             // At 115200 baud, 180 single 0xFE bytes are sent unless the last command was one of
             // these three. Each byte is a separate Send call.
-            if ((baudRate == 115200) && ((lastCommand != ResourceStrings.Get(42260)) && (lastCommand != ResourceStrings.Get(38069)) && (lastCommand != ResourceStrings.Get(38393))))
+            if ((baudRate == 115200) && ((lastCommand != StringTable.Get(42260)) && (lastCommand != StringTable.Get(38069)) && (lastCommand != StringTable.Get(38393))))
             {
                 byte[] switchByte = new byte[1];
                 switchByte[0] = 0xFE;
@@ -164,7 +164,7 @@ namespace RadioControl
                 for (int i = 0; i < 180; i++)
                     Send(switchByte, 0, 1);
             }
-            else if (((lastCommand == ResourceStrings.Get(42260)) || (lastCommand == ResourceStrings.Get(38069))))
+            else if (((lastCommand == StringTable.Get(42260)) || (lastCommand == StringTable.Get(38069))))
             {
                 //Transmit 25 - 0xFE to Serial Buffer
                 byte[] switchBytes = { 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE, 0xFE };
@@ -176,10 +176,10 @@ namespace RadioControl
             }
 
             //Set mode to enabled
-            string result = SetMode(ResourceStrings.Get(18632));
+            string result = SetMode(StringTable.Get(18632));
 
             //Return status
-            return ResourceStrings.Get(5820);
+            return StringTable.Get(5820);
         }
 
 
@@ -195,24 +195,24 @@ namespace RadioControl
                     lastResponse = ReadResponse(ChannelReadFrame, DataBlockLength010);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     // In the channel reply the state is in byte 8, not byte 6. 0 maps to 18625 and
                     // 1 maps to 18632.
                     if (lastResponse[8] == 0)
                     {
-                        return ResourceStrings.Get(18625);
+                        return StringTable.Get(18625);
                     }
                     if (lastResponse[8] == 1)
                     {
-                        return ResourceStrings.Get(18632);
+                        return StringTable.Get(18632);
                     }
 
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -223,16 +223,16 @@ namespace RadioControl
 
             // Byte 8 of the shared ChannelWriteFrame is written before syncLock is taken. An
             // unknown state returns before anything is sent.
-            if (state == ResourceStrings.Get(18632))
+            if (state == StringTable.Get(18632))
             {
                 ChannelWriteFrame[8] = 1;
             }
-            else if (state == ResourceStrings.Get(18625))
+            else if (state == StringTable.Get(18625))
             {
                 ChannelWriteFrame[8] = 0;
             }
             else
-                return ResourceStrings.Get(5825);
+                return StringTable.Get(5825);
 
             lock (syncLock)
             {
@@ -246,13 +246,13 @@ namespace RadioControl
                     lastResponse = ReadResponse(ChannelWriteFrame, DataBlockLength011);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
-                    return ResourceStrings.Get(5820);
+                    return StringTable.Get(5820);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -271,22 +271,22 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock063, DataBlockLength054);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     if (lastResponse[6] == 0)
                     {
-                        return ResourceStrings.Get(18922);
+                        return StringTable.Get(18922);
                     }
                     if (lastResponse[6] == 1)
                     {
-                        return ResourceStrings.Get(18840);
+                        return StringTable.Get(18840);
                     }
 
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -295,11 +295,11 @@ namespace RadioControl
         public static string WriteRelayState(string state)
         {
 
-            if (state == ResourceStrings.Get(18922))
+            if (state == StringTable.Get(18922))
             {
                 // PreferFreshAudio is changed before the relay command is sent. It keeps the new
                 // value even if the send or the reply fails.
-                if (ConnectionMode == ResourceStrings.Get(46649))
+                if (ConnectionMode == StringTable.Get(46649))
                 {
                     IcomStreamClient.PreferFreshAudio = false;
                 }
@@ -308,9 +308,9 @@ namespace RadioControl
                 // 18840. These match the values ReadRelayState decodes.
                 DataBlock064[6] = 0;
             }
-            else if (state == ResourceStrings.Get(18840))
+            else if (state == StringTable.Get(18840))
             {
-                if (ConnectionMode == ResourceStrings.Get(46649))
+                if (ConnectionMode == StringTable.Get(46649))
                 {
                     IcomStreamClient.PreferFreshAudio = true;
                 }
@@ -318,7 +318,7 @@ namespace RadioControl
                 DataBlock064[6] = 1;
             }
             else
-                return ResourceStrings.Get(5825);
+                return StringTable.Get(5825);
 
             lock (syncLock)
             {
@@ -334,15 +334,15 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock064, DataBlockLength055);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
                     // Success only means a reply with a nonzero first byte arrived. The reply is
                     // not checked for the new state.
-                    return ResourceStrings.Get(5820);
+                    return StringTable.Get(5820);
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -364,7 +364,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock045, DataBlockLength041);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     // Version replies carry two bytes at offsets 6 and 7, at characters 18 to 22
@@ -379,7 +379,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -398,7 +398,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock047, DataBlockLength042);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     result = BitConverter.ToString(lastResponse);
@@ -409,7 +409,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -427,7 +427,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock049, DataBlockLength043);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     result = BitConverter.ToString(lastResponse);
@@ -438,7 +438,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -457,7 +457,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock050, DataBlockLength044);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     result = BitConverter.ToString(lastResponse);
@@ -468,7 +468,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -487,7 +487,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock051, DataBlockLength045);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     result = BitConverter.ToString(lastResponse);
@@ -498,7 +498,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -517,7 +517,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock053, DataBlockLength046);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     result = BitConverter.ToString(lastResponse);
@@ -528,7 +528,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -547,7 +547,7 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock057, DataBlockLength049);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.Get(5825);
+                        return StringTable.Get(5825);
                     }
 
                     result = BitConverter.ToString(lastResponse);
@@ -558,7 +558,7 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
-                    return ResourceStrings.Get(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }

@@ -17,7 +17,7 @@ namespace RadioControl
             {
                 string modeName = "";
                 string[] result = new string[3];
-                if (receiver == ResourceStrings.GetString(21223))
+                if (receiver == StringTable.GetString(21223))
                 {
                     // Byte 5 of the shared request buffer selects the receiver; it is set on every
                     // call because the buffer keeps the last value written.
@@ -36,7 +36,7 @@ namespace RadioControl
                     // does not survive on this path.
                     if (lastResponse[0] == 0)
                     {
-                        result[0] = ResourceStrings.GetString(5825);
+                        result[0] = StringTable.GetString(5825);
                     }
                     // BitConverter.ToString gives "AA-BB-CC-..." with three characters per byte,
                     // so offset 18 is the start of byte 6 and the 8 characters cover bytes 6 to 8.
@@ -52,61 +52,61 @@ namespace RadioControl
 
                     // The mode byte is matched as its two-digit uppercase hex text against fixed
                     // strings. An unmatched code leaves modeName empty, which is returned as-is.
-                    if (modeCode == ResourceStrings.GetString(21362))
+                    if (modeCode == StringTable.GetString(21362))
                     {
-                        modeName = ResourceStrings.GetString(7205);
+                        modeName = StringTable.GetString(7205);
                     }
-                    else if (modeCode == ResourceStrings.GetString(21367))
+                    else if (modeCode == StringTable.GetString(21367))
                     {
-                        modeName = ResourceStrings.GetString(7439);
+                        modeName = StringTable.GetString(7439);
                     }
-                    else if (modeCode == ResourceStrings.GetString(37679))
+                    else if (modeCode == StringTable.GetString(37679))
                     {
-                        modeName = ResourceStrings.GetString(8365);
+                        modeName = StringTable.GetString(8365);
                     }
-                    else if (modeCode == ResourceStrings.GetString(39598))
+                    else if (modeCode == StringTable.GetString(39598))
                     {
-                        modeName = ResourceStrings.GetString(7230);
+                        modeName = StringTable.GetString(7230);
                     }
-                    else if (modeCode == ResourceStrings.GetString(50679))
+                    else if (modeCode == StringTable.GetString(50679))
                     {
-                        modeName = ResourceStrings.GetString(7260);
+                        modeName = StringTable.GetString(7260);
                     }
-                    else if (modeCode == ResourceStrings.GetString(50684))
+                    else if (modeCode == StringTable.GetString(50684))
                     {
-                        modeName = ResourceStrings.GetString(8370);
+                        modeName = StringTable.GetString(8370);
                     }
-                    else if (modeCode == ResourceStrings.GetString(50689))
+                    else if (modeCode == StringTable.GetString(50689))
                     {
-                        modeName = ResourceStrings.GetString(42783);
+                        modeName = StringTable.GetString(42783);
                     }
-                    else if (modeCode == ResourceStrings.GetString(50694))
+                    else if (modeCode == StringTable.GetString(50694))
                     {
-                        modeName = ResourceStrings.GetString(11235);
+                        modeName = StringTable.GetString(11235);
                     }
-                    else if (modeCode == ResourceStrings.GetString(50699))
+                    else if (modeCode == StringTable.GetString(50699))
                     {
-                        modeName = ResourceStrings.GetString(11244);
+                        modeName = StringTable.GetString(11244);
                     }
-                    else if (modeCode == ResourceStrings.GetString(75625))
+                    else if (modeCode == StringTable.GetString(75625))
                     {
-                        modeName = ResourceStrings.GetString(42790);
+                        modeName = StringTable.GetString(42790);
                     }
-                    else if (modeCode == ResourceStrings.GetString(18435))
+                    else if (modeCode == StringTable.GetString(18435))
                     {
-                        modeName = ResourceStrings.GetString(7253);
+                        modeName = StringTable.GetString(7253);
                     }
-                    else if (modeCode == ResourceStrings.GetString(75630))
+                    else if (modeCode == StringTable.GetString(75630))
                     {
-                        modeName = ResourceStrings.GetString(11257);
+                        modeName = StringTable.GetString(11257);
                     }
-                    else if (modeCode == ResourceStrings.GetString(18425))
+                    else if (modeCode == StringTable.GetString(18425))
                     {
-                        modeName = ResourceStrings.GetString(21357);
+                        modeName = StringTable.GetString(21357);
                     }
-                    else if (modeCode == ResourceStrings.GetString(75635))
+                    else if (modeCode == StringTable.GetString(75635))
                     {
-                        modeName = ResourceStrings.GetString(44273);
+                        modeName = StringTable.GetString(44273);
                     }
 
                     result[0] = modeName;
@@ -118,7 +118,7 @@ namespace RadioControl
                 }
                 catch (System.Exception)
                 {
-                    result[0] = ResourceStrings.GetString(5825);
+                    result[0] = StringTable.GetString(5825);
                     return result;
                 }
             }
@@ -133,7 +133,7 @@ namespace RadioControl
         {
             lock (syncLock)
             {
-                if (receiver == ResourceStrings.GetString(21223))
+                if (receiver == StringTable.GetString(21223))
                 {
                     DataBlock029[5] = 0;
                 }
@@ -145,77 +145,77 @@ namespace RadioControl
                 // The byte values follow the same order as the names decoded in ReadSettings, but
                 // not as a contiguous range: after 8 the sequence jumps to 17, 18, 19, 23 and 34.
                 string modeName = mode;
-                if (modeName == ResourceStrings.GetString(7205))
+                if (modeName == StringTable.GetString(7205))
                 {
                     DataBlock029[6] = 0;
                 }
-                else if (modeName == ResourceStrings.GetString(7439))
+                else if (modeName == StringTable.GetString(7439))
                 {
                     DataBlock029[6] = 1;
                 }
-                else if (modeName == ResourceStrings.GetString(8365))
+                else if (modeName == StringTable.GetString(8365))
                 {
                     DataBlock029[6] = 2;
                 }
-                else if (modeName == ResourceStrings.GetString(7230))
+                else if (modeName == StringTable.GetString(7230))
                 {
                     DataBlock029[6] = 3;
                 }
-                else if (modeName == ResourceStrings.GetString(7260))
+                else if (modeName == StringTable.GetString(7260))
                 {
                     DataBlock029[6] = 4;
                 }
-                else if (modeName == ResourceStrings.GetString(8370))
+                else if (modeName == StringTable.GetString(8370))
                 {
                     DataBlock029[6] = 5;
                 }
-                else if (modeName == ResourceStrings.GetString(42783))
+                else if (modeName == StringTable.GetString(42783))
                 {
                     DataBlock029[6] = 6;
                 }
-                else if (modeName == ResourceStrings.GetString(11235))
+                else if (modeName == StringTable.GetString(11235))
                 {
                     DataBlock029[6] = 7;
                 }
-                else if (modeName == ResourceStrings.GetString(11244))
+                else if (modeName == StringTable.GetString(11244))
                 {
                     DataBlock029[6] = 8;
                 }
-                else if (modeName == ResourceStrings.GetString(42790))
+                else if (modeName == StringTable.GetString(42790))
                 {
                     DataBlock029[6] = 17;
                 }
-                else if (modeName == ResourceStrings.GetString(7253))
+                else if (modeName == StringTable.GetString(7253))
                 {
                     DataBlock029[6] = 18;
                 }
-                else if (modeName == ResourceStrings.GetString(11257))
+                else if (modeName == StringTable.GetString(11257))
                 {
                     DataBlock029[6] = 19;
                 }
-                else if (modeName == ResourceStrings.GetString(21357))
+                else if (modeName == StringTable.GetString(21357))
                 {
                     DataBlock029[6] = 23;
                 }
-                else if (modeName == ResourceStrings.GetString(44273))
+                else if (modeName == StringTable.GetString(44273))
                 {
                     DataBlock029[6] = 34;
                 }
 
                 string dataModeValue = dataMode;
-                if (dataModeValue == ResourceStrings.GetString(21362))
+                if (dataModeValue == StringTable.GetString(21362))
                 {
                     DataBlock029[7] = 0;
                 }
-                else if (dataModeValue == ResourceStrings.GetString(21367))
+                else if (dataModeValue == StringTable.GetString(21367))
                 {
                     DataBlock029[7] = 1;
                 }
-                else if (dataModeValue == ResourceStrings.GetString(37679))
+                else if (dataModeValue == StringTable.GetString(37679))
                 {
                     DataBlock029[7] = 2;
                 }
-                else if (dataModeValue == ResourceStrings.GetString(39598))
+                else if (dataModeValue == StringTable.GetString(39598))
                 {
                     DataBlock029[7] = 3;
                 }
@@ -223,15 +223,15 @@ namespace RadioControl
                 // Unlike mode and data mode, an unmatched filter falls back to 0, so byte 8 is
                 // always rewritten.
                 string filterValue = filter;
-                if (filterValue == ResourceStrings.GetString(21367))
+                if (filterValue == StringTable.GetString(21367))
                 {
                     DataBlock029[8] = 1;
                 }
-                else if (filterValue == ResourceStrings.GetString(37679))
+                else if (filterValue == StringTable.GetString(37679))
                 {
                     DataBlock029[8] = 2;
                 }
-                else if (filterValue == ResourceStrings.GetString(39598))
+                else if (filterValue == StringTable.GetString(39598))
                 {
                     DataBlock029[8] = 3;
                 }
@@ -246,14 +246,14 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock029, DataBlockLength025);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
 
-                    return ResourceStrings.GetString(5820);
+                    return StringTable.GetString(5820);
                 }
                 catch (System.Exception)
                 {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -273,52 +273,52 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock020, DataBlockLength016);
                     if (lastResponse[0] == 0)
                     {
-                        result[0] = ResourceStrings.GetString(5825);
+                        result[0] = StringTable.GetString(5825);
                     }
                     else
                     {
-                        result[0] = ResourceStrings.GetString(5820);
+                        result[0] = StringTable.GetString(5820);
                     }
                     // Byte 6 is read even after a failed reply; a short reply throws here and is
                     // caught as failure.
                     if (lastResponse[6] == 0)
                     {
-                        result[1] = ResourceStrings.GetString(18625);
+                        result[1] = StringTable.GetString(18625);
                     }
                     else if (lastResponse[6] == 1)
                     {
-                        result[1] = ResourceStrings.GetString(21367);
+                        result[1] = StringTable.GetString(21367);
                     }
                     else if (lastResponse[6] == 2)
                     {
-                        result[1] = ResourceStrings.GetString(37679);
+                        result[1] = StringTable.GetString(37679);
                     }
                     else if (lastResponse[6] == 3)
                     {
-                        result[1] = ResourceStrings.GetString(39598);
+                        result[1] = StringTable.GetString(39598);
                     }
                     if (lastResponse[7] == 0)
                     {
-                        result[2] = ResourceStrings.GetString(18625);
+                        result[2] = StringTable.GetString(18625);
                     }
                     else if (lastResponse[7] == 1)
                     {
-                        result[2] = ResourceStrings.GetString(21367);
+                        result[2] = StringTable.GetString(21367);
                     }
                     else if (lastResponse[7] == 2)
                     {
-                        result[2] = ResourceStrings.GetString(37679);
+                        result[2] = StringTable.GetString(37679);
                     }
                     else if (lastResponse[7] == 3)
                     {
-                        result[2] = ResourceStrings.GetString(39598);
+                        result[2] = StringTable.GetString(39598);
                     }
 
                     return result;
                 }
                 catch (System.Exception)
                 {
-                    result[0] = ResourceStrings.GetString(5825);
+                    result[0] = StringTable.GetString(5825);
                     return result;
                 }
             }
@@ -334,37 +334,37 @@ namespace RadioControl
             lock (syncLock)
             {
                 string first = firstSetting;
-                if (first == ResourceStrings.GetString(21362))
+                if (first == StringTable.GetString(21362))
                 {
                     DataBlock021[6] = 0;
                 }
-                else if (first == ResourceStrings.GetString(21367))
+                else if (first == StringTable.GetString(21367))
                 {
                     DataBlock021[6] = 1;
                 }
-                else if (first == ResourceStrings.GetString(37679))
+                else if (first == StringTable.GetString(37679))
                 {
                     DataBlock021[6] = 2;
                 }
-                else if (first == ResourceStrings.GetString(39598))
+                else if (first == StringTable.GetString(39598))
                 {
                     DataBlock021[6] = 3;
                 }
 
                 string second = secondSetting;
-                if (second == ResourceStrings.GetString(18625))
+                if (second == StringTable.GetString(18625))
                 {
                     DataBlock021[7] = 0;
                 }
-                else if (second == ResourceStrings.GetString(21367))
+                else if (second == StringTable.GetString(21367))
                 {
                     DataBlock021[7] = 1;
                 }
-                else if (second == ResourceStrings.GetString(37679))
+                else if (second == StringTable.GetString(37679))
                 {
                     DataBlock021[7] = 2;
                 }
-                else if (second == ResourceStrings.GetString(39598))
+                else if (second == StringTable.GetString(39598))
                 {
                     DataBlock021[7] = 3;
                 }
@@ -375,14 +375,14 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock021, DataBlockLength017);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
 
-                    return ResourceStrings.GetString(5820);
+                    return StringTable.GetString(5820);
                 }
                 catch (System.Exception)
                 {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -405,42 +405,42 @@ namespace RadioControl
                     // option below.
                     if (lastResponse[0] == 0)
                     {
-                        result[0] = ResourceStrings.GetString(5825);
+                        result[0] = StringTable.GetString(5825);
                     }
 
                     value = lastResponse[5];
                     if (value == 0)
                     {
-                        result[0] = ResourceStrings.GetString(18471);
+                        result[0] = StringTable.GetString(18471);
                     }
                     else if (value == 1)
                     {
-                        result[0] = ResourceStrings.GetString(18448);
+                        result[0] = StringTable.GetString(18448);
                     }
                     else if (value == 2)
                     {
-                        result[0] = ResourceStrings.GetString(18474);
+                        result[0] = StringTable.GetString(18474);
                     }
                     else
                     {
-                        result[0] = ResourceStrings.GetString(37895);
+                        result[0] = StringTable.GetString(37895);
                     }
 
                     value = lastResponse[6];
                     if (value == 0)
                     {
-                        result[1] = ResourceStrings.GetString(18625);
+                        result[1] = StringTable.GetString(18625);
                     }
                     else
                     {
-                        result[1] = ResourceStrings.GetString(18632);
+                        result[1] = StringTable.GetString(18632);
                     }
 
                     return result;
                 }
                 catch (System.Exception)
                 {
-                    result[0] = ResourceStrings.GetString(5825);
+                    result[0] = StringTable.GetString(5825);
                     return result;
                 }
             }
@@ -453,24 +453,24 @@ namespace RadioControl
         /// </summary>
         public static string SaveOptions(string option, string state)
         {
-            if (option == ResourceStrings.GetString(18471))
+            if (option == StringTable.GetString(18471))
             {
                 DataBlock034[5] = 0;
             }
-            else if (option == ResourceStrings.GetString(18448))
+            else if (option == StringTable.GetString(18448))
             {
                 DataBlock034[5] = 1;
             }
-            else if (option == ResourceStrings.GetString(18474))
+            else if (option == StringTable.GetString(18474))
             {
                 DataBlock034[5] = 2;
             }
-            else if (option == ResourceStrings.GetString(37895))
+            else if (option == StringTable.GetString(37895))
             {
                 DataBlock034[5] = 3;
             }
 
-            if (state == ResourceStrings.GetString(18625))
+            if (state == StringTable.GetString(18625))
             {
                 DataBlock034[6] = 0;
             }
@@ -487,14 +487,14 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock034, DataBlockLength030);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
 
-                    return ResourceStrings.GetString(5820);
+                    return StringTable.GetString(5820);
                 }
                 catch (System.Exception)
                 {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }
@@ -506,7 +506,7 @@ namespace RadioControl
         /// </summary>
         public static string SaveFlag(string state)
         {
-            if (state == ResourceStrings.GetString(18632))
+            if (state == StringTable.GetString(18632))
             {
                 DataBlock034[5] = 1;
             }
@@ -523,14 +523,14 @@ namespace RadioControl
                     lastResponse = ReadResponse(DataBlock034, DataBlockLength030);
                     if (lastResponse[0] == 0)
                     {
-                        return ResourceStrings.GetString(5825);
+                        return StringTable.GetString(5825);
                     }
 
-                    return ResourceStrings.GetString(5820);
+                    return StringTable.GetString(5820);
                 }
                 catch (System.Exception)
                 {
-                    return ResourceStrings.GetString(5825);
+                    return StringTable.GetString(5825);
                 }
             }
         }

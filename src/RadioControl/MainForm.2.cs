@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
-using LicenseSpring;
 namespace RadioControl
 {
     public partial class MainForm : Form

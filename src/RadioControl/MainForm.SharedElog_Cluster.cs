@@ -357,7 +357,7 @@ namespace RadioControl
                 {
                     if (control3 is Button)
                     {
-                        control3.BackgroundImage = ResourceStrings.blueSky;
+                        control3.BackgroundImage = WelveTor.Properties.Resources.blueSky;
                         control3.BackgroundImageLayout = ImageLayout.Stretch;
                         control3.BackColor = Color.Gainsboro;
                     }

@@ -8,7 +8,6 @@ using System.ServiceProcess;
 using System.Media;
 using Newtonsoft.Json.Serialization;
 using System.IO.Ports;
-using LicenseSpring;
 using Mitov.Threading;
 using Microsoft.Data.Sqlite;
 using Mitov.AudioLab;

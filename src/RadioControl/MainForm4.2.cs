@@ -12,7 +12,6 @@ using System.IO.Pipes;
 using System.Security;
 using System.Resources;
 using System.Windows.Forms.VisualStyles;
-using LicenseSpring;
 using System.Drawing.Imaging;
 using System.Security.AccessControl;
 using NAudio.CoreAudioApi;

@@ -2,7 +2,6 @@ namespace RadioControl {
     using System;
     using System.Windows.Forms;
     using System.Security.Policy;
-    using LicenseSpring;
     public partial class MainForm4 : Form, IDocumentModel
     {
         private Form kx3ScopeForm;

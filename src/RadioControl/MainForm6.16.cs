@@ -1,4 +1,3 @@
-using LicenseSpring;
 using System;
 using System.Data;
 using System.IO.Ports;

@@ -1,6 +1,5 @@
 using ColorSlider;
 using IC9700Control;
-using LicenseSpring;
 using System;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LicenseSpring;
 using System.Security.Cryptography.X509Certificates;
 using System.Resources;
 using System.Windows.Forms.VisualStyles;

@@ -7,7 +7,6 @@ using System.Threading;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using AudioSwitcher.AudioApi.CoreAudio;
-using LicenseSpring;
 
 namespace RadioControl
 {

@@ -11,7 +11,6 @@ using Mitov;
 using NAudio.CoreAudioApi.Interfaces;
 using FTD3XX_NET;
 using AudioSwitcher.AudioApi.CoreAudio;
-using LicenseSpring;
 using Properties = WelveTor.Properties;
 
 

@@ -182,7 +182,7 @@ namespace RadioControl
             {
                 if (cols is Button)
                 {
-                    cols.BackgroundImage = ResourceStrings.blueSky;
+                    cols.BackgroundImage = WelveTor.Properties.Resources.blueSky;
                     cols.BackgroundImageLayout = ImageLayout.Stretch;
                     cols.BackColor = Color.Gainsboro;
                 }
@@ -192,7 +192,7 @@ namespace RadioControl
             {
                 if (cols is Button)
                 {
-                    cols.BackgroundImage = ResourceStrings.blueSky;
+                    cols.BackgroundImage = WelveTor.Properties.Resources.blueSky;
                     cols.BackgroundImageLayout = ImageLayout.Stretch;
                     cols.BackColor = Color.Gainsboro;
                 }
@@ -245,7 +245,7 @@ namespace RadioControl
             {
                 if (cols is Button)
                 {
-                    cols.BackgroundImage = ResourceStrings.greyGradient;
+                    cols.BackgroundImage = WelveTor.Properties.Resources.greyGradient;
                     cols.BackgroundImageLayout = ImageLayout.Stretch;
                     cols.BackColor = Color.Gainsboro;
                 }
@@ -255,7 +255,7 @@ namespace RadioControl
             {
                 if (cols is Button)
                 {
-                    cols.BackgroundImage = ResourceStrings.greyGradient;
+                    cols.BackgroundImage = WelveTor.Properties.Resources.greyGradient;
                     cols.BackgroundImageLayout = ImageLayout.Stretch;
                     cols.BackColor = Color.Gainsboro;
                 }

@@ -45,7 +45,7 @@ namespace RadioControl
                 {
                     if (control2 is Button)
                     {
-                        control2.BackgroundImage = ResourceStrings.greyGradient;
+                        control2.BackgroundImage = WelveTor.Properties.Resources.greyGradient;
                         control2.BackgroundImageLayout = ImageLayout.Stretch;
                         control2.BackColor = Color.Gainsboro;
                     }

@@ -128,7 +128,7 @@ namespace RadioControl
             // Voice modes keep their snap choice in callsignText and QSY_Voice, and every other
             // mode uses digitalRounding and QSY_Digital, so each mode family remembers its own
             // snap setting.
-            if (currentMode == StringDecoder.Get(7205) || currentMode == StringDecoder.Get(7439) || currentMode == StringDecoder.Get(8365) || currentMode == StringDecoder.Get(8370) || currentMode == StringDecoder.Get(42783) || currentMode == StringDecoder.Get(21357))
+            if (currentMode == StringTable.Get(7205) || currentMode == StringTable.Get(7439) || currentMode == StringTable.Get(8365) || currentMode == StringTable.Get(8370) || currentMode == StringTable.Get(42783) || currentMode == StringTable.Get(21357))
             {
                 if (menuQsyLowItem.Checked == true)  //we are on so turn it off
                 {
@@ -176,7 +176,7 @@ namespace RadioControl
         /// </summary>
         private void ToggleQsy1kHzSnap(object sender, EventArgs e) //QSY 1 kHz snap
         {
-            if (currentMode == StringDecoder.Get(7205) || currentMode == StringDecoder.Get(7439) || currentMode == StringDecoder.Get(8365) || currentMode == StringDecoder.Get(8370) || currentMode == StringDecoder.Get(42783) || currentMode == StringDecoder.Get(21357))
+            if (currentMode == StringTable.Get(7205) || currentMode == StringTable.Get(7439) || currentMode == StringTable.Get(8365) || currentMode == StringTable.Get(8370) || currentMode == StringTable.Get(42783) || currentMode == StringTable.Get(21357))
             {
                 if (fileMenuItem.Checked == true)  //we are on so turn it off
                 {
@@ -226,7 +226,7 @@ namespace RadioControl
         /// </summary>
         private void UpdateQsyCheckboxes(object sender, CancelEventArgs e) //show the snap kind of the current mode
         {
-            if (currentMode == StringDecoder.Get(7205) || currentMode == StringDecoder.Get(7439) || currentMode == StringDecoder.Get(8365) || currentMode == StringDecoder.Get(8370) || currentMode == StringDecoder.Get(42783) || currentMode == StringDecoder.Get(21357))
+            if (currentMode == StringTable.Get(7205) || currentMode == StringTable.Get(7439) || currentMode == StringTable.Get(8365) || currentMode == StringTable.Get(8370) || currentMode == StringTable.Get(42783) || currentMode == StringTable.Get(21357))
             {
                 if (callsignText == "QSY")
                 {
@@ -431,7 +431,7 @@ namespace RadioControl
             {
 
                 if (WelveTor.Properties.Settings.Default.IcomSpectrumOpen == true || WelveTor.Properties.Settings.Default.IcomSpectrumBOpen == true) //band scope open
-                    cResult = DeviceCommands.SetEnabled(StringDecoder.Get(18632));
+                    cResult = DeviceCommands.SetEnabled(StringTable.Get(18632));
             }
 
             // This is the save that persists every field written above, whether or not isSaving
@@ -497,19 +497,19 @@ namespace RadioControl
                 ftdiLinkInstance.Send(deviceName, deviceModel, countText, ReferenceLevel, values);
 
                 //how many frames to skip before the next send
-                if (frameRate == StringDecoder.Get(76042))
+                if (frameRate == StringTable.Get(76042))
                 {
                     frameRateFlags = 0;
                 }
-                else if (frameRate == StringDecoder.Get(40033))
+                else if (frameRate == StringTable.Get(40033))
                 {
                     frameRateFlags = 2;
                 }
-                else if (frameRate == StringDecoder.Get(18474))
+                else if (frameRate == StringTable.Get(18474))
                 {
                     frameRateFlags = 4;
                 }
-                else if (frameRate == StringDecoder.Get(18471))
+                else if (frameRate == StringTable.Get(18471))
                 {
                     frameRateFlags = 8;
                 }
@@ -530,23 +530,23 @@ namespace RadioControl
             string rateText = Convert.ToString(rate);
             double binSize = 0;
 
-            if (rateText == StringDecoder.Get(148671))
+            if (rateText == StringTable.Get(148671))
             {
                 binSize = 375;
             }
-            else if (rateText == StringDecoder.Get(148686))
+            else if (rateText == StringTable.Get(148686))
             {
                 binSize = 122.0703125;
             }
-            else if (rateText == StringDecoder.Get(148701))
+            else if (rateText == StringTable.Get(148701))
             {
                 binSize = 15.25878906;
             }
-            else if (rateText == StringDecoder.Get(148714))
+            else if (rateText == StringTable.Get(148714))
             {
                 binSize = 234.375;
             }
-            else if (rateText == StringDecoder.Get(148729))
+            else if (rateText == StringTable.Get(148729))
             {
                 binSize = 23.4375;
             }

@@ -51,20 +51,20 @@ namespace RadioControl
                     // BuildScopeSummary read a snapshot that cannot change under them.
                     channelTable = SpotForm.SpotTable.Copy();
                     DataView view = channelTable.DefaultView;
-                    view.Sort = StringDecoder.Decode(15894);
+                    view.Sort = StringTable.Decode(15894);
                     // ToTable with distinct=true removes rows that repeat the same four columns,
                     // so a station spotted twice with identical data draws one marker.
-                    DataTable distinctTable = view.ToTable(true, StringDecoder.Decode(15855), StringDecoder.Decode(15894), StringDecoder.Decode(15903), StringDecoder.Decode(15928));
+                    DataTable distinctTable = view.ToTable(true, StringTable.Decode(15855), StringTable.Decode(15894), StringTable.Decode(15903), StringTable.Decode(15928));
                     DataRow[] rows;
                     string timebase = MapTimebaseLabel(OutputFolder);
                     string filter;
                     if (useDelay)
                     {
-                        filter = StringDecoder.Decode(76658);
+                        filter = StringTable.Decode(76658);
                     }
                     else
                     {
-                        filter = StringDecoder.Decode(76709) + timebase + StringDecoder.Decode(21220);
+                        filter = StringTable.Decode(76709) + timebase + StringTable.Decode(21220);
                     }
                     rows = distinctTable.Select(filter);
                     // An empty result returns before the hide loop at the end. Markers made
@@ -117,7 +117,7 @@ namespace RadioControl
                                 int size = callsign.Length * 2;
                                 string sumSpaces = "";
                                 for (int i = 0; i < size; i++)
-                                    sumSpaces += StringDecoder.Decode(18468);
+                                    sumSpaces += StringTable.Decode(18468);
                                 string labelText = sumSpaces + callsign;
                                 spectrumScope.Labels[markerIndex].Name = labelText;
 
@@ -131,22 +131,22 @@ namespace RadioControl
                             // unrecognised status falls through to the same background color as
                             // the last named status.
                             string spotStatus = Convert.ToString(row[3]);
-                            if (spotStatus == StringDecoder.Decode(18477))
+                            if (spotStatus == StringTable.Decode(18477))
                             {
                                 secondaryWaterfall.MarkerGroups[markerIndex].Brush.Color = gridColor;
                                 spectrumScope.Labels[markerIndex].Font.Color = gridColor;
                             }
-                            else if (spotStatus == StringDecoder.Decode(13216))
+                            else if (spotStatus == StringTable.Decode(13216))
                             {
                                 secondaryWaterfall.MarkerGroups[markerIndex].Brush.Color = traceColor;
                                 spectrumScope.Labels[markerIndex].Font.Color = traceColor;
                             }
-                            else if (spotStatus == StringDecoder.Decode(13268))
+                            else if (spotStatus == StringTable.Decode(13268))
                             {
                                 secondaryWaterfall.MarkerGroups[markerIndex].Brush.Color = confirmedSpotColor;
                                 spectrumScope.Labels[markerIndex].Font.Color = confirmedSpotColor;
                             }
-                            else if (spotStatus == StringDecoder.Decode(13316))
+                            else if (spotStatus == StringTable.Decode(13316))
                             {
                                 secondaryWaterfall.MarkerGroups[markerIndex].Brush.Color = backgroundColor;
                                 spectrumScope.Labels[markerIndex].Font.Color = backgroundColor;
@@ -187,7 +187,7 @@ namespace RadioControl
             // The frequency string is put directly into the DataTable filter expression.
             // Characters that are special in that expression syntax change the query or make
             // Select throw, and the catch then returns an empty summary.
-            string filter = StringDecoder.Decode(51053) + frequency + StringDecoder.Decode(21220);
+            string filter = StringTable.Decode(51053) + frequency + StringTable.Decode(21220);
             if (peakHoldCheckBox.Checked)
             {
                 try
@@ -200,13 +200,13 @@ namespace RadioControl
                     {
                         if (matches.Length == 1)
                         {
-                            summary = Convert.ToString(matches[0][0]) + StringDecoder.Decode(76724) + Convert.ToString(matches[0][1]);
+                            summary = Convert.ToString(matches[0][0]) + StringTable.Decode(76724) + Convert.ToString(matches[0][1]);
                         }
                         else if (matches.Length > 1)
                         {
                             foreach (DataRow match in matches)
                             {
-                                summary = summary + Convert.ToString(matches[index][0]) + StringDecoder.Decode(76724) + Convert.ToString(matches[index][1]) + StringDecoder.Decode(76733);
+                                summary = summary + Convert.ToString(matches[index][0]) + StringTable.Decode(76724) + Convert.ToString(matches[index][1]) + StringTable.Decode(76733);
                                 index++;
                             }
                             // This trims the trailing separator added after every entry, which
@@ -220,14 +220,14 @@ namespace RadioControl
                     else
                     {
                         if (matches.Length == 1)
-                            summary = Convert.ToString(matches[0][0]) + StringDecoder.Decode(76740) + Convert.ToString(matches[0][5]);
+                            summary = Convert.ToString(matches[0][0]) + StringTable.Decode(76740) + Convert.ToString(matches[0][5]);
                         else if (matches.Length > 1)
                         {
                             int distinctCount = 0;
                             IEnumerable<string> values = matches.Select(r => Convert.ToString(r[5])).Distinct();
                             foreach (var value in values)
                             {
-                                summary = summary + value + StringDecoder.Decode(76733);
+                                summary = summary + value + StringTable.Decode(76733);
                                 distinctCount++;
                             }
                             summary = summary.Substring(0, summary.Length - 3);
@@ -235,7 +235,7 @@ namespace RadioControl
                             // is replaced with the single-spot form, so duplicates read the same
                             // as one spot.
                             if (distinctCount == 1)
-                                summary = Convert.ToString(matches[0][0]) + StringDecoder.Decode(76740) + Convert.ToString(matches[0][5]);
+                                summary = Convert.ToString(matches[0][0]) + StringTable.Decode(76740) + Convert.ToString(matches[0][5]);
                         }
                         else
                             summary = "";
@@ -255,30 +255,30 @@ namespace RadioControl
             // Two-character labels get a prefix before matching, so short and full forms map to
             // the same result. Any label that matches nothing returns an empty string.
             if (label.Length == 2)
-                label = StringDecoder.Decode(76103) + label;
+                label = StringTable.Decode(76103) + label;
             string result;
-            if (label == StringDecoder.Decode(48281))
-                result = StringDecoder.Decode(18393);
-            else if (label == StringDecoder.Decode(48290))
-                result = StringDecoder.Decode(18400);
-            else if (label == StringDecoder.Decode(48299))
-                result = StringDecoder.Decode(18405);
-            else if (label == StringDecoder.Decode(48308))
-                result = StringDecoder.Decode(18410);
-            else if (label == StringDecoder.Decode(48317))
-                result = StringDecoder.Decode(18415);
-            else if (label == StringDecoder.Decode(48326))
-                result = StringDecoder.Decode(18420);
-            else if (label == StringDecoder.Decode(48335))
-                result = StringDecoder.Decode(18425);
-            else if (label == StringDecoder.Decode(48344))
-                result = StringDecoder.Decode(18430);
-            else if (label == StringDecoder.Decode(48353))
-                result = StringDecoder.Decode(18435);
-            else if (label == StringDecoder.Decode(48362))
-                result = StringDecoder.Decode(18440);
-            else if (label == StringDecoder.Decode(48371))
-                result = StringDecoder.Decode(18445);
+            if (label == StringTable.Decode(48281))
+                result = StringTable.Decode(18393);
+            else if (label == StringTable.Decode(48290))
+                result = StringTable.Decode(18400);
+            else if (label == StringTable.Decode(48299))
+                result = StringTable.Decode(18405);
+            else if (label == StringTable.Decode(48308))
+                result = StringTable.Decode(18410);
+            else if (label == StringTable.Decode(48317))
+                result = StringTable.Decode(18415);
+            else if (label == StringTable.Decode(48326))
+                result = StringTable.Decode(18420);
+            else if (label == StringTable.Decode(48335))
+                result = StringTable.Decode(18425);
+            else if (label == StringTable.Decode(48344))
+                result = StringTable.Decode(18430);
+            else if (label == StringTable.Decode(48353))
+                result = StringTable.Decode(18435);
+            else if (label == StringTable.Decode(48362))
+                result = StringTable.Decode(18440);
+            else if (label == StringTable.Decode(48371))
+                result = StringTable.Decode(18445);
             else
                 result = "";
             return result;
@@ -306,7 +306,7 @@ namespace RadioControl
             // Only macros 1 and 10 are upper-cased before the marker test and sending. The other
             // buttons use the stored text as it is, so a lower-case marker is not found in those.
             macro = macro.ToUpper();
-            if (macro.Contains(StringDecoder.Decode(148742)))
+            if (macro.Contains(StringTable.Decode(148742)))
             {
                 ZoomToMacroRange(macro);
             }
@@ -321,7 +321,7 @@ namespace RadioControl
         {
             RecordButton.ForeColor = activeColor;
             string macro = WelveTor.Properties.Settings.Default.Scope2Macro;
-            if (macro.Contains(StringDecoder.Decode(148742)))
+            if (macro.Contains(StringTable.Decode(148742)))
             {
                 ZoomToMacroRange(macro);
             }
@@ -337,7 +337,7 @@ namespace RadioControl
         {
             AboutButton.ForeColor = activeColor;
             string macro = WelveTor.Properties.Settings.Default.Scope3Macro;
-            if (macro.Contains(StringDecoder.Decode(148742)))
+            if (macro.Contains(StringTable.Decode(148742)))
             {
                 ZoomToMacroRange(macro);
             }
@@ -353,7 +353,7 @@ namespace RadioControl
         {
             HelpLinkButton.ForeColor = activeColor;
             string macro = WelveTor.Properties.Settings.Default.Scope4Macro;
-            if (macro.Contains(StringDecoder.Decode(148742)))
+            if (macro.Contains(StringTable.Decode(148742)))
             {
                 ZoomToMacroRange(macro);
             }
@@ -369,7 +369,7 @@ namespace RadioControl
         {
             ResetButton.ForeColor = activeColor;
             string macro = WelveTor.Properties.Settings.Default.Scope5Macro;
-            if (macro.Contains(StringDecoder.Decode(148742)))
+            if (macro.Contains(StringTable.Decode(148742)))
             {
                 ZoomToMacroRange(macro);
             }
@@ -385,7 +385,7 @@ namespace RadioControl
         {
             HelpButton.ForeColor = activeColor;
             string macro = WelveTor.Properties.Settings.Default.Scope6Macro;
-            if (macro.Contains(StringDecoder.Decode(148742)))
+            if (macro.Contains(StringTable.Decode(148742)))
             {
                 ZoomToMacroRange(macro);
             }
@@ -401,7 +401,7 @@ namespace RadioControl
         {
             CalibrateButton.ForeColor = activeColor;
             string macro = WelveTor.Properties.Settings.Default.Scope7Macro;
-            if (macro.Contains(StringDecoder.Decode(148742)))
+            if (macro.Contains(StringTable.Decode(148742)))
             {
                 ZoomToMacroRange(macro);
             }
@@ -417,7 +417,7 @@ namespace RadioControl
         {
             SaveButton.ForeColor = activeColor;
             string macro = WelveTor.Properties.Settings.Default.Scope8Macro;
-            if (macro.Contains(StringDecoder.Decode(148742)))
+            if (macro.Contains(StringTable.Decode(148742)))
             {
                 ZoomToMacroRange(macro);
             }
@@ -433,7 +433,7 @@ namespace RadioControl
         {
             ApplyButton.ForeColor = activeColor;
             string macro = WelveTor.Properties.Settings.Default.Scope9Macro;
-            if (macro.Contains(StringDecoder.Decode(148742)))
+            if (macro.Contains(StringTable.Decode(148742)))
             {
                 ZoomToMacroRange(macro);
             }
@@ -450,7 +450,7 @@ namespace RadioControl
             OptionsButton.ForeColor = activeColor;
             string macro = WelveTor.Properties.Settings.Default.Scope10Macro;
             macro = macro.ToUpper();
-            if (macro.Contains(StringDecoder.Decode(148742)))
+            if (macro.Contains(StringTable.Decode(148742)))
             {
                 ZoomToMacroRange(macro);
             }
@@ -468,7 +468,7 @@ namespace RadioControl
 
             try
             {
-                int spanIndex = macro.IndexOf(StringDecoder.Decode(148742));
+                int spanIndex = macro.IndexOf(StringTable.Decode(148742));
                 // Everything from the marker to the end of the string is taken as the span part.
                 // Replace then removes it everywhere, and the remaining command text is sent
                 // before zooming.

@@ -166,7 +166,7 @@ namespace RadioControl
             }
 
             // 2nd cursor position
-            if (this.icomModel != StringDecoder.Decode(20791))
+            if (this.icomModel != StringTable.Decode(20791))
             {
                 // Centre of the second receiver's markers. The delay correction below is the same
                 // currentLevel / 1000 used for the first receiver.
@@ -307,7 +307,7 @@ namespace RadioControl
                     case 3288857317u:
                         // This mode applies the offset with a negative sign, placing the passband
                         // below offsetVideo2 by offsetVideo / 1000.
-                        if (color2 == StringDecoder.Decode(8375))
+                        if (color2 == StringTable.Decode(8375))
                         {
                             ((DisplayCursor)this.spectrumScope.Cursors[3]).Position.X = offsetVideo2;
                             ((DisplayCursor)this.spectrumScope.Cursors[4]).Position.X = offsetVideo2 - offsetVideo / 1000 - 0.5 * widthVideo / 1000;
@@ -329,7 +329,7 @@ namespace RadioControl
             {
                 // For this radio model the second receiver's edges are mostly fixed distances from
                 // the centre, independent of widthVideo and offsetVideo. Only the mode compared
-                // against StringDecoder.Decode(8375) still uses them.
+                // against StringTable.Decode(8375) still uses them.
                 double offsetVideo2 = this.digitalFrequency;
                 if (this.useDelay)
                 {
@@ -438,7 +438,7 @@ namespace RadioControl
                         }
                         goto default;
                     case 3288857317u:
-                        if (color2 == StringDecoder.Decode(8375))
+                        if (color2 == StringTable.Decode(8375))
                         {
                             ((DisplayCursor)this.spectrumScope.Cursors[3]).Position.X = offsetVideo2;
                             ((DisplayCursor)this.spectrumScope.Cursors[4]).Position.X = offsetVideo2 - offsetVideo / 1000 - 0.5 * widthVideo / 1000;

@@ -21,53 +21,53 @@ namespace RadioControl
 			// For this port value OutputFolder is cut to its two characters at index 2 for the
 			// band lookup, and the prefix is put back at the end. Substring throws if the string
 			// is shorter than 4 characters.
-			if (ComPortName == StringDecoder.Get(148666))
+			if (ComPortName == StringTable.Get(148666))
 			{
 				OutputFolder = OutputFolder.Substring(2, 2);
 			}
 			string band = OutputFolder;
 			string text;
-			if (band == StringDecoder.Get(48281))
+			if (band == StringTable.Get(48281))
 			{
 				text = WelveTor.Properties.Settings.Default.KX3Waterfall160;
 			}
-			else if (band == StringDecoder.Get(48290))
+			else if (band == StringTable.Get(48290))
 			{
 				text = WelveTor.Properties.Settings.Default.KX3Waterfall80;
 			}
-			else if (band == StringDecoder.Get(48299))
+			else if (band == StringTable.Get(48299))
 			{
 				text = WelveTor.Properties.Settings.Default.KX3Waterfall60;
 			}
-			else if (band == StringDecoder.Get(48308))
+			else if (band == StringTable.Get(48308))
 			{
 				text = WelveTor.Properties.Settings.Default.KX3Waterfall40;
 			}
-			else if (band == StringDecoder.Get(48317))
+			else if (band == StringTable.Get(48317))
 			{
 				text = WelveTor.Properties.Settings.Default.KX3Waterfall30;
 			}
-			else if (band == StringDecoder.Get(48326))
+			else if (band == StringTable.Get(48326))
 			{
 				text = WelveTor.Properties.Settings.Default.KX3Waterfall20;
 			}
-			else if (band == StringDecoder.Get(48335))
+			else if (band == StringTable.Get(48335))
 			{
 				text = WelveTor.Properties.Settings.Default.KX3Waterfall17;
 			}
-			else if (band == StringDecoder.Get(48344))
+			else if (band == StringTable.Get(48344))
 			{
 				text = WelveTor.Properties.Settings.Default.KX3Waterfall15;
 			}
-			else if (band == StringDecoder.Get(48353))
+			else if (band == StringTable.Get(48353))
 			{
 				text = WelveTor.Properties.Settings.Default.KX3Waterfall12;
 			}
-			else if (band == StringDecoder.Get(48362))
+			else if (band == StringTable.Get(48362))
 			{
 				text = WelveTor.Properties.Settings.Default.KX3Waterfall10;
 			}
-			else if (band == StringDecoder.Get(48371))
+			else if (band == StringTable.Get(48371))
 			{
 				text = WelveTor.Properties.Settings.Default.KX3Waterfall6;
 			}
@@ -85,9 +85,9 @@ namespace RadioControl
 			((AxisDisplayLevelView)waterfallView.Levels).Axis.Min = contrastSlider.Value;
 			// Put the prefix back only after the lookup, so OutputFolder matches its state on
 			// entry.
-			if (ComPortName == StringDecoder.Get(148666))
+			if (ComPortName == StringTable.Get(148666))
 			{
-				OutputFolder = StringDecoder.Get(76103) + OutputFolder;
+				OutputFolder = StringTable.Get(76103) + OutputFolder;
 			}
 		}
 
@@ -100,54 +100,54 @@ namespace RadioControl
 			}
 			// This is the same trim as in LoadWaterfallRange. Both methods must look up the same
 			// band key.
-			if (ComPortName == StringDecoder.Get(148666))
+			if (ComPortName == StringTable.Get(148666))
 			{
 				OutputFolder = OutputFolder.Substring(2, 2);
 			}
 			string band = OutputFolder;
 			// This is written in the same two-number form that LoadWaterfallRange splits.
-			string range = Convert.ToString(brightnessSlider.Value) + StringDecoder.Get(18387) + Convert.ToString(contrastSlider.Value);
-			if (band == StringDecoder.Get(48281))
+			string range = Convert.ToString(brightnessSlider.Value) + StringTable.Get(18387) + Convert.ToString(contrastSlider.Value);
+			if (band == StringTable.Get(48281))
 			{
 				WelveTor.Properties.Settings.Default.KX3Waterfall160 = range;
 			}
-			else if (band == StringDecoder.Get(48290))
+			else if (band == StringTable.Get(48290))
 			{
 				WelveTor.Properties.Settings.Default.KX3Waterfall80 = range;
 			}
-			else if (band == StringDecoder.Get(48299))
+			else if (band == StringTable.Get(48299))
 			{
 				WelveTor.Properties.Settings.Default.KX3Waterfall60 = range;
 			}
-			else if (band == StringDecoder.Get(48308))
+			else if (band == StringTable.Get(48308))
 			{
 				WelveTor.Properties.Settings.Default.KX3Waterfall40 = range;
 			}
-			else if (band == StringDecoder.Get(48317))
+			else if (band == StringTable.Get(48317))
 			{
 				WelveTor.Properties.Settings.Default.KX3Waterfall30 = range;
 			}
-			else if (band == StringDecoder.Get(48326))
+			else if (band == StringTable.Get(48326))
 			{
 				WelveTor.Properties.Settings.Default.KX3Waterfall20 = range;
 			}
-			else if (band == StringDecoder.Get(48335))
+			else if (band == StringTable.Get(48335))
 			{
 				WelveTor.Properties.Settings.Default.KX3Waterfall17 = range;
 			}
-			else if (band == StringDecoder.Get(48344))
+			else if (band == StringTable.Get(48344))
 			{
 				WelveTor.Properties.Settings.Default.KX3Waterfall15 = range;
 			}
-			else if (band == StringDecoder.Get(48353))
+			else if (band == StringTable.Get(48353))
 			{
 				WelveTor.Properties.Settings.Default.KX3Waterfall12 = range;
 			}
-			else if (band == StringDecoder.Get(48362))
+			else if (band == StringTable.Get(48362))
 			{
 				WelveTor.Properties.Settings.Default.KX3Waterfall10 = range;
 			}
-			else if (band == StringDecoder.Get(48371))
+			else if (band == StringTable.Get(48371))
 			{
 				WelveTor.Properties.Settings.Default.KX3Waterfall6 = range;
 			}
@@ -155,9 +155,9 @@ namespace RadioControl
 			{
 				WelveTor.Properties.Settings.Default.KX3Waterfall2 = range;
 			}
-			if (ComPortName == StringDecoder.Get(148666))
+			if (ComPortName == StringTable.Get(148666))
 			{
-				OutputFolder = StringDecoder.Get(76103) + OutputFolder;
+				OutputFolder = StringTable.Get(76103) + OutputFolder;
 			}
 			// Persists the settings after OutputFolder is restored.
 			WelveTor.Properties.Settings.Default.Save();
@@ -196,23 +196,23 @@ namespace RadioControl
 			double num2 = ((DisplayAxis)((DataChart)spectrumScope).XAxis).Zooming.Max - ((DisplayAxis)((DataChart)spectrumScope).XAxis).Zooming.Min;
 			double num3 = num2 / num;
 			double num4 = ((DisplayAxis)((DataChart)spectrumScope).XAxis).Zooming.Min + num3 * (pt.X - 56);
-			bool flag = currentMode == StringDecoder.Get(7205)
-				|| currentMode == StringDecoder.Get(7439)
-				|| currentMode == StringDecoder.Get(8365)
-				|| currentMode == StringDecoder.Get(8370)
-				|| currentMode == StringDecoder.Get(42783)
-				|| currentMode == StringDecoder.Get(21357);
+			bool flag = currentMode == StringTable.Get(7205)
+				|| currentMode == StringTable.Get(7439)
+				|| currentMode == StringTable.Get(8365)
+				|| currentMode == StringTable.Get(8370)
+				|| currentMode == StringTable.Get(42783)
+				|| currentMode == StringTable.Get(21357);
 			if (flag)
 			{
 				// The setting read depends on the mode. One value selects rounding to whole units,
 				// another selects rounding to one decimal, and any other value leaves the
 				// frequency unrounded.
-				if (callsignText == StringDecoder.Get(50537))
+				if (callsignText == StringTable.Get(50537))
 				{
 					isAutoRange = false;
 					isShutdownRequested = true;
 				}
-				else if (callsignText == StringDecoder.Get(44179))
+				else if (callsignText == StringTable.Get(44179))
 				{
 					isAutoRange = true;
 					isShutdownRequested = false;
@@ -225,12 +225,12 @@ namespace RadioControl
 			}
 			else
 			{
-				if (digitalRounding == StringDecoder.Get(50537))
+				if (digitalRounding == StringTable.Get(50537))
 				{
 					isAutoRange = false;
 					isShutdownRequested = true;
 				}
-				else if (digitalRounding == StringDecoder.Get(44179))
+				else if (digitalRounding == StringTable.Get(44179))
 				{
 					isAutoRange = true;
 					isShutdownRequested = false;

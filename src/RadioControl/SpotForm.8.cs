@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using LicenseSpring;
 using System.Net.Sockets;
 
 namespace RadioControl 
@@ -416,7 +415,7 @@ namespace RadioControl
 			{
 				if ((object)control is Button)
 				{
-					control.BackgroundImage = ResourceStrings.blueSky;
+					control.BackgroundImage = WelveTor.Properties.Resources.blueSky;
 					control.BackgroundImageLayout = ImageLayout.Stretch;
 					control.BackColor = Color.Gainsboro;
 				}
@@ -425,7 +424,7 @@ namespace RadioControl
 			{
 				if ((object)control2 is Button)
 				{
-					control2.BackgroundImage = ResourceStrings.blueSky;
+					control2.BackgroundImage = WelveTor.Properties.Resources.blueSky;
 					control2.BackgroundImageLayout = ImageLayout.Stretch;
 					control2.BackColor = Color.Gainsboro;
 				}
@@ -470,7 +469,7 @@ namespace RadioControl
 			{
 				if ((object)control is Button)
 				{
-					control.BackgroundImage = ResourceStrings.greyGradient;
+					control.BackgroundImage = WelveTor.Properties.Resources.greyGradient;
 					control.BackgroundImageLayout = ImageLayout.Stretch;
 					control.BackColor = Color.Gainsboro;
 				}
@@ -479,7 +478,7 @@ namespace RadioControl
 			{
 				if ((object)control2 is Button)
 				{
-					control2.BackgroundImage = ResourceStrings.greyGradient;
+					control2.BackgroundImage = WelveTor.Properties.Resources.greyGradient;
 					control2.BackgroundImageLayout = ImageLayout.Stretch;
 					control2.BackColor = Color.Gainsboro;
 				}

@@ -11,7 +11,6 @@ namespace WelveTor {
     using System.Timers;
     using System.Windows.Forms;
     using System.Xml;
-    using ArWatchers;
     using FTD3XX_NET; // FTD3XX .NET wrapper native interface declaration
     using Mitov.BasicLab.SerialPort;
     using Mitov.InstrumentLab.Ftdi;

@@ -5,8 +5,6 @@ using System.Media;
 using System.IO.Ports;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using NetworkIcomSuite;
-using ColourPickerDialog;
 
 namespace WelveTor
 {

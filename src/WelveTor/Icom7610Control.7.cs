@@ -17,7 +17,6 @@ using Mitov.AudioLabEssential;
 using Mitov.AudioLabBasic;
 
 using System.ServiceProcess;
-using LogicNP.CryptoLicensing;
 
 namespace WelveTor
 {

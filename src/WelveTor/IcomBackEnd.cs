@@ -1,5 +1,4 @@
 using ColorSlider;
-using LogicNP.CryptoLicensing;
 using Microsoft.Win32;
 using Mitov;
 using Mitov.BasicLab;

@@ -1,4 +1,3 @@
-using LogicNP.CryptoLicensing;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
 namespace WelveTor
 {
-    using LogicNP.CryptoLicensing;
     using Microsoft.Win32;
     using Mitov;
     using Mitov.AudioLab;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Drawing;
 using System.Timers;
-using LogicNP.CryptoLicensing;
 using DateTime = System.DateTime;
 using Encoding = System.Text.Encoding;
 

@@ -15,7 +15,6 @@ namespace WelveTor
     using System.Xml;
     using Newtonsoft.Json;
     using ColorSlider;
-    using LogicNP.CryptoLicensing;
     using timer = System.Windows.Forms.Timer;
 
     public partial class MiniIcomControl :  Form, ControlRadio

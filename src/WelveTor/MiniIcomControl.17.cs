@@ -1,5 +1,4 @@
 using System;
-using LogicNP.CryptoLicensing;
 using System.Media;
 using Mitov;
 using Microsoft.Win32;
@@ -10,20 +9,16 @@ using System.Diagnostics;
 using System.Runtime.InteropServices.WindowsRuntime;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using MyCATInterface;
 using System.Net.NetworkInformation;
 using System.Drawing.Imaging;
 using ColorSlider;
-using MonitorPlugin;
 using WelveTor;
 using ZeroMQ;
-using ClipboardNotification;
 using System.Windows;
 using Window = System.Windows.Window;
 using Application = System.Windows.Application;
 using MessageBox = System.Windows.MessageBox;
 using FTD3XX;
-using TappFilters;
 
 namespace WelveTor
 {

@@ -9,9 +9,6 @@ using ZeroMQ;
 using System.Diagnostics;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;               
-using rsa;
-using quisk_support;
-using LogicNP.CryptoLicensing;
 
 
 namespace WelveTor

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LogicNP.CryptoLicensing;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System.Media;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LogicNP.CryptoLicensing;
 namespace WelveTor
 {
     public partial class MiniIcomControl : Form, ControlRadio
