@@ -244,7 +244,7 @@ namespace RadioControl {
 	/// windows.
 	/// </summary>
 	private void OnOpenDetailsClick(object sender, System.EventArgs e){
-		AboutForm about = new AboutForm();
+		AboutDialog about = new AboutDialog();
 		about.Show();
 	}
 

@@ -183,7 +183,7 @@ namespace RadioControl
             // Frames with command 0x27 and payload starting with 0x00 are neither logged nor
             // queued.
             bool shouldLog = !(e.Command == 0x27 && e.Payload != null && e.Payload.Length >= 1 && e.Payload[0] == 0x00);
-            if (shouldLog) Logger.Log(StringTable.Get(75900) + BitConverter.ToString(e.Frame));
+            if (shouldLog) FileLogger.Log(StringTable.Get(75900) + BitConverter.ToString(e.Frame));
 
             bool isOutboundEcho = e.Command == 0x27 && e.Payload != null && e.Payload.Length >= 1 && e.Payload[0] == 0x00;
             if (isOutboundEcho) return;
@@ -210,7 +210,7 @@ namespace RadioControl
                 Buffer.BlockCopy(data, 0, frame, 0, length);
             }
 
-            Logger.Log(StringTable.Get(75907) + BitConverter.ToString(frame));
+            FileLogger.Log(StringTable.Get(75907) + BitConverter.ToString(frame));
             ApplyHeader(frame);
 
             try

@@ -1254,7 +1254,7 @@ namespace RadioControl
             // Both the file logger and the LogMessage event are gated by this flag.
             if (LoggingEnabled)
             {
-                Logger.Log("[IcomStream] " + message);
+                FileLogger.Log("[IcomStream] " + message);
                 var handler = LogMessage;
                 if (handler != null)
                     handler.Invoke(null, "[IcomStream] " + message);

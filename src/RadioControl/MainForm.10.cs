@@ -182,10 +182,10 @@ namespace RadioControl
 
             if ((captureThread != null) && captureThread.IsAlive)
                 if (!captureThread.Join(2000))
-                    Logger.Log(StringTable.Get(76759));
+                    FileLogger.Log(StringTable.Get(76759));
             if ((activeMode != StringTable.Get(46649)) && (acquisitionThread != null) && acquisitionThread.IsAlive)
                 if (!acquisitionThread.Join(2000))
-                    Logger.Log(StringTable.Get(76852));
+                    FileLogger.Log(StringTable.Get(76852));
 
             if ((captionText == StringTable.Get(38009)) || (captionText == StringTable.Get(38039)) || (captionText == StringTable.Get(38054)) || (captionText == StringTable.Get(44164)))
             {

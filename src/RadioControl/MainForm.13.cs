@@ -44,11 +44,11 @@ public partial class MainForm : global::System.Windows.Forms.Form
 						string text5 = DeviceCommands.QueryMode(StringTable.Get(50570));
 					}
 				}
-				Logger.Log(StringTable.Get(282758));
+				FileLogger.Log(StringTable.Get(282758));
 			}
 			catch (global::System.Exception ex)
 			{
-				Logger.Log(StringTable.Get(282837) + ex.Message);
+				FileLogger.Log(StringTable.Get(282837) + ex.Message);
 			}
 		}
 	}

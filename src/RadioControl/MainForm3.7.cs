@@ -253,7 +253,7 @@ namespace RadioControl
             if (processingThread != null && processingThread.IsAlive)
             {
                 if (!processingThread.Join(2000))
-                    Logger.Log(
+                    FileLogger.Log(
                         StringTable.Get(126520));
             }
 
@@ -265,7 +265,7 @@ namespace RadioControl
                 if (acquisitionThread != null && acquisitionThread.IsAlive)
                 {
                     if (!acquisitionThread.Join(2000))
-                        Logger.Log(
+                        FileLogger.Log(
                             StringTable.Get(126625));
                 }
             }

@@ -282,7 +282,7 @@ namespace RadioControl
                                             !workerThread.Join(
                                                 3000))
                     {
-                        Logger.Log("read thread aborting");
+                        FileLogger.Log("read thread aborting");
                     }
                 }
 
@@ -327,7 +327,7 @@ namespace RadioControl
                                             !workerThread.Join(
                                                 3000))
                     {
-                        Logger.Log("read thread aborting");
+                        FileLogger.Log("read thread aborting");
                     }
                 }
 
@@ -358,7 +358,7 @@ namespace RadioControl
                                             !workerThread.Join(
                                                 3000))
                     {
-                        Logger.Log("read thread aborting");
+                        FileLogger.Log("read thread aborting");
                     }
                 }
 

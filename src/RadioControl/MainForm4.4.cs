@@ -114,9 +114,9 @@ namespace RadioControl
 			try {
 				// The counters are read without locking and may come from different moments; any
 				// exception is only logged so the timer keeps running.
-				Logger.Log(StringTable.GetString(43996) + IcomStreamClient.PacketCount + StringTable.GetString(44025) + IcomStreamClient.PayloadByteCount + StringTable.GetString(44040) + IcomStreamClient.FrameCount + StringTable.GetString(44057) + IcomStreamClient.RxBufferedCount + StringTable.GetString(44076) + IcomStreamClient.DiscardedByteCount + StringTable.GetString(44099) + IcomStreamClient.CurrentSequence);
+				FileLogger.Log(StringTable.GetString(43996) + IcomStreamClient.PacketCount + StringTable.GetString(44025) + IcomStreamClient.PayloadByteCount + StringTable.GetString(44040) + IcomStreamClient.FrameCount + StringTable.GetString(44057) + IcomStreamClient.RxBufferedCount + StringTable.GetString(44076) + IcomStreamClient.DiscardedByteCount + StringTable.GetString(44099) + IcomStreamClient.CurrentSequence);
 			} catch (Exception ex) {
-				Logger.Log(StringTable.GetString(44118) + ex.Message);
+				FileLogger.Log(StringTable.GetString(44118) + ex.Message);
 			}
 		}
 

@@ -193,7 +193,7 @@ namespace RadioControl
                     // Join waits at most 3000 ms for the radio thread. If the thread has not
                     // finished by then, the timeout is only logged and closing goes on, so the
                     // serial port may be closed under a thread that is still running.
-                    if (!radioThread.Join(3000)) Logger.Log(StringTable.Get(50205));
+                    if (!radioThread.Join(3000)) FileLogger.Log(StringTable.Get(50205));
                 }
                 DeviceCommands.CloseSerial();
             }
@@ -219,7 +219,7 @@ namespace RadioControl
                 }
                 if (radioThread != null && radioThread.IsAlive)
                 {
-                    if (!radioThread.Join(3000)) Logger.Log(StringTable.Get(50205));
+                    if (!radioThread.Join(3000)) FileLogger.Log(StringTable.Get(50205));
                 }
                 DeviceCommands.SendPing();
             }
@@ -242,7 +242,7 @@ namespace RadioControl
                 // other two branches send power-off first and then join.
                 if (radioThread != null && radioThread.IsAlive)
                 {
-                    if (!radioThread.Join(3000)) Logger.Log(StringTable.Get(50205));
+                    if (!radioThread.Join(3000)) FileLogger.Log(StringTable.Get(50205));
                 }
                 if (powerOffRequested || WelveTor.Properties.Settings.Default.AutoShutDown)
                 {

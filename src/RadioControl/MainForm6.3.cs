@@ -148,7 +148,7 @@ namespace RadioControl
             // escaping the event handler.
             try
             {
-                Logger.Log(StringTable.Get(43996) + IcomStreamClient.PacketCount
+                FileLogger.Log(StringTable.Get(43996) + IcomStreamClient.PacketCount
                            + StringTable.Get(44025) + IcomStreamClient.PayloadByteCount
                            + StringTable.Get(44040) + IcomStreamClient.FrameCount
                            + StringTable.Get(44057) + IcomStreamClient.RxBufferedCount
@@ -157,7 +157,7 @@ namespace RadioControl
             }
             catch (System.Exception ex)
             {
-                Logger.Log(StringTable.Get(44118) + ex.Message);
+                FileLogger.Log(StringTable.Get(44118) + ex.Message);
             }
         }
 

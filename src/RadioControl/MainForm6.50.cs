@@ -392,7 +392,7 @@ namespace RadioControl
 
 		private void OnHelpClick(object sender, EventArgs e)
 		{
-			AboutForm3 era = new AboutForm3();
+			AboutDialog era = new AboutDialog();
 			era.Show();
 		}
 

@@ -380,7 +380,7 @@ namespace RadioControl
                     {
                         // At the start of each sweep, this logs the stream counters so that the
                         // log shows traffic totals between failures.
-                        Logger.Log(StringTable.Get(226634) + IcomStreamClient.PacketCount + StringTable.Get(44025) + IcomStreamClient.PayloadByteCount + StringTable.Get(44040) + IcomStreamClient.FrameCount + StringTable.Get(44057) + IcomStreamClient.RxBufferedCount + StringTable.Get(44076) + IcomStreamClient.DiscardedByteCount);
+                        FileLogger.Log(StringTable.Get(226634) + IcomStreamClient.PacketCount + StringTable.Get(44025) + IcomStreamClient.PayloadByteCount + StringTable.Get(44040) + IcomStreamClient.FrameCount + StringTable.Get(44057) + IcomStreamClient.RxBufferedCount + StringTable.Get(44076) + IcomStreamClient.DiscardedByteCount);
                         try
                         {
                             // This sets the failure pattern used below. A success clears
@@ -2399,8 +2399,8 @@ namespace RadioControl
                     // reset reach this catch, because both sweeps have their own catch-all.
                     // Rethrowing ends polling, so an aux port failure stops the whole loop after
                     // it is logged.
-                    Logger.Log(StringTable.Get(226645) + ex.GetType().Name + StringTable.Get(76740) + ex.Message);
-                    Logger.Log(ex.StackTrace);
+                    FileLogger.Log(StringTable.Get(226645) + ex.GetType().Name + StringTable.Get(76740) + ex.Message);
+                    FileLogger.Log(ex.StackTrace);
                     throw;
                 }
             }

@@ -134,12 +134,12 @@ namespace RadioControl
 		}
 	}
 	
-	public class SplashForm4 : System.Windows.Forms.Form
+	public class SplashForm : System.Windows.Forms.Form
 	{
         private System.Windows.Forms.Label textLabel;
 
 		private System.ComponentModel.IContainer components = null;
-		public SplashForm4()
+		public SplashForm()
 		{
 			InitializeComponent();
 			CenterToScreen();
@@ -170,7 +170,7 @@ namespace RadioControl
             textLabel.TabIndex = 0;
             textLabel.Text = "Strg4IcomSuite wird gestartet...";
             // 
-            // SplashForm4
+            // SplashForm
             // 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;

@@ -38,11 +38,11 @@ public partial class MainForm3 : Form
 				{
 					_ = DeviceCommands.QueryMode(StringTable.Get(50676));
 				}
-				Logger.Log(StringTable.Get(282898));
+				FileLogger.Log(StringTable.Get(282898));
 			}
 			catch (Exception ex)
 			{
-				Logger.Log(StringTable.Get(282977) + ex.Message);
+				FileLogger.Log(StringTable.Get(282977) + ex.Message);
 			}
 		}
 	}

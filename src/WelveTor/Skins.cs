@@ -2,15 +2,31 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using System;
+using Properties = WelveTor.Properties;
 
-namespace WelveTor
+namespace RadioControl
 {
     /// <summary>
     /// Each skin recolours only two levels: the Panels directly inside the given panel, and those
     /// panels' own child controls. Deeper controls are left as they are.
     /// </summary>
-    static class Skins
+    static class ColorPalette
     {
+        // The windows ask for the stored skin under these names.
+        public static Color[] GetColors(Panel panel) => LoadSkin(panel);
+        public static Color[] GetPanelColors(Panel panel) => LoadSkin(panel);
+        public static Color[] GetSkinColors(Panel panel) => LoadSkin(panel);
+        public static Color[] GetThemeColors(Panel panel) => LoadSkin(panel);
+        public static Color[] GetButtonColors(Panel panel) => LoadSkin(panel);
+        public static Color[] GetGradientColors(Panel panel) => LoadSkin(panel);
+        public static Color[] ApplyColors(Panel panel) => LoadSkin(panel);
+        public static Color[] ApplyColorScheme(Panel panel) => LoadSkin(panel);
+        public static Color[] ApplyPalette(Panel panel) => LoadSkin(panel);
+        public static Color[] ApplyTheme(Panel panel) => LoadSkin(panel);
+        public static Color[] FormatButtonColours(Panel panel) => LoadSkin(panel);
+        public static Color[] VFOFormPalette(Panel panel) => LoadSkin(panel);
+        public static Color[] cdd27edfab1bf5ee64a8d571c119fb1d9(Panel panel) => LoadSkin(panel);
+        public static Color[] FormColorWithoutSettings(Panel panel) => Default(panel);
 
         /// <summary>
         /// Recolours the panels directly inside panel and their immediate children from the skin
