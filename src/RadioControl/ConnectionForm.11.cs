@@ -132,7 +132,7 @@ namespace RadioControl
                     WelveTor.Properties.Settings.Default.ConnectionType = "Serial";
                     WelveTor.Properties.Settings.Default.Save();
 
-                    DeviceCommands.SelectModel(CurrentRig, CIVAddress);
+                    DeviceCommands.SelectRadio(CurrentRig, CIVAddress);
                     DeviceCommands.ClearQueue();
 
                 }

@@ -30,26 +30,6 @@ namespace RadioControl
 
 		private static int DataBlockLength211;
 
-		private static SerialPort serialPort;
-
-		public static bool IsConnected;
-
-		private static readonly object syncLock;
-
-		private static byte[] lastResponse;
-
-		private static byte[] receiveSlot;
-
-		private static UdpClient udpClient;
-
-		private static bool isConnected;
-
-		public static bool IsUdp;
-
-		private static int idleCount;
-
-		private static Queue<byte> pendingBytes;
-
 		public static string QueryStatus()
 		{
 			lock (syncLock)

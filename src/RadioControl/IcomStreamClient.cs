@@ -603,7 +603,7 @@ namespace RadioControl
                                 if (!string.IsNullOrEmpty(civAddress))
                                 {
                                     CivRadioAddress = Convert.ToByte(civAddress, 16);
-                                    DeviceCommands.GetModelDescription(model, civAddress);
+                                    DeviceCommands.SelectRadio(model, civAddress);
                                     Log($"[USBAudio] Civ addr from radio 0x90: 0x{civAddress}, Model: {model}");
                                 }
                                 else
