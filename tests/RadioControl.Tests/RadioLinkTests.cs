@@ -1,0 +1,104 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using RadioControl;
+using Xunit;
+using Settings = WelveTor.Properties.Settings;
+
+namespace RadioControl.Tests
+{
+    public class RadioLinkTests
+    {
+        static readonly string Ok = StringTable.Get(5820), Failed = StringTable.Get(5825), VfoA = StringTable.GetString(21223);
+
+        [Fact]
+        public void ConnectsOverUdpThenReadsAndSetsFrequencyAndMode()
+        {
+            var radio = new RadioStandIn.Radio { User = "op", Password = "secret" };
+            radio.Start(0);
+            try
+            {
+                // As the connection window leaves them for the remote server.
+                Settings.Default.ConnectionType = StringTable.Get(50294);
+                Settings.Default.IcomModel = "IC-7610";
+                Settings.Default.IcomCustomAddress = "98";
+                Assert.Equal(Ok, DeviceCommands.OpenUdp("127.0.0.1", radio.UdpPort));
+                Assert.Equal(StringTable.Get(75895), DeviceCommands.Authenticate("op", "wrong"));
+                Assert.Equal(Ok, DeviceCommands.Authenticate("op", "secret"));
+                DeviceCommands.SelectRadio("IC-7610", "98");
+
+                Assert.Equal("14074000", DeviceCommands.ReadSerialNumber(VfoA));
+                Assert.Equal(Ok, DeviceCommands.WriteCounterValue("7100000"));
+                Assert.Equal("7100000", DeviceCommands.ReadSerialNumber(VfoA));
+                Assert.Equal(7100000, radio.FrequencyA);
+
+                Assert.Equal(Ok, DeviceCommands.WriteSettings(VfoA, StringTable.GetString(8365), StringTable.GetString(21362), StringTable.GetString(37679)));
+                Assert.Equal(2, radio.Mode);
+                Assert.Equal(2, radio.Filter);
+                Assert.Equal(new[] { "", "00", "02" }, DeviceCommands.ReadSettings(VfoA));
+            }
+            finally
+            {
+                radio.Stop();
+            }
+        }
+
+        [Fact]
+        public void BcdEncodesMostSignificantPairFirstAndDecodesBack()
+        {
+            Assert.Equal(new byte[] { 0x00, 0x14, 0x07, 0x40, 0x00 }, DeviceCommands.EncodeBcd(14074000));
+            Assert.Equal(14074000, DeviceCommands.DecodeBcd(DeviceCommands.EncodeBcd(14074000)));
+            Assert.Equal(255, DeviceCommands.DecodeBcd(new byte[] { 0x02, 0x55 }));
+            Assert.Throws<FormatException>(() => DeviceCommands.DecodeBcd(new byte[] { 0x1A }));
+            Assert.Throws<ArgumentOutOfRangeException>(() => DeviceCommands.EncodeBcd(-1));
+        }
+
+        [Fact]
+        public void UdpRepliesAreCheckedForAcknowledgementNgAndCommand()
+        {
+            using (var server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                Settings.Default.ConnectionType = StringTable.Get(50294);
+                DeviceCommands.OpenUdp("127.0.0.1", ((IPEndPoint)server.Client.LocalEndPoint).Port);
+                // FB acknowledges; FA is NG; a reply to another command is no reply.
+                Assert.Equal(Ok, Exchange(server, 0xFB));
+                Assert.Equal(Failed, Exchange(server, 0xFA));
+                Assert.Equal(Failed, Exchange(server, 0x03));
+            }
+        }
+
+        static string Exchange(UdpClient server, byte replyCommand)
+        {
+            var answer = new Thread(() =>
+            {
+                var from = new IPEndPoint(IPAddress.Any, 0);
+                server.Receive(ref from);
+                byte[] reply = { 0xFE, 0xFE, 0xE0, 0x98, replyCommand, 0xFD };
+                server.Send(reply, reply.Length, from);
+            });
+            answer.Start();
+            string result = DeviceCommands.ExecuteHexCommand("FEFE98E00F01FD");
+            answer.Join();
+            return result;
+        }
+
+        [Fact]
+        public void LanReadGivesUpAfterTheReadTimeout()
+        {
+            Settings.Default.ConnectionType = StringTable.Get(46649);
+            int saved = DeviceCommands.ReadTimeoutMs;
+            DeviceCommands.ReadTimeoutMs = 100;
+            try
+            {
+                var started = DateTime.UtcNow;
+                Assert.Equal(Failed, DeviceCommands.ReadSerialNumber(VfoA));
+                Assert.InRange((DateTime.UtcNow - started).TotalMilliseconds, 90, 3000);
+            }
+            finally
+            {
+                DeviceCommands.ReadTimeoutMs = saved;
+            }
+        }
+    }
+}
