@@ -28,6 +28,8 @@ namespace RadioStandIn
         public byte Filter = 0x01;
         public byte DataMode = 0x00;
         public bool Split;
+        /// <summary>10 simplex, 11 and 12 the two repeater shifts.</summary>
+        public byte Duplex = 0x10;
         public bool VfoBSelected;
         public bool DualWatch;
         public bool PowerOn = true;
@@ -154,10 +156,13 @@ namespace RadioStandIn
                     return Ok;
                 case 0x07:
                     return Vfo(body);
+                case 0x0E:
+                    return Ok;
                 case 0x0F:
-                    if (dataLength == 0) return new byte[] { 0x0F, (byte)(Split ? 1 : 0) };
-                    if (body[1] > 1) return Ng;
-                    Split = body[1] == 1;
+                    if (dataLength == 0) return new byte[] { 0x0F, Split ? (byte)1 : Duplex };
+                    if (body[1] <= 1) Split = body[1] == 1;
+                    else if (body[1] >= 0x10 && body[1] <= 0x12) Duplex = body[1];
+                    else return Ng;
                     return Ok;
                 case 0x18:
                     PowerOn = dataLength > 0 && body[1] == 1;
