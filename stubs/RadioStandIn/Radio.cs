@@ -1,6 +1,7 @@
 // Stand-in: plays an Icom transceiver on 127.0.0.1 for the radio link. It answers the remote
-// server's login that DeviceCommands.Authenticate sends, then CI-V frames from its own state. It
-// is no radio: it keeps what it is told and reads it back.
+// server's login that DeviceCommands.Authenticate sends, the Icom LAN handshake that
+// IcomStreamClient waits for (LanServer.cs), then CI-V frames from its own state. It is no radio:
+// it keeps what it is told and reads it back.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -19,6 +20,8 @@ namespace RadioStandIn
         public byte Address = 0x98;
         public string User = "";
         public string Password = "";
+        /// <summary>The name the LAN link reports.</summary>
+        public string Name = "IC-7610";
 
         public long FrequencyA = 14074000;
         public long FrequencyB = 7074000;
@@ -49,10 +52,14 @@ namespace RadioStandIn
         private readonly object stateLock = new object();
         private UdpClient udp;
         private Thread udpThread;
+        private LanServer lan;
         private readonly HashSet<IPEndPoint> loggedIn = new HashSet<IPEndPoint>();
         private volatile bool running;
 
-        /// <summary>Binds 127.0.0.1 only; a port of 0 takes a free one.</summary>
+        /// <summary>
+        /// Binds 127.0.0.1 only; a port of 0 takes a free one, -1 leaves that side off. The LAN side
+        /// takes its control port and the two above it.
+        /// </summary>
         public void Start(int udpPort = DefaultUdpPort, int lanPort = -1)
         {
             running = true;
@@ -63,12 +70,18 @@ namespace RadioStandIn
                 udpThread = new Thread(ServeUdp) { IsBackground = true, Name = "RadioStandIn UDP" };
                 udpThread.Start();
             }
+            if (lanPort >= 0)
+            {
+                lan = new LanServer(this);
+                LanPort = lan.Start(lanPort);
+            }
         }
 
         public void Stop()
         {
             running = false;
             if (udp != null) udp.Close();
+            if (lan != null) lan.Stop();
         }
 
         private void ServeUdp()

@@ -45,6 +45,30 @@ namespace RadioControl.Tests
         }
 
         [Fact]
+        public void ConnectsOverTheIcomLanLinkThenSetsAndReadsFrequency()
+        {
+            // IcomStreamClient's own ports: control 50001-50003 on the radio, 50004-50006 here.
+            var radio = new RadioStandIn.Radio { User = "op", Password = "secret" };
+            radio.Start(-1, IcomStreamClient.ControlPort);
+            try
+            {
+                Settings.Default.IcomModel = "IC-7610";
+                Settings.Default.ConnectionType = StringTable.Get(46649);
+                Assert.True(IcomStreamClient.ConnectAsync("127.0.0.1", "op", "secret").Wait(20000));
+                Assert.Equal(Importance.Major, IcomStreamClient.CurrentState);
+                DeviceCommands.SelectRadio("IC-7610", "98");
+
+                Assert.Equal(Ok, DeviceCommands.WriteCounterValue("7150000"));
+                Assert.Equal("7150000", DeviceCommands.ReadSerialNumber(VfoA));
+            }
+            finally
+            {
+                IcomStreamClient.DisconnectAsync().Wait(5000);
+                radio.Stop();
+            }
+        }
+
+        [Fact]
         public void BcdEncodesMostSignificantPairFirstAndDecodesBack()
         {
             Assert.Equal(new byte[] { 0x00, 0x14, 0x07, 0x40, 0x00 }, DeviceCommands.EncodeBcd(14074000));
