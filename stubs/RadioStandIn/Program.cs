@@ -29,6 +29,8 @@ namespace RadioStandIn
             }
             radio.Start(udpPort, lanPort);
             Console.WriteLine("Radio stand-in on 127.0.0.1: remote server UDP " + radio.UdpPort + ", LAN control " + radio.LanPort + ". Enter ends it.");
+            // Without a console to read (started in the background) it runs until it is killed.
+            if (Console.IsInputRedirected) System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
             Console.ReadLine();
             radio.Stop();
             return 0;
