@@ -706,7 +706,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public decimal Aux1AutoRate {
             get {
                 return ((decimal)(this["Aux1AutoRate"]));
@@ -766,7 +766,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public decimal Aux2AutoRate {
             get {
                 return ((decimal)(this["Aux2AutoRate"]));
@@ -826,7 +826,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public decimal Aux3AutoRate {
             get {
                 return ((decimal)(this["Aux3AutoRate"]));
@@ -886,7 +886,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public decimal Aux4AutoRate {
             get {
                 return ((decimal)(this["Aux4AutoRate"]));
@@ -1342,7 +1342,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("#ffffff")]
         public string BandEdgeMarkerColor {
             get {
                 return ((string)(this["BandEdgeMarkerColor"]));
@@ -1426,7 +1426,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("38400")]
         public string BaudRate {
             get {
                 return ((string)(this["BaudRate"]));
@@ -1438,7 +1438,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("#00ff00")]
         public string buttonOnBackColor {
             get {
                 return ((string)(this["buttonOnBackColor"]));
@@ -1450,7 +1450,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("#00ff00")]
         public string ButtonOnColor {
             get {
                 return ((string)(this["ButtonOnColor"]));
@@ -1462,7 +1462,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string Channel1 {
             get {
                 return ((string)(this["Channel1"]));
@@ -1474,7 +1474,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string Channel10 {
             get {
                 return ((string)(this["Channel10"]));
@@ -1498,7 +1498,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string Channel2 {
             get {
                 return ((string)(this["Channel2"]));
@@ -1522,7 +1522,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string Channel3 {
             get {
                 return ((string)(this["Channel3"]));
@@ -1546,7 +1546,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string Channel4 {
             get {
                 return ((string)(this["Channel4"]));
@@ -1570,7 +1570,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string Channel5 {
             get {
                 return ((string)(this["Channel5"]));
@@ -1594,7 +1594,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string Channel6 {
             get {
                 return ((string)(this["Channel6"]));
@@ -1618,7 +1618,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string Channel7 {
             get {
                 return ((string)(this["Channel7"]));
@@ -1642,7 +1642,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string Channel8 {
             get {
                 return ((string)(this["Channel8"]));
@@ -1654,7 +1654,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string Channel9 {
             get {
                 return ((string)(this["Channel9"]));
@@ -1714,7 +1714,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("100")]
         public int ClubLogNumSpots {
             get {
                 return ((int)(this["ClubLogNumSpots"]));
@@ -1774,7 +1774,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("#ffffff")]
         public string CrosshairColor {
             get {
                 return ((string)(this["CrosshairColor"]));
@@ -2506,7 +2506,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string IC705MemoryGroup {
             get {
                 return ((string)(this["IC705MemoryGroup"]));
@@ -3274,7 +3274,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string Log4OmPort {
             get {
                 return ((string)(this["Log4OmPort"]));
@@ -4054,7 +4054,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("#ffffff")]
         public string PeakHoldColor {
             get {
                 return ((string)(this["PeakHoldColor"]));
@@ -4222,7 +4222,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("100")]
         public int PowerLimit2 {
             get {
                 return ((int)(this["PowerLimit2"]));
@@ -4234,7 +4234,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("100")]
         public int PowerLimit23 {
             get {
                 return ((int)(this["PowerLimit23"]));
@@ -4246,7 +4246,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("100")]
         public int PowerLimit70 {
             get {
                 return ((int)(this["PowerLimit70"]));
@@ -4498,7 +4498,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("5")]
         public int ScanDwell {
             get {
                 return ((int)(this["ScanDwell"]));
@@ -4786,7 +4786,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string SDRPlayDeviceIndex {
             get {
                 return ((string)(this["SDRPlayDeviceIndex"]));
@@ -4882,7 +4882,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string ServerIPPort {
             get {
                 return ((string)(this["ServerIPPort"]));
@@ -5074,7 +5074,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("#ffffff")]
         public string SpectrumGridColor {
             get {
                 return ((string)(this["SpectrumGridColor"]));
@@ -5134,7 +5134,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("#808080")]
         public string SplitPassbandColor {
             get {
                 return ((string)(this["SplitPassbandColor"]));
@@ -5146,7 +5146,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("30")]
         public decimal SpotAge {
             get {
                 return ((decimal)(this["SpotAge"]));
@@ -5206,7 +5206,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TabPage {
             get {
                 return ((string)(this["TabPage"]));
@@ -5242,7 +5242,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV12mAnt {
             get {
                 return ((string)(this["TV12mAnt"]));
@@ -5266,7 +5266,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV12mHigh {
             get {
                 return ((string)(this["TV12mHigh"]));
@@ -5278,7 +5278,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV12mLow {
             get {
                 return ((string)(this["TV12mLow"]));
@@ -5302,7 +5302,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV12mRadioKhz {
             get {
                 return ((string)(this["TV12mRadioKhz"]));
@@ -5314,7 +5314,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV12mRf {
             get {
                 return ((string)(this["TV12mRf"]));
@@ -5326,7 +5326,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV13Ant {
             get {
                 return ((string)(this["TV13Ant"]));
@@ -5350,7 +5350,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV13High {
             get {
                 return ((string)(this["TV13High"]));
@@ -5362,7 +5362,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV13Low {
             get {
                 return ((string)(this["TV13Low"]));
@@ -5386,7 +5386,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV13RadioKhz {
             get {
                 return ((string)(this["TV13RadioKhz"]));
@@ -5398,7 +5398,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV13Rf {
             get {
                 return ((string)(this["TV13Rf"]));
@@ -5410,7 +5410,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV1mmHigh {
             get {
                 return ((string)(this["TV1mmHigh"]));
@@ -5422,7 +5422,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV1mmLow {
             get {
                 return ((string)(this["TV1mmLow"]));
@@ -5446,7 +5446,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV1mmRf {
             get {
                 return ((string)(this["TV1mmRf"]));
@@ -5458,7 +5458,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV2200Ant {
             get {
                 return ((string)(this["TV2200Ant"]));
@@ -5482,7 +5482,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV2200High {
             get {
                 return ((string)(this["TV2200High"]));
@@ -5506,7 +5506,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV2200Low {
             get {
                 return ((string)(this["TV2200Low"]));
@@ -5530,7 +5530,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV2200RadioKhz {
             get {
                 return ((string)(this["TV2200RadioKhz"]));
@@ -5542,7 +5542,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV2200Rf {
             get {
                 return ((string)(this["TV2200Rf"]));
@@ -5578,7 +5578,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV23RadioKhz {
             get {
                 return ((string)(this["TV23RadioKhz"]));
@@ -5650,7 +5650,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV2RadioKhz {
             get {
                 return ((string)(this["TV2RadioKhz"]));
@@ -5662,7 +5662,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV3Ant {
             get {
                 return ((string)(this["TV3Ant"]));
@@ -5686,7 +5686,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV3High {
             get {
                 return ((string)(this["TV3High"]));
@@ -5698,7 +5698,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV3Low {
             get {
                 return ((string)(this["TV3Low"]));
@@ -5722,7 +5722,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV3RadioKhz {
             get {
                 return ((string)(this["TV3RadioKhz"]));
@@ -5734,7 +5734,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV3Rf {
             get {
                 return ((string)(this["TV3Rf"]));
@@ -5770,7 +5770,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV47RadioKhz {
             get {
                 return ((string)(this["TV47RadioKhz"]));
@@ -5818,7 +5818,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV4RadioKhz {
             get {
                 return ((string)(this["TV4RadioKhz"]));
@@ -5830,7 +5830,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV630Ant {
             get {
                 return ((string)(this["TV630Ant"]));
@@ -5866,7 +5866,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV630Low {
             get {
                 return ((string)(this["TV630Low"]));
@@ -5890,7 +5890,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV630RadioKhz {
             get {
                 return ((string)(this["TV630RadioKhz"]));
@@ -5902,7 +5902,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV630Rf {
             get {
                 return ((string)(this["TV630Rf"]));
@@ -5938,7 +5938,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV6cmRadioKhz {
             get {
                 return ((string)(this["TV6cmRadioKhz"]));
@@ -5986,7 +5986,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV6RadioKhz {
             get {
                 return ((string)(this["TV6RadioKhz"]));
@@ -5998,7 +5998,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV70Ant {
             get {
                 return ((string)(this["TV70Ant"]));
@@ -6022,7 +6022,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV70High {
             get {
                 return ((string)(this["TV70High"]));
@@ -6034,7 +6034,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV70Low {
             get {
                 return ((string)(this["TV70Low"]));
@@ -6058,7 +6058,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV70RadioKhz {
             get {
                 return ((string)(this["TV70RadioKhz"]));
@@ -6070,7 +6070,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV70Rf {
             get {
                 return ((string)(this["TV70Rf"]));
@@ -6082,7 +6082,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV76Ant {
             get {
                 return ((string)(this["TV76Ant"]));
@@ -6106,7 +6106,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV76High {
             get {
                 return ((string)(this["TV76High"]));
@@ -6118,7 +6118,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV76Low {
             get {
                 return ((string)(this["TV76Low"]));
@@ -6142,7 +6142,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV76RadioKhz {
             get {
                 return ((string)(this["TV76RadioKhz"]));
@@ -6154,7 +6154,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string TV76Rf {
             get {
                 return ((string)(this["TV76Rf"]));
@@ -6190,7 +6190,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public string TV9RadioKhz {
             get {
                 return ((string)(this["TV9RadioKhz"]));
@@ -6262,7 +6262,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("#ffffff")]
         public string VFOAMarkerColor {
             get {
                 return ((string)(this["VFOAMarkerColor"]));
@@ -6286,7 +6286,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("#808080")]
         public string VFOAPassbandColor {
             get {
                 return ((string)(this["VFOAPassbandColor"]));
@@ -6334,7 +6334,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("#ffffff")]
         public string VFOBMarkerColor {
             get {
                 return ((string)(this["VFOBMarkerColor"]));
@@ -6358,7 +6358,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("#808080")]
         public string VFOBPassbandColor {
             get {
                 return ((string)(this["VFOBPassbandColor"]));
