@@ -11,6 +11,53 @@ namespace WelveTor.Properties {
             }
         }
         
+        // Settings.4.Designer.cs keys its properties by hidden strings, so the name that a getter reads
+        // is not the property's own. Each getter is run once to learn the key it asks for, and the
+        // property is registered under that key, so that reads, writes and Save meet.
+        [global::System.ThreadStatic]
+        private static bool probingKey;
+
+        [global::System.ThreadStatic]
+        private static string probedKey;
+
+        public Settings() {
+            foreach (global::System.Reflection.PropertyInfo info in typeof(Settings).GetProperties(global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.DeclaredOnly)) {
+                global::System.Configuration.SettingsProperty property = this.Properties[info.Name];
+                if (property == null || info.GetIndexParameters().Length > 0) {
+                    continue;
+                }
+                probedKey = null;
+                probingKey = true;
+                try {
+                    info.GetValue(this, null);
+                }
+                catch (global::System.Reflection.TargetInvocationException) {
+                }
+                finally {
+                    probingKey = false;
+                }
+                if (probedKey != null && probedKey != info.Name) {
+                    global::System.Configuration.SettingsProperty alias = new global::System.Configuration.SettingsProperty(property);
+                    alias.Name = probedKey;
+                    this.Properties.Remove(info.Name);
+                    this.Properties.Add(alias);
+                }
+            }
+        }
+
+        public override object this[string propertyName] {
+            get {
+                if (probingKey) {
+                    probedKey = propertyName;
+                    throw new global::System.InvalidOperationException(propertyName);
+                }
+                return base[propertyName];
+            }
+            set {
+                base[propertyName] = value;
+            }
+        }
+
         // Mono's settings provider writes a blank value on Save for every setting still at its default,
         // so the next start loses it; setting each one to its own value has it written as it stands.
         public override void Save() {
