@@ -33,20 +33,20 @@ namespace ColorSlider
                 if (v == this.value) return;
                 this.value = v;
                 ValueChanged?.Invoke(this, EventArgs.Empty);
-                Invalidate();
+                Repaint();
             }
         }
 
         public int Minimum
         {
             get => minimum;
-            set { minimum = value; if (maximum < minimum) maximum = minimum; if (this.value < minimum) this.value = minimum; Invalidate(); }
+            set { minimum = value; if (maximum < minimum) maximum = minimum; if (this.value < minimum) this.value = minimum; Repaint(); }
         }
 
         public int Maximum
         {
             get => maximum;
-            set { maximum = value; if (minimum > maximum) minimum = maximum; if (this.value > maximum) this.value = maximum; Invalidate(); }
+            set { maximum = value; if (minimum > maximum) minimum = maximum; if (this.value > maximum) this.value = maximum; Repaint(); }
         }
 
         public uint SmallChange { get; set; } = 1;
@@ -74,6 +74,14 @@ namespace ColorSlider
         public float TickAdd { get; set; }
         public float TickDivide { get; set; }
         public TickStyle TickStyle { get; set; } = TickStyle.TopLeft;
+
+        /// <summary>Invalidate that may be called from any thread and before the handle exists.</summary>
+        private void Repaint()
+        {
+            if (!IsHandleCreated || IsDisposed) return;
+            if (!InvokeRequired) { Invalidate(); return; }
+            try { BeginInvoke((Action)Invalidate); } catch (InvalidOperationException) { }
+        }
 
         private Rectangle Track
         {

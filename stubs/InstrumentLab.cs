@@ -21,8 +21,16 @@ namespace Mitov.InstrumentLab
         public double Value
         {
             get => value;
-            set { this.value = value; if (IsHandleCreated && !IsDisposed) Invalidate(); }
+            set { this.value = value; Repaint(); }
         }
+        /// <summary>Invalidate that may be called from any thread and before the handle exists.</summary>
+        private void Repaint()
+        {
+            if (!IsHandleCreated || IsDisposed) return;
+            if (!InvokeRequired) { Invalidate(); return; }
+            try { BeginInvoke((Action)Invalidate); } catch (InvalidOperationException) { }
+        }
+
         protected double Fraction
         {
             get

@@ -37,7 +37,6 @@ namespace Mitov.PlotLab
     {
         private readonly List<T> items = new List<T>();
         private readonly Func<T> factory;
-        internal Action Changed;
         public DisplayCollection(Func<T> factory) { this.factory = factory; }
         public T this[int index]
         {
@@ -49,9 +48,9 @@ namespace Mitov.PlotLab
         }
         public int Count { get { lock (items) return items.Count; } }
         public T Add() { var item = factory(); Add(item); return item; }
-        public void Add(T item) { lock (items) items.Add(item); Changed?.Invoke(); }
+        public void Add(T item) { lock (items) items.Add(item); }
         public int IndexOf(T item) { lock (items) return items.IndexOf(item); }
-        public void Clear() { lock (items) items.Clear(); Changed?.Invoke(); }
+        public void Clear() { lock (items) items.Clear(); }
         internal T[] Snapshot() { lock (items) return items.ToArray(); }
         public IEnumerator<T> GetEnumerator() => ((IEnumerable<T>)Snapshot()).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -161,12 +160,13 @@ namespace Mitov.PlotLab
         public DisplayPoint Position { get; } = new DisplayPoint();
     }
 
+    /// <summary>Lines from a marker to the plot's edges: the vertical ones show by default.</summary>
     public class CrosshairLines
     {
         public OptionalPenProperty Top { get; } = new OptionalPenProperty();
         public OptionalPenProperty Bottom { get; } = new OptionalPenProperty();
-        public OptionalPenProperty Left { get; } = new OptionalPenProperty();
-        public OptionalPenProperty Right { get; } = new OptionalPenProperty();
+        public OptionalPenProperty Left { get; } = new OptionalPenProperty { Visible = false };
+        public OptionalPenProperty Right { get; } = new OptionalPenProperty { Visible = false };
     }
 
     public class DisplayMarkerGroup : OptionalDisplayCollectionItem
@@ -217,6 +217,34 @@ namespace Mitov.PlotLab
         public DisplayNavigateMode NavigateMode { get; set; } = DisplayNavigateMode.Zoom;
         public event ZoomChangedEventHandler ZoomChanged;
 
+        private int repaintPending;
+        private Timer refreshTimer;
+
+        /// <summary>Invalidate that may be called from any thread and before the handle exists.</summary>
+        protected void Repaint()
+        {
+            if (!IsHandleCreated || IsDisposed) return;
+            if (!InvokeRequired) { Invalidate(); return; }
+            if (System.Threading.Interlocked.Exchange(ref repaintPending, 1) != 0) return;
+            try { BeginInvoke((Action)(() => { repaintPending = 0; Invalidate(); })); }
+            catch (InvalidOperationException) { repaintPending = 0; }
+        }
+
+        /// <summary>Settings such as cursor positions change without notice: redraw a few times a second.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            refreshTimer = new Timer { Interval = 250 };
+            refreshTimer.Tick += (s, a) => { if (Visible) Invalidate(); };
+            refreshTimer.Start();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && refreshTimer != null) { refreshTimer.Dispose(); refreshTimer = null; }
+            base.Dispose(disposing);
+        }
+
         internal abstract DisplayAxis ZoomX { get; }
         internal abstract DisplayAxis ZoomY { get; }
 
@@ -231,7 +259,7 @@ namespace Mitov.PlotLab
                 XMin = now[0], XMax = now[1], YMin = now[2], YMax = now[3],
                 XOldMin = old[0], XOldMax = old[1], YOldMin = old[2], YOldMax = old[3],
             };
-            Invalidate();
+            Repaint();
             ZoomChanged?.Invoke(this, new ZoomChangedEventArgs(r));
         }
 
@@ -293,8 +321,6 @@ namespace Mitov.PlotLab
 
         private static readonly Color[] DefaultColors = { Color.Lime, Color.Red, Color.Yellow, Color.Cyan, Color.Magenta, Color.White };
 
-        /// <summary>Invalidate that may be called from any thread and before the handle exists.</summary>
-        protected void Repaint() { if (IsHandleCreated && !IsDisposed) Invalidate(); }
 
         /// <summary>The channels: a Scope draws them as lines.</summary>
         public DisplayCollection<DisplayChannel> Channels { get; }
@@ -692,9 +718,11 @@ namespace Mitov.PlotLab
             if (rows.Length == 0 || width == 0 || a.Width <= 0 || a.Height <= 0) return;
             double lo = Levels.Axis.Min, hi = Levels.Axis.Max;
             int shownRows = Math.Min(rows.Length, a.Height);
-            using (var bmp = new Bitmap(a.Width, shownRows))
+            using (var bmp = new Bitmap(a.Width, shownRows, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
             {
                 double xMin = XAxis.RangeMin, xMax = XAxis.RangeMax, vMin = XAxis.CurrentMin, vMax = XAxis.CurrentMax;
+                var pixels = new int[a.Width * shownRows];
+                int back = BackColor.ToArgb();
                 for (int y = 0; y < shownRows; y++)
                 {
                     var row = rows[y];
@@ -702,9 +730,13 @@ namespace Mitov.PlotLab
                     {
                         double xv = vMin + (vMax - vMin) * px / Math.Max(1, a.Width - 1);
                         int idx = xMax == xMin ? 0 : (int)Math.Round((xv - xMin) / (xMax - xMin) * (row.Length - 1));
-                        bmp.SetPixel(px, y, idx >= 0 && idx < row.Length ? LevelColor(row[idx], lo, hi) : BackColor);
+                        pixels[y * a.Width + px] = idx >= 0 && idx < row.Length ? LevelColor(row[idx], lo, hi).ToArgb() : back;
                     }
                 }
+                var bits = bmp.LockBits(new Rectangle(0, 0, a.Width, shownRows), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+                for (int y = 0; y < shownRows; y++)
+                    System.Runtime.InteropServices.Marshal.Copy(pixels, y * a.Width, bits.Scan0 + y * bits.Stride, a.Width);
+                bmp.UnlockBits(bits);
                 g.InterpolationMode = InterpolationMode.NearestNeighbor;
                 g.DrawImage(bmp, new Rectangle(a.Left, a.Top, a.Width, a.Height));
             }
