@@ -13,8 +13,12 @@ namespace Mitov.AudioLab
         public bool ShowDeviceSelctDialog() => false;
     }
 
-    public abstract class AudioComponent : System.ComponentModel.Component
+    public abstract class AudioComponent : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
     {
+        // Designer code brackets set-up with BeginInit/EndInit; nothing to do here.
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
         public Mitov.SignalLab.InputPin InputPin { get; } = new Mitov.SignalLab.InputPin(_ => { });
         public Mitov.SignalLab.OutputPin OutputPin { get; } = new Mitov.SignalLab.OutputPin();
         public bool Enabled { get; set; }

@@ -52,7 +52,6 @@ namespace ColorSlider
         public uint SmallChange { get; set; } = 1;
         public uint LargeChange { get; set; } = 5;
         public int MouseWheelBarPartitions { get; set; } = 10;
-        public Orientation Orientation { get; set; } = Orientation.Horizontal;
 
         public Color BarInnerColor { get; set; } = Color.DimGray;
         public Color BarPenColorTop { get; set; } = Color.Gray;

@@ -7,8 +7,12 @@ using System.Windows.Forms;
 
 namespace Mitov.InstrumentLab
 {
-    public abstract class InstrumentControl : UserControl
+    public abstract class InstrumentControl : UserControl, System.ComponentModel.ISupportInitialize
     {
+        // Designer code brackets set-up with BeginInit/EndInit; nothing to do here.
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
         private double value;
         protected InstrumentControl()
         {

@@ -201,8 +201,12 @@ namespace Mitov.PlotLab
     }
 
     /// <summary>Base of the plot controls: zoom state and its event.</summary>
-    public abstract class DataDisplay : UserControl
+    public abstract class DataDisplay : UserControl, System.ComponentModel.ISupportInitialize
     {
+        // Designer code brackets set-up with BeginInit/EndInit; nothing to do here.
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
         private readonly Stack<double[]> zoomHistory = new Stack<double[]>();
 
         protected DataDisplay()

@@ -108,8 +108,12 @@ namespace Mitov.SignalLab
     }
 
     /// <summary>Common base: one input pin, one output pin.</summary>
-    public abstract class SignalComponent : System.ComponentModel.Component
+    public abstract class SignalComponent : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
     {
+        // Designer code brackets set-up with BeginInit/EndInit; nothing to do here.
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
         protected SignalComponent() { InputPin = new InputPin(Process); }
         public InputPin InputPin { get; }
         public OutputPin OutputPin { get; } = new OutputPin();

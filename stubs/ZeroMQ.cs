@@ -33,8 +33,10 @@ namespace ZeroMQ
             return new ZmqSocket(s);
         }
 
-        /// <summary>NetMQ needs no context; this ends NetMQ's background work.</summary>
-        public void Terminate() { try { NetMQConfig.Cleanup(false); } catch (Exception) { } }
+        /// <summary>NetMQ keeps one shared context for the process; its sockets are closed one by one,
+        /// so ending a context here has nothing to do (cleaning up NetMQ's shared context would break
+        /// every other NetMQ socket in the process).</summary>
+        public void Terminate() { }
         public void Dispose() { }
     }
 
@@ -45,19 +47,11 @@ namespace ZeroMQ
         internal ZmqSocket(NetMQSocket socket) { this.socket = socket; }
 
         public void Connect(string endpoint) => socket.Connect(endpoint);
-        public void Bind(string endpoint) => socket.Bind(endpoint);
         public void SubscribeAll() => (socket as SubscriberSocket)?.SubscribeToAnyTopic();
         public void UnsubscribeAll() => (socket as SubscriberSocket)?.Unsubscribe("");
-        public void Subscribe(byte[] prefix) => (socket as SubscriberSocket)?.Subscribe(prefix);
 
         /// <summary>Blocks until a frame arrives and decodes it.</summary>
         public string Receive(Encoding encoding) => socket.ReceiveFrameString(encoding);
-
-        /// <summary>Waits at most timeout; null if nothing arrived.</summary>
-        public string Receive(Encoding encoding, TimeSpan timeout) =>
-            socket.TryReceiveFrameString(timeout, encoding, out var s) ? s : null;
-
-        public void Send(string message, Encoding encoding) => socket.SendFrame(encoding.GetBytes(message));
 
         public void Close() { if (!closed) { closed = true; socket.Close(); } }
         public void Dispose() { Close(); socket.Dispose(); }
