@@ -122,7 +122,7 @@ namespace Mitov.PlotLab
     public class BasicScopeXAxis : DisplayAxis
     {
         public BasicScopeXAxis() : base(0, 1024) { }
-        public uint Samples { get; set; } = 1024;
+        public long Samples { get; set; } = 1024;
     }
 
     public class AdditionalAxis { public DisplayAxis Axis { get; } = new BasicScopeYAxis(); }
@@ -174,7 +174,7 @@ namespace Mitov.PlotLab
         public DisplayCollection<DisplayMarker> Markers { get; } = new DisplayCollection<DisplayMarker>(() => new DisplayMarker());
         public DisplayBrush Brush { get; } = new DisplayBrush { Color = Color.Red };
         public CrosshairLines CrosshairLines { get; } = new CrosshairLines();
-        public int Size { get; set; } = 6;
+        public long Size { get; set; } = 6;
         /// <summary>Raised when the user drags a marker of this group.</summary>
         public event EventHandler MarkerMoved;
         internal void RaiseMoved() => MarkerMoved?.Invoke(this, EventArgs.Empty);
@@ -669,6 +669,7 @@ namespace Mitov.PlotLab
         public void Clear() { lock (rows) rows.Clear(); Changed?.Invoke(); }
 
         public void AddData(double[] data, int start, uint count) => AddData(data, start, (int)count);
+        public void AddData(double[] data, double start, double count) => AddData(data, (int)start, (int)count);
         public void AddData(double[] data, int start, int count)
         {
             if (data == null) return;

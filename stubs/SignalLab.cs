@@ -89,7 +89,7 @@ namespace Mitov.SignalLab
     public class OutputPin
     {
         private readonly List<InputPin> sinks = new List<InputPin>();
-        public void Connect(InputPin pin) { if (pin != null) pin.Connect(this); }
+        public bool Connect(InputPin pin) { if (pin != null) pin.Connect(this); return pin != null; }
         internal void Attach(InputPin pin) { lock (sinks) if (!sinks.Contains(pin)) sinks.Add(pin); }
         public void Disconnect(InputPin pin) { lock (sinks) sinks.Remove(pin); }
         internal void Send(object data)
@@ -103,7 +103,7 @@ namespace Mitov.SignalLab
     {
         private readonly Action<object> receiver;
         internal InputPin(Action<object> receiver) { this.receiver = receiver; }
-        public void Connect(OutputPin pin) { pin?.Attach(this); }
+        public bool Connect(OutputPin pin) { pin?.Attach(this); return pin != null; }
         internal void Receive(object data) => receiver(data);
     }
 
