@@ -6,109 +6,57 @@ namespace RadioControl
 {
 	public partial class MainForm6 : Form, IDocumentModel
 	{
-		public static string Mode { get; set; }
 
-		public static string subMode { get; set; }
 
-		public static string filter { get; set; }
 
-		public static string dualWatchStatus { get; set; }
 
-		public static string activeVFO { get; set; }
 
-		public static string dataModeMode { get; set; }
 
-		public static string dataModeFilter { get; set; }
 
-		public static string modeVFO_A { get; set; }
 
-		public static string modeVFO_B { get; set; }
 
-		public static string vfoA_LSB_Filter { get; set; }
 
-		public static string vfoA_USB_Filter { get; set; }
 
-		public static string vfoA_AM_Filter { get; set; }
 
-		public static string vfoA_CW_Filter { get; set; }
 
-		public static string vfoA_RTTY_Filter { get; set; }
 
-		public static string vfoA_FM_Filter { get; set; }
 
-		public static string vfoA_CWR_Filter { get; set; }
 
-		public static string vfoA_RTTYR_Filter { get; set; }
 
-		public static string vfoA_PSK_Filter { get; set; }
 
-		public static string vfoA_PSKR_Filter { get; set; }
 
-		public static string vfoB_LSB_Filter { get; set; }
 
-		public static string vfoB_USB_Filter { get; set; }
 
-		public static string vfoB_AM_Filter { get; set; }
 
-		public static string vfoB_CW_Filter { get; set; }
 
-		public static string vfoB_RTTY_Filter { get; set; }
 
-		public static string vfoB_FM_Filter { get; set; }
 
-		public static string vfoB_CWR_Filter { get; set; }
 
-		public static string vfoB_PSK_Filter { get; set; }
 
-		public static string vfoB_PSKR_Filter { get; set; }
 
-		private Color activeColor;
 
-		private Color inactiveColor;
 
-		private Button usbButton;
 
-		private Button lsbButton;
 
-		private Button cwButton;
 
-		private Button buttonMode;
 
-		private Button amButton;
 
-		private Button fmButton;
 
-		private Label filterLabel;
 
-		private Button buttonDataOne;
 
-		private Button buttonDataTwo;
 
-		private Button buttonAgc;
 
-		private Button rttyButton;
 
-		private Button cwrButton;
 
-		private Button buttonDataThree;
 
-		private Button buttonAux;
 
-		private Button dualWatchButton;
 
-		private Button buttonLock;
 
-		private Button buttonSideA;
 
-		private Button button4;
 
-		private Button modeButton;
 
-		private Button buttonFilterReset;
 
-		private Label cwFilterLabel;
 
-		private bool filterLocked;
 
 		/// <summary>
 		/// Applies one status report from the radio: status[0] is the mode name, status[1] the

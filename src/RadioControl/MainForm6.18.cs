@@ -10,20 +10,7 @@ namespace RadioControl
 		/// Static, so every MainForm6 instance shares one band value; UpdateInfoLabels and the
 		/// split and antenna handlers all compare against it.
 		/// </summary>
-		public static string currentBand;
 		private string currentMode = null;
-		private Color activeColor;
-		private Color inactiveColor;
-		Button antennaButton;
-		Button buttonSplit;		
-		Label infoLabel1;
-		Label infoLabel2;
-		Label infoLabel3;
-		Label infoLabel4;
-		Label infoLabel5;
-		Label infoLabel6;
-		Label infoLabel7;
-		Label infoLabel8;
 		
 		/// <summary>
 		/// Relabels the eight meter readouts only for the three listed bands; for any other band

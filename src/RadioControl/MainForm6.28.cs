@@ -17,9 +17,9 @@ namespace RadioControl
           object sender,
           MouseEventArgs e)
         {
-            if (!this.memoryEnabled)
+            if (!memoryEnabled)
             {
-                this.memoryEnabled = true;
+                memoryEnabled = true;
                 Point point = this.Location;
                 Form form = new KeypadForm(this);
                 form.StartPosition = FormStartPosition.Manual;
@@ -249,42 +249,42 @@ namespace RadioControl
 
         public string GetHost()
         {
-            return this.filter;
+            return filter;
         }
 
         public string GetToken()
         {
-            return this.dataModeMode;
+            return dataModeMode;
         }
 
         public string GetPrefix()
         {
-            return this.agc;
+            return agc;
         }
 
         public string GetSignature()
         {
-            return this.preAmpStatus;
+            return preAmpStatus;
         }
 
         public string GetKey()
         {
-            return this.attenuator;
+            return attenuator;
         }
 
         public string GetRegion()
         {
-            return this.autoNotchStatus;
+            return autoNotchStatus;
         }
 
         public string GetTag()
         {
-            return this.manualNotchStatus;
+            return manualNotchStatus;
         }
 
         public string GetNote()
         {
-            return this.manualNotchWidth;
+            return manualNotchWidth;
         }
 
         /// <summary>
@@ -295,17 +295,17 @@ namespace RadioControl
         {
             if (!(value != StringTable.Get(8375)))
                 return;
-            if (this.activeVFO == StringTable.Get(21223))
+            if (activeVFO == StringTable.Get(21223))
             {
-                if (this.vfoA_USB_Filter == null)
-                    this.vfoA_USB_Filter = StringTable.Get(37679);
-                string n = DeviceCommands.WriteSettings(StringTable.Get(21223), value, StringTable.Get(21362), this.vfoA_USB_Filter);
+                if (vfoA_USB_Filter == null)
+                    vfoA_USB_Filter = StringTable.Get(37679);
+                string n = DeviceCommands.WriteSettings(StringTable.Get(21223), value, StringTable.Get(21362), vfoA_USB_Filter);
             }
             else
             {
-                if (this.vfoB_USB_Filter == null)
-                    this.vfoB_USB_Filter = StringTable.Get(37679);
-                string n = DeviceCommands.WriteSettings(StringTable.Get(21226), value, StringTable.Get(21362), this.vfoB_USB_Filter);
+                if (vfoB_USB_Filter == null)
+                    vfoB_USB_Filter = StringTable.Get(37679);
+                string n = DeviceCommands.WriteSettings(StringTable.Get(21226), value, StringTable.Get(21362), vfoB_USB_Filter);
             }
         }
 
@@ -318,11 +318,11 @@ namespace RadioControl
         {
             if (kind == StringTable.Get(18632))
             {
-                string am = DeviceCommands.WriteSettings(StringTable.Get(21223), value, StringTable.Get(21367), this.vfoA_USB_Filter);
+                string am = DeviceCommands.WriteSettings(StringTable.Get(21223), value, StringTable.Get(21367), vfoA_USB_Filter);
             }
             else
             {
-                string ar = DeviceCommands.WriteSettings(StringTable.Get(21223), value, StringTable.Get(21362), this.vfoA_USB_Filter);
+                string ar = DeviceCommands.WriteSettings(StringTable.Get(21223), value, StringTable.Get(21362), vfoA_USB_Filter);
             }
         }
 
@@ -372,27 +372,27 @@ namespace RadioControl
         public string GetTitle()
         {
             if (!this.offsetEnabled)
-                return this.frequencyVFO_A;
-            return this.frequencyVFO_A;
+                return frequencyVFO_A;
+            return frequencyVFO_A;
         }
 
         public string GetSubtitle()
         {
             if (!this.offsetEnabled)
-                return this.frequencyVFO_A;
-            return this.vfoAFrequencyText;
+                return frequencyVFO_A;
+            return vfoAFrequencyText;
         }
 
         public string GetDescription()
         {
             if (!this.offsetEnabled)
-                return this.frequencyVFO_B;
-            return this.currentMode == StringTable.Get(20791) ? this.frequencyVFO_B : this.vfoBFrequencyText;
+                return frequencyVFO_B;
+            return this.currentMode == StringTable.Get(20791) ? frequencyVFO_B : vfoBFrequencyText;
         }
 
         public string GetFooter()
         {
-            return !this.offsetEnabled ? this.frequencyVFO_B : this.vfoBFrequencyText;
+            return !this.offsetEnabled ? frequencyVFO_B : vfoBFrequencyText;
         }
 
         /// <summary>
@@ -459,7 +459,7 @@ namespace RadioControl
 
         public string GetAddress()
         {
-            return this.dspBandwidth;
+            return dspBandwidth;
         }
 
         /// <summary>
@@ -468,22 +468,22 @@ namespace RadioControl
         /// </summary>
         public string GetUserName()
         {
-            return this.currentMode != StringTable.Get(42260) ? this.dspSubBandwidth : this.dspBandwidth;
+            return this.currentMode != StringTable.Get(42260) ? dspSubBandwidth : dspBandwidth;
         }
 
         public string GetPassword()
         {
-            return this.dspShift;
+            return dspShift;
         }
 
         public string GetDatabase()
         {
-            return this.currentMode != StringTable.Get(42260) ? this.dspSubShift : this.dspShift;
+            return this.currentMode != StringTable.Get(42260) ? dspSubShift : dspShift;
         }
 
         public int GetCount()
         {
-            return this.cwSpeed;
+            return cwSpeed;
         }
 
         /// <summary>
@@ -491,38 +491,38 @@ namespace RadioControl
         /// </summary>
         public string GetFilePath()
         {
-            double d = Convert.ToDouble(this.cwPitch) * 5.0 + 300.0;
+            double d = Convert.ToDouble(cwPitch) * 5.0 + 300.0;
             return Convert.ToString(d);
         }
 
         public string GetVersion()
         {
-            return this.bnBand;
+            return bnBand;
         }
 
         public string GetLabel()
         {
-            return this.bnSubBand;
+            return bnSubBand;
         }
 
         public string GetUnit()
         {
-            return this.modeVFO_A;
+            return modeVFO_A;
         }
 
         public string GetFormat()
         {
-            return this.currentMode != StringTable.Get(42260) ? this.subMode : this.modeVFO_A;
+            return this.currentMode != StringTable.Get(42260) ? subMode : modeVFO_A;
         }
 
         public string GetStatus()
         {
-            return this.splitStatus;
+            return splitStatus;
         }
 
         public string GetSuffix()
         {
-            return this.currentBand;
+            return currentBand;
         }
 
         public bool IsEnabled()
@@ -541,7 +541,7 @@ namespace RadioControl
             string filterExpression = StringTable.Get(51053) + (frequency ?? "").Replace("'", "''") + StringTable.Get(21220);
             try
             {
-                DataRow[] dataRowArray = this.ChannelTable.Select(filterExpression);
+                DataRow[] dataRowArray = ChannelTable.Select(filterExpression);
                 result = Convert.ToString(dataRowArray[0][0]) + StringTable.Get(37948) + Convert.ToString(dataRowArray[0][5]);
             }
             catch (Exception)
@@ -565,7 +565,7 @@ namespace RadioControl
                 // the call is a no-op in those cases.
                 try
                 {
-                    this.ChannelTable.Rows[index].Delete();
+                    ChannelTable.Rows[index].Delete();
                 }
                 catch (Exception)
                 {
@@ -594,7 +594,7 @@ namespace RadioControl
 
         public string GetCaption()
         {
-            return this.splitStatus;
+            return splitStatus;
         }
 
         /// <summary>
@@ -603,18 +603,18 @@ namespace RadioControl
         /// </summary>
         public void AddDataRow(DataRow source)
         {
-            DataRow row = this.ChannelTable.Rows.Add(source.ItemArray);
-            int count = this.ChannelTable.Rows.Count;
+            DataRow row = ChannelTable.Rows.Add(source.ItemArray);
+            int count = ChannelTable.Rows.Count;
             // Only an exact count of 200 triggers the trim, so the table must never be allowed to
             // pass 200 by another path or it will stop trimming.
             if (count != 200)
                 return;
-            this.ChannelTable.Rows[0].Delete();
+            ChannelTable.Rows[0].Delete();
         }
 
         public string GetText()
         {
-            return this.Mode;
+            return Mode;
         }
 
         public void SetIdentifier(string identifier)
@@ -623,7 +623,7 @@ namespace RadioControl
 
         public string GetCode()
         {
-            return this.transceiverStatus;
+            return transceiverStatus;
         }
 
         public void Apply()
@@ -712,7 +712,7 @@ namespace RadioControl
 
         public void Connect()
         {
-            this.ChannelTable.Rows.Clear();
+            ChannelTable.Rows.Clear();
         }
 
         public string GetBlankValueA()

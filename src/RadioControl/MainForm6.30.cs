@@ -11,7 +11,7 @@ namespace RadioControl
         /// once the number gains or loses digits. If the length or index matches no case, the field
         /// is left as it was, so the name from the previous call is returned unchanged.
         /// </summary>
-        private string GetTuningStepName ( int digitIndex, string boxName )
+        private string DescribeDigit ( int digitIndex, string boxName )
         {
             string text;
             // Only a name equal to message 21223 reads DisplayBox. Any other name, including null,
@@ -22,7 +22,7 @@ namespace RadioControl
             }
             else
             {
-                text = cfe100ae84079c98ccde1aa56e1e5e046 .Text .Replace ( StringTable.GetMessage ( 18390 ), "" );
+                text = frequencyTextBox .Text .Replace ( StringTable.GetMessage ( 18390 ), "" );
             }
 
             // This throws FormatException when the stripped text is empty or not a number in the
@@ -395,7 +395,7 @@ namespace RadioControl
         {
             // While this flag is false the wheel does nothing: there is no tuning and the
             // selection is not touched.
-            if (!c089dd26282a2c999e4137049e00be3ef)
+            if (!digitSelectMode)
                 {
                 return;
                 }
@@ -408,7 +408,7 @@ namespace RadioControl
 
                 // The saved position is the caret position, not the mouse position. The wheel acts
                 // on the digit the caret sits at.
-                cf97d80747cf1c127974ff643fcdf85cf = DisplayBox.SelectionStart;
+                cursorPosition = DisplayBox.SelectionStart;
 
                 // A one-character selection makes SelectedText hold exactly the character at the
                 // caret, so it can be compared with message 18390.
@@ -416,14 +416,14 @@ namespace RadioControl
                 // Message 18390 is not a digit, so the selection moves one place right. The saved
                 // position is advanced as well, so the restore below lands on the new place.
                 if (DisplayBox.SelectedText == StringTable.GetMessage (18390)) {
-                    DisplayBox.SelectionStart = cf97d80747cf1c127974ff643fcdf85cf + 1;
-                    cf97d80747cf1c127974ff643fcdf85cf++;
+                    DisplayBox.SelectionStart = cursorPosition + 1;
+                    cursorPosition++;
                 }
                 // The caret can sit after the last character, where there is nothing to select.
                 // The selection is stepped back one position to the last character.
                 if (DisplayBox.TextLength == DisplayBox.SelectionStart)
                 {
-                    DisplayBox.SelectionStart = cf97d80747cf1c127974ff643fcdf85cf-1;
+                    DisplayBox.SelectionStart = cursorPosition-1;
                     DisplayBox.SelectionLength = 1;
                 }
 
@@ -433,7 +433,7 @@ namespace RadioControl
 
                 // Set again after AddToFrequency, so the digit stays highlighted for the next
                 // wheel notch.
-                DisplayBox.SelectionStart = cf97d80747cf1c127974ff643fcdf85cf;
+                DisplayBox.SelectionStart = cursorPosition;
                 DisplayBox.SelectionLength = 1;
         }
     }

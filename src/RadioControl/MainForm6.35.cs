@@ -15,19 +15,16 @@ namespace RadioControl
         /// Static, so every form instance starts and stops the same timer. It is started before the
         /// flag is set and stopped after the stop command or text is sent.
         /// </summary>
-        private static System.Timers.Timer repeatTimer;
 
         /// <summary>
         /// Static mode string for VFO A, matched against string-table entries in each handler. A
         /// value matching none of them, or null, makes the handlers only give spoken feedback.
         /// </summary>
-        public static String modeVFO_A { get; set; }
 
         /// <summary>
         /// One on/off flag shared by all five slot handlers. If any slot is on, pressing a
         /// different slot takes the stop path instead of starting that slot.
         /// </summary>
-        private bool isInitialized = false;
 
         /// <summary>
         /// Toggles repeated playback of message slot 1. Slots 2 to 5 follow the same steps and

@@ -5,15 +5,8 @@ namespace RadioControl
 {
     public partial class MainForm6 : Form, IDocumentModel
     {
-        private string currentMode;
-        private CheckBox checkBoxChannelF;
 
-        public static string activeVFO { get; set; }
 
-        public static string vfoA_USB_Filter { get; set; }
-        public static string vfoA_CW_Filter { get; set; }
-        public static string vfoB_USB_Filter { get; set; }
-        public static string vfoB_CW_Filter { get; set; }
 
         /// <summary>
         /// Recalls stored channel 3, then sets the voice filter on the active VFO. Channels 3 to 5

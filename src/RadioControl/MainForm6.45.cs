@@ -11,26 +11,6 @@ namespace RadioControl
 {
 	public partial class MainForm6 : Form, IDocumentModel
 	{
-		private Color activeColor;
-		private double lowFrequencyHz;
-		private double highFrequencyHz;
-		private Button tv76Button;
-		private Button tv47Button;
-		private Button tv3Button;
-		private Button tv24Button;
-		private Button tv1mmButton;
-		private Button tv2mmButton;
-		private bool alternateMode;
-		private bool isFlagThirty;
-		private bool isFlagThirtyOne;
-		private bool isFlagThirtyTwo;
-		private bool isFlagThirtyThree;
-		private bool isFlagThirtyFour;
-		private bool isFlagThirtyFive;
-		private double offsetHz;
-		private bool offsetEnabled;
-		private double rfLevel;
-		public static string currentBand;
 
 		/// <summary>
 		/// Selects band 3 if it is enabled. It announces the band when speech is on, marks this

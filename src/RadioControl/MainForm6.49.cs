@@ -1,5 +1,4 @@
 using ColorSlider;
-using IC9700Control;
 using System;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;

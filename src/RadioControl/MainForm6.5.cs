@@ -9,28 +9,8 @@ namespace RadioControl
     /// </summary>
     public partial class MainForm6 : Form, IDocumentModel
     {
-        private Form scopeForm;
-        private System.Timers.Timer clockTimer;
-        private System.Windows.Forms.ToolStripMenuItem updateMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem scopeMenuItem;
 
         // Fields fed from WelveTor.Properties.Settings.Default power-limit strings.
-        private bool isPowerOn;
-        private double bandPowerLimit01;
-        private double bandPowerLimit02;
-        private double bandPowerLimit03;
-        private double bandPowerLimit04;
-        private double bandPowerLimit05;
-        private double bandPowerLimit06;
-        private double bandPowerLimit07;
-        private double bandPowerLimit08;
-        private double bandPowerLimit09;
-        private double bandPowerLimit10;
-        private double bandPowerLimit11;
-        private double bandPowerLimit12;
-        private double bandPowerLimit13;
-        private double bandPowerLimit14;
-        private double bandPowerLimit15;
 
         /// <summary>
         /// Converts Properties.Settings.Default power-limit percent strings to scaled internal values.

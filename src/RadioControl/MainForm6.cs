@@ -269,7 +269,6 @@ namespace RadioControl
         private CatFrameHandler auxController4;
         private CatFrameHandler auxController5;
         private CatFrameHandler auxController6;
-        private string currentMode;
         private bool stateFlag1;
         private bool stateFlag2;
         private bool stateFlag3;
