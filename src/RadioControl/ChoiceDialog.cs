@@ -7,6 +7,17 @@ using System.Windows.Forms;
 
 namespace RadioControl
 {
+    /// <summary>
+    /// The button a ChoiceDialog was closed with: Leading (the default, also when the dialog is
+    /// simply closed), Centered or Trailing.
+    /// </summary>
+    public enum Alignment
+    {
+        Leading,
+        Centered,
+        Trailing
+    }
+
     public class ChoiceDialog : Form
     {
         private readonly Boolean compact;

@@ -162,4 +162,16 @@ namespace RadioControl
             return NoDeviceId;
         }
     }
+
+    /// <summary>
+    /// One wave device as listed by WaveDevices: its id, product name and channel count.
+    /// </summary>
+    public sealed class ChannelInfo
+    {
+        public ChannelInfo(int id, string name, int channels)
+        { Id = id; Name = name; Channels = channels; }
+        public int Id { get; private set; }
+        public string Name { get; private set; }
+        public int Channels { get; private set; }
+    }
 }
