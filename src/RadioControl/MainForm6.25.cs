@@ -111,7 +111,7 @@ namespace RadioControl
             if (RefreshTimer != null) RefreshTimer.Stop();
             if (isFlagSeven)
             {
-                AuxiliaryDevice.S_Close_External_Audio_Server();
+                AuxiliaryDevice.Disconnect();
             }
             if (WelveTor.Properties.Settings.Default.IcomSpectrumBOpen || WelveTor.Properties.Settings.Default.IcomSpectrumOpen)
             {
@@ -184,16 +184,16 @@ namespace RadioControl
                     {
                     }
                 }
-                if (powerOffRequested || WelveTor.Properties.Settings.Default.AutoShutDown)
+                if (isExiting || WelveTor.Properties.Settings.Default.AutoShutDown)
                 {
                     DeviceCommands.SetMode(StringTable.Get(18625));
                 }
-                if (radioThread != null && radioThread.IsAlive)
+                if (initThread != null && initThread.IsAlive)
                 {
                     // Join waits at most 3000 ms for the radio thread. If the thread has not
                     // finished by then, the timeout is only logged and closing goes on, so the
                     // serial port may be closed under a thread that is still running.
-                    if (!radioThread.Join(3000)) FileLogger.Log(StringTable.Get(50205));
+                    if (!initThread.Join(3000)) FileLogger.Log(StringTable.Get(50205));
                 }
                 DeviceCommands.CloseSerial();
             }
@@ -213,13 +213,13 @@ namespace RadioControl
                         DeviceCommands.ResetStreamState();
                     }
                 }
-                if (powerOffRequested || WelveTor.Properties.Settings.Default.AutoShutDown)
+                if (isExiting || WelveTor.Properties.Settings.Default.AutoShutDown)
                 {
                     string power = DeviceCommands.SetMode(StringTable.Get(18625));
                 }
-                if (radioThread != null && radioThread.IsAlive)
+                if (initThread != null && initThread.IsAlive)
                 {
-                    if (!radioThread.Join(3000)) FileLogger.Log(StringTable.Get(50205));
+                    if (!initThread.Join(3000)) FileLogger.Log(StringTable.Get(50205));
                 }
                 DeviceCommands.SendPing();
             }
@@ -240,11 +240,11 @@ namespace RadioControl
                 }
                 // In this branch the radio thread is joined before the power-off command. The
                 // other two branches send power-off first and then join.
-                if (radioThread != null && radioThread.IsAlive)
+                if (initThread != null && initThread.IsAlive)
                 {
-                    if (!radioThread.Join(3000)) FileLogger.Log(StringTable.Get(50205));
+                    if (!initThread.Join(3000)) FileLogger.Log(StringTable.Get(50205));
                 }
-                if (powerOffRequested || WelveTor.Properties.Settings.Default.AutoShutDown)
+                if (isExiting || WelveTor.Properties.Settings.Default.AutoShutDown)
                 {
                     string power = DeviceCommands.SetMode(StringTable.Get(18625));
                     // The 200 ms pause comes between the power-off command and
@@ -359,7 +359,7 @@ namespace RadioControl
             if (firstMenuItem.Checked)
             {
                 WelveTor.Properties.Settings.Default.RemoteSpectrumOpen = true;
-                remoteSpectrumForm.Close();
+                scopeForm.Close();
                 retryCount++;
             }
             else
@@ -381,7 +381,7 @@ namespace RadioControl
             if (tunerMenuItem.Checked)
             {
                 WelveTor.Properties.Settings.Default.ShortwaveDBOpen = true;
-                shortwaveForm.Close();
+                pageCacheForm.Close();
             }
             else
             {
@@ -458,7 +458,7 @@ namespace RadioControl
             if (this.ScopeToolMenuItem.Checked)
             {
                 WelveTor.Properties.Settings.Default.MacroFormOpen = true;
-                this.rigMacroLauncher1.Close();
+                this.macroForm.Close();
             }
             else
             {

@@ -102,14 +102,14 @@ namespace RadioControl
             if (k3Scope == StringTable.Get(45939))
                 this.scopeMenuItem.Enabled = true;
             if (this.aux1Present)
-                this.auxController1.SetAutoVfo(Settings.Default.Aux1AutoVFOA);
+                this.auxController1.SetTimerPolling(Settings.Default.Aux1AutoVFOA);
             if (this.aux2Present)
-                this.auxController2.SetAutoVfo(Settings.Default.Aux2AutoVFOA);
+                this.auxController2.SetTimerPolling(Settings.Default.Aux2AutoVFOA);
             if (this.aux3Present)
-                this.auxController3.SetAutoVfo(Settings.Default.Aux3AutoVFOA);
+                this.auxController3.SetTimerPolling(Settings.Default.Aux3AutoVFOA);
             if (!this.aux4Present)
                 return;
-            this.auxController4.SetAutoVfo(Settings.Default.Aux4AutoVFOA);
+            this.auxController4.SetTimerPolling(Settings.Default.Aux4AutoVFOA);
         }
 
         /// <summary>

@@ -433,7 +433,7 @@ namespace RadioControl
 							frequencyTextBox.SelectionLength = 1;
 							if (WelveTor.Properties.Settings.Default.SpeechEnable)
 							{
-								string positionText = GetPositionText(cursorIndex, StringTable.Get(21226));
+								string positionText = DescribeDigit(cursorIndex, StringTable.Get(21226));
 								SpeechService.StopSpeaking();
 								SpeechService.Speak(StringTable.Get(229393) + positionText);
 							}
@@ -456,7 +456,7 @@ namespace RadioControl
 							frequencyTextBox.SelectionLength = 1;
 							if (WelveTor.Properties.Settings.Default.SpeechEnable)
 							{
-								string positionText = GetPositionText(cursorIndex, StringTable.Get(21226));
+								string positionText = DescribeDigit(cursorIndex, StringTable.Get(21226));
 								SpeechService.StopSpeaking();
 								SpeechService.Speak(StringTable.Get(229393) + positionText);
 							}

@@ -1114,7 +1114,7 @@ namespace RadioControl
             sessionHost.Hide();
                            
             // Mouse-wheel handlers are attached here, after the saved state is restored above.
-            DisplayBox.MouseWheel += new MouseEventHandler(HandleDisplayMouseWheel);
+            DisplayBox.MouseWheel += new MouseEventHandler(OnDisplayBoxMouseWheel);
             frequencyTextBox.MouseWheel += new MouseEventHandler(HandleFrequencyMouseWheel);
             SearchBox.MouseWheel += new MouseEventHandler(HandleCorrectionMouseWheel);
 

@@ -284,7 +284,7 @@ namespace RadioControl
                     var writeResult = DeviceCommands.WriteTag(Convert.ToString(VolumeSlider.Value));
                     var tagResponse = DeviceCommands.ReadTag();
 
-                    HandleTagResponse(tagResponse);
+                    UpdateItFrequency(tagResponse);
 
                     if (Properties.Settings.Default.SpeechEnable)
                     {

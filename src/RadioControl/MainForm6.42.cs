@@ -319,7 +319,7 @@ namespace RadioControl
 			// nor frequencyVFO_B is updated.
 			if (freq != StringTable.Get(5825))
 			{
-				UpdateFrequencyB(freq);
+				UpdateVfoFrequency(freq);
 				frequencyVFO_B = freq;
 			}
 		}

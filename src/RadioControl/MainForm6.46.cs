@@ -198,7 +198,7 @@ namespace RadioControl
 				{
 					DeviceCommands.WriteTag(Convert.ToString(VolumeSlider.Value));
 					string tag = DeviceCommands.ReadTag();
-					ShowTagResponse(tag);
+					UpdateItFrequency(tag);
 				}
 				break;
 			case Keys.Up:
@@ -208,7 +208,7 @@ namespace RadioControl
 				{
 					string writeResponse = DeviceCommands.WriteTag(Convert.ToString(VolumeSlider.Value));
 					string tag2 = DeviceCommands.ReadTag();
-					ShowTagResponse(tag2);
+					UpdateItFrequency(tag2);
 				}
 				break;
 			case Keys.Left:
@@ -218,7 +218,7 @@ namespace RadioControl
 				{
 					DeviceCommands.WriteTag(Convert.ToString(VolumeSlider.Value));
 					string tag3 = DeviceCommands.ReadTag();
-					ShowTagResponse(tag3);
+					UpdateItFrequency(tag3);
 				}
 				break;
 			case Keys.Right:
@@ -228,7 +228,7 @@ namespace RadioControl
 				{
 					string writeResponse2 = DeviceCommands.WriteTag(Convert.ToString(VolumeSlider.Value));
 					string tag4 = DeviceCommands.ReadTag();
-					ShowTagResponse(tag4);
+					UpdateItFrequency(tag4);
 				}
 				break;
 			}

@@ -424,7 +424,7 @@ namespace RadioControl
                                 DeviceCommands.ErrorCount = 0;
                                 // Only successful reads update the sub-VFO display and both stored
                                 // sub-VFO frequencies.
-                                UpdateSubFrequency(commandStr);
+                                UpdateVfoFrequency(commandStr);
                                 frequencyVFO_B = commandStr;
                                 vfoBFrequency = commandStr;
                             }
@@ -665,7 +665,7 @@ namespace RadioControl
                                     if (commandStr != StringTable.Get(5825))
                                     {
                                         DeviceCommands.ErrorCount = 0;
-                                        SetToneMode(commandStr);
+                                        UpdateApfStatus(commandStr);
                                     }
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
@@ -674,7 +674,7 @@ namespace RadioControl
                                     if (commandStr != StringTable.Get(5825))
                                     {
                                         DeviceCommands.ErrorCount = 0;
-                                        SetToneFrequency(commandStr);
+                                        UpdateApfType(commandStr);
                                     }
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
@@ -683,7 +683,7 @@ namespace RadioControl
                                     if (commandStr != StringTable.Get(5825))
                                     {
                                         DeviceCommands.ErrorCount = 0;
-                                        SetToneSquelch(commandStr);
+                                        UpdateApfLevel(commandStr);
                                     }
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
@@ -692,7 +692,7 @@ namespace RadioControl
                                     if (commandStr != StringTable.Get(5825))
                                     {
                                         DeviceCommands.ErrorCount = 0;
-                                        SetToneChannel(commandStr);
+                                        UpdateApfPosition(commandStr);
                                     }
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
                                 }
@@ -868,7 +868,7 @@ namespace RadioControl
                                     if (commandStr != StringTable.Get(5825))
                                     {
                                         DeviceCommands.ErrorCount = 0;
-                                        SetToneMode(commandStr);
+                                        UpdateApfStatus(commandStr);
                                     }
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
@@ -877,7 +877,7 @@ namespace RadioControl
                                     if (commandStr != StringTable.Get(5825))
                                     {
                                         DeviceCommands.ErrorCount = 0;
-                                        SetToneFrequency(commandStr);
+                                        UpdateApfType(commandStr);
                                     }
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
@@ -886,7 +886,7 @@ namespace RadioControl
                                     if (commandStr != StringTable.Get(5825))
                                     {
                                         DeviceCommands.ErrorCount = 0;
-                                        SetToneSquelch(commandStr);
+                                        UpdateApfLevel(commandStr);
                                     }
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
@@ -899,7 +899,7 @@ namespace RadioControl
                                         if (commandStr != StringTable.Get(5825))
                                         {
                                             DeviceCommands.ErrorCount = 0;
-                                            SetToneChannel(commandStr);
+                                            UpdateApfPosition(commandStr);
                                         }
                                         else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
                                     }
@@ -1201,7 +1201,7 @@ namespace RadioControl
                             if (commandStr != StringTable.Get(5825))
                             {
                                 DeviceCommands.ErrorCount = 0;
-                                UpdateSubFrequency(commandStr);
+                                UpdateVfoFrequency(commandStr);
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
@@ -1376,7 +1376,7 @@ namespace RadioControl
                             if (commandStr != StringTable.Get(5825))
                             {
                                 DeviceCommands.ErrorCount = 0;
-                                UpdateTagStatus(commandStr);
+                                UpdateItFrequency(commandStr);
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
@@ -2192,7 +2192,7 @@ namespace RadioControl
                             if (commandStr != StringTable.Get(5825))
                             {
                                 DeviceCommands.ErrorCount = 0;
-                                UpdateTagStatus(commandStr);
+                                UpdateItFrequency(commandStr);
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 

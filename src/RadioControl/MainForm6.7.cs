@@ -48,7 +48,7 @@ namespace RadioControl
                 if (connectionType == "fx") Thread.Sleep(5);
                 if (response != "<none>")
                 {
-                    parseVfoB_Frequency(response);
+                    UpdateVfoFrequency(response);
                     frequencyVFO_B = response;
                     vfoBFrequency = response;
                 }
@@ -150,7 +150,7 @@ namespace RadioControl
                     if (connectionType == "fx") Thread.Sleep(5);
                     if (StatusText != "<none>")
                     {
-                        parseVfoB_Frequency(StatusText);
+                        UpdateVfoFrequency(StatusText);
                         frequencyVFO_B = StatusText;
                         vfoBFrequency = StatusText;
                     }

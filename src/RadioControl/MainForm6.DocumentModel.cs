@@ -7,8 +7,6 @@ namespace RadioControl
     /// </summary>
     public partial class MainForm6
     {
-        private bool isExiting;
-
         // GetFAFrequency, GetFBFrequency
         public string GetFrequency() => GetTitle();
         public string GetAlternateFrequency() => GetDescription();
@@ -34,8 +32,8 @@ namespace RadioControl
         public double GetUpperEdge() => GetRatio();
 
         // mainFormClosing
-        public bool IsBusy() => isExiting;
-        public bool IsRadioOff() => isExiting;
+        public bool IsBusy() => IsOpen();
+        public bool IsRadioOff() => IsOpen();
 
         // UpdateToolStrips: clears the menu check of the scope window that closes.
         public void SendCode(int code) => SetLevel(code);

@@ -300,7 +300,7 @@ namespace RadioControl
         private System.Diagnostics.Process launchProcess9;
         private ProcessHost.DeviceInfo[] deviceList;
         private ProcessHost device;
-        private ProcessHost auxiliaryDevice;
+        private ProcessHost AuxiliaryDevice;
         private string devicePath;
         private event InputEventHandler inputHandler;
         /// <summary>
