@@ -24,9 +24,9 @@ namespace RadioControl
 					// Every reply is written into the array the template member returns. Bytes 2
 					// and 3 are set on each call, and any byte a branch leaves untouched keeps
 					// whatever that array already holds.
-					byte[] reply = FrameTemplates.DataBlock016;
+					byte[] reply = address.FrequencyReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					// Any activeVFO value other than StringTable.Get(21223) reports VFO B.
 					// Convert.ToInt32 throws on non-numeric text, and on values above int.MaxValue
 					// (about 2.1e9).
@@ -45,9 +45,9 @@ namespace RadioControl
 				}
 				if (frame[4] == 4)
 				{
-					byte[] reply = FrameTemplates.DataBlock017;
+					byte[] reply = address.ModeReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					string mode = MainForm6.Mode;
 					// If no entry matches, reply[5] keeps the template's byte, so an unknown mode
 					// is reported as whatever that byte holds.
@@ -176,10 +176,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 15)
 				{
-					byte[] reply = FrameTemplates.DataBlock114;
+					byte[] reply = address.SplitReply;
 					string status = MainForm6.splitStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18625))
 					{
 						reply[5] = 0;
@@ -192,10 +192,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 18)
 				{
-					byte[] reply = FrameTemplates.DataBlock034;
+					byte[] reply = address.AntennaReply;
 					string antenna = MainForm6.antenna;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (antenna == StringTable.Get(18471))
 					{
 						reply[5] = 0;
@@ -216,10 +216,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 17)
 				{
-					byte[] reply = FrameTemplates.DataBlock039;
+					byte[] reply = address.AttenuatorReply;
 					string attenuator = MainForm6.attenuator;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					// This is overwritten two lines below. It only matters if the conversion
 					// throws, and in that case nothing is sent anyway.
 					reply[5] = 0;
@@ -234,9 +234,9 @@ namespace RadioControl
 				else if (frame[4] == 37)
 				{
 					byte[] bcd = new byte[5];
-					byte[] reply = FrameTemplates.DataBlock023;
+					byte[] reply = address.VfoFrequencyReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					// A zero in frame[5] selects VFO A. Any other value selects VFO B.
 					int frequency = ((frame[5] == 0) ? Convert.ToInt32(MainForm6.vfoAFrequency) : Convert.ToInt32(MainForm6.vfoBFrequency));
 					if (frame[5] == 0)
@@ -389,13 +389,13 @@ namespace RadioControl
 				// above those two BCD bytes are dropped.
 				if (frame[4] == 20 && frame[5] == 7)
 				{
-					byte[] reply = FrameTemplates.DataBlock164;
+					byte[] reply = address.PbtInnerReply;
 					int level = MainForm6.ptInnerValue;
 					// This array is replaced by the return of ToPackedBcd, so its size has no
 					// effect.
 					byte[] bcd = new byte[2];
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
 					reply[6] = bcd[3];
@@ -403,11 +403,11 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 8)
 				{
-					byte[] reply = FrameTemplates.DataBlock162;
+					byte[] reply = address.PbtOuterReply;
 					int level = MainForm6.ptOuterValue;
 					byte[] bcd = new byte[2];
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
 					reply[6] = bcd[3];
@@ -415,10 +415,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 21 && frame[5] == 2)
 				{
-					byte[] reply = FrameTemplates.DataBlock046;
+					byte[] reply = address.SMeterReply;
 					int level = Convert.ToInt32(MainForm6.s_Meter);
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
 					reply[6] = bcd[3];
@@ -427,9 +427,9 @@ namespace RadioControl
 				else if (frame[4] == 37)
 				{
 					byte[] bcd = new byte[5];
-					byte[] reply = FrameTemplates.DataBlock023;
+					byte[] reply = address.VfoFrequencyReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int frequency;
 					if (frame[5] == 0)
 					{
@@ -451,9 +451,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 38)
 				{
-					byte[] reply = FrameTemplates.DataBlock029;
+					byte[] reply = address.VfoModeReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (frame[5] == 0)
 					{
 						reply[5] = 0;
@@ -590,9 +590,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 6)
 				{
-					byte[] reply = FrameTemplates.DataBlock021;
+					byte[] reply = address.DataModeReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					// The final else makes 3 the catch-all, so reply[6] is always written here.
 					if (MainForm6.dataModeMode == StringTable.Get(21362))
 					{
@@ -632,9 +632,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 28 && frame[5] == 0)
 				{
-					byte[] reply = FrameTemplates.DataBlock064;
+					byte[] reply = address.TransceiveReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					string status = MainForm6.transceiverStatus;
 					if (status == StringTable.Get(18840))
 					{
@@ -672,10 +672,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 33 && frame[5] == 0)
 				{
-					byte[] reply = FrameTemplates.DataBlock122;
+					byte[] reply = address.RitFrequencyReply;
 					string offset = MainForm6.itFrequency;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					// When the marker is found it is assumed to be the first character. Only that
 					// character is removed, so a marker anywhere else stays and Convert.ToInt32
 					// throws.
@@ -701,10 +701,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 33 && frame[5] == 1)
 				{
-					byte[] reply = FrameTemplates.DataBlock118;
+					byte[] reply = address.RitStatusReply;
 					string status = MainForm6.ritStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -717,10 +717,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 33 && frame[5] == 2)
 				{
-					byte[] reply = FrameTemplates.DataBlock120;
+					byte[] reply = address.XitStatusReply;
 					string status = MainForm6.xitStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -733,10 +733,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 28 && frame[5] == 1)
 				{
-					byte[] reply = FrameTemplates.DataBlock106;
+					byte[] reply = address.TunerReply;
 					string status = MainForm6.tunerStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -752,10 +752,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 28 && frame[5] == 4)
 				{
-					byte[] reply = FrameTemplates.DataBlock106;
+					byte[] reply = address.TunerReply;
 					string status = MainForm6.tunerStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -769,10 +769,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 7 && frame[5] == 194)
 				{
-					byte[] reply = FrameTemplates.DataBlock015;
+					byte[] reply = address.DualWatchReply;
 					string status = MainForm6.dualWatchStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -785,9 +785,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 7 && frame[5] == 210)
 				{
-					byte[] reply = FrameTemplates.DataBlock013;
+					byte[] reply = address.MainSubReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (MainForm6.activeVFO == StringTable.Get(21223))
 					{
 						reply[6] = 0;
@@ -800,9 +800,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 1)
 				{
-					byte[] reply = FrameTemplates.DataBlock062;
+					byte[] reply = address.AfGainReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					// If ToPackedBcd or SendFrame throws, the exception is swallowed and no reply
 					// at all goes out for this query.
 					try
@@ -819,7 +819,7 @@ namespace RadioControl
 				else if (frame[4] == 15 && (frame[5] == 0 || frame[5] == 1))
 				{
 					// This template is fetched but not used. Only ack or nak is sent.
-					byte[] reply = FrameTemplates.DataBlock114;
+					byte[] reply = address.SplitReply;
 					int size = 7;
 					if (DecodeResponse(frame, size) == StringTable.Get(5820))
 					{
@@ -832,18 +832,18 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 3)
 				{
-					byte[] reply = FrameTemplates.DataBlock134;
+					byte[] reply = address.IfFilterWidthReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					byte[] bcd = ToPackedBcd(MainForm6.ifRawBandwidth);
 					reply[6] = bcd[4];
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 20 && frame[5] == 12)
 				{
-					byte[] reply = FrameTemplates.DataBlock138;
+					byte[] reply = address.KeySpeedReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					byte[] bcd = ToPackedBcd(MainForm6.cwSpeed);
 					reply[7] = bcd[4];
 					reply[6] = bcd[3];
@@ -851,9 +851,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 9)
 				{
-					byte[] reply = FrameTemplates.DataBlock140;
+					byte[] reply = address.CwPitchReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					byte[] bcd = ToPackedBcd(Convert.ToInt32(MainForm6.cwPitch));
 					reply[7] = bcd[4];
 					reply[6] = bcd[3];
@@ -897,10 +897,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 66)
 				{
-					byte[] reply = FrameTemplates.DataBlock198;
+					byte[] reply = address.RepeaterToneReply;
 					string status = MainForm6.repeaterToneStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -913,10 +913,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 67)
 				{
-					byte[] reply = FrameTemplates.DataBlock202;
+					byte[] reply = address.ToneSquelchReply;
 					string status = MainForm6.tqslStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -929,13 +929,13 @@ namespace RadioControl
 				}
 				else if (frame[4] == 27 && frame[5] == 0)
 				{
-					byte[] reply = FrameTemplates.DataBlock200;
+					byte[] reply = address.RepeaterToneFrequencyReply;
 					string status = MainForm6.tqslStatus;
 					// The tone comes from a fixed table entry, not from radio state, so this reply
 					// is the same on every call.
 					string tone = StringTable.Get(42883);
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					tone = tone.Replace(StringTable.Get(18390), "");
 					byte[] bcd = new byte[5];
 					// Three BCD bytes are written, in reverse order: bcd[2..4] go to reply[6..8].
@@ -948,11 +948,11 @@ namespace RadioControl
 				}
 				else if (frame[4] == 27 && frame[5] == 1)
 				{
-					byte[] reply = FrameTemplates.DataBlock204;
+					byte[] reply = address.ToneSquelchFrequencyReply;
 					string status = MainForm6.tqslStatus;
 					string tone = StringTable.Get(42883);
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					tone = tone.Replace(StringTable.Get(18390), "");
 					byte[] bcd = new byte[5];
 					int toneValue = Convert.ToInt32(tone);
@@ -969,15 +969,15 @@ namespace RadioControl
 					byte[] reply = new byte[8] { 254, 254, 224, 244, 21, 1, 0, 253 };
 					string status = MainForm6.tqslStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 22 && frame[5] == 86)
 				{
-					byte[] reply = FrameTemplates.DataBlock136;
+					byte[] reply = address.IfFilterShapeReply;
 					string status = MainForm6.tqslStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(42892))
 					{
 						reply[6] = 1;
@@ -990,17 +990,17 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 83)
 				{
-					byte[] reply = FrameTemplates.DataBlock037;
+					byte[] reply = address.VscReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 22 && frame[5] == 69)
 				{
-					byte[] reply = FrameTemplates.DataBlock090;
+					byte[] reply = address.MonitorReply;
 					string status = MainForm6.monitorStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -1013,10 +1013,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 68)
 				{
-					byte[] reply = FrameTemplates.DataBlock104;
+					byte[] reply = address.CompressorReply;
 					string status = MainForm6.compressionStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -1029,10 +1029,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 34)
 				{
-					byte[] reply = FrameTemplates.DataBlock070;
+					byte[] reply = address.NoiseBlankerReply;
 					string status = MainForm6.noiseBlankerStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -1045,10 +1045,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 64)
 				{
-					byte[] reply = FrameTemplates.DataBlock078;
+					byte[] reply = address.NoiseReductionReply;
 					string status = MainForm6.noiseReductionStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -1061,10 +1061,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 50)
 				{
-					byte[] reply = FrameTemplates.DataBlock142;
+					byte[] reply = address.AudioPeakFilterReply;
 					string status = MainForm6.apfStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18625))
 					{
 						reply[6] = 0;
@@ -1113,10 +1113,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 79)
 				{
-					byte[] reply = FrameTemplates.DataBlock154;
+					byte[] reply = address.TwinPeakReply;
 					string status = MainForm6.twinPeakStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -1129,10 +1129,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 78)
 				{
-					byte[] reply = FrameTemplates.DataBlock150;
+					byte[] reply = address.DigiSelReply;
 					string status = MainForm6.digiSelStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -1145,10 +1145,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 71)
 				{
-					byte[] reply = FrameTemplates.DataBlock124;
+					byte[] reply = address.BreakInReply;
 					string status = MainForm6.breakInStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18625))
 					{
 						reply[6] = 0;
@@ -1167,9 +1167,9 @@ namespace RadioControl
 				{
 					// Byte 2 starts as DeviceAddress and is immediately replaced with 224. The
 					// final else makes 2 the value for any other bandwidth string.
-					byte[] reply = new byte[8] { 254, 254, FrameTemplates.DeviceAddress, 244, 22, 88, 0, 253 };
+					byte[] reply = new byte[8] { 254, 254, address.RadioAddress, 244, 22, 88, 0, 253 };
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					string bandwidth = MainForm6.txBandwidth;
 					if (bandwidth == StringTable.Get(42935))
 					{
@@ -1187,10 +1187,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 65)
 				{
-					byte[] reply = FrameTemplates.DataBlock082;
+					byte[] reply = address.AutoNotchReply;
 					string status = MainForm6.autoNotchStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -1203,10 +1203,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 72)
 				{
-					byte[] reply = FrameTemplates.DataBlock128;
+					byte[] reply = address.ManualNotchReply;
 					string status = MainForm6.manualNotchStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -1219,10 +1219,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 87)
 				{
-					byte[] reply = FrameTemplates.DataBlock132;
+					byte[] reply = address.ManualNotchWidthReply;
 					string width = MainForm6.manualNotchWidth;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (width == StringTable.Get(42901))
 					{
 						reply[6] = 0;
@@ -1239,10 +1239,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 18)
 				{
-					byte[] reply = FrameTemplates.DataBlock066;
+					byte[] reply = address.AgcReply;
 					string agc = MainForm6.agc;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					// There is no mapping to 0. An agc value matching none of the entries leaves
 					// reply[6] as the template holds it.
 					if (agc == StringTable.Get(37986))
@@ -1262,17 +1262,17 @@ namespace RadioControl
 				else if (frame[4] == 26 && frame[5] == 4)
 				{
 					// This is a fixed reply. Byte 6 is constant and no radio state is read.
-					byte[] reply = new byte[8] { 254, 254, FrameTemplates.DeviceAddress, 244, 26, 4, 16, 253 };
+					byte[] reply = new byte[8] { 254, 254, address.RadioAddress, 244, 26, 4, 16, 253 };
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 22 && frame[5] == 2)
 				{
-					byte[] reply = FrameTemplates.DataBlock041;
+					byte[] reply = address.PreampReply;
 					string status = MainForm6.preAmpStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18625))
 					{
 						reply[6] = 0;
@@ -1289,10 +1289,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 101)
 				{
-					byte[] reply = FrameTemplates.DataBlock116;
+					byte[] reply = address.IpPlusReply;
 					string status = MainForm6.ipStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -1306,10 +1306,10 @@ namespace RadioControl
 				else if (frame[4] == 26 && frame[5] == 7)
 				{
 					// Subcommand 26/7 answers with the same template and ipStatus as 22/101.
-					byte[] reply = FrameTemplates.DataBlock116;
+					byte[] reply = address.IpPlusReply;
 					string status = MainForm6.ipStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -1322,10 +1322,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 10)
 				{
-					byte[] reply = FrameTemplates.DataBlock084;
+					byte[] reply = address.RfPowerReply;
 					int level = MainForm6.rfPower;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
 					reply[6] = bcd[3];
@@ -1333,10 +1333,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 3)
 				{
-					byte[] reply = FrameTemplates.DataBlock043;
+					byte[] reply = address.SquelchReply;
 					int level = MainForm6.squelchLevel;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
 					reply[6] = bcd[3];
@@ -1344,10 +1344,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 2)
 				{
-					byte[] reply = FrameTemplates.AlternateWriteBuffer;
+					byte[] reply = address.RfGainReply;
 					int level = MainForm6.rfGain;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
 					reply[6] = bcd[3];
@@ -1355,10 +1355,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 13)
 				{
-					byte[] reply = FrameTemplates.DataBlock130;
+					byte[] reply = address.NotchPositionReply;
 					int level = MainForm6.manualNotchLevel;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
 					reply[6] = bcd[3];
@@ -1370,7 +1370,7 @@ namespace RadioControl
 					{
 						254,
 						254,
-						FrameTemplates.DeviceAddress,
+						address.RadioAddress,
 						244,
 						20,
 						15,
@@ -1378,14 +1378,14 @@ namespace RadioControl
 						253
 					};
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 20 && frame[5] == 6)
 				{
-					byte[] reply = FrameTemplates.DataBlock080;
+					byte[] reply = address.NoiseReductionLevelReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.noiseReductionLevel;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
@@ -1394,9 +1394,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 18)
 				{
-					byte[] reply = FrameTemplates.DataBlock072;
+					byte[] reply = address.NoiseBlankerLevelReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.noiseBlankerLevel;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
@@ -1405,9 +1405,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 21)
 				{
-					byte[] reply = FrameTemplates.DataBlock088;
+					byte[] reply = address.MonitorGainReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.monitorLevel;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
@@ -1416,9 +1416,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 14)
 				{
-					byte[] reply = FrameTemplates.DataBlock102;
+					byte[] reply = address.CompressionLevelReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.compressionLevel;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
@@ -1431,7 +1431,7 @@ namespace RadioControl
 					// FrameTemplates block.
 					byte[] reply = statusFrame;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.powerMeter;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
@@ -1440,9 +1440,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 21 && frame[5] == 21)
 				{
-					byte[] reply = FrameTemplates.DataBlock054;
+					byte[] reply = address.VddMeterReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.vddMeter;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
@@ -1451,9 +1451,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 21 && frame[5] == 22)
 				{
-					byte[] reply = FrameTemplates.DataBlock058;
+					byte[] reply = address.IdMeterReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.idMeter;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
@@ -1462,9 +1462,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 21 && frame[5] == 7)
 				{
-					byte[] reply = FrameTemplates.DataBlock056;
+					byte[] reply = address.OverflowReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					string status = MainForm6.overflowStatus;
 					if (status == StringTable.Get(18632))
 					{
@@ -1478,10 +1478,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 70)
 				{
-					byte[] reply = FrameTemplates.DataBlock092;
+					byte[] reply = address.VoxReply;
 					string status = MainForm6.voxStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (status == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -1494,9 +1494,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 20)
 				{
-					byte[] reply = FrameTemplates.DataBlock060;
+					byte[] reply = address.DriveGainReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.driveGain;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
@@ -1505,10 +1505,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 39 && frame[5] == 20)
 				{
-					byte[] reply = FrameTemplates.DataBlock176;
+					byte[] reply = address.ScopeModeReply;
 					string status = MainForm6.voxStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					// The three 39/x replies report fixed bytes. The status read above them does
 					// not affect the output.
 					reply[6] = 0;
@@ -1517,30 +1517,30 @@ namespace RadioControl
 				}
 				else if (frame[4] == 39 && frame[5] == 22)
 				{
-					byte[] reply = FrameTemplates.DataBlock180;
+					byte[] reply = address.ScopeSpanReply;
 					string status = MainForm6.voxStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					reply[6] = 0;
 					reply[7] = 1;
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 39 && frame[5] == 23)
 				{
-					byte[] reply = FrameTemplates.DataBlock178;
+					byte[] reply = address.ScopeEdgeReply;
 					string status = MainForm6.voxStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					reply[6] = 0;
 					reply[7] = 1;
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 22 && frame[5] == 80)
 				{
-					byte[] reply = FrameTemplates.DialLockBlock;
+					byte[] reply = address.DialLockReply;
 					string dialLock = MainForm6.dialLock;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (dialLock == StringTable.Get(18632))
 					{
 						reply[6] = 1;
@@ -1553,9 +1553,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 5)
 				{
-					byte[] reply = FrameTemplates.ApfPositionBlock;
+					byte[] reply = address.ApfPositionReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.apfPosition;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
@@ -1564,9 +1564,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 22)
 				{
-					byte[] reply = FrameTemplates.DataBlock094;
+					byte[] reply = address.VoxGainReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.voxGain;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
@@ -1575,9 +1575,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 23)
 				{
-					byte[] reply = FrameTemplates.DataBlock096;
+					byte[] reply = address.AntiVoxGainReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.antivoxGain;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
@@ -1586,9 +1586,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 20 && frame[5] == 11)
 				{
-					byte[] reply = FrameTemplates.DataBlock086;
+					byte[] reply = address.MicGainReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.micGain;
 					byte[] bcd = ToPackedBcd(level);
 					reply[7] = bcd[4];
@@ -1619,9 +1619,9 @@ namespace RadioControl
 				else if (frame[4] == 28 && frame[5] == 3)
 				{
 					byte[] bcd = new byte[5];
-					byte[] reply = FrameTemplates.DataBlock027;
+					byte[] reply = address.TransmitFrequencyReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int frequency = Convert.ToInt32(MainForm6.transmitFrequency);
 					bcd = ToPackedBcd(frequency);
 					reply[6] = bcd[4];
@@ -1633,10 +1633,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 90)
 				{
-					byte[] reply = FrameTemplates.SatelliteBlock;
+					byte[] reply = address.SatelliteReply;
 					string status = MainForm6.satStatus;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					// SatelliteBlock serves two queries. Bytes 4 and 5 are rewritten so the reply
 					// echoes the subcommand that asked.
 					reply[4] = 22;
@@ -1653,9 +1653,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 22 && frame[5] == 76)
 				{
-					byte[] reply = FrameTemplates.SatelliteBlock;
+					byte[] reply = address.SatelliteReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					reply[4] = 22;
 					reply[5] = 76;
 					// This is a fixed 0 that does not depend on any state.
@@ -2378,10 +2378,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 2 && frame[7] == 148)
 				{
-					byte[] reply = FrameTemplates.DataBlock144;
+					byte[] reply = address.ApfTypeReply;
 					string apfType = MainForm6.apfType;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (apfType == StringTable.Get(43125))
 					{
 						reply[8] = 0;
@@ -2394,10 +2394,10 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 1 && frame[7] == 65)
 				{
-					byte[] reply = FrameTemplates.DataBlock144;
+					byte[] reply = address.ApfTypeReply;
 					string apfType = MainForm6.apfType;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					if (apfType == StringTable.Get(43125))
 					{
 						reply[8] = 0;
@@ -2416,7 +2416,7 @@ namespace RadioControl
 					{
 						254,
 						254,
-						FrameTemplates.DeviceAddress,
+						address.RadioAddress,
 						26,
 						5,
 						0,
@@ -2425,7 +2425,7 @@ namespace RadioControl
 						253
 					};
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 0 && frame[7] == 65)
@@ -2434,7 +2434,7 @@ namespace RadioControl
 					{
 						254,
 						254,
-						FrameTemplates.DeviceAddress,
+						address.RadioAddress,
 						26,
 						5,
 						0,
@@ -2443,7 +2443,7 @@ namespace RadioControl
 						253
 					};
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 0 && frame[7] == 66)
@@ -2452,7 +2452,7 @@ namespace RadioControl
 					{
 						254,
 						254,
-						FrameTemplates.DeviceAddress,
+						address.RadioAddress,
 						26,
 						5,
 						0,
@@ -2461,7 +2461,7 @@ namespace RadioControl
 						253
 					};
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 0 && frame[7] == 68)
@@ -2470,7 +2470,7 @@ namespace RadioControl
 					{
 						254,
 						254,
-						FrameTemplates.DeviceAddress,
+						address.RadioAddress,
 						26,
 						5,
 						0,
@@ -2479,14 +2479,14 @@ namespace RadioControl
 						253
 					};
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 2 && frame[7] == 144)
 				{
-					byte[] reply = FrameTemplates.DataBlock074;
+					byte[] reply = address.NoiseBlankerDepthReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.noiseBlankerDepthLevel;
 					byte[] bcd = ToPackedBcd(level);
 					reply[8] = bcd[4];
@@ -2496,9 +2496,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 3 && frame[7] == 17)
 				{
-					byte[] reply = FrameTemplates.DataBlock074;
+					byte[] reply = address.NoiseBlankerDepthReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.noiseBlankerDepthLevel;
 					byte[] bcd = ToPackedBcd(level);
 					reply[8] = bcd[4];
@@ -2506,9 +2506,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 1 && frame[7] == 137)
 				{
-					byte[] reply = FrameTemplates.DataBlock074;
+					byte[] reply = address.NoiseBlankerDepthReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.noiseBlankerDepthLevel;
 					byte[] bcd = ToPackedBcd(level);
 					reply[8] = bcd[4];
@@ -2516,9 +2516,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 2 && frame[7] == 145)
 				{
-					byte[] reply = FrameTemplates.DataBlock076;
+					byte[] reply = address.NoiseBlankerWidthReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.noiseBlankerWidthLevel;
 					byte[] bcd = ToPackedBcd(level);
 					// Width uses two BCD bytes at reply[8..9], so the template must be at least 10
@@ -2529,9 +2529,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 3 && frame[7] == 18)
 				{
-					byte[] reply = FrameTemplates.DataBlock076;
+					byte[] reply = address.NoiseBlankerWidthReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.noiseBlankerWidthLevel;
 					byte[] bcd = ToPackedBcd(level);
 					reply[9] = bcd[4];
@@ -2540,9 +2540,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 1 && frame[7] == 144)
 				{
-					byte[] reply = FrameTemplates.DataBlock076;
+					byte[] reply = address.NoiseBlankerWidthReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.noiseBlankerWidthLevel;
 					byte[] bcd = ToPackedBcd(level);
 					reply[9] = bcd[4];
@@ -2555,7 +2555,7 @@ namespace RadioControl
 					{
 						254,
 						254,
-						FrameTemplates.DeviceAddress,
+						address.RadioAddress,
 						224,
 						26,
 						5,
@@ -2565,7 +2565,7 @@ namespace RadioControl
 						253
 					};
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 1 && frame[7] == 113)
@@ -2574,7 +2574,7 @@ namespace RadioControl
 					{
 						254,
 						254,
-						FrameTemplates.DeviceAddress,
+						address.RadioAddress,
 						224,
 						26,
 						5,
@@ -2584,7 +2584,7 @@ namespace RadioControl
 						253
 					};
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 20 && frame[5] == 2)
@@ -2721,9 +2721,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 2 && frame[7] == 147)
 				{
-					byte[] reply = FrameTemplates.DataBlock098;
+					byte[] reply = address.VoxDelayReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					string delay = MainForm6.voxVoiceDelay;
 					if (delay == StringTable.Get(18625))
 					{
@@ -2745,9 +2745,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 3 && frame[7] == 16)
 				{
-					byte[] reply = FrameTemplates.DataBlock098;
+					byte[] reply = address.VoxDelayReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					string delay = MainForm6.voxVoiceDelay;
 					if (delay == StringTable.Get(18625))
 					{
@@ -2769,9 +2769,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 1 && frame[7] == 145)
 				{
-					byte[] reply = FrameTemplates.DataBlock098;
+					byte[] reply = address.VoxDelayReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					string delay = MainForm6.voxVoiceDelay;
 					if (delay == StringTable.Get(18625))
 					{
@@ -2793,9 +2793,9 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 1 && frame[7] == 112)
 				{
-					byte[] reply = FrameTemplates.DataBlock074;
+					byte[] reply = address.NoiseBlankerDepthReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					string delay = MainForm6.voxVoiceDelay;
 					// This sends the raw binary value, not BCD as in the 26/5/2/144 branch.
 					// Convert.ToByte throws OverflowException outside 0 to 255.
@@ -2804,18 +2804,18 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 1 && frame[7] == 89)
 				{
-					byte[] reply = FrameTemplates.DataBlock074;
+					byte[] reply = address.NoiseBlankerDepthReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					string delay = MainForm6.voxVoiceDelay;
 					reply[8] = Convert.ToByte(MainForm6.noiseBlankerDepthLevel);
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 1 && frame[7] == 96)
 				{
-					byte[] reply = FrameTemplates.DataBlock076;
+					byte[] reply = address.NoiseBlankerWidthReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					string delay = MainForm6.voxVoiceDelay;
 					// This writes reply[8] only, while the BCD width path writes reply[8..9], so
 					// reply[9] keeps its previous value.
@@ -2824,18 +2824,18 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 1 && frame[7] == 133)
 				{
-					byte[] reply = FrameTemplates.DataBlock074;
+					byte[] reply = address.NoiseBlankerDepthReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.noiseBlankerDepthLevel;
 					reply[8] = Convert.ToByte(MainForm6.noiseBlankerDepthLevel);
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 1 && frame[7] == 134)
 				{
-					byte[] reply = FrameTemplates.DataBlock076;
+					byte[] reply = address.NoiseBlankerWidthReply;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					int level = MainForm6.noiseBlankerWidthLevel;
 					reply[8] = Convert.ToByte(MainForm6.noiseBlankerWidthLevel);
 					SendFrame(reply, 0, reply.Length);
@@ -3030,22 +3030,22 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 2 && frame[7] == 149)
 				{
-					byte[] reply = FrameTemplates.DataBlock146;
+					byte[] reply = address.ApfLevelReply;
 					// Convert.ToByte throws on text that is not a number from 0 to 255, and then
 					// no reply is sent.
 					byte level = Convert.ToByte(MainForm6.apfLevel);
 					reply[8] = level;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 0 && frame[7] == 37)
 				{
-					byte[] reply = FrameTemplates.DataBlock146;
+					byte[] reply = address.ApfLevelReply;
 					byte level = Convert.ToByte(MainForm6.apfLevel);
 					reply[8] = level;
 					reply[2] = 224;
-					reply[3] = FrameTemplates.DeviceAddress;
+					reply[3] = address.RadioAddress;
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 0 && frame[7] == 113)
