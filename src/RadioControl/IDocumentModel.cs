@@ -62,5 +62,10 @@ namespace RadioControl
         void SetVisible(bool value);
         void Start();
         void Unregister(string frequency, string key, string value);
+        // Called by ImportForm (SendCommand) and the terminal MainForm9 (Wait, Release, Shutdown).
+        void SendCommand(string command);
+        void Wait();
+        void Release();
+        void Shutdown();
     }
 }

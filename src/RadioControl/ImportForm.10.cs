@@ -95,7 +95,7 @@ namespace RadioControl
 
         private void OnPrimaryActionClick(object sender, System.EventArgs e)
         {
-            BeginRunAsync();
+            RunLoop();
         }
 
         private void OnSecondaryActionClick(object sender, System.EventArgs e)

@@ -317,7 +317,7 @@ namespace RadioControl
                  // and label but the radio is left unchanged.
                  if (hardwareEnabled && !WelveTor.Properties.Settings.Default.WKSpeedEnable)
                  {
-                    SharedServiceHolder.Instance.icomQ_0x1A(2, WkPitchFreq, 0, 0, 2);
+                    SharedServiceHolder.Instance.WriteCommand(2, WkPitchFreq, 0, 0, 2);
                  }
                  this.helpToolTip.SetToolTip(this.brightnessSlider, Convert.ToString((brightnessSlider.Value) / 6 + 6));
 

@@ -73,7 +73,7 @@ private void InitializeComponent() {
     this.fileMenuItem.Name = "agentNotificationToolStripMenuItem";
     this.fileMenuItem.Size = new System.Drawing.Size (131, 22);
     this.fileMenuItem.Text = "Hide";
-    this.fileMenuItem.Click += new System.EventHandler (this.FileMenuItemClick);
+    this.fileMenuItem.Click += new System.EventHandler (this.OnSettingChanged);
 //
 // saveLogMenuItem
 //
@@ -95,7 +95,7 @@ private void InitializeComponent() {
     this.clearMenuItem.Name = "hideToolStripMenuItem";
     this.clearMenuItem.Size = new System.Drawing.Size (128, 22);
     this.clearMenuItem.Text = "Hide";
-    this.clearMenuItem.Click += new System.EventHandler (this.ClearMenuItemClick);
+    this.clearMenuItem.Click += new System.EventHandler (this.ShowLogMenuItem_Click);
 //
 // settingsMenuItem
 //
@@ -151,7 +151,7 @@ private void InitializeComponent() {
     this.reportMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys) ((System.Windows.Forms.Keys.L | System.Windows.Forms.Keys.Alt)));
     this.reportMenuItem.Size = new System.Drawing.Size (57, 21);
     this.reportMenuItem.Text = "License";
-    this.reportMenuItem.Click += new System.EventHandler (this.ReportMenuItemClick);
+    this.reportMenuItem.Click += new System.EventHandler (this.LogButton_Click);
 //
 // viewMenuItem
 //

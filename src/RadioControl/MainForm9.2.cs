@@ -189,7 +189,7 @@ namespace RadioControl
                     isLogging = WelveTor.Properties.Settings.Default.WKSpeedEnable;
                     // Command 5 with 6 and 48 sets the keyer's speed range to 6 to 48, the same
                     // limits the worker loop enforces on incoming speed bytes.
-                    SharedServiceHolder.Instance.SendCommand(5, Convert.ToByte(6), Convert.ToByte(48), 0, 4);
+                    SharedServiceHolder.Instance.WriteCommand(5, Convert.ToByte(6), Convert.ToByte(48), 0, 4);
                     autoScrollCheckBox.Visible = true;
                     autoScrollCheckBox.Checked = WelveTor.Properties.Settings.Default.RemotePaddle;
                     UpdateSpeedState();
@@ -201,8 +201,8 @@ namespace RadioControl
                     if ((hardwareEnabled == true) && (WelveTor.Properties.Settings.Default.WKSpeedEnable == false)) {
 
                         byte keyerMode = 0x5E;
-                        SharedServiceHolder.Instance.SendCommand(5, 5, keyerMode, 0, 4);
-                        SharedServiceHolder.Instance.SendCommand(2, keyerSpeed, 0, 0, 2);
+                        SharedServiceHolder.Instance.WriteCommand(5, 5, keyerMode, 0, 4);
+                        SharedServiceHolder.Instance.WriteCommand(2, keyerSpeed, 0, 0, 2);
                         
                     }
                 }
@@ -352,7 +352,7 @@ namespace RadioControl
                                     contactTable.Rows[0].Delete();
                                     if (this.speechCheckBox.Checked == true)
                                     {
-                                        SharedServiceHolder.Instance.SendText(butValue.ToUpper());
+                                        SharedServiceHolder.Instance.WriteText(butValue.ToUpper());
                                         // Convert.ToChar on a string throws unless it holds
                                         // exactly one character, so a multi-character entry aborts
                                         // the pass in the surrounding catch after the text has
@@ -409,8 +409,8 @@ namespace RadioControl
                                             if ((temp < 6) || (temp > 48))
                                             {
                                                 byte TXBufferClear = 2; byte  TXInit = 5;
-                                                SharedServiceHolder.Instance.SendCommand(TXInit, Convert.ToByte(6), Convert.ToByte(48), 0, 4);
-                                                SharedServiceHolder.Instance.SendCommand(TXBufferClear, 0, 0, 0, 2);
+                                                SharedServiceHolder.Instance.WriteCommand(TXInit, Convert.ToByte(6), Convert.ToByte(48), 0, 4);
+                                                SharedServiceHolder.Instance.WriteCommand(TXBufferClear, 0, 0, 0, 2);
 
                                             }
                                             else
@@ -473,8 +473,8 @@ namespace RadioControl
                                     if ((temp < 6) || (temp > 48))
                                     {
                                         byte TXBufferClear = 2; byte TXInit = 5;
-                                        SharedServiceHolder.Instance.SendCommand(TXInit, Convert.ToByte(6), Convert.ToByte(48), 0, 4);
-                                        SharedServiceHolder.Instance.SendCommand(TXBufferClear, 0, 0, 0, 2);
+                                        SharedServiceHolder.Instance.WriteCommand(TXInit, Convert.ToByte(6), Convert.ToByte(48), 0, 4);
+                                        SharedServiceHolder.Instance.WriteCommand(TXBufferClear, 0, 0, 0, 2);
 
                                     }
                                     else
@@ -513,7 +513,7 @@ namespace RadioControl
                         if ((isLogging == true) || (this.autoScrollCheckBox.Checked == true))
                         {
 
-                            bufferCount = SharedServiceHolder.Instance.ReadBufferCount();
+                            bufferCount = SharedServiceHolder.Instance.ReadStatus();
                         }
 
                         // The 50 ms pause applies only to this branch, to keep the

@@ -115,7 +115,7 @@ namespace RadioControl
 
                     // hardwareEnabled is set only after Open reports success, so UpdateSpeedState
                     // never takes the keyer branches for a port that failed to open.
-                    bool PortCreated = SharedServiceHolder.Instance.Open();
+                    bool PortCreated = SharedServiceHolder.Instance.Connect();
 
                     if (PortCreated)
                     {
@@ -165,7 +165,7 @@ namespace RadioControl
 
                     // The port is closed before hardwareEnabled is cleared, and UpdateSpeedState
                     // then falls back to slider mode.
-                    SharedServiceHolder.Instance.Close();
+                    SharedServiceHolder.Instance.Disconnect();
                     hardwareEnabled = false;
                     UpdateSpeedState();
                     statusLabel.Visible = false;

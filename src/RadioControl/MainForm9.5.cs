@@ -180,7 +180,7 @@ namespace RadioControl
             // device time to act on the command before its buffer is flushed.
             SharedServiceHolder.Instance.WriteCommand(10, (byte) 0, (byte) 0, (byte) 0, (byte) 1);
             Thread.Sleep(500);
-            SharedServiceHolder.Instance.Flush();
+            SharedServiceHolder.Instance.ClearInput();
             int textLength = outputBox.TextLength;
             // This walks the box for the first character not yet struck out and deletes it and
             // everything after it. Setting index past textLength ends the loop after that single
@@ -221,7 +221,7 @@ namespace RadioControl
           SharedServiceHolder.Instance.WriteCommand(10, (byte) 0, (byte) 0, (byte) 0, (byte) 1);
           // Same command and flush as in ToggleSending, but with a shorter pause.
           Thread.Sleep(250);
-          SharedServiceHolder.Instance.Flush();
+          SharedServiceHolder.Instance.ClearInput();
         }
         // The call button is reset only while connected.
         if (!isConnected)

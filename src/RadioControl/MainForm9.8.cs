@@ -14,10 +14,10 @@ namespace RadioControl
 		{
 			try
 			{
-				if (!string.IsNullOrEmpty(callsignTextBox.Text))
+				if (!string.IsNullOrEmpty(commentTextBox.Text))
 				{
 					QrzClient qrzClient = new QrzClient();
-					lookupCallsign = callsignTextBox.Text;
+					lookupCallsign = commentTextBox.Text;
 					if (!isCatEnabled)
 					{
 						// With CAT enabled there is no lookup, so RecordFields from the previous
@@ -42,7 +42,7 @@ namespace RadioControl
 							// callsign is used.
 							if (RecordFields[0] == null)
 							{
-								RecordFields[0] = callsignTextBox.Text;
+								RecordFields[0] = commentTextBox.Text;
 								if (RecordFields[13].Contains(StringTable.GetMessage(173644)))
 								{
 									text = (Comments = Comments + StringTable.GetMessage(173715));
@@ -54,7 +54,7 @@ namespace RadioControl
 									{
 										DialogResult dialogResult = MessageBox.Show(StringTable.GetMessage(173754));
 										isCatEnabled = true;
-										lookupButton.Enabled = false;
+										sendButton.Enabled = false;
 									}
 								}
 								else
@@ -64,7 +64,7 @@ namespace RadioControl
 							}
 							// Values must follow the LogTable column order. This row fills 20
 							// columns, while the error path fills only the first 18.
-							DataRow dataRow = LogTable.Rows.Add(RecordFields[0], RecordFields[2], fullAddress, RecordFields[5], RecordFields[7], RecordFields[8], RecordFields[9], RecordFields[10], StationCall, Notes, Callsign, rstSentTextBox.Text, rstReceivedTextBox.Text, val2, val, RecordFields[11], RecordFields[12], text, "", City);
+							DataRow dataRow = LogTable.Rows.Add(RecordFields[0], RecordFields[2], fullAddress, RecordFields[5], RecordFields[7], RecordFields[8], RecordFields[9], RecordFields[10], StationCall, Notes, Callsign, fieldTwoTextBox.Text, callSignTextBox.Text, val2, val, RecordFields[11], RecordFields[12], text, "", City);
 						}
 						return true;
 					}
@@ -96,7 +96,7 @@ namespace RadioControl
 					string val3 = uTCNow2.ToString(format3);
 					string val4 = uTCNow2.ToString(format4);
 					string text2 = Comments;
-					LogTable.Rows.Add(RecordFields[0], RecordFields[2], fullAddress, RecordFields[5], RecordFields[7], RecordFields[8], RecordFields[9], RecordFields[10], StationCall, Notes, Callsign, rstSentTextBox.Text, rstReceivedTextBox.Text, val4, val3, RecordFields[11], RecordFields[12], text2);
+					LogTable.Rows.Add(RecordFields[0], RecordFields[2], fullAddress, RecordFields[5], RecordFields[7], RecordFields[8], RecordFields[9], RecordFields[10], StationCall, Notes, Callsign, fieldTwoTextBox.Text, callSignTextBox.Text, val4, val3, RecordFields[11], RecordFields[12], text2);
 					return true;
 				}
 				DialogResult dialogResult5 = MessageBox.Show(StringTable.GetMessage(174616));
@@ -127,12 +127,12 @@ namespace RadioControl
 				MessageBox.Show(StringTable.GetMessage(174673));
 				isCatEnabled = true;
 			}
-			string text = documentModel.GetVersion();
+			string text = channelSelector.GetVersion();
 			Notes = LookupMessageText(text);
-			string text2 = documentModel.GetUnit();
+			string text2 = channelSelector.GetUnit();
 			Callsign = text2;
-			StationCall = documentModel.GetTitle();
-			if (!string.IsNullOrEmpty(callsignTextBox.Text) && callsignTextBox.Text != StringTable.GetMessage(169121) && callsignTextBox.Text != StringTable.GetMessage(169138))
+			StationCall = channelSelector.GetTitle();
+			if (!string.IsNullOrEmpty(commentTextBox.Text) && commentTextBox.Text != StringTable.GetMessage(169121) && commentTextBox.Text != StringTable.GetMessage(169138))
 			{
 				if (dxccLog)
 				{
@@ -142,10 +142,10 @@ namespace RadioControl
 						bool flag3 = SendToLog4Om();
 						if (flag3)
 						{
-							callsignTextBox.Text = StringTable.GetMessage(175079);
+							commentTextBox.Text = StringTable.GetMessage(175079);
 							return;
 						}
-						callsignTextBox.Text = StringTable.GetMessage(175096);
+						commentTextBox.Text = StringTable.GetMessage(175096);
 						// This removes the row just added, which relies on LookupAndAddRecord
 						// appending it as the last row before the send.
 						DataRow dataRow = LogTable.Rows[LogTable.Rows.Count - 1];
@@ -153,7 +153,7 @@ namespace RadioControl
 					}
 					else
 					{
-						callsignTextBox.Text = StringTable.GetMessage(175096);
+						commentTextBox.Text = StringTable.GetMessage(175096);
 					}
 				}
 				else if (isRadioConnected)
@@ -174,18 +174,18 @@ namespace RadioControl
 							{
 								// The header is written only with the first successful write.
 								IncludeHeader = false;
-								callsignTextBox.Text = StringTable.GetMessage(175079);
+								commentTextBox.Text = StringTable.GetMessage(175079);
 							}
 							else
 							{
-								callsignTextBox.Text = StringTable.GetMessage(175096);
+								commentTextBox.Text = StringTable.GetMessage(175096);
 								DataRow dataRow2 = LogTable.Rows[LogTable.Rows.Count - 1];
 								dataRow2.Delete();
 							}
 						}
 						else
 						{
-							callsignTextBox.Text = StringTable.GetMessage(175096);
+							commentTextBox.Text = StringTable.GetMessage(175096);
 						}
 						return;
 					}
@@ -200,18 +200,18 @@ namespace RadioControl
 							{
 								IncludeHeader = false;
 								ApplyStatusCommand(StringTable.GetMessage(132302));
-								callsignTextBox.Text = StringTable.GetMessage(175079);
+								commentTextBox.Text = StringTable.GetMessage(175079);
 							}
 							else
 							{
-								callsignTextBox.Text = StringTable.GetMessage(175096);
+								commentTextBox.Text = StringTable.GetMessage(175096);
 								DataRow dataRow3 = LogTable.Rows[LogTable.Rows.Count - 1];
 								dataRow3.Delete();
 							}
 						}
 						else
 						{
-							callsignTextBox.Text = StringTable.GetMessage(175096);
+							commentTextBox.Text = StringTable.GetMessage(175096);
 						}
 						return;
 					}
@@ -233,16 +233,16 @@ namespace RadioControl
 						bool flag10 = SaveToDatabase();
 						if (flag10)
 						{
-							callsignTextBox.Text = StringTable.GetMessage(175079);
+							commentTextBox.Text = StringTable.GetMessage(175079);
 							return;
 						}
-						callsignTextBox.Text = StringTable.GetMessage(175096);
+						commentTextBox.Text = StringTable.GetMessage(175096);
 						DataRow dataRow4 = LogTable.Rows[LogTable.Rows.Count - 1];
 						dataRow4.Delete();
 					}
 					else
 					{
-						callsignTextBox.Text = StringTable.GetMessage(175096);
+						commentTextBox.Text = StringTable.GetMessage(175096);
 					}
 				}
 				else if (cabrilloLog)
@@ -255,16 +255,16 @@ namespace RadioControl
 						bool flag12 = SendToDxKeeper();
 						if (flag12)
 						{
-							callsignTextBox.Text = StringTable.GetMessage(175079);
+							commentTextBox.Text = StringTable.GetMessage(175079);
 							return;
 						}
-						callsignTextBox.Text = StringTable.GetMessage(175096);
+						commentTextBox.Text = StringTable.GetMessage(175096);
 						DataRow dataRow5 = LogTable.Rows[LogTable.Rows.Count - 1];
 						dataRow5.Delete();
 					}
 					else
 					{
-						callsignTextBox.Text = StringTable.GetMessage(175096);
+						commentTextBox.Text = StringTable.GetMessage(175096);
 					}
 				}
 				else if (hamLog)
@@ -277,16 +277,16 @@ namespace RadioControl
 						bool flag14 = SendToN3fjp();
 						if (flag14)
 						{
-							callsignTextBox.Text = StringTable.GetMessage(175079);
+							commentTextBox.Text = StringTable.GetMessage(175079);
 							return;
 						}
-						callsignTextBox.Text = StringTable.GetMessage(175096);
+						commentTextBox.Text = StringTable.GetMessage(175096);
 						DataRow dataRow6 = LogTable.Rows[LogTable.Rows.Count - 1];
 						dataRow6.Delete();
 					}
 					else
 					{
-						callsignTextBox.Text = StringTable.GetMessage(175096);
+						commentTextBox.Text = StringTable.GetMessage(175096);
 					}
 				}
 				else if (adifLog)
@@ -299,16 +299,16 @@ namespace RadioControl
 						bool flag16 = ExportRecordQuietly();
 						if (flag16)
 						{
-							callsignTextBox.Text = StringTable.GetMessage(175079);
+							commentTextBox.Text = StringTable.GetMessage(175079);
 							return;
 						}
-						callsignTextBox.Text = StringTable.GetMessage(175096);
+						commentTextBox.Text = StringTable.GetMessage(175096);
 						DataRow dataRow7 = LogTable.Rows[LogTable.Rows.Count - 1];
 						dataRow7.Delete();
 					}
 					else
 					{
-						callsignTextBox.Text = StringTable.GetMessage(175096);
+						commentTextBox.Text = StringTable.GetMessage(175096);
 					}
 				}
 				else
@@ -329,8 +329,8 @@ namespace RadioControl
 			if (!isDirty)
 			{
 				clearMenuItem.Checked = true;
-				reportForm = new ReportBuilder(this);
-				openForm = reportForm;
+				reportBuilder = new ReportBuilder(this);
+				openForm = reportBuilder;
 				openForm.Show();
 				isDirty = true;
 			}
@@ -343,7 +343,7 @@ namespace RadioControl
 
 		private void OptionsMenuItem_Click(object sender, EventArgs e)
 		{
-			optionsMenuItem.Checked = false;
+			saveLogMenuItem.Checked = false;
 			// The type is read before the dialog so a change can be detected afterwards.
 			string typeOfLogging = global::WelveTor.Properties.Settings.Default.TypeOfLogging;
 			SettingsForm2 settingsForm = new SettingsForm2(this);

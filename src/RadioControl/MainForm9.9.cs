@@ -92,7 +92,7 @@ namespace RadioControl
         {
             // A new dialog is built on each call and kept in the field, replacing any earlier
             // instance.
-            optionsDialog = new OptionsDialog(this);
+            optionsDialog = new SettingsForm2(this);
             System.Windows.Forms.DialogResult result = optionsDialog.ShowDialog();
             // Runs after the modal dialog closes, whatever the dialog result, so changes made in
             // the options take effect at once.
