@@ -18,5 +18,16 @@ namespace RadioControl
         {
             return DeviceCommands.IsActive;
         }
+
+        /// <summary>
+        /// True where the Access database engine's OLE DB provider is registered. The HRD Access
+        /// logbook is opened only there: elsewhere, as under Mono, creating an OleDbConnection
+        /// throws and its finalizer then ends the process.
+        /// </summary>
+        internal static bool AceProviderInstalled()
+        {
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey("Microsoft.ACE.OLEDB.12.0"))
+                return key != null;
+        }
     }
 }

@@ -435,6 +435,8 @@ namespace RadioControl
       // without opening a connection.
       if (!WelveTor.Properties.Settings.Default.HRDVersion69)
       {
+        if (!AceProviderInstalled())
+          return false;
         try
         {
           this.databaseConnection = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + hrdPath + "\\hrdlog.mdb");

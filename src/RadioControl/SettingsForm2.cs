@@ -1207,6 +1207,9 @@ namespace RadioControl {
 					MessageBox.Show( StringTable.Get(133649) );
 				}
 			}
+			else if( !MainForm9.AceProviderInstalled() ) {
+				MessageBox.Show( StringTable.Get(134046) );
+			}
 			else {
 				// The path is inserted as-is between two fixed table strings. Characters in the
 				// path that have meaning in a connection string change how the string is read.
