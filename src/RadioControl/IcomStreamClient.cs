@@ -603,7 +603,7 @@ namespace RadioControl
                                 if (!string.IsNullOrEmpty(civAddress))
                                 {
                                     CivRadioAddress = Convert.ToByte(civAddress, 16);
-                                    DeviceCommands.GetModelDescription(model, civAddress);
+                                    DeviceCommands.SelectRadio(model, civAddress);
                                     Log($"[USBAudio] Civ addr from radio 0x90: 0x{civAddress}, Model: {model}");
                                 }
                                 else
@@ -1254,7 +1254,7 @@ namespace RadioControl
             // Both the file logger and the LogMessage event are gated by this flag.
             if (LoggingEnabled)
             {
-                Logger.Log("[IcomStream] " + message);
+                FileLogger.Log("[IcomStream] " + message);
                 var handler = LogMessage;
                 if (handler != null)
                     handler.Invoke(null, "[IcomStream] " + message);
