@@ -2,17 +2,19 @@ using System;
 
 namespace RadioControl
 {
-    /// <summary>
-    /// A key and its value, handed from a main window to the windows that follow its changes
-    /// (the terminal's OnTextCopied reads Key; nothing reads the value).
-    /// </summary>
+    /// <summary>Handler of the main window's StateChanged event (MainForm9.OnTextCopied).</summary>
+    public delegate void AnalyzerHandler(object sender, KeyValueEventArgs e);
+
+    /// <summary>A key and its value, as the main window's Register and Unregister report them.</summary>
     public class KeyValueEventArgs : EventArgs
     {
-        public string Key { get; private set; }
+        public string Key { get; }
+        public string Value { get; }
 
         public KeyValueEventArgs(string key, string value)
         {
             Key = key;
+            Value = value;
         }
     }
 }
