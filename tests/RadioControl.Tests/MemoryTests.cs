@@ -48,6 +48,47 @@ namespace RadioControl.Tests
             Assert.Equal(0, parser.GetDataTable().Columns.Count);
         }
 
+        /// <summary>The radio stand-in, reached over UDP as the connection window leaves the link.</summary>
+        static RadioStandIn.Radio ConnectRadio()
+        {
+            RadioStandIn.Radio radio = new RadioStandIn.Radio { User = "op", Password = "secret" };
+            radio.Start(0);
+            Settings.Default.ConnectionType = StringTable.Get(50294);
+            Settings.Default.IcomModel = "IC-7610";
+            Settings.Default.IcomCustomAddress = "98";
+            DeviceCommands.OpenUdp("127.0.0.1", radio.UdpPort);
+            DeviceCommands.Authenticate("op", "secret");
+            DeviceCommands.SelectRadio("IC-7610", "98");
+            return radio;
+        }
+
+        static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        [Fact]
+        public void DStarPanelReadsAndSetsMyCallAndRepeaterCall()
+        {
+            RadioStandIn.Radio radio = ConnectRadio();
+            try
+            {
+                radio.Settings["1F-00"] = System.Text.Encoding.ASCII.GetBytes("DL1ABC      ");
+                using (MainForm5 panel = new MainForm5(new ModelStandIn().Model))
+                {
+                    panel.Show();
+                    Application.DoEvents();
+                    Assert.Equal("DL1ABC      ", Field<TextBox>(panel, "myCallTB").Text);
+                    Field<TextBox>(panel, "myCallTB").Text = "DL1XYZ";
+                    Field<TextBox>(panel, "rptCallTB").Text = "DB0ABC B";
+                    Field<Button>(panel, "btnSetCall").PerformClick();
+                    Assert.Equal("DL1XYZ      ", System.Text.Encoding.ASCII.GetString(radio.Settings["1F-00"]));
+                    Assert.Equal("DB0ABC B".PadRight(20), System.Text.Encoding.ASCII.GetString(radio.Settings["1F-01"]));
+                }
+            }
+            finally { radio.Stop(); }
+        }
+
         [Fact]
         public void RepeaterFormPicksTheDoubleClickedRepeaterFromItsCsvFile()
         {
