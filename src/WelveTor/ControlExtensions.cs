@@ -2,18 +2,18 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-namespace WelveTor
+namespace RadioControl
 {
     /// <summary>
     /// LockWindowUpdate can lock only one window at a time, so a second Suspend replaces the first
     /// lock.
     /// </summary>
-    public static class ControlExtensions
+    public static class WindowUpdateExtensions
     {
         [DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
         public static extern bool LockWindowUpdate(IntPtr hWndLock);
 
-        public static void Suspend(this Control richTextBox1)
+        public static void SuspendRedraw(this Control richTextBox1)
         {
             LockWindowUpdate(richTextBox1.Handle);
         }
@@ -21,7 +21,7 @@ namespace WelveTor
         /// <summary>
         /// Passing zero releases whatever window is locked, not just this control.
         /// </summary>
-        public static void Resume(this Control richTextBox1)
+        public static void ResumeRedraw(this Control richTextBox1)
         {
             LockWindowUpdate(IntPtr.Zero);
         }
