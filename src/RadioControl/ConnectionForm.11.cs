@@ -45,7 +45,7 @@ namespace RadioControl
                 return;
             }
 
-            if (!RadioConnection.ValidateServerAddress(txtHostAddress.Text))
+            if (!RadioConnection.ValidateServerAddress(LanHostAddressTextBox.Text))
             {
                 DialogResult rf = MessageBox.Show("IPv4 Not Valid. Try again and add another address, or a hostname, and up to 4 port numbers.");
                 return;
@@ -54,14 +54,14 @@ namespace RadioControl
             {
                 // Entered values are saved before the ports are parsed, so invalid port text is
                 // still kept in settings.
-                WelveTor.Properties.Settings.Default.LanHostAddress = txtHostAddress.Text;
-                WelveTor.Properties.Settings.Default.LanControlPort = txtControlPort.Text;
-                WelveTor.Properties.Settings.Default.LanSerialPort = txtSerialPort.Text;
-                WelveTor.Properties.Settings.Default.LanAudioPort = txtAudioPort.Text;
+                WelveTor.Properties.Settings.Default.LanHostAddress = LanHostAddressTextBox.Text;
+                WelveTor.Properties.Settings.Default.LanControlPort = LanControlPortTextBox.Text;
+                WelveTor.Properties.Settings.Default.LanSerialPort = LanSerialPortTextBox.Text;
+                WelveTor.Properties.Settings.Default.LanAudioPort = LanAudioPortTextBox.Text;
                 
                
-                WelveTor.Properties.Settings.Default.LanUserID = txtUserName.Text;
-                WelveTor.Properties.Settings.Default.LanPassword = txtPassword.Text;
+                WelveTor.Properties.Settings.Default.LanUserID = LanUserIdTextBox.Text;
+                WelveTor.Properties.Settings.Default.LanPassword = LanPasswordTextBox.Text;
                 WelveTor.Properties.Settings.Default.Save();
 
                 int controlPort;
@@ -162,6 +162,14 @@ namespace RadioControl
                 return;
 
             }
+        }
+
+        /// <summary>
+        /// Writes the settings to disk off the UI thread; the quit branch above does not wait for it.
+        /// </summary>
+        Task LoadSettingsAsync()
+        {
+            return Task.Run(() => WelveTor.Properties.Settings.Default.Save());
         }
 
         void frmLanSetup_FormClosed(object sender, FormClosedEventArgs e)

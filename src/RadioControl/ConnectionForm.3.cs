@@ -428,209 +428,209 @@ namespace RadioControl
             // settings in both branches.
             if (selectedModel == StringTable.Get(20791))
             {
-                this.Tv2200EnabledCheckBox.Checked = false;
-                this.Tv630EnabledCheckBox.Checked = false;
-                this.Tv6EnabledCheckBox.Checked = false;
-                this.Tv4EnabledCheckBox.Checked = false;
-                this.Tv2EnabledCheckBox.Checked = false;
-                this.Tv12mEnabledCheckBox.Checked = false;
+                this.TV2200EnabledCheckBox.Checked = false;
+                this.TV630EnabledCheckBox.Checked = false;
+                this.TV6EnabledCheckBox.Checked = false;
+                this.TV4EnabledCheckBox.Checked = false;
+                this.TV2EnabledCheckBox.Checked = false;
+                this.TV12mEnabledCheckBox.Checked = false;
 
-                this.Tv70EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV70Enabled;
-                Tv23EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV23Enabled;
-                Tv13EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV13Enabled;
-                Tv9EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV9Enabled;
-                Tv6cmEnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV6cmEnabled;
-                Tv3EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV3Enabled;
-                Tv24EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV24Enabled;
-                Tv47EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV47Enabled;
-                Tv76EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV76Enabled;
-                Tv2mmEnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2mmEnabled;
-                Tv1mmEnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV1mmEnabled;
-
-
+                this.TV70EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV70Enabled;
+                TV23EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV23Enabled;
+                TV13EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV13Enabled;
+                TV9EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV9Enabled;
+                TV6cmEnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV6cmEnabled;
+                TV3EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV3Enabled;
+                TV24EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV24Enabled;
+                TV47EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV47Enabled;
+                TV76EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV76Enabled;
+                TV2mmEnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2mmEnabled;
+                TV1mmEnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV1mmEnabled;
 
 
 
 
-                this.Tv2200OutputCheckBox.Checked = false;
-                this.Tv630OutputCheckBox.Checked = false;
-                this.Tv6OutputCheckBox.Checked = false;
-                this.Tv4OutputCheckBox.Checked = false;
-                this.Tv2OutputCheckBox.Checked = false;
-                this.Tv12mOutputCheckBox.Checked = false;
 
-                this.Tv70OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV70Output;
-                Tv23OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV23Output;
-                Tv13OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV13Output;
-                Tv9OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV9Output;
-                Tv6cmOutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV6cmOutput;
-                Tv3OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV3Output;
-                Tv24OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV24Output;
-                Tv47OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV47Output;
-                Tv76OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV76Output;
-                Tv2mmOutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2mmOutput;
-                Tv1mmOutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV1mmOutput;
+
+                this.TV2200OutputCheckBox.Checked = false;
+                this.TV630OutputCheckBox.Checked = false;
+                this.TV6OutputCheckBox.Checked = false;
+                this.TV4OutputCheckBox.Checked = false;
+                this.TV2OutputCheckBox.Checked = false;
+                this.TV12mOutputCheckBox.Checked = false;
+
+                this.TV70OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV70Output;
+                TV23OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV23Output;
+                TV13OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV13Output;
+                TV9OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV9Output;
+                TV6cmOutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV6cmOutput;
+                TV3OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV3Output;
+                TV24OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV24Output;
+                TV47OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV47Output;
+                TV76OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV76Output;
+                TV2mmOutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2mmOutput;
+                TV1mmOutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV1mmOutput;
             }
             else
             {
-                this.Tv2200EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2200Enabled;
-                this.Tv630EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV630Enabled;
-                this.Tv6EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV6Enabled;
-                this.Tv4EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV4Enabled;
-                this.Tv2EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2Enabled;
-                this.Tv12mEnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV12mEnabled;
+                this.TV2200EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2200Enabled;
+                this.TV630EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV630Enabled;
+                this.TV6EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV6Enabled;
+                this.TV4EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV4Enabled;
+                this.TV2EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2Enabled;
+                this.TV12mEnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV12mEnabled;
 
-                this.Tv70EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV70Enabled;
-                Tv23EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV23Enabled;
-                Tv13EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV13Enabled;
-                Tv9EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV9Enabled;
-                Tv6cmEnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV6cmEnabled;
-                Tv3EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV3Enabled;
-                Tv24EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV24Enabled;
-                Tv47EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV47Enabled;
-                Tv76EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV76Enabled;
-                Tv2mmEnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2mmEnabled;
-                Tv1mmEnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV1mmEnabled;
-
-
+                this.TV70EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV70Enabled;
+                TV23EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV23Enabled;
+                TV13EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV13Enabled;
+                TV9EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV9Enabled;
+                TV6cmEnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV6cmEnabled;
+                TV3EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV3Enabled;
+                TV24EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV24Enabled;
+                TV47EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV47Enabled;
+                TV76EnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV76Enabled;
+                TV2mmEnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2mmEnabled;
+                TV1mmEnabledCheckBox.Checked = WelveTor.Properties.Settings.Default.TV1mmEnabled;
 
 
 
 
-                this.Tv2200OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2200Output;
-                this.Tv630OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV630Output;
-                this.Tv6OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV6Output;
-                this.Tv4OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV4Output;
-                this.Tv2OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2Output;
-                this.Tv12mOutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV12mOutput;
 
-                this.Tv70OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV70Output;
-                Tv23OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV23Output;
-                Tv13OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV13Output;
-                Tv9OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV9Output;
-                Tv6cmOutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV6cmOutput;
-                Tv3OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV3Output;
-                Tv24OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV24Output;
-                Tv47OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV47Output;
-                Tv76OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV76Output;
-                Tv2mmOutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2mmOutput;
-                Tv1mmOutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV1mmOutput;
+
+                this.TV2200OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2200Output;
+                this.TV630OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV630Output;
+                this.TV6OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV6Output;
+                this.TV4OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV4Output;
+                this.TV2OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2Output;
+                this.TV12mOutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV12mOutput;
+
+                this.TV70OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV70Output;
+                TV23OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV23Output;
+                TV13OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV13Output;
+                TV9OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV9Output;
+                TV6cmOutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV6cmOutput;
+                TV3OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV3Output;
+                TV24OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV24Output;
+                TV47OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV47Output;
+                TV76OutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV76Output;
+                TV2mmOutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV2mmOutput;
+                TV1mmOutputCheckBox.Checked = WelveTor.Properties.Settings.Default.TV1mmOutput;
 
             }
 
             // The transverter values are converted with InvariantCulture, so a saved "." decimal
             // separator parses the same way on a system whose locale uses ",". Each band loads
             // radio kHz, antenna, RF, low and high in the same order.
-            this.Tv2200RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2200RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv2200AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2200Ant, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv2200RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2200Rf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv2200LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2200Low, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv2200HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2200High, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2200RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2200RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2200AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2200Ant, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2200RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2200Rf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2200LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2200Low, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2200HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2200High, System.Globalization.CultureInfo.InvariantCulture);
 
 
-            this.Tv630RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV630RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv630AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV630Ant, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv630RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV630Rf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv630LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV630Low, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv630HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV630High, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV630RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV630RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV630AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV630Ant, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV630RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV630Rf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV630LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV630Low, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV630HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV630High, System.Globalization.CultureInfo.InvariantCulture);
 
 
-            this.Tv6RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv6AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6Ant, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv6RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6Rf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv6LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6Low, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv6HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6High, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV6RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV6AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6Ant, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV6RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6Rf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV6LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6Low, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV6HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6High, System.Globalization.CultureInfo.InvariantCulture);
 
 
-            this.Tv4RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV4RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv4AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV4Ant, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv4RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV4Rf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv4LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV4Low, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv4HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV4High, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV4RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV4RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV4AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV4Ant, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV4RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV4Rf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV4LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV4Low, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV4HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV4High, System.Globalization.CultureInfo.InvariantCulture);
 
 
-            this.Tv2RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv2AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2Ant, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv2RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2Rf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv2LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2Low, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv2HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2High, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2Ant, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2Rf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2Low, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2High, System.Globalization.CultureInfo.InvariantCulture);
 
 
-            this.Tv12mRadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV12mRadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv12mAntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV12mAnt, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv12mRfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV12mRf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv12mLowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV12mLow, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv12mHighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV12mHigh, System.Globalization.CultureInfo.InvariantCulture);
-
-
-
+            this.TV12mRadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV12mRadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV12mAntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV12mAnt, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV12mRfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV12mRf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV12mLowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV12mLow, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV12mHighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV12mHigh, System.Globalization.CultureInfo.InvariantCulture);
 
 
 
-            this.Tv70RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV70RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv70AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV70Ant, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv70RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV70Rf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv70LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV70Low, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv70HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV70High, System.Globalization.CultureInfo.InvariantCulture);
 
 
-            this.Tv23RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV23RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv23AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV23Ant, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv23RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV23Rf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv23LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV23Low, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv23HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV23High, System.Globalization.CultureInfo.InvariantCulture);
+
+            this.TV70RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV70RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV70AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV70Ant, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV70RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV70Rf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV70LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV70Low, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV70HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV70High, System.Globalization.CultureInfo.InvariantCulture);
 
 
-            this.Tv13RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV13RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv13AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV13Ant, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv13RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV13Rf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv13LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV13Low, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv13HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV13High, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV23RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV23RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV23AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV23Ant, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV23RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV23Rf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV23LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV23Low, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV23HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV23High, System.Globalization.CultureInfo.InvariantCulture);
 
 
-            this.Tv9RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV9RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv9AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV9Ant, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv9RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV9Rf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv9LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV9Low, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv9HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV9High, System.Globalization.CultureInfo.InvariantCulture);
-
-            this.Tv6cmRadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6cmRadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv6cmAntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6cmAnt, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv6cmRfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6cmRf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv6cmLowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6cmLow, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv6cmHighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6cmHigh, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV13RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV13RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV13AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV13Ant, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV13RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV13Rf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV13LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV13Low, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV13HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV13High, System.Globalization.CultureInfo.InvariantCulture);
 
 
-            this.Tv3RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV3RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv3AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV3Ant, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv3RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV3Rf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv3LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV3Low, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv3HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV3High, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv24RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV24RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv24AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV24Ant, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv24RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV24Rf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv24LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV24Low, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv24HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV24High, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv47RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV47RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv47AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV47Ant, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv47RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV47Rf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv47LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV47Low, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv47HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV47High, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv76RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV76RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv76AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV76Ant, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv76RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV76Rf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv76LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV76Low, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv76HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV76High, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv2mmRadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2mmRadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv2mmAntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2mmAnt, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv2mmRfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2mmRf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv2mmLowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2mmLow, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv2mmHighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2mmHigh, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv1mmRadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV1mmRadioKhz, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv1mmAntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV1mmAnt, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv1mmRfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV1mmRf, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv1mmLowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV1mmLow, System.Globalization.CultureInfo.InvariantCulture);
-            this.Tv1mmHighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV1mmHigh, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV9RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV9RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV9AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV9Ant, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV9RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV9Rf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV9LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV9Low, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV9HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV9High, System.Globalization.CultureInfo.InvariantCulture);
+
+            this.TV6cmRadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6cmRadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV6cmAntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6cmAnt, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV6cmRfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6cmRf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV6cmLowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6cmLow, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV6cmHighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV6cmHigh, System.Globalization.CultureInfo.InvariantCulture);
+
+
+            this.TV3RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV3RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV3AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV3Ant, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV3RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV3Rf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV3LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV3Low, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV3HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV3High, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV24RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV24RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV24AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV24Ant, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV24RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV24Rf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV24LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV24Low, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV24HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV24High, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV47RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV47RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV47AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV47Ant, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV47RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV47Rf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV47LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV47Low, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV47HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV47High, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV76RadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV76RadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV76AntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV76Ant, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV76RfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV76Rf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV76LowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV76Low, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV76HighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV76High, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2mmRadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2mmRadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2mmAntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2mmAnt, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2mmRfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2mmRf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2mmLowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2mmLow, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV2mmHighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV2mmHigh, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV1mmRadioKhzNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV1mmRadioKhz, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV1mmAntNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV1mmAnt, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV1mmRfNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV1mmRf, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV1mmLowNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV1mmLow, System.Globalization.CultureInfo.InvariantCulture);
+            this.TV1mmHighNumeric.Value = Convert.ToDecimal(WelveTor.Properties.Settings.Default.TV1mmHigh, System.Globalization.CultureInfo.InvariantCulture);
             // Despite its name, this value selects one of the six dupe colour radio buttons below.
             // It is compared as a string, so the text form of the saved number has to match a
             // table string exactly.
@@ -689,14 +689,14 @@ namespace RadioControl
             }
             if (WelveTor.Properties.Settings.Default.UseRSBA2VirtualPort)
             {
-                UseRsba2VirtualPortCheckBox.Checked = true;
+                Rsba2VirtualPortCheckBox.Checked = true;
             }
             else
             {
-                UseRsba2VirtualPortCheckBox.Checked = false;
+                Rsba2VirtualPortCheckBox.Checked = false;
             }
             SpeechEnableCheckBox.Checked = WelveTor.Properties.Settings.Default.SpeechEnable;
-            SpeechSpeedNumeric.Value = (decimal)WelveTor.Properties.Settings.Default.SpeechSpeed;
+            SpeedNumericUpDown.Value = (decimal)WelveTor.Properties.Settings.Default.SpeechSpeed;
             CustomPipeNameTextBox.Text = WelveTor.Properties.Settings.Default.CustomPipeName;
             // The UDP port is written a second time with the same value as earlier.
             UdpPortTextBox.Text = Convert.ToString(WelveTor.Properties.Settings.Default.UDP_Port);

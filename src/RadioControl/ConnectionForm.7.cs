@@ -247,65 +247,65 @@ namespace RadioControl
 
             // NumericUpDown.Value is a decimal, so each channel is stored as a decimal within the
             // control's own Minimum and Maximum.
-            WelveTor.Properties.Settings.Default.NewChannel1 = NewChannel1Numeric.Value;
-            WelveTor.Properties.Settings.Default.NewChannel2 = NewChannel2Numeric.Value;
-            WelveTor.Properties.Settings.Default.NewChannel3 =	NewChannel3Numeric.Value;
-            WelveTor.Properties.Settings.Default.NewChannel4 = NewChannel4Numeric.Value;
-            WelveTor.Properties.Settings.Default.NewChannel5 = NewChannel5Numeric.Value;
-            WelveTor.Properties.Settings.Default.NewChannel6 = NewChannel6Numeric.Value;
-            WelveTor.Properties.Settings.Default.NewChannel7 = NewChannel7Numeric.Value;
-            WelveTor.Properties.Settings.Default.NewChannel8 = NewChannel8Numeric.Value;
-            WelveTor.Properties.Settings.Default.NewChannel9 = NewChannel9Numeric.Value;
-            WelveTor.Properties.Settings.Default.NewChannel10 = NewChannel10Numeric.Value;
+            WelveTor.Properties.Settings.Default.NewChannel1 = Channel1Numeric.Value;
+            WelveTor.Properties.Settings.Default.NewChannel2 = Channel2Numeric.Value;
+            WelveTor.Properties.Settings.Default.NewChannel3 =	Channel3Numeric.Value;
+            WelveTor.Properties.Settings.Default.NewChannel4 = Channel4Numeric.Value;
+            WelveTor.Properties.Settings.Default.NewChannel5 = Channel5Numeric.Value;
+            WelveTor.Properties.Settings.Default.NewChannel6 = Channel6Numeric.Value;
+            WelveTor.Properties.Settings.Default.NewChannel7 = Channel7Numeric.Value;
+            WelveTor.Properties.Settings.Default.NewChannel8 = Channel8Numeric.Value;
+            WelveTor.Properties.Settings.Default.NewChannel9 = Channel9Numeric.Value;
+            WelveTor.Properties.Settings.Default.NewChannel10 = Channel10Numeric.Value;
 
 			// The radio buttons map to channels 1 to 10 in order. If none is checked,
 			// Default60MChannel keeps its previous value.
-			if(Default60MChannel1RadioButton.Checked == true)
+			if(Channel1RadioButton.Checked == true)
             {
                 WelveTor.Properties.Settings.Default.Default60MChannel = 1;
             }
 
-            else if(Default60MChannel2RadioButton.Checked == true)
+            else if(Channel2RadioButton.Checked == true)
             {
                 WelveTor.Properties.Settings.Default.Default60MChannel = 2;
 			}
 
-            else if(Default60MChannel3RadioButton.Checked == true)
+            else if(Channel3RadioButton.Checked == true)
             {
                 WelveTor.Properties.Settings.Default.Default60MChannel = 3;
 			}
 
-            else if(Default60MChannel4RadioButton.Checked == true)
+            else if(Channel4RadioButton.Checked == true)
             {
                 WelveTor.Properties.Settings.Default.Default60MChannel = 4;
 			}
 
-            else if(Default60MChannel5RadioButton.Checked == true)
+            else if(Channel5RadioButton.Checked == true)
             {
                 WelveTor.Properties.Settings.Default.Default60MChannel = 5;
 			}
 
-            else if(Default60MChannel6RadioButton.Checked == true)
+            else if(Channel6RadioButton.Checked == true)
             {
                 WelveTor.Properties.Settings.Default.Default60MChannel = 6;
 			}
 
-            else if(Default60MChannel7RadioButton.Checked == true)
+            else if(Channel7RadioButton.Checked == true)
             {
                 WelveTor.Properties.Settings.Default.Default60MChannel = 7;
 			}
 
-            else if(Default60MChannel8RadioButton.Checked == true)
+            else if(Channel8RadioButton.Checked == true)
             {
                 WelveTor.Properties.Settings.Default.Default60MChannel = 8;
 			}
 
-            else if(Default60MChannel9RadioButton.Checked == true)
+            else if(Channel9RadioButton.Checked == true)
             {
                 WelveTor.Properties.Settings.Default.Default60MChannel = 9;
 			}
 
-            else if(Default60MChannel10RadioButton.Checked == true)
+            else if(Channel10RadioButton.Checked == true)
             {
                 WelveTor.Properties.Settings.Default.Default60MChannel = 10;
 			}

@@ -63,9 +63,9 @@ namespace RadioControl
             // picked through any of them.
             if(openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                textCatPortName.Text = openFileDialog1.FileName;
+                HrdLogBookPathTextBox.Text = openFileDialog1.FileName;
 
-	            WelveTor.Properties.Settings.Default.HRDLogBookPath = textCatPortName.Text;
+	            WelveTor.Properties.Settings.Default.HRDLogBookPath = HrdLogBookPathTextBox.Text;
 	            WelveTor.Properties.Settings.Default.Save();
             } // End of if(openFileDialog1.ShowDialog() == DialogResult.OK)
 
@@ -75,9 +75,9 @@ namespace RadioControl
         {
             if(openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                textCatPortName5.Text = openFileDialog1.FileName;
+                HrdDm780PathTextBox.Text = openFileDialog1.FileName;
 
-	            WelveTor.Properties.Settings.Default.HRDDM780Path = textCatPortName5.Text;
+	            WelveTor.Properties.Settings.Default.HRDDM780Path = HrdDm780PathTextBox.Text;
 	            WelveTor.Properties.Settings.Default.Save();
             } // End of if(openFileDialog1.ShowDialog() == DialogResult.OK)
         }

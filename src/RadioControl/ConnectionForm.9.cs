@@ -376,7 +376,7 @@ namespace RadioControl
             // Speaking here is not gated on SpeechEnable, so the confirmation is heard when speech
             // is being turned off as well as on. The setting is written and saved straight away,
             // so the other handlers see the new state on their next call.
-            if (SpeechEnabledCheckBox.Checked)
+            if (SpeechEnableCheckBox.Checked)
             {
                 SpeechService.StopSpeaking();
                 SpeechService.Speak(StringTable.Get(203461));
@@ -442,7 +442,7 @@ namespace RadioControl
             Settings.Default.Save();
             // This tests the checkbox, not the stored setting. The voice is selected and saved
             // whether or not speech is on.
-            if (SpeechEnabledCheckBox.Checked)
+            if (SpeechEnableCheckBox.Checked)
             {
                 SpeechService.StopSpeaking();
                 SpeechService.Speak(StringTable.Get(203598) + VoiceComboBox.SelectedItem);

@@ -8,11 +8,10 @@ namespace RadioControl
   public partial class ConnectionForm : Form
   {
     /// <summary>
-    /// Field initializers run before the constructor body. This instance is therefore built every
-    /// time ConnectionForm is constructed, before InitializeComponent, and one instance serves the
-    /// whole lifetime of this form.
+    /// Built by OpenControlPanel, which hands it this form; one instance serves the whole lifetime
+    /// of this form.
     /// </summary>
-    private AuxAutoVfoForm auxAutoVfoForm = new AuxAutoVfoForm();
+    private AuxAutoVfoForm auxAutoVfoForm;
     /// <summary>
     /// Application.StartupPath has no trailing separator, so the backslash is added here. If the
     /// program runs from C:\Apps\Suite, the path becomes C:\Apps\Suite\SyleNo_Suite.ini. The file

@@ -97,6 +97,61 @@ namespace RadioControl
             ApplySettings();
         }
 
+        private readonly object audioLock = new object();
+        private WaveOutPlayer player;
+        private WaveInRecorder recorder;
+        private int playbackDeviceId = -1;
+        private int transmitDeviceId = -1;
+        private int prebufferCount = 4;
+
+        /// <summary>Plays the LAN receive audio on this device; the player opens with the next frame.</summary>
+        public void SelectDevice(AudioDevice device)
+        {
+            lock (audioLock) { player?.Dispose(); player = null; playbackDeviceId = device.Id; }
+            IcomStreamClient.AudioFrameReceived -= OnAudioFrame;
+            IcomStreamClient.AudioFrameReceived += OnAudioFrame;
+            IsAudioRunning = true;
+        }
+
+        /// <summary>Records the transmit audio from this device; the recorder opens with the next frame.</summary>
+        public void SetTransmitDevice(IdNamePair device)
+        {
+            lock (audioLock) { recorder?.Dispose(); recorder = null; transmitDeviceId = device.Id; }
+        }
+
+        /// <summary>The playback prebuffer, in the player's 20 ms buffers.</summary>
+        public void SetAudioBufferMs(int bufferMs)
+        {
+            lock (audioLock) { prebufferCount = bufferMs / 20; player?.SetPrebufferCount(prebufferCount); }
+        }
+
+        /// <summary>Stops the LAN audio: no more playing or recording.</summary>
+        public void Stop()
+        {
+            IcomStreamClient.AudioFrameReceived -= OnAudioFrame;
+            lock (audioLock) { player?.Dispose(); player = null; recorder?.Dispose(); recorder = null; }
+            IsAudioRunning = false;
+        }
+
+        private void OnAudioFrame(object sender, AudioBuffer buffer)
+        {
+            lock (audioLock)
+            {
+                if (player == null)
+                {
+                    player = new WaveOutPlayer(buffer.SampleRate, buffer.Channels, playbackDeviceId);
+                    player.SetPrebufferCount(prebufferCount);
+                }
+                if (recorder == null)
+                {
+                    recorder = new WaveInRecorder(buffer.SampleRate, buffer.Channels, IcomStreamClient.AudioFrameSize, transmitDeviceId);
+                    recorder.DataAvailable += (s, data) => IcomStreamClient.EnqueueAudioBuffer(data);
+                    recorder.Start();
+                }
+                player.WriteSamples(buffer.Samples);
+            }
+        }
+
         public void Disconnect()
         {
             IsConnected = false;
