@@ -2,7 +2,6 @@ using System;
 using System.Media;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using ZMQ;
 using WelveTor;
 using System.Speech.Synthesis;
 using AudioSwitcher.AudioApi.CoreAudio;

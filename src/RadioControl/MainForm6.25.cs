@@ -253,8 +253,8 @@ namespace RadioControl
                 }
                 sessionHost.Shutdown();
             }
-            ShutdownManager.Shutdown();
-            // After ShutdownManager.Shutdown the UI thread blocks for a fixed 1000 ms before the
+            statusMonitor.StopPolling();
+            // After StopPolling the UI thread blocks for a fixed 1000 ms before the
             // final settings are written.
             Thread.Sleep(1000);
             // The meter in use is stored as a different string from the one held in activeMeter,

@@ -59,7 +59,7 @@ namespace RadioControl
 		public static string attenuator { get; set; } = "";
 		public static string dataModeMode { get; set; } = "";
 		public static string dataModeFilter { get; set; } = "";
-		public static string ifBandwidth { get; set; } = "";
+		public static string ifBandwidth { get; set; }
 		public static string bandVFO_A { get; set; } = "";
 		public static string bandVFO_B { get; set; } = "";
 		public static string modeVFO_A { get; set; } = "";

@@ -1,0 +1,204 @@
+using System;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using RadioControl;
+using Xunit;
+using Settings = WelveTor.Properties.Settings;
+
+namespace RadioControl.Tests
+{
+    /// <summary>
+    /// The full main window as the host opens it once connected: over the remote server's UDP link
+    /// to the radio stand-in, with the HRD-compatible server on a free port.
+    /// </summary>
+    public sealed class MainWindowFixture : IDisposable
+    {
+        public readonly RadioStandIn.Radio Radio = new RadioStandIn.Radio();
+        public readonly MainForm6 Window;
+        public readonly int HrdPort;
+
+        public MainWindowFixture()
+        {
+            Radio.Start(0);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            HrdPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            Settings.Default.FirstRun = false;
+            Settings.Default.ConnectionType = StringTable.Get(50294);
+            Settings.Default.IcomModel = "IC-7610";
+            Settings.Default.IcomCustomAddress = "98";
+            Settings.Default.HRDServerPort = HrdPort;
+            DeviceCommands.OpenUdp("127.0.0.1", Radio.UdpPort);
+            DeviceCommands.Authenticate("", "");
+            DeviceCommands.SelectRadio("IC-7610", "98");
+            Window = new MainForm6(new MainForm2 { IsConnected = true });
+            Window.Show();
+            MainWindowTests.WaitFor(() => Window.DisplayBox.Text == "14.074.000");
+        }
+
+        public void Dispose()
+        {
+            Window.Close();
+            Radio.Stop();
+        }
+    }
+
+    public class MainWindowTests : IClassFixture<MainWindowFixture>
+    {
+        readonly MainWindowFixture fixture;
+
+        public MainWindowTests(MainWindowFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        public static void WaitFor(Func<bool> condition)
+        {
+            for (int pass = 0; pass < 100 && !condition(); pass++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(condition());
+        }
+
+        T Control<T>(string name) =>
+            (T)typeof(MainForm6).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fixture.Window);
+
+        static string Digits(string text) => text.Replace(".", "");
+
+        [Fact]
+        public void TuningFromTheWindowSetsTheRadioAndTheDisplayFollows()
+        {
+            var window = fixture.Window;
+            var radio = fixture.Radio;
+            WaitFor(() => Digits(window.DisplayBox.Text) == radio.FrequencyA.ToString());
+
+            // A band button: the band's frequency goes to the radio.
+            long before = radio.FrequencyA;
+            Control<Button>("btnBand20m").PerformClick();
+            WaitFor(() => radio.FrequencyA != before);
+            WaitFor(() => Digits(window.DisplayBox.Text) == radio.FrequencyA.ToString());
+
+            // A digit typed over the selected one (on a display without group separators: the
+            // keypad path strips the hidden separator string, which the stand-in table leaves
+            // as a placeholder).
+            radio.FrequencyA = 999;
+            WaitFor(() => window.DisplayBox.Text == "999");
+            window.DisplayBox.SelectionStart = 0;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(window.DisplayBox, new object[] { new KeyEventArgs(Keys.D2) });
+            WaitFor(() => radio.FrequencyA == 299);
+            WaitFor(() => window.DisplayBox.Text == "299");
+
+            // A mode button: LSB is mode 00, and its button is lit.
+            Control<Button>("lsbButton").PerformClick();
+            WaitFor(() => radio.Mode == 0x00);
+            Assert.Equal(Control<System.Drawing.Color>("activeColor"), Control<Button>("lsbButton").ForeColor);
+        }
+
+        [Fact]
+        public void APollingRoundReadsTheRadioIntoTheDisplay()
+        {
+            fixture.Radio.FrequencyA = 3573000;
+            WaitFor(() => fixture.Window.DisplayBox.Text == "3.573.000");
+            Assert.Equal("3573000", MainForm6.vfoAFrequency);
+        }
+
+        [Fact]
+        public void AnHrdClientReadsTheFrequencyAndSetsANewOne()
+        {
+            var radio = fixture.Radio;
+            WaitFor(() => Digits(fixture.Window.DisplayBox.Text) == radio.FrequencyA.ToString());
+            using (var client = new TcpClient("127.0.0.1", fixture.HrdPort))
+            {
+                var stream = client.GetStream();
+                string reply = Hrd(stream, StringTable.Get(37729) + " " + StringTable.Get(37814));
+                Assert.StartsWith(radio.FrequencyA.ToString(), reply);
+
+                // As an HRD client sends it: a 21-character command, the frequency in Hz, 3 more.
+                string command = StringTable.Get(39466).PadRight(21);
+                Assert.StartsWith(StringTable.Get(5820), Hrd(stream, command + "7100000" + "   "));
+                WaitFor(() => radio.FrequencyA == 7100000);
+            }
+        }
+
+        /// <summary>One HRD frame out and its answer back: size, three words, UTF-16 text.</summary>
+        static string Hrd(NetworkStream stream, string message)
+        {
+            byte[] text = Encoding.Unicode.GetBytes(message);
+            var writer = new BinaryWriter(stream);
+            writer.Write((uint)(16 + text.Length));
+            writer.Write(0x1234ABCDu);
+            writer.Write(0xABCD1234u);
+            writer.Write(0u);
+            writer.Write(text);
+            var reader = new BinaryReader(stream);
+            int size = (int)reader.ReadUInt32();
+            reader.ReadBytes(12);
+            return Encoding.Unicode.GetString(reader.ReadBytes(size - 16));
+        }
+
+        [Fact]
+        public void AnAuxCatFrequencyQueryGetsTheActiveVfosFrequencyInBcd()
+        {
+            MainForm6.activeVFO = StringTable.Get(21223);
+            MainForm6.vfoAFrequency = "14074000";
+            int[] ends = new int[2];
+            Assert.Equal(0, socketpair(1, 1, 0, ends));
+            var handler = new CatFrameHandler();
+            handler.AttachPort(PortOver(ends[0]));
+            handler.SetEchoEnabled(false);
+            handler.StartSending("IC-7610", "98");
+
+            byte[] query = { 0xFE, 0xFE, 0x98, 0xE0, 0x03, 0xFD };
+            write(ends[1], query, query.Length);
+            byte[] reply = new byte[11];
+            int got = 0;
+            while (got < reply.Length)
+            {
+                byte[] chunk = new byte[reply.Length - got];
+                int count = read(ends[1], chunk, chunk.Length);
+                Assert.True(count > 0);
+                Array.Copy(chunk, 0, reply, got, count);
+                got += count;
+            }
+            Assert.Equal(new byte[] { 0xFE, 0xFE, 0xE0, 0x98, 0x03, 0x00, 0x40, 0x07, 0x14, 0x00, 0xFD }, reply);
+            handler.Shutdown();
+            close(ends[1]);
+        }
+
+        /// <summary>
+        /// Mono's SerialPort opens no pseudo-terminal or socket, so its stream is built over one
+        /// end of a socket pair: reads and writes on the descriptor are all it does.
+        /// </summary>
+        static SerialPort PortOver(int descriptor)
+        {
+            var port = new SerialPort();
+            Type streamType = typeof(SerialPort).Assembly.GetType("System.IO.Ports.SerialPortStream");
+            object stream = FormatterServices.GetUninitializedObject(streamType);
+            const BindingFlags Field = BindingFlags.NonPublic | BindingFlags.Instance;
+            streamType.GetField("fd", Field).SetValue(stream, descriptor);
+            streamType.GetField("read_timeout", Field).SetValue(stream, 2000);
+            streamType.GetField("write_timeout", Field).SetValue(stream, 2000);
+            typeof(SerialPort).GetField("stream", Field).SetValue(port, stream);
+            typeof(SerialPort).GetField("is_open", Field).SetValue(port, true);
+            return port;
+        }
+
+        [DllImport("libc")] static extern int socketpair(int domain, int type, int protocol, int[] sv);
+        [DllImport("libc")] static extern int read(int fd, byte[] buffer, int count);
+        [DllImport("libc")] static extern int write(int fd, byte[] buffer, int count);
+        [DllImport("libc")] static extern int close(int fd);
+    }
+}
