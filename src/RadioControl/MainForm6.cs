@@ -269,7 +269,6 @@ namespace RadioControl
         private CatFrameHandler auxController4;
         private CatFrameHandler auxController5;
         private CatFrameHandler auxController6;
-        private string currentMode;
         private bool stateFlag1;
         private bool stateFlag2;
         private bool stateFlag3;
@@ -301,7 +300,7 @@ namespace RadioControl
         private System.Diagnostics.Process launchProcess9;
         private ProcessHost.DeviceInfo[] deviceList;
         private ProcessHost device;
-        private ProcessHost auxiliaryDevice;
+        private ProcessHost AuxiliaryDevice;
         private string devicePath;
         private event InputEventHandler inputHandler;
         /// <summary>
