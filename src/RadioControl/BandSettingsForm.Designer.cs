@@ -4,23 +4,6 @@ namespace RadioControl
     public partial class BandSettingsForm
             : System.Windows.Forms.Form
     {
-        private ScopeForm plot;
-        public string BandName;
-        private System.Windows.Forms.NumericUpDown BandEdgeWidth;
-        public System.Windows.Forms.CheckBox ShowAllSpotsCheckBox;
-        public System.Windows.Forms.CheckBox SpotsOnlyCheckBox;
-        public System.Windows.Forms.CheckBox VfoOnlyInSplitCheckBox;
-        private System.Windows.Forms.Panel scopePanel;
-        private System.Windows.Forms.Panel colorSwatchPanel;
-        private System.Windows.Forms.Panel sdrPlayPanel;
-        public System.Windows.Forms.CheckBox IqOutCheckBox;
-        public System.Windows.Forms.CheckBox ShowFillOptionCheckBox;
-        private System.Windows.Forms.TrackBar gainTrackBar;
-        private System.Windows.Forms.RadioButton antennaARadio;
-        private System.Windows.Forms.RadioButton antennaBRadio;
-        private System.Windows.Forms.RadioButton antennaCRadio;
-        public System.Windows.Forms.CheckBox SecondIqOutCheckBox;
-        private string defaultText;
         
         private void PickVfoAPassbandColor(object sender, System.EventArgs e)
         {

@@ -6,30 +6,6 @@ using Properties = WelveTor.Properties;
 
 namespace RadioControl {
     public partial class MainForm : System.Windows.Forms.Form {
-        public System.Drawing.Color ButtonOnBackColor;
-        Color ColorGood;
-        Color ColorWarning;
-        Color ColorAlert;
-        Color ColorIdle;
-        public bool ShowDetails;
-        public double Bandwidth;
-        string captionText;
-        string activeMode;
-        FrameSubscription channelSettings;
-        Timer uiTimer;
-        readonly int feedIndex;
-        public Mitov.PlotLab.Scope SpectrumDisplay;
-        private Mitov.PlotLab.Waterfall waterfall;
-        System.Windows.Forms.CheckBox autoRangeCheck;
-        System.Windows.Forms.CheckBox spotsCheckBox;
-        ColorSlider.ColorSlider colorSlider;
-        public System.Windows.Forms.Button ModeButton;
-        int historyLength;
-        int digitalTuneIncrement;
-        bool crosshairEnabled;
-        public bool CursorsEnabled;
-        private bool autoMode;
-        private bool isReconnecting;
 
         /// <summary>
         /// Restores window geometry and display options from the saved settings, then starts the

@@ -7,29 +7,8 @@ namespace RadioControl
 
     public partial class MainForm : System.Windows.Forms.Form
     {
-        private double centerFrequency2;
-        public double Bandwidth;
-        private SettingsForm companionForm;
-        private System.Drawing.Color popupButtonColor;
-        private System.Drawing.Color standardButtonColor;
-        private string activeMode;
-        private System.Windows.Forms.Button importButton;
-        private ColorSlider.ColorSlider colorSlider;
-        private System.Windows.Forms.Label minLabel;
-        public System.Windows.Forms.CheckBox autoCheckBox;
-        public System.Windows.Forms.Button connectButton2;
-        private System.Windows.Forms.NumericUpDown averagingUpDown;
-        private IDocumentModel chartLinker;
 
-        public bool IsCompanionOpen;
-        private bool autoMode;
-        public bool LogEnabled;
-        private int maxSamples;
-        private bool autoRefresh;
-        private bool boundsEnabled;
-        private int averagingCount;
 
-        private System.ComponentModel.IContainer components = null;
 
         /// <summary>
         /// Picks the span command from Bandwidth. In auto mode, outside the mode named by string

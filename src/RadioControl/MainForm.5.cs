@@ -5,25 +5,15 @@ namespace RadioControl
 {
 	public partial class MainForm : Form
 	{
-		private double lowerLevel;
 
-		private double gainDb;
 
-		private double centerFrequency2;
 
-		public double Bandwidth;
 
-		public Scope SpectrumDisplay;
 
-		private bool isActive;
 
-		private bool isBusy;
 
-		private bool boundsEnabled;
 
-		private double currentTimeMs;
 
-		private double offsetLevel;
 
 		public void UpdateAxisRange()
 		{

@@ -10,43 +10,24 @@ namespace RadioControl
 {
 	public partial class MainForm : Form
 	{
-		public string LastViewMode;
 
-		private Color ColorGood;
 
-		private Color ColorWarning;
 
-		private Color ColorAlert;
 
-		private Color ColorIdle;
 
-		public bool ShowDetails = false;
 
-		private DataTable SourceTable;
 
-		private DataTable LabelTable;
 
-		private string captionText = "";
 
-		private Color popupButtonColor;
 
-		private Color standardButtonColor;
 
-		public Scope SpectrumDisplay;
 
-		private Waterfall overviewWaterfall;
 
-		private CheckBox spotsCheckBox;
 
-		public Button PopupButton;
 
-		public Button ModeButton;
 
-		public bool CursorsEnabled = false;
 
-		public string CursorMode;
 
-		private bool boundsEnabled = false;
 
 		private void OnTimerElapsed(object sender, ElapsedEventArgs e)
 		{

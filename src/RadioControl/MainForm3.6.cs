@@ -341,44 +341,5 @@ averagedSpectrum[i]=powerLine[i]/4.0;
 dataProcessor.SendReport(minText,maxText,StringTable.Get(76752),0,averagedSpectrum);
 }
 }
-private double sampleRate;
-private double savedYMax;
-private double centerFrequency;
-public double Bandwidth;
-private string deviceType;
-private UdpReporter dataProcessor;
-private System.Drawing.Color ActiveColor;
-private System.Drawing.Color InactiveColor;
-private FrameSubscription displayOptions;
-private int frameCount;
-private int frameCount2;
-private int missedFrameCount;
-private double maxIntervalMs;
-private int averageCount;
-private double scrollPosition;
-private double[]smoothedPower;
-public Mitov.PlotLab.Scope BandScope;
-private Mitov.PlotLab.Waterfall waterfall;
-public System.Windows.Forms.Button NextButton;
-public System.Windows.Forms.Button HideCursorsButton;
-private byte[]incomingPacket;
-private byte[]packetBuffer;
-private double[]powerLine;
-private double[]averagedSpectrum;
-private double[]baselineData;
-private volatile bool holdUpdates;
-private bool autoRefresh;
-private int headerStage;
-public bool ShowCursors;
-public string DefaultLabel;
-private bool isBusy;
-private bool allowZoom;
-private bool allowPan;
-public bool AutoScale;
-private bool displayPaused;
-private bool fastPolling;
-private System.DateTime lastRefresh;
-private System.DateTime lastRateUtc;
-private int averaging;
 }
 }

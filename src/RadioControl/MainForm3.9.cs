@@ -6,10 +6,7 @@ namespace RadioControl
 {
 	public partial class MainForm3: Form
 	{
-		double centerFrequency;
 
-		Color ActiveColor;
-		Color InactiveColor;
 
 		/// <summary>
 		/// Returning true marks the key as consumed, so the focused control never sees it.
@@ -316,9 +313,6 @@ namespace RadioControl
 				}
 			}
 
-		int refreshInterval;
-		bool isActive;
-		int averaging;
 
 		private void SaveAveraging(object sender, EventArgs e)
 			{
@@ -338,12 +332,5 @@ namespace RadioControl
 				}
 			base.Dispose( disposing );
 			}
-		System.ComponentModel.IContainer components;
-		private ColorSlider.ColorSlider intensitySlider;
-		private Label rangeLabel;
-		public Button StepButton;
-		private NumericUpDown averageUpDown;
-		IDocumentModel instrument;
-		bool isBusy;
 		}
 	}

@@ -11,16 +11,7 @@ namespace RadioControl
 {
     public partial class MainForm7 : Form
     {
-        DataTable firstTable, secondTable;
-        public uint SamplesPerFrame;
 
-        private Waterfall WaterfallPlot;
-        public Scope chart;
-        private Waterfall SecondWaterfall;
-        private CheckBox LogCheck;
-        private IDocumentModel tuner;
-        private bool dataReady = false;
-        private double bufferLength = 0;
 
         /// <summary>
         /// Moves the tracking marker only once dataReady is set; before that the pointer is

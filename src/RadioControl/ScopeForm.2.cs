@@ -4,107 +4,56 @@ using System.Data;
 
 namespace RadioControl {
     public partial class ScopeForm : Form {
-        private DataTable channelTable;
 
-        private DataTable memoryTable;
 
-        private string callsignText;
 
-        private string digitalRounding;
 
-        private string frameRate;
 
-        public CheckBox ReferenceLevelCheckBox;
 
-        public RadioButton ModeCwRadio;
 
-        public RadioButton ModeSsbRadio;
 
-        private FtdiLink ftdiLinkInstance;
 
-        private System.Drawing.Color activeColor;
 
-        private System.Drawing.Color inactiveColor;
 
-        private string icomModel;
 
-        private Button menuButton;
 
-        private Mitov.PlotLab.Waterfall waterfallView;
 
-        private Button resetViewButton;
 
-        private Button panModeButton;
 
-        private Panel controlPanel;
 
-        public Button ConnectButton;
 
-        public Button SaveButton;
 
-        public Button ExitButton;
 
-        public Button ModeButton;
 
-        public Button HelpButton;
 
-        public Button CalibrateButton;
 
-        public Button AboutButton;
 
-        public Button RecordButton;
 
-        private Button closeButton;
 
-        private ToolStripMenuItem Step1MenuItem;
 
-        private ToolStripMenuItem Step10MenuItem;
 
-        private ToolStripMenuItem Step100MenuItem;
 
-        private ToolStripMenuItem Step1000MenuItem;
 
-        private ToolStripMenuItem Step10000MenuItem;
 
-        public Mitov.PlotLab.Scope spectrumScope;
 
-        private SplitContainer mainSplitter;
 
-        private ToolStripMenuItem Step500MenuItem;
 
-        public Button OptionsButton;
 
-        public Button ApplyButton;
 
-        public Button ResetButton;
 
-        public Button HelpLinkButton;
 
-        private ToolStripMenuItem menuQsyLowItem;
 
-        private ToolStripMenuItem fileMenuItem;
 
-        private Label anchorLabel;
 
-        private ToolStripMenuItem Step5000MenuItem;
 
-        private ToolStripMenuItem Step9000MenuItem;
 
-        private Panel sliderPanel;
 
-        public int DefaultStepSize;
 
-        private MainApplication dataSource;
 
-        private bool autoStartPending;
 
-        private int frameRateFlags;
 
-        private ToolTip toolTip;
 
-        private bool isDirty;
 
-        private string modelName;
 
         /// <summary>
         /// Load handler for the scope window. It applies the theme, the tuning step and the

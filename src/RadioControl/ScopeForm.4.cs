@@ -7,66 +7,14 @@ namespace RadioControl
     public partial class ScopeForm : Form
     {
 
-        public string ComPortName;
-        public string ChannelMode;
-        private string lastFrequency;
-        private string frequencyText;
-        private string modeText;
-        private string bandName;
-        private string keyerText;
-        private string currentMode;
-        public string OutputFolder;
-        private string filterName;
-        private string gainSetting;
-        private string agcText;
-        private string noiseBlankerText;
-        private string attenuatorText;
-        private string lastAgcMode;
-        private string statusMessage;
-        private string logFilePath;
-        private string lastCommandText;
-        private double channelOffset;
-        private double secondaryFrequencyMHz;
-        private string ipAddressText;
-
-        private string[] commandQueue;
-        private double CenterFrequency;
-        public double BandwidthHz;
-        private double digitalFrequency;
-        private Color activeColor;
-
-        public double samplingRate { get; set; } = 0;
-
-        public Button ModeButton;
-
-        public Mitov.PlotLab.Scope spectrumScope;
-        private bool autoUpdateEnabled;
-        private bool isConnected;
-        private double lastVfoFrequencyMHz;
-
-        public double OffsetDb;
-        private bool isFrozen;
-
-        private IDocumentModel dataSource;
 
 
-        private string axisLabel;
-        private bool isSaving;
-        public double[] SampleBuffer;
-        private bool bufferLocked;
-        public double appliedRitOffset;
-        public double frequencyOffset;
-        public bool ShowAxisLabels;
-        private double defaultGain;
-        public bool IsVerbose;
-        public string lastPassbandSelection;
-        private double bufferLength;
-        private string pendingFrequency;
-        private SpectrumControlClient actionRunner;
-        private bool isTraceVisible;
-        private bool useDelay;
-        private double lastLevel;
-        private double currentLevel;
+
+
+
+
+
+
         /// <summary>
         /// Runs on a background thread for as long as autoUpdateEnabled stays true, blocking first
         /// until the data source is enabled, then polling the radio roughly every 250 ms while the
