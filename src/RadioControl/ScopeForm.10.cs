@@ -302,7 +302,7 @@ namespace RadioControl
             // on it to close that window.
             if (IsDebugMode == false) //open it only once
             {
-                scopeSettings = new ScopeSettings(this);
+                scopeSettings = new BandSettingsForm(this);
                 IsDebugMode = true;
                 scopeSettings.Show();
             }

@@ -1,6 +1,16 @@
 namespace RadioControl
 {
     /// <summary>
+    /// The header's level byte: 0 carries centre and half-span, 1 and 2 carry lower and upper edges.
+    /// </summary>
+    public enum Level
+    {
+        Low,
+        High,
+        Highest
+    }
+
+    /// <summary>
     /// One reassembled sweep: the joined point bytes, plus the frequency range when the first
     /// part's header parsed.
     /// </summary>

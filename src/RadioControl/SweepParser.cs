@@ -339,4 +339,26 @@ namespace RadioControl
           IcomStreamClient.SendCivFrame(new byte[] { 39, 17, 0x00 });
         }
     }
+
+    public static class FrameParser
+    {
+        /// <summary>
+        /// Reads a five-byte CI-V frequency: packed BCD, least significant pair first, so
+        /// 00 50 10 07 00 gives 7105000. False if the bytes run short or a nibble exceeds 9.
+        /// </summary>
+        public static bool TryParseBcd(byte[] data, int offset, out long value)
+        {
+          value = 0;
+          if (offset < 0 || offset + 5 > data.Length)
+            return false;
+          for (int i = offset + 4; i >= offset; i--)
+          {
+            int high = data[i] >> 4, low = data[i] & 0x0F;
+            if (high > 9 || low > 9)
+              return false;
+            value = value * 100 + high * 10 + low;
+          }
+          return true;
+        }
+    }
 }
