@@ -67,5 +67,26 @@ namespace RadioControl
         void Wait();
         void Release();
         void Shutdown();
+        // Called by the scope windows (MainForm7, ScopeForm); added by the scopes part.
+        string GetActiveBand();
+        string GetAlternateFrequency();
+        string GetAuxState();
+        string GetBandName();
+        string GetFilterName();
+        string GetFilterWidth();
+        string GetFrequency();
+        double GetLowerEdge();
+        string GetPassbandHigh();
+        string GetPassbandLow();
+        string GetSplitState();
+        double GetUpperEdge();
+        string GetVfoState();
+        bool IsBusy();
+        bool IsRadioOff();
+        void SendKeys(string macro);
+        void SetFrequency(double frequency);
+        void SetSubFrequency(double frequency);
+        void SetTimerInterval(int interval);
+        string TuneUnit();
     }
 }
