@@ -36,7 +36,7 @@ namespace RadioControl
 			activeBand = tuner.GetActiveBand();
 			FrequencyText = StringTable.Get(76083);
 			ApplyWaterfallLevels(StringTable.Get(76092));
-			RefreshBandSettings();
+			UpdateBandMarkers();
 			bandName = tuner.GetBandName();
 			centerOffset = 0;
 			// zoomValues must have at least four comma-separated numbers: [0] and [1] give the
@@ -182,7 +182,7 @@ namespace RadioControl
 					}
 					ApplyWaterfallLevels(StringTable.Get(76092));
 					UpdateCursorPositions();
-					RefreshBandSettings();
+					UpdateBandMarkers();
 				}
 				if (offsetHz != channelOffset)
 				{

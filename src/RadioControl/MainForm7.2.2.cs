@@ -163,7 +163,7 @@ namespace RadioControl
                 }
 
                 string countText = Convert.ToString(Convert.ToInt32(pointCount));
-                dataProcessor.Send(zoomStartText, zoomEndText, countText, selectedChannel, visibleData);
+                dataProcessor.SendReport(zoomStartText, zoomEndText, countText, selectedChannel, visibleData);
 
                 // Any other setting text leaves retryCount at 0, which means export on every
                 // frame.

@@ -350,7 +350,7 @@ namespace RadioControl
                     cResult = DeviceCommands.SetEnabled("None");
             }
 
-            actionRunner.Stop();
+            actionRunner.Disconnect();
             commandSocket.Close();
             autoUpdateEnabled = false;
 
@@ -494,7 +494,7 @@ namespace RadioControl
                 }
 
                 string countText = Convert.ToString(binCount);
-                ftdiLinkInstance.Send(deviceName, deviceModel, countText, ReferenceLevel, values);
+                ftdiLinkInstance.SendReport(deviceName, deviceModel, countText, ReferenceLevel, values);
 
                 //how many frames to skip before the next send
                 if (frameRate == StringTable.Get(76042))

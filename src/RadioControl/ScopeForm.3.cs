@@ -255,7 +255,7 @@ namespace RadioControl
                 segments.Add(new Tuple<Double, Double>(receivedBytes[j], j + 1));
             }
 
-            IEnumerable<Tuple<double, double>> decimals = Decimals(segments, Convert.ToInt32(bufferLength));
+            IEnumerable<Tuple<double, double>> decimals = DownsampleByTriangleArea(segments, Convert.ToInt32(bufferLength));
             SpectrumData = decimals.Select(x => x.Item1).ToArray();
             spectrumScope.Channels[0].Data.SetYData(SpectrumData, 0, Convert.ToUInt32(bufferLength));
             spectrumScope.Channels[1].Data.SetYData(PeakData, 0, Convert.ToUInt32(bufferLength));
@@ -278,7 +278,7 @@ namespace RadioControl
             this.waterfallView.ZoomTo(0, 1024, noiseFloor, peakLevel);
             if (bufferLocked)
             {
-                MouseCursor(SpectrumData, Convert.ToUInt32(bufferLength));
+                UpdatePeakValues(SpectrumData, Convert.ToUInt32(bufferLength));
             }
         }
 

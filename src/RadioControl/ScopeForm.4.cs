@@ -44,7 +44,7 @@ namespace RadioControl
             // ApplyWaterfallRange so the first display uses stored limits rather than defaults.
             LoadWaterfallRange(StringTable.GetString(76092));
 
-            ApplyWaterfallRange();
+            UpdateBandMarkers();
             agcText = dataSource.GetUnit();
             frequencyOffset = 0;
             // Fields 2 and 3 of this comma list become the vertical zoom limits below, so
@@ -207,7 +207,7 @@ namespace RadioControl
                         }
                         LoadWaterfallRange(StringTable.GetString(76092));
                         this.PositionCursors();
-                        this.ApplyWaterfallRange();
+                        this.UpdateBandMarkers();
                     }
                     if (OffsetDb != appliedRitOffset)
                     {

@@ -384,7 +384,7 @@ namespace RadioControl
             // With AutoReset on, the event fires every 500 ms until the timer is stopped. A slow
             // handler can overlap the next tick.
             refreshTimer = new System.Timers.Timer(500); // set reference interval to 500mS
-            refreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnRefreshTimerElapsed);
+            refreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnTimerTick);
             // Setting Enabled to true already starts the timer, so the Start call below has no
             // further effect.
             refreshTimer.Enabled = true;
@@ -394,7 +394,7 @@ namespace RadioControl
             // This second timer also fires every 500 ms on the thread pool, so its handler can run
             // at the same time as the refresh handler.
             secondTimer = new System.Timers.Timer(500); // set reference interval to 500mS
-            secondTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnSecondTimerElapsed);
+            secondTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnHideTimer);
             secondTimer.Enabled = true;
             secondTimer.AutoReset = true;
             secondTimer.Start();
