@@ -180,6 +180,7 @@ namespace RadioControl
             refreshTimer.Start();
 
             acquisitionState = new UdpReporter();
+            acquisitionState.Configure(WelveTor.Properties.Settings.Default.UDP_StreamName);
 
             // The connection type comes from saved user settings and decides which stream source
             // is wired up below.

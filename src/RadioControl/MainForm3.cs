@@ -268,6 +268,7 @@ namespace RadioControl
             refreshTimer.Start();
 
             dataProcessor = new UdpReporter();
+            dataProcessor.Configure(WelveTor.Properties.Settings.Default.UDP_StreamName);
 
             // The connection type is read once at construction; changing the setting later does
             // not add or remove the subscription below.
