@@ -265,7 +265,7 @@ namespace RadioControl
         {
             // Stop tracking on the main window
             device.trackingEnabled = false;
-            device.UpdateTracking();
+            device.UpdateBandMarkers();
             // The advanced form is closed only while the flag says it is shown. The flag has to be
             // kept in step with advancedForm, or Close would be called on a form that was never
             // created.

@@ -32,7 +32,7 @@ namespace RadioControl
             string selected = this.deviceComboBox.SelectedItem.ToString();
             // Keeps only the text after the first colon; with no colon IndexOf gives -1, so the
             // whole entry is stored.
-            this.mainForm.DeviceSerialNumber = selected.Substring(selected.IndexOf(':') + 1);
+            this.mainForm.ftdiSerialNumber = selected.Substring(selected.IndexOf(':') + 1);
             this.DialogResult = DialogResult.OK;
             // Must be set before Close, or the FormClosing handler cancels the close.
             this.deviceChosen = true;

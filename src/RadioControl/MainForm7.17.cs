@@ -75,7 +75,7 @@ namespace RadioControl
                     {
                         // The device is released one second after streaming stops; any exception
                         // here is swallowed so the settings below are still saved.
-                        bool stopped = StopStreaming();
+                        bool stopped = Stop();
                         Thread.Sleep(1000);
                         stopped = ReleaseDevice();
                     }

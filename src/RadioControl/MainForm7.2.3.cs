@@ -186,9 +186,9 @@ namespace RadioControl
 
 		public struct Endpoints
 		{
-			public char Start;
+			public char Lead;
 
-			public char End;
+			public char Trail;
 		}
 
 		public struct Signal

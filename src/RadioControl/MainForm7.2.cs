@@ -38,7 +38,7 @@ namespace RadioControl
             tuner = documentModel;
             // Display setup precedes StartAcquisition and the processing thread, so the first
             // samples have somewhere to be drawn.
-            InitializeDisplay();
+            LoadSettings();
             StartAcquisition();
             // This is a foreground thread because IsBackground is left false. It keeps the process
             // alive after the form closes until StartMonitoring returns.
@@ -50,7 +50,7 @@ namespace RadioControl
             // tick.
             uiRefreshTimer = new System.Timers.Timer(500);
             uiRefreshTimer.Elapsed += new
-                System.Timers.ElapsedEventHandler(UiRefreshTimer_Elapsed);
+                System.Timers.ElapsedEventHandler(OnRefreshTimerElapsed);
             uiRefreshTimer.Enabled = true;
             uiRefreshTimer.AutoReset = true;
             uiRefreshTimer.Start();
@@ -60,7 +60,7 @@ namespace RadioControl
             // by these timers.
             statusPollTimer = new System.Timers.Timer(500);
             statusPollTimer.Elapsed += new
-                System.Timers.ElapsedEventHandler(StatusPollTimer_Elapsed);
+                System.Timers.ElapsedEventHandler(OnClearTimerElapsed);
             statusPollTimer.Enabled = true;
             statusPollTimer.AutoReset = true;
             statusPollTimer.Start();
@@ -123,7 +123,7 @@ namespace RadioControl
         private double[] scratchSample = new double[1];
         private bool dataReady = false;
         private double lastSampleTime = 0;
-        static bool debugEnabled = false;
+        bool debugEnabled = false;
         static int BlockSize = 1024;
         public static string[] ChannelLabels = new string[6];
         public static string[] ChannelUnits = new string[6];

@@ -60,7 +60,7 @@ namespace RadioControl
 
 		public enum StatusCode
 		{
-			Code00,
+			Success,
 			Code01,
 			Code02,
 			Code03,

@@ -50,7 +50,7 @@ namespace RadioControl
 			rateText = Convert.ToString(samplingRate);
 
 			FourierFilter.InputPin.Connect(ComplexSource.OutputPin);
-			cd3c478ddaaea3963471bea96ed88e9d3.InputPin.Connect(FourierFilter.OutputPin);
+			LevelSource.InputPin.Connect(FourierFilter.OutputPin);
 
 			FourierFilter.Order = 14;
 			SamplesPerFrame = 16384;
@@ -90,8 +90,8 @@ namespace RadioControl
 					}
 			}
 
-			this.c9220a4281426f9f278445a8a085245b8 = Settings.Default.KX3ScopeAveragingValue;
-			settingsStore.SmoothingWindow = this.c9220a4281426f9f278445a8a085245b8;
+			this.averagingValue = Settings.Default.KX3ScopeAveragingValue;
+			settingsStore.SmoothingWindow = this.averagingValue;
 
 			usbReady = Settings.Default.KX3ScopeIQSwapped;
 			showLabels = false;
@@ -106,8 +106,8 @@ namespace RadioControl
 
 			gainFactor = Settings.Default.Gain;
 			phaseOffset = Settings.Default.Phase;
-			c86e84dcd8a5753bef18fb960029c969b = Settings.Default.KX3ScopeAmplifierCoefficient;
-			c302a123771cccfd8779b247a9056a71d = Settings.Default.KX3Span;
+			amplifierCoefficient = Settings.Default.KX3ScopeAmplifierCoefficient;
+			zoomSettings = Settings.Default.KX3Span;
 			channelOffset = Settings.Default.globalOffset;
 			offsetHz = this.channelOffset;
 
@@ -156,29 +156,29 @@ namespace RadioControl
 			this.WaterfallPlot.Data.Clear();
 			debugEnabled = true;
 
-			c214115529abe1565d213f14375aacbf9.Checked = Settings.Default.FillCB;
-			c24d5918af39a77917f656e3ebdc81947.Checked = false;
-			c36e025d2f237665064c21f1e1cc8fbcc = System.Drawing.ColorTranslator.FromHtml(Settings.Default.clNewSpotColor);
-			c55d915af191e6e77978af99c80fbf732 = System.Drawing.ColorTranslator.FromHtml(Settings.Default.clVerifiedSpotColor);
-			cf8a1854e5b24188f88896c9d9e3ed62d = System.Drawing.ColorTranslator.FromHtml(Settings.Default.clConfirmedSpotColor);
-			c87a5e40784e9f29c9290cd52202d0cb9 = System.Drawing.ColorTranslator.FromHtml(Settings.Default.clWorkedSpotColor);
+			fillCheckBox.Checked = Settings.Default.FillCB;
+			peakHoldCheckBox.Checked = false;
+			lsbcolor = System.Drawing.ColorTranslator.FromHtml(Settings.Default.clNewSpotColor);
+			usbcolor = System.Drawing.ColorTranslator.FromHtml(Settings.Default.clVerifiedSpotColor);
+			amcolor = System.Drawing.ColorTranslator.FromHtml(Settings.Default.clConfirmedSpotColor);
+			otherscolor = System.Drawing.ColorTranslator.FromHtml(Settings.Default.clWorkedSpotColor);
 
 			if (WelveTor.Properties.Settings.Default.ShowSpotsInSpectrum)
 			{
-				cfa5f016970c30fb1777b7498d2a6cfcc.Checked = true;
+				showSpotsCheckBox.Checked = true;
 			}
 			else
 			{
-				cfa5f016970c30fb1777b7498d2a6cfcc.Checked = false;
+				showSpotsCheckBox.Checked = false;
 			}
 
 			if (WelveTor.Properties.Settings.Default.SpotsOnly)
 			{
-				this.cadcb58ea203306917951ab090a33ec31 = true;
+				this.spotsOnly = true;
 			}
 			else
 			{
-				this.cadcb58ea203306917951ab090a33ec31 = false;
+				this.spotsOnly = false;
 			}
 
 			maxPoints = Settings.Default.TuneIncrementVoice;

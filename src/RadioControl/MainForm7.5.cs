@@ -44,7 +44,7 @@ namespace RadioControl
                     }
 
                     //Open API 3.0 ...
-                    bool apiOpened = OpenApi();
+                    bool apiOpened = TryReleaseDevice();
                     // If the first open fails, the vendor service may not be running. It is
                     // started only when stopped or stopping, then the code waits one second for it
                     // before opening again. The result of the second open is not checked.
@@ -57,11 +57,11 @@ namespace RadioControl
                         }
                         System.Threading.Thread.Sleep(1000);
 
-                        OpenApi();
+                        TryReleaseDevice();
                     }
                     // A short pause lets the service settle before the device list is read.
                     System.Threading.Thread.Sleep(500);
-                    ReadDevices();
+                    LoadDeviceList();
 
                     int selectedIndex = 0;//for selected device index
                     // presetNames, presetCodes and presetIndex are set from the detected device
@@ -80,7 +80,7 @@ namespace RadioControl
                             // false, so SelectDevice, the gain defaults and IQ output are all
                             // skipped below, while the worker is still started.
                             System.Windows.Forms.DialogResult noDeviceResult = System.Windows.Forms.MessageBox.Show("No device detected. Please connect your RSPx and try again.");
-                            bool apiClosed = CloseApi();
+                            bool apiClosed = ReleaseDevice();
                             RspDuoDetected = false;
                         }
                         else if (presetIndex == 1)//one device detected ...

@@ -57,7 +57,7 @@ namespace RadioControl
                 IqBandwidthKhz = 3000;
 
                 // Attempt to configure the RSPduo device
-                bool configured = ConfigureDevice();
+                bool configured = StartStreaming();
 
                 if (configured)
                 {
@@ -245,7 +245,7 @@ namespace RadioControl
             // antenna setters.
             lock (syncLock)
             {
-                bool configured = ApplyConfig();
+                bool configured = ConfigureStreams();
                 return configured;
             }
         }
