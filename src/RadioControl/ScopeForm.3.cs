@@ -280,6 +280,11 @@ namespace RadioControl
             {
                 UpdatePeakValues(SpectrumData, Convert.ToUInt32(bufferLength));
             }
+            // Like MainForm7's export, the visible range goes out over UDP while the box is ticked.
+            if (IsReceiving)
+            {
+                UpdateDisplayRange(Convert.ToUInt32(SpectrumData.Length));
+            }
         }
 
         private void ResetDisplay()
