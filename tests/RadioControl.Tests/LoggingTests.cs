@@ -211,6 +211,51 @@ namespace RadioControl.Tests
         }
 
         [Fact]
+        public void TextTypedInTheTerminalGoesToTheRadioAsCw()
+        {
+            RadioStandIn.Radio radio = MemoryTests.ConnectRadio();
+            try
+            {
+                using (MainForm9 terminal = new MainForm9(new ModelStandIn().Model))
+                {
+                    terminal.Show();
+                    Application.DoEvents();
+                    Button sendButton = MemoryTests.Field<Button>(terminal, "queryButton");
+                    while (sendButton.Text != StringTable.Get(166716))
+                        sendButton.PerformClick();
+                    RichTextBox typing = MemoryTests.Field<RichTextBox>(terminal, "outputBox");
+                    MethodInfo keyPress = typeof(MainForm9).GetMethod("OnTerminalKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+                    foreach (char key in "CQ")
+                        keyPress.Invoke(terminal, new object[] { typing, new KeyPressEventArgs(key) });
+
+                    // The terminal's worker sends one queued character per pass.
+                    byte[] sent = null;
+                    DateTime until = DateTime.Now.AddSeconds(10);
+                    while (DateTime.Now < until && !(radio.Settings.TryGetValue("17", out sent) && sent[0] == 'Q'))
+                        Application.DoEvents();
+                    Assert.Equal("Q", Encoding.ASCII.GetString(sent));
+                    Assert.Equal("CQ", typing.Text);
+                }
+            }
+            finally { radio.Stop(); }
+        }
+
+        [Fact]
+        public void ContestSerialNumberGoesToTheRadioInBcd()
+        {
+            RadioStandIn.Radio radio = MemoryTests.ConnectRadio();
+            try
+            {
+                using (KeyerMemoryForm keyer = new KeyerMemoryForm(new ModelStandIn().Model))
+                {
+                    MemoryTests.Field<NumericUpDown>(keyer, "presentNumberUpDown").Value = 1234;
+                    Assert.Equal(new byte[] { 0x00, 0x00, 0x12, 0x34 }, radio.Settings["14-15"]);
+                }
+            }
+            finally { radio.Stop(); }
+        }
+
+        [Fact]
         public void HrdAccessLogbookIsOpenedOnlyWhereTheAceProviderExists()
         {
             Assert.False(MainForm9.AceProviderInstalled());

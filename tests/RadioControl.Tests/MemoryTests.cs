@@ -49,7 +49,7 @@ namespace RadioControl.Tests
         }
 
         /// <summary>The radio stand-in, reached over UDP as the connection window leaves the link.</summary>
-        static RadioStandIn.Radio ConnectRadio()
+        internal static RadioStandIn.Radio ConnectRadio()
         {
             RadioStandIn.Radio radio = new RadioStandIn.Radio { User = "op", Password = "secret" };
             radio.Start(0);
@@ -62,7 +62,7 @@ namespace RadioControl.Tests
             return radio;
         }
 
-        static T Field<T>(object form, string name)
+        internal static T Field<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
