@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace RadioControl
 {
-    public static class WindowUpdateExtensions
+    public static partial class WindowUpdateExtensions
     {
         [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
         public static extern bool LockWindowUpdate(IntPtr handle);

@@ -18,7 +18,7 @@ namespace RadioControl
 		{
 			// Convert.ToInt16 throws on non-numeric text or values outside -32768..32767.
 			this.count = Convert.ToInt16(this.countTextBox.Text);
-			this.settingsStore.Count = this.count;
+			this.settingsStore.SmoothingWindow = this.count;
 			this.decimation = 1;
 		}
 

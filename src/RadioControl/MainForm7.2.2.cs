@@ -76,12 +76,12 @@ namespace RadioControl
             // uses false.
             if (allowDrag)
             {
-                waterfallBins = settingsStore.Apply(waterfallBins, true);
+                waterfallBins = settingsStore.Smooth(waterfallBins, true);
                 allowDrag = false;
             }
             else
             {
-                waterfallBins = settingsStore.Apply(waterfallBins, false);
+                waterfallBins = settingsStore.Smooth(waterfallBins, false);
             }
 
             // Smoothing only runs when averagingValue is below 10.
