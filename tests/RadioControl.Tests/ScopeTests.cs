@@ -1,0 +1,288 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using RadioControl;
+using Xunit;
+using Settings = WelveTor.Properties.Settings;
+
+namespace RadioControl.Tests
+{
+    public class ScopeTests
+    {
+        // ---- the scope windows, opened as the main window opens them ----
+
+        [Fact]
+        public void SweepFramesFromTheRadioArePlottedAndSetTheSpan()
+        {
+            var scope = OpenVfoAScope(new Recorder());
+            try
+            {
+                var display = Field<Mitov.PlotLab.Scope>(scope, "SpectrumDisplay");
+                // 14.000 to 14.350 MHz in edge form, 100 points over two packets.
+                Broadcast(SweepPart(1, 2, Header(1, 14000000, 14350000), Points(60, 7)));
+                Broadcast(SweepPart(2, 2, new byte[0], Points(40, 9)));
+                Pump(() => display.Channels[0].Data.Count == 100);
+
+                Assert.Equal(100, display.Channels[0].Data.Count);
+                Assert.Equal(14000.0, display.XAxis.Min.Tick.Value);
+                Assert.Equal(14350.0, display.XAxis.Max.Tick.Value);
+            }
+            finally
+            {
+                scope.Close();
+            }
+        }
+
+        [Fact]
+        public void ZoomNarrowsTheRangeAndResetRestoresIt()
+        {
+            var scope = OpenVfoAScope(new Recorder());
+            try
+            {
+                var display = Field<Mitov.PlotLab.Scope>(scope, "SpectrumDisplay");
+                Broadcast(SweepPart(1, 1, Header(1, 7000000, 7200000), Points(50, 3)));
+                Pump(() => display.Channels[0].Data.Count == 50);
+                double fullSpan = display.XAxis.Zooming.Max - display.XAxis.Zooming.Min;
+
+                Field<ToolStripMenuItem>(scope, "zoomInMenuItem").PerformClick();
+                double zoomedSpan = display.XAxis.Zooming.Max - display.XAxis.Zooming.Min;
+                Assert.Equal(fullSpan * 0.8, zoomedSpan, 6);
+
+                Field<ToolStripMenuItem>(scope, "resetZoomMenuItem").PerformClick();
+                Assert.Equal(fullSpan, display.XAxis.Zooming.Max - display.XAxis.Zooming.Min, 6);
+            }
+            finally
+            {
+                scope.Close();
+            }
+        }
+
+        [Fact]
+        public void ClickOnTheScopeTunesTheRadio()
+        {
+            var owner = new Recorder();
+            var scope = OpenVfoAScope(owner);
+            try
+            {
+                var display = Field<Mitov.PlotLab.Scope>(scope, "SpectrumDisplay");
+                Broadcast(SweepPart(1, 1, Header(1, 7000000, 7200000), Points(50, 3)));
+                Pump(() => display.Channels[0].Data.Count == 50);
+
+                // The plot area starts 56 pixels in, so the pointer's x fixes the tuned frequency.
+                Cursor.Position = display.PointToScreen(new System.Drawing.Point(56 + (display.Width - 80) / 2, display.Height / 2));
+                Invoke(display, "OnClick", EventArgs.Empty);
+
+                // The window's button colours are never set, so the click takes the second-VFO path.
+                var call = Assert.Single(owner.Calls, c => c.Name == "SetOffset");
+                Assert.InRange((double)call.Args[0], 7000000, 7200000);
+            }
+            finally
+            {
+                scope.Close();
+            }
+        }
+
+        [Fact]
+        public void RemoteSpectrumDatagramIsPlottedByScopeForm()
+        {
+            int streamPort = FreePort();
+            Settings.Default.RemoteSpectrumStreamPort = streamPort;
+            // The remote program answers the control query with its model, as SpectrumControlClient expects.
+            using (var control = new UdpClient(new IPEndPoint(IPAddress.Loopback, 51002)))
+            {
+                var answer = new Thread(() =>
+                {
+                    var from = new IPEndPoint(IPAddress.Any, 0);
+                    control.Receive(ref from);
+                    byte[] reply = Encoding.ASCII.GetBytes("SDRPlay;");
+                    control.Send(reply, reply.Length, from);
+                });
+                answer.Start();
+                var scope = new ScopeForm(null);
+                scope.Show();
+                try
+                {
+                    answer.Join(5000);
+                    var plot = Field<Mitov.PlotLab.Scope>(scope, "spectrumScope");
+                    using (var sender = new UdpClient())
+                    {
+                        byte[] datagram = Enumerable.Range(0, 8192).Select(i => (byte)(i % 200)).ToArray();
+                        sender.Send(datagram, datagram.Length, new IPEndPoint(IPAddress.Loopback, streamPort));
+                    }
+                    Pump(() => plot.Channels[0].Data.Count > 0);
+                    Assert.True(plot.Channels[0].Data.Count > 0);
+                }
+                finally
+                {
+                    scope.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void ReportReachesTheListenerAtTheSetAddressAndPort()
+        {
+            using (var listener = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                listener.Client.ReceiveTimeout = 3000;
+                Settings.Default.UDP_IPAddress = "127.0.0.1";
+                Settings.Default.UDP_Port = ((IPEndPoint)listener.Client.LocalEndPoint).Port;
+                var reporter = new UdpReporter();
+                reporter.Configure("scope");
+                // Each value is rounded and the offset taken off: 10.4 - 5 and 20.6 - 5.
+                reporter.SendReport("7000", "7200", "2", 5, new[] { 10.4, 20.6 });
+
+                var from = new IPEndPoint(IPAddress.Any, 0);
+                string message = Encoding.ASCII.GetString(listener.Receive(ref from));
+                Assert.Contains("scope", message);
+                Assert.Contains("7000", message);
+                Assert.Contains("5" + StringTable.Get(18387) + "16", message);
+            }
+        }
+
+        // ---- SweepParser's rules ----
+
+        [Fact]
+        public void SweepSplitOverPacketsIsJoinedWithItsCentreFormHeader()
+        {
+            var parser = new SweepParser();
+            var frames = new List<SweepFrame>();
+            parser.SweepCompleted += (s, e) => frames.Add(e.Frame);
+
+            Assert.True(parser.ProcessPacket(new RadioFrame(SweepPart(1, 3, Header(0, 7100000, 50000), Points(4, 5)))));
+            parser.ProcessPacket(new RadioFrame(SweepPart(2, 3, new byte[0], Points(3, 6))));
+            Assert.Empty(frames);
+            parser.ProcessPacket(new RadioFrame(SweepPart(3, 3, new byte[0], Points(2, 7))));
+
+            var frame = Assert.Single(frames);
+            Assert.Equal(new byte[] { 5, 5, 5, 5, 6, 6, 6, 7, 7 }, frame.Points);
+            Assert.Equal(7050000, frame.LowerEdgeHz);
+            Assert.Equal(7150000, frame.UpperEdgeHz);
+            Assert.Equal(100000, frame.SpanHz);
+            Assert.True(frame.IsCenterBounded);
+            Assert.False(parser.ProcessPacket(new RadioFrame(new byte[] { 0xFE, 0xFE, 0xE0, 0x98, 0x03, 0x00, 0xFD })));
+        }
+
+        [Fact]
+        public void GapOrBadPartNumberDropsTheSweep()
+        {
+            var parser = new SweepParser();
+            int completed = 0;
+            parser.SweepCompleted += (s, e) => completed++;
+
+            parser.ProcessPacket(new RadioFrame(SweepPart(1, 3, Header(1, 14000000, 14350000), Points(4, 5))));
+            parser.ProcessPacket(new RadioFrame(SweepPart(3, 3, new byte[0], Points(4, 5))));
+            Assert.Equal(1, parser.DroppedSweeps);
+            // 0x1A is no BCD number, and a header whose upper edge lies below its lower edge is refused.
+            parser.ProcessPacket(new RadioFrame(SweepPart(0x1A, 3, new byte[0], Points(4, 5))));
+            parser.ProcessPacket(new RadioFrame(SweepPart(1, 1, Header(1, 14350000, 14000000), Points(4, 5))));
+            Assert.Equal(1, completed);
+            Assert.Equal(1, parser.SweepCount);
+            // A refused header stays in the points: 11 header bytes and 4 points.
+            Assert.Equal(15, parser.LastPointCount);
+        }
+
+        [Fact]
+        public void OutOfRangeByteIsReadOnceEightSweepsShowIt()
+        {
+            var parser = new SweepParser();
+            var frames = new List<SweepFrame>();
+            parser.SweepCompleted += (s, e) => frames.Add(e.Frame);
+
+            for (int i = 0; i < 9; i++)
+            {
+                byte marker = (byte)(i == 8 ? 1 : 0);
+                parser.ProcessPacket(new RadioFrame(SweepPart(1, 1, Header(1, 14000000, 14350000).Concat(new[] { marker }).ToArray(), Points(5, 4))));
+            }
+            Assert.Equal(1, parser.detectedFormat);
+            Assert.All(frames.Take(8), f => Assert.False(f.OutOfRange));
+            Assert.True(frames[8].OutOfRange);
+            Assert.Equal(5, frames[8].Points.Length);
+        }
+
+        // ---- helpers ----
+
+        static MainForm OpenVfoAScope(Recorder owner)
+        {
+            // The window takes its saved size on load.
+            Settings.Default.IcomSpectrumWidth = 1000;
+            Settings.Default.IcomSpectrumHeight = 600;
+            var scope = new MainForm((IDocumentModel)owner.GetTransparentProxy());
+            scope.Show();
+            Pump(() => Field<FrameSubscription>(scope, "channelSettings") != null);
+            return scope;
+        }
+
+        // The main window as the scope sees it: every call is recorded, and each answers its type's default.
+        class Recorder : System.Runtime.Remoting.Proxies.RealProxy
+        {
+            public readonly List<(string Name, object[] Args)> Calls = new List<(string Name, object[] Args)>();
+
+            public Recorder() : base(typeof(IDocumentModel)) { }
+
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage message)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)message;
+                lock (Calls) Calls.Add((call.MethodName, call.Args));
+                var type = ((MethodInfo)call.MethodBase).ReturnType;
+                object result = type == typeof(string) ? "" : type == typeof(void) ? null : Activator.CreateInstance(type);
+                return new System.Runtime.Remoting.Messaging.ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        static void Broadcast(byte[] frame) => FrameSubscription.Broadcast(frame);
+
+        // FE FE E0 98 27 00 scope part count ... FD, as the radio sends one part of a sweep.
+        static byte[] SweepPart(int part, int count, byte[] header, byte[] points)
+        {
+            var bytes = new List<byte> { 0xFE, 0xFE, 0xE0, 0x98, 0x27, 0x00, 0x00, Bcd(part), Bcd(count) };
+            bytes.AddRange(header);
+            bytes.AddRange(points);
+            bytes.Add(0xFD);
+            return bytes.ToArray();
+        }
+
+        static byte[] Header(byte level, long first, long second) =>
+            new[] { level }.Concat(Frequency(first)).Concat(Frequency(second)).ToArray();
+
+        static byte[] Frequency(long hz)
+        {
+            var bytes = new byte[5];
+            for (int i = 0; i < 5; i++, hz /= 100)
+                bytes[i] = Bcd((int)(hz % 100));
+            return bytes;
+        }
+
+        static byte Bcd(int value) => value > 99 ? (byte)value : (byte)((value / 10) << 4 | value % 10);
+
+        static byte[] Points(int count, byte value) => Enumerable.Repeat(value, count).ToArray();
+
+        static T Field<T>(object target, string name) =>
+            (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+
+        static void Invoke(object target, string method, params object[] args) =>
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+
+        static void Pump(Func<bool> done, int milliseconds = 5000)
+        {
+            var until = DateTime.UtcNow.AddMilliseconds(milliseconds);
+            while (!done() && DateTime.UtcNow < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        static int FreePort()
+        {
+            using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+        }
+    }
+}
