@@ -326,6 +326,12 @@ namespace RadioControl
             this.ClientSize = new System.Drawing.Size(1000, 600);
             this.KeyPreview = true;
             this.AttachClickHandler();
+            // The spot markers: 105 groups, hidden until spots are placed; dragging one raises its handler.
+            for (int i = 0; i < 105; i++)
+            {
+                this.overviewWaterfall.MarkerGroups[i].Visible = false;
+                this.overviewWaterfall.MarkerGroups[i].MarkerMoved += new System.EventHandler(this.MarkerGroupMoved);
+            }
             this.ResumeLayout(false);
         }
     }

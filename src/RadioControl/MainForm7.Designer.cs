@@ -480,6 +480,12 @@ namespace RadioControl
             this.ClientSize = new System.Drawing.Size(1000, 700);
             this.KeyPreview = true;
             this.WireClickHandler();
+            // The spot markers: 105 groups, hidden until spots are placed; dragging one raises its handler.
+            for (int i = 0; i < 105; i++)
+            {
+                this.SecondWaterfall.MarkerGroups[i].Visible = false;
+                this.SecondWaterfall.MarkerGroups[i].MarkerMoved += new System.EventHandler(this.OnMarkerGroupChanged);
+            }
             this.ResumeLayout(false);
         }
 

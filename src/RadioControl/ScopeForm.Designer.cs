@@ -359,6 +359,12 @@ namespace RadioControl
             this.ClientSize = new System.Drawing.Size(1000, 600);
             this.KeyPreview = true;
             this.SubscribeClick();
+            // The spot markers: 105 groups, hidden until spots are placed; dragging one raises its handler.
+            for (int i = 0; i < 105; i++)
+            {
+                this.secondaryWaterfall.MarkerGroups[i].Visible = false;
+                this.secondaryWaterfall.MarkerGroups[i].MarkerMoved += new System.EventHandler(this.OnMarkerMoved);
+            }
             this.ResumeLayout(false);
         }
 
