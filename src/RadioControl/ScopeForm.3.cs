@@ -290,8 +290,8 @@ namespace RadioControl
         private void ResetDisplay()
         {
             this.noiseFloor = 0;
-            // The peak level starts at FftSize - 1, the value FftSize holds at this point, before
-            // the reassignment to 8192 below.
+            // The peak level and the X axis end at FftSize - 1, the value FftSize holds at this
+            // point (8192 from its declaration on the first call).
             this.peakLevel = FftSize - 1;
             this.spectrumScope.XAxis.Min.Value = 0;
             this.spectrumScope.XAxis.Max.Value = (double)(FftSize - 1);

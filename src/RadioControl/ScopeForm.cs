@@ -90,7 +90,7 @@ namespace RadioControl
         private double dynamicRange;
         private double referenceLevel;
         public double PeakHoldLevel;
-        public uint FftSize;
+        public uint FftSize = 8192;
         public uint SampleCount;
         public uint FramesReceived;
         private int averagingValue;

@@ -104,18 +104,20 @@ namespace RadioControl.Tests
                     control.Send(reply, reply.Length, from);
                 });
                 answer.Start();
-                var scope = new ScopeForm(null);
+                var scope = new ScopeForm((IDocumentModel)new Recorder().GetTransparentProxy());
                 scope.Show();
                 try
                 {
                     answer.Join(5000);
                     var plot = Field<Mitov.PlotLab.Scope>(scope, "spectrumScope");
+                    // The remote program streams one 8192-bin datagram after another.
+                    byte[] datagram = Enumerable.Range(0, 8192).Select(i => (byte)(i % 200)).ToArray();
                     using (var sender = new UdpClient())
-                    {
-                        byte[] datagram = Enumerable.Range(0, 8192).Select(i => (byte)(i % 200)).ToArray();
-                        sender.Send(datagram, datagram.Length, new IPEndPoint(IPAddress.Loopback, streamPort));
-                    }
-                    Pump(() => plot.Channels[0].Data.Count > 0);
+                        Pump(() =>
+                        {
+                            sender.Send(datagram, datagram.Length, new IPEndPoint(IPAddress.Loopback, streamPort));
+                            return plot.Channels[0].Data.Count > 0;
+                        });
                     Assert.True(plot.Channels[0].Data.Count > 0);
                 }
                 finally
