@@ -76,12 +76,12 @@ namespace RadioControl
             // uses false.
             if (allowDrag)
             {
-                waterfallBins = settingsStore.Apply(waterfallBins, true);
+                waterfallBins = settingsStore.Smooth(waterfallBins, true);
                 allowDrag = false;
             }
             else
             {
-                waterfallBins = settingsStore.Apply(waterfallBins, false);
+                waterfallBins = settingsStore.Smooth(waterfallBins, false);
             }
 
             // Smoothing only runs when averagingValue is below 10.
@@ -163,7 +163,7 @@ namespace RadioControl
                 }
 
                 string countText = Convert.ToString(Convert.ToInt32(pointCount));
-                dataProcessor.Send(zoomStartText, zoomEndText, countText, selectedChannel, visibleData);
+                dataProcessor.SendReport(zoomStartText, zoomEndText, countText, selectedChannel, visibleData);
 
                 // Any other setting text leaves retryCount at 0, which means export on every
                 // frame.

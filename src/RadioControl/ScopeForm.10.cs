@@ -302,7 +302,7 @@ namespace RadioControl
             // on it to close that window.
             if (IsDebugMode == false) //open it only once
             {
-                scopeSettings = new ScopeSettings(this);
+                scopeSettings = new BandSettingsForm(this);
                 IsDebugMode = true;
                 scopeSettings.Show();
             }
@@ -350,7 +350,7 @@ namespace RadioControl
                     cResult = DeviceCommands.SetEnabled("None");
             }
 
-            actionRunner.Stop();
+            actionRunner.Disconnect();
             commandSocket.Close();
             autoUpdateEnabled = false;
 
@@ -494,7 +494,7 @@ namespace RadioControl
                 }
 
                 string countText = Convert.ToString(binCount);
-                ftdiLinkInstance.Send(deviceName, deviceModel, countText, ReferenceLevel, values);
+                ftdiLinkInstance.SendReport(deviceName, deviceModel, countText, ReferenceLevel, values);
 
                 //how many frames to skip before the next send
                 if (frameRate == StringTable.Get(76042))

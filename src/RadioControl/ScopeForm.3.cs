@@ -255,7 +255,7 @@ namespace RadioControl
                 segments.Add(new Tuple<Double, Double>(receivedBytes[j], j + 1));
             }
 
-            IEnumerable<Tuple<double, double>> decimals = Decimals(segments, Convert.ToInt32(bufferLength));
+            IEnumerable<Tuple<double, double>> decimals = DownsampleByTriangleArea(segments, Convert.ToInt32(bufferLength));
             SpectrumData = decimals.Select(x => x.Item1).ToArray();
             spectrumScope.Channels[0].Data.SetYData(SpectrumData, 0, Convert.ToUInt32(bufferLength));
             spectrumScope.Channels[1].Data.SetYData(PeakData, 0, Convert.ToUInt32(bufferLength));
@@ -278,15 +278,20 @@ namespace RadioControl
             this.waterfallView.ZoomTo(0, 1024, noiseFloor, peakLevel);
             if (bufferLocked)
             {
-                MouseCursor(SpectrumData, Convert.ToUInt32(bufferLength));
+                UpdatePeakValues(SpectrumData, Convert.ToUInt32(bufferLength));
+            }
+            // Like MainForm7's export, the visible range goes out over UDP while the box is ticked.
+            if (IsReceiving)
+            {
+                UpdateDisplayRange(Convert.ToUInt32(SpectrumData.Length));
             }
         }
 
         private void ResetDisplay()
         {
             this.noiseFloor = 0;
-            // The peak level starts at FftSize - 1, the value FftSize holds at this point, before
-            // the reassignment to 8192 below.
+            // The peak level and the X axis end at FftSize - 1, the value FftSize holds at this
+            // point (8192 from its declaration on the first call).
             this.peakLevel = FftSize - 1;
             this.spectrumScope.XAxis.Min.Value = 0;
             this.spectrumScope.XAxis.Max.Value = (double)(FftSize - 1);
