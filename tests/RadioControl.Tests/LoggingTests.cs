@@ -241,6 +241,25 @@ namespace RadioControl.Tests
         }
 
         [Fact]
+        public void MacroFileLabelsTheButtonsAndAButtonSendsItsMacro()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] { StringTable.GetString(54215), "Tune,FA;", "", "CQ,KY CQ CQ;" });
+            Settings.Default.MacroFileName = file;
+            ModelStandIn main = new ModelStandIn();
+            using (MacroForm macros = new MacroForm(main.Model))
+            {
+                macros.Show();
+                Application.DoEvents();
+                Button first = MemoryTests.Field<Button>(macros, "Macro1Button");
+                Assert.Equal("Tune", first.Text);
+                Assert.Equal("KY CQ CQ;", Settings.Default.Macro3);
+                first.PerformClick();
+                Assert.Contains("SetTitle(FA;)", main.Calls);
+            }
+        }
+
+        [Fact]
         public void ContestSerialNumberGoesToTheRadioInBcd()
         {
             RadioStandIn.Radio radio = MemoryTests.ConnectRadio();
