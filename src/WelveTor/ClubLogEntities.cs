@@ -7,13 +7,13 @@ using System.IO;
 using System.IO.Compression;
 using Newtonsoft.Json;
 
-namespace WelveTor
+namespace RadioControl
 {
     /// <summary>
     /// Holds the loaded cty.xml tables and resolves a callsign to its adif code and entity name as
     /// JSON.
     /// </summary>
-    public class ClubLogEntities
+    public class StateTracker
     {
         private DataSet ds;
         private DataTable entityTable;
@@ -32,7 +32,7 @@ namespace WelveTor
         private bool entityListLoaded = false;
 
 
-        public string DownloadEntities()
+        public string CheckRunningInstance()
         {
             string dataDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\welvetor";
             DateTime dateTime = System.IO.File.GetLastWriteTime(dataDir + "\\cty.xml");
@@ -108,7 +108,7 @@ namespace WelveTor
         }
 
 
-        public string GetEntity(string callsign)
+        public string Lookup(string callsign)
         {
             if (!entityListLoaded)
             {
@@ -129,8 +129,8 @@ namespace WelveTor
             {
                 var cbd = new
                 {
-                    adif = filteredRows[0]["adif"].ToString(),
-                    entity = filteredRows[0]["entity"].ToString()
+                    dxcc = filteredRows[0]["adif"].ToString(),
+                    country = filteredRows[0]["entity"].ToString()
                 };
 
                 this.jsonResult = Newtonsoft.Json.JsonConvert.SerializeObject(cbd);
@@ -147,8 +147,8 @@ namespace WelveTor
                 {
                     var to = new
                     {
-                        adif = filteredRows[0]["adif"].ToString(),
-                        entity = filteredRows[0]["entity"].ToString()
+                        dxcc = filteredRows[0]["adif"].ToString(),
+                        country = filteredRows[0]["entity"].ToString()
                     };
 
                     this.jsonResult = Newtonsoft.Json.JsonConvert.SerializeObject(to);
@@ -177,8 +177,8 @@ namespace WelveTor
                     {
                         var dataWeWantToReturn = new
                         {
-                            adif = filteredRows[0]["adif"].ToString(),
-                            entity = filteredRows[0]["name"].ToString()
+                            dxcc = filteredRows[0]["adif"].ToString(),
+                            country = filteredRows[0]["name"].ToString()
                         };
 
                         this.jsonResult = Newtonsoft.Json.JsonConvert.SerializeObject(dataWeWantToReturn);
