@@ -128,7 +128,7 @@ if(icomModel!=StringTable.Get(42260)&&icomModel!=StringTable.Get(38262))
 // the two listed.
 if(icomModel!=StringTable.Get(38378))
 if(icomModel!=StringTable.Get(38024))
-{reply=DeviceCommands.ReadPairValue();if(reply!=StringTable.Get(5825))
+{reply=DeviceCommands.ReadStatus6();if(reply!=StringTable.Get(5825))
 {bassSlider.Value=System.Convert.ToInt32(reply);}}
 reply=DeviceCommands.ReadSlotValue();if(reply!=StringTable.Get(5825))
 {gainSlider.Value=System.Convert.ToInt32(reply);}
@@ -146,7 +146,7 @@ if(icomModel!=StringTable.Get(38024))
 else if(icomModel==StringTable.Get(38262))
 {reply=DeviceCommands.ReadChannelValue();if(reply!=StringTable.Get(5825))
 {levelSlider6.Value=System.Convert.ToInt32(reply);}
-reply=DeviceCommands.ReadPairValue();if(reply!=StringTable.Get(5825))
+reply=DeviceCommands.ReadStatus6();if(reply!=StringTable.Get(5825))
 {bassSlider.Value=System.Convert.ToInt32(reply);}
 reply=DeviceCommands.ReadChannelValue();if(reply!=StringTable.Get(5825))
 {levelSlider6.Value=System.Convert.ToInt32(reply);}

@@ -36,7 +36,7 @@ namespace RadioStandIn
         public bool VfoBSelected;
         public bool DualWatch;
         public bool PowerOn = true;
-        /// <summary>Set by a scan start (0E with a sub-command), cleared by a scan stop.</summary>
+        /// <summary>Set by a scan start (0E 01 to 0E 23), cleared by the stop (0E 00).</summary>
         public bool Scanning;
 
         /// <summary>
@@ -172,6 +172,7 @@ namespace RadioStandIn
                 case 0x07:
                     return Vfo(body);
                 case 0x0E:
+                    if (dataLength > 0 && body[1] <= 0x23) Scanning = body[1] != 0x00;
                     return Ok;
                 case 0x0F:
                     if (dataLength == 0) return new byte[] { 0x0F, Split ? (byte)1 : Duplex };
@@ -198,9 +199,6 @@ namespace RadioStandIn
                     if (unselected) ModeB = body[2]; else Mode = body[2];
                     if (dataLength > 2) DataMode = body[3];
                     if (dataLength > 3) Filter = body[4];
-                    return Ok;
-                case 0x0E:
-                    Scanning = body.Length > 1 && body[1] != 0x00;
                     return Ok;
                 case 0x08: case 0x0A: case 0x11: case 0x12: case 0x13: case 0x14: case 0x15: case 0x16:
                 case 0x17: case 0x1A: case 0x1B: case 0x1C: case 0x1F: case 0x21: case 0x27: case 0x28:
