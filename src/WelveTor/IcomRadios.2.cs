@@ -1,6 +1,6 @@
-namespace WelveTor
+namespace RadioControl
 {
-    partial class IcomRadios
+    partial class FrameTemplates
     {
         /// <summary>
         /// Default CI-V address; a public field, so instances may overwrite it.

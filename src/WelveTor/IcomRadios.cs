@@ -9,9 +9,9 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 
-namespace WelveTor
+namespace RadioControl
 {
-    partial class IcomRadios
+    partial class FrameTemplates
     {
         //================================================================
         // ID-4100A specific commands
