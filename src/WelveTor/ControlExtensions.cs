@@ -2,18 +2,18 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-namespace RadioControl
+namespace WelveTor
 {
     /// <summary>
     /// LockWindowUpdate can lock only one window at a time, so a second Suspend replaces the first
     /// lock.
     /// </summary>
-    public static class WindowUpdateExtensions
+    public static class ControlExtensions
     {
         [DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
         public static extern bool LockWindowUpdate(IntPtr hWndLock);
 
-        public static void SuspendRedraw(this Control richTextBox1)
+        public static void Suspend(this Control richTextBox1)
         {
             LockWindowUpdate(richTextBox1.Handle);
         }
@@ -21,7 +21,7 @@ namespace RadioControl
         /// <summary>
         /// Passing zero releases whatever window is locked, not just this control.
         /// </summary>
-        public static void ResumeRedraw(this Control richTextBox1)
+        public static void Resume(this Control richTextBox1)
         {
             LockWindowUpdate(IntPtr.Zero);
         }
