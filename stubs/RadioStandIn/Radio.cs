@@ -36,6 +36,8 @@ namespace RadioStandIn
         public bool VfoBSelected;
         public bool DualWatch;
         public bool PowerOn = true;
+        /// <summary>Set by a scan start (0E 01 to 0E 23), cleared by the stop (0E 00).</summary>
+        public bool Scanning;
 
         /// <summary>
         /// Levels, meters and switches by their command and sub-command (14 xx, 15 xx, 16 xx,
@@ -170,6 +172,7 @@ namespace RadioStandIn
                 case 0x07:
                     return Vfo(body);
                 case 0x0E:
+                    if (dataLength > 0 && body[1] <= 0x23) Scanning = body[1] != 0x00;
                     return Ok;
                 case 0x0F:
                     if (dataLength == 0) return new byte[] { 0x0F, Split ? (byte)1 : Duplex };
