@@ -127,9 +127,9 @@ namespace RadioControl
                 }
                 else
                 {
-                    // The connection type is stored as "Serial" only when a command address was
-                    // found.
-                    WelveTor.Properties.Settings.Default.ConnectionType = "Serial";
+                    // The connection type is stored as the LAN link only when a command address
+                    // was found.
+                    WelveTor.Properties.Settings.Default.ConnectionType = StringTable.Get(46649);
                     WelveTor.Properties.Settings.Default.Save();
 
                     DeviceCommands.SelectRadio(CurrentRig, CIVAddress);
@@ -139,6 +139,7 @@ namespace RadioControl
                
                 // This caption switches the next click to the quit branch above.
                 HrdButton.Text = LanSetupText.Text162 + " Icom..";
+                controller.IsConnected = true;
                 CancelButton.Enabled = false;
                 ConnectButton.Enabled = false;
                 val = (IPAddress)null;

@@ -295,12 +295,12 @@ namespace RadioControl
                         System.Windows.Forms.MessageBox.Show("Please enter a valid port number");
                         return;
                     }
-                    // The connection result is one of "valid", "invalid" or "full". Any other
+                    // The connection result is OK, rejected credentials, or "full". Any other
                     // value is reported as no service at the address.
                     var ipConfig = RadioConnection.OpenConnection("Serial");
-                    if (ipConfig == "valid")
+                    if (ipConfig == StringTable.Get(5820))
                     {
-                        WelveTor.Properties.Settings.Default.ConnectionType = "Serial";
+                        WelveTor.Properties.Settings.Default.ConnectionType = StringTable.Get(50294);
                         WelveTor.Properties.Settings.Default.Save();
                         // Saved ports are restored only when a reconnect was pending, and the flag
                         // is cleared so this does not repeat on the next connect.
@@ -322,10 +322,10 @@ namespace RadioControl
                         // These two values are changed after the Save above, so they are not
                         // written to disk here.
                         WelveTor.Properties.Settings.Default.FirstRun = false;
-                        WelveTor.Properties.Settings.Default.ConnectionType = "Serial";
+                        WelveTor.Properties.Settings.Default.ConnectionType = StringTable.Get(50294);
                         ((MainForm2)this.Owner).IsPortOpen = true;
                     }
-                    else if (ipConfig == "invalid")
+                    else if (ipConfig == StringTable.Get(75895))
                     {
                         if (WelveTor.Properties.Settings.Default.SpeechEnable)
                         {

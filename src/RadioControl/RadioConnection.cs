@@ -25,18 +25,18 @@ namespace RadioControl
         // -------------------------------- Connection to remote device -------------------
         //
         // Connect to the remote device depending on the connection type selected on the configuration screen
-        // "A" is a serial connection, anything else is a network connection to a server
+        // The serial type (StringTable 148182) is a serial connection, anything else is a network connection to a server
         //
         public static string OpenConnection(string connection_type)
         {
-            // "A" means a serial port; any other value, including empty, takes the network path.
-            if (connection_type == "A")
+            // The serial type means a serial port; any other value, including empty, takes the network path.
+            if (connection_type == StringTable.Get(148182))
             {
                 // Serial connection
                 // We already have COM port number and Baud rate
                 // Try to open the port
                 string result = DeviceCommands.OpenSerial(Properties.Settings.Default.ComPort, Convert.ToInt32(Properties.Settings.Default.BaudRate));
-                if (result == "ERROR")
+                if (result == StringTable.Get(5825))
                 {
                     // no device connected
                     return "Not connected";
@@ -70,7 +70,7 @@ namespace RadioControl
                     result = DeviceCommands.OpenUdp(Properties.Settings.Default.ServerIPAddress, Convert.ToInt32(Properties.Settings.Default.ServerIPPort));
                 }
 
-                if (result == "ERROR")
+                if (result == StringTable.Get(5825))
                 {
                     // Cannot connect, no device connected
                     return "Invalid Server IP address";
@@ -80,15 +80,15 @@ namespace RadioControl
                     // Send login and get response
                     result = DeviceCommands.Authenticate(Properties.Settings.Default.ServerUserID, Properties.Settings.Default.ServerUserPassword);
 
-                    if (result != "OK")
+                    if (result != StringTable.Get(5820))
                     {
                         return result;
                     }
                     else
                     {
-                        // Stored as "C" only after a successful login, whatever value was passed
-                        // in.
-                        Properties.Settings.Default.ConnectionType = "C";
+                        // Stored as the remote-server type only after a successful login, whatever
+                        // value was passed in; the commands that follow go over UDP by it.
+                        Properties.Settings.Default.ConnectionType = StringTable.Get(50294);
 
                         result = InitializeRadio();
                         return result;
@@ -213,7 +213,7 @@ namespace RadioControl
 
             // On success the radio is reset and the transmit timeout applied; on failure it tries
             // once more after a pause and a preamble at 115200.
-            if (ret != "ERROR")
+            if (ret != StringTable.Get(5825))
             {
                 string reset = DeviceCommands.ResetDevice();
                 DeviceCommands.ResetStreamState();
@@ -293,10 +293,10 @@ namespace RadioControl
                     ret = DeviceCommands.ReadSerialNumber2();
                 }
 
-                if (ret != "ERROR")
+                if (ret != StringTable.Get(5825))
                 {
                     string reset = DeviceCommands.ResetDevice();
-                    return "OK";
+                    return StringTable.Get(5820);
                 }
 
                 // Closing the port and a failed close both end in the same message.
@@ -313,7 +313,7 @@ namespace RadioControl
             }
 
             // Reached only when the first identity read succeeded.
-            return "OK";
+            return StringTable.Get(5820);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using RadioControl;
 using WelveTor.Properties;
@@ -32,5 +33,38 @@ namespace RadioControl.Tests
                 Assert.Null(host.MainWindow);
             }
         }
+
+        /// <summary>
+        /// A failed connect shows a message box, so the test runs on its own thread with a timeout.
+        /// </summary>
+        [Fact(Timeout = 60000)]
+        public Task ConnectingToTheStandInOverUdpFromTheConnectionWindowSetsIsConnected() => Task.Run(() =>
+        {
+            var radio = new RadioStandIn.Radio { User = "op", Password = "secret" };
+            radio.Start(0);
+            Settings.Default.FirstRun = false;
+            try
+            {
+                using (var host = new MainForm2())
+                {
+                    host.Show();
+                    Application.DoEvents();
+                    ConnectionForm form = host.ConnectionWindow;
+                    form.ModelComboBox.Text = "IC-7610";
+                    form.CustomAddressTextBox.Text = "98";
+                    form.UserIdTextBox.Text = "op";
+                    form.PasswordTextBox.Text = "secret";
+                    form.ServerAddressTextBox.Text = "127.0.0.1";
+                    form.ServerPortTextBox.Text = radio.UdpPort.ToString();
+                    form.ConnectButton.PerformClick();
+                    Assert.True(host.IsConnected);
+                    Assert.Equal("op", radio.LoggedInUser);
+                }
+            }
+            finally
+            {
+                radio.Stop();
+            }
+        });
     }
 }
