@@ -444,7 +444,7 @@ namespace RadioControl
         private void OpenHelpDialog(object sender, EventArgs e)
         {
             // Show Help Dialog
-            HelpDialog _FrmRouter = new HelpDialog();
+            NoticeForm _FrmRouter = new NoticeForm();
             DialogResult _Response = _FrmRouter.ShowDialog();
         } // End of OpenHelpDialog
         /// <summary>
