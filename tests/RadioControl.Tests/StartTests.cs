@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using RadioControl;
@@ -38,7 +39,7 @@ namespace RadioControl.Tests
         /// A failed connect shows a message box, so the test runs on its own thread with a timeout.
         /// </summary>
         [Fact(Timeout = 60000)]
-        public Task ConnectingToTheStandInOverUdpFromTheConnectionWindowSetsIsConnected() => Task.Run(() =>
+        public Task ConnectingToTheStandInOverUdpFromTheConnectionWindowOpensTheMainWindow() => Task.Run(() =>
         {
             var radio = new RadioStandIn.Radio { User = "op", Password = "secret" };
             radio.Start(0);
@@ -59,6 +60,12 @@ namespace RadioControl.Tests
                     form.ConnectButton.PerformClick();
                     Assert.True(host.IsConnected);
                     Assert.Equal("op", radio.LoggedInUser);
+                    for (int i = 0; i < 50 && host.MainWindow == null; i++)
+                    {
+                        Thread.Sleep(20);
+                        Application.DoEvents();
+                    }
+                    Assert.NotNull(host.MainWindow);
                 }
             }
             finally
