@@ -7,8 +7,12 @@ using System.Windows.Forms;
 
 namespace Mitov.InstrumentLab
 {
-    public abstract class InstrumentControl : UserControl
+    public abstract class InstrumentControl : UserControl, System.ComponentModel.ISupportInitialize
     {
+        // Designer code brackets set-up with BeginInit/EndInit; nothing to do here.
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
         private double value;
         protected InstrumentControl()
         {
@@ -21,8 +25,16 @@ namespace Mitov.InstrumentLab
         public double Value
         {
             get => value;
-            set { this.value = value; if (IsHandleCreated && !IsDisposed) Invalidate(); }
+            set { this.value = value; Repaint(); }
         }
+        /// <summary>Invalidate that may be called from any thread and before the handle exists.</summary>
+        private void Repaint()
+        {
+            if (!IsHandleCreated || IsDisposed) return;
+            if (!InvokeRequired) { Invalidate(); return; }
+            try { BeginInvoke((Action)Invalidate); } catch (InvalidOperationException) { }
+        }
+
         protected double Fraction
         {
             get
