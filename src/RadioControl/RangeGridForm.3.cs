@@ -22,7 +22,7 @@ namespace RadioControl
             {
                 // The new-row placeholder has no stored values yet, so it is skipped. Comparing
                 // against its Value would fail on every keystroke commit.
-                if (cb4b39517fe17111f119a5437da4bcdbe.Rows[e.RowIndex].IsNewRow) { return; }
+                if (RangeGridOne.Rows[e.RowIndex].IsNewRow) { return; }
                 // An empty entry is not allowed. It falls to the else branch, which warns and puts
                 // back the committed value.
                 if (e.FormattedValue.ToString() != "")
@@ -32,24 +32,24 @@ namespace RadioControl
                     {
                         // The committed upper value is captured before the comparison so it can be
                         // written back if the new one is rejected.
-                        string sd = cb4b39517fe17111f119a5437da4bcdbe[1, e.RowIndex].Value.ToString();
-                        if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(cb4b39517fe17111f119a5437da4bcdbe[0, e.RowIndex].Value.ToString()))
+                        string sd = RangeGridOne[1, e.RowIndex].Value.ToString();
+                        if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(RangeGridOne[0, e.RowIndex].Value.ToString()))
                         {
                             DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7972));
                             // The edit is not cancelled here. Instead the editor text is reset, so
                             // the old value is what gets committed when validation completes.
-                            cb4b39517fe17111f119a5437da4bcdbe.EditingControl.Text = sd;
+                            RangeGridOne.EditingControl.Text = sd;
                         }
                     }
                     else if (e.ColumnIndex == 0)
                     {
-                        string sd2 = cb4b39517fe17111f119a5437da4bcdbe[0, e.RowIndex].Value.ToString();
+                        string sd2 = RangeGridOne[0, e.RowIndex].Value.ToString();
                         // Mirror of the upper check. A typed lower value above the stored upper
                         // value is rejected. Example: upper 20, typed lower 25.
-                        if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(cb4b39517fe17111f119a5437da4bcdbe[1, e.RowIndex].Value.ToString()))
+                        if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(RangeGridOne[1, e.RowIndex].Value.ToString()))
                         {
                             DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8075));
-                            cb4b39517fe17111f119a5437da4bcdbe.EditingControl.Text = sd2;
+                            RangeGridOne.EditingControl.Text = sd2;
                         }
                     }
 
@@ -61,11 +61,11 @@ namespace RadioControl
                     DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8176));
                     if (e.ColumnIndex == 1)
                     {
-                        cb4b39517fe17111f119a5437da4bcdbe.EditingControl.Text = cb4b39517fe17111f119a5437da4bcdbe[1, e.RowIndex].Value.ToString();
+                        RangeGridOne.EditingControl.Text = RangeGridOne[1, e.RowIndex].Value.ToString();
                     }
                     else
                     {
-                        cb4b39517fe17111f119a5437da4bcdbe.EditingControl.Text = cb4b39517fe17111f119a5437da4bcdbe[0, e.RowIndex].Value.ToString();
+                        RangeGridOne.EditingControl.Text = RangeGridOne[0, e.RowIndex].Value.ToString();
                     }
                 }
             }
@@ -80,26 +80,26 @@ namespace RadioControl
         {
             try
             {
-                if (cb7dbeb9444f0706edeb25ce6962030d7.Rows[e.RowIndex].IsNewRow) { return; }
+                if (RangeGridTwo.Rows[e.RowIndex].IsNewRow) { return; }
                 if (e.FormattedValue.ToString() != "")
                 {
 
                     if (e.ColumnIndex == 1)
                     {
-                        string sd = cb7dbeb9444f0706edeb25ce6962030d7[1, e.RowIndex].Value.ToString();
-                        if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(cb7dbeb9444f0706edeb25ce6962030d7[0, e.RowIndex].Value.ToString()))
+                        string sd = RangeGridTwo[1, e.RowIndex].Value.ToString();
+                        if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(RangeGridTwo[0, e.RowIndex].Value.ToString()))
                         {
                             DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7972));
-                            cb7dbeb9444f0706edeb25ce6962030d7.EditingControl.Text = sd;
+                            RangeGridTwo.EditingControl.Text = sd;
                         }
                     }
                     else if (e.ColumnIndex == 0)
                     {
-                        string sd2 = cb7dbeb9444f0706edeb25ce6962030d7[0, e.RowIndex].Value.ToString();
-                        if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(cb7dbeb9444f0706edeb25ce6962030d7[1, e.RowIndex].Value.ToString()))
+                        string sd2 = RangeGridTwo[0, e.RowIndex].Value.ToString();
+                        if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(RangeGridTwo[1, e.RowIndex].Value.ToString()))
                         {
                             MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8075));
-                            cb7dbeb9444f0706edeb25ce6962030d7.EditingControl.Text = sd2;
+                            RangeGridTwo.EditingControl.Text = sd2;
                         }
                     }
 
@@ -109,12 +109,12 @@ namespace RadioControl
                     MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8176));
                     if (e.ColumnIndex == 1)
                     {
-                        cb7dbeb9444f0706edeb25ce6962030d7.EditingControl.Text = cb7dbeb9444f0706edeb25ce6962030d7[1, e.RowIndex].Value.ToString();
+                        RangeGridTwo.EditingControl.Text = RangeGridTwo[1, e.RowIndex].Value.ToString();
                     }
                     else
                     {
 
-                        cb7dbeb9444f0706edeb25ce6962030d7.EditingControl.Text = cb7dbeb9444f0706edeb25ce6962030d7[0, e.RowIndex].Value.ToString();
+                        RangeGridTwo.EditingControl.Text = RangeGridTwo[0, e.RowIndex].Value.ToString();
                     }
                 }
             }
@@ -129,26 +129,26 @@ namespace RadioControl
         {
             try
             {
-                if (cd94bec6f6983a796708932866f30205b.Rows[e.RowIndex].IsNewRow) { return; }
+                if (RangeGridThree.Rows[e.RowIndex].IsNewRow) { return; }
                 if (e.FormattedValue.ToString() != "")
                 {
 
                     if (e.ColumnIndex == 1)
                     {
-                        string sd = cd94bec6f6983a796708932866f30205b[1, e.RowIndex].Value.ToString();
-                        if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(cd94bec6f6983a796708932866f30205b[0, e.RowIndex].Value.ToString()))
+                        string sd = RangeGridThree[1, e.RowIndex].Value.ToString();
+                        if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(RangeGridThree[0, e.RowIndex].Value.ToString()))
                         {
                             DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7972));
-                            cd94bec6f6983a796708932866f30205b.EditingControl.Text = sd;
+                            RangeGridThree.EditingControl.Text = sd;
                         }
                     }
                     else if (e.ColumnIndex == 0)
                     {
-                        string sd2 = cd94bec6f6983a796708932866f30205b[0, e.RowIndex].Value.ToString();
-                        if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(cd94bec6f6983a796708932866f30205b[1, e.RowIndex].Value.ToString()))
+                        string sd2 = RangeGridThree[0, e.RowIndex].Value.ToString();
+                        if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(RangeGridThree[1, e.RowIndex].Value.ToString()))
                         {
                             DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8075));
-                            cd94bec6f6983a796708932866f30205b.EditingControl.Text = sd2;
+                            RangeGridThree.EditingControl.Text = sd2;
                         }
                     }
 
@@ -158,11 +158,11 @@ namespace RadioControl
                     MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8176));
                     if (e.ColumnIndex == 1)
                     {
-                        cd94bec6f6983a796708932866f30205b.EditingControl.Text = cd94bec6f6983a796708932866f30205b[1, e.RowIndex].Value.ToString();
+                        RangeGridThree.EditingControl.Text = RangeGridThree[1, e.RowIndex].Value.ToString();
                     }
                     else
                     {
-                        cd94bec6f6983a796708932866f30205b.EditingControl.Text = cd94bec6f6983a796708932866f30205b[0, e.RowIndex].Value.ToString();
+                        RangeGridThree.EditingControl.Text = RangeGridThree[0, e.RowIndex].Value.ToString();
                     }
                 }
             }
@@ -179,19 +179,19 @@ namespace RadioControl
         private void DeleteRowsGrid1_Click(object sender, System.EventArgs e)
         {
 
-            foreach (System.Windows.Forms.DataGridViewCell item in cc6c80c3dbc73d050da58968be219bbf4.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in ItemGrid.SelectedCells)
             {
                 // The count is checked again for every cell, so deletions stop partway through a
                 // selection once the limit is reached. The refusal message then appears once for
                 // each remaining selected cell.
-                if (cc6c80c3dbc73d050da58968be219bbf4.RowCount > 2)
+                if (ItemGrid.RowCount > 2)
                 {
                     // Earlier removals can drop cells from the selection, so only cells still
                     // selected are acted on.
                     if (item.Selected)
                     {
 
-                        cc6c80c3dbc73d050da58968be219bbf4.Rows.RemoveAt(item.RowIndex);
+                        ItemGrid.Rows.RemoveAt(item.RowIndex);
                     }
                 }
                 else
@@ -208,11 +208,11 @@ namespace RadioControl
         /// </summary>
         private void DeleteRowsGrid9_Click(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in ca8999142b964c08ee911f15dfdd56cbe.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridSix.SelectedCells)
             {
-                if (ca8999142b964c08ee911f15dfdd56cbe.RowCount > 2)
+                if (ItemGridSix.RowCount > 2)
                 {
-                    if (item.Selected) ca8999142b964c08ee911f15dfdd56cbe.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) ItemGridSix.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -226,11 +226,11 @@ namespace RadioControl
         /// </summary>
         private void DeleteRowsGrid8_Click(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in c16ae334af7d58128a03b1f85c70c4478.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridFive.SelectedCells)
             {
-                if (c16ae334af7d58128a03b1f85c70c4478.RowCount > 2)
+                if (ItemGridFive.RowCount > 2)
                 {
-                    if (item.Selected) c16ae334af7d58128a03b1f85c70c4478.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) ItemGridFive.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -246,11 +246,11 @@ namespace RadioControl
         /// </summary>
         private void DeleteRowsGrid10_Click(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in cf4d55bc3dcbaf81d20d07fbffcef33f4.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridSeven.SelectedCells)
             {
-                if (cf4d55bc3dcbaf81d20d07fbffcef33f4.RowCount > 2)
+                if (ItemGridSeven.RowCount > 2)
                 {
-                    if (item.Selected) cf4d55bc3dcbaf81d20d07fbffcef33f4.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) ItemGridSeven.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -266,11 +266,11 @@ namespace RadioControl
         /// </summary>
         private void DeleteRowsGrid12_Click(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in ccc453210023853f220284d969b2e78ac.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridNine.SelectedCells)
             {
-                if (ccc453210023853f220284d969b2e78ac.RowCount > 2)
+                if (ItemGridNine.RowCount > 2)
                 {
-                    if (item.Selected) ccc453210023853f220284d969b2e78ac.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) ItemGridNine.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -286,11 +286,11 @@ namespace RadioControl
         /// </summary>
         private void DeleteRowsGrid11_Click(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in c8e52cf5535d5bcda0514f359d18df221.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridEight.SelectedCells)
             {
-                if (c8e52cf5535d5bcda0514f359d18df221.RowCount > 2)
+                if (ItemGridEight.RowCount > 2)
                 {
-                    if (item.Selected) c8e52cf5535d5bcda0514f359d18df221.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) ItemGridEight.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -306,11 +306,11 @@ namespace RadioControl
         /// </summary>
         private void DeleteRowsGrid6_Click(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in c5d4e8f4e525adf59e6258cbd840ffd7f.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridFour.SelectedCells)
             {
-                if (c5d4e8f4e525adf59e6258cbd840ffd7f.RowCount > 2)
+                if (ItemGridFour.RowCount > 2)
                 {
-                    if (item.Selected) c5d4e8f4e525adf59e6258cbd840ffd7f.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) ItemGridFour.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -326,11 +326,11 @@ namespace RadioControl
         /// </summary>
         private void DeleteRowsGrid5_Click(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in c69ad6388b080634b0d1de9090b012ecc.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridThree.SelectedCells)
             {
-                if (c69ad6388b080634b0d1de9090b012ecc.RowCount > 2)
+                if (ItemGridThree.RowCount > 2)
                 {
-                    if (item.Selected) c69ad6388b080634b0d1de9090b012ecc.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) ItemGridThree.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -346,11 +346,11 @@ namespace RadioControl
         /// </summary>
         private void DeleteRowsGrid3_Click(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in ccbea9861f60abfe04bd9a58ba0d38a4b.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridTwo.SelectedCells)
             {
-                if (ccbea9861f60abfe04bd9a58ba0d38a4b.RowCount > 2)
+                if (ItemGridTwo.RowCount > 2)
                 {
-                    if (item.Selected) ccbea9861f60abfe04bd9a58ba0d38a4b.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) ItemGridTwo.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -366,11 +366,11 @@ namespace RadioControl
         /// </summary>
         private void DeleteRowsGrid4_Click(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in cb4b39517fe17111f119a5437da4bcdbe.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in RangeGridOne.SelectedCells)
             {
-                if (cb4b39517fe17111f119a5437da4bcdbe.RowCount > 2)
+                if (RangeGridOne.RowCount > 2)
                 {
-                    if (item.Selected) cb4b39517fe17111f119a5437da4bcdbe.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) RangeGridOne.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -388,11 +388,11 @@ namespace RadioControl
         private void DeleteRowsGrid2_Click(object sender, System.EventArgs e)
         {
 
-            foreach (System.Windows.Forms.DataGridViewCell item in cb7dbeb9444f0706edeb25ce6962030d7.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in RangeGridTwo.SelectedCells)
             {
-                if (cb7dbeb9444f0706edeb25ce6962030d7.RowCount > 2)
+                if (RangeGridTwo.RowCount > 2)
                 {
-                    if (item.Selected) cb7dbeb9444f0706edeb25ce6962030d7.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) RangeGridTwo.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -407,11 +407,11 @@ namespace RadioControl
         private void DeleteRowsGrid7_Click(object sender, System.EventArgs e)
         {
 
-            foreach (System.Windows.Forms.DataGridViewCell item in cd94bec6f6983a796708932866f30205b.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in RangeGridThree.SelectedCells)
             {
-                if (cd94bec6f6983a796708932866f30205b.RowCount > 2)
+                if (RangeGridThree.RowCount > 2)
                 {
-                    if (item.Selected) cd94bec6f6983a796708932866f30205b.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) RangeGridThree.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -447,18 +447,18 @@ namespace RadioControl
             Color[] color = new Color[4];
             // This call replaces the four-element array allocated above, so that allocation is
             // never read.
-            color = ColorPalette.cdd27edfab1bf5ee64a8d571c119fb1d9(c8341c0e0472c11265f3ab66f8989a37c);
-            c27b283312b037efe10c0f08ee1751c08 = color[0];
-            c8fada5f6809fe54eb3d7559054a98ae9 = color[1];
+            color = ColorPalette.cdd27edfab1bf5ee64a8d571c119fb1d9(ColorPanel);
+            PrimaryColor = color[0];
+            SecondaryColor = color[1];
 
         }
         protected override void Dispose(bool disposing)
         {
             // Child components are released only on an explicit Dispose, not from the finalizer.
             // This follows the standard Windows Forms disposal pattern.
-            if (disposing && (c0ea5bc8fc35f08ec17255957f727a83b != null))
+            if (disposing && (components != null))
             {
-                c0ea5bc8fc35f08ec17255957f727a83b.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

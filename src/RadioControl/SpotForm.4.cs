@@ -61,7 +61,7 @@ namespace RadioControl
                                 logWriter.WriteLine("********* " + Convert.ToString(DateTime.Now) + " *********" + "\r\n" + "Message: " + ec.Message + "\r\n" + ec.StackTrace + "\r\n" + "Version: " + s3);
                             }
                         }
-                        c70560986b6a910fa87d38971376d2fd3("It appears that the user name, password, and/or email address that has been entered" + Environment.NewLine +
+                        ShowMessage("It appears that the user name, password, and/or email address that has been entered" + Environment.NewLine +
                             "is invalid. Please review the entered information and try again." + Environment.NewLine +
                             "If you continue to experience this error please contact" + Environment.NewLine +
                             "techsupport@spotclient.example for further assistance.");
@@ -73,7 +73,7 @@ namespace RadioControl
                     }
                     else if (callsignJson.Contains("status_id"))
                     {
-                        c70560986b6a910fa87d38971376d2fd3("User not registered. Verify email address and try again.");
+                        ShowMessage("User not registered. Verify email address and try again.");
                         // The stored user id, password and email are blanked in settings. The
                         // in-memory fields are cleared too, so nothing later in this run can reuse
                         // them.
@@ -86,7 +86,7 @@ namespace RadioControl
                     }
                     else if (callsignJson.Contains("Invalid clubid or clublogin information"))
                     {
-                        c70560986b6a910fa87d38971376d2fd3("User not registered. Verify email address and try again.");
+                        ShowMessage("User not registered. Verify email address and try again.");
                         Properties.Settings.Default.clUserid = "";
                         Properties.Settings.Default.clPassword = "";
                         Properties.Settings.Default.clEmail = "";
@@ -96,7 +96,7 @@ namespace RadioControl
                     }
                     else if(callsignJson.Contains("No sessions currently active"))
                     {
-                        c70560986b6a910fa87d38971376d2fd3("You DO NOT have a Club Log session open!" + Environment.NewLine +
+                        ShowMessage("You DO NOT have a Club Log session open!" + Environment.NewLine +
                             "Please open a Club Log session and then restart WelveTor");
                     }
                     else
@@ -115,7 +115,7 @@ namespace RadioControl
                             }
                         }
                         #endregion
-                        c70560986b6a910fa87d38971376d2fd3("There was a problem communicating with the Club Log(ERROR3). This could point to a firewall restriction." + Environment.NewLine +
+                        ShowMessage("There was a problem communicating with the Club Log(ERROR3). This could point to a firewall restriction." + Environment.NewLine +
                        "It may also simply indicate a failure of the Club Log server. Please contact Zendera Engineering LLC for more information!");
                     }
                     // Every recognised reply except the null case reaches this point. All of them
@@ -161,7 +161,7 @@ namespace RadioControl
                 {
                     // A failed prefix download only shows a message. The work still goes on to the
                     // cluster or decoder stage with whatever prefixes were added.
-                    c70560986b6a910fa87d38971376d2fd3("There was a problem downloading the DXCC Entity list.");
+                    ShowMessage("There was a problem downloading the DXCC Entity list.");
                 }
             }
 
@@ -208,7 +208,7 @@ namespace RadioControl
 
                     catch (Exception)
                     {
-                        c70560986b6a910fa87d38971376d2fd3("Invalid cluster address or port. Cannot connect to cluster.");
+                        ShowMessage("Invalid cluster address or port. Cannot connect to cluster.");
                         return;
 
                     }
@@ -333,7 +333,7 @@ namespace RadioControl
                     {
                         // If we sent login and the link seems closed/bad, surface clear error
                         string why = loginSent ? "Login attempt response indicates login refused or link closed." : "Had no opportunity to send login (no prompt seen).";
-                       c70560986b6a910fa87d38971376d2fd3(why + Environment.NewLine +
+                       ShowMessage(why + Environment.NewLine +
                             "The cluster may have rejected the login. If Mode 2 configuration exists in other logging programs" +
                             "Make sure this callsign is also entered here with Login:" + Environment.NewLine);
                         // Close errors are ignored so that the message above is the only thing
@@ -404,10 +404,10 @@ namespace RadioControl
                                         {
                                             ParseSpotLine(line);
                                             // ParseSpotLine is expected to fill responsePayload.
-                                            // Callsign and Time are then taken from it for
+                                            // Its call and band are then taken from it for
                                             // RefreshBandInfo.
-                                            lastMessage = (string)responsePayload["Callsign"];
-                                            selectedBand = (string)responsePayload["Time"];
+                                            lastMessage = (string)responsePayload["call"];
+                                            selectedBand = (string)responsePayload["band"];
                                             RefreshBandInfo();
                                         }
                                         else
@@ -420,19 +420,19 @@ namespace RadioControl
                                     }
                                     else
                                     {
-                                        // Plain "DX de" lines are parsed in fixed-width mode.
+                                        // Plain "DX de" lines are already in the layout that
+                                        // ParseSpotLine reads, so fixed-width mode stays off.
                                         // Lines containing "To ALL de" are skipped because they
                                         // also contain "DX de " and a colon.
                                         if (line.Contains("DX de ") && line.Contains(":") && !line.Contains("To ALL de"))
                                         { 
-                                            FixedWidthFormat = true;
                                             ParseSpotLine(line);
                                             // FixedWidthFormat is reset right after parsing. The
                                             // catch below also resets it, so a throw inside
                                             // ParseSpotLine never leaves the flag set.
                                             FixedWidthFormat = false;
-                                            lastMessage = (string)responsePayload["Callsign"];
-                                            selectedBand = (string)responsePayload["Time"];
+                                            lastMessage = (string)responsePayload["call"];
+                                            selectedBand = (string)responsePayload["band"];
                                             RefreshBandInfo();
                                         }
                                     }
@@ -491,8 +491,8 @@ namespace RadioControl
                             if (receivedString != "")
                             {
                                 responsePayload = JObject.Parse(receivedString);
-                                lastMessage = (string)responsePayload["Callsign"];
-                                selectedBand = (string)responsePayload["Time"];
+                                lastMessage = (string)responsePayload["call"];
+                                selectedBand = (string)responsePayload["band"];
                                 // Check for callsigns
                                 JProperty jCallsign = bandRules.Property(lastMessage);
                                 if (jCallsign != null)

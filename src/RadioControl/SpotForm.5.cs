@@ -408,7 +408,7 @@ namespace RadioControl {
         private void ClearButtonClick(object sender, EventArgs e)
         {
             ResetModeColors();
-            ResetBandFilter();
+            ResetBandButtons();
             ClearBandButton.ForeColor = HighlightColor;
             ClearBandButton.FlatStyle = FlatStyle.Standard;
             // This setting makes RefreshBandInfo skip the per-button checks and pass every spot

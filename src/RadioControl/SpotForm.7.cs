@@ -528,6 +528,13 @@ namespace RadioControl
             moveDownButton.FlatStyle = FlatStyle.Popup;
         }
         /// <summary>
+        /// Shows a short note in the status label.
+        /// </summary>
+        private void updateLabel(string text)
+        {
+            statusLabel.Text = text;
+        }
+        /// <summary>
         /// Puts both view buttons back to the default colour and Popup style, so neither view is
         /// marked.
         /// </summary>
