@@ -11,8 +11,6 @@ public partial class MainForm4 : Form, IDocumentModel
     /// These statics are shared by every instance and are written only on the UI thread, in the
     /// branches below.
     /// </summary>
-    public static string Mode { get; set; }
-    public static string filter { get; set; }
     public static string dataModeMode { get; set; }
     public static string dataModeFilter { get; set; }
     public static string modeVFO_A { get; set; }
@@ -26,11 +24,8 @@ public partial class MainForm4 : Form, IDocumentModel
 	public static string vfoA_RTTYR_Filter { get; set; }
 	public static string vfoA_PSK_Filter { get; set; }
 	public static string vfoA_PSKR_Filter { get; set; }
-	private bool isInitializing;
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	private FormState state;
-	private string currentMode;
-	private Color activeColor;
 	private Color inactiveColor;
 	private Button usbButton;
 	private Button lsbButton;

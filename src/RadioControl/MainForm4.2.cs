@@ -56,7 +56,6 @@ namespace RadioControl
         private int tuningStep = 1;
         private int previousSliderValueA = 0;
         private int previousSliderValueB = 0;
-        private int bandIndex = 0;
         private int caretIndex = 0;
         /// <summary>
         /// Created up front so meter code never finds it null before the first status update.
@@ -192,7 +191,6 @@ namespace RadioControl
         private string secondarySuffix = StringTable.Get(21362);
         private string secondaryExtension = StringTable.Get(21367);
         private bool pendingTertiaryReset = true;
-        private bool isHolding = false;
         private bool isInitializing = false;
 
         private string extraValue = StringTable.Get(39394);
@@ -221,7 +219,6 @@ namespace RadioControl
         private double powerLimit14 = 0.0;
         private double powerLimit15 = 0.0;
         private bool suppressSliderEvents = false;
-        private bool isDragging = false;
         private bool isEditing = false;
         private bool isConnected = false;
         /// <summary>
@@ -249,7 +246,6 @@ namespace RadioControl
         private bool stateFlag8 = false;
         private bool errorShown = false;
         private string labelConnection = StringTable.Get(48446);
-        private bool buttonsHidden = false;
         private bool panelsEnabled = false;
         private string activeMeterName = StringTable.Get(44767);
         private bool includeCw = false;
@@ -285,8 +281,6 @@ namespace RadioControl
         /// <summary>
         /// Split offset and RF level start at 0.0 until the radio reports them.
         /// </summary>
-        private double splitOffset = 0.0;
-        private bool splitEnabled = false;
         private double rfLevel = 0.0;
         private int savedVolume = 0;
 

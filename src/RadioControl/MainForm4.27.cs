@@ -586,24 +586,13 @@ namespace RadioControl
 		{
 		}
 
-		/// <summary>
-		/// Shared by all instances; guards against opening more than one keypad.
-		/// </summary>
-		public static bool IsLocked;
 
 		private System.Windows.Forms.Form macroForm;
-		private System.Windows.Forms.Form kx3ScopeForm;
-		private System.Windows.Forms.Form clForm;
-		private System.Windows.Forms.Form icomSpectrumForm;
-		private System.Windows.Forms.Form controlForm;
 		private System.Windows.Forms.Form auxiliaryForm;
 		private System.Windows.Forms.Form shortwaveDbForm;
 		private System.Windows.Forms.Form ParentForm;
 		private System.Windows.Forms.Form scanningForm;
 		private System.Windows.Forms.Form openMeterForm;
-		private System.Windows.Forms.Form audioFftForm;
-		private System.Windows.Forms.Form audioScopeForm;
-		private string currentMode;
 
 		private System.Diagnostics.Process launch1Process;
 		private System.Diagnostics.Process launch2Process;
@@ -616,41 +605,10 @@ namespace RadioControl
 		private System.Diagnostics.Process launch9Process;
 
 
-		private double lowFrequencyHz;
-		private double highFrequencyHz;
-		public System.Windows.Forms.ToolStripMenuItem freqMenuItem;
-		public System.Windows.Forms.ToolStripMenuItem ScopeMenuEntry;
-		private System.Windows.Forms.ToolStripMenuItem clMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem scopeMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem ToggleWindowItem;
-		private System.Windows.Forms.ToolStripMenuItem controlResetItem;
-		private System.Windows.Forms.ToolStripMenuItem icomSpectrumMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem audioFftMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem audioScopeMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem controlMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem auxMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem channelResetItem;
-		private System.Windows.Forms.ToolStripMenuItem consoleMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem muteMenuItem;
 
 
-		private System.Windows.Forms.Form freqForm;
-		private System.Windows.Forms.Form keyerMemoryForm;
 
-		private bool auxPresent1;
-		private bool auxPresent2;
-		private bool auxPresent3;
-		private bool auxPresent4;
-		private bool auxPresent5;
-		private bool auxPresent6;
-		private int toggleCount;
-		private string cwApfPanelState;
-		private double splitOffset;
-		private bool splitEnabled;
-		/// <summary>
-		/// Static, so ClearUpdatePending resets one flag shared by all instances.
-		/// </summary>
-		public static bool updatePending;
 
 	}
 }

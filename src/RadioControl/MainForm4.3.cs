@@ -9,8 +9,6 @@ public partial class MainForm4 : System.Windows.Forms.Form, IDocumentModel {
 	/// </summary>
 	public static string ifFilterType			{ get; set; }
 	public static string antenna				{ get; set; }
-	public static string monitorStatus			{ get; set; }
-	public static string compressionStatus		{ get; set; }
 	public static string noiseBlankerStatus		{ get; set; }
 	public static string noiseReductionStatus	{ get; set; }
 	public static string apfStatus				{ get; set; }
@@ -31,17 +29,8 @@ public partial class MainForm4 : System.Windows.Forms.Form, IDocumentModel {
 	public static int manualNotchLevel			{ get; set; }
 	public static string agc					{ get; set; }
 	public static int agcTimeConstant			{ get; set; }
-	public static string preAmpStatus			{ get; set; }
-	public static string ipStatus				{ get; set; }
-	public static int rfPower					{ get; set; }
 	public static int squelchLevel				{ get; set; }
 	public static int rfGain					{ get; set; }
-	public static int noiseReductionLevel		{ get; set; }
-	public static int noiseBlankerLevel			{ get; set; }
-	public static int noiseBlankerDepthLevel	{ get; set; }
-	public static int noiseBlankerWidthLevel	{ get; set; }
-	public static int monitorLevel				{ get; set; }
-	public static int compressionLevel			{ get; set; }
 
 	/// <summary>
 	/// Meter readings are held as the last value stored, not read live, so they are only as fresh
@@ -50,21 +39,15 @@ public partial class MainForm4 : System.Windows.Forms.Form, IDocumentModel {
 	public static int vddMeter					{ get; set; }
 	public static int powerMeter				{ get; set; }
 	public static int idMeter					{ get; set; }
-	public static string overflowStatus			{ get; set; }
 
-	public static string dialLock				{ get; set; }
 
-	public static string voxStatus				{ get; set; }
 	public static int driveGain					{ get; set; }
-	public static int voxGain					{ get; set; }
 	public static int antivoxGain				{ get; set; }
 	public static string voxVoiceDelay			{ get; set; }
 	public static string voxDelay				{ get; set; }
 	public static int micGain					{ get; set; }
 
 	public static string attenuator				{ get; set; }
-	public static string dataModeMode			{ get; set; }
-	public static string dataModeFilter			{ get; set; }
 	public static string ifBandwidth			{ get; set; }
 
 	/// <summary>
@@ -74,23 +57,12 @@ public partial class MainForm4 : System.Windows.Forms.Form, IDocumentModel {
 	public static string bandVFO_A				{ get; set; }
 	public static string bandVFO_B				{ get; set; }
 
-	public static string modeVFO_A				{ get; set; }
 	public static string modeVFO_B				{ get; set; }
 
 	/// <summary>
 	/// One filter value is kept per mode per channel, so a channel can return to a mode and reuse
 	/// the filter last stored for it.
 	/// </summary>
-	public static string vfoA_LSB_Filter		{ get; set; }
-	public static string vfoA_USB_Filter		{ get; set; }
-	public static string vfoA_AM_Filter			{ get; set; }
-	public static string vfoA_CW_Filter			{ get; set; }
-	public static string vfoA_RTTY_Filter		{ get; set; }
-	public static string vfoA_FM_Filter			{ get; set; }
-	public static string vfoA_CWR_Filter		{ get; set; }
-	public static string vfoA_RTTYR_Filter		{ get; set; }
-	public static string vfoA_PSK_Filter		{ get; set; }
-	public static string vfoA_PSKR_Filter		{ get; set; }
 	public static string vfoB_LSB_Filter		{ get; set; }
 	public static string vfoB_USB_Filter		{ get; set; }
 	public static string vfoB_AM_Filter			{ get; set; }
@@ -113,7 +85,6 @@ public partial class MainForm4 : System.Windows.Forms.Form, IDocumentModel {
 	public static int ptOuterValue				{ get; set; }
 	public static int ptInnerValue				{ get; set; }
 
-	public static string bnBand					{ get; set; }
 	public static string bnSubBand				{ get; set; }
 
 	public static string cwSideTone				{ get; set; }

@@ -7,19 +7,9 @@ namespace RadioControl
 {
     public partial class MainForm4 : Form, IDocumentModel
     {
-        private Form ParentForm;
-        private string currentMode;
-        private Color activeColor;
-        private Color inactiveColor;
 
         private static System.Timers.Timer pollTimer;
-        private double lowFrequencyHz;
-        private double highFrequencyHz;
         private Panel bandPanelPrimary;
-        private Button filterResetButton;
-        private ToolStripMenuItem consoleMenuItem;
-        public Button splitButton;
-        public Button repeaterToneButton;
         private Panel bandPanelSecondary;
         private Button tv76Button;
         private Button tv47Button;
@@ -41,35 +31,7 @@ namespace RadioControl
         private CheckBox autoPollCheckBox;
         private Button tv12mButton;
 
-        private bool isInitializing;
-        private bool pollingEnabled;
-        private string labelCivAddress;
-        private int pollIntervalMs;
-        private bool tv2200Active;
-        private bool tv630Active;
-        private bool tv6Active;
-        private bool tv4Active;
-        private bool tv2Active;
-        private bool tv12mActive;
-        private bool tv70Active;
-        private bool tv23Active;
-        private bool tv13Active;
-        private bool tv9Active;
-        private bool tv6cmActive;
-        private bool tv3Active;
-        private bool tv24Active;
-        private bool tv47Active;
-        private bool tv76Active;
-        private bool tv2mmActive;
-        private bool tv1mmActive;
-        private double splitOffset;
 
-        private bool splitEnabled;
-        private double rfLevel;
-        public static string currentMode2;
-        public static string vfoAFrequency { get; set; }
-        public static string splitStatus { get; set; }
-        public static string frequencyVFO_B { get; set; }
         
         private void ToggleSplit(object sender, EventArgs e)
         {

@@ -44,8 +44,6 @@ namespace RadioControl
 			set => vfoBFrequencyTextValue = value;
 		}
 
-		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-		private MainForm4.FormState state;
 
 		private string baseStatusText;
 
@@ -78,7 +76,6 @@ namespace RadioControl
 			}
 		}
 
-		public volatile bool isPolling;
 
 		private void ApplyStatus(object sender, StatusEventArgs e) {
 			// Status events may arrive on a worker thread; the call is re-posted to the UI thread

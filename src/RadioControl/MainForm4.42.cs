@@ -30,39 +30,11 @@ namespace RadioControl
         private Button StepUpButton;
         private Button StepDownButton;
         private ColorSlider.ColorSlider frequencySlider;
-        private Button macroButton20;
-        private Button macroButton19;
-        private Button macroButton18;
-        private Button macroButton17;
-        private Button macroButton16;
-        private Button macroButton15;
-        private Button macroButton14;
-        private Button macroButton13;
-        private Button macroButton12;
-        private Button macroButton11;
-        private Button macroButton10;
-        private Button macroButton9;
-        private Button macroButton8;
-        private Button macroButton7;
-        private Button macroButton6;
-        private Button macroButton5;
-        private Button macroButton4;
-        private Button macroButton3;
-        private Button macroButton2;
-        public Button MacroButton1;
         #endregion
         
         private OpenFileDialog macroFileDialog;
         
 
-        private bool isDragging;
-        private bool isEditing;
-        private bool isConnected;
-        private BackgroundWorker backgroundWorker;
-        private bool isWorkerRunning;
-        private bool isStopping;
-        private bool isKeyHandling;
-        private string currentCommand;
 
         private void ClearMacroLabels()
         {

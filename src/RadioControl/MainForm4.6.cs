@@ -4,26 +4,7 @@ namespace RadioControl {
     using System.Security.Policy;
     public partial class MainForm4 : Form, IDocumentModel
     {
-        private Form kx3ScopeForm;
-        private System.Timers.Timer refreshTimer;
         private System.Windows.Forms.ToolStripMenuItem autoUpdateMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem scopeMenuItem;
-        private bool isAutoUpdating = false;
-        private double powerLimit1;
-        private double powerLimit2;
-        private double powerLimit3;
-        private double powerLimit4;
-        private double powerLimit30Level;
-        private double powerLimit20Level;
-        private double powerLimit17Level;
-        private double powerLimit15Level;
-        private double powerLimit12Level;
-        private double powerLimit10;
-        private double powerLimit11;
-        private double powerLimit12;
-        private double powerLimit13;
-        private double powerLimit14;
-        private double powerLimit15;
 
         private void LoadPowerLimits()
         {

@@ -89,40 +89,40 @@ namespace RadioControl {
                 // Each aux handler is created once, when its port first reports connected. The
                 // auxPresentN flag then stays true, so a handler is never rebuilt on a later pass.
                 if (AuxPorts.auxPort1Connected && !auxPresent1) {
-                    auxHandler1 = new RadioCommandHandler();
-                    auxHandler1.AttachPort(AuxPorts.auxPort1);
-                    auxHandler1.SetEchoEnabled(settings.AuxCat1Echo);
+                    auxController1 = new RadioCommandHandler();
+                    auxController1.AttachPort(AuxPorts.auxPort1);
+                    auxController1.SetEchoEnabled(settings.AuxCat1Echo);
                     // The handler is initialized with the same Icom model and device address as
                     // the main connection. The aux port then answers as that radio.
-                    auxHandler1.Initialize(settings.IcomModel, DeviceAddress);
+                    auxController1.OpenConnection(settings.IcomModel, deviceAddress);
                     auxPresent1 = true;
                 }
                 if (AuxPorts.auxPort2Connected && !auxPresent2) {
-                    auxHandler2 = new RadioCommandHandler();
-                    auxHandler2.AttachPort(AuxPorts.auxPort2);
-                    auxHandler2.SetEchoEnabled(settings.AuxCat2Echo);
-                    auxHandler2.Initialize(settings.IcomModel, DeviceAddress);
+                    auxController2 = new RadioCommandHandler();
+                    auxController2.AttachPort(AuxPorts.auxPort2);
+                    auxController2.SetEchoEnabled(settings.AuxCat2Echo);
+                    auxController2.OpenConnection(settings.IcomModel, deviceAddress);
                     auxPresent2 = true;
                 }
                 if (AuxPorts.auxPort3Connected && !auxPresent3) {
-                    auxHandler3 = new RadioCommandHandler();
-                    auxHandler3.AttachPort(AuxPorts.auxPort3);
-                    auxHandler3.SetEchoEnabled(settings.AuxCat3Echo);
-                    auxHandler3.Initialize(settings.IcomModel, DeviceAddress);
+                    auxController3 = new RadioCommandHandler();
+                    auxController3.AttachPort(AuxPorts.auxPort3);
+                    auxController3.SetEchoEnabled(settings.AuxCat3Echo);
+                    auxController3.OpenConnection(settings.IcomModel, deviceAddress);
                     auxPresent3 = true;
                 }
                 if (AuxPorts.auxPort4Connected && !auxPresent4) {
-                    auxHandler4 = new RadioCommandHandler();
-                    auxHandler4.AttachPort(AuxPorts.auxPort4);
-                    auxHandler4.SetEchoEnabled(settings.AuxCat4Echo);
-                    auxHandler4.Initialize(settings.IcomModel, DeviceAddress);
+                    auxController4 = new RadioCommandHandler();
+                    auxController4.AttachPort(AuxPorts.auxPort4);
+                    auxController4.SetEchoEnabled(settings.AuxCat4Echo);
+                    auxController4.OpenConnection(settings.IcomModel, deviceAddress);
                     auxPresent4 = true;
                 }
                 if (AuxPorts.auxPort5Connected && !auxPresent5) {
-                    auxHandler5 = new RadioCommandHandler();
-                    auxHandler5.AttachPort(AuxPorts.auxPort5);
-                    auxHandler5.SetEchoEnabled(settings.AuxCat5Echo);
-                    auxHandler5.Initialize(settings.IcomModel, DeviceAddress);
+                    auxController5 = new RadioCommandHandler();
+                    auxController5.AttachPort(AuxPorts.auxPort5);
+                    auxController5.SetEchoEnabled(settings.AuxCat5Echo);
+                    auxController5.OpenConnection(settings.IcomModel, deviceAddress);
                     auxPresent5 = true;
                 }
                 // The sixth aux port is stored in radioConnection rather than an auxHandler field.
@@ -131,26 +131,26 @@ namespace RadioControl {
                     radioConnection = new RadioCommandHandler();
                     radioConnection.AttachPort(AuxPorts.auxPort6);
                     radioConnection.SetEchoEnabled(settings.AuxCat6Echo);
-                    radioConnection.Initialize(settings.IcomModel, DeviceAddress);
+                    radioConnection.Initialize(settings.IcomModel, deviceAddress);
                     auxPresent6 = true;
                 }
                 // Echo is refreshed on every pass from the live connection flags. This overrides
                 // the saved AuxCatNEcho setting used at creation, so toggling echo at run time
                 // takes effect on the next pass.
                 if (auxPresent1) {
-                    auxHandler1.SetEchoEnabled(connection.Aux1EchoEnabled);
+                    auxController1.SetEchoEnabled(connection.Aux1EchoEnabled);
                 }
                 if (auxPresent2) {
-                    auxHandler2.SetEchoEnabled(connection.Aux2EchoEnabled);
+                    auxController2.SetEchoEnabled(connection.Aux2EchoEnabled);
                 }
                 if (auxPresent3) {
-                    auxHandler3.SetEchoEnabled(connection.Aux3EchoEnabled);
+                    auxController3.SetEchoEnabled(connection.Aux3EchoEnabled);
                 }
                 if (auxPresent4) {
-                    auxHandler4.SetEchoEnabled(connection.Aux4EchoEnabled);
+                    auxController4.SetEchoEnabled(connection.Aux4EchoEnabled);
                 }
                 if (auxPresent5) {
-                    auxHandler5.SetEchoEnabled(connection.Aux5EchoEnabled);
+                    auxController5.SetEchoEnabled(connection.Aux5EchoEnabled);
                 }
                 if (auxPresent6) {
                     radioConnection.SetEchoEnabled(connection.Aux6EchoEnabled);

@@ -20,52 +20,22 @@ namespace RadioControl
 
     public partial class MainForm4 : Form, IDocumentModel
     {
-        const int DigitCount = 10;
         const int HundredStep = 100;
-        private string currentMode;
-        private Color activeColor;
-        private Color inactiveColor;
-        public Button connectButton;
-        private Button filterResetButton;
-        public Button splitButton;
         private Panel overlayPanel;
-        private MainForm2 connection;
 
-        public volatile bool isPolling;
-        private int lastKey;
-        private static System.Timers.Timer pollTimer;
-        private bool isAltMode;
         private string lastReading;
-        private bool errorShown;
-        private string activeMeterName;
-        bool pollingEnabled;
-        int pollIntervalMs;
-        public static string currentMode2;
 
-        public static string vfoAFrequency { get; set; }
 
-        public static string vfoBFrequency { get; set; }
-        public static string Mode { get; set; }
 
-        public static string subMode { get; set; }
 
-        public static int rfPower { get; set; }
 
-        public static int vddMeter { get; set; }
 
-        public static int powerMeter { get; set; }
 
-        public static int idMeter { get; set; }
 
-        public static string modeVFO_B { get; set; }
 
-        public static string bnBand { get; set; }
 
-        public static string frequencyVFO_A { get; set; }
 
-        public static string frequencyVFO_B { get; set; }
 
-        public static string satStatus { get; set; }
 
 
         /// <summary>

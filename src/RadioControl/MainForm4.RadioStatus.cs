@@ -9,37 +9,18 @@ namespace RadioControl
     {
 	    #region "Your variables"
 
-        Color activeColor, inactiveColor;
         private static string _tunerStatus, _monitorStatus, _compStatus, _preampStatus, _ipStatus, _overflowStatus, _dialLock, _voxStatus, _bnBand, _txBandwidth;
         private static int _rfPower, _nrLevel, _nbLevel, _nbdLevel, _nbwLevel, _monitorLevel, _compLevel, _voxGain;
 
-        private double powerLimit1;
-        private double powerLimit2;
-        private double powerLimit3;
-        private double powerLimit4;
-        private double powerLimit30Level;
-        private double powerLimit20Level;
-        private double powerLimit17Level;
-        private double powerLimit15Level;
-        private double powerLimit12Level;
-        private double powerLimit10;
-        private double powerLimit11;
-        private double powerLimit12;
-        private double powerLimit13;
-        private double powerLimit14;
-        private double powerLimit15;
 
         #endregion
 
 	    #region "The structure of your designer code"
 
-        public System.Windows.Forms.Button TunerPrimaryButton;
-        public System.Windows.Forms.Button ToggleButton;
         private System.Windows.Forms.Button PreAmpButton;
         private System.Windows.Forms.CheckBox MonitorCheckBox;
         private System.Windows.Forms.CheckBox CompressionCheckBox;
         private System.Windows.Forms.Button VoxButton;
-        public System.Windows.Forms.Button IpButton;
         private System.Windows.Forms.Label OverflowLabel;
         private System.Windows.Forms.Button BandwidthButton;
         private ColorSlider.ColorSlider MonitorSlider;
@@ -59,11 +40,6 @@ namespace RadioControl
             get { return _ipStatus; }
         }
 
-        public static string tunerStatus
-        {
-            set { _tunerStatus = value; }
-            get { return _tunerStatus; }
-        }
 
         public static string monitorStatus
         {
@@ -155,11 +131,6 @@ namespace RadioControl
             get { return _bnBand; }
         }
 
-        public static string txBandwidth
-        {
-            set { _txBandwidth = value; }
-            get { return _txBandwidth; }
-        }
 
         /// <summary>
         /// Caps the transmit power for the current band. Each band has its own limit field, and any

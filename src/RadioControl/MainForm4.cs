@@ -43,15 +43,6 @@ namespace RadioControl
 
         private static string settingText2;
 
-        /// <summary>
-        /// These public static flags are shared by every MainForm4 instance and by any code in the
-        /// program. They start false and keep their values when the form is closed and reopened
-        /// within the same process.
-        /// </summary>
-        public static bool IsScanning;
-        public static bool IsTuning;
-        public static bool IsLocked;
-        public static bool IsMuted;
 
         private static string settingText3;
 
@@ -216,7 +207,6 @@ DebuggerBrowsableState.Never)]
 DebuggerBrowsableState.Never)]
         private static int settingNumber9;
 
-        private string pendingText;
         int levelValue;
 
         /// <summary>
@@ -486,9 +476,6 @@ DebuggerBrowsableState.Never)]
         private bool exitRequested;
         private bool shutdownPending;
 
-        private bool optionFlag1;
-        private bool optionFlag2;
-        private bool optionFlag3;
         private string activeText;
 
         /// <summary>
@@ -673,7 +660,6 @@ DebuggerBrowsableState.Never)]
         /// </summary>
         public System.Windows.Forms.Button TunerPrimaryButton;
 
-        public System.Windows.Forms.TextBox FrequencyBox;
 
         public System.Windows.Forms.Button Button31;
 
@@ -727,7 +713,6 @@ DebuggerBrowsableState.Never)]
 
         public System.Windows.Forms.ToolStripMenuItem freqMenuItem;
 
-        public System.Windows.Forms.ToolStripMenuItem ScopeMenuEntry;
 
         private System.Windows.Forms.PictureBox pictureBox1;
 
