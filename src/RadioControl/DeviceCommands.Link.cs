@@ -74,14 +74,23 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Sends a frame from an AUX CAT port as it is and returns the radio's reply.
+        /// Sends a frame from an AUX CAT port as it is and returns the result string that the AUX
+        /// handlers answer from, as ExecuteHexCommand gives it: NG for an FA reply or none.
         /// </summary>
-        public static byte[] ProcessBlock(byte[] frame, int count)
+        public static string ProcessBlock(byte[] frame, int count)
         {
-            lock (syncLock)
+            try
             {
-                Send(frame, 0, count);
-                return ReadResponse(frame, count);
+                lock (syncLock)
+                {
+                    Send(frame, 0, count);
+                    lastResponse = ReadResponse(frame, count);
+                }
+                return lastResponse[0] == 0x0 ? StringTable.Get(5825) : StringTable.Get(5820);
+            }
+            catch (Exception)
+            {
+                return StringTable.Get(5825);
             }
         }
 

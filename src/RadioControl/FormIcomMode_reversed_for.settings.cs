@@ -682,7 +682,7 @@ namespace RadioControl
                 {
 
                     // Sends the command string that switches split off.
-                    radioConnection.SetCommandText(StringTable.Get(18625));
+                    AutoVfoControllerF.SetCommandText(StringTable.Get(18625));
 
                 }
             }
@@ -694,7 +694,7 @@ namespace RadioControl
                 {
 
                     // Sends the same string the step handlers compare splitStatus against.
-                    radioConnection.SetCommandText(StringTable.Get(18632));
+                    AutoVfoControllerF.SetCommandText(StringTable.Get(18632));
                 }
             }
         }

@@ -88,19 +88,19 @@ namespace RadioControl
 
             if (auxPresent1)
             {
-                AutoVfoControllerA.SetAutoVfo(WelveTor.Properties.Settings.Default.Aux1AutoVFOA);
+                AutoVfoControllerA.SetUseAutoRate(WelveTor.Properties.Settings.Default.Aux1AutoVFOA);
             }
             if (auxPresent2)
             {
-                AutoVfoControllerB.SetAutoVfo(WelveTor.Properties.Settings.Default.Aux2AutoVFOA);
+                AutoVfoControllerB.SetUseAutoRate(WelveTor.Properties.Settings.Default.Aux2AutoVFOA);
             }
             if (auxPresent3)
             {
-                AutoVfoControllerC.SetAutoVfo(WelveTor.Properties.Settings.Default.Aux3AutoVFOA);
+                AutoVfoControllerC.SetUseAutoRate(WelveTor.Properties.Settings.Default.Aux3AutoVFOA);
             }
             if (auxPresent4)
             {
-                AutoVfoControllerD.SetAutoVfo(WelveTor.Properties.Settings.Default.Aux4AutoVFOA);
+                AutoVfoControllerD.SetUseAutoRate(WelveTor.Properties.Settings.Default.Aux4AutoVFOA);
             }
 		}
 		

@@ -3,6 +3,7 @@ using System;
 
 namespace RadioControl
 {
+	using Properties = WelveTor.Properties;
 	using WelveTor;
 	using Microsoft.Win32;
 	using System.Windows.Forms;

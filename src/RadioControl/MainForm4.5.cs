@@ -53,8 +53,8 @@ namespace RadioControl
             }
             else
             {
-                x = this.HundredStep;
-                y = this.HundredStep;
+                x = HundredStep;
+                y = HundredStep;
                 point = new Point(x, y);
 
                 this.Location = point;
@@ -71,28 +71,28 @@ namespace RadioControl
 
             this.FrequencyBox.LostFocus += new System.EventHandler(this.OnPollingDisabled);
             this.frequencyBox.LostFocus += new System.EventHandler(this.OnRefreshDisabled);
-            this.pollTimer2 = new System.Timers.Timer(2000d);
+            pollTimer2 = new System.Timers.Timer(2000d);
             // This one-shot timer fires at most once per Start, 2000 ms after it is started.
-            this.pollTimer2.AutoReset = false;                                   // one time through needed
-            this.pollTimer2.Elapsed += new ElapsedEventHandler(this.OnPollTimerElapsed2);
+            pollTimer2.AutoReset = false;                                   // one time through needed
+            pollTimer2.Elapsed += new ElapsedEventHandler(this.OnPollTimerElapsed3);
 
             #region SettingsTableColumns
 
             // Fill the data table with its columns
-            this.frequencyTable.Columns.Add(StringTable.GetString(15855), typeof(string));
+            frequencyTable.Columns.Add(StringTable.GetString(15855), typeof(string));
 
-            DataColumn dc2 = this.frequencyTable.Columns.Add(StringTable.GetString(15864), typeof(string));
-            DataColumn dc3 = this.frequencyTable.Columns.Add(StringTable.GetString(15879), typeof(string));
+            DataColumn dc2 = frequencyTable.Columns.Add(StringTable.GetString(15864), typeof(string));
+            DataColumn dc3 = frequencyTable.Columns.Add(StringTable.GetString(15879), typeof(string));
 
-            this.frequencyTable.Columns.Add(StringTable.GetString(15894), typeof(string));
-            DataColumn dc5 = this.frequencyTable.Columns.Add(StringTable.GetString(15903), typeof(string));
+            frequencyTable.Columns.Add(StringTable.GetString(15894), typeof(string));
+            DataColumn dc5 = frequencyTable.Columns.Add(StringTable.GetString(15903), typeof(string));
 
-            this.frequencyTable.Columns.Add(StringTable.GetString(15910), typeof(string));
-            DataColumn dc7 = this.frequencyTable.Columns.Add(StringTable.GetString(15919), typeof(string));
+            frequencyTable.Columns.Add(StringTable.GetString(15910), typeof(string));
+            DataColumn dc7 = frequencyTable.Columns.Add(StringTable.GetString(15919), typeof(string));
 
-            DataColumn dc8 = this.frequencyTable.Columns.Add(StringTable.GetString(15928), typeof(string));
+            DataColumn dc8 = frequencyTable.Columns.Add(StringTable.GetString(15928), typeof(string));
 
-            this.frequencyTable.Columns.Add(StringTable.GetString(15941), typeof(string));
+            frequencyTable.Columns.Add(StringTable.GetString(15941), typeof(string));
             #endregion SettingsTableColumns
 
             #region KPODSetup
@@ -123,7 +123,7 @@ namespace RadioControl
             this.currentMode = Settings.Default.IcomModel;
 
             // Save the selection to use in comparisons
-            this.currentMode2 = Settings.Default.IcomModel;
+            currentMode2 = Settings.Default.IcomModel;
 
             // Later model branches may set this text again, so a branch's value wins over this
             // default.
@@ -374,10 +374,10 @@ namespace RadioControl
                 this.mainToolTip.SetToolTip(this.connectButton, StringTable.GetString(44467));
 
                 //   Store the timer object in the class
-                this.pollTimer = new System.Timers.Timer(1000d);
-                this.pollTimer.AutoReset = true;
-                this.pollTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnPollTimerElapsed);
-                this.pollTimer.Enabled = false;
+                pollTimer = new System.Timers.Timer(1000d);
+                pollTimer.AutoReset = true;
+                pollTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnPollTimerElapsed);
+                pollTimer.Enabled = false;
 
                 // get satellite mode tracking property
                 this.pollingEnabled = Settings.Default.SatelliteModeTracking;
@@ -412,10 +412,10 @@ namespace RadioControl
 
             // A bandwidth value is needed before the IF shift flags are cleared. Both main and sub
             // are reset, so state from a previously selected model does not carry over.
-            this.bandwidth = StringTable.GetString(44672);  // need a default for the next to clear IF Shifts
-            this.subBandWidth = StringTable.GetString(44672);
-            this.isIFShift = StringTable.GetString(39394);       // clear IF Shift flags in case model is switched
-            this.isIFSubShift = StringTable.GetString(39394);
+            bandwidth = StringTable.GetString(44672);  // need a default for the next to clear IF Shifts
+            subBandWidth = StringTable.GetString(44672);
+            isIFShift = StringTable.GetString(39394);       // clear IF Shift flags in case model is switched
+            isIFSubShift = StringTable.GetString(39394);
 
             this.alwaysUseRxAnt1 = Settings.Default.AlwaysUseRxAnt1;
             this.alwaysUseRxAnt2 = Settings.Default.AlwaysUseRxAnt2;
@@ -433,42 +433,42 @@ namespace RadioControl
                 // ends up checked.
                 this.ClearMeterChecks();             // when meter is changed, clear any hidden S-Bar
                 this.MeterFourItem.Checked = true;
-                this.activeMeter = StringTable.GetString(44727);
+                activeMeter = StringTable.GetString(44727);
             }
             else if (meterInUse == StringTable.GetString(44692))
             {
                 this.MeterOnePanel.BringToFront();
                 this.ClearMeterChecks();             // when meter is changed, clear any hidden S-Bar
                 this.MeterOneItem.Checked = true;
-                this.activeMeter = StringTable.GetString(44732);
+                activeMeter = StringTable.GetString(44732);
             }
             else if (meterInUse == StringTable.GetString(44699))
             {
                 this.MeterSixPanel.BringToFront();
                 this.ClearMeterChecks();             // when meter is changed, clear any hidden S-Bar
                 this.MeterSixItem.Checked = true;
-                this.activeMeter = StringTable.GetString(44739);
+                activeMeter = StringTable.GetString(44739);
             }
             else if (meterInUse == StringTable.GetString(44706))
             {
                 this.MeterFivePanel.BringToFront();
                 this.ClearMeterChecks();             // when meter is changed, clear any hidden S-Bar
                 this.MeterFiveItem.Checked = true;
-                this.activeMeter = StringTable.GetString(44746);
+                activeMeter = StringTable.GetString(44746);
             }
             else if (meterInUse == StringTable.GetString(44713))
             {
                 this.MeterTwoPanel.BringToFront();
                 this.ClearMeterChecks();             // when meter is changed, clear any hidden S-Bar
                 this.MeterTwoItem.Checked = true;
-                this.activeMeter = StringTable.GetString(44753);
+                activeMeter = StringTable.GetString(44753);
             }
             else if (meterInUse == StringTable.GetString(44722))
             {
                 this.MeterThreePanel.BringToFront();
                 this.ClearMeterChecks();             // when meter is changed, clear any hidden S-Bar
                 this.MeterThreeItem.Checked = true;
-                this.activeMeter = StringTable.GetString(44762);
+                activeMeter = StringTable.GetString(44762);
             }
 
             this.panelsEnabled = Settings.Default.SwitchMeterOnTransmit;
@@ -651,19 +651,19 @@ namespace RadioControl
                 // the user gets a message. Startup then continues with the next port.
                 if (cs == StringTable.GetString(5820))
                 {
-                    this.auxController1 = new RadioCommandHandler();
-                    this.auxController1.AttachPort(AuxPorts.auxPort1);
-                    this.auxController1.SetEchoEnabled(Settings.Default.AuxCat1Echo);
+                    this.AutoVfoControllerA = new RadioCommandHandler();
+                    this.AutoVfoControllerA.AttachPort(AuxPorts.auxPort1);
+                    this.AutoVfoControllerA.SetEchoEnabled(Settings.Default.AuxCat1Echo);
                     // The echo flag is kept both on the AUX handler and on the main connection, so
                     // the two must be set together.
                     this.connection.auxCat1Echo = Settings.Default.AuxCat1Echo;
-                    string responseFromOpen = this.auxController1.OpenConnection(Settings.Default.IcomModel, this.deviceAddress);  // do the port open function
+                    string responseFromOpen = this.AutoVfoControllerA.OpenConnection(Settings.Default.IcomModel, this.deviceAddress);  // do the port open function
 
                     // Auto VFO A only applies once the connection is opened. Ports 5 and 6 have no
                     // such setting.
                     if (Settings.Default.Aux1AutoVFOA)
                     {
-                        this.auxController1.SetUseAutoRate(true);
+                        this.AutoVfoControllerA.SetUseAutoRate(true);
                     }
                     this.auxPresent1 = true;                               // this means the AUX1 port is open
                 }
@@ -685,15 +685,15 @@ namespace RadioControl
 
                 if (cs == StringTable.GetString(5820))
                 {
-                    this.auxController2 = new RadioCommandHandler();
-                    this.auxController2.AttachPort(AuxPorts.auxPort2);
-                    this.auxController2.SetEchoEnabled(Settings.Default.AuxCat2Echo);
+                    this.AutoVfoControllerB = new RadioCommandHandler();
+                    this.AutoVfoControllerB.AttachPort(AuxPorts.auxPort2);
+                    this.AutoVfoControllerB.SetEchoEnabled(Settings.Default.AuxCat2Echo);
                     this.connection.auxCat2Echo = Settings.Default.AuxCat2Echo;
-                    string responseFromOpen = this.auxController2.OpenConnection(Settings.Default.IcomModel, this.deviceAddress);                                                                                                       // do the port open function
+                    string responseFromOpen = this.AutoVfoControllerB.OpenConnection(Settings.Default.IcomModel, this.deviceAddress);                                                                                                       // do the port open function
 
                     if (Settings.Default.Aux2AutoVFOA)
                     {
-                        this.auxController2.SetUseAutoRate(true);
+                        this.AutoVfoControllerB.SetUseAutoRate(true);
                     }
                     this.auxPresent2 = true;
                 }
@@ -715,15 +715,15 @@ namespace RadioControl
 
                 if (cs == StringTable.GetString(5820))
                 {
-                    this.auxController3 = new RadioCommandHandler();
-                    this.auxController3.AttachPort(AuxPorts.auxPort3);
-                    this.auxController3.SetEchoEnabled(Settings.Default.AuxCat3Echo);
+                    this.AutoVfoControllerC = new RadioCommandHandler();
+                    this.AutoVfoControllerC.AttachPort(AuxPorts.auxPort3);
+                    this.AutoVfoControllerC.SetEchoEnabled(Settings.Default.AuxCat3Echo);
                     this.connection.auxCat3Echo = Settings.Default.AuxCat3Echo;
-                    string responseFromOpen = this.auxController3.OpenConnection(Settings.Default.IcomModel, this.deviceAddress);                                                                                                       // do the port open function
+                    string responseFromOpen = this.AutoVfoControllerC.OpenConnection(Settings.Default.IcomModel, this.deviceAddress);                                                                                                       // do the port open function
 
                     if (Settings.Default.Aux3AutoVFOA)
                     {
-                        this.auxController3.SetUseAutoRate(true);
+                        this.AutoVfoControllerC.SetUseAutoRate(true);
                     }
                     this.auxPresent3 = true;
                 }
@@ -744,14 +744,14 @@ namespace RadioControl
 
                 if (cs == StringTable.GetString(5820))
                 {
-                    this.auxController4 = new RadioCommandHandler();
-                    this.auxController4.AttachPort(AuxPorts.auxPort4);
-                    this.auxController4.SetEchoEnabled(Settings.Default.AuxCat4Echo);
+                    this.AutoVfoControllerD = new RadioCommandHandler();
+                    this.AutoVfoControllerD.AttachPort(AuxPorts.auxPort4);
+                    this.AutoVfoControllerD.SetEchoEnabled(Settings.Default.AuxCat4Echo);
                     this.connection.auxCat4Echo = Settings.Default.AuxCat4Echo;
-                    this.auxController4.OpenConnection(Settings.Default.IcomModel, this.deviceAddress);           // do the port open function
+                    this.AutoVfoControllerD.OpenConnection(Settings.Default.IcomModel, this.deviceAddress);           // do the port open function
                     if (Settings.Default.Aux4AutoVFOA)
                     {
-                        this.auxController4.SetUseAutoRate(true);
+                        this.AutoVfoControllerD.SetUseAutoRate(true);
                     }
                     this.auxPresent4 = true;
                 }
@@ -772,11 +772,11 @@ namespace RadioControl
 
                 if (cs == StringTable.GetString(5820))
                 {
-                    this.auxController5 = new RadioCommandHandler();
-                    this.auxController5.AttachPort(AuxPorts.auxPort5);
-                    this.auxController5.SetEchoEnabled(Settings.Default.AuxCat5Echo);
+                    this.AutoVfoControllerE = new RadioCommandHandler();
+                    this.AutoVfoControllerE.AttachPort(AuxPorts.auxPort5);
+                    this.AutoVfoControllerE.SetEchoEnabled(Settings.Default.AuxCat5Echo);
                     this.connection.auxCat5Echo = Settings.Default.AuxCat5Echo;
-                    string responseFromOpen = this.auxController5.OpenConnection(Settings.Default.IcomModel, this.deviceAddress);                                                                                                                 // do the port open function
+                    string responseFromOpen = this.AutoVfoControllerE.OpenConnection(Settings.Default.IcomModel, this.deviceAddress);                                                                                                                 // do the port open function
                     this.auxPresent5 = true;
                 }
                 else
@@ -787,7 +787,7 @@ namespace RadioControl
 
             if (Settings.Default.AUXPresent6)
             {
-                // The sixth port is stored in radioConnection rather than in an auxController
+                // The sixth port is stored in AutoVfoControllerF rather than in an auxController
                 // field. Code that reads the AUX handlers has to look there for port 6.
                 cs = StringTable.GetString(5820);
                 if (!AuxPorts.auxPort6Connected)
@@ -797,11 +797,11 @@ namespace RadioControl
 
                 if (cs == StringTable.GetString(5820))
                 {
-                    this.radioConnection = new RadioCommandHandler();
-                    this.radioConnection.AttachPort(AuxPorts.auxPort6);
-                    this.radioConnection.SetEchoEnabled(Settings.Default.AuxCat6Echo);
+                    this.AutoVfoControllerF = new RadioCommandHandler();
+                    this.AutoVfoControllerF.AttachPort(AuxPorts.auxPort6);
+                    this.AutoVfoControllerF.SetEchoEnabled(Settings.Default.AuxCat6Echo);
                     this.connection.auxCat6Echo = Settings.Default.AuxCat6Echo;
-                    this.radioConnection.OpenConnection(Settings.Default.IcomModel, this.deviceAddress);
+                    this.AutoVfoControllerF.OpenConnection(Settings.Default.IcomModel, this.deviceAddress);
                     this.auxPresent6 = true;
                 }
                 else
@@ -910,7 +910,7 @@ namespace RadioControl
             {
                 // Both keypad forms share the static _keypadLabel. Each one is set just before its
                 // own Show, so the order of assignment and Show must stay paired.
-                this.IsLocked = true;
+                IsLocked = true;
                 Form vfoAForm = new KeypadForm(this);
                 KeypadForm._keypadLabel = StringTable.GetString(45912);
                 vfoAForm.Show(this);
@@ -919,7 +919,7 @@ namespace RadioControl
             if (Settings.Default.vfobOpen)
             {
                 // The second keypad sets IsMuted rather than IsLocked.
-                this.IsMuted = true;
+                IsMuted = true;
                 Form vfoBForm = new KeypadForm(this);
                 KeypadForm._keypadLabel = StringTable.GetString(45923);
                 vfoBForm.Show(this);

@@ -89,71 +89,71 @@ namespace RadioControl {
                 // Each aux handler is created once, when its port first reports connected. The
                 // auxPresentN flag then stays true, so a handler is never rebuilt on a later pass.
                 if (AuxPorts.auxPort1Connected && !auxPresent1) {
-                    auxController1 = new RadioCommandHandler();
-                    auxController1.AttachPort(AuxPorts.auxPort1);
-                    auxController1.SetEchoEnabled(settings.AuxCat1Echo);
+                    AutoVfoControllerA = new RadioCommandHandler();
+                    AutoVfoControllerA.AttachPort(AuxPorts.auxPort1);
+                    AutoVfoControllerA.SetEchoEnabled(settings.AuxCat1Echo);
                     // The handler is initialized with the same Icom model and device address as
                     // the main connection. The aux port then answers as that radio.
-                    auxController1.OpenConnection(settings.IcomModel, deviceAddress);
+                    AutoVfoControllerA.OpenConnection(settings.IcomModel, deviceAddress);
                     auxPresent1 = true;
                 }
                 if (AuxPorts.auxPort2Connected && !auxPresent2) {
-                    auxController2 = new RadioCommandHandler();
-                    auxController2.AttachPort(AuxPorts.auxPort2);
-                    auxController2.SetEchoEnabled(settings.AuxCat2Echo);
-                    auxController2.OpenConnection(settings.IcomModel, deviceAddress);
+                    AutoVfoControllerB = new RadioCommandHandler();
+                    AutoVfoControllerB.AttachPort(AuxPorts.auxPort2);
+                    AutoVfoControllerB.SetEchoEnabled(settings.AuxCat2Echo);
+                    AutoVfoControllerB.OpenConnection(settings.IcomModel, deviceAddress);
                     auxPresent2 = true;
                 }
                 if (AuxPorts.auxPort3Connected && !auxPresent3) {
-                    auxController3 = new RadioCommandHandler();
-                    auxController3.AttachPort(AuxPorts.auxPort3);
-                    auxController3.SetEchoEnabled(settings.AuxCat3Echo);
-                    auxController3.OpenConnection(settings.IcomModel, deviceAddress);
+                    AutoVfoControllerC = new RadioCommandHandler();
+                    AutoVfoControllerC.AttachPort(AuxPorts.auxPort3);
+                    AutoVfoControllerC.SetEchoEnabled(settings.AuxCat3Echo);
+                    AutoVfoControllerC.OpenConnection(settings.IcomModel, deviceAddress);
                     auxPresent3 = true;
                 }
                 if (AuxPorts.auxPort4Connected && !auxPresent4) {
-                    auxController4 = new RadioCommandHandler();
-                    auxController4.AttachPort(AuxPorts.auxPort4);
-                    auxController4.SetEchoEnabled(settings.AuxCat4Echo);
-                    auxController4.OpenConnection(settings.IcomModel, deviceAddress);
+                    AutoVfoControllerD = new RadioCommandHandler();
+                    AutoVfoControllerD.AttachPort(AuxPorts.auxPort4);
+                    AutoVfoControllerD.SetEchoEnabled(settings.AuxCat4Echo);
+                    AutoVfoControllerD.OpenConnection(settings.IcomModel, deviceAddress);
                     auxPresent4 = true;
                 }
                 if (AuxPorts.auxPort5Connected && !auxPresent5) {
-                    auxController5 = new RadioCommandHandler();
-                    auxController5.AttachPort(AuxPorts.auxPort5);
-                    auxController5.SetEchoEnabled(settings.AuxCat5Echo);
-                    auxController5.OpenConnection(settings.IcomModel, deviceAddress);
+                    AutoVfoControllerE = new RadioCommandHandler();
+                    AutoVfoControllerE.AttachPort(AuxPorts.auxPort5);
+                    AutoVfoControllerE.SetEchoEnabled(settings.AuxCat5Echo);
+                    AutoVfoControllerE.OpenConnection(settings.IcomModel, deviceAddress);
                     auxPresent5 = true;
                 }
-                // The sixth aux port is stored in radioConnection rather than an auxHandler field.
-                // Code that uses radioConnection sees this handler once port 6 connects.
+                // The sixth aux port is stored in AutoVfoControllerF, beside AutoVfoControllerA to E.
+                // Code that uses AutoVfoControllerF sees this handler once port 6 connects.
                 if (AuxPorts.auxPort6Connected && !auxPresent6) {
-                    radioConnection = new RadioCommandHandler();
-                    radioConnection.AttachPort(AuxPorts.auxPort6);
-                    radioConnection.SetEchoEnabled(settings.AuxCat6Echo);
-                    radioConnection.Initialize(settings.IcomModel, deviceAddress);
+                    AutoVfoControllerF = new RadioCommandHandler();
+                    AutoVfoControllerF.AttachPort(AuxPorts.auxPort6);
+                    AutoVfoControllerF.SetEchoEnabled(settings.AuxCat6Echo);
+                    AutoVfoControllerF.OpenConnection(settings.IcomModel, deviceAddress);
                     auxPresent6 = true;
                 }
                 // Echo is refreshed on every pass from the live connection flags. This overrides
                 // the saved AuxCatNEcho setting used at creation, so toggling echo at run time
                 // takes effect on the next pass.
                 if (auxPresent1) {
-                    auxController1.SetEchoEnabled(connection.Aux1EchoEnabled);
+                    AutoVfoControllerA.SetEchoEnabled(connection.Aux1EchoEnabled);
                 }
                 if (auxPresent2) {
-                    auxController2.SetEchoEnabled(connection.Aux2EchoEnabled);
+                    AutoVfoControllerB.SetEchoEnabled(connection.Aux2EchoEnabled);
                 }
                 if (auxPresent3) {
-                    auxController3.SetEchoEnabled(connection.Aux3EchoEnabled);
+                    AutoVfoControllerC.SetEchoEnabled(connection.Aux3EchoEnabled);
                 }
                 if (auxPresent4) {
-                    auxController4.SetEchoEnabled(connection.Aux4EchoEnabled);
+                    AutoVfoControllerD.SetEchoEnabled(connection.Aux4EchoEnabled);
                 }
                 if (auxPresent5) {
-                    auxController5.SetEchoEnabled(connection.Aux5EchoEnabled);
+                    AutoVfoControllerE.SetEchoEnabled(connection.Aux5EchoEnabled);
                 }
                 if (auxPresent6) {
-                    radioConnection.SetEchoEnabled(connection.Aux6EchoEnabled);
+                    AutoVfoControllerF.SetEchoEnabled(connection.Aux6EchoEnabled);
                 }
                 // Both pending write slots are cleared to the "no command" marker on every pass.
                 // lastCommand ends up holding the mode command, not the plain write command. That

@@ -111,5 +111,7 @@ namespace RadioControl
         }
 
         public void Disconnect() => Close();
+
+        public void Stop() => Close();
     }
 }

@@ -188,7 +188,7 @@ public partial class RadioCommandHandler
 
 				if (MainForm4.activeVFO == "A")
 				{
-					byte[] frequencyBytes = c32f29dabb94cbac74da6aa267dcd7bad(Convert.ToInt32(Convert.ToInt32(MainForm4.vfoAFrequency)));
+					byte[] frequencyBytes = ToBcdBytes(Convert.ToInt32(Convert.ToInt32(MainForm4.vfoAFrequency)));
 					// The converted bytes are written in reverse order into positions 5 to 9.
 					frequencyFrame[5] = frequencyBytes[4];
 					frequencyFrame[6] = frequencyBytes[3];
@@ -198,7 +198,7 @@ public partial class RadioCommandHandler
 				}
 				else
 				{
-					byte[] frequencyBytes = c32f29dabb94cbac74da6aa267dcd7bad(Convert.ToInt32(MainForm4.vfoBFrequency));
+					byte[] frequencyBytes = ToBcdBytes(Convert.ToInt32(MainForm4.vfoBFrequency));
 					frequencyFrame[5] = frequencyBytes[4];
 					frequencyFrame[6] = frequencyBytes[3];
 					frequencyFrame[7] = frequencyBytes[2];
