@@ -177,7 +177,7 @@ namespace RadioControl
         private int charDelay = 150;
         private int defaultHeight = 200;
 
-        private IDocumentModel channelSelector = null;
+        internal IDocumentModel channelSelector = null;
 
         private System.ComponentModel.BackgroundWorker scanWorker = new BackgroundWorker();
 

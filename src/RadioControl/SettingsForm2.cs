@@ -1242,7 +1242,7 @@ namespace RadioControl {
 			// Each click creates a new window, and only the latest one is kept in operatorWindow.
 			// Windows opened by earlier clicks are not closed by this dialog.
 			this.operatorWindowOpened = true;
-			this.operatorWindow = new MainForm();
+			this.operatorWindow = new MainForm(this.mainWindow.channelSelector);
 			this.operatorWindow.Show();
 		}
 		/// <summary>
