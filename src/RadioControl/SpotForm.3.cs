@@ -249,10 +249,6 @@ namespace RadioControl
 
                 // Create table (stored spots) and bind to datagridview
                 SpotTable = new DataTable();
-                // The table is bound before its columns are added, so the grid generates one
-                // column per added table column. SpotGrid.Columns[6] below then exists only
-                // because at least seven were added.
-                SpotGrid.DataSource = SpotTable;
                 SpotGrid.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
 
                 // Add columns
@@ -265,6 +261,10 @@ namespace RadioControl
                 DataColumn column7 = SpotTable.Columns.Add(StringTable.GetMessage(15919), typeof(string));
                 DataColumn column8 = SpotTable.Columns.Add(StringTable.GetMessage(15928), typeof(string));
                 DataColumn column9 = SpotTable.Columns.Add(StringTable.GetMessage(15941), typeof(string));
+                // The table is bound once its columns are in, so the grid generates one column per
+                // table column (Mono's grid adds none for columns added after binding).
+                // SpotGrid.Columns[6] below then exists because nine were added.
+                SpotGrid.DataSource = SpotTable;
 
                 // Set default sort (descending on the seventh column)
                 DataGridViewColumn sortColumn = SpotGrid.Columns[6];

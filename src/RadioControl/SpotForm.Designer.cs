@@ -28,15 +28,6 @@ namespace RadioControl
             this.moveDownButton = new Button();
             this.firstModeButton = new Button();
             this.SpotGrid = new DataGridView();
-            this.codeColumn = new DataGridViewTextBoxColumn();
-            this.nameColumn = new DataGridViewTextBoxColumn();
-            this.quantityColumn = new DataGridViewTextBoxColumn();
-            this.priceColumn = new DataGridViewTextBoxColumn();
-            this.totalColumn = new DataGridViewTextBoxColumn();
-            this.discountColumn = new DataGridViewTextBoxColumn();
-            this.taxColumn = new DataGridViewTextBoxColumn();
-            this.dateColumn = new DataGridViewTextBoxColumn();
-            this.noteColumn = new DataGridViewTextBoxColumn();
             this.rowContextMenu = new ContextMenuStrip(this.components);
             this.copyMenuItem = new ToolStripMenuItem();
             this.cellContextMenu = new ContextMenuStrip(this.components);
@@ -93,20 +84,10 @@ namespace RadioControl
             this.headerPanel.Dock = DockStyle.Top;
             this.headerPanel.Size = new Size(790, 32);
             // 
-            // SpotGrid: one column per SpotTable column, in the order AddSpotRow fills them
+            // SpotGrid: its columns are generated from SpotTable when OnFormLoad binds it
             // 
-            DataGridViewTextBoxColumn[] columns = { this.codeColumn, this.nameColumn, this.quantityColumn, this.priceColumn, this.totalColumn, this.discountColumn, this.taxColumn, this.dateColumn, this.noteColumn };
-            int[] columnIds = { 15855, 15864, 15879, 15894, 15903, 15910, 15919, 15928, 15941 };
-            for (int i = 0; i < columns.Length; i++)
-            {
-                columns[i].DataPropertyName = StringTable.GetMessage(columnIds[i]);
-                columns[i].HeaderText = StringTable.GetMessage(columnIds[i]);
-                columns[i].Name = StringTable.GetMessage(columnIds[i]);
-                columns[i].ReadOnly = true;
-            }
             this.SpotGrid.AllowUserToAddRows = false;
             this.SpotGrid.AllowUserToDeleteRows = false;
-            this.SpotGrid.Columns.AddRange(columns);
             this.SpotGrid.ContextMenuStrip = this.rowContextMenu;
             this.SpotGrid.Dock = DockStyle.Fill;
             this.SpotGrid.ReadOnly = true;
