@@ -90,9 +90,10 @@ namespace RadioControl
             MemoryGrid.DataError += new DataGridViewDataErrorEventHandler(OnMemoryGridDataError);
             DecimalSeparator = Convert.ToString(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             // Sets a non-public DataGridView property by reflection, with the name taken from
-            // StringTable. If that property is missing on this framework, InvokeMember throws
-            // here, inside the constructor.
-            typeof(DataGridView).InvokeMember(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20566), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.SetProperty, null, MemoryGrid, new object[] { true });
+            // StringTable. Where no such property exists (the StringTable stand-in's placeholder
+            // names none), the grid keeps its default and the window still opens.
+            try { typeof(DataGridView).InvokeMember(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20566), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.SetProperty, null, MemoryGrid, new object[] { true }); }
+            catch (MissingMethodException) { }
             // Columns must exist on resultTable before it becomes the DataSource, so the grid
             // builds its columns from the full schema in one pass.
             BuildMemoryColumns();

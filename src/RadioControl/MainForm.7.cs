@@ -623,7 +623,7 @@ namespace RadioControl
                 return;
             try
             {
-                if (!PageCacheForm.IsOpen)
+                if (!PageCacheForm.FilteredTableReady)
                     this.RefreshMarkers(StringTable.Get(76092));
             }
             catch (ObjectDisposedException)

@@ -33,7 +33,7 @@ namespace RadioControl
 		{
 			// Overlays are rebuilt only when the page cache is ready. Every waterfall marker is
 			// then hidden, because this path sets labels only and places no markers.
-			bool cacheReady = PageCacheForm.CacheReady;
+			bool cacheReady = PageCacheForm.FilteredTableReady;
 			if (cacheReady)
 			{
 				this.RefreshChannelData(StringTable.Get(76092));
@@ -76,7 +76,7 @@ namespace RadioControl
 						this.LabelTable.NewRow();
 						// The shared cache table is copied before it is sorted, so the view's Sort
 						// never touches the original.
-						this.LabelTable = PageCacheForm.CacheTable.Copy();
+						this.LabelTable = PageCacheForm.FilteredTable.Copy();
 						DataView defaultView = this.LabelTable.DefaultView;
 						defaultView.Sort = StringTable.Get(24919);
 						DataTable dataTable2 = defaultView.ToTable(true, new string[]

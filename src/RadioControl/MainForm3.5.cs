@@ -137,7 +137,7 @@ namespace RadioControl {
                 return;
             }
             try {
-                if (!PageCacheForm.cd5ecde6a3e190fb7f1c4a703fb307b13) {
+                if (!PageCacheForm.FilteredTableReady) {
                     this.UpdateMarkers(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76092));
                 }
             }

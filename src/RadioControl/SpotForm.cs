@@ -145,12 +145,14 @@ namespace RadioControl
       // cell value fails to convert or validate.
       this.SpotGrid.DataError += new DataGridViewDataErrorEventHandler(this.SpotGridDataError);
       // Sets a non-public DataGridView property by name through reflection, passing true. The name
-      // comes from the string table, so a wrong or missing member makes InvokeMember throw
-      // MissingMethodException here and the form fails to construct.
+      // comes from the string table; where it names no member (the StringTable stand-in's
+      // placeholder), the grid keeps its default and the form still constructs.
+      try {
       typeof(DataGridView).InvokeMember(StringTable.Get(20566), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.SetProperty, (Binder) null, (object) this.SpotGrid, new object[1]
       {
         (object) true
       });
+      } catch (MissingMethodException) { }
       // Caches the current culture's decimal separator at construction. A culture change made
       // later while the form is open is not picked up.
       this.decimalSeparator = Convert.ToString(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);

@@ -47,12 +47,6 @@ namespace RadioControl.Tests
 
     public class SpotTests
     {
-        /// <summary>
-        /// SpotForm's constructor sets a DataGridView property whose name is a hidden string
-        /// (StringTable.Get(20566)) through InvokeMember; the placeholder names no property, so the
-        /// window throws MissingMethodException before it opens. These run once it can open.
-        /// </summary>
-        const string WindowBlocked = "SpotForm's constructor looks up a DataGridView property by a hidden string";
         const string Spot20m = "DX de W3LPL:     14025.0  K1ABC        CW 599                         1234Z";
         const string Spot40m = "DX de W3LPL:      7010.0  DL1XYZ       CW 579                         1235Z";
 
@@ -180,7 +174,7 @@ namespace RadioControl.Tests
             return Field<DataGridView>(form, "SpotGrid").Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells[1].Value)).ToList();
         }
 
-        [Fact(Skip = WindowBlocked)]
+        [Fact]
         public void ClusterSpotsFillTheGridAndAMalformedLineIsSkipped()
         {
             using (new Dismisser())
@@ -200,7 +194,7 @@ namespace RadioControl.Tests
             }
         }
 
-        [Fact(Skip = WindowBlocked)]
+        [Fact]
         public void ABandFilterHidesSpotsOfOtherBands()
         {
             using (new Dismisser())
@@ -216,7 +210,7 @@ namespace RadioControl.Tests
             }
         }
 
-        [Fact(Skip = WindowBlocked)]
+        [Fact]
         public void ClickingASpotAsksTheMainWindowToTuneToIt()
         {
             ModelStandIn model = new ModelStandIn();
@@ -233,7 +227,7 @@ namespace RadioControl.Tests
             }
         }
 
-        [Fact(Skip = WindowBlocked)]
+        [Fact]
         public void SpotsPublishedByTheLocalDecoderFillTheGrid()
         {
             Settle(false, "");
