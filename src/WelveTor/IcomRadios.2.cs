@@ -1,6 +1,6 @@
-namespace RadioControl
+namespace WelveTor
 {
-    partial class FrameTemplates
+    partial class IcomRadios
     {
         /// <summary>
         /// Default CI-V address; a public field, so instances may overwrite it.

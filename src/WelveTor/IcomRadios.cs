@@ -9,9 +9,9 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 
-namespace RadioControl
+namespace WelveTor
 {
-    partial class FrameTemplates
+    partial class IcomRadios
     {
         //================================================================
         // ID-4100A specific commands
