@@ -231,13 +231,14 @@ namespace RadioStandIn
 
         /// <summary>
         /// Commands kept as stored values: the command and sub-command (four bytes for 1A 05 menu
-        /// items, one for 11, 12 and 13) name the value; bytes after them set it, none read it.
+        /// items and 1A 00 memory channels, one for 11, 12 and 13) name the value; bytes after them
+        /// set it, none read it.
         /// Meters (15 xx) are read only.
         /// </summary>
         private byte[] Stored(byte[] body)
         {
             int keyLength = body[0] == 0x11 || body[0] == 0x12 || body[0] == 0x13 || body[0] == 0x17 || body[0] == 0x08 || body[0] == 0x0A ? 1
-                : body[0] == 0x1A && body.Length > 1 && body[1] == 0x05 ? 4 : 2;
+                : body[0] == 0x1A && body.Length > 1 && (body[1] == 0x05 || body[1] == 0x00) ? 4 : 2;
             if (body.Length < keyLength) return Ng;
             string key = BitConverter.ToString(body, 0, keyLength);
             if (body.Length == keyLength)
