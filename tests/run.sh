@@ -4,11 +4,12 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/RadioControl.Tests/RadioControl.Tests.csproj -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+log=$(mktemp)
 set +e
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/RadioControl.Tests/bin/Debug/net48/RadioControl.Tests.dll -noshadow | tee /tmp/radiocontrol-tests.log
+MONO_IOMAP=all xvfb-run -a mono "$runner" tests/RadioControl.Tests/bin/Debug/net48/RadioControl.Tests.dll -noshadow | tee "$log"
 status=${PIPESTATUS[0]}
 set -e
 # xunit's summary line, restated as "N passed, N failed, N skipped".
-grep -oE "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" /tmp/radiocontrol-tests.log | tail -1 |
+grep -oE "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" "$log" | tail -1 |
   awk -F'[:,] *' '{ printf "tests: %d passed, %d failed, %d skipped\n", $2-$4-$6-$8, $4+$6, $8 }'
 exit $status
