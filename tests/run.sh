@@ -6,7 +6,7 @@ dotnet build tests/RadioControl.Tests/RadioControl.Tests.csproj -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 log=$(mktemp)
 set +e
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/RadioControl.Tests/bin/Debug/net48/RadioControl.Tests.dll -noshadow | tee "$log"
+MONO_IOMAP=all timeout 1200 xvfb-run -a mono "$runner" tests/RadioControl.Tests/bin/Debug/net48/RadioControl.Tests.dll -noshadow | tee "$log"
 status=${PIPESTATUS[0]}
 set -e
 # xunit's summary line, restated as "N passed, N failed, N skipped".
