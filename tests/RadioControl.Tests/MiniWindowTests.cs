@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO.Ports;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Windows.Forms;
+using RadioControl;
+using Xunit;
+using Settings = WelveTor.Properties.Settings;
+
+namespace RadioControl.Tests
+{
+    /// <summary>
+    /// The mini window as the host opens it once connected (MiniInterface), against the radio
+    /// stand-in over UDP.
+    /// </summary>
+    public class MiniWindowFixture : IDisposable
+    {
+        public readonly RadioStandIn.Radio Radio = new RadioStandIn.Radio { User = "op", Password = "secret" };
+        public readonly MainForm2 Host;
+        public readonly MainForm4 Window;
+
+        public MiniWindowFixture()
+        {
+            Radio.Start(0);
+            Settings.Default.FirstRun = false;
+            Settings.Default.MiniInterface = true;
+            Settings.Default.ConnectionType = StringTable.Get(50294);
+            Settings.Default.IcomModel = "IC-7610";
+            Settings.Default.IcomCustomAddress = "98";
+            DeviceCommands.OpenUdp("127.0.0.1", Radio.UdpPort);
+            DeviceCommands.Authenticate("op", "secret");
+            DeviceCommands.SelectRadio("IC-7610", "98");
+            Host = new MainForm2();
+            Host.Show();
+            Host.IsConnected = true;
+            MiniWindowTests.PumpUntil(() => Host.MainWindow != null && Host.MainWindow.Visible);
+            Window = (MainForm4)Host.MainWindow;
+        }
+
+        public void Dispose()
+        {
+            Window.isPolling = false;
+            Radio.Stop();
+        }
+    }
+
+    public class MiniWindowTests : IClassFixture<MiniWindowFixture>
+    {
+        readonly MiniWindowFixture fixture;
+        readonly MainForm4 window;
+        readonly RadioStandIn.Radio radio;
+
+        public MiniWindowTests(MiniWindowFixture fixture)
+        {
+            this.fixture = fixture;
+            window = fixture.Window;
+            radio = fixture.Radio;
+        }
+
+        public static void PumpUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(25);
+            }
+            Assert.True(done());
+        }
+
+        T Control<T>(string name) where T : Control => (T)window.Controls[name];
+
+        [Fact]
+        public void TypingADigitInTheFrequencyBoxTunesTheRadio()
+        {
+            PumpUntil(() => window.FrequencyBox.Text.StartsWith("14"));
+            window.FrequencyBox.SelectionStart = 1;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(window.FrequencyBox, new object[] { new KeyEventArgs(Keys.D5) });
+            PumpUntil(() => radio.FrequencyA == 15074000);
+            PumpUntil(() => window.GetTitle() == "15074000");
+        }
+
+        [Fact]
+        public void AModeButtonSetsTheRadiosMode()
+        {
+            Control<Button>("amButton").PerformClick();
+            PumpUntil(() => radio.Mode == 0x02);
+            Control<Button>("lsbButton").PerformClick();
+            PumpUntil(() => radio.Mode == 0x00);
+        }
+
+        [Fact]
+        public void ATransverterBandTunesTheRadioAndShowsTheShiftedFrequency()
+        {
+            Settings.Default.TV2Enabled = true;
+            Settings.Default.TV2RadioKhz = "28000";
+            Settings.Default.TV2Low = "144000";
+            Settings.Default.TV2High = "146000";
+            Control<Button>("buttonTv2").PerformClick();
+            PumpUntil(() => radio.FrequencyA == 28000000);
+            PumpUntil(() => window.GetTitle() == "144000000");
+        }
+
+        [Fact]
+        public void AMacroButtonRunsItsMacro()
+        {
+            // Every macro command is matched against hidden strings, which the stand-in table
+            // cannot give; a command that does not parse ends the macro by turning transmit off.
+            radio.Settings["1C-00"] = new byte[] { 1 };
+            Settings.Default.Macro1 = "X";
+            Control<Button>("MacroButton1").PerformClick();
+            PumpUntil(() => radio.Settings["1C-00"][0] == 0);
+        }
+
+        /// <summary>
+        /// Mono's SerialPort cannot open a pseudo-terminal, so the port's stream is replaced by
+        /// this one: the test writes what a program on the AUX port sends and reads the replies.
+        /// </summary>
+        class AuxPortStream : RealProxy
+        {
+            public readonly BlockingCollection<byte> FromProgram = new BlockingCollection<byte>();
+            public readonly BlockingCollection<byte> ToProgram = new BlockingCollection<byte>();
+
+            public AuxPortStream() : base(typeof(SerialPort).Assembly.GetType("System.IO.Ports.ISerialStream")) { }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                var call = (IMethodCallMessage)message;
+                var method = (MethodInfo)call.MethodBase;
+                object result = method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
+                byte[] buffer = call.ArgCount > 0 ? call.Args[0] as byte[] : null;
+                if (method.Name == "Read")
+                {
+                    byte b;
+                    if (!FromProgram.TryTake(out b, 500))
+                        return new ReturnMessage(new TimeoutException(), call);
+                    buffer[(int)call.Args[1]] = b;
+                    result = 1;
+                }
+                else if (method.Name == "Write")
+                    for (int i = 0; i < (int)call.Args[2]; i++) ToProgram.Add(buffer[(int)call.Args[1] + i]);
+                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            }
+
+            public byte[] Exchange(params byte[] frame)
+            {
+                foreach (byte b in frame) FromProgram.Add(b);
+                var reply = new List<byte>();
+                byte next;
+                while (ToProgram.TryTake(out next, 3000))
+                {
+                    reply.Add(next);
+                    if (next == 0xFD) break;
+                }
+                return reply.ToArray();
+            }
+        }
+
+        [Fact]
+        public void AFrameOnAnAuxPortGetsTheReplyItsRulesGive()
+        {
+            var stream = new AuxPortStream();
+            var port = new SerialPort();
+            typeof(SerialPort).GetField("stream", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(port, stream.GetTransparentProxy());
+            typeof(SerialPort).GetField("is_open", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(port, true);
+            var handler = new RadioCommandHandler();
+            handler.AttachPort(port);
+            handler.SetEchoEnabled(false);
+            handler.OpenConnection("IC-7610", "98");
+
+            // A read is answered from the window's state, frequency as BCD, least significant first.
+            MainForm4.activeVFO = StringTable.Get(21223);
+            MainForm4.vfoAFrequency = "7074000";
+            Assert.Equal(new byte[] { 0xFE, 0xFE, 0xE0, 0x98, 0x03, 0x00, 0x40, 0x07, 0x07, 0x00, 0xFD },
+                stream.Exchange(0xFE, 0xFE, 0x98, 0xE0, 0x03, 0xFD));
+            // A set goes to the radio, and the program gets the radio's OK.
+            Assert.Equal(new byte[] { 0xFE, 0xFE, 0xE0, 0x98, 0xFB, 0xFD },
+                stream.Exchange(0xFE, 0xFE, 0x98, 0xE0, 0x05, 0x00, 0x00, 0x10, 0x07, 0x00, 0xFD));
+            Assert.Equal(7100000, radio.FrequencyA);
+            typeof(SerialPort).GetField("is_open", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(port, false);
+        }
+    }
+}
