@@ -44,6 +44,8 @@ namespace RadioControl.Tests
         public void Dispose()
         {
             Window.isPolling = false;
+            Window.Close();
+            Application.DoEvents();
             Radio.Stop();
         }
     }
@@ -181,6 +183,9 @@ namespace RadioControl.Tests
             Assert.Equal(new byte[] { 0xFE, 0xFE, 0xE0, 0x98, 0xFB, 0xFD },
                 stream.Exchange(0xFE, 0xFE, 0x98, 0xE0, 0x05, 0x00, 0x00, 0x10, 0x07, 0x00, 0xFD));
             Assert.Equal(7100000, radio.FrequencyA);
+            // The handler has no stop of its own; its loop ends when isRunning is cleared.
+            typeof(RadioCommandHandler).GetField("isRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(handler, false);
+            Thread.Sleep(600);
             typeof(SerialPort).GetField("is_open", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(port, false);
         }
     }
