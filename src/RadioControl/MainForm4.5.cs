@@ -68,6 +68,10 @@ namespace RadioControl
             this.portIdleTimer2 = new System.Timers.Timer(1000d);
             this.portIdleTimer3 = new System.Timers.Timer(1000d);
             this.portIdleTimer4 = new System.Timers.Timer(1000d);
+            this.portIdleTimer1.Elapsed += new ElapsedEventHandler(this.OnConnectTimerElapsed);
+            this.portIdleTimer2.Elapsed += new ElapsedEventHandler(this.OnAux2Tick);
+            this.portIdleTimer3.Elapsed += new ElapsedEventHandler(this.OnAux3Tick);
+            this.portIdleTimer4.Elapsed += new ElapsedEventHandler(this.OnAux4Tick);
 
             this.FrequencyBox.LostFocus += new System.EventHandler(this.OnPollingDisabled);
             this.frequencyBox.LostFocus += new System.EventHandler(this.OnRefreshDisabled);
