@@ -26,12 +26,13 @@ namespace RadioControl
 
         public static void SuspendRedraw(this Control target)
         {
-            LockWindowUpdate(target.Handle);
+            // user32 is there on Windows only; under Mono the terminal goes on without the lock.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) LockWindowUpdate(target.Handle);
         }
 
         public static void ResumeRedraw(this Control target)
         {
-            bool result = LockWindowUpdate(IntPtr.Zero);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) LockWindowUpdate(IntPtr.Zero);
         }
     }
 

@@ -268,7 +268,7 @@ namespace RadioControl.Tests
                 using (KeyerMemoryForm keyer = new KeyerMemoryForm(new ModelStandIn().Model))
                 {
                     MemoryTests.Field<NumericUpDown>(keyer, "presentNumberUpDown").Value = 1234;
-                    Assert.Equal(new byte[] { 0x00, 0x00, 0x12, 0x34 }, radio.Settings["14-15"]);
+                    Assert.Equal(new byte[] { 0x12, 0x34 }, radio.Settings["1A-05-14-15"]);
                 }
             }
             finally { radio.Stop(); }
