@@ -5,8 +5,9 @@ cd "$(dirname "$0")/.."
 dotnet build tests/RadioControl.Tests/RadioControl.Tests.csproj -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 log=$(mktemp)
+# The tests' settings (user.config) go to a fresh folder, so no earlier run's file is read.
 set +e
-MONO_IOMAP=all timeout 1200 xvfb-run -a mono "$runner" tests/RadioControl.Tests/bin/Debug/net48/RadioControl.Tests.dll -noshadow | tee "$log"
+XDG_DATA_HOME="$(mktemp -d)" MONO_IOMAP=all timeout 1200 xvfb-run -a mono "$runner" tests/RadioControl.Tests/bin/Debug/net48/RadioControl.Tests.dll -noshadow | tee "$log"
 status=${PIPESTATUS[0]}
 set -e
 # xunit's summary line, restated as "N passed, N failed, N skipped".
