@@ -177,7 +177,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public int AudioFFT_Height {
             get {
                 return ((int)(this["AudioFFT_Height"]));
@@ -201,7 +201,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("800")]
         public int AudioFFT_Width {
             get {
                 return ((int)(this["AudioFFT_Width"]));
@@ -309,7 +309,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public int AudioScope_Height {
             get {
                 return ((int)(this["AudioScope_Height"]));
@@ -333,7 +333,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("800")]
         public int AudioScope_Width {
             get {
                 return ((int)(this["AudioScope_Width"]));
@@ -405,7 +405,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("250")]
         public int AudioScopeSplit {
             get {
                 return ((int)(this["AudioScopeSplit"]));
@@ -1401,7 +1401,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public int BandEdgeWidth {
             get {
                 return ((int)(this["BandEdgeWidth"]));
@@ -2301,7 +2301,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public int FormHeight {
             get {
                 return ((int)(this["FormHeight"]));
@@ -2337,7 +2337,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("800")]
         public int FormWidth {
             get {
                 return ((int)(this["FormWidth"]));
@@ -2385,7 +2385,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("800")]
         public int FreqFormXSize {
             get {
                 return ((int)(this["FreqFormXSize"]));
@@ -2397,7 +2397,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public int FreqFormYSize {
             get {
                 return ((int)(this["FreqFormYSize"]));
@@ -2589,7 +2589,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public int IcomSpectrumBHeight {
             get {
                 return ((int)(this["IcomSpectrumBHeight"]));
@@ -2637,7 +2637,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("250")]
         public int IcomSpectrumBSplit {
             get {
                 return ((int)(this["IcomSpectrumBSplit"]));
@@ -2649,7 +2649,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("800")]
         public int IcomSpectrumBWidth {
             get {
                 return ((int)(this["IcomSpectrumBWidth"]));
@@ -2661,7 +2661,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public int IcomSpectrumHeight {
             get {
                 return ((int)(this["IcomSpectrumHeight"]));
@@ -2709,7 +2709,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("250")]
         public int IcomSpectrumSplit {
             get {
                 return ((int)(this["IcomSpectrumSplit"]));
@@ -2721,7 +2721,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("800")]
         public int IcomSpectrumWidth {
             get {
                 return ((int)(this["IcomSpectrumWidth"]));
@@ -2925,7 +2925,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public int KX3ScopeHeight {
             get {
                 return ((int)(this["KX3ScopeHeight"]));
@@ -2997,7 +2997,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("800")]
         public int KX3ScopeWidth {
             get {
                 return ((int)(this["KX3ScopeWidth"]));
@@ -4473,7 +4473,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public int RepeaterFormHeight {
             get {
                 return ((int)(this["RepeaterFormHeight"]));
@@ -4485,7 +4485,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("800")]
         public int RepeaterFormWidth {
             get {
                 return ((int)(this["RepeaterFormWidth"]));
@@ -5037,7 +5037,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public int ShortwaveYSize {
             get {
                 return ((int)(this["ShortwaveYSize"]));
@@ -5133,7 +5133,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("250")]
         public int spectrumSplitSize {
             get {
                 return ((int)(this["spectrumSplitSize"]));
@@ -6945,7 +6945,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
         public int YaesuRadioMenuHeight {
             get {
                 return ((int)(this["YaesuRadioMenuHeight"]));
@@ -6969,7 +6969,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("800")]
         public int YaesuRadioMenuWidth {
             get {
                 return ((int)(this["YaesuRadioMenuWidth"]));
