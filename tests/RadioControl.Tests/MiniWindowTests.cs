@@ -27,6 +27,8 @@ namespace RadioControl.Tests
         {
             Radio.Start(0);
             Settings.Default.FirstRun = false;
+            Settings.Default.WhatsNewLastVersion = Application.ProductVersion; // no "what's new" popup
+            Settings.Default.WhatsNewDontShow = true;
             Settings.Default.MiniInterface = true;
             Settings.Default.ConnectionType = StringTable.Get(50294);
             Settings.Default.IcomModel = "IC-7610";
