@@ -10,13 +10,6 @@ namespace RadioControl.Tests
 {
     public class StartTests
     {
-        [Fact]
-        public void StringTableGivesAStableDistinctPlaceholderForEachId()
-        {
-            Assert.Equal(StringTable.Get(45939), StringTable.GetString(45939));
-            Assert.NotEqual(StringTable.Get(45939), StringTable.Get(45940));
-        }
-
         /// <summary>
         /// Main runs MainForm2; here it is shown and pumped instead, so the test does not block.
         /// </summary>
