@@ -1256,7 +1256,7 @@ namespace RadioControl
             CancelButton.Location = new System.Drawing.Point(244, 8);
             CancelButton.Size = new System.Drawing.Size(110, 24);
             CancelButton.Name = "CancelButton";
-            CancelButton.Text = "ComPort";
+            CancelButton.Text = StringTable.Get(164866);
             SettingsPanelOne.Controls.Add(CancelButton);
             label1.Location = new System.Drawing.Point(362, 11);
             label1.Size = new System.Drawing.Size(110, 17);

@@ -2083,12 +2083,12 @@ namespace RadioControl
             this.bandwidthButton.Click += new System.EventHandler(this.ToggleRunButtonClick);
             this.buttonSendText.Click += new System.EventHandler(this.AnnounceForeColorState);
             this.buttonSendCw.Click += new System.EventHandler(this.AnnounceModeState);
-            this.scopeMenuItem.Click += new System.EventHandler(this.ApplyAutoVfoSettings);
+            this.scopeMenuItem.Click += new System.EventHandler(this.ToggleScope);
             this.PanelMenuItem.Click += new System.EventHandler(this.ToggleDockedPanel);
             this.audioMenuItem.Click += new System.EventHandler(this.ToggleScopeWindow);
             this.ScopeToolMenuItem.Click += new System.EventHandler(this.ToggleMemoryWindow);
             this.tunerMenuItem.Click += new System.EventHandler(this.ToggleSettingsPanel);
-            this.menuSpectrum.Click += new System.EventHandler(this.ToggleScope);
+            this.menuSpectrum.Click += new System.EventHandler(this.ToggleSpectrum);
             this.menuSpectrumB.Click += new System.EventHandler(this.ToggleReceiver);
             this.memoryMenuItem.Click += new System.EventHandler(this.ToggleMemory);
             this.keyerMenuItem.Click += new System.EventHandler(this.ToggleKeyer);
@@ -2184,7 +2184,7 @@ namespace RadioControl
             this.menuItem04.Click += new System.EventHandler(this.ConfirmExit);
             this.menuItem05.Click += new System.EventHandler(this.PasteKilohertz);
             this.menuItem06.Click += new System.EventHandler(this.PasteMegahertz);
-            this.menuItem07.Click += new System.EventHandler(this.ToggleSpectrum);
+            this.menuItem07.Click += new System.EventHandler(this.ApplyAutoVfoSettings);
             this.buttonSideA.Click += new System.EventHandler(this.OnUpClick);
             this.extraButton11.Click += new System.EventHandler(this.OnDownClick);
             this.extraButton12.Click += new System.EventHandler(this.StepUpOneKhz);

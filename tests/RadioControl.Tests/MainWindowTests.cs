@@ -34,6 +34,9 @@ namespace RadioControl.Tests
             HrdPort = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             Settings.Default.FirstRun = false;
+            // No child window is reopened by the load handler: the tests open them from the menus.
+            foreach (System.Configuration.SettingsProperty property in Settings.Default.Properties)
+                if (property.Name.EndsWith("Open")) Settings.Default[property.Name] = false;
             Settings.Default.ConnectionType = StringTable.Get(50294);
             Settings.Default.IcomModel = "IC-7610";
             Settings.Default.IcomCustomAddress = "98";
@@ -73,7 +76,7 @@ namespace RadioControl.Tests
         }
 
         T Control<T>(string name) =>
-            (T)typeof(MainForm6).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fixture.Window);
+            (T)typeof(MainForm6).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fixture.Window);
 
         static string Digits(string text) => text.Replace(".", "");
 
@@ -105,6 +108,82 @@ namespace RadioControl.Tests
             Control<Button>("lsbButton").PerformClick();
             WaitFor(() => radio.Mode == 0x00);
             Assert.Equal(Control<System.Drawing.Color>("activeColor"), Control<Button>("lsbButton").ForeColor);
+        }
+
+        static Form Showing(Type type) =>
+            Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType() == type && form.Visible);
+
+        static void Raise(Control control, string method, EventArgs e) =>
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+
+        /// <summary>
+        /// Each window opens from the control that the main window wires to it, and its menu item
+        /// closes it again. The memory window (its grid column is named by one hidden string and
+        /// looked up by another) and the keyer memory window (a hidden string read as a number) are
+        /// left out: the StringTable stand-in's placeholders cannot serve them.
+        /// </summary>
+        [Fact]
+        public void EachChildWindowOpensFromTheMainWindowsControls()
+        {
+            // Modal windows (dialogs, and the messages of windows whose service is absent) are noted and closed.
+            var modals = new System.Collections.Generic.List<Type>();
+            using (var closer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                closer.Tick += (sender, e) =>
+                {
+                    foreach (Form modal in Application.OpenForms.Cast<Form>().Where(form => form.Modal && form.Visible).ToList())
+                    {
+                        modals.Add(modal.GetType());
+                        modal.Close();
+                    }
+                };
+                closer.Start();
+                // The scope item is enabled by the settings for a rig with an IQ scope; the remote
+                // spectrum window reads its zoom range as four comma-separated numbers; the spot
+                // window has been signed in before.
+                Control<ToolStripMenuItem>("scopeMenuItem").Enabled = true;
+                Settings.Default.KX3Span = "0,16383,0,1";
+                Settings.Default.clFirstRun = false;
+                // The analyzer window first: closed after the others, its settings save meets a
+                // sharing violation on the settings file.
+                var menus = new[]
+                {
+                    Tuple.Create("menuAnalyzer", typeof(MainForm9)), Tuple.Create("firstMenuItem", typeof(ScopeForm)), Tuple.Create("ScopeToolMenuItem", typeof(MacroForm)),
+                    Tuple.Create("tunerMenuItem", typeof(PageCacheForm)), Tuple.Create("scopeMenuItem", typeof(MainForm7)),
+                    Tuple.Create("menuSpectrum", typeof(MainForm)), Tuple.Create("menuSpectrumB", typeof(MainForm3)),
+                    Tuple.Create("memoryMenuItem", typeof(SpotForm)), Tuple.Create("keyerMenuItem", typeof(ChannelForm)),
+                    Tuple.Create("logMenuItem", typeof(LogForm2)),
+                    Tuple.Create("optionsMenuItem", typeof(InputOutputForm)), Tuple.Create("auxiliaryFormMenuItem", typeof(ScanningForm)),
+                    Tuple.Create("secondaryFormMenuItem", typeof(MainForm5)),
+                };
+                foreach (var menu in menus)
+                {
+                    var item = Control<ToolStripMenuItem>(menu.Item1);
+                    item.PerformClick();
+                    WaitFor(() => Showing(menu.Item2) != null);
+                    Assert.True(item.Checked, menu.Item1);
+                    item.PerformClick();
+                    WaitFor(() => Showing(menu.Item2) == null);
+                }
+
+                // The keypad opens on a double click in the frequency display, the about box from
+                // the help label.
+                Raise(fixture.Window.DisplayBox, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+                WaitFor(() => Showing(typeof(KeypadForm)) != null);
+                Showing(typeof(KeypadForm)).Close();
+                Raise(Control<Label>("label09"), "OnClick", EventArgs.Empty);
+                WaitFor(() => Showing(typeof(AboutDialog)) != null);
+                Showing(typeof(AboutDialog)).Close();
+
+                // The dialogs: About from the menu, the converter on a right click on the power
+                // button, the frequency dialog on Ctrl+Shift+V in the display.
+                Control<ToolStripMenuItem>("menuItem01").PerformClick();
+                Raise(Control<Button>("breakInButton"), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                fixture.Window.DisplayBox.SelectionStart = 0;
+                Raise(fixture.Window.DisplayBox, "OnKeyDown", new KeyEventArgs(Keys.V | Keys.Control | Keys.Shift));
+                Assert.Equal(new[] { typeof(AboutDialog), typeof(ConverterForm), typeof(FrequencyDialog) },
+                    modals.Where(type => type.Name != "MessageBoxForm").Distinct());
+            }
         }
 
         [Fact]
