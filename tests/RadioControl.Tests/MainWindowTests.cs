@@ -186,6 +186,22 @@ namespace RadioControl.Tests
             }
         }
 
+        /// <summary>
+        /// The VFO B keypad, opened by a double click on the VFO B box, tunes VFO B of the radio.
+        /// </summary>
+        [Fact]
+        public void AKeypadEntryFromTheMainWindowTunesTheRadio()
+        {
+            Raise(Control<TextBox>("frequencyTextBox"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+            WaitFor(() => Showing(typeof(KeypadForm)) != null);
+            var keypad = (KeypadForm)Showing(typeof(KeypadForm));
+            foreach (Button key in new[] { keypad.KeyLowLeft, keypad.KeyBottomCenter, keypad.KeyLowLeft, keypad.KeyMidLeft, keypad.KeyDecimal, keypad.KeyMidCenter })
+                key.PerformClick();
+            keypad.KeyEnter.PerformClick();
+            WaitFor(() => fixture.Radio.FrequencyB == 7074500);
+            keypad.Close();
+        }
+
         [Fact]
         public void APollingRoundReadsTheRadioIntoTheDisplay()
         {
