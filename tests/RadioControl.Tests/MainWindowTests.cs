@@ -44,6 +44,8 @@ namespace RadioControl.Tests
             DeviceCommands.OpenUdp("127.0.0.1", Radio.UdpPort);
             DeviceCommands.Authenticate("", "");
             DeviceCommands.SelectRadio("IC-7610", "98");
+            // The program opens one main window a process, and its channel table is static.
+            MainForm6.ChannelTable = new System.Data.DataTable();
             Window = new MainForm6(new MainForm2 { IsConnected = true });
             Window.Show();
             MainWindowTests.WaitFor(() => Window.DisplayBox.Text == "14.074.000");

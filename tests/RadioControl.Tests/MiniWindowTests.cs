@@ -36,6 +36,8 @@ namespace RadioControl.Tests
             DeviceCommands.OpenUdp("127.0.0.1", Radio.UdpPort);
             DeviceCommands.Authenticate("op", "secret");
             DeviceCommands.SelectRadio("IC-7610", "98");
+            // The program opens one main window a process, and its frequency table is static.
+            MainForm4.frequencyTable = new System.Data.DataTable();
             Host = new MainForm2();
             Host.Show();
             Host.IsConnected = true;

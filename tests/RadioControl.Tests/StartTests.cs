@@ -37,6 +37,8 @@ namespace RadioControl.Tests
             var radio = new RadioStandIn.Radio { User = "op", Password = "secret" };
             radio.Start(0);
             Settings.Default.FirstRun = false;
+            // The program opens one main window a process, and its channel table is static.
+            MainForm6.ChannelTable = new System.Data.DataTable();
             try
             {
                 using (var host = new MainForm2())
