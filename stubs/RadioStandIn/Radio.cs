@@ -100,7 +100,9 @@ namespace RadioStandIn
                     reply = loggedIn.Contains(from) ? Answer(packet) : null;
                 else
                     reply = Login(Encoding.ASCII.GetString(packet), from);
-                if (reply != null) udp.Send(reply, reply.Length, from);
+                try { if (reply != null) udp.Send(reply, reply.Length, from); }
+                catch (SocketException) { }
+                catch (ObjectDisposedException) { return; }
             }
         }
 

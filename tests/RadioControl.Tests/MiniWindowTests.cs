@@ -49,6 +49,7 @@ namespace RadioControl.Tests
         {
             Window.isPolling = false;
             Window.Close();
+            Settings.Default.MiniInterface = false;
             Application.DoEvents();
             Radio.Stop();
         }

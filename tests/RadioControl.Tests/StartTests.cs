@@ -37,6 +37,7 @@ namespace RadioControl.Tests
             var radio = new RadioStandIn.Radio { User = "op", Password = "secret" };
             radio.Start(0);
             Settings.Default.FirstRun = false;
+            Settings.Default.MiniInterface = false;
             // The program opens one main window a process, and its channel table is static.
             MainForm6.ChannelTable = new System.Data.DataTable();
             try
@@ -61,6 +62,16 @@ namespace RadioControl.Tests
                         Application.DoEvents();
                     }
                     Assert.NotNull(host.MainWindow);
+                    // The main window's radio start-up thread updates the display through this
+                    // thread, so it is let finish, and the window closed, before the thread ends.
+                    var start = (Thread)typeof(MainForm6).GetField("initThread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(host.MainWindow);
+                    for (int i = 0; i < 1000 && start != null && start.IsAlive; i++)
+                    {
+                        Thread.Sleep(20);
+                        Application.DoEvents();
+                    }
+                    host.MainWindow.Close();
+                    Application.DoEvents();
                 }
             }
             finally
