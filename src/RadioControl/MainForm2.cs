@@ -78,6 +78,10 @@ namespace RadioControl
             connectTimer.Stop();
             MainWindow = Settings.Default.MiniInterface ? (Form)new MainForm4(this) : new MainForm6(this);
             MainWindow.FormClosed += (s, a) => Close();
+            // The handle is made before the window is shown: Mono raises Load from inside the
+            // creation of a visible window's handle, before InvokeRequired answers true, and the
+            // threads that the main windows start in Load update controls through it.
+            IntPtr handle = MainWindow.Handle;
             MainWindow.Show();
         }
 

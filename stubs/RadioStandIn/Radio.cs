@@ -93,16 +93,18 @@ namespace RadioStandIn
                 IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
                 byte[] packet;
                 try { packet = udp.Receive(ref from); }
+                catch (Exception) when (!running) { return; }
                 catch (SocketException) { continue; }
-                catch (ObjectDisposedException) { return; }
                 byte[] reply;
                 if (packet.Length >= 2 && packet[0] == 0xFE && packet[1] == 0xFE)
                     reply = loggedIn.Contains(from) ? Answer(packet) : null;
                 else
                     reply = Login(Encoding.ASCII.GetString(packet), from);
                 try { if (reply != null) udp.Send(reply, reply.Length, from); }
+                // Once stopped, Mono's closed client throws NullReferenceException, not
+                // ObjectDisposedException.
+                catch (Exception) when (!running) { return; }
                 catch (SocketException) { }
-                catch (ObjectDisposedException) { return; }
             }
         }
 

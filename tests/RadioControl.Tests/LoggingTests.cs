@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -76,14 +77,12 @@ namespace RadioControl.Tests
         static T DismissingMessages<T>(Func<T> action)
         {
             Timer timer = new Timer { Interval = 300 };
+            // Every open box is closed, so one that opens over another (from a window that an
+            // earlier test closed) does not hold the first one open.
             timer.Tick += (sender, e) =>
             {
-                foreach (Form form in Application.OpenForms)
-                    if (form.GetType().Name.Contains("MessageBox"))
-                    {
-                        form.Close();
-                        return;
-                    }
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(box => box.GetType().Name.Contains("MessageBox")).ToList())
+                    form.Close();
             };
             timer.Start();
             try { return action(); }

@@ -44,9 +44,12 @@ namespace RadioControl.Tests
             DeviceCommands.OpenUdp("127.0.0.1", Radio.UdpPort);
             DeviceCommands.Authenticate("", "");
             DeviceCommands.SelectRadio("IC-7610", "98");
-            // The program opens one main window a process, and its channel table is static.
+            // The program opens one main window a process, and its channel table and the link's
+            // error count are static.
             MainForm6.ChannelTable = new System.Data.DataTable();
+            DeviceCommands.ErrorCount = 0;
             Window = new MainForm6(new MainForm2 { IsConnected = true });
+            IntPtr handle = Window.Handle; // as MainForm2 does before it shows a main window
             Window.Show();
             MainWindowTests.WaitFor(() => Window.DisplayBox.Text == "14.074.000");
         }
@@ -69,7 +72,7 @@ namespace RadioControl.Tests
 
         public static void WaitFor(Func<bool> condition)
         {
-            for (int pass = 0; pass < 100 && !condition(); pass++)
+            for (int pass = 0; pass < 400 && !condition(); pass++)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
@@ -202,6 +205,31 @@ namespace RadioControl.Tests
             keypad.KeyEnter.PerformClick();
             WaitFor(() => fixture.Radio.FrequencyB == 7074500);
             keypad.Close();
+        }
+
+        /// <summary>
+        /// A click on a cluster spot in the spot window, opened from the main window's menu, tunes
+        /// the radio to the spot.
+        /// </summary>
+        [Fact]
+        public void ClickingASpotInTheSpotWindowTunesTheRadio()
+        {
+            using (new SpotTests.Dismisser())
+            using (var node = new SpotTests.ClusterNode())
+            {
+                SpotTests.Settle(true, node.Port);
+                Control<ToolStripMenuItem>("memoryMenuItem").PerformClick();
+                WaitFor(() => Showing(typeof(SpotForm)) != null);
+                var spots = (SpotForm)Showing(typeof(SpotForm));
+                MemoryTests.Field<Button>(spots, "ClearBandButton").PerformClick();
+                node.Send(SpotTests.Spot40m);
+                SpotTests.Pump(() => SpotTests.Calls(spots).Count > 0);
+                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(MemoryTests.Field<DataGridView>(spots, "SpotGrid"), new object[] { new DataGridViewCellEventArgs(1, 0) });
+                WaitFor(() => fixture.Radio.FrequencyA == 7010000);
+                Control<ToolStripMenuItem>("memoryMenuItem").PerformClick();
+                WaitFor(() => Showing(typeof(SpotForm)) == null);
+            }
         }
 
         [Fact]

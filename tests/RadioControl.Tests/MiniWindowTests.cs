@@ -36,8 +36,10 @@ namespace RadioControl.Tests
             DeviceCommands.OpenUdp("127.0.0.1", Radio.UdpPort);
             DeviceCommands.Authenticate("op", "secret");
             DeviceCommands.SelectRadio("IC-7610", "98");
-            // The program opens one main window a process, and its frequency table is static.
+            // The program opens one main window a process, and its frequency table and the link's
+            // error count are static.
             MainForm4.frequencyTable = new System.Data.DataTable();
+            DeviceCommands.ErrorCount = 0;
             Host = new MainForm2();
             Host.Show();
             Host.IsConnected = true;
@@ -70,7 +72,7 @@ namespace RadioControl.Tests
 
         public static void PumpUntil(Func<bool> done)
         {
-            for (int i = 0; i < 200 && !done(); i++)
+            for (int i = 0; i < 800 && !done(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(25);

@@ -48,7 +48,7 @@ namespace RadioControl.Tests
     public class SpotTests
     {
         const string Spot20m = "DX de W3LPL:     14025.0  K1ABC        CW 599                         1234Z";
-        const string Spot40m = "DX de W3LPL:      7010.0  DL1XYZ       CW 579                         1235Z";
+        internal const string Spot40m = "DX de W3LPL:      7010.0  DL1XYZ       CW 579                         1235Z";
 
         static SpotTests()
         {
@@ -71,7 +71,7 @@ namespace RadioControl.Tests
             cty.WriteXml(dataDir + "\\cty.xml", XmlWriteMode.WriteSchema);
         }
 
-        static void Pump(Func<bool> done, int seconds = 20)
+        internal static void Pump(Func<bool> done, int seconds = 20)
         {
             DateTime end = DateTime.UtcNow.AddSeconds(seconds);
             while (!done() && DateTime.UtcNow < end)
@@ -84,7 +84,7 @@ namespace RadioControl.Tests
         static T Field<T>(object form, string name) { return MemoryTests.Field<T>(form, name); }
 
         /// <summary>Closes each message box that opens while it lives, and counts them.</summary>
-        class Dismisser : IDisposable
+        internal class Dismisser : IDisposable
         {
             readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
             public int Count;
@@ -105,7 +105,7 @@ namespace RadioControl.Tests
             public void Dispose() { timer.Stop(); }
         }
 
-        static void Settle(bool cluster, string port)
+        internal static void Settle(bool cluster, string port)
         {
             Settings.Default.clFirstRun = false;
             Settings.Default.clFilterAll = true;
@@ -119,7 +119,7 @@ namespace RadioControl.Tests
 
         /// <summary>A DX cluster node on 127.0.0.1: prompts for the call, waits for set/dx, then
         /// sends each line that the test queues.</summary>
-        class ClusterNode : IDisposable
+        internal class ClusterNode : IDisposable
         {
             readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             readonly System.Collections.Concurrent.BlockingCollection<string> lines = new System.Collections.Concurrent.BlockingCollection<string>();
@@ -169,7 +169,7 @@ namespace RadioControl.Tests
             return form;
         }
 
-        static List<string> Calls(SpotForm form)
+        internal static List<string> Calls(SpotForm form)
         {
             return Field<DataGridView>(form, "SpotGrid").Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells[1].Value)).ToList();
         }
@@ -206,23 +206,6 @@ namespace RadioControl.Tests
                 Pump(() => Calls(form).Count > 0);
                 Pump(() => false, 1);
                 Assert.Equal(new[] { "K1ABC" }, Calls(form));
-                form.Close();
-            }
-        }
-
-        [Fact]
-        public void ClickingASpotAsksTheMainWindowToTuneToIt()
-        {
-            ModelStandIn model = new ModelStandIn();
-            using (new Dismisser())
-            using (ClusterNode node = new ClusterNode())
-            using (SpotForm form = OpenWithCluster(node, model))
-            {
-                node.Send(Spot40m);
-                Pump(() => Calls(form).Count > 0);
-                DataGridView grid = Field<DataGridView>(form, "SpotGrid");
-                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) });
-                Assert.Contains(model.Calls, call => call.StartsWith("Register(7010.0,"));
                 form.Close();
             }
         }

@@ -38,8 +38,10 @@ namespace RadioControl.Tests
             radio.Start(0);
             Settings.Default.FirstRun = false;
             Settings.Default.MiniInterface = false;
-            // The program opens one main window a process, and its channel table is static.
+            // The program opens one main window a process, and its channel table and the link's
+            // error count are static.
             MainForm6.ChannelTable = new System.Data.DataTable();
+            DeviceCommands.ErrorCount = 0;
             try
             {
                 using (var host = new MainForm2())
