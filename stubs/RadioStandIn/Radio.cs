@@ -41,9 +41,40 @@ namespace RadioStandIn
 
         /// <summary>
         /// Levels, meters and switches by their command and sub-command (14 xx, 15 xx, 16 xx,
-        /// 1A xx ...): what a set stores, a read returns.
+        /// 1A xx ...): what a set stores, a read returns. Those whose zero is no value of theirs
+        /// start set, and so do those wider than their command's default: AGC (16 12) takes 1 to 3;
+        /// 1A 0D carries its value in the third data byte; the RIT offset (21 00) is two BCD bytes
+        /// and a sign byte.
         /// </summary>
-        public readonly Dictionary<string, byte[]> Settings = new Dictionary<string, byte[]>();
+        public readonly Dictionary<string, byte[]> Settings = new Dictionary<string, byte[]>
+        {
+            { "16-12", new byte[] { 0x02 } },
+            { "1A-0D", new byte[3] },
+            { "21-00", new byte[3] },
+        };
+
+        /// <summary>A band stacking register: what the radio tunes to when the band is chosen.</summary>
+        public class BandRegister
+        {
+            public long Frequency;
+            public byte Mode;
+            public byte Filter;
+        }
+
+        /// <summary>
+        /// Band stacking registers (1A 01) by band code (01 160 m to 09 10 m, 10 6 m, 11 2 m,
+        /// 12 70 cm) and register (1 to 3), each starting at its band's low edge.
+        /// </summary>
+        public readonly Dictionary<(byte Band, byte Register), BandRegister> BandStack = new Dictionary<(byte Band, byte Register), BandRegister>();
+
+        public Radio()
+        {
+            long[] bandEdges = { 1800000, 3500000, 7000000, 10100000, 14000000, 18068000, 21000000, 24890000, 28000000, 50000000, 144000000, 430000000 };
+            byte[] bandCodes = { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x10, 0x11, 0x12 };
+            for (int band = 0; band < bandCodes.Length; band++)
+                for (byte register = 1; register <= 3; register++)
+                    BandStack[(bandCodes[band], register)] = new BandRegister { Frequency = bandEdges[band], Mode = (byte)(bandEdges[band] < 10000000 ? 0x00 : 0x01), Filter = 0x01 };
+        }
 
         public int UdpPort { get; private set; }
         public int LanPort { get; private set; }
@@ -179,7 +210,8 @@ namespace RadioStandIn
                     if (dataLength > 0 && body[1] <= 0x23) Scanning = body[1] != 0x00;
                     return Ok;
                 case 0x0F:
-                    if (dataLength == 0) return new byte[] { 0x0F, Split ? (byte)1 : Duplex };
+                    // Read: 01 split on, else the duplex shift (11, 12), or 00 on simplex.
+                    if (dataLength == 0) return new byte[] { 0x0F, Split ? (byte)1 : Duplex == 0x10 ? (byte)0 : Duplex };
                     if (body[1] <= 1) Split = body[1] == 1;
                     else if (body[1] >= 0x10 && body[1] <= 0x12) Duplex = body[1];
                     else return Ng;
@@ -189,6 +221,8 @@ namespace RadioStandIn
                     return Ok;
                 case 0x19:
                     return new byte[] { 0x19, 0x00, Address };
+                case 0x1A when dataLength >= 3 && body[1] == 0x01:
+                    return BandStackRegister(body);
                 case 0x25:
                     if (dataLength < 1 || body[1] > 1) return Ng;
                     bool otherVfo = (body[1] == 1) != VfoBSelected;
@@ -249,7 +283,7 @@ namespace RadioStandIn
             {
                 byte[] value;
                 if (!Settings.TryGetValue(key, out value))
-                    value = new byte[body[0] == 0x14 || body[0] == 0x15 || body[0] == 0x21 ? 2 : 1];
+                    value = new byte[body[0] == 0x14 || body[0] == 0x15 ? 2 : 1];
                 byte[] answer = new byte[keyLength + value.Length];
                 Array.Copy(body, answer, keyLength);
                 Array.Copy(value, 0, answer, keyLength, value.Length);
@@ -262,9 +296,30 @@ namespace RadioStandIn
             return Ok;
         }
 
+        /// <summary>
+        /// 1A 01 band register: a read answers the register's frequency, mode and filter after the
+        /// band and register; bytes after them (frequency, then mode and filter) set it.
+        /// </summary>
+        private byte[] BandStackRegister(byte[] body)
+        {
+            BandRegister entry;
+            if (!BandStack.TryGetValue((body[2], body[3]), out entry)) return Ng;
+            if (body.Length == 4)
+                return Join(Join(body, 4, Bcd(entry.Frequency)), 9, new[] { entry.Mode, entry.Filter });
+            if (body.Length < 9) return Ng;
+            entry.Frequency = ReadBcd(body, 4);
+            if (body.Length > 9) entry.Mode = body[9];
+            if (body.Length > 10) entry.Filter = body[10];
+            return Ok;
+        }
+
         private byte[] Frequency(bool vfoB)
         {
-            long hertz = vfoB ? FrequencyB : FrequencyA;
+            return Bcd(vfoB ? FrequencyB : FrequencyA);
+        }
+
+        private static byte[] Bcd(long hertz)
+        {
             byte[] bcd = new byte[5];
             for (int index = 0; index < 5; index++)
             {
@@ -277,10 +332,16 @@ namespace RadioStandIn
 
         private void SetFrequency(bool vfoB, byte[] body, int offset)
         {
+            long hertz = ReadBcd(body, offset);
+            if (vfoB) FrequencyB = hertz; else FrequencyA = hertz;
+        }
+
+        private static long ReadBcd(byte[] body, int offset)
+        {
             long hertz = 0;
             for (int index = offset + 4; index >= offset; index--)
                 hertz = hertz * 100 + (body[index] >> 4) * 10 + (body[index] & 0x0F);
-            if (vfoB) FrequencyB = hertz; else FrequencyA = hertz;
+            return hertz;
         }
 
         private static byte[] Join(byte[] body, int prefixLength, byte[] data)

@@ -92,10 +92,9 @@ namespace RadioControl.Tests
             var radio = fixture.Radio;
             WaitFor(() => Digits(window.DisplayBox.Text) == radio.FrequencyA.ToString());
 
-            // A band button: the band's frequency goes to the radio.
-            long before = radio.FrequencyA;
+            // A band button: the radio tunes to the band's stacked frequency (band 05, register 1).
             Control<Button>("btnBand20m").PerformClick();
-            WaitFor(() => radio.FrequencyA != before);
+            WaitFor(() => radio.FrequencyA == radio.BandStack[(0x05, 1)].Frequency);
             WaitFor(() => Digits(window.DisplayBox.Text) == radio.FrequencyA.ToString());
 
             // A digit typed over the selected one (on a display without group separators: the

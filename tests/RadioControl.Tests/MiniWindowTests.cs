@@ -94,6 +94,21 @@ namespace RadioControl.Tests
         }
 
         [Fact]
+        public void TheWindowStaysOpenWhileItsPollReadsTheRadio()
+        {
+            // The split state is read near the end of each poll pass; a read that fails adds to
+            // the count that closes the window past eight.
+            var split = (Button)typeof(MainForm4).GetField("splitButton2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            DeviceCommands.ErrorCount = 0;
+            radio.Split = true;
+            PumpUntil(() => split.FlatStyle == FlatStyle.Standard);
+            radio.Split = false;
+            PumpUntil(() => split.FlatStyle == FlatStyle.Popup);
+            Assert.Equal(0, DeviceCommands.ErrorCount);
+            Assert.True(window.Visible);
+        }
+
+        [Fact]
         public void AModeButtonSetsTheRadiosMode()
         {
             Control<Button>("amButton").PerformClick();
