@@ -48,10 +48,12 @@ namespace RadioControl
                         return packet;
                     }
 
-                    // Frames with command 0x27 and subcommand 0x00 are queued, not returned. Byte
-                    // 6 decides between the outbound and inbound queue.
+                    // Frames with command 0x27 and subcommand 0x00 are queued, not returned, and
+                    // handed to the scope windows. Byte 6 decides between the outbound and inbound
+                    // queue.
                     if (packet[4] == 0x27 && packet[5] == 0x00)
                     {
+                        FrameSubscription.Broadcast(packet);
                         ackTemplate[4] = 0xff;
                         ackTemplate[5] = 0xff;
 
@@ -181,7 +183,8 @@ namespace RadioControl
         private static void OnFrameReceived(object sender, RadioFrame e)
         {
             // Frames with command 0x27 and payload starting with 0x00 are neither logged nor
-            // queued.
+            // queued: they go to the scope windows.
+            FrameSubscription.Broadcast(e);
             bool shouldLog = !(e.Command == 0x27 && e.Payload != null && e.Payload.Length >= 1 && e.Payload[0] == 0x00);
             if (shouldLog) FileLogger.Log(StringTable.Get(75900) + BitConverter.ToString(e.Frame));
 

@@ -43,6 +43,12 @@ namespace RadioControl {
                 Height = Properties.Settings.Default.IcomSpectrumHeight;
                 captionText = Properties.Settings.Default.IcomModel;
 
+                // The buttons take their colours from the skin, as the main window's do: the first
+                // marks the selected button, the second the others.
+                Color[] skinColors = ColorPalette.GetColors(colorPanel);
+                standardButtonColor = skinColors[0];
+                popupButtonColor = skinColors[1];
+
                 // These models get a colour slider range of -40..40; all others get -60..20. Both
                 // ranges span 80 units.
                 if (captionText == StringTable.Get(38378) || captionText == StringTable.Get(38393) || captionText == StringTable.Get(20791)) {

@@ -73,9 +73,14 @@ namespace RadioControl
             this.SpectrumDisplay.Name = "SpectrumDisplay";
             this.SpectrumDisplay.Dock = System.Windows.Forms.DockStyle.Fill;
             this.SpectrumDisplay.ContextMenuStrip = this.contextMenu;
+            // The radio's sweep levels run from 0 to 160 (00 to A0), one byte a point; the waterfall's
+            // colours span the same range.
+            this.SpectrumDisplay.YAxis.Min.Value = 0;
+            this.SpectrumDisplay.YAxis.Max.Value = 160;
             this.spectrumSplitter.Panel1.Controls.Add(this.SpectrumDisplay);
             this.waterfall.Name = "waterfall";
             this.waterfall.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.waterfall.Levels.Axis.Max = 160;
             this.spectrumSplitter.Panel2.Controls.Add(this.waterfall);
             this.overviewWaterfall.Name = "overviewWaterfall";
             this.overviewWaterfall.Dock = System.Windows.Forms.DockStyle.Bottom;

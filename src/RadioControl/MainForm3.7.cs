@@ -380,6 +380,10 @@ namespace RadioControl
                 HideCursorsButton.Visible = false;
                 NextButton.Visible = false;
                 deviceType = WelveTor.Properties.Settings.Default.IcomModel;
+                // The buttons take their colours from the skin, as the main window's do.
+                System.Drawing.Color[] skinColors = ColorPalette.GetColors(toolbarPanel);
+                ActiveColor = skinColors[0];
+                InactiveColor = skinColors[1];
                 // Two specific models get a ±40 intensity range. All others keep the designer
                 // range.
                 if (deviceType ==

@@ -72,9 +72,14 @@ namespace RadioControl
             this.BandScope.Name = "BandScope";
             this.BandScope.Dock = System.Windows.Forms.DockStyle.Fill;
             this.BandScope.ContextMenuStrip = this.contextMenu;
+            // The radio's sweep levels run from 0 to 160 (00 to A0), one byte a point; the waterfall's
+            // colours span the same range.
+            this.BandScope.YAxis.Min.Value = 0;
+            this.BandScope.YAxis.Max.Value = 160;
             this.mainSplitter.Panel1.Controls.Add(this.BandScope);
             this.waterfall.Name = "waterfall";
             this.waterfall.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.waterfall.Levels.Axis.Max = 160;
             this.mainSplitter.Panel2.Controls.Add(this.waterfall);
             this.plotPanel.Name = "plotPanel";
             this.plotPanel.Dock = System.Windows.Forms.DockStyle.Bottom;

@@ -54,6 +54,7 @@ namespace RadioControl
             this.menuSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.Step1MenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.Step10MenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.Step50MenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.Step100MenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.Step500MenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.Step1000MenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -268,6 +269,8 @@ namespace RadioControl
             this.Step1MenuItem.Text = "Step1MenuItem";
             this.scopeContextMenu.Items.Add(this.Step10MenuItem);
             this.Step10MenuItem.Text = "Step10MenuItem";
+            this.scopeContextMenu.Items.Add(this.Step50MenuItem);
+            this.Step50MenuItem.Text = "Step50MenuItem";
             this.scopeContextMenu.Items.Add(this.Step100MenuItem);
             this.Step100MenuItem.Text = "Step100MenuItem";
             this.scopeContextMenu.Items.Add(this.Step500MenuItem);
@@ -339,6 +342,7 @@ namespace RadioControl
             this.scopeContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.UpdateTuneIncrementMenu);
             this.Step1MenuItem.Click += new System.EventHandler(this.SetStep1);
             this.Step10MenuItem.Click += new System.EventHandler(this.SetStep10);
+            this.Step50MenuItem.Click += new System.EventHandler(this.SetStep50);
             this.Step100MenuItem.Click += new System.EventHandler(this.SetStep100);
             this.Step500MenuItem.Click += new System.EventHandler(this.SetStep500);
             this.Step1000MenuItem.Click += new System.EventHandler(this.SetStep1000);
@@ -367,6 +371,10 @@ namespace RadioControl
             }
             this.ResumeLayout(false);
         }
+
+        // The 50 Hz step item: the code names it nowhere, so its handler leaves every step item
+        // unticked.
+        private System.Windows.Forms.ToolStripMenuItem Step50MenuItem;
 
         private void invalidateSpectrum()
         {

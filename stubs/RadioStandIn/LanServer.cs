@@ -151,6 +151,13 @@ namespace RadioStandIn
             lock (port) SendCiv(port, frame);
         }
 
+        /// <summary>A frame that the radio sends on its own (scope sweeps) goes to the CI-V client.</summary>
+        internal void Report(byte[] frame)
+        {
+            Port port = ports[1];
+            if (port != null && port.Client != null) lock (port) SendCiv(port, frame);
+        }
+
         private void SendCiv(Port port, byte[] frame)
         {
             byte[] packet = Header(21 + frame.Length, 0, port);

@@ -12,7 +12,7 @@ using RadioControl;
 
 namespace RadioStandIn
 {
-    public class Radio
+    public partial class Radio
     {
         public const int DefaultUdpPort = 50000;
         public const int DefaultLanPort = 50001;
@@ -205,8 +205,10 @@ namespace RadioStandIn
                     if (dataLength > 3) Filter = body[4];
                     return Ok;
                 case 0x08: case 0x0A: case 0x11: case 0x12: case 0x13: case 0x14: case 0x15: case 0x16:
-                case 0x17: case 0x1A: case 0x1B: case 0x1C: case 0x1F: case 0x21: case 0x27: case 0x28:
+                case 0x17: case 0x1A: case 0x1B: case 0x1C: case 0x1F: case 0x21: case 0x28:
                     return Stored(body);
+                case 0x27:
+                    return Scope(body);
                 default:
                     return Ng;
             }

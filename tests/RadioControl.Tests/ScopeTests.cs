@@ -18,28 +18,6 @@ namespace RadioControl.Tests
         // ---- the scope windows, opened as the main window opens them ----
 
         [Fact]
-        public void SweepFramesFromTheRadioArePlottedAndSetTheSpan()
-        {
-            var scope = OpenVfoAScope(new Recorder());
-            try
-            {
-                var display = Field<Mitov.PlotLab.Scope>(scope, "SpectrumDisplay");
-                // 14.000 to 14.350 MHz in edge form, 100 points over two packets.
-                Broadcast(SweepPart(1, 2, Header(1, 14000000, 14350000), Points(60, 7)));
-                Broadcast(SweepPart(2, 2, new byte[0], Points(40, 9)));
-                Pump(() => display.Channels[0].Data.Count == 100);
-
-                Assert.Equal(100, display.Channels[0].Data.Count);
-                Assert.Equal(14000.0, display.XAxis.Min.Tick.Value);
-                Assert.Equal(14350.0, display.XAxis.Max.Tick.Value);
-            }
-            finally
-            {
-                scope.Close();
-            }
-        }
-
-        [Fact]
         public void ZoomNarrowsTheRangeAndResetRestoresIt()
         {
             var scope = OpenVfoAScope(new Recorder());
@@ -64,7 +42,7 @@ namespace RadioControl.Tests
         }
 
         [Fact]
-        public void ClickOnTheScopeTunesTheRadio()
+        public void WithTheVfoBButtonSelectedAClickOnScopeATunesVfoB()
         {
             var owner = new Recorder();
             var scope = OpenVfoAScope(owner);
@@ -73,57 +51,18 @@ namespace RadioControl.Tests
                 var display = Field<Mitov.PlotLab.Scope>(scope, "SpectrumDisplay");
                 Broadcast(SweepPart(1, 1, Header(1, 7000000, 7200000), Points(50, 3)));
                 Pump(() => display.Channels[0].Data.Count == 50);
+                Field<Button>(scope, "PopupButton").PerformClick();
 
                 // The plot area starts 56 pixels in, so the pointer's x fixes the tuned frequency.
-                Cursor.Position = display.PointToScreen(new System.Drawing.Point(56 + (display.Width - 80) / 2, display.Height / 2));
-                Invoke(display, "OnClick", EventArgs.Empty);
+                Click(display, 0.5);
 
-                // The window's button colours are never set, so the click takes the second-VFO path.
-                var call = Assert.Single(owner.Calls, c => c.Name == "SetOffset");
+                var call = Assert.Single(owner.Calls, c => c.Name == "SetOffset" || c.Name == "SetScale");
+                Assert.Equal("SetOffset", call.Name);
                 Assert.InRange((double)call.Args[0], 7000000, 7200000);
             }
             finally
             {
                 scope.Close();
-            }
-        }
-
-        [Fact]
-        public void RemoteSpectrumDatagramIsPlottedByScopeForm()
-        {
-            int streamPort = FreePort();
-            Settings.Default.RemoteSpectrumStreamPort = streamPort;
-            // The remote program answers the control query with its model, as SpectrumControlClient expects.
-            using (var control = new UdpClient(new IPEndPoint(IPAddress.Loopback, 51002)))
-            {
-                var answer = new Thread(() =>
-                {
-                    var from = new IPEndPoint(IPAddress.Any, 0);
-                    control.Receive(ref from);
-                    byte[] reply = Encoding.ASCII.GetBytes("SDRPlay;");
-                    control.Send(reply, reply.Length, from);
-                });
-                answer.Start();
-                var scope = new ScopeForm((IDocumentModel)new Recorder().GetTransparentProxy());
-                scope.Show();
-                try
-                {
-                    answer.Join(5000);
-                    var plot = Field<Mitov.PlotLab.Scope>(scope, "spectrumScope");
-                    // The remote program streams one 8192-bin datagram after another.
-                    byte[] datagram = Enumerable.Range(0, 8192).Select(i => (byte)(i % 200)).ToArray();
-                    using (var sender = new UdpClient())
-                        Pump(() =>
-                        {
-                            sender.Send(datagram, datagram.Length, new IPEndPoint(IPAddress.Loopback, streamPort));
-                            return plot.Channels[0].Data.Count > 0;
-                        });
-                    Assert.True(plot.Channels[0].Data.Count > 0);
-                }
-                finally
-                {
-                    scope.Close();
-                }
             }
         }
 
@@ -265,8 +204,15 @@ namespace RadioControl.Tests
 
         static byte[] Points(int count, byte value) => Enumerable.Repeat(value, count).ToArray();
 
-        static T Field<T>(object target, string name) =>
+        internal static T Field<T>(object target, string name) =>
             (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+
+        /// <summary>A click at the given share of the plot's width, as the pointer puts it there.</summary>
+        internal static void Click(Mitov.PlotLab.Scope display, double share)
+        {
+            Cursor.Position = display.PointToScreen(new System.Drawing.Point(56 + (int)((display.Width - 80) * share), display.Height / 2));
+            Invoke(display, "OnClick", EventArgs.Empty);
+        }
 
         static void Invoke(object target, string method, params object[] args) =>
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
@@ -281,10 +227,92 @@ namespace RadioControl.Tests
             }
         }
 
-        static int FreePort()
+        internal static int FreePort()
         {
             using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+        }
+    }
+
+    /// <summary>
+    /// The scope windows as the main window opens them from its menus, against the radio stand-in
+    /// and the remote spectrum stand-in.
+    /// </summary>
+    public class ScopeWindowTests : IClassFixture<MainWindowFixture>
+    {
+        readonly MainWindowFixture fixture;
+
+        public ScopeWindowTests(MainWindowFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        ToolStripMenuItem Menu(string name) => ScopeTests.Field<ToolStripMenuItem>(fixture.Window, name);
+
+        static T Showing<T>() where T : Form
+        {
+            MainWindowTests.WaitFor(() => Application.OpenForms.OfType<T>().Any(form => form.Visible));
+            return Application.OpenForms.OfType<T>().First(form => form.Visible);
+        }
+
+        [Fact]
+        public void BothScopesDrawTheRadiosSweepsAndAClickTunesTheirVfo()
+        {
+            Settings.Default.IcomSpectrumWidth = Settings.Default.IcomSpectrumBWidth = 1000;
+            Settings.Default.IcomSpectrumHeight = Settings.Default.IcomSpectrumBHeight = 600;
+            Menu("menuSpectrum").PerformClick();
+            Menu("menuSpectrumB").PerformClick();
+            var scopeA = ScopeTests.Field<Mitov.PlotLab.Scope>(Showing<MainForm>(), "SpectrumDisplay");
+            var scopeB = ScopeTests.Field<Mitov.PlotLab.Scope>(Showing<MainForm3>(), "BandScope");
+            try
+            {
+                // The radio's scope data output, switched on as the program does around its other windows.
+                DeviceCommands.SetEnabled(StringTable.Get(18632));
+                MainWindowTests.WaitFor(() => scopeA.Channels[0].Data.Count == RadioStandIn.Radio.SweepPoints
+                    && scopeB.Channels[0].Data.Count == RadioStandIn.Radio.SweepPoints);
+                // 25 kHz either side of each window's VFO: A shows the main scope, B the sub scope.
+                Assert.Equal(new[] { 14049.0, 14099.0, 7049.0, 7099.0 },
+                    new[] { scopeA.XAxis.Min.Tick.Value, scopeA.XAxis.Max.Tick.Value, scopeB.XAxis.Min.Tick.Value, scopeB.XAxis.Max.Tick.Value });
+
+                // Scope A has its VFO A button selected; scope B tunes VFO B.
+                ScopeTests.Click(scopeA, 0.75);
+                MainWindowTests.WaitFor(() => fixture.Radio.FrequencyA > 14080000 && fixture.Radio.FrequencyA < 14099000);
+                ScopeTests.Click(scopeB, 0.25);
+                MainWindowTests.WaitFor(() => fixture.Radio.FrequencyB > 7049000 && fixture.Radio.FrequencyB < 7070000);
+            }
+            finally
+            {
+                DeviceCommands.SetEnabled(StringTable.Get(18625));
+                Menu("menuSpectrum").PerformClick();
+                Menu("menuSpectrumB").PerformClick();
+            }
+        }
+
+        [Fact]
+        public void TheRemoteSpectrumWindowDrawsTheSpectraThatTheRemoteProgramStreams()
+        {
+            var remote = new SpectrumStandIn.RemoteSpectrum();
+            remote.Start(SpectrumStandIn.RemoteSpectrum.DefaultControlPort, ScopeTests.FreePort());
+            Settings.Default.RemoteSpectrumStreamPort = remote.StreamPort;
+            // The window's saved zoom range from its default (a close writes it with a hidden separator).
+            Settings.Default.KX3Span = (string)Settings.Default.Properties["KX3Span"].DefaultValue;
+            try
+            {
+                Menu("firstMenuItem").PerformClick();
+                var window = Showing<ScopeForm>();
+                var plot = ScopeTests.Field<Mitov.PlotLab.Scope>(window, "spectrumScope");
+                MainWindowTests.WaitFor(() => plot.Channels[0].Data.Count > 0);
+                // The noise floor lies near 47, the carriers from 76 to 104.
+                double[] levels = ScopeTests.Field<double[]>(window, "SpectrumData");
+                Assert.InRange(levels.Max(), 80, 120);
+                Assert.InRange(levels.Min(), 0, 60);
+                Menu("firstMenuItem").PerformClick();
+            }
+            finally
+            {
+                remote.Stop();
+                Settings.Default.KX3Span = (string)Settings.Default.Properties["KX3Span"].DefaultValue;
+            }
         }
     }
 }

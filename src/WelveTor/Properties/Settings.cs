@@ -3009,7 +3009,7 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0,8191,0,120")]
         public string KX3Span {
             get {
                 return ((string)(this["KX3Span"]));
