@@ -24,14 +24,12 @@ namespace SpectrumStandIn
 
         /// <summary>The model name that the carrier query answers; ScopeForm takes its sampling rate from it.</summary>
         public string Model = "SDRPlay";
-        public int Gain;
         /// <summary>Spectra averaged into each one sent.</summary>
         public int Averaging = 1;
         /// <summary>The narrow 192 kHz view, which ScopeForm asks for when it zooms in far.</summary>
         public bool Narrow;
-        public long Frequency;
         /// <summary>The carriers: offset from the tuned frequency in Hz, and amplitude (1 is full scale).</summary>
-        public readonly List<Tuple<double, double>> Carriers = new List<Tuple<double, double>>
+        private readonly List<Tuple<double, double>> Carriers = new List<Tuple<double, double>>
         {
             Tuple.Create(12000.0, 0.5), Tuple.Create(-40000.0, 0.05), Tuple.Create(-230000.0, 0.1),
             Tuple.Create(640000.0, 0.2), Tuple.Create(-1100000.0, 0.02),
@@ -90,9 +88,10 @@ namespace SpectrumStandIn
         }
 
         /// <summary>
-        /// One command in: the carrier query gets the model name ended by ';'; the gain
-        /// ({MEMWRITE,gain,1023}), the averaging depth, the wide and narrow views and the tuned
-        /// frequency (sent in Hz plus 10000) are kept and get no answer, as the program reads none.
+        /// One command in: the carrier query gets the model name ended by ';'; the averaging depth
+        /// and the wide and narrow views are kept and get no answer, as the program reads none.
+        /// The rest (the gain, {MEMWRITE,gain,1023}, and the tuned frequency) change nothing in
+        /// the signal that it makes, whose carriers lie at fixed offsets from the tuned frequency.
         /// </summary>
         public string Answer(string command)
         {
@@ -100,12 +99,10 @@ namespace SpectrumStandIn
             {
                 int number;
                 if (command == "{CARRIER,0,true}") return Model + ";";
-                if (command.StartsWith("{MEMWRITE,")) int.TryParse(command.Split(',')[1], out Gain);
-                else if (command == StringTable.Get(148650)) Narrow = false;
+                if (command == StringTable.Get(148650)) Narrow = false;
                 else if (command == StringTable.Get(148659)) Narrow = true;
                 else if (command.StartsWith(StringTable.Get(148643)) && int.TryParse(command.Substring(StringTable.Get(148643).Length), out number))
                     Averaging = Math.Max(1, number);
-                else if (long.TryParse(command, out long hertz)) Frequency = hertz - 10000;
                 return null;
             }
         }
