@@ -80,7 +80,7 @@ private void InitializeComponent() {
     this.saveLogMenuItem.Name = "removeNotificationToolStripMenuItem3";
     this.saveLogMenuItem.Size = new System.Drawing.Size (131, 22);
     this.saveLogMenuItem.Text = "Remove Notification";
-    this.saveLogMenuItem.Click += new System.EventHandler (this.OpenOptionsDialog);
+    this.saveLogMenuItem.Click += new System.EventHandler (this.OptionsMenuItem_Click);
 //
 // editMenuItem
 //

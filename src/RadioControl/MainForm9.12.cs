@@ -4,8 +4,9 @@ namespace RadioControl
 {
     public partial class MainForm9 : Form
     {
-        // State of the callsign lookup that LogButton_Click and LookupAndAddRecord share.
-        private string lookupCallsign;
+        // State of the callsign lookup that LogButton_Click and LookupAndAddRecord share. The
+        // looked-up call is the logged contact's call, which the logbook exports read as lastSentText.
+        private string lookupCallsign { get { return lastSentText; } set { lastSentText = value; } }
         private string ApiKey = "";
         private string fullAddress;
         private bool queryLimitShown = false;

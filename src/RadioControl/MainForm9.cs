@@ -195,7 +195,7 @@ namespace RadioControl
         /// The encoding name is resolved when the form is constructed. An unknown name makes
         /// GetEncoding throw at construction.
         /// </summary>
-        System.Text.Encoding textEncoding = System.Text.Encoding.GetEncoding("iso-8859-1");
+        System.Text.Encoding textEncoding = System.Text.Encoding.GetEncoding(StringTable.Get(5799));
 
         bool isAutoScroll = true;
         bool isEchoEnabled = true;

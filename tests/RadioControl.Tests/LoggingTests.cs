@@ -172,8 +172,7 @@ namespace RadioControl.Tests
             Assert.False(DismissingMessages(() => Run(terminal, "WriteLogFile")));
         }
 
-        [Fact]
-        public void LogbookStoreInsertsIntoWin4LogAndHrdSqliteFiles()
+        static string NewWin4Log()
         {
             string win4Log = Path.GetTempFileName();
             using (var connection = new Microsoft.Data.Sqlite.SqliteConnection("Data Source=" + win4Log))
@@ -182,13 +181,11 @@ namespace RadioControl.Tests
                 using (var create = new Microsoft.Data.Sqlite.SqliteCommand("CREATE TABLE log (COL_CALL, COL_FREQ, COL_MODE, COL_RST_SENT, COL_RST_RCVD, COL_QSO_DATE, COL_TIME_ON, COL_TIME_OFF, COL_COUNTRY, COL_STATE, COL_GRIDSQUARE, COL_QSL_SENT, COL_QSLSDATE, COL_BAND, COL_LOTW_QSL_SENT, COL_COMMENT, COL_OPERATOR)", connection))
                     create.ExecuteNonQuery();
             }
-            Settings.Default.Win4LogbookPath = win4Log;
-            LogbookStore.QsoRecord qso = new LogbookStore.QsoRecord(" dl1xyz ", "14.074", "CW", "20m", "599", "579");
-            Assert.True(LogbookStore.SaveQsoToLogbook(qso).Success);
-            LogbookStore.OperationResult validation = LogbookStore.ValidateLogbookAt(win4Log);
-            Assert.True(validation.Success, validation.Message);
-            Assert.Contains("Records: 1", validation.Message);
+            return win4Log;
+        }
 
+        static string NewHrdLog()
+        {
             string hrd = Path.GetTempFileName();
             using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + hrd + ";Version=3;"))
             {
@@ -196,17 +193,97 @@ namespace RadioControl.Tests
                 using (var create = new System.Data.SQLite.SQLiteCommand("CREATE TABLE CONTACTS (CONTACTID INTEGER, A_callsign, A_transmit_frequency, A_mode, RST_sent, RST_received, B_DATE, B_TIME, QSL_S, QSLRDATE, COUNTRY, STATE, QTH, FLAG_1, EQSL_STATUS, eQSLRcvDat, LOTW_QSL_RCVD, comment, OPERATOR)", connection))
                     create.ExecuteNonQuery();
             }
-            Settings.Default.HRDPath = hrd;
-            Assert.True(LogbookStore.SaveQsoToHrd(qso).Success);
-            Assert.True(LogbookStore.SaveQsoToHrd(qso).Success);
+            return hrd;
+        }
+
+        static object HrdScalar(string hrd, string query)
+        {
             using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + hrd + ";Version=3;"))
             {
                 connection.Open();
-                using (var read = new System.Data.SQLite.SQLiteCommand("SELECT MAX(CONTACTID) || A_callsign FROM CONTACTS", connection))
-                    Assert.Equal("2DL1XYZ", read.ExecuteScalar());
+                using (var read = new System.Data.SQLite.SQLiteCommand(query, connection))
+                    return read.ExecuteScalar();
             }
+        }
+
+        [Fact]
+        public void LogbookStoreInsertsIntoWin4LogAndHrdSqliteFiles()
+        {
+            string win4Log = NewWin4Log();
+            Settings.Default.Win4LogbookPath = win4Log;
+            LogbookStore.QsoRecord qso = new LogbookStore.QsoRecord(" dl1xyz ", "14.074", "CW", "20m", "599", "579");
+            Assert.True(LogbookStore.SaveQsoToLogbook(qso).Success);
+            LogbookStore.OperationResult validation = LogbookStore.ValidateLogbookAt(win4Log);
+            Assert.True(validation.Success, validation.Message);
+            Assert.Contains("Records: 1", validation.Message);
+
+            string hrd = NewHrdLog();
+            Settings.Default.HRDPath = hrd;
+            Assert.True(LogbookStore.SaveQsoToHrd(qso).Success);
+            Assert.True(LogbookStore.SaveQsoToHrd(qso).Success);
+            Assert.Equal("2DL1XYZ", HrdScalar(hrd, "SELECT MAX(CONTACTID) || A_callsign FROM CONTACTS"));
 
             Assert.False(LogbookStore.SaveQsoToHrd(new LogbookStore.QsoRecord("DL1XYZ", "", "CW")).Success);
+        }
+
+        /// <summary>
+        /// A contact typed into the terminal and logged from its menu lands as a row in the
+        /// logbook picked in the terminal's Options dialog: Win4Log, then HRD (SQLite). The
+        /// callsign lookup answers with no record (its server is played on this machine), so the
+        /// contact keeps the typed call.
+        /// </summary>
+        [Fact]
+        public void AQsoLoggedFromTheTerminalLandsInTheWin4AndHrdLogbooks()
+        {
+            WebRequest.RegisterPrefix("https://xmldata.qrz.com/", new LogbookStandIn());
+            string win4Log = NewWin4Log(), hrd = NewHrdLog();
+            ModelStandIn main = new ModelStandIn();
+            main.Answers["GetTitle"] = "14074000";
+            main.Answers["GetUnit"] = "CW";
+            RadioStandIn.Radio radio = MemoryTests.ConnectRadio();
+            using (MainForm9 terminal = new MainForm9(main.Model))
+            try
+            {
+                terminal.Show();
+                Application.DoEvents();
+                foreach (bool win4 in new[] { true, false })
+                {
+                    // The Options item opens the logging dialog modally: it is filled and saved.
+                    Timer dialogs = new Timer { Interval = 200 };
+                    dialogs.Tick += (sender, e) =>
+                    {
+                        Form options = Application.OpenForms.OfType<SettingsForm2>().FirstOrDefault();
+                        if (options == null || !options.Visible) return;
+                        dialogs.Stop();
+                        MemoryTests.Field<TextBox>(options, "qrzUserIdTextBox").Text = "op";
+                        MemoryTests.Field<TextBox>(options, "qrzPasswordTextBox").Text = "secret";
+                        MemoryTests.Field<TextBox>(options, "stationCallsignTextBox").Text = "K1ABC";
+                        MemoryTests.Field<TextBox>(options, "operatorCallsignTextBox").Text = "K1ABC";
+                        MemoryTests.Field<CheckBox>(options, "win4LogbookCheckBox").Checked = win4;
+                        MemoryTests.Field<TextBox>(options, "win4LogbookPathTextBox").Text = win4Log;
+                        MemoryTests.Field<CheckBox>(options, "hrdCheckBox").Checked = !win4;
+                        MemoryTests.Field<CheckBox>(options, "hrdVersion69CheckBox").Checked = true;
+                        MemoryTests.Field<TextBox>(options, "hrdPathTextBox").Text = hrd;
+                        MemoryTests.Field<Button>(options, "saveButton").PerformClick();
+                    };
+                    dialogs.Start();
+                    MemoryTests.Field<ToolStripMenuItem>(terminal, "saveLogMenuItem").PerformClick();
+
+                    MemoryTests.Field<TextBox>(terminal, "commentTextBox").Text = "DL1XYZ";
+                    MemoryTests.Field<TextBox>(terminal, "fieldTwoTextBox").Text = "339";
+                    MemoryTests.Field<TextBox>(terminal, "callSignTextBox").Text = "229";
+                    DismissingMessages(() => { MemoryTests.Field<ToolStripMenuItem>(terminal, "reportMenuItem").PerformClick(); return 0; });
+                    Assert.Equal(StringTable.GetMessage(175079), MemoryTests.Field<TextBox>(terminal, "commentTextBox").Text);
+                }
+            }
+            finally { radio.Stop(); }
+            using (var connection = new Microsoft.Data.Sqlite.SqliteConnection("Data Source=" + win4Log))
+            {
+                connection.Open();
+                using (var read = new Microsoft.Data.Sqlite.SqliteCommand("SELECT group_concat(COL_CALL) FROM log", connection))
+                    Assert.Equal("DL1XYZ", read.ExecuteScalar());
+            }
+            Assert.Equal("DL1XYZ", HrdScalar(hrd, "SELECT A_callsign FROM CONTACTS"));
         }
 
         [Fact]

@@ -89,24 +89,44 @@ namespace RadioControl.Tests
             finally { radio.Stop(); }
         }
 
+        /// <summary>
+        /// A repeater picked in the repeater list, opened from the D-STAR panel, fills the panel
+        /// and goes to the radio: its frequency, and its repeater and gateway calls beside my call.
+        /// The newer file has seventeen columns, named as the list's grid binds them, with the
+        /// frequency in MHz, the duplex and the offset in columns 6 to 8.
+        /// </summary>
         [Fact]
-        public void RepeaterFormPicksTheDoubleClickedRepeaterFromItsCsvFile()
+        public void ARepeaterPickedInTheListGoesFromTheDStarPanelToTheRadio()
         {
-            // The newer repeater file: seventeen columns, named as the form's grid binds them.
             int[] columnIds = { 24919, 24934, 8384, 152252, 76628, 152339, 152373, 152388, 152403, 152418, 152435, 152479, 152511, 152528, 152562, 152598, 152636 };
-            string[] repeater = { "1", "Rep", "Berlin", "BE", "DB0ABC B", "DB0ABC G", "70cm", "DV", "439.4125", "", "", "", "", "", "", "", "EU" };
+            string[] repeater = { "1", "Rep", "Berlin", "BE", "DB0ABC B", "DB0ABC G", "439.412500", "DUP-", "7.600000", "", "", "", "", "", "", "", "EU" };
             Settings.Default.DStarRepeaterFIlename = WriteFile(string.Join(",", columnIds.Select(StringTable.Get)) + "\n" + string.Join(",", repeater) + "\n");
-
-            using (RepeaterForm form = new RepeaterForm())
+            RadioStandIn.Radio radio = ConnectRadio();
+            try
             {
-                form.Show();
-                Application.DoEvents();
-                typeof(RepeaterForm).GetMethod("RepeaterGrid_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(form, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
-                Assert.Equal(new[] { "DB0ABC B", "DB0ABC G", "70cm", "DV", (439.4125 * 1000).ToString() }, form.repeaterData.Take(5));
-                Assert.Equal("Berlin", form.repeaterData[6]);
-                Assert.Equal("EU", form.repeaterData[9]);
+                using (MainForm5 panel = new MainForm5(new ModelStandIn().Model))
+                using (Timer picker = new Timer { Interval = 200 })
+                {
+                    panel.Show();
+                    Application.DoEvents();
+                    Field<TextBox>(panel, "TXFmyCallTextBox").Text = "DL1XYZ  ";
+                    picker.Tick += (sender, e) =>
+                    {
+                        RepeaterForm list = Application.OpenForms.OfType<RepeaterForm>().FirstOrDefault(form => form.Visible);
+                        if (list == null) return;
+                        picker.Stop();
+                        typeof(RepeaterForm).GetMethod("RepeaterGrid_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(list, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
+                    };
+                    picker.Start();
+                    Field<Button>(panel, "btnRepeater").PerformClick();
+                    Assert.Equal("Berlin", Field<TextBox>(panel, "TXFpwTextBox").Text);
+                    Assert.Equal(439412500, radio.FrequencyA);
+                    Assert.Equal(new byte[] { 0x00, 0x60, 0x07 }, radio.Settings["1A-05-0E-0C"]);
+                    Assert.Equal("DL1XYZ  DB0ABC BDB0ABC G", System.Text.Encoding.ASCII.GetString(radio.Settings["1A-97"]));
+                }
             }
+            finally { radio.Stop(); }
         }
     }
 }

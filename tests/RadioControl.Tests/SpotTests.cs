@@ -24,7 +24,9 @@ namespace RadioControl.Tests
     /// </summary>
     class LogbookStandIn : WebRequest, IWebRequestCreate
     {
-        internal const string Rules = "{\"K1ABC\":{\"20m\":\"MUF+\"},\"DL1XYZ\":{\"40m\":\"MUF+\"},\"JA1ABC\":{\"15m\":\"MUF+\"}}";
+        // DL1XYZ's band is one the spot window shows only with the "verified" status filter on,
+        // as it is in fresh settings.
+        internal const string Rules = "{\"K1ABC\":{\"20m\":\"MUF+\"},\"DL1XYZ\":{\"40m\":\"MUF-\"},\"JA1ABC\":{\"15m\":\"MUF+\"}}";
         Uri uri;
         public WebRequest Create(Uri uri) { return new LogbookStandIn { uri = uri }; }
         public override Uri RequestUri { get { return uri; } }

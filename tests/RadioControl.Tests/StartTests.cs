@@ -29,6 +29,36 @@ namespace RadioControl.Tests
         }
 
         /// <summary>
+        /// A first start, with FirstRun as a fresh settings folder has it, opens the speech setup
+        /// from the connection window before the window shows.
+        /// </summary>
+        [Fact]
+        public void AFirstStartShowsTheSpeechSetup()
+        {
+            Settings.Default.FirstRun = bool.Parse((string)Settings.Default.Properties["FirstRun"].DefaultValue);
+            Settings.Default.SpeechEnable = false;
+            bool shown = false;
+            using (var closer = new System.Windows.Forms.Timer { Interval = 200 })
+            using (var host = new MainForm2())
+            {
+                closer.Tick += (sender, e) =>
+                {
+                    foreach (SpeechSettingsForm setup in Application.OpenForms.OfType<SpeechSettingsForm>().Where(form => form.Visible).ToList())
+                    {
+                        shown = true;
+                        setup.Close();
+                    }
+                };
+                closer.Start();
+                host.Show();
+                Application.DoEvents();
+                Assert.True(shown);
+                Assert.True(host.ConnectionWindow.Visible);
+            }
+            Settings.Default.FirstRun = false;
+        }
+
+        /// <summary>
         /// A failed connect shows a message box, so the test runs on its own thread with a timeout.
         /// </summary>
         [Fact(Timeout = 60000)]
