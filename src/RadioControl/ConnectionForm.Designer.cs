@@ -4161,6 +4161,7 @@ namespace RadioControl
             MiniInterfaceCheckBox.Size = new System.Drawing.Size(200, 20);
             MiniInterfaceCheckBox.Name = "MiniInterfaceCheckBox";
             MiniInterfaceCheckBox.Text = "MiniInterfaceCheckBox";
+            MiniInterfaceCheckBox.Checked = WelveTor.Properties.Settings.Default.MiniInterface;
             SettingsPanelSeven.Controls.Add(MiniInterfaceCheckBox);
             RestoreMemoryModeCheckBox.Location = new System.Drawing.Point(216, 232);
             RestoreMemoryModeCheckBox.Size = new System.Drawing.Size(200, 20);

@@ -520,6 +520,8 @@ namespace RadioControl
         private TabControl mainTabControl;
         private ToolTip mainToolTip;
         private Button splitButton2;
+        private Button startAutoStartButton;
+        private Button stopAutoStartButton;
 
         private void InitializeComponent()
         {
@@ -1991,9 +1993,9 @@ namespace RadioControl
             this.vfoBButton.Click += new System.EventHandler(this.SwapVfoButtonStyles);
             this.statusCheckBox.CheckedChanged += new System.EventHandler(this.LogCurrentStatus);
             this.splitButton2.Click += new System.EventHandler(this.ToggleStatusButton);
-            this.modePanel1.Click += new System.EventHandler(this.SelectModeOne);
-            this.modePanel2.Click += new System.EventHandler(this.SelectModeTwo);
-            this.modePanel3.Click += new System.EventHandler(this.SelectModeThree);
+            this.buttonAutoRun.Click += new System.EventHandler(this.SelectModeOne);
+            this.modeTwoButton.Click += new System.EventHandler(this.SelectModeTwo);
+            this.modeThreeButton.Click += new System.EventHandler(this.SelectModeThree);
             this.button8.Click += new System.EventHandler(this.OnSpareButtonOneClick);
             this.button9.Click += new System.EventHandler(this.OnSpareButtonTwoClick);
             this.noiseReductionCheckBox.CheckedChanged += new System.EventHandler(this.OnSaveOptionCheckedChanged);
@@ -2096,7 +2098,7 @@ namespace RadioControl
             this.menuItem17.Click += new System.EventHandler(this.ToggleLanguage);
             this.menuItem18.Click += new System.EventHandler(this.ToggleChildForm);
             this.filterResetButton.Click += new System.EventHandler(this.ToggleTrackingButton);
-            this.buttonAutoRun.Click += new System.EventHandler(this.LoadColorsAndMacro);
+            this.Load += new System.EventHandler(this.LoadColorsAndMacro);
             this.menuItem19.Click += new System.EventHandler(this.SelectFirstMeter);
             this.menuItemTone.Click += new System.EventHandler(this.SelectSecondMeter);
             this.menuItemScan.Click += new System.EventHandler(this.SelectThirdMeter);
@@ -2194,6 +2196,43 @@ namespace RadioControl
             this.buttonTv2.Click += new System.EventHandler(this.OnTv2Click);
             this.buttonTv70.Click += new System.EventHandler(this.OnTv70Click);
             this.buttonTv23.Click += new System.EventHandler(this.OnTv23Click);
+            this.band160mButton.Click += new System.EventHandler(this.OnVfoAButtonClick);
+            this.band80mButton.Click += new System.EventHandler(this.OnVfoBButtonClick);
+            this.band40mButton.Click += new System.EventHandler(this.OnChannel60MButtonClick);
+            this.band30mButton.Click += new System.EventHandler(this.OnBand7MhzClick);
+            this.band20mButton.Click += new System.EventHandler(this.OnBand10MhzClick);
+            // The step items set VFO B from the VFO A frequency, so they open from its box.
+            var stepMenu = new ContextMenuStrip();
+            stepMenu.Items.Add("+1 kHz", null, this.UpOneKilohertz);
+            stepMenu.Items.Add("+3 kHz", null, this.UpThreeKilohertz);
+            stepMenu.Items.Add("+5 kHz", null, this.UpFiveKilohertz);
+            stepMenu.Items.Add("+10 kHz", null, this.UpTenKilohertz);
+            stepMenu.Items.Add("-1 kHz", null, this.DownOneKilohertz);
+            stepMenu.Items.Add("-3 kHz", null, this.DownThreeKilohertz);
+            stepMenu.Items.Add("-5 kHz", null, this.DownFiveKilohertz);
+            stepMenu.Items.Add("-10 kHz", null, this.DownTenKilohertz);
+            this.FrequencyBox.ContextMenuStrip = stepMenu;
+            this.splitMenuItem.Click += new System.EventHandler(this.ToggleSplit2);
+            menuItems.DropDownOpened += new System.EventHandler(this.SyncSplitMenuEnabled);
+            this.muteCheckBox.Click += new System.EventHandler(this.ToggleMute);
+            this.rfPowerSlider.MouseHover += new System.EventHandler(this.ShowVolumeTip);
+            this.startAutoStartButton = new Button();
+            this.startAutoStartButton.Name = "startAutoStartButton";
+            this.startAutoStartButton.Text = "startAutoStartButton";
+            this.startAutoStartButton.SetBounds(8, 760, 96, 24);
+            this.Controls.Add(this.startAutoStartButton);
+            this.startAutoStartButton.Click += new System.EventHandler(this.StartAutoStart);
+            this.stopAutoStartButton = new Button();
+            this.stopAutoStartButton.Name = "stopAutoStartButton";
+            this.stopAutoStartButton.Text = "stopAutoStartButton";
+            this.stopAutoStartButton.SetBounds(108, 760, 96, 24);
+            this.Controls.Add(this.stopAutoStartButton);
+            this.stopAutoStartButton.Click += new System.EventHandler(this.StopAutoStart);
+            this.tv76Button.Click += new System.EventHandler(this.ApplyTv76Settings);
+            this.tv24Button.Click += new System.EventHandler(this.ApplyTv24Settings);
+            this.tv2mmButton.Click += new System.EventHandler(this.ApplyTv2mmSettings);
+            this.tv1mmButton.Click += new System.EventHandler(this.ApplyTv1mmSettings);
+            this.tv12mButton.Click += new System.EventHandler(this.ApplyTv12mSettings);
             this.KeyPreview = true;
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(1016, 720);

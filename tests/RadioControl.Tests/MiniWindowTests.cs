@@ -27,7 +27,8 @@ namespace RadioControl.Tests
         {
             Radio.Start(0);
             Settings.Default.FirstRun = false;
-            Settings.Default.WhatsNewLastVersion = Application.ProductVersion; // no "what's new" popup
+            // No "what's new" popup: Mono takes the product version from the calling assembly.
+            Settings.Default.WhatsNewLastVersion = typeof(MainForm4).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
             Settings.Default.WhatsNewDontShow = true;
             Settings.Default.MiniInterface = true;
             Settings.Default.ConnectionType = StringTable.Get(50294);
@@ -112,6 +113,19 @@ namespace RadioControl.Tests
             Control<Button>("buttonTv2").PerformClick();
             PumpUntil(() => radio.FrequencyA == 28000000);
             PumpUntil(() => window.GetTitle() == "144000000");
+        }
+
+        [Fact]
+        public void ABandButtonTunesTheRadioBackToThatBand()
+        {
+            // A band button first keeps the frequency the radio is on as the memory of its band.
+            radio.FrequencyA = 1840000;
+            PumpUntil(() => window.GetTitle() == "1840000");
+            Control<Button>("band160mButton").PerformClick();
+            radio.FrequencyA = 14074000;
+            PumpUntil(() => window.GetTitle() == "14074000");
+            Control<Button>("band160mButton").PerformClick();
+            PumpUntil(() => radio.FrequencyA == 1840000);
         }
 
         [Fact]

@@ -29,6 +29,34 @@ namespace RadioControl.Tests
         }
 
         /// <summary>
+        /// OK writes every box of the connection window back to the settings and closes it; a
+        /// failed save shows a message box, so the test runs on its own thread with a timeout.
+        /// </summary>
+        [Fact(Timeout = 60000)]
+        public Task OkInTheConnectionWindowKeepsTheMiniWindowChoice() => Task.Run(() =>
+        {
+            Settings.Default.FirstRun = false;
+            Settings.Default.MiniInterface = true;
+            Settings.Default.ConnectionType = StringTable.Get(50294);
+            try
+            {
+                using (var host = new MainForm2())
+                {
+                    host.Show();
+                    Application.DoEvents();
+                    ConnectionForm form = host.ConnectionWindow;
+                    ((Button)form.Controls.Find("actionButton1", true).Single()).PerformClick();
+                    Assert.True(form.IsDisposed);
+                    Assert.True(Settings.Default.MiniInterface);
+                }
+            }
+            finally
+            {
+                Settings.Default.MiniInterface = false;
+            }
+        });
+
+        /// <summary>
         /// A failed connect shows a message box, so the test runs on its own thread with a timeout.
         /// </summary>
         [Fact(Timeout = 60000)]
