@@ -2212,6 +2212,7 @@ namespace RadioControl
             stepMenu.Items.Add("-5 kHz", null, this.DownFiveKilohertz);
             stepMenu.Items.Add("-10 kHz", null, this.DownTenKilohertz);
             this.FrequencyBox.ContextMenuStrip = stepMenu;
+            this.FrequencyBox.ContextMenu = null; // Mono's text box shows its own edit menu first
             this.splitMenuItem.Click += new System.EventHandler(this.ToggleSplit2);
             menuItems.DropDownOpened += new System.EventHandler(this.SyncSplitMenuEnabled);
             this.muteCheckBox.Click += new System.EventHandler(this.ToggleMute);

@@ -29,7 +29,9 @@ namespace RadioControl
         private string mode23cm, mode30m, mode40m, mode60m, mode80m;
         private string filter23cm, filter30m, filter40m, filter60m, filter80m;
         private string dataMode23cm, dataMode30m, dataMode40m, dataMode60m, dataMode80m;
-        private bool resetPending160m, resetPending30m, resetPending40m, resetPending60m, resetPending80m;
+        // Like every other band slot, each starts with its reset pending: the first press takes the
+        // radio's band stacking register.
+        private bool resetPending160m = true, resetPending30m = true, resetPending40m = true, resetPending60m = true, resetPending80m = true;
         private string savedMode, savedFilter, savedDataMode, savedRfPower;
 
         private RadioStatusMonitor poller;
