@@ -174,6 +174,7 @@ namespace RadioControl
             playTimer = new System.Timers.Timer(1000);
             movementTimer = new System.Timers.Timer(1000);
             startTimer = new System.Timers.Timer(1000);
+            scanTimer.Elapsed += new ElapsedEventHandler(OnReconnectTimerElapsed);
             DisplayBox.LostFocus += new EventHandler(ClearBusyFlag);
             frequencyTextBox.LostFocus += new EventHandler(ClearTimerBusyFlag);
             repeatTimer = new System.Timers.Timer(2000);

@@ -51,6 +51,11 @@ namespace RadioControl
         private System.Windows.Forms.Button cfd06b077687e42ab83af0ba4ddd872b8;
         private System.Windows.Forms.Button cefbc5583376f3f1d0b9f7a9f788e9e7b;
         private System.Windows.Forms.Button btn_Att_Pla;
+        private System.Windows.Forms.ToolStripMenuItem ModeMenuItem6;
+        private System.Windows.Forms.ToolStripMenuItem ModeMenuItem7;
+        private System.Windows.Forms.ToolStripMenuItem ModeMenuItem8;
+        private System.Windows.Forms.ToolStripMenuItem ModeMenuItem9;
+        private System.Windows.Forms.ToolStripMenuItem ModeMenuItem10;
 
         /// <summary>
         /// The window's controls, laid out plainly: the menu on top, the two frequency displays, then
@@ -234,6 +239,11 @@ namespace RadioControl
             this.ModeMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
             this.ModeMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
             this.ModeMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ModeMenuItem6 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ModeMenuItem7 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ModeMenuItem8 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ModeMenuItem9 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ModeMenuItem10 = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItem25 = new System.Windows.Forms.ToolStripMenuItem();
             this.ExitItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItem26 = new System.Windows.Forms.ToolStripMenuItem();
@@ -596,6 +606,16 @@ namespace RadioControl
             this.ModeMenuItem4.Text = "ModeMenuItem4";
             this.ModeMenuItem5.Name = "ModeMenuItem5";
             this.ModeMenuItem5.Text = "ModeMenuItem5";
+            this.ModeMenuItem6.Name = "ModeMenuItem6";
+            this.ModeMenuItem6.Text = "ModeMenuItem6";
+            this.ModeMenuItem7.Name = "ModeMenuItem7";
+            this.ModeMenuItem7.Text = "ModeMenuItem7";
+            this.ModeMenuItem8.Name = "ModeMenuItem8";
+            this.ModeMenuItem8.Text = "ModeMenuItem8";
+            this.ModeMenuItem9.Name = "ModeMenuItem9";
+            this.ModeMenuItem9.Text = "ModeMenuItem9";
+            this.ModeMenuItem10.Name = "ModeMenuItem10";
+            this.ModeMenuItem10.Text = "ModeMenuItem10";
             this.menuItem25.Name = "menuItem25";
             this.menuItem25.Text = "menuItem25";
             this.ExitItem.Name = "ExitItem";
@@ -611,7 +631,7 @@ namespace RadioControl
             this.audioMenuItem.Name = "audioMenuItem";
             this.audioMenuItem.Text = "audioMenuItem";
             this.ModeMenu.Name = "ModeMenu";
-            this.ModeMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.ModeMenuItem1, this.ModeMenuItem2, this.ModeMenuItem3, this.ModeMenuItem4, this.ModeMenuItem5, this.menuItem25, this.ExitItem, this.menuItem26, this.menuItem27, this.menuItem28, this.menuAnalyzer, this.audioMenuItem });
+            this.ModeMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.ModeMenuItem1, this.ModeMenuItem2, this.ModeMenuItem3, this.ModeMenuItem4, this.ModeMenuItem6, this.ModeMenuItem7, this.ModeMenuItem8, this.ModeMenuItem9, this.ModeMenuItem10, this.ModeMenuItem5, this.menuItem25, this.ExitItem, this.menuItem26, this.menuItem27, this.menuItem28, this.menuAnalyzer, this.audioMenuItem });
             this.MainMenu.Items.Add(new System.Windows.Forms.ToolStripMenuItem("ModeMenu") { DropDown = this.ModeMenu });
             this.menuItem29.Name = "menuItem29";
             this.menuItem29.Text = "menuItem29";
@@ -1986,6 +2006,7 @@ namespace RadioControl
             this.btn_Att_Pla.Size = new System.Drawing.Size(90, 24);
             this.btn_Att_Pla.Text = "btn_Att_Pla";
             this.Load += new System.EventHandler(this.OnMainFormLoad);
+            this.Load += new System.EventHandler(this.LoadSkinColors);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnMainFormClosing);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandleKeyDown);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.HandleKeyUp);
@@ -2023,7 +2044,6 @@ namespace RadioControl
             this.overlayPanel2.Click += new System.EventHandler(this.OnOverlayClick);
             this.sliderVfoB.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandleKeyDown2);
             this.DisplayBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.HandleKeyUpIdle);
-            this.mainSkin.Click += new System.EventHandler(this.LoadSkinColors);
             this.buttonDataOne.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnButtonMouseDown);
             this.buttonDataOne.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnButtonMouseUp);
             this.satButton.Click += new System.EventHandler(this.TogglePrimary);
@@ -2170,7 +2190,7 @@ namespace RadioControl
             this.menuAudio.Click += new System.EventHandler(this.SelectMeterFive);
             this.menuFilter.Click += new System.EventHandler(this.SelectMeterSix);
             this.menuScanMode.Click += new System.EventHandler(this.SelectMeterSeven);
-            this.attenuatorButton.Click += new System.EventHandler(this.OnSpareOneClick);
+            this.attenuatorButton.Click += new System.EventHandler(this.OnActionClick);
             this.buttonDataOne.Click += new System.EventHandler(this.OnVfoSwapClick);
             this.buttonDataTwo.Click += new System.EventHandler(this.OnMemoryStatusRequested);
             this.ToolButton1.Click += new System.EventHandler(this.OnSpareTwoClick);
@@ -2214,6 +2234,11 @@ namespace RadioControl
             this.ModeMenuItem2.Click += new System.EventHandler(this.OnRepeatToggleClick);
             this.ModeMenuItem3.Click += new System.EventHandler(this.OnRepeatToggleAltClick);
             this.ModeMenuItem4.Click += new System.EventHandler(this.OnRepeatToggleExtraClick);
+            this.ModeMenuItem6.Click += new System.EventHandler(this.AnnounceMode1);
+            this.ModeMenuItem7.Click += new System.EventHandler(this.AnnounceMode2);
+            this.ModeMenuItem8.Click += new System.EventHandler(this.AnnounceMode3);
+            this.ModeMenuItem9.Click += new System.EventHandler(this.AnnounceMode4);
+            this.ModeMenuItem10.Click += new System.EventHandler(this.AnnounceMode5);
             this.ModeMenuItem5.Click += new System.EventHandler(this.ShowVfoAPanel);
             this.menuItem25.Click += new System.EventHandler(this.ShowVfoBPanel);
             this.ExitItem.Click += new System.EventHandler(this.ApplyFilterForMode);

@@ -25,6 +25,8 @@ namespace RadioControl.Tests
         public readonly RadioStandIn.Radio Radio = new RadioStandIn.Radio();
         public readonly MainForm6 Window;
         public readonly int HrdPort;
+        // Whether the "what's new" notice came up while the window opened.
+        public bool WhatsNewShown;
 
         public MainWindowFixture()
         {
@@ -48,9 +50,23 @@ namespace RadioControl.Tests
             // error count are static.
             MainForm6.ChannelTable = new System.Data.DataTable();
             DeviceCommands.ErrorCount = 0;
-            Window = new MainForm6(new MainForm2 { IsConnected = true });
-            IntPtr handle = Window.Handle; // as MainForm2 does before it shows a main window
-            Window.Show();
+            // The notice is due, as on a fresh install; it is closed once it shows.
+            WhatsNewHelper.ResetWhatsNew();
+            using (var closer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                closer.Tick += (sender, e) =>
+                {
+                    foreach (Form notice in Application.OpenForms.OfType<ChoiceDialog>().ToList())
+                    {
+                        WhatsNewShown = true;
+                        notice.Close();
+                    }
+                };
+                closer.Start();
+                Window = new MainForm6(new MainForm2 { IsConnected = true });
+                IntPtr handle = Window.Handle; // as MainForm2 does before it shows a main window
+                Window.Show();
+            }
             MainWindowTests.WaitFor(() => Window.DisplayBox.Text == "14.074.000");
         }
 
@@ -230,6 +246,28 @@ namespace RadioControl.Tests
                 Control<ToolStripMenuItem>("memoryMenuItem").PerformClick();
                 WaitFor(() => Showing(typeof(SpotForm)) == null);
             }
+        }
+
+        [Fact]
+        public void TheWhatsNewNoticeComesAsTheMainWindowOpens()
+        {
+            Assert.True(fixture.WhatsNewShown);
+        }
+
+        /// <summary>
+        /// The terminal window, opened from the main window's menu, opens the help viewer from its
+        /// Help item.
+        /// </summary>
+        [Fact]
+        public void TheTerminalWindowsHelpItemOpensTheHelpViewer()
+        {
+            Control<ToolStripMenuItem>("menuAnalyzer").PerformClick();
+            WaitFor(() => Showing(typeof(MainForm9)) != null);
+            MemoryTests.Field<ToolStripMenuItem>(Showing(typeof(MainForm9)), "viewMenuItem").PerformClick();
+            WaitFor(() => Showing(typeof(DocumentViewerForm)) != null);
+            Showing(typeof(DocumentViewerForm)).Close();
+            Control<ToolStripMenuItem>("menuAnalyzer").PerformClick();
+            WaitFor(() => Showing(typeof(MainForm9)) == null);
         }
 
         [Fact]

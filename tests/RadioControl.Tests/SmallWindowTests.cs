@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
@@ -103,6 +104,27 @@ namespace RadioControl.Tests
             finally
             {
                 radio.Stop();
+            }
+        }
+
+        /// <summary>The connection window's ControlPanel button (3rd Party SW/HW tab) opens the AUX window.</summary>
+        [Fact]
+        public void ConnectionWindowsControlPanelButtonOpensTheAuxWindow()
+        {
+            Settings.Default.FirstRun = false;
+            using (var host = new MainForm2())
+            {
+                host.Show();
+                Application.DoEvents();
+                Button controlPanel = Field<Button>(host.ConnectionWindow, "Button7");
+                Control tab = controlPanel;
+                while (!(tab is TabPage)) tab = tab.Parent;
+                ((TabControl)tab.Parent).SelectedTab = (TabPage)tab;
+                controlPanel.PerformClick();
+                Application.DoEvents();
+                AuxAutoVfoForm aux = Application.OpenForms.OfType<AuxAutoVfoForm>().Single();
+                Assert.True(aux.Visible);
+                aux.Close();
             }
         }
 

@@ -38,6 +38,11 @@ namespace RadioControl.Tests
             radio.Start(0);
             Settings.Default.FirstRun = false;
             Settings.Default.MiniInterface = false;
+            // No "what's new" notice: the program's version (as the program reads it) has been seen.
+            Settings.Default.WhatsNewLastVersion = typeof(MainForm6).Assembly
+                .GetCustomAttributes(typeof(System.Reflection.AssemblyInformationalVersionAttribute), false)
+                .Cast<System.Reflection.AssemblyInformationalVersionAttribute>().Single().InformationalVersion;
+            Settings.Default.WhatsNewDontShow = true;
             // The program opens one main window a process, and its channel table and the link's
             // error count are static.
             MainForm6.ChannelTable = new System.Data.DataTable();
