@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -97,9 +98,7 @@ namespace RadioControl.Tests
             Settings.Default.FirstRun = false;
             Settings.Default.MiniInterface = false;
             // No "what's new" notice: the program's version (as the program reads it) has been seen.
-            Settings.Default.WhatsNewLastVersion = typeof(MainForm6).Assembly
-                .GetCustomAttributes(typeof(System.Reflection.AssemblyInformationalVersionAttribute), false)
-                .Cast<System.Reflection.AssemblyInformationalVersionAttribute>().Single().InformationalVersion;
+            Settings.Default.WhatsNewLastVersion = typeof(MainForm6).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
             Settings.Default.WhatsNewDontShow = true;
             // The program opens one main window a process, and its channel table and the link's
             // error count are static.
