@@ -77,7 +77,7 @@ namespace RadioStandIn
             long halfSpan = 25000;
             byte[] span;
             if (Settings.TryGetValue("27-15", out span) && span.Length >= 6)
-                halfSpan = FromBcd(span, 1);
+                halfSpan = ReadBcd(span, 1);
             byte[] levels = new byte[SweepPoints];
             double width = Math.Max(2.0 * halfSpan / SweepPoints, 1) * 2;
             for (int point = 0; point < SweepPoints; point++)
@@ -87,8 +87,8 @@ namespace RadioStandIn
                 levels[point] = (byte)Math.Min(160, 20 + scopeNoise.Next(12) + carrier);
             }
             var header = new List<byte> { 0x00 };
-            header.AddRange(ToBcd(vfo));
-            header.AddRange(ToBcd(halfSpan));
+            header.AddRange(Bcd(vfo));
+            header.AddRange(Bcd(halfSpan));
             header.Add(0x00);
             yield return Division(scope, 1, header.ToArray());
             for (int division = 2; division <= Divisions; division++)
@@ -111,21 +111,5 @@ namespace RadioStandIn
         }
 
         private static byte Bcd(int value) => (byte)(((value / 10) << 4) | (value % 10));
-
-        private static byte[] ToBcd(long hertz)
-        {
-            byte[] bcd = new byte[5];
-            for (int index = 0; index < 5; index++, hertz /= 100)
-                bcd[index] = Bcd((int)(hertz % 100));
-            return bcd;
-        }
-
-        private static long FromBcd(byte[] data, int offset)
-        {
-            long hertz = 0;
-            for (int index = offset + 4; index >= offset; index--)
-                hertz = hertz * 100 + (data[index] >> 4) * 10 + (data[index] & 0x0F);
-            return hertz;
-        }
     }
 }
