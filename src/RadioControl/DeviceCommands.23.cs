@@ -48,12 +48,10 @@ namespace RadioControl
                         return packet;
                     }
 
-                    // Frames with command 0x27 and subcommand 0x00 are queued, not returned, and
-                    // handed to the scope windows. Byte 6 decides between the outbound and inbound
-                    // queue.
+                    // Frames with command 0x27 and subcommand 0x00 are queued, not returned. Byte
+                    // 6 decides between the outbound and inbound queue.
                     if (packet[4] == 0x27 && packet[5] == 0x00)
                     {
-                        FrameSubscription.Broadcast(packet);
                         ackTemplate[4] = 0xff;
                         ackTemplate[5] = 0xff;
 

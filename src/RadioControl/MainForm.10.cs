@@ -48,11 +48,15 @@ namespace RadioControl
                         digitWeight *= 100d;
                     }
                     Bandwidth = span;
+                    // Bytes 10 to 14 hold the centre, which no other part of this window reads
+                    // from the radio.
+                    double center = ReadFrequencyKhz(data);
 
-                    // The axis is only rewritten when the span changes, so repeated centre frames
-                    // don't reset the user's zoom.
-                    if (Bandwidth != lastMarkerValue)
+                    // The axis is only rewritten when the span or the centre changes, so repeated
+                    // centre frames don't reset the user's zoom.
+                    if (Bandwidth != lastMarkerValue || center != centerFrequency2)
                     {
+                        centerFrequency2 = center;
                         // The span is scaled down by 1000 to the axis unit and applied on both
                         // sides, so the visible width is twice the span.
                         double lowEdge = centerFrequency2 - Bandwidth / 1000d;
@@ -123,9 +127,11 @@ namespace RadioControl
 
         private void UpdateStatusLabel(string status)
         {
+            // BeginInvoke, so the queue reader does not wait for the UI thread, which a close
+            // holds in its join.
             if (InvokeRequired)
             {
-                Invoke(new Action<string>(UpdateStatusLabel), status);
+                BeginInvoke(new Action<string>(UpdateStatusLabel), status);
             }
             else
             {

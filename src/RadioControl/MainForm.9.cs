@@ -25,9 +25,10 @@ namespace RadioControl
         {
             while (isProcessing)
             {
-                // Blocks until a frame arrives; the loop checks isProcessing only after each frame
-                // is taken.
-                incomingFrame = DeviceCommands.OutboundQueue.Take();
+                // Waits at most 100 ms for a frame, so a close that clears isProcessing ends the
+                // loop within its join even when no frame comes.
+                if (!DeviceCommands.OutboundQueue.TryTake(out incomingFrame, 100))
+                    continue;
                 // The frame is copied into a reused buffer before parsing, and frameBuffer must be
                 // at least as long as the longest frame.
                 Array.Copy(incomingFrame, frameBuffer, incomingFrame.Length);

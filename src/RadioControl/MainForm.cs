@@ -190,6 +190,12 @@ namespace RadioControl
             // event, so it keeps a reference to this form for as long as the subscription exists.
             if (activeMode == StringTable.Get(46649))
                 IcomStreamClient.StateChanged += new EventHandler<StatusEventArgs>(OnConnectionStateChanged);
+            else
+            {
+                // The other links queue the main scope's sweeps in OutboundQueue for this thread.
+                acquisitionThread = new Thread(new ThreadStart(ProcessFrames)) { IsBackground = true };
+                acquisitionThread.Start();
+            }
         }
 
         /// <summary>

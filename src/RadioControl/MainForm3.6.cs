@@ -25,9 +25,10 @@ HideCursorsButton.ForeColor=InactiveColor;
 private void ProcessPackets(){
 while(holdUpdates)
 {
-// Take blocks until a packet arrives. The loop only checks holdUpdates again after each packet, so
-// clearing the flag ends the loop only after one more packet.
-incomingPacket=DeviceCommands.InboundQueue.Take();
+// Waits at most 100 ms for a packet, so a close that clears holdUpdates ends the loop within its
+// join even when no packet comes.
+if(!DeviceCommands.InboundQueue.TryTake(out incomingPacket,100))
+continue;
 // packetBuffer must be at least as long as each packet, or Array.Copy throws on this worker
 // thread.
 System.Array.Copy(incomingPacket,packetBuffer,incomingPacket.Length);

@@ -16,8 +16,7 @@ namespace RadioControl
             string digits, spanHex, hex;
             try
             {
-                // Centre mode: the range comes from centerFrequency plus or minus the decoded
-                // span, not from the frame's own frequency field.
+                // Centre mode: the range is the frame's own centre plus or minus the decoded span.
                 if (frame[9] == 0)
                 {
                     isBusy = true;
@@ -52,11 +51,12 @@ namespace RadioControl
                     double billions = System.Convert.ToDouble(spanHex.Substring(12, 1)) * 1000000000;
                     Bandwidth = ones + tens + hundreds + thousands + tenThousands + hundredThousands + millions +
                         tenMillions + hundredMillions + billions;
-                    // Re-zooms only when the span changes, so repeated identical frames do not
-                    // reset the view. Edge-mode frames set lastGain to 101.0, so the next centre
-                    // frame re-zooms unless its span is exactly 101.
-                    if (!(Bandwidth == lastGain))
+                    // Re-zooms only when the span or the centre changes, so repeated identical
+                    // frames do not reset the view. Edge-mode frames set lastGain to 101.0, so the
+                    // next centre frame re-zooms unless its span is exactly 101.
+                    if (!(Bandwidth == lastGain) || startFreq != centerFrequency)
                     {
+                        centerFrequency = startFreq;
                         // The span is applied on both sides of the centre, so the visible width is
                         // twice Bandwidth / 1000.
                         BandScope.XAxis.Min.Tick.Value = centerFrequency -
@@ -170,9 +170,11 @@ namespace RadioControl
         /// </summary>
         private void SetStatusVisibility(string status)
         {
+            // BeginInvoke, so the queue reader does not wait for the UI thread, which a close
+            // holds in its join.
             if (this.InvokeRequired)
             {
-                this.Invoke(
+                this.BeginInvoke(
                     new System.Action<string>(SetStatusVisibility),
                     new object[] {status});
             }

@@ -279,6 +279,12 @@ namespace RadioControl
                 // reachable for as long as the subscription stays.
                 IcomStreamClient.StateChanged += new System.EventHandler<StatusEventArgs>(OnConnectionStateChanged);
             }
+            else
+            {
+                // The other links queue the sub scope's sweeps in InboundQueue for this thread.
+                acquisitionThread = new System.Threading.Thread(new System.Threading.ThreadStart(ProcessPackets)) { IsBackground = true };
+                acquisitionThread.Start();
+            }
         }
 
         private void OnConnectionStateChanged(object sender, StatusEventArgs args)

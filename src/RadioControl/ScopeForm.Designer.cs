@@ -104,7 +104,9 @@ namespace RadioControl
             this.sidePanel.Controls.Add(this.gainSlider);
             this.sliderPanel.Name = "sliderPanel";
             this.sliderPanel.Dock = System.Windows.Forms.DockStyle.Top;
-            this.sliderPanel.Height = 92;
+            // Three rows of controls (y 4, 32 and 60) and the labels' row at y 88 (statusLabel,
+            // infoLabel, whose click asks for the narrow view, and rateLabel), all above the plot.
+            this.sliderPanel.Height = 112;
             this.Controls.Add(this.sliderPanel);
             this.controlPanel.Name = "controlPanel";
             this.controlPanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -212,6 +214,10 @@ namespace RadioControl
             this.averagingBox.Name = "averagingBox";
             this.averagingBox.Location = new System.Drawing.Point(224, 60);
             this.averagingBox.Size = new System.Drawing.Size(100, 24);
+            // Plain numbers, as OnDepthChanged reads the text: the depths that WelveTor's older IQ
+            // scope averages for the same setting (IcomSpectrumScope192000.8.cs: 1, 2, 4, 8, 16),
+            // and 0, the setting's default, which MainForm7's smoother takes as 1.
+            this.averagingBox.Items.AddRange(new object[] { "0", "1", "2", "4", "8", "16" });
             this.controlPanel.Controls.Add(this.averagingBox);
             this.autoScaleCheckBox.Name = "autoScaleCheckBox";
             this.autoScaleCheckBox.Text = "autoScaleCheckBox";

@@ -214,7 +214,16 @@ namespace RadioControl.Tests
             Invoke(display, "OnClick", EventArgs.Empty);
         }
 
-        static void Invoke(object target, string method, params object[] args) =>
+        /// <summary>The control that the pointer finds at a point of the screen: the topmost visible one there.</summary>
+        internal static Control ControlAt(Control window, System.Drawing.Point screen)
+        {
+            Control at = window;
+            for (Control child; (child = at.GetChildAtPoint(at.PointToClient(screen), GetChildAtPointSkip.Invisible)) != null;)
+                at = child;
+            return at;
+        }
+
+        internal static void Invoke(object target, string method, params object[] args) =>
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
 
         static void Pump(Func<bool> done, int milliseconds = 5000)
@@ -260,10 +269,15 @@ namespace RadioControl.Tests
         {
             Settings.Default.IcomSpectrumWidth = Settings.Default.IcomSpectrumBWidth = 1000;
             Settings.Default.IcomSpectrumHeight = Settings.Default.IcomSpectrumBHeight = 600;
+            // The first model of the list, as README's start picks it: the scopes' model checks take
+            // its branch, so their queue readers store and draw its sweeps.
+            Settings.Default.IcomModel = StringTable.Get(38009);
             Menu("menuSpectrum").PerformClick();
             Menu("menuSpectrumB").PerformClick();
-            var scopeA = ScopeTests.Field<Mitov.PlotLab.Scope>(Showing<MainForm>(), "SpectrumDisplay");
-            var scopeB = ScopeTests.Field<Mitov.PlotLab.Scope>(Showing<MainForm3>(), "BandScope");
+            var windowA = Showing<MainForm>();
+            var windowB = Showing<MainForm3>();
+            var scopeA = ScopeTests.Field<Mitov.PlotLab.Scope>(windowA, "SpectrumDisplay");
+            var scopeB = ScopeTests.Field<Mitov.PlotLab.Scope>(windowB, "BandScope");
             try
             {
                 // The radio's scope data output, switched on as the program does around its other windows.
@@ -274,6 +288,25 @@ namespace RadioControl.Tests
                 Assert.Equal(new[] { 14049.0, 14099.0, 7049.0, 7099.0 },
                     new[] { scopeA.XAxis.Min.Tick.Value, scopeA.XAxis.Max.Tick.Value, scopeB.XAxis.Min.Tick.Value, scopeB.XAxis.Max.Tick.Value });
 
+                // Over the UDP link the sweeps come through DeviceCommands' queues, each read by its
+                // window's thread: for 5 s (1500 divisions) neither queue holds more than a few
+                // sweeps' divisions (half a second of output), while both windows draw new sweeps.
+                double[] firstA = (double[])ScopeTests.Field<double[]>(windowA, "spectrumBuffer").Clone();
+                double[] firstB = (double[])ScopeTests.Field<double[]>(windowB, "powerLine").Clone();
+                int most = 0;
+                for (var until = DateTime.UtcNow.AddSeconds(5); DateTime.UtcNow < until; Thread.Sleep(20))
+                {
+                    Application.DoEvents();
+                    most = Math.Max(most, Math.Max(DeviceCommands.OutboundQueue.Count, DeviceCommands.InboundQueue.Count));
+                }
+                Assert.InRange(most, 0, 75);
+                foreach (var (first, now) in new[] { (firstA, ScopeTests.Field<double[]>(windowA, "spectrumBuffer")), (firstB, ScopeTests.Field<double[]>(windowB, "powerLine")) })
+                {
+                    Assert.NotEqual(first, now);
+                    // The carrier at the VFO, in the middle of the 689 points.
+                    Assert.InRange(Array.IndexOf(now, now.Max()), 340, 348);
+                }
+
                 // Scope A has its VFO A button selected; scope B tunes VFO B.
                 ScopeTests.Click(scopeA, 0.75);
                 MainWindowTests.WaitFor(() => fixture.Radio.FrequencyA > 14080000 && fixture.Radio.FrequencyA < 14099000);
@@ -282,14 +315,15 @@ namespace RadioControl.Tests
             }
             finally
             {
-                DeviceCommands.SetEnabled(StringTable.Get(18625));
                 Menu("menuSpectrum").PerformClick();
                 Menu("menuSpectrumB").PerformClick();
+                DeviceCommands.SetEnabled(StringTable.Get(18625));
+                Settings.Default.IcomModel = "IC-7610";
             }
         }
 
         [Fact]
-        public void TheRemoteSpectrumWindowDrawsTheSpectraThatTheRemoteProgramStreams()
+        public void TheRemoteSpectrumWindowDrawsTheStreamedSpectraAndSendsTheDepthAndTheNarrowView()
         {
             var remote = new SpectrumStandIn.RemoteSpectrum();
             remote.Start(SpectrumStandIn.RemoteSpectrum.DefaultControlPort, ScopeTests.FreePort());
@@ -306,12 +340,26 @@ namespace RadioControl.Tests
                 double[] levels = ScopeTests.Field<double[]>(window, "SpectrumData");
                 Assert.InRange(levels.Max(), 80, 120);
                 Assert.InRange(levels.Min(), 0, 60);
+
+                // A depth picked from the averaging list goes to the remote program, which keeps it.
+                var depths = ScopeTests.Field<ComboBox>(window, "averagingBox");
+                Assert.Contains(Settings.Default.KX3ScopeAveragingValue.ToString(), depths.Items.Cast<string>());
+                depths.SelectedItem = "8";
+                MainWindowTests.WaitFor(() => remote.Averaging == 8);
+
+                // infoLabel is what the pointer finds at its middle, and its click asks for the narrow view.
+                var label = ScopeTests.Field<Label>(window, "infoLabel");
+                var middle = label.PointToScreen(new System.Drawing.Point(label.Width / 2, label.Height / 2));
+                Assert.Same(label, ScopeTests.ControlAt(window, middle));
+                ScopeTests.Invoke(label, "OnClick", EventArgs.Empty);
+                MainWindowTests.WaitFor(() => remote.Narrow);
                 Menu("firstMenuItem").PerformClick();
             }
             finally
             {
                 remote.Stop();
                 Settings.Default.KX3Span = (string)Settings.Default.Properties["KX3Span"].DefaultValue;
+                Settings.Default.KX3ScopeAveragingValue = int.Parse((string)Settings.Default.Properties["KX3ScopeAveragingValue"].DefaultValue);
             }
         }
     }
