@@ -12,7 +12,7 @@ namespace RadioControl
     /// </summary>
     public class QrzClient
     {
-        public string ServiceAddress = "https://xmldata.qrz.com/xml/current/";
+        public string ServiceAddress = WelveTor.Properties.Settings.Default.QRZServiceAddress;
 
         static readonly string[] FieldNames = { "call", "fname", "name", "addr1", "addr2", "state", "zip", "country", "grid", "lat", "lon", "cqzone", "ituzone", "Error", "email", "Key" };
 

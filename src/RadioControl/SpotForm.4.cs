@@ -28,7 +28,7 @@ namespace RadioControl
                 try
                 {
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                    callsignJson = wc.DownloadString("https://logbook.spotclient.example/importSpotdata.php?logid=" + Callsign + "&clubid=" + apiPath + "&logpasscode=" + Barcode + "&callsgin=" + callsign);
+                    callsignJson = wc.DownloadString(Properties.Settings.Default.clAccountCheckAddress + "?logid=" + Callsign + "&clubid=" + apiPath + "&logpasscode=" + Barcode + "&callsgin=" + callsign);
                     bandRules = JObject.Parse(callsignJson);
                 }
                 catch (Exception ec)
@@ -132,7 +132,7 @@ namespace RadioControl
                 {
                     string prefixData;
                     string prefixLine = "";
-                    prefixData = wc2.DownloadString("https://www.clublog.org/prefixes.php?api=YOUR_CLUBLOG_API_KEY");
+                    prefixData = wc2.DownloadString(Properties.Settings.Default.clPrefixListAddress + "?api=YOUR_CLUBLOG_API_KEY");
                     System.IO.StringReader prefixReader = new System.IO.StringReader(prefixData);
                     // The loop runs until ReadLine returns null at the end of the text. An
                     // exception on a single line is swallowed so the remaining prefixes still

@@ -52,7 +52,7 @@ namespace RadioControl
                 {
                     // Sets TLS 1.2 process-wide before the request, since the download uses HTTPS.
                     System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
-                    client.DownloadFile("https://cdn.clublog.org/cty.php?api=" + apiKey, dataDir + "\\cty.gz");
+                    client.DownloadFile(WelveTor.Properties.Settings.Default.clEntityListAddress + "?api=" + apiKey, dataDir + "\\cty.gz");
                 }
                 FileInfo fileToDecompress = new FileInfo(dataDir + "\\cty.gz");
 

@@ -229,13 +229,13 @@ namespace RadioControl.Tests
         /// <summary>
         /// A contact typed into the terminal and logged from its menu lands as a row in the
         /// logbook picked in the terminal's Options dialog: Win4Log, then HRD (SQLite). The
-        /// callsign lookup answers with no record (its server is played on this machine), so the
-        /// contact keeps the typed call.
+        /// callbook (the web stand-in, logged in with the Options dialog's login) fills the
+        /// terminal's row with the call's name and address from its file.
         /// </summary>
         [Fact]
         public void AQsoLoggedFromTheTerminalLandsInTheWin4AndHrdLogbooks()
         {
-            WebRequest.RegisterPrefix("https://xmldata.qrz.com/", new LogbookStandIn());
+            Settings.Default.QRZServiceAddress = SpotTests.Web.Address(WebStandIn.Services.CallbookPath);
             string win4Log = NewWin4Log(), hrd = NewHrdLog();
             ModelStandIn main = new ModelStandIn();
             main.Answers["GetTitle"] = "14074000";
@@ -274,6 +274,9 @@ namespace RadioControl.Tests
                     MemoryTests.Field<TextBox>(terminal, "callSignTextBox").Text = "229";
                     DismissingMessages(() => { MemoryTests.Field<ToolStripMenuItem>(terminal, "reportMenuItem").PerformClick(); return 0; });
                     Assert.Equal(StringTable.GetMessage(175079), MemoryTests.Field<TextBox>(terminal, "commentTextBox").Text);
+                    System.Data.DataRow logged = terminal.LogTable.Rows[terminal.LogTable.Rows.Count - 1];
+                    Assert.Equal("Beispiel", logged[1]);
+                    Assert.StartsWith("Beispiel" + StringTable.GetMessage(15044) + "Lindenweg 7" + StringTable.GetMessage(15044) + "Musterstadt", (string)logged[2]);
                 }
             }
             finally { radio.Stop(); }
@@ -284,6 +287,27 @@ namespace RadioControl.Tests
                     Assert.Equal("DL1XYZ", read.ExecuteScalar());
             }
             Assert.Equal("DL1XYZ", HrdScalar(hrd, "SELECT A_callsign FROM CONTACTS"));
+        }
+
+        /// <summary>
+        /// A call that the callbook lacks: the terminal shows the callbook's not-found error and
+        /// logs the contact with no name or address.
+        /// </summary>
+        [Fact]
+        public void ACallTheCallbookLacksShowsItsErrorAndLogsNoName()
+        {
+            Settings.Default.QRZServiceAddress = SpotTests.Web.Address(WebStandIn.Services.CallbookPath);
+            Settings.Default.QRZUserID = SpotTests.Web.User;
+            Settings.Default.QRZPassword = SpotTests.Web.Password;
+            using (SpotTests.Dismisser messages = new SpotTests.Dismisser())
+            using (MainForm9 terminal = new MainForm9(new ModelStandIn().Model))
+            {
+                MemoryTests.Field<TextBox>(terminal, "commentTextBox").Text = "XX9ZZZ";
+                Assert.True(Run(terminal, "LookupAndAddRecord"));
+                Assert.Equal(new[] { "Not found: XX9ZZZ" }, messages.Texts);
+                System.Data.DataRow logged = terminal.LogTable.Rows[terminal.LogTable.Rows.Count - 1];
+                Assert.True(logged.IsNull(0) && logged.IsNull(1));
+            }
         }
 
         [Fact]

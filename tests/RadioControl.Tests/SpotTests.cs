@@ -18,59 +18,31 @@ using Settings = WelveTor.Properties.Settings;
 
 namespace RadioControl.Tests
 {
-    /// <summary>
-    /// Plays the logbook server for the spot window's worker: the account check answers with the
-    /// band status of each call, the prefix list is empty. Nothing leaves this machine.
-    /// </summary>
-    class LogbookStandIn : WebRequest, IWebRequestCreate
-    {
-        // DL1XYZ's band is one the spot window shows only with the "verified" status filter on,
-        // as it is in fresh settings.
-        internal const string Rules = "{\"K1ABC\":{\"20m\":\"MUF+\"},\"DL1XYZ\":{\"40m\":\"MUF-\"},\"JA1ABC\":{\"15m\":\"MUF+\"}}";
-        Uri uri;
-        public WebRequest Create(Uri uri) { return new LogbookStandIn { uri = uri }; }
-        public override Uri RequestUri { get { return uri; } }
-        public override string Method { get; set; }
-        public override WebHeaderCollection Headers { get; set; } = new WebHeaderCollection();
-        public override ICredentials Credentials { get; set; }
-        public override IWebProxy Proxy { get; set; }
-        public override int Timeout { get; set; }
-        public override WebResponse GetResponse() { return new Reply(uri.Host.StartsWith("logbook") ? Rules : ""); }
-
-        class Reply : WebResponse
-        {
-            readonly byte[] body;
-            public Reply(string text) { body = Encoding.UTF8.GetBytes(text); }
-            public override long ContentLength { get { return body.Length; } set { } }
-            public override WebHeaderCollection Headers { get { return new WebHeaderCollection(); } }
-            public override Stream GetResponseStream() { return new MemoryStream(body); }
-        }
-    }
-
     public class SpotTests
     {
         const string Spot20m = "DX de W3LPL:     14025.0  K1ABC        CW 599                         1234Z";
         internal const string Spot40m = "DX de W3LPL:      7010.0  DL1XYZ       CW 579                         1235Z";
 
+        /// <summary>The spot window's logbook services and the callbook, played on 127.0.0.1.</summary>
+        internal static readonly WebStandIn.Services Web = new WebStandIn.Services { User = "op", Email = "op@example.org", Password = "secret" };
+
         static SpotTests()
         {
-            LogbookStandIn web = new LogbookStandIn();
-            WebRequest.RegisterPrefix("https://logbook.spotclient.example/", web);
-            WebRequest.RegisterPrefix("https://www.clublog.org/", web);
-            // The entity list the spot window reads from Documents, with the prefixes the tests use.
-            DataSet cty = new DataSet("clublog");
-            foreach (string[] table in new[] { new[] { "entity", "prefix", "name" }, new[] { "exception", "call", "entity" }, new[] { "prefix", "call", "entity" } })
-            {
-                DataTable t = cty.Tables.Add(table[0]);
-                foreach (string column in new[] { table[1], table[2], "adif", "end" })
-                    t.Columns.Add(column);
-            }
-            cty.Tables["prefix"].Rows.Add("K", "UNITED STATES", "291");
-            cty.Tables["prefix"].Rows.Add("DL", "FEDERAL REPUBLIC OF GERMANY", "230");
-            cty.Tables["prefix"].Rows.Add("JA", "JAPAN", "339");
-            string dataDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\welvetor";
-            Directory.CreateDirectory(dataDir);
-            cty.WriteXml(dataDir + "\\cty.xml", XmlWriteMode.WriteSchema);
+            Web.Start(0);
+            Settings.Default.clAccountCheckAddress = Web.Address(WebStandIn.Services.AccountCheckPath);
+            Settings.Default.clPrefixListAddress = Web.Address(WebStandIn.Services.PrefixListPath);
+            Settings.Default.clEntityListAddress = Web.Address(WebStandIn.Services.EntityListPath);
+            SignIn();
+            // The entity list is fetched again, from the stand-in, when the spot window opens.
+            File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\welvetor\\cty.xml");
+        }
+
+        /// <summary>The spot window's account, as its settings dialog stores it.</summary>
+        internal static void SignIn()
+        {
+            Settings.Default.clUserid = Web.User;
+            Settings.Default.clEmail = Web.Email;
+            Settings.Default.clPassword = Web.Password;
         }
 
         internal static void Pump(Func<bool> done, int seconds = 20)
@@ -85,11 +57,13 @@ namespace RadioControl.Tests
 
         static T Field<T>(object form, string name) { return MemoryTests.Field<T>(form, name); }
 
-        /// <summary>Closes each message box that opens while it lives, and counts them.</summary>
+        /// <summary>Closes each message box that opens while it lives, and counts them and keeps
+        /// their texts (Mono's message box holds its text in msgbox_text).</summary>
         internal class Dismisser : IDisposable
         {
             readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
             public int Count;
+            public readonly List<string> Texts = new List<string>();
 
             public Dismisser()
             {
@@ -97,6 +71,7 @@ namespace RadioControl.Tests
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
                     {
+                        Texts.Add(Convert.ToString(box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box)));
                         box.Close();
                         Count++;
                     }
@@ -105,6 +80,33 @@ namespace RadioControl.Tests
             }
 
             public void Dispose() { timer.Stop(); }
+        }
+
+        /// <summary>
+        /// An account that the logbook refuses gets the window's refusal message; the stored account
+        /// is blanked, the first-run sign-in is asked for again, and the cluster is not dialled.
+        /// </summary>
+        [Fact]
+        public void ARefusedAccountIsToldAndBlankedAndTheClusterIsNotDialled()
+        {
+            // A cluster port that nothing serves: dialling it would show a second message.
+            Settle(true, "0");
+            Settings.Default.clPassword = "wrong";
+            try
+            {
+                using (Dismisser messages = new Dismisser())
+                using (SpotForm form = new SpotForm(new ModelStandIn().Model))
+                {
+                    form.Show();
+                    Pump(() => Settings.Default.clFirstRun);
+                    Pump(() => false, 2);
+                    Assert.Equal(new[] { "User not registered. Verify email address and try again." }, messages.Texts);
+                    Assert.Equal("", Settings.Default.clUserid);
+                    Assert.Equal("", Settings.Default.clEmail);
+                    form.Close();
+                }
+            }
+            finally { SignIn(); }
         }
 
         internal static void Settle(bool cluster, string port)

@@ -1713,6 +1713,18 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://logbook.spotclient.example/importSpotdata.php")]
+        public string clAccountCheckAddress {
+            get {
+                return ((string)(this["clAccountCheckAddress"]));
+            }
+            set {
+                this["clAccountCheckAddress"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string clCustomClusterAddress {
             get {
@@ -1737,6 +1749,18 @@ namespace WelveTor.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://cdn.clublog.org/cty.php")]
+        public string clEntityListAddress {
+            get {
+                return ((string)(this["clEntityListAddress"]));
+            }
+            set {
+                this["clEntityListAddress"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("True")]
         public bool clFilterVerified {
             get {
@@ -1744,6 +1768,18 @@ namespace WelveTor.Properties {
             }
             set {
                 this["clFilterVerified"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.clublog.org/prefixes.php")]
+        public string clPrefixListAddress {
+            get {
+                return ((string)(this["clPrefixListAddress"]));
+            }
+            set {
+                this["clPrefixListAddress"] = value;
             }
         }
         
@@ -4336,6 +4372,18 @@ namespace WelveTor.Properties {
             }
             set {
                 this["QRZPassword"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://xmldata.qrz.com/xml/current/")]
+        public string QRZServiceAddress {
+            get {
+                return ((string)(this["QRZServiceAddress"]));
+            }
+            set {
+                this["QRZServiceAddress"] = value;
             }
         }
         
