@@ -230,14 +230,14 @@ namespace RadioControl.Tests
         public void ClickingASpotInTheSpotWindowTunesTheRadio()
         {
             using (new SpotTests.Dismisser())
-            using (var node = new SpotTests.ClusterNode())
+            using (var node = new SpotFeedStandIn.ClusterNode(0))
             {
-                SpotTests.Settle(true, node.Port);
+                SpotTests.Settle(true, node.Port.ToString());
                 Control<ToolStripMenuItem>("memoryMenuItem").PerformClick();
                 WaitFor(() => Showing(typeof(SpotForm)) != null);
                 var spots = (SpotForm)Showing(typeof(SpotForm));
                 MemoryTests.Field<Button>(spots, "ClearBandButton").PerformClick();
-                node.Send(SpotTests.Spot40m);
+                SpotTests.Post(node, SpotTests.Spot40m);
                 SpotTests.Pump(() => SpotTests.Calls(spots).Count > 0);
                 typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(MemoryTests.Field<DataGridView>(spots, "SpotGrid"), new object[] { new DataGridViewCellEventArgs(1, 0) });

@@ -9,10 +9,9 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using NetMQ;
-using NetMQ.Sockets;
 using Newtonsoft.Json.Linq;
 using RadioControl;
+using SpotFeedStandIn;
 using Xunit;
 using Settings = WelveTor.Properties.Settings;
 
@@ -49,8 +48,8 @@ namespace RadioControl.Tests
 
     public class SpotTests
     {
-        const string Spot20m = "DX de W3LPL:     14025.0  K1ABC        CW 599                         1234Z";
-        internal const string Spot40m = "DX de W3LPL:      7010.0  DL1XYZ       CW 579                         1235Z";
+        const string Spot20m = "DX 14025.0 K1ABC CW 599";
+        internal const string Spot40m = "DX 7010.0 DL1XYZ CW 579";
 
         static SpotTests()
         {
@@ -119,52 +118,25 @@ namespace RadioControl.Tests
             Settings.Default.clClusterCallSign = "N0CALL";
         }
 
-        /// <summary>A DX cluster node on 127.0.0.1: prompts for the call, waits for set/dx, then
-        /// sends each line that the test queues.</summary>
-        internal class ClusterNode : IDisposable
+        /// <summary>Posts spots to the node as a user at W3LPL does, once the spot window listens.</summary>
+        internal static void Post(ClusterNode node, params string[] spots)
         {
-            readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            readonly System.Collections.Concurrent.BlockingCollection<string> lines = new System.Collections.Concurrent.BlockingCollection<string>();
-            public string Login;
-
-            public ClusterNode()
+            Pump(() => node.Listeners.Length > 0);
+            using (TcpClient user = new TcpClient("127.0.0.1", node.Port))
             {
-                listener.Start();
-                new Thread(Serve) { IsBackground = true }.Start();
+                NetworkStream stream = user.GetStream();
+                byte[] reply = new byte[100];
+                stream.Read(reply, 0, reply.Length);
+                byte[] data = Encoding.ASCII.GetBytes("W3LPL\r\n" + string.Join("", spots.Select(spot => spot + "\r\n")));
+                stream.Write(data, 0, data.Length);
+                // The node's greeting: read before closing, so that the close sends no reset.
+                stream.Read(reply, 0, reply.Length);
             }
-
-            public string Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port.ToString(); } }
-
-            public void Send(params string[] spots) { foreach (string spot in spots) lines.Add(spot); }
-
-            void Serve()
-            {
-                try
-                {
-                    using (TcpClient client = listener.AcceptTcpClient())
-                    {
-                        NetworkStream stream = client.GetStream();
-                        StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-                        byte[] prompt = Encoding.ASCII.GetBytes("Welcome to the test node\r\nlogin: ");
-                        stream.Write(prompt, 0, prompt.Length);
-                        Login = reader.ReadLine();
-                        while (reader.ReadLine() != "set/dx") { }
-                        foreach (string line in lines.GetConsumingEnumerable())
-                        {
-                            byte[] data = Encoding.ASCII.GetBytes(line + "\r\n");
-                            stream.Write(data, 0, data.Length);
-                        }
-                    }
-                }
-                catch (Exception) { }
-            }
-
-            public void Dispose() { lines.CompleteAdding(); listener.Stop(); }
         }
 
         static SpotForm OpenWithCluster(ClusterNode node, ModelStandIn model)
         {
-            Settle(true, node.Port);
+            Settle(true, node.Port.ToString());
             SpotForm form = new SpotForm(model.Model);
             form.Show();
             Field<Button>(form, "ClearBandButton").PerformClick();
@@ -180,12 +152,12 @@ namespace RadioControl.Tests
         public void ClusterSpotsFillTheGridAndAMalformedLineIsSkipped()
         {
             using (new Dismisser())
-            using (ClusterNode node = new ClusterNode())
+            using (ClusterNode node = new ClusterNode(0))
             using (SpotForm form = OpenWithCluster(node, new ModelStandIn()))
             {
-                node.Send("DX de W3LPL: 14025.0 K1ABC", Spot20m);
+                Post(node, "DX fourteen K1ABC", Spot20m);
                 Pump(() => Calls(form).Count > 0);
-                Assert.Equal("N0CALL", node.Login);
+                Assert.Equal(new[] { "N0CALL" }, node.Listeners);
                 Assert.Equal(new[] { "K1ABC" }, Calls(form));
                 DataGridViewRow row = Field<DataGridView>(form, "SpotGrid").Rows[0];
                 Assert.Equal("14025.0", row.Cells[3].Value);
@@ -200,11 +172,11 @@ namespace RadioControl.Tests
         public void ABandFilterHidesSpotsOfOtherBands()
         {
             using (new Dismisser())
-            using (ClusterNode node = new ClusterNode())
+            using (ClusterNode node = new ClusterNode(0))
             using (SpotForm form = OpenWithCluster(node, new ModelStandIn()))
             {
                 Field<Button>(form, "Band20mButton").PerformClick();
-                node.Send(Spot40m, Spot20m);
+                Post(node, Spot40m, Spot20m);
                 Pump(() => Calls(form).Count > 0);
                 Pump(() => false, 1);
                 Assert.Equal(new[] { "K1ABC" }, Calls(form));
@@ -217,17 +189,15 @@ namespace RadioControl.Tests
         {
             Settle(false, "");
             using (new Dismisser())
-            using (PublisherSocket publisher = new PublisherSocket())
+            using (DecoderFeed feed = new DecoderFeed())
             using (SpotForm form = new SpotForm(new ModelStandIn().Model))
             {
-                publisher.Bind("tcp://127.0.0.1:2237");
                 form.Show();
                 Field<Button>(form, "ClearBandButton").PerformClick();
-                string spot = new JObject { ["call"] = "JA1ABC", ["band"] = "15m", ["freq"] = "21074.0", ["time"] = "2026/12/14 12:00:00", ["dxcc"] = "339", ["comment"] = "FT8 -12" }.ToString();
                 DateTime end = DateTime.UtcNow.AddSeconds(20);
                 while (Calls(form).Count == 0 && DateTime.UtcNow < end)
                 {
-                    publisher.SendFrame(spot);
+                    feed.Publish("JA1ABC 15m FT8 -12");
                     Application.DoEvents();
                     Thread.Sleep(100);
                 }
