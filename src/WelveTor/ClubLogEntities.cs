@@ -48,6 +48,8 @@ namespace RadioControl
             try
             {
                 string endFile = dataDir + "\\cty.xml";
+                // The data folder is made here on a first download, as nothing else makes it.
+                Directory.CreateDirectory(dataDir);
                 using (WebClient client = new WebClient())
                 {
                     // Sets TLS 1.2 process-wide before the request, since the download uses HTTPS.

@@ -183,7 +183,9 @@ namespace WebStandIn
             string key = Value(query, "s");
             if (query.ContainsKey("username"))
             {
-                if (Value(query, "username") == User && Value(query, "password") == Password)
+                // The callbook reads its user names, which are calls, in any case (the terminal's
+                // login box upper-cases what is typed).
+                if (string.Equals(Value(query, "username"), User, StringComparison.OrdinalIgnoreCase) && Value(query, "password") == Password)
                 {
                     key = Guid.NewGuid().ToString("N");
                     lock (sessions) sessions.Add(key);
