@@ -289,12 +289,12 @@ namespace RadioControl.Tests
                     new[] { scopeA.XAxis.Min.Tick.Value, scopeA.XAxis.Max.Tick.Value, scopeB.XAxis.Min.Tick.Value, scopeB.XAxis.Max.Tick.Value });
 
                 // Over the UDP link the sweeps come through DeviceCommands' queues, each read by its
-                // window's thread: for 5 s (1500 divisions) neither queue holds more than a few
+                // window's thread: for 10 s (3000 divisions) neither queue holds more than a few
                 // sweeps' divisions (half a second of output), while both windows draw new sweeps.
                 double[] firstA = (double[])ScopeTests.Field<double[]>(windowA, "spectrumBuffer").Clone();
                 double[] firstB = (double[])ScopeTests.Field<double[]>(windowB, "powerLine").Clone();
                 int most = 0;
-                for (var until = DateTime.UtcNow.AddSeconds(5); DateTime.UtcNow < until; Thread.Sleep(20))
+                for (var until = DateTime.UtcNow.AddSeconds(10); DateTime.UtcNow < until; Thread.Sleep(20))
                 {
                     Application.DoEvents();
                     most = Math.Max(most, Math.Max(DeviceCommands.OutboundQueue.Count, DeviceCommands.InboundQueue.Count));
