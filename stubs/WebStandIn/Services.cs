@@ -212,7 +212,6 @@ namespace WebStandIn
                     session.Add(new XElement("Key", key));
                 }
             }
-            session.Add(new XElement("GMTime", DateTime.UtcNow.ToString("ddd MMM d HH:mm:ss yyyy")));
             answer.Add(session);
             return new XDeclaration("1.0", "utf-8", null) + Environment.NewLine + answer;
         }
