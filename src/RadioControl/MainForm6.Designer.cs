@@ -522,6 +522,9 @@ namespace RadioControl
             this.menuItem07.Text = "menuItem07";
             this.menuItem08.Name = "menuItem08";
             this.menuItem08.Text = "menuItem08";
+            // Flow is set before AddRange: under Mono, the items that AddRange adds while the strip
+            // still has its default layout stay hidden after the switch to Flow.
+            this.MainMenu.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.MainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItem01, this.menuItem02, this.menuItem03, this.menuItem04, this.menuItem05, this.menuItem06, this.separator1, this.menuItem07, this.menuItem08, this.separator2 });
             this.TrayMenu.Name = "TrayMenu";
             this.MainMenu.Items.Add(new System.Windows.Forms.ToolStripMenuItem("TrayMenu") { DropDown = this.TrayMenu });
@@ -706,7 +709,6 @@ namespace RadioControl
             this.contextMenu12.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItem31, this.menuItem32, this.auxiliaryFormMenuItem, this.firstMenuItem, this.menuItem33, this.menuItem34 });
             this.MainMenu.Items.Add(new System.Windows.Forms.ToolStripMenuItem("contextMenu12") { DropDown = this.contextMenu12 });
             this.MainMenu.Name = "MainMenu";
-            this.MainMenu.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.MainMenu.Dock = System.Windows.Forms.DockStyle.Top;
             this.MainMenuStrip = this.MainMenu;
             this.DisplayBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 18F);

@@ -197,6 +197,7 @@ namespace RadioControl.Tests
 
                 // The dialogs: About from the menu, the converter on a right click on the power
                 // button, the frequency dialog on Ctrl+Shift+V in the display.
+                Assert.True(Control<ToolStripMenuItem>("menuItem04").Visible, "the exit item shows on the menu bar");
                 Control<ToolStripMenuItem>("menuItem01").PerformClick();
                 Raise(Control<Button>("breakInButton"), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
                 fixture.Window.DisplayBox.SelectionStart = 0;
