@@ -178,6 +178,7 @@ internal static class AuxPorts
 		{
 			// The new port replaces whatever object was stored before, even if opening it then
 			// fails.
+			auxPort1?.Close();
 			auxPort1 = new SerialPort(portName, baudRate);
 			// Reads wait up to 1500 ms, that is 1.5 seconds, before timing out.
 			auxPort1.ReadTimeout = 1500;
@@ -205,6 +206,7 @@ internal static class AuxPorts
 	{
 		try
 		{
+			auxPort2?.Close();
 			auxPort2 = new SerialPort(portName, baudRate);
 			auxPort2.ReadTimeout = 1500;
 			auxPort2.Open();
@@ -225,6 +227,7 @@ internal static class AuxPorts
 	{
 		try
 		{
+			auxPort3?.Close();
 			auxPort3 = new SerialPort(portName, baudRate);
 			auxPort3.ReadTimeout = 1500;
 			auxPort3.Open();
@@ -245,6 +248,7 @@ internal static class AuxPorts
 	{
 		try
 		{
+			auxPort4?.Close();
 			auxPort4 = new SerialPort(portName, baudRate);
 			auxPort4.ReadTimeout = 1500;
 			auxPort4.Open();
@@ -265,6 +269,7 @@ internal static class AuxPorts
 	{
 		try
 		{
+			auxPort5?.Close();
 			auxPort5 = new SerialPort(portName, baudRate);
 			auxPort5.ReadTimeout = 1500;
 			auxPort5.Open();
@@ -285,6 +290,7 @@ internal static class AuxPorts
 	{
 		try
 		{
+			auxPort6?.Close();
 			auxPort6 = new SerialPort(portName, baudRate);
 			auxPort6.ReadTimeout = 1500;
 			auxPort6.Open();
