@@ -160,6 +160,7 @@ namespace RadioControl
             MinimizeBox = false;
             Name = StringTable.Get(178721);
             Text = StringTable.Get(178746);
+            FormClosing += new System.Windows.Forms.FormClosingEventHandler(DocumentViewerForm_FormClosing);
             ResumeLayout(false);
         }
 
