@@ -10,6 +10,7 @@ namespace RadioControl
         private const int WaveFormatPcm = 1;
         private const int CallbackFunction = 196608;
         private const int WimData = 960;
+        private const uint WhdrInQueue = 16;
         public const int DefaultDeviceId = -1;
         private const int BufferCount = 8;
         private readonly int bufferSize;
@@ -153,6 +154,13 @@ namespace RadioControl
             {
                 // Start does nothing after Dispose or when no device was opened.
                 if (disposed || waveInHandle == IntPtr.Zero) return;
+                // Buffers handed back while stopped are queued again before recording resumes.
+                for (int i = 0; i < headerPointers.Length; i++)
+                {
+                    if (headerPointers[i] == IntPtr.Zero) continue;
+                    WaveHeader header = Marshal.PtrToStructure<WaveHeader>(headerPointers[i]);
+                    if ((header.Flags & WhdrInQueue) == 0) waveInAddBuffer(waveInHandle, headerPointers[i], headerSize);
+                }
                 recording = true;
                 int startResult = waveInStart(waveInHandle);
             }
