@@ -150,7 +150,7 @@ namespace RadioControl
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort = null;
                     }
-                    WelveTor.Properties.Settings.Default.AUXBaudRate = AuxBaudRate1ComboBox.SelectedItem.ToString();
+                    WelveTor.Properties.Settings.Default.AUXBaudRate = AuxBaudRate1ComboBox.SelectedItem?.ToString() ?? WelveTor.Properties.Settings.Default.AUXBaudRate;
 
                     if (AuxComPort2ComboBox.SelectedItem != null && AuxPorts.auxPort2Connected)
                     {
@@ -160,7 +160,7 @@ namespace RadioControl
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort2 = null;
                     }
-                    WelveTor.Properties.Settings.Default.AUXBaudRate2 = AuxBaudRate2ComboBox.SelectedItem.ToString();
+                    WelveTor.Properties.Settings.Default.AUXBaudRate2 = AuxBaudRate2ComboBox.SelectedItem?.ToString() ?? WelveTor.Properties.Settings.Default.AUXBaudRate2;
 
                     if (AuxComPort3ComboBox.SelectedItem != null && AuxPorts.auxPort3Connected)
                     {
@@ -170,7 +170,7 @@ namespace RadioControl
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort3 = null;
                     }
-                    WelveTor.Properties.Settings.Default.AUXBaudRate3 = AuxBaudRate3ComboBox.SelectedItem.ToString();
+                    WelveTor.Properties.Settings.Default.AUXBaudRate3 = AuxBaudRate3ComboBox.SelectedItem?.ToString() ?? WelveTor.Properties.Settings.Default.AUXBaudRate3;
 
                     if (AuxComPort4ComboBox.SelectedItem != null && AuxPorts.auxPort4Connected)
                     {
@@ -180,7 +180,7 @@ namespace RadioControl
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort4 = null;
                     }
-                    WelveTor.Properties.Settings.Default.AUXBaudRate4 = AuxBaudRate4ComboBox.SelectedItem.ToString();
+                    WelveTor.Properties.Settings.Default.AUXBaudRate4 = AuxBaudRate4ComboBox.SelectedItem?.ToString() ?? WelveTor.Properties.Settings.Default.AUXBaudRate4;
 
                     if (AuxComPort5ComboBox.SelectedItem != null && AuxPorts.auxPort5Connected)
                     {
@@ -190,7 +190,7 @@ namespace RadioControl
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort5 = null;
                     }
-                    WelveTor.Properties.Settings.Default.AUXBaudRate5 = AuxBaudRate5ComboBox.SelectedItem.ToString();
+                    WelveTor.Properties.Settings.Default.AUXBaudRate5 = AuxBaudRate5ComboBox.SelectedItem?.ToString() ?? WelveTor.Properties.Settings.Default.AUXBaudRate5;
 
                     if (AuxComPort6ComboBox.SelectedItem != null && AuxPorts.auxPort6Connected)
                     {
@@ -200,7 +200,7 @@ namespace RadioControl
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort6 = null;
                     }
-                    WelveTor.Properties.Settings.Default.AUXBaudRate6 = AuxBaudRate6ComboBox.SelectedItem.ToString();
+                    WelveTor.Properties.Settings.Default.AUXBaudRate6 = AuxBaudRate6ComboBox.SelectedItem?.ToString() ?? WelveTor.Properties.Settings.Default.AUXBaudRate6;
 
                     // Save must run before Environment.Exit, or the settings written above are
                     // lost when the process ends.
