@@ -46,7 +46,7 @@ namespace RadioControl
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort = null;
                     }
-                    WelveTor.Properties.Settings.Default.AUXBaudRate = AuxBaudRate1ComboBox.SelectedItem.ToString();
+                    WelveTor.Properties.Settings.Default.AUXBaudRate = AuxBaudRate1ComboBox.Text;
                     if (AuxComPort2ComboBox.SelectedItem != null && AuxPorts.auxPort2Connected == true)
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort2 = AuxComPort2ComboBox.SelectedItem.ToString();
@@ -55,7 +55,7 @@ namespace RadioControl
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort2 = null;
                     }
-                    WelveTor.Properties.Settings.Default.AUXBaudRate2 = AuxBaudRate2ComboBox.SelectedItem.ToString();
+                    WelveTor.Properties.Settings.Default.AUXBaudRate2 = AuxBaudRate2ComboBox.Text;
                     if (AuxComPort3ComboBox.SelectedItem != null && AuxPorts.auxPort3Connected == true)
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort3 = AuxComPort3ComboBox.SelectedItem.ToString();
@@ -64,7 +64,7 @@ namespace RadioControl
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort3 = null;
                     }
-                    WelveTor.Properties.Settings.Default.AUXBaudRate3 = AuxBaudRate3ComboBox.SelectedItem.ToString();
+                    WelveTor.Properties.Settings.Default.AUXBaudRate3 = AuxBaudRate3ComboBox.Text;
                     if (AuxComPort4ComboBox.SelectedItem != null && AuxPorts.auxPort4Connected == true)
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort4 = AuxComPort4ComboBox.SelectedItem.ToString();
@@ -73,7 +73,7 @@ namespace RadioControl
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort4 = null;
                     }
-                    WelveTor.Properties.Settings.Default.AUXBaudRate4 = AuxBaudRate4ComboBox.SelectedItem.ToString();
+                    WelveTor.Properties.Settings.Default.AUXBaudRate4 = AuxBaudRate4ComboBox.Text;
                     if (AuxComPort5ComboBox.SelectedItem != null && AuxPorts.auxPort5Connected == true)
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort5 = AuxComPort5ComboBox.SelectedItem.ToString();
@@ -82,7 +82,7 @@ namespace RadioControl
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort5 = null;
                     }
-                    WelveTor.Properties.Settings.Default.AUXBaudRate5 = AuxBaudRate5ComboBox.SelectedItem.ToString();
+                    WelveTor.Properties.Settings.Default.AUXBaudRate5 = AuxBaudRate5ComboBox.Text;
                     if (AuxComPort6ComboBox.SelectedItem != null && AuxPorts.auxPort6Connected == true)
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort6 = AuxComPort6ComboBox.SelectedItem.ToString();
@@ -91,7 +91,7 @@ namespace RadioControl
                     {
                         WelveTor.Properties.Settings.Default.AUXComPort6 = null;
                     }
-                    WelveTor.Properties.Settings.Default.AUXBaudRate6 = AuxBaudRate6ComboBox.SelectedItem.ToString();
+                    WelveTor.Properties.Settings.Default.AUXBaudRate6 = AuxBaudRate6ComboBox.Text;
                     // Saves everything before the model check, so the choices persist even when
                     // the early return below keeps the program running.
                     WelveTor.Properties.Settings.Default.Save();
@@ -424,7 +424,8 @@ namespace RadioControl
                 if (((MainForm2)Owner).IsConnected)
                 {
                     //auxport1
-                    if (AuxPorts.OpenPort1(AuxComPort1ComboBox.Text, Convert.ToInt32(AuxBaudRate1ComboBox.Text)) == StringTable.Get(5820)) //Aux port open successful
+                    int baud1;
+                    if (int.TryParse(AuxBaudRate1ComboBox.Text, out baud1) && AuxPorts.OpenPort1(AuxComPort1ComboBox.Text, baud1) == StringTable.Get(5820)) //Aux port open successful
                     {
                         Port1Button.Text = StringTable.Get(164881); // OK
                         ((MainForm2)Owner).IsRestartPending = true;
