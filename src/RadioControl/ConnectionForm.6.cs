@@ -90,13 +90,14 @@ namespace RadioControl {
 		}
 		}
 		else {
-				// Unlike port 2, ports 3 to 6 have no try/catch, so a bad baud-rate text throws
-				// out of this handler.
+				// Unlike port 2, ports 3 to 6 have no try/catch; a bad baud-rate text counts as a
+				// failed open.
 				if (((MainForm2)(object)Owner).IsConnected) {
 					// The open-path flag set on the owner differs per port: IsInitialized here,
 					// IsLogging for 4, IsAudioRunning for 5, IsReady for 6 and ShowSplashOnStart
 					// for 2.
-					if (AuxPorts.OpenPort3(AuxComPort3ComboBox.Text, System.Convert.ToInt32(AuxBaudRate3ComboBox.Text)) == StringTable.Get(5820)) {
+					int baud3;
+					if (int.TryParse(AuxBaudRate3ComboBox.Text, out baud3) && AuxPorts.OpenPort3(AuxComPort3ComboBox.Text, baud3) == StringTable.Get(5820)) {
 						Port3Button.Text = StringTable.Get(164881);
 		                ((MainForm2)(object)Owner).IsInitialized = true;
 		                WelveTor.Properties.Settings.Default.AUXPresent3 = true;
@@ -137,7 +138,8 @@ namespace RadioControl {
 		}
 		else {
 				if (((MainForm2)(object)Owner).IsConnected) {
-					if (AuxPorts.OpenPort4(AuxComPort4ComboBox.Text, System.Convert.ToInt32(AuxBaudRate4ComboBox.Text)) == StringTable.Get(5820)) {
+					int baud4;
+					if (int.TryParse(AuxBaudRate4ComboBox.Text, out baud4) && AuxPorts.OpenPort4(AuxComPort4ComboBox.Text, baud4) == StringTable.Get(5820)) {
 						Port4Button.Text = StringTable.Get(164881);
 		                ((MainForm2)(object)Owner).IsLogging = true;
 		                WelveTor.Properties.Settings.Default.AUXPresent4 = true;
@@ -178,7 +180,8 @@ namespace RadioControl {
 		}
 		else {
 				if (((MainForm2)(object)Owner).IsConnected) {
-					if (AuxPorts.OpenPort5(AuxComPort5ComboBox.Text, System.Convert.ToInt32(AuxBaudRate5ComboBox.Text)) == StringTable.Get(5820)) {
+					int baud5;
+					if (int.TryParse(AuxBaudRate5ComboBox.Text, out baud5) && AuxPorts.OpenPort5(AuxComPort5ComboBox.Text, baud5) == StringTable.Get(5820)) {
 						Port5Button.Text = StringTable.Get(164881);
 		                ((MainForm2)(object)Owner).IsAudioRunning = true;
 		                WelveTor.Properties.Settings.Default.AUXPresent5 = true;
@@ -219,7 +222,8 @@ namespace RadioControl {
 		}
 		else {
 				if (((MainForm2)(object)Owner).IsConnected) {
-					if (AuxPorts.OpenPort6(AuxComPort6ComboBox.Text, System.Convert.ToInt32(AuxBaudRate6ComboBox.Text)) == StringTable.Get(5820)) {
+					int baud6;
+					if (int.TryParse(AuxBaudRate6ComboBox.Text, out baud6) && AuxPorts.OpenPort6(AuxComPort6ComboBox.Text, baud6) == StringTable.Get(5820)) {
 						Port6Button.Text = StringTable.Get(164881);
 		                ((MainForm2)(object)Owner).IsReady = true;
 		                WelveTor.Properties.Settings.Default.AUXPresent6 = true;
