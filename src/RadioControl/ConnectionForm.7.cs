@@ -40,9 +40,9 @@ namespace RadioControl
                 }
 
 
-                // The baud rate is stored whether or not the port above was kept or cleared. The
-                // combo must have a selection, or this line throws NullReferenceException.
-                WelveTor.Properties.Settings.Default.AUXBaudRate = AuxBaudRate1ComboBox.SelectedItem.ToString();
+                // The baud rate is stored whether or not the port above was kept or cleared. With
+                // no selection, the previously stored rate is kept.
+                WelveTor.Properties.Settings.Default.AUXBaudRate = AuxBaudRate1ComboBox.SelectedItem?.ToString() ?? WelveTor.Properties.Settings.Default.AUXBaudRate;
 
 
                 if (AuxComPort2ComboBox.SelectedItem != null && AuxPorts.auxPort2Connected) //(AUX2)
@@ -55,7 +55,7 @@ namespace RadioControl
                 }
 
 
-                WelveTor.Properties.Settings.Default.AUXBaudRate2 = AuxBaudRate2ComboBox.SelectedItem.ToString();
+                WelveTor.Properties.Settings.Default.AUXBaudRate2 = AuxBaudRate2ComboBox.SelectedItem?.ToString() ?? WelveTor.Properties.Settings.Default.AUXBaudRate2;
 
 
                 if (AuxComPort3ComboBox.SelectedItem != null && AuxPorts.auxPort3Connected) //(AUX3)
@@ -68,7 +68,7 @@ namespace RadioControl
                 }
 
 
-                WelveTor.Properties.Settings.Default.AUXBaudRate3 = AuxBaudRate3ComboBox.SelectedItem.ToString();
+                WelveTor.Properties.Settings.Default.AUXBaudRate3 = AuxBaudRate3ComboBox.SelectedItem?.ToString() ?? WelveTor.Properties.Settings.Default.AUXBaudRate3;
 
 
                 if (AuxComPort4ComboBox.SelectedItem != null && AuxPorts.auxPort4Connected) //(AUX4)
@@ -81,7 +81,7 @@ namespace RadioControl
                 }
 
 
-                WelveTor.Properties.Settings.Default.AUXBaudRate4 = AuxBaudRate4ComboBox.SelectedItem.ToString();
+                WelveTor.Properties.Settings.Default.AUXBaudRate4 = AuxBaudRate4ComboBox.SelectedItem?.ToString() ?? WelveTor.Properties.Settings.Default.AUXBaudRate4;
 
 
                 if (AuxComPort5ComboBox.SelectedItem != null && AuxPorts.auxPort5Connected) //(AUX5)
@@ -94,7 +94,7 @@ namespace RadioControl
                 }
 
 
-                WelveTor.Properties.Settings.Default.AUXBaudRate5 = AuxBaudRate5ComboBox.SelectedItem.ToString();
+                WelveTor.Properties.Settings.Default.AUXBaudRate5 = AuxBaudRate5ComboBox.SelectedItem?.ToString() ?? WelveTor.Properties.Settings.Default.AUXBaudRate5;
 
 
                 if (AuxComPort6ComboBox.SelectedItem != null && AuxPorts.auxPort6Connected) //(AUX6)
@@ -107,7 +107,7 @@ namespace RadioControl
                 }
 
 
-                WelveTor.Properties.Settings.Default.AUXBaudRate6 = AuxBaudRate6ComboBox.SelectedItem.ToString();
+                WelveTor.Properties.Settings.Default.AUXBaudRate6 = AuxBaudRate6ComboBox.SelectedItem?.ToString() ?? WelveTor.Properties.Settings.Default.AUXBaudRate6;
             }
             else
             {
@@ -171,10 +171,12 @@ namespace RadioControl
 
             WelveTor.Properties.Settings.Default.HRDServerIP = HrdServerIpTextBox.Text;
 
-            // The port text must be a whole number in Int32 range. Empty or non-numeric text
-            // throws FormatException, and too large a value throws OverflowException, so Save is
-            // never reached.
-            WelveTor.Properties.Settings.Default.HRDServerPort = Convert.ToInt32(HrdServerPortTextBox.Text);
+            // The port is stored only when the text is a whole number in Int32 range. Empty,
+            // non-numeric or too large text keeps the previously stored port.
+            if (int.TryParse(HrdServerPortTextBox.Text, out int hrdServerPort))
+            {
+                WelveTor.Properties.Settings.Default.HRDServerPort = hrdServerPort;
+            }
 
             WelveTor.Properties.Settings.Default.MiniInterface = MiniInterfaceCheckBox.Checked;
 
@@ -629,9 +631,12 @@ namespace RadioControl
             WelveTor.Properties.Settings.Default.SpeechEnable = SpeechEnableCheckBox.Checked;
 
             WelveTor.Properties.Settings.Default.CustomPipeName = CustomPipeNameTextBox.Text;
-            // As with the HRD port, the UDP port text must parse as an Int32. Empty or bad text
-            // throws before Save.
-            WelveTor.Properties.Settings.Default.UDP_Port = Convert.ToInt32(UdpPortTextBox.Text);
+            // As with the HRD port, the UDP port is stored only when the text parses as an Int32.
+            // Empty or bad text keeps the previously stored port.
+            if (int.TryParse(UdpPortTextBox.Text, out int udpPort))
+            {
+                WelveTor.Properties.Settings.Default.UDP_Port = udpPort;
+            }
 
 
             // The LAN ports are kept as strings, unlike the UDP and HRD ports, so they are not
