@@ -119,7 +119,7 @@ namespace RadioControl
                     }
                     else
                     {
-                        DataBlock173[6] = 0x00;
+                        DataBlock173[6] = 0x01;
                     }
 
                     Send(DataBlock173, 0, DataBlock173.Length);
