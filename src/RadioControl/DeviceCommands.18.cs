@@ -643,10 +643,9 @@ namespace RadioControl
 
 
 
-                // This reads values[9] again, not values[23], so the second block's first scaled
-                // field always repeats the first block's value. Changing which index is read
-                // changes what the radio receives.
-                scaled = Convert.ToDouble(values[9], System.Globalization.CultureInfo.InvariantCulture) * 10;
+                // This reads values[23], the second block's own input for its first scaled
+                // field. Changing which index is read changes what the radio receives.
+                scaled = Convert.ToDouble(values[23], System.Globalization.CultureInfo.InvariantCulture) * 10;
 
                 number = Convert.ToInt32(scaled);
                 scratchBytes = EncodeBcd(number);
@@ -1038,9 +1037,9 @@ namespace RadioControl
 
 
 
-                // As in the other layout, the second block reads values[9] again, so both blocks
-                // carry the same value in this field.
-                scaled = Convert.ToDouble(values[9], System.Globalization.CultureInfo.InvariantCulture) * 10;
+                // As in the other layout, the second block reads its own input, values[23], in
+                // this field.
+                scaled = Convert.ToDouble(values[23], System.Globalization.CultureInfo.InvariantCulture) * 10;
 
                 number = Convert.ToInt32(scaled);
                 scratchBytes = EncodeBcd(number);
