@@ -237,8 +237,8 @@ namespace RadioControl
 
         /// <summary>
         /// This works like SendConfiguration but with every index shifted: values[0] is not read,
-        /// and values[1] supplies the header. The full branch reads values 3 to 20 and 22 to 24,
-        /// plus values[31].
+        /// and values[1] supplies the header. The full branch reads values 3 to 10, 14 to 24
+        /// and 28 to 31.
         /// </summary>
         public static string SendExtendedConfiguration(string[] values)
         {
@@ -411,8 +411,8 @@ namespace RadioControl
                 {
                     DataBlock298[59] = 1;
                 }
-                // values[21] is skipped, and byte 60 takes its selection from values[22].
-                selection = values[22];
+                // Byte 60 takes its selection from values[21], and byte 61 from values[22].
+                selection = values[21];
                 if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21362))
                 {
                     DataBlock298[60] = 0;
@@ -428,6 +428,22 @@ namespace RadioControl
                 else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598))
                 {
                     DataBlock298[60] = 3;
+                }
+                if (values[22] == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+                {
+                    DataBlock298[61] = 0;
+                }
+                else if (values[22] == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75640))
+                {
+                    DataBlock298[61] = 1;
+                }
+                else if (values[22] == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75649))
+                {
+                    DataBlock298[61] = 2;
+                }
+                else
+                {
+                    DataBlock298[61] = 0;
                 }
                 scaled = Convert.ToDouble(values[23], CultureInfo.InvariantCulture) * 10;
                 number = Convert.ToInt32(scaled);
@@ -446,13 +462,12 @@ namespace RadioControl
                 DataBlock298[69] = 0;
                 DataBlock298[68] = 0;
                 DataBlock298[71] = 0;
-                // The second group copies the same three texts, values[14] to values[16], as the
-                // first group.
-                textBytes = Encoding.ASCII.GetBytes(values[14]);
+                // The second group copies its own three texts, values[28] to values[30].
+                textBytes = Encoding.ASCII.GetBytes(values[28]);
                 Array.Copy(textBytes, 0, DataBlock298, 72, 8);
-                textBytes = Encoding.ASCII.GetBytes(values[15]);
+                textBytes = Encoding.ASCII.GetBytes(values[29]);
                 Array.Copy(textBytes, 0, DataBlock298, 80, 8);
-                textBytes = Encoding.ASCII.GetBytes(values[16]);
+                textBytes = Encoding.ASCII.GetBytes(values[30]);
                 Array.Copy(textBytes, 0, DataBlock298, 88, 8);
                 // The name fills 16 bytes at 96 to 111. values[31] must give at least 16 ASCII
                 // bytes, and any later characters are dropped.
