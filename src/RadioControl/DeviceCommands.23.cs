@@ -34,8 +34,9 @@ namespace RadioControl
             try
             {
                 // Up to 50 datagrams are read per call. A frame with command 0x27 and subcommand
-                // 0x00 resets the count to -1, so a steady run of those frames can keep this loop
-                // going without limit.
+                // 0x00 resets the count to -1 until the read deadline passes, after which those
+                // frames count towards the limit.
+                DateTime readDeadline = DateTime.UtcNow.AddMilliseconds(ReadTimeoutMs);
                 for (int attempt = 0; attempt < 50; attempt++)
                 {
                     byte[] packet = udpClient.Receive(ref remoteEndPoint);
@@ -64,7 +65,7 @@ namespace RadioControl
                             EnqueueInbound(packet);
                         }
 
-                        attempt = -1;
+                        if (DateTime.UtcNow < readDeadline) attempt = -1;
                     }
                     else if (packet[4] == 0x1a && packet[5] == 0x00 && packet[8] == 0xff && packet[9] == 0xfd)
                     {
