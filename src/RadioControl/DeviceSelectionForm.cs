@@ -29,6 +29,10 @@ namespace RadioControl
 
         private void okButton_Click(object sender, EventArgs e)
         {
+            if (this.deviceComboBox.SelectedItem == null)
+            {
+                return;
+            }
             string selected = this.deviceComboBox.SelectedItem.ToString();
             // Keeps only the text after the first colon; with no colon IndexOf gives -1, so the
             // whole entry is stored.
@@ -43,11 +47,15 @@ namespace RadioControl
         {
             try
             {
-                // On a non-OK status the form stays open with an empty list and no way to close
-                // it.
+                // On a non-OK status the failure message is shown and the dialog closes with
+                // Abort.
                 this.ftStatus = this.ftdi.GetDeviceInfoList(out this.deviceList);
                 if (this.ftStatus != FTD3XX_NET.FTDI.FT_STATUS.FT_OK)
                 {
+                    MessageBox.Show(StringTable.Get(34796));
+                    this.DialogResult = DialogResult.Abort;
+                    this.deviceChosen = true;
+                    this.Close();
                     return;
                 }
                 foreach (FTD3XX_NET.FTDI.FT_DEVICE_INFO deviceInfo in this.deviceList)
