@@ -93,9 +93,12 @@ namespace RadioControl
             lock (locker)
             {
 
-                // This check and write happen inside the lock only for the write; the writer may
-                // be closed between the null check and here, which StopLogging then handles by
-                // setting it null.
+                // The writer may be closed between the first check and here, so it is checked
+                // again while holding the lock that StopLogging also takes.
+                if (!isLogging || sw == null)
+                {
+                    return;
+                }
                 sw.WriteLine(message);
 
                 // Flushing every line means the file is complete even if the process ends before
