@@ -127,10 +127,11 @@ namespace RadioControl
 
         private static double Calculate(int i, int w)
         {
-            // Example: w=5 gives -25, -22 and -13 at offsets 0, ±1 and ±2 before scaling.
-            double result = (3 * i * i) - w * w;
-            // For w=1 the divisor is 0 and every weight is infinite or NaN.
-            result /= (w + 1) * (w * w - 1);
+            // Example: w=5 gives 17, 12 and -3 at offsets 0, ±1 and ±2 before scaling.
+            int m = w / 2;
+            double result = (3 * m * m + 3 * m - 1) - 5 * i * i;
+            // For w=1 the divisor is -1 and the single weight is 1.
+            result /= (4.0 * m * m - 1) * (2 * m + 3) / 3.0;
             return result;
         }
 
