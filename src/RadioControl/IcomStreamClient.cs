@@ -178,6 +178,7 @@ namespace RadioControl
             // Any earlier link is torn down first, because all sessions and counters are static.
             if (CurrentState != Importance.Minor)
                 await DisconnectAsync();
+            disconnectRequested = false;
 
             lastHost = host;
             lastUser = user;
