@@ -137,24 +137,30 @@ namespace RadioControl
                 if (DeviceCommands.IsActive)
                 {
                     // The load is bracketed by two device commands sent before and after it. An
-                    // exception in the load skips the second command, because control jumps
-                    // straight to the catch.
+                    // exception in the load still sends the second command, because it is in a
+                    // finally block.
                     string dd = DeviceCommands.SetEnabled(
                         StringTable.Get(18625)
                         );
-                    // Bank 4 in this mode is filled by import rather than by the normal load; both
-                    // device branches must keep this same choice.
-                    if (currentMode == StringTable.Get(20791) && ActiveMemoryBank == 4)
+                    try
                     {
-                        ImportRecords();
+                        // Bank 4 in this mode is filled by import rather than by the normal load; both
+                        // device branches must keep this same choice.
+                        if (currentMode == StringTable.Get(20791) && ActiveMemoryBank == 4)
+                        {
+                            ImportRecords();
+                        }
+                        else
+                        {
+                            LoadRecords();
+                        }
                     }
-                    else
+                    finally
                     {
-                        LoadRecords();
+                        string dj = DeviceCommands.SetEnabled(
+                            StringTable.Get(18632)
+                            );
                     }
-                    string dj = DeviceCommands.SetEnabled(
-                        StringTable.Get(18632)
-                        );
                     MemoryGrid.Refresh();
                 }
                 else
