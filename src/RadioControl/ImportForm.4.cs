@@ -41,6 +41,12 @@ namespace RadioControl
             }
         }
 
+        private static String SubstringClamped(String s, int start, int length)
+        {
+            if (start >= s.Length) return "";
+            return s.Substring(start, Math.Min(length, s.Length - start));
+        }
+
         /// <summary>
         /// Polls device addresses 01 to 99 in turn and adds exactly one row per address, so there
         /// are 99 rows unless an exception stops the loop. Any exception ends the whole scan: rows
@@ -89,9 +95,9 @@ namespace RadioControl
                         {
                             case "7": snf = snf.Substring(0, 2) + " ERROR:" + snf.Substring(2, 3); break;
                             case "6": snf = snf.Substring(0, 3) + " ERROR:" + snf.Substring(3, 3); break;
-                            case "5": snf = snf.Substring(0, 1) + " ERROR:" + snf.Substring(1, 3) + " ERROR:" + snf.Substring(4, 3); break;
-                            case "4": snf = snf.Substring(0, 2) + " ERROR:" + snf.Substring(2, 3) + " ERROR:" + snf.Substring(5, 3); break;
-                            case "3": snf = snf.Substring(0, 3) + " ERROR:" + snf.Substring(3, 3) + " ERROR:" + snf.Substring(6, 3); break;
+                            case "5": snf = snf.Substring(0, 1) + " ERROR:" + SubstringClamped(snf, 1, 3) + " ERROR:" + SubstringClamped(snf, 4, 3); break;
+                            case "4": snf = snf.Substring(0, 2) + " ERROR:" + SubstringClamped(snf, 2, 3) + " ERROR:" + SubstringClamped(snf, 5, 3); break;
+                            case "3": snf = snf.Substring(0, 3) + " ERROR:" + SubstringClamped(snf, 3, 3) + " ERROR:" + SubstringClamped(snf, 6, 3); break;
                         }
                         dr["SERIE"] = snf;
 
@@ -171,9 +177,9 @@ namespace RadioControl
                             {
                                 case "7": snf2 = snf2.Substring(0, 2) + " ERROR:" + snf2.Substring(2, 3); break;
                                 case "6": snf2 = snf2.Substring(0, 3) + " ERROR:" + snf2.Substring(3, 3); break;
-                                case "5": snf2 = snf2.Substring(0, 1) + " ERROR:" + snf2.Substring(1, 3) + " ERROR:" + snf2.Substring(4, 3); break;
-                                case "4": snf2 = snf2.Substring(0, 2) + " ERROR:" + snf2.Substring(2, 3) + " ERROR:" + snf2.Substring(5, 3); break;
-                                case "3": snf2 = snf2.Substring(0, 3) + " ERROR:" + snf2.Substring(3, 3) + " ERROR:" + snf2.Substring(6, 3); break;
+                                case "5": snf2 = snf2.Substring(0, 1) + " ERROR:" + SubstringClamped(snf2, 1, 3) + " ERROR:" + SubstringClamped(snf2, 4, 3); break;
+                                case "4": snf2 = snf2.Substring(0, 2) + " ERROR:" + SubstringClamped(snf2, 2, 3) + " ERROR:" + SubstringClamped(snf2, 5, 3); break;
+                                case "3": snf2 = snf2.Substring(0, 3) + " ERROR:" + SubstringClamped(snf2, 3, 3) + " ERROR:" + SubstringClamped(snf2, 6, 3); break;
                             }
                             dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179424)] = snf2;
 
