@@ -16,7 +16,7 @@ namespace RadioControl
             {
                 if (IsButtonCell(e))
                 {
-                    // Any exception anywhere in the sequence is discarded. Commands already sent
+                    // Any exception anywhere in the sequence is shown to the user. Commands already sent
                     // before the failure stay applied on the radio, so a channel can end up partly
                     // written.
                     try
@@ -24,7 +24,7 @@ namespace RadioControl
                         string canal, DadosOk, f_canal, canal_4, det_canal;
                         // The grid cell holds a 1-based channel number and resultTable is indexed
                         // from 0, so channel 5 reads row 4. A missing cell value, a non-numeric
-                        // value or an out-of-range row throws here and is swallowed by the empty
+                        // value or an out-of-range row throws here and is reported by the
                         // catch, so nothing is sent.
                         int index = Convert.ToInt32(MemoryGrid.Rows[MemoryGrid.CurrentRow.Index].Cells[StringTable.Get(180274)].Value.ToString()) - 1;
 
@@ -109,8 +109,9 @@ namespace RadioControl
                             }
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }
@@ -171,8 +172,6 @@ namespace RadioControl
                         f_canal = f_canal.Replace(StringTable.Get(18390), "");
                         DeviceCommands.WriteTextValue(f_canal);
 
-                        // DadosOk is overwritten here. The status check at 194 therefore follows
-                        // the second block's value, not the first.
                         DadosOk = Convert.ToString(resultTable.Rows[index][StringTable.Get(179455)]);
                         canal = Convert.ToString(resultTable.Rows[index][StringTable.Get(179476)]);
 
@@ -222,7 +221,7 @@ namespace RadioControl
                             DeviceCommands.WriteResultType(StringTable.Get(18625));
                         }
 
-                        if (DadosOk == StringTable.Get(8370))
+                        if (Convert.ToString(resultTable.Rows[index][StringTable.Get(179355)]) == StringTable.Get(8370))
                         {
                             canal_4 = Convert.ToString(resultTable.Rows[index][StringTable.Get(179524)]);
                             if (canal_4 == StringTable.Get(75803))
@@ -244,8 +243,9 @@ namespace RadioControl
                             }
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }
@@ -386,8 +386,7 @@ namespace RadioControl
 
                     DeviceCommands.WriteSettings(StringTable.Get(21226), DadosOk, det_canal, canal);
 
-                    // This check uses the DadosOk read at 297, not the one read at 286.
-                    if (DadosOk == StringTable.Get(8370))
+                    if (Convert.ToString(resultTable.Rows[index][StringTable.Get(179355)]) == StringTable.Get(8370))
                     {
                         canal_4 = Convert.ToString(resultTable.Rows[index][StringTable.Get(179524)]);
                         if (canal_4 == StringTable.Get(75803))
