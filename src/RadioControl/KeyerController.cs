@@ -145,6 +145,13 @@ namespace RadioControl
             else
             {
                 connectAttempts = 0;
+                try
+                {
+                    keyerPort.Close();
+                }
+                catch (Exception)
+                {
+                }
                 return false;
             }
         }
@@ -551,15 +558,15 @@ namespace RadioControl
                 }
                 else if (hangtime == StringTable.GetString(165075))
                 {
-                    modeFlags = Convert.ToByte(modeFlags | 0x01);
+                    modeFlags = Convert.ToByte(modeFlags | 0x10);
                 }
                 else if (hangtime == StringTable.GetString(165088))
                 {
-                    modeFlags = Convert.ToByte(modeFlags | 0x02);
+                    modeFlags = Convert.ToByte(modeFlags | 0x20);
                 }
                 else if (hangtime == StringTable.GetString(165101))
                 {
-                    modeFlags = Convert.ToByte(modeFlags | 0x03);
+                    modeFlags = Convert.ToByte(modeFlags | 0x30);
                 }
 
 
