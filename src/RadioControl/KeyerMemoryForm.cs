@@ -361,9 +361,13 @@ namespace RadioControl
 					{
 						string secondResult = DeviceCommands.WriteMessage(text.Substring(0, 30));
 						text = text.Substring(30, (text.Length - 30));
-						// A third message takes everything left, so a text longer than 90
-						// characters goes out in three messages and the last one holds more than
-						// 30 characters.
+						// Everything left goes out in further messages of at most 30 characters,
+						// so a 100-character text goes out as 30, 30, 30 and 10.
+						while(text.Length > 30)
+						{
+							DeviceCommands.WriteMessage(text.Substring(0, 30));
+							text = text.Substring(30);
+						}
 						string lastResult = DeviceCommands.WriteMessage(text);
 					}
 					else
@@ -597,7 +601,7 @@ namespace RadioControl
 				}
 				else if(e.Control && e.KeyCode == Keys.S)
 				{
-					Close();
+					storeButton.PerformClick();
 				}
 			}
 			
