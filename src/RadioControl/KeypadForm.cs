@@ -198,10 +198,17 @@ public class KeypadForm : Form
 					{
 						ValueBox.Text = ValueBox.Text.Replace(".", ",");
 					}
+					else if (decimalSeparator == ".")
+					{
+						ValueBox.Text = ValueBox.Text.Replace(",", ".");
+					}
 					// Entry is in kHz and is sent in Hz, parsed with the current culture: "7074.5"
 					// becomes 7074500 before being passed on as text.
-					double d = Convert.ToDouble(ValueBox.Text) * 1000.0;
-					generalFrmRef.SetName(Convert.ToString(d));
+					if (!double.TryParse(ValueBox.Text, out double d))
+					{
+						break;
+					}
+					generalFrmRef.SetName(Convert.ToString(d * 1000.0));
 				}
 				else
 				{
@@ -209,11 +216,18 @@ public class KeypadForm : Form
 					{
 						ValueBox.Text = ValueBox.Text.Replace(".", ",");
 					}
-					double d2 = Convert.ToDouble(ValueBox.Text) * 1000.0;
-					generalFrmRef.SetComment(Convert.ToString(d2));
+					else if (decimalSeparator == ".")
+					{
+						ValueBox.Text = ValueBox.Text.Replace(",", ".");
+					}
+					if (!double.TryParse(ValueBox.Text, out double d2))
+					{
+						break;
+					}
+					generalFrmRef.SetComment(Convert.ToString(d2 * 1000.0));
 				}
-				// The box is cleared only after a successful hand-off; if parsing throws, the
-				// typed text stays.
+				// The box is cleared only after a successful hand-off; if the text cannot be
+				// parsed, the typed text stays.
 				ValueBox.Text = "";
 			}
 			break;
@@ -249,8 +263,15 @@ public class KeypadForm : Form
 					{
 						ValueBox.Text = ValueBox.Text.Replace(".", ",");
 					}
-					double d = Convert.ToDouble(ValueBox.Text) * 1000.0;
-					generalFrmRef.SetName(Convert.ToString(d));
+					else if (decimalSeparator == ".")
+					{
+						ValueBox.Text = ValueBox.Text.Replace(",", ".");
+					}
+					if (!double.TryParse(ValueBox.Text, out double d))
+					{
+						return;
+					}
+					generalFrmRef.SetName(Convert.ToString(d * 1000.0));
 				}
 				else
 				{
@@ -258,8 +279,15 @@ public class KeypadForm : Form
 					{
 						ValueBox.Text = ValueBox.Text.Replace(".", ",");
 					}
-					double d2 = Convert.ToDouble(ValueBox.Text) * 1000.0;
-					generalFrmRef.SetComment(Convert.ToString(d2));
+					else if (decimalSeparator == ".")
+					{
+						ValueBox.Text = ValueBox.Text.Replace(",", ".");
+					}
+					if (!double.TryParse(ValueBox.Text, out double d2))
+					{
+						return;
+					}
+					generalFrmRef.SetComment(Convert.ToString(d2 * 1000.0));
 				}
 				ValueBox.Text = "";
 			}
