@@ -29,9 +29,8 @@ namespace RadioControl
                 if (!File.Exists(filePath))
                     return new OperationResult(false, "Win4LogDB not found: " + filePath);
 
-                // The file check above uses the path argument, but this connection string is built
-                // from the saved Win4LogbookPath setting.
-                connectionString = "Data Source=" + WelveTor.Properties.Settings.Default.Win4LogbookPath + ";Version=3;";
+                // The connection string is built from the same path argument that was checked above.
+                connectionString = "Data Source=" + filePath + ";Version=3;";
 
                 using (var con = new SQLiteConnection(connectionString))
                 {
@@ -72,7 +71,7 @@ namespace RadioControl
                 if (!File.Exists(filePath))
                     return new OperationResult(false, "Win4LogWinWidthDB not found: " + filePath);
 
-                // Unlike ValidateLogbookFile, this opens the same path that was checked for
+                // Like ValidateLogbookFile, this opens the same path that was checked for
                 // existence.
                 connectionString = "Data Source=" + path + ";Version=3;";
 
@@ -253,18 +252,20 @@ VALUES
 
                 connectionString = "Data Source=" + WelveTor.Properties.Settings.Default.HRDPath + ";Version=3;";
 
-                var conn = new SQLiteConnection(connectionString);
-                conn.Open();
                 long nextContactId = 1L;
-
-                // IFNULL covers an empty CONTACTS table, where MAX returns NULL. An empty table
-                // gives 1, and a largest CONTACTID of 41 gives 42.
-                var nextIdSql = "SELECT IFNULL(MAX(CONTACTID),0) + 1 FROM CONTACTS;";
-                using (var idCommand = new SQLiteCommand(nextIdSql, conn))
+                using (var conn = new SQLiteConnection(connectionString))
                 {
-                    // SQLite returns integer results as Int64, so this cast matches the boxed
-                    // type.
-                    nextContactId = (long)idCommand.ExecuteScalar();
+                    conn.Open();
+
+                    // IFNULL covers an empty CONTACTS table, where MAX returns NULL. An empty table
+                    // gives 1, and a largest CONTACTID of 41 gives 42.
+                    var nextIdSql = "SELECT IFNULL(MAX(CONTACTID),0) + 1 FROM CONTACTS;";
+                    using (var idCommand = new SQLiteCommand(nextIdSql, conn))
+                    {
+                        // SQLite returns integer results as Int64, so this cast matches the boxed
+                        // type.
+                        nextContactId = (long)idCommand.ExecuteScalar();
+                    }
                 }
 
                 // The ID is read on one connection and the insert runs on another, with no
