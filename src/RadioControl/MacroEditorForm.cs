@@ -8,6 +8,7 @@ namespace RadioControl
     {
         public string CurrentFilePath = "";
         private bool macrosChanged = false;
+        private bool macrosSaved = false;
 
         public MacroEditorForm()
         {
@@ -475,15 +476,16 @@ namespace RadioControl
 
         private void SaveButton_Click(object sender, EventArgs e)
         {
-            // The flag is cleared even when the save dialog is cancelled or the write fails, so a
-            // later close will not prompt.
+            // The flag is cleared only when the file was written, so a cancelled or failed save
+            // still prompts on a later close.
             SaveMacroFile();
-            macrosChanged = false;
+            if (macrosSaved) macrosChanged = false;
         }
 
         private void SaveMacroFile()
         { // Save
             string filePath;
+            macrosSaved = false;
             DialogResult result = macroSaveDialog.ShowDialog();
             if (result == DialogResult.OK)
             {
@@ -544,6 +546,7 @@ namespace RadioControl
 					writer.WriteLine(this.Slot20LeftKey.Text + StringTable.Get(18387) + this.Slot20LeftValue.Text);
 					writer.WriteLine(this.Slot20RightKey.Text + StringTable.Get(18387) + this.Slot20RightValue.Text);
 					writer.Close();
+					macrosSaved = true;
                 }
                 catch
                 {
@@ -556,13 +559,13 @@ namespace RadioControl
         {
             if (macrosChanged)
             {
-                // Yes opens the save dialog; whether it is saved or cancelled, the flag is cleared
-                // so the closing handler does not ask a second time.
+                // Yes opens the save dialog; the flag is cleared only when the file was written,
+                // so the closing handler does not ask a second time after a successful save.
                 DialogResult answer = MessageBox.Show(StringTable.Get(138237), StringTable.Get(9224), MessageBoxButtons.YesNo);
                 if (answer == DialogResult.Yes)
                 {
                     SaveMacroFile();
-                    macrosChanged = false;
+                    if (macrosSaved) macrosChanged = false;
                 }
                 else if (answer == DialogResult.No)
                 {
