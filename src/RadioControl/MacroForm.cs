@@ -110,8 +110,8 @@ namespace RadioControl
         /// Every click handler follows the same pattern: show the on color, pass the slot's stored
         /// command to SetTitle, restore the normal color. All three steps run synchronously on the
         /// UI thread, so the on color is visible only if the call in between lets the form repaint.
-        /// The command is read from settings at click time, not from the button, so a slot whose
-        /// file line was blank still sends its old command.
+        /// The command is read from settings at click time, not from the button. A slot whose file
+        /// line was blank holds an empty command.
         /// </summary>
         private void macroButton1_Click(object sender, System.EventArgs e)
         {
@@ -518,10 +518,11 @@ namespace RadioControl
                 // below then reports the failure instead of the wrong-header message.
                 if (readLine.Contains(StringTable.GetString(54215)))
                 {
+                    ClearStoredMacros(40);
                     readLine = strrdr.ReadLine();
                     // A blank or missing line skips this slot. Its button stays blank from
-                    // ClearButtonLabels, but Macro1Label and Macro1 in settings keep whatever they
-                    // held before, so the click handler still sends the earlier command. A file
+                    // ClearButtonLabels, and Macro1Label and Macro1 in settings stay empty from
+                    // ClearStoredMacros, so the click handler sends an empty command. A file
                     // shorter than forty lines behaves the same way for every remaining slot.
                     if (!string.IsNullOrEmpty(readLine))
                     {
@@ -864,6 +865,19 @@ namespace RadioControl
                     strrdr.Close();
                 }
                 System.Windows.Forms.DialogResult yyy = System.Windows.Forms.MessageBox.Show(StringTable.GetString(54407));                
+            }
+        }
+        /// <summary>
+        /// Empties the commands and labels of slots 1 to count. Slots 21 to 40 keep their
+        /// settings under hidden keys, so each is set through its property.
+        /// </summary>
+        internal static void ClearStoredMacros(int count)
+        {
+            WelveTor.Properties.Settings settings = WelveTor.Properties.Settings.Default;
+            for (int i = 1; i <= count; i++)
+            {
+                settings.GetType().GetProperty("Macro" + i).SetValue(settings, "");
+                settings.GetType().GetProperty("Macro" + i + "Label").SetValue(settings, "");
             }
         }
         private void loadMacroFileMenuItem_Click(object sender, System.EventArgs e)
