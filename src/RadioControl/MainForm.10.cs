@@ -79,7 +79,7 @@ namespace RadioControl
 
                     // This takes twelve bytes from frame byte 10. The low edge is bytes 10 to 14
                     // and the high edge starts at byte 15.
-                    string data = BitConverter.ToString(frame).Substring(30, 36);
+                    string data = BitConverter.ToString(frame).Substring(30, 35);
                     double lowEdge = ReadFrequencyKhz(data);
                     data = data.Substring(15, 20);
                     double highEdge = ReadFrequencyKhz(data);
@@ -121,7 +121,7 @@ namespace RadioControl
             }
             else
             {
-                MessageBox.Show(StringTable.Get(46694));
+                MessageBox.Show(message);
             }
         }
 
