@@ -60,28 +60,27 @@ namespace RadioControl {
                 }
 
                 string buttonOnColorHtml = Properties.Settings.Default.buttonOnBackColor;
-                // FromHtml throws on an unparsable colour string; the catch blocks below then
-                // abandon the rest of loading.
-                ButtonOnBackColor = System.Drawing.ColorTranslator.FromHtml(buttonOnColorHtml);
-                SpectrumDisplay.Channels[0].Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.SpectrumColor);
-                SpectrumDisplay.ChannelLinks[0].Brush.Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.SpectrumFillColor);
-                SpectrumDisplay.XAxis.DataView.Lines.Pen.Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.SpectrumGridColor);
-                SpectrumDisplay.YAxis.DataView.Lines.Pen.Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.SpectrumGridColor);
+                // An unparsable colour string leaves the current colour in place.
+                ButtonOnBackColor = ParseHtmlColor(buttonOnColorHtml, ButtonOnBackColor);
+                SpectrumDisplay.Channels[0].Color = ParseHtmlColor(Properties.Settings.Default.SpectrumColor, SpectrumDisplay.Channels[0].Color);
+                SpectrumDisplay.ChannelLinks[0].Brush.Color = ParseHtmlColor(Properties.Settings.Default.SpectrumFillColor, SpectrumDisplay.ChannelLinks[0].Brush.Color);
+                SpectrumDisplay.XAxis.DataView.Lines.Pen.Color = ParseHtmlColor(Properties.Settings.Default.SpectrumGridColor, SpectrumDisplay.XAxis.DataView.Lines.Pen.Color);
+                SpectrumDisplay.YAxis.DataView.Lines.Pen.Color = ParseHtmlColor(Properties.Settings.Default.SpectrumGridColor, SpectrumDisplay.YAxis.DataView.Lines.Pen.Color);
                 SpectrumDisplay.YAxis.AdditionalAxes[0].Axis.DataView.Lines.Visible = true;
                 SpectrumDisplay.YAxis.AdditionalAxes[0].Axis.DataView.ZeroLine.Visible = true;
-                SpectrumDisplay.Cursors[0].Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.VFOAMarkerColor);
-                SpectrumDisplay.CursorLinks[0].Selection.Brush.Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.VFOAPassbandColor);
-                SpectrumDisplay.Cursors[1].Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.VFOAPassbandColor);
-                SpectrumDisplay.Cursors[2].Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.VFOAPassbandColor);
-                SpectrumDisplay.Cursors[3].Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.VFOBMarkerColor);
-                SpectrumDisplay.CursorLinks[1].Selection.Brush.Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.VFOBPassbandColor);
-                SpectrumDisplay.Cursors[4].Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.VFOBPassbandColor);
-                SpectrumDisplay.Cursors[5].Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.VFOBPassbandColor);
-                SpectrumDisplay.MarkerGroups[0].CrosshairLines.Top.Pen.Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.BandEdgeMarkerColor);
-                SpectrumDisplay.MarkerGroups[0].CrosshairLines.Bottom.Pen.Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.BandEdgeMarkerColor);
+                SpectrumDisplay.Cursors[0].Color = ParseHtmlColor(Properties.Settings.Default.VFOAMarkerColor, SpectrumDisplay.Cursors[0].Color);
+                SpectrumDisplay.CursorLinks[0].Selection.Brush.Color = ParseHtmlColor(Properties.Settings.Default.VFOAPassbandColor, SpectrumDisplay.CursorLinks[0].Selection.Brush.Color);
+                SpectrumDisplay.Cursors[1].Color = ParseHtmlColor(Properties.Settings.Default.VFOAPassbandColor, SpectrumDisplay.Cursors[1].Color);
+                SpectrumDisplay.Cursors[2].Color = ParseHtmlColor(Properties.Settings.Default.VFOAPassbandColor, SpectrumDisplay.Cursors[2].Color);
+                SpectrumDisplay.Cursors[3].Color = ParseHtmlColor(Properties.Settings.Default.VFOBMarkerColor, SpectrumDisplay.Cursors[3].Color);
+                SpectrumDisplay.CursorLinks[1].Selection.Brush.Color = ParseHtmlColor(Properties.Settings.Default.VFOBPassbandColor, SpectrumDisplay.CursorLinks[1].Selection.Brush.Color);
+                SpectrumDisplay.Cursors[4].Color = ParseHtmlColor(Properties.Settings.Default.VFOBPassbandColor, SpectrumDisplay.Cursors[4].Color);
+                SpectrumDisplay.Cursors[5].Color = ParseHtmlColor(Properties.Settings.Default.VFOBPassbandColor, SpectrumDisplay.Cursors[5].Color);
+                SpectrumDisplay.MarkerGroups[0].CrosshairLines.Top.Pen.Color = ParseHtmlColor(Properties.Settings.Default.BandEdgeMarkerColor, SpectrumDisplay.MarkerGroups[0].CrosshairLines.Top.Pen.Color);
+                SpectrumDisplay.MarkerGroups[0].CrosshairLines.Bottom.Pen.Color = ParseHtmlColor(Properties.Settings.Default.BandEdgeMarkerColor, SpectrumDisplay.MarkerGroups[0].CrosshairLines.Bottom.Pen.Color);
                 SpectrumDisplay.MarkerGroups[0].CrosshairLines.Top.Pen.Width = Properties.Settings.Default.BandEdgeWidth;
                 SpectrumDisplay.MarkerGroups[0].CrosshairLines.Bottom.Pen.Width = Properties.Settings.Default.BandEdgeWidth;
-                SpectrumDisplay.Channels[2].Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.PeakHoldColor);
+                SpectrumDisplay.Channels[2].Color = ParseHtmlColor(Properties.Settings.Default.PeakHoldColor, SpectrumDisplay.Channels[2].Color);
                 waterfall.Data.Clear();
                 // The second channel link fills between channels 3 and 4.
                 SpectrumDisplay.ChannelLinks[1].FirstChannelIndex = 3;
@@ -96,10 +95,10 @@ namespace RadioControl {
                     SpectrumDisplay.ChannelLinks[0].Visible = false;
                 }
 
-                ColorGood = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.clNewSpotColor);
-                ColorWarning = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.clVerifiedSpotColor);
-                ColorAlert = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.clConfirmedSpotColor);
-                ColorIdle = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.clWorkedSpotColor);
+                ColorGood = ParseHtmlColor(Properties.Settings.Default.clNewSpotColor, ColorGood);
+                ColorWarning = ParseHtmlColor(Properties.Settings.Default.clVerifiedSpotColor, ColorWarning);
+                ColorAlert = ParseHtmlColor(Properties.Settings.Default.clConfirmedSpotColor, ColorAlert);
+                ColorIdle = ParseHtmlColor(Properties.Settings.Default.clWorkedSpotColor, ColorIdle);
 
                 if (Properties.Settings.Default.ShowSpotsInSpectrum == true) {
                     spotsCheckBox.Checked = true;
@@ -124,10 +123,10 @@ namespace RadioControl {
 
                 if (Properties.Settings.Default.MouseCursorEnabled == true) {
                     SpectrumDisplay.MarkerGroups[1].Visible = true;
-                    SpectrumDisplay.MarkerGroups[1].CrosshairLines.Right.Pen.Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.CrosshairColor);
-                    SpectrumDisplay.MarkerGroups[1].CrosshairLines.Left.Pen.Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.CrosshairColor);
-                    SpectrumDisplay.MarkerGroups[1].CrosshairLines.Top.Pen.Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.CrosshairColor);
-                    SpectrumDisplay.MarkerGroups[1].CrosshairLines.Bottom.Pen.Color = System.Drawing.ColorTranslator.FromHtml(Properties.Settings.Default.CrosshairColor);
+                    SpectrumDisplay.MarkerGroups[1].CrosshairLines.Right.Pen.Color = ParseHtmlColor(Properties.Settings.Default.CrosshairColor, SpectrumDisplay.MarkerGroups[1].CrosshairLines.Right.Pen.Color);
+                    SpectrumDisplay.MarkerGroups[1].CrosshairLines.Left.Pen.Color = ParseHtmlColor(Properties.Settings.Default.CrosshairColor, SpectrumDisplay.MarkerGroups[1].CrosshairLines.Left.Pen.Color);
+                    SpectrumDisplay.MarkerGroups[1].CrosshairLines.Top.Pen.Color = ParseHtmlColor(Properties.Settings.Default.CrosshairColor, SpectrumDisplay.MarkerGroups[1].CrosshairLines.Top.Pen.Color);
+                    SpectrumDisplay.MarkerGroups[1].CrosshairLines.Bottom.Pen.Color = ParseHtmlColor(Properties.Settings.Default.CrosshairColor, SpectrumDisplay.MarkerGroups[1].CrosshairLines.Bottom.Pen.Color);
                     crosshairEnabled = true;
                 } else {
                     SpectrumDisplay.MarkerGroups[1].Visible = false;
@@ -170,6 +169,15 @@ namespace RadioControl {
             catch (ObjectDisposedException) {
             }
             catch (Exception) {
+            }
+        }
+
+        internal static Color ParseHtmlColor(string html, Color current) {
+            try {
+                return System.Drawing.ColorTranslator.FromHtml(html);
+            }
+            catch (Exception) {
+                return current;
             }
         }
 
