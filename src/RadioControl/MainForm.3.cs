@@ -234,6 +234,7 @@ namespace RadioControl
                     // Cursors are repositioned on every pass, on top of the calls above, so the
                     // passband follows values read just before.
                     this.PositionCursors();
+                    this.Invoke(new Action(() => {
                     if (this.channelLabel != this.LastViewMode)
                     {
                         if (this.captionText == "DISPLAY")
@@ -303,6 +304,7 @@ namespace RadioControl
                         }
                         this.CursorMode = this.secondaryLabel;
                     }
+                    }));
                     // A change in IsActive also rescales the axis, and so does a change in
                     // GetWidth while active. isReconnecting stores the last IsActive value, so
                     // each transition triggers only one update.
@@ -331,6 +333,11 @@ namespace RadioControl
                 }
                 catch (Exception)
                 {
+                    if (this.isClosing)
+                    {
+                        return;
+                    }
+                    Thread.Sleep(500);
                 }
             }
             // Once isAcquiring clears, the radio is put back to VFO and hasData is cleared.
