@@ -230,6 +230,10 @@ namespace RadioControl
 						bool flag2 = Enumerable.Count<DataRow>(array) == 0;
 						if (flag2)
 						{
+							for (int m = 0; m < 105; m++)
+							{
+								this.overviewWaterfall.MarkerGroups[m].Visible = false;
+							}
 							return;
 						}
 						int num3 = 0;
