@@ -22,7 +22,7 @@ namespace RadioControl
         private void OnSearchClick(object sender, EventArgs e)
         {
             // Cleared up front so no earlier result survives. If an exception is swallowed below,
-            // the table stays empty and FilteredTableReady keeps its previous value.
+            // the table stays empty and FilteredTableReady is set to false.
             FilteredTable.Clear();
             try
             {
@@ -199,6 +199,7 @@ namespace RadioControl
             }
             catch (Exception)
             {
+                FilteredTableReady = false;
             }
         }
 
