@@ -125,7 +125,9 @@ namespace RadioControl {
                         + (freq_click_str + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21220)));
             foundRows = markerTable.Select(filter_expr);
             // This call reads row 0 of the result.
-            instrument.Register(freq_click_str, Convert.ToString(foundRows[0][0]), Convert.ToString(foundRows[0][2]));
+            if ((System.Linq.Enumerable.Count(foundRows) != 0)) {
+                instrument.Register(freq_click_str, Convert.ToString(foundRows[0][0]), Convert.ToString(foundRows[0][2]));
+            }
         }
         
         /// <summary>
@@ -202,6 +204,9 @@ namespace RadioControl {
                     }
                     foundRows = newtable.Select(filter_expr);
                     if ((System.Linq.Enumerable.Count(foundRows) == 0)) {
+                        for (int i = 0; (i < 60); i = (i + 1)) {
+                            this.overviewWaterfall.MarkerGroups[i].Visible = false;
+                        }
                         return;
                     }
                     int j = 0;
