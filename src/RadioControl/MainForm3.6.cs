@@ -202,7 +202,7 @@ if(AutoScale)
 RecordSweep(689);
 }
 }
-else if(deviceType==StringTable.Get(38378)||deviceType==StringTable.Get(20791))
+else if(deviceType==StringTable.Get(38378)||deviceType==StringTable.Get(20791)||deviceType==StringTable.Get(38262))
 {
 BandScope.Channels[0].Data.SetYData(powerLine,0,475);
 BandScope.Channels[1].Data.SetYData(baselineData,0,475);
@@ -324,18 +324,21 @@ private void RecordSweep(uint pointCount){
 // The axis limits are sent as float text, using the current culture's format.
 string minText=System.Convert.ToString((float)((Mitov.PlotLab.DisplayAxis)(((Mitov.PlotLab.DataChart)(BandScope)).XAxis)).Min.Tick.Value);
 string maxText=System.Convert.ToString((float)((Mitov.PlotLab.AxisValue)(((Mitov.PlotLab.DisplayAxis)(((Mitov.PlotLab.DataChart)(BandScope)).XAxis)).Max)).Tick.Value);
+if(averagedSpectrum==null||averagedSpectrum.Length<pointCount)
+averagedSpectrum=new double[pointCount];
+System.Array.Clear(averagedSpectrum,(int)pointCount,averagedSpectrum.Length-(int)pointCount);
 if(deviceType==StringTable.Get(38009)||deviceType==StringTable.Get(38039)||deviceType==StringTable.Get(38054)||deviceType==StringTable.Get(44164))
 {
-for(int i=0;i<689;i++)
+for(int i=0;i<pointCount;i++)
 {
-// Dividing by 4 scales the sent spectrum. averagedSpectrum must hold at least 689 entries.
+// Dividing by 4 scales the sent spectrum. averagedSpectrum must hold at least pointCount entries.
 averagedSpectrum[i]=powerLine[i]/4.0;
 }
 dataProcessor.SendReport(minText,maxText,StringTable.Get(76745),0,averagedSpectrum);
 }
-else if(deviceType==StringTable.Get(38378)||deviceType==StringTable.Get(20791))
+else if(deviceType==StringTable.Get(38378)||deviceType==StringTable.Get(20791)||deviceType==StringTable.Get(38262))
 {
-for(int i=0;i<475;i++)
+for(int i=0;i<pointCount;i++)
 {
 averagedSpectrum[i]=powerLine[i]/4.0;
 }
