@@ -81,9 +81,9 @@ namespace RadioControl
                     // Marker that forces the next centre-mode frame to re-zoom.
                     lastGain = 101.0;
                     hex = System.BitConverter.ToString(frame);
-                    // 36 characters starting at byte 10. The frame must reach at least byte 21, or
+                    // 35 characters starting at byte 10. The frame must reach at least byte 21, or
                     // Substring throws and the frame is dropped.
-                    hex = hex.Substring(30, 36);
+                    hex = hex.Substring(30, 35);
                     digits = hex.Substring(12, 2) + hex.Substring(9, 2) + hex.Substring(6, 2) + hex.Substring(3, 2) +
                         hex.Substring(0, 2);
                     startFreq = System.Convert.ToDouble(digits) / 1000.0;
@@ -122,7 +122,7 @@ namespace RadioControl
                     allowPan = false;
                     lastGain = 101.0;
                     hex = System.BitConverter.ToString(frame);
-                    hex = hex.Substring(30, 36);
+                    hex = hex.Substring(30, 35);
                     digits = hex.Substring(12, 2) + hex.Substring(9, 2) + hex.Substring(6, 2) + hex.Substring(3, 2) +
                         hex.Substring(0, 2);
                     startFreq = System.Convert.ToDouble(digits) / 1000.0;
@@ -143,7 +143,7 @@ namespace RadioControl
                     allowPan = true;
                     lastGain = 101.0;
                     hex = System.BitConverter.ToString(frame);
-                    hex = hex.Substring(30, 36);
+                    hex = hex.Substring(30, 35);
                     digits = hex.Substring(12, 2) + hex.Substring(9, 2) + hex.Substring(6, 2) + hex.Substring(3, 2) +
                         hex.Substring(0, 2);
                     startFreq = System.Convert.ToDouble(digits) / 1000.0;
@@ -341,9 +341,9 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Restores placement, colours and options, then starts the UI timer. Any exception, such
-        /// as a bad colour string in the settings, aborts the rest of the method silently, and the
-        /// timer is then never started.
+        /// Restores placement, colours and options, then starts the UI timer. A bad colour string in
+        /// the settings leaves that colour as it was; any exception aborts the rest of the method
+        /// silently, and the timer is then never started.
         /// </summary>
         private void RestoreSettingsOnLoad(object sender,
             System.EventArgs e)
@@ -398,18 +398,18 @@ namespace RadioControl
                 }
 
                 ((Mitov.PlotLab.DisplayChannel) BandScope.Channels[0]).Color =
-                    System.Drawing.ColorTranslator.FromHtml(WelveTor.Properties.Settings.Default.SpectrumColor);
+                    MainForm.ParseHtmlColor(WelveTor.Properties.Settings.Default.SpectrumColor, ((Mitov.PlotLab.DisplayChannel) BandScope.Channels[0]).Color);
                 BandScope.ChannelLinks[0].Brush.Color =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.SpectrumFillColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.SpectrumFillColor, BandScope.ChannelLinks[0].Brush.Color);
                 ((Mitov.PlotLab.BasicScopeXAxis) ((Mitov.PlotLab.DataChart) BandScope).XAxis)
                     .DataView.Lines.Pen.Color =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.SpectrumGridColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.SpectrumGridColor, ((Mitov.PlotLab.BasicScopeXAxis) ((Mitov.PlotLab.DataChart) BandScope).XAxis).DataView.Lines.Pen.Color);
                 ((Mitov.PlotLab.BasicScopeYAxis) ((Mitov.PlotLab.DataChart) BandScope).YAxis)
                     .DataView.Lines.Pen.Color =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.SpectrumGridColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.SpectrumGridColor, ((Mitov.PlotLab.BasicScopeYAxis) ((Mitov.PlotLab.DataChart) BandScope).YAxis).DataView.Lines.Pen.Color);
                 ((Mitov.PlotLab.VisibleDisplayProperty) ((Mitov.PlotLab.BasicScopeYAxis) ((Mitov.PlotLab.DataChart)
                         BandScope).YAxis.AdditionalAxes[0].Axis)
                     .DataView.Lines).Visible = true;
@@ -417,41 +417,41 @@ namespace RadioControl
                         BandScope).YAxis.AdditionalAxes[0].Axis)
                     .DataView.ZeroLine).Visible = true;
                 ((Mitov.PlotLab.DisplayCursor) BandScope.Cursors[0]).Color =
-                    System.Drawing.ColorTranslator.FromHtml(WelveTor.Properties.Settings.Default.VFOAMarkerColor);
+                    MainForm.ParseHtmlColor(WelveTor.Properties.Settings.Default.VFOAMarkerColor, ((Mitov.PlotLab.DisplayCursor) BandScope.Cursors[0]).Color);
                 BandScope.CursorLinks[0].Selection.Brush.Color =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.VFOAPassbandColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.VFOAPassbandColor, BandScope.CursorLinks[0].Selection.Brush.Color);
                 ((Mitov.PlotLab.DisplayCursor) BandScope.Cursors[1]).Color =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.VFOAPassbandColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.VFOAPassbandColor, ((Mitov.PlotLab.DisplayCursor) BandScope.Cursors[1]).Color);
                 ((Mitov.PlotLab.DisplayCursor) BandScope.Cursors[2]).Color =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.VFOAPassbandColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.VFOAPassbandColor, ((Mitov.PlotLab.DisplayCursor) BandScope.Cursors[2]).Color);
                 ((Mitov.PlotLab.DisplayCursor) BandScope.Cursors[3]).Color =
-                    System.Drawing.ColorTranslator.FromHtml(WelveTor.Properties.Settings.Default.VFOBMarkerColor);
+                    MainForm.ParseHtmlColor(WelveTor.Properties.Settings.Default.VFOBMarkerColor, ((Mitov.PlotLab.DisplayCursor) BandScope.Cursors[3]).Color);
                 BandScope.CursorLinks[1].Selection.Brush.Color =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.VFOBPassbandColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.VFOBPassbandColor, BandScope.CursorLinks[1].Selection.Brush.Color);
                 ((Mitov.PlotLab.DisplayCursor) BandScope.Cursors[4]).Color =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.VFOBPassbandColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.VFOBPassbandColor, ((Mitov.PlotLab.DisplayCursor) BandScope.Cursors[4]).Color);
                 ((Mitov.PlotLab.DisplayCursor) BandScope.Cursors[5]).Color =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.VFOBPassbandColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.VFOBPassbandColor, ((Mitov.PlotLab.DisplayCursor) BandScope.Cursors[5]).Color);
                 ((Mitov.PlotLab.DisplayMarkerGroup) BandScope.MarkerGroups[0]).CrosshairLines
                     .Top.Pen.Color =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.BandEdgeMarkerColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.BandEdgeMarkerColor, ((Mitov.PlotLab.DisplayMarkerGroup) BandScope.MarkerGroups[0]).CrosshairLines.Top.Pen.Color);
                 ((Mitov.PlotLab.DisplayMarkerGroup) BandScope.MarkerGroups[0]).CrosshairLines
                     .Bottom.Pen.Color =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.BandEdgeMarkerColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.BandEdgeMarkerColor, ((Mitov.PlotLab.DisplayMarkerGroup) BandScope.MarkerGroups[0]).CrosshairLines.Bottom.Pen.Color);
                 ((Mitov.PlotLab.DisplayMarkerGroup) BandScope.MarkerGroups[0]).CrosshairLines
                     .Top.Pen.Width = WelveTor.Properties.Settings.Default.BandEdgeWidth;
                 ((Mitov.PlotLab.DisplayMarkerGroup) BandScope.MarkerGroups[0]).CrosshairLines
                     .Bottom.Pen.Width = WelveTor.Properties.Settings.Default.BandEdgeWidth;
                 ((Mitov.PlotLab.DisplayChannel) BandScope.Channels[2]).Color =
-                    System.Drawing.ColorTranslator.FromHtml(WelveTor.Properties.Settings.Default.PeakHoldColor);
+                    MainForm.ParseHtmlColor(WelveTor.Properties.Settings.Default.PeakHoldColor, ((Mitov.PlotLab.DisplayChannel) BandScope.Channels[2]).Color);
                 ((Mitov.PlotLab.BasicWaterfallData) waterfall.Data).Clear();
                 // The fill link's visibility follows the saved checkbox state.
                 FillCheckBox.Checked = WelveTor.Properties.Settings.Default.FillCB;
@@ -463,17 +463,17 @@ namespace RadioControl
                 else { BandScope.ChannelLinks[0].Visible = false; }
 
                 activeColor =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.clNewSpotColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.clNewSpotColor, activeColor);
                 markerColor =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.clVerifiedSpotColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.clVerifiedSpotColor, markerColor);
                 backgroundColor =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.clConfirmedSpotColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.clConfirmedSpotColor, backgroundColor);
                 axisColor =
-                    System.Drawing.ColorTranslator.FromHtml(
-                        WelveTor.Properties.Settings.Default.clWorkedSpotColor);
+                    MainForm.ParseHtmlColor(
+                        WelveTor.Properties.Settings.Default.clWorkedSpotColor, axisColor);
                 if (WelveTor.Properties.Settings.Default.ShowSpotsInSpectrum)
                 {
                     gridCheck.Checked = true;
@@ -499,20 +499,20 @@ namespace RadioControl
                     BandScope.MarkerGroups[1].Visible = true;
                     ((Mitov.PlotLab.DisplayMarkerGroup) BandScope.MarkerGroups[1]).CrosshairLines
                         .Right.Pen.Color =
-                        System.Drawing.ColorTranslator.FromHtml(
-                            WelveTor.Properties.Settings.Default.CrosshairColor);
+                        MainForm.ParseHtmlColor(
+                            WelveTor.Properties.Settings.Default.CrosshairColor, ((Mitov.PlotLab.DisplayMarkerGroup) BandScope.MarkerGroups[1]).CrosshairLines.Right.Pen.Color);
                     ((Mitov.PlotLab.DisplayMarkerGroup) BandScope.MarkerGroups[1]).CrosshairLines
                         .Left.Pen.Color =
-                        System.Drawing.ColorTranslator.FromHtml(
-                            WelveTor.Properties.Settings.Default.CrosshairColor);
+                        MainForm.ParseHtmlColor(
+                            WelveTor.Properties.Settings.Default.CrosshairColor, ((Mitov.PlotLab.DisplayMarkerGroup) BandScope.MarkerGroups[1]).CrosshairLines.Left.Pen.Color);
                     ((Mitov.PlotLab.DisplayMarkerGroup) BandScope.MarkerGroups[1]).CrosshairLines
                         .Top.Pen.Color =
-                        System.Drawing.ColorTranslator.FromHtml(
-                            WelveTor.Properties.Settings.Default.CrosshairColor);
+                        MainForm.ParseHtmlColor(
+                            WelveTor.Properties.Settings.Default.CrosshairColor, ((Mitov.PlotLab.DisplayMarkerGroup) BandScope.MarkerGroups[1]).CrosshairLines.Top.Pen.Color);
                     ((Mitov.PlotLab.DisplayMarkerGroup) BandScope.MarkerGroups[1]).CrosshairLines
                         .Bottom.Pen.Color =
-                        System.Drawing.ColorTranslator.FromHtml(
-                            WelveTor.Properties.Settings.Default.CrosshairColor);
+                        MainForm.ParseHtmlColor(
+                            WelveTor.Properties.Settings.Default.CrosshairColor, ((Mitov.PlotLab.DisplayMarkerGroup) BandScope.MarkerGroups[1]).CrosshairLines.Bottom.Pen.Color);
                     isSaving = true;
                 }
 
