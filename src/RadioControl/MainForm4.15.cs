@@ -286,7 +286,7 @@ namespace RadioControl {
               isWideShiftMode = false;
             }
            
-            if (isWideShiftMode) {
+            if (isWideShiftMode && Mode!="DSTAR (DR)" && Mode!="NXDN-VN") {
              this.bandwidthSlider.Minimum=0;
                 this.bandwidthSlider.Maximum=49;
                 this.bandwidthSlider.Value=bandwidth;
