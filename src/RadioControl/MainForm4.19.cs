@@ -307,6 +307,14 @@ namespace RadioControl
 				if (resetPending7)
 				{
 					string defaultFrequency = Convert.ToString(Convert.ToDouble(global::WelveTor.Properties.Settings.Default.Default4MFrequency)*1000);
+					if (activeVFO == StringTable.Get(21223))
+					{
+						DeviceCommands.WriteCounterValue(defaultFrequency);
+					}
+					else
+					{
+						DeviceCommands.WriteTextValue(defaultFrequency);
+					}
 					resetPending7 = false;
 				}
 				else
