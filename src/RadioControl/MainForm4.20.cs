@@ -134,7 +134,7 @@ namespace RadioControl
             }
             
             if (this.currentMode != StringTable.Get(42260)
-             || this.currentMode != StringTable.Get(20791) || currentMode2 != StringTable.Get(38262))
+             && this.currentMode != StringTable.Get(20791) && currentMode2 != StringTable.Get(38262))
             {
                 if (this.rxAnt1Button.ForeColor == this.inactiveColor)
                 {
@@ -147,9 +147,11 @@ namespace RadioControl
                     }
                     else
                     {
-                        DeviceCommands.SaveOptions(StringTable.Get(18448), StringTable.Get(18632));
+                        DeviceCommands.SaveOptions(this.antennaButton.Text == StringTable.Get(48540) ? StringTable.Get(18474) : this.antennaButton.Text == StringTable.Get(48551) ? StringTable.Get(37895) : StringTable.Get(18448), StringTable.Get(18632));
                         if (WelveTor.Properties.Settings.Default.SpeechEnable) { SpeechService.StopSpeaking(); SpeechService.Speak(StringTable.Get(48965)); }
                     }
+                    this.rxAnt1Button.ForeColor = this.activeColor;
+                    this.rxAnt1Button.FlatStyle = FlatStyle.Standard;
                 }
                 else
                 {
@@ -162,9 +164,11 @@ namespace RadioControl
                     }
                     else
                     {
-                        DeviceCommands.SaveOptions(StringTable.Get(18448), StringTable.Get(18625));
+                        DeviceCommands.SaveOptions(this.antennaButton.Text == StringTable.Get(48540) ? StringTable.Get(18474) : this.antennaButton.Text == StringTable.Get(48551) ? StringTable.Get(37895) : StringTable.Get(18448), StringTable.Get(18625));
                         if (WelveTor.Properties.Settings.Default.SpeechEnable) { SpeechService.StopSpeaking(); SpeechService.Speak(StringTable.Get(49033)); }
                     }
+                    this.rxAnt1Button.ForeColor = this.inactiveColor;
+                    this.rxAnt1Button.FlatStyle = FlatStyle.Popup;
                 }
             }
         }
