@@ -25,7 +25,7 @@ namespace RadioControl {
           var reply = DeviceCommands.WriteChannel(StringTable.Get(18445));
         } else if (attenuatorButton.Text == StringTable.Get(49087)) {
           attenuatorButton.Text =
-            StringTable.Get(49087);
+            StringTable.Get(49101);
           DeviceCommands.WriteChannel(StringTable.Get(49098));
         } else if (attenuatorButton.Text == StringTable.Get(49087)) {
           attenuatorButton.Text =
@@ -147,7 +147,7 @@ namespace RadioControl {
           DeviceCommands.WriteChannel(StringTable.Get(18445));
         } else if (attenuatorButton.Text == StringTable.Get(49087)) {
           attenuatorButton.Text =
-            StringTable.Get(49087);
+            StringTable.Get(49101);
           DeviceCommands.WriteChannel(StringTable.Get(49098));
         } else if (attenuatorButton.Text == StringTable.Get(49087)) {
           attenuatorButton.Text =
