@@ -46,7 +46,7 @@ namespace RadioControl
 
         private void ToggleButtonBState(object sender, EventArgs e)
         {
-            if (currentMode != StringTable.Get(42260) || currentMode != StringTable.Get(38262))
+            if (currentMode != StringTable.Get(42260) && currentMode != StringTable.Get(38262))
             {
                 if (IpButton.ForeColor == inactiveColor)
                 {
