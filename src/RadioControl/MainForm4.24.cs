@@ -242,12 +242,17 @@ namespace RadioControl
 
             if (currentMode != StringTable.Get(20791))
             {
-                // This branch always writes to VFO A with the PSKR filter field, whatever
-                // activeVFO holds.
+                // This branch writes to the active VFO with that VFO's PSKR filter field.
                 if (currentMode == StringTable.Get(42260))
                 {
-                    if (vfoA_PSKR_Filter == null) vfoA_PSKR_Filter = StringTable.Get(21367);
-                    DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(21357), StringTable.Get(21362), vfoA_PSKR_Filter);
+                    if (activeVFO == StringTable.Get(21223))
+                    {
+                        if (vfoA_PSKR_Filter == null) vfoA_PSKR_Filter = StringTable.Get(21367);
+                        DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(21357), StringTable.Get(21362), vfoA_PSKR_Filter);
+                        return;
+                    }
+                    if (vfoB_PSKR_Filter == null) vfoB_PSKR_Filter = StringTable.Get(21367);
+                    DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(21357), StringTable.Get(21362), vfoB_PSKR_Filter);
                     return;
                 }
                 // These currentMode checks run in order and each sends one command and returns.
