@@ -31,9 +31,9 @@ namespace RadioControl
                                                         StringTable.Get(18632));
                     string speedResult = DeviceCommands.WriteSpeedMode(
                                            StringTable.Get(42901));
-                    // Setting Checked from code may raise this handler again; the caption decides
-                    // which branch then runs.
-                    autoNotchCheckBox.Checked = true;
+                    // The box is already unchecked here, so this does not raise the handler
+                    // again.
+                    autoNotchCheckBox.Checked = false;
                 }
                 else if (autoNotchCheckBox.Text == "Auto Notch")
                 {
@@ -151,8 +151,8 @@ namespace RadioControl
         private void UpdateTrackButton(object sender,
                         EventArgs e)
         {
-            if (currentMode != "CTRL" ||
-                            currentMode != StringTable.Get(20791) ||
+            if (currentMode != "CTRL" &&
+                            currentMode != StringTable.Get(20791) &&
                             currentMode != StringTable.Get(38262))
             {
                 if (StepUpButton.ForeColor == inactiveColor)
