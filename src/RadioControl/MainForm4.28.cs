@@ -478,15 +478,17 @@ namespace RadioControl
 					{
 						if (activeVFO == StringTable.Get(21223))
 						{
-							// The new filter goes to the radio but is not kept in the filter
-							// field. Later mode or data commands send the field's older value.
+							// The new filter goes to the radio and is then kept in the filter
+							// field, so later mode or data commands send it.
 							string newFilter = command.Substring(2, 2);
 							DeviceCommands.WriteSettings(StringTable.Get(21223), modeVFO_A, dataModeMode, newFilter);
+							filter = newFilter;
 						}
 						else
 						{
 							string newFilter = command.Substring(2, 2);
 							DeviceCommands.WriteSettings(StringTable.Get(21226), modeVFO_B, dataModeMode, newFilter);
+							filter = newFilter;
 						}
 					}
 					else if (prefix == StringTable.Get(50459))
@@ -807,8 +809,20 @@ namespace RadioControl
 			{
 				// Any parse or range failure in any command ends up here. The remaining commands
 				// are skipped, and the relay write with tuneActive cleared returns the tune state
-				// to off, whatever had already been sent.
+				// to off, putting back the saved power, mode and filter if tune was on.
 				DeviceCommands.WriteRelayState(StringTable.Get(18922));
+				if (tuneActive)
+				{
+					DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(savedRfPower));
+					if (splitButton2.ForeColor == activeColor)
+					{
+						DeviceCommands.WriteSettings(StringTable.Get(21226), savedMode, savedDataMode, savedFilter);
+					}
+					else
+					{
+						DeviceCommands.WriteSettings(StringTable.Get(21223), savedMode, savedDataMode, savedFilter);
+					}
+				}
 				tuneActive = false;
 			}
 		}
