@@ -446,6 +446,7 @@ namespace RadioControl
                 MainForm9 meterForm = new MainForm9(this);
                 openMeterForm = meterForm;
                 ChangeNotified += new MainForm4.FormState(meterForm.OnTextCopied);
+                meterForm.FormClosed += (s, args) => ChangeNotified -= new MainForm4.FormState(meterForm.OnTextCopied);
                 openMeterForm.Show();
                 // The event source is attached only after Show, so the window is already visible
                 // when it starts receiving meter settings.
