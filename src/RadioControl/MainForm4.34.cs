@@ -66,9 +66,12 @@ namespace RadioControl
             else
             {
                 var fn = bandwidthComboBox.Text;
-                // Same cut at the first space as the channel handler, but with no try here. Text
-                // without a space throws out of this event handler.
-                fn = fn.Substring(0, fn.IndexOf(' '));
+                // Same cut at the first space as the channel handler. Text without a space is
+                // dropped without sending anything.
+                int space = fn.IndexOf(' ');
+                if (space < 0)
+                    return;
+                fn = fn.Substring(0, space);
                 var answer = DeviceCommands.WriteChannel(fn);
             }
         }
