@@ -169,7 +169,7 @@ namespace RadioControl
                     text = text.Substring(0, 3) + "." + text.Substring(3, 3) + "." + text.Substring(6, 3);
                     break;
                 case 10:
-                    text = "0.0" + text.Substring(1, 3) + "." + text.Substring(4, 3) + "." + text.Substring(7, 3);
+                    text = text.Substring(0, 1) + "." + text.Substring(1, 3) + "." + text.Substring(4, 3) + "." + text.Substring(7, 3);
                     break;
                 case 11:
                     text = text.Substring(0, 2) + "." + text.Substring(2, 3) + "." + text.Substring(5, 3) + "." + text.Substring(8, 3);
@@ -261,7 +261,6 @@ namespace RadioControl
             }
             this.previousSliderValueB = this.sliderVfoB.Value;
             string text = Convert.ToString(num);
-            DeviceCommands.WriteTextValue(text);
             // The offset is added only when split is enabled, the split status is "SPLIT_OFF" and
             // the alternate mode is off.
             if (this.splitEnabled && splitStatus == "SPLIT_OFF" && !this.isAltMode)
@@ -301,7 +300,7 @@ namespace RadioControl
                     text = text.Substring(0, 3) + "." + text.Substring(3, 3) + "." + text.Substring(6, 3);
                     break;
                 case 10:
-                    text = "0.0" + text.Substring(1, 3) + "." + text.Substring(4, 3) + "." + text.Substring(7, 3);
+                    text = text.Substring(0, 1) + "." + text.Substring(1, 3) + "." + text.Substring(4, 3) + "." + text.Substring(7, 3);
                     break;
                 case 11:
                     text = text.Substring(0, 2) + "." + text.Substring(2, 3) + "." + text.Substring(5, 3) + "." + text.Substring(8, 3);
