@@ -89,9 +89,9 @@ public partial class MainForm4 : Form, IDocumentModel
 			}
 			else if (ah == StringTable.GetString(48326))
 			{
-				// This branch compares rfPower rather than rfPowerSlider.Value, so the cap here
-				// depends on that field and not on the slider position.
-				if (rfPower > powerLimit20Level)
+				// This branch compares rfPowerSlider.Value, so the cap here depends on the slider
+				// position.
+				if (rfPowerSlider.Value > powerLimit20Level)
 				{
 					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit20Level));
 				}
