@@ -110,9 +110,9 @@ namespace RadioControl {
 		//--------------------------Current time----------------------
 		DateTime now = System.DateTime.Now;
 
-		// "hh" is the 12-hour clock, so the hour sent is always between 01 and 12. The invariant
+		// "HH" is the 24-hour clock, so the hour sent is always between 00 and 23. The invariant
 		// culture keeps the ':' separator fixed.
-		k = now.ToString("hh:mm", System.Globalization.CultureInfo.InvariantCulture);
+		k = now.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
 
 
 		now = System.DateTime.Now;
@@ -120,7 +120,7 @@ namespace RadioControl {
 		p = now.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
 
 		
-		// The substring offsets depend on the exact "hh:mm" layout: the hour is at index 0 and the
+		// The substring offsets depend on the exact "HH:mm" layout: the hour is at index 0 and the
 		// minute at index 3. For example, "09:05" gives 9 and 5.
 		int dig1 = Convert.ToInt32(k.Substring(0,2));
 		int dig2 = Convert.ToInt32(k.Substring(3,2));
