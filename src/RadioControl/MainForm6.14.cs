@@ -19,9 +19,9 @@ namespace RadioControl
                 {
                     if (value != "1")
                     {
-                        // The label shows the previous attenuator value, because the field is only
-                        // updated after the branches, at the end of the method.
-                        attenuatorButton.Text = "+" + attenuator;
+                        // The label shows the new attenuator value; the field is only updated after
+                        // the branches, at the end of the method.
+                        attenuatorButton.Text = "+" + value;
                         attenuatorButton.ForeColor = activeColor;
                         attenuatorButton.FlatStyle = FlatStyle.Standard;
                     }
@@ -36,7 +36,7 @@ namespace RadioControl
                 {
                     if (value != "1")
                     {
-                        attenuatorButton.Text = "+" + attenuator;
+                        attenuatorButton.Text = "+" + value;
                         attenuatorButton.ForeColor = activeColor;
                         attenuatorButton.FlatStyle = FlatStyle.Standard;
                     }
@@ -59,7 +59,7 @@ namespace RadioControl
                 {
                     if (value != "1")
                     {
-                        attenuatorButton.Text = "+" + attenuator;
+                        attenuatorButton.Text = "+" + value;
                         attenuatorButton.ForeColor = activeColor;
                         attenuatorButton.FlatStyle = FlatStyle.Standard;
                     }
@@ -70,8 +70,7 @@ namespace RadioControl
                         attenuatorButton.FlatStyle = FlatStyle.Popup;
                     }
                 }
-                // The field is stored even when the current mode matches none of the branches, so
-                // the next call labels the button with this value.
+                // The field is stored even when the current mode matches none of the branches.
                 attenuator = value;
             }
         }
@@ -436,13 +435,15 @@ namespace RadioControl
             else
             {
                 // When the offset is enabled, only the calibration command is built, using the
-                // previous rfPower compared with rfLevel; the power-limit check runs only when the
-                // offset is disabled.
+                // new power compared with rfLevel, and the power is then capped to rfLevel; the
+                // power-limit check runs only when the offset is disabled.
+                int power = Convert.ToInt32(value);
                 if (offsetEnabled)
                 {
-                    if (rfPower > rfLevel)
+                    if (power > rfLevel)
                     {
                         string calibrationCommand = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+                        power = Convert.ToInt32(rfLevel);
                     }
                 }
                 else
@@ -450,11 +451,9 @@ namespace RadioControl
                     CheckPowerLimits();
                 }
 
-                // rfPower is updated only after the checks above, so those checks see the value
-                // from the previous call.
-                rfPowerSlider.Value = Convert.ToInt32(value);
+                rfPowerSlider.Value = power;
 
-                rfPower = Convert.ToInt32(value);
+                rfPower = power;
             }
         }
 
