@@ -335,8 +335,8 @@ namespace RadioControl
 				});
 				return;
 			}
-			// A reply of "2;" lights both buttons but does not update tunerStatus, so the field
-			// keeps its previous value. Any value other than 0, 1 or 2 changes nothing.
+			// A reply of "2;" lights both buttons and stores "2;" in tunerStatus.
+			// Any value other than 0, 1 or 2 changes nothing.
 			if (value == "0;")
 			{
 				SaveButton.ForeColor = inactiveColor;
@@ -361,6 +361,7 @@ namespace RadioControl
 				SaveButton.FlatStyle = FlatStyle.Standard;
 				ActionButton.ForeColor = activeColor;
 				ActionButton.FlatStyle = FlatStyle.Standard;
+				tunerStatus = "2;";
 			}
 		}
 
