@@ -154,9 +154,8 @@ namespace RadioControl
 		{
 			if (currentMode==StringTable.Get(0x95F9))
 			{
-				// Only this mode updates the button colour and style; the other modes send the
-				// command and speak but leave ForeColor unchanged, so they always see the same
-				// state on each click.
+				// This mode and the other allowed modes both update the button colour and style
+				// after sending the command and speaking, so each click flips the state.
 				if (buttonSplit.ForeColor==inactiveColor)
 				{
 					string reply=DeviceCommands.SaveOptions(StringTable.Get(0x4827),StringTable.Get(0x48C8));
@@ -195,12 +194,14 @@ namespace RadioControl
 				}
 					}else
 					{
-						string reply=DeviceCommands.SaveOptions(StringTable.Get(0x4810),StringTable.Get(0x48C8));
+						string reply=DeviceCommands.SaveOptions(antennaButton.Text==StringTable.Get(0xBD9C) ? StringTable.Get(0x482A) : antennaButton.Text==StringTable.Get(0xBDA7) ? StringTable.Get(0x9407) : StringTable.Get(0x4810),StringTable.Get(0x48C8));
 						if (WelveTor.Properties.Settings.Default.SpeechEnable) { 
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.Get(0xBF45));
 				}
 					}
+					buttonSplit.ForeColor=activeColor;
+					buttonSplit.FlatStyle=System.Windows.Forms.FlatStyle.Standard;
 				}
 				else
 				{
@@ -214,12 +215,14 @@ namespace RadioControl
 					}
 					else
 					{
-						string reply=DeviceCommands.SaveOptions(StringTable.Get(0x4810),StringTable.Get(0x48C1));
+						string reply=DeviceCommands.SaveOptions(antennaButton.Text==StringTable.Get(0xBD9C) ? StringTable.Get(0x482A) : antennaButton.Text==StringTable.Get(0xBDA7) ? StringTable.Get(0x9407) : StringTable.Get(0x4810),StringTable.Get(0x48C1));
 						if (WelveTor.Properties.Settings.Default.SpeechEnable) { 
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.Get(0xBF89));
 				}
 					}
+					buttonSplit.ForeColor=inactiveColor;
+					buttonSplit.FlatStyle=System.Windows.Forms.FlatStyle.Popup;
 				}
 			}
 		}
