@@ -69,9 +69,9 @@ namespace RadioControl
 
         private void OnAltButtonClick(object sender, System.EventArgs e)
         {
-            // Because of the OR, this test is false only if currentMode equals both strings at
-            // once. In practice the toggle runs in every mode.
-            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260) || currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
+            // Acts only when currentMode is neither of the two excluded modes; in those modes the
+            // click changes no color and sends nothing.
+            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
             {
                 if (ipButton.ForeColor == inactiveColor)
                 {
