@@ -25,9 +25,15 @@ if((mode=currentMode)!=StringTable.Get(20791)){
 if(mode==StringTable.Get(42260)){
 // A null filter field gets a default that stays in the field, so later calls send the same value
 // unless it is changed elsewhere.
+if(activeVFO==StringTable.Get(21223)){
 if(vfoA_PSKR_Filter==null){vfoA_PSKR_Filter=StringTable.Get(21367);}
 string response=DeviceCommands.WriteSettings(StringTable.Get(21223),StringTable.Get(21357),
 StringTable.Get(21362),vfoA_PSKR_Filter);
+}else{
+if(vfoB_PSKR_Filter==null){vfoB_PSKR_Filter=StringTable.Get(21367);}
+string response=DeviceCommands.WriteSettings(StringTable.Get(21226),StringTable.Get(21357),
+StringTable.Get(21362),vfoB_PSKR_Filter);
+}
 // This return and the ones below skip the styling of buttonSideA and buttonLock at the end of the
 // method. That styling runs only for modes that reach the end.
 return;
@@ -103,7 +109,7 @@ SpeechService.Speak(StringTable.Get(228320));}
 }else if(button4.Text==
 StringTable.Get(48479))
 {
-button4.Text=StringTable.Get(50140);
+button4.Text=StringTable.Get(48492);
 button4.ForeColor=
 activeColor;
 if(activeVFO==StringTable.Get(21223)){
