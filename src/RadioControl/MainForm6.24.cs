@@ -14,9 +14,7 @@ namespace RadioControl
     public partial class MainForm6 : Form, RadioControl.IDocumentModel
     {
         /// <summary>
-        /// Handles the PSK button. The nested if below has no braces, so the whole else-if chain
-        /// runs only when currentMode is not StringTable 20791. In that mode nothing is sent and
-        /// the side and lock buttons keep their styles.
+        /// Handles the PSK button. The else-if chain below picks the command from currentMode.
         /// </summary>
         private void VfoAPskClick(object sender, EventArgs e)
         {
@@ -35,7 +33,6 @@ namespace RadioControl
             // Each mode below picks a different second argument for WriteSettings. Only the mode
             // at 38262 and the fallback branch follow activeVFO. The first two branches always
             // write to the 21223 side with the A filter.
-            if (this.currentMode != StringTable.Get( 20791))
                 if (this.currentMode == StringTable.Get( 42260))
                 {
                     // The filter fields are static, so a default set here is kept for later clicks
@@ -303,9 +300,9 @@ namespace RadioControl
                         // only in the speed value: 42901, 39784 or 42910.
                         DeviceCommands.WriteSpeedMode(StringTable.Get( 42901));
                         // In Windows Forms, setting Checked to a new value raises CheckedChanged
-                        // again. This call re-enters the handler with the box checked and the same
-                        // text, which then takes the first branch.
-                        this.autoNotchCheckBox.Checked = true;
+                        // again. The box is already unchecked here, so this call does not
+                        // re-enter the handler.
+                        this.autoNotchCheckBox.Checked = false;
                         if (WelveTor.Properties.Settings.Default.SpeechEnable)
                         {
                             SpeechService.StopSpeaking();
@@ -345,7 +342,7 @@ namespace RadioControl
                                     this.autoNotchCheckBox.Text = StringTable.Get( 48698);
                                     // Clearing Checked here also raises CheckedChanged again. It
                                     // re-enters with text 48698 and the box unchecked, so it
-                                    // passes through the branch that sets Checked back to true.
+                                    // passes through the branch that sends the off commands.
                                     this.autoNotchCheckBox.Checked = false;
                                 }
                                 else
