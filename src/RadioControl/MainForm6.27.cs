@@ -459,15 +459,17 @@ namespace RadioControl
                         // filter change on the active VFO
                         if (activeVFO == StringTable.Get(21223))
                         {
-                            // The filter value is sent but not stored in filter, so later mode or
-                            // data-mode writes still send the old filter.
+                            // The filter value is sent and then stored in filter, so later mode or
+                            // data-mode writes send it.
                             string filterValue = split_command.Substring(2, 2);
                             string blank = DeviceCommands.WriteSettings(StringTable.Get(21223), modeVFO_A, dataModeMode, filterValue);
+                            filter = filterValue;
                         }
                         else
                         {
                             string filterValue = split_command.Substring(2, 2);
                             DeviceCommands.WriteSettings(StringTable.Get(21226), modeVFO_B, dataModeMode, filterValue);
+                            filter = filterValue;
                         }
                     }
                     else if (cmd == StringTable.Get(50459))
@@ -836,6 +838,23 @@ namespace RadioControl
                 // writes, so a failed command never leaves the temporary level and settings
                 // applied.
                 string blank = DeviceCommands.WriteRelayState(StringTable.Get(18922));
+                if (isStatusShown)
+                {
+                    // put back the saved power, mode and filter
+                    blank = DeviceCommands.SetCalibrationValue(Convert.ToInt32(entry16));
+                    if (splitButton.ForeColor == activeColor)
+                    {
+                        blank = DeviceCommands.WriteSettings(
+                            StringTable.Get(21226), entry16Alpha,
+                            entry16Gamma, entry16Beta);
+                    }
+                    else
+                    {
+                        blank = DeviceCommands.WriteSettings(
+                            StringTable.Get(21223), entry16Alpha,
+                            entry16Gamma, entry16Beta);
+                    }
+                }
                 // Clearing the flag means the next toggle command starts a fresh save instead of
                 // restoring the values saved before the failure.
                 isStatusShown = false;
