@@ -520,10 +520,12 @@ namespace RadioControl
             else
             {
                 // A new monitor is built on every open. Its handler is added to StateChanged and
-                // never removed on close, so each open leaves another subscriber attached.
+                // removed again when that monitor window closes.
                 MainForm9 monitor = new MainForm9(this);
                 analyzerForm = monitor;
                 StateChanged += new AnalyzerHandler
+                    (monitor.OnTextCopied);
+                monitor.FormClosed += (s, a) => StateChanged -= new AnalyzerHandler
                     (monitor.OnTextCopied);
                 // The window is shown before AttachEventSource runs, so it can appear before the
                 // radio state is connected.
