@@ -278,8 +278,13 @@ namespace RadioControl
                 {
                     String Text2 = DeviceCommands.WriteMessage(text.Substring(0, 30));
                     text = text.Substring(30, text.Length - 30);
-                    // The third piece carries everything left after the first 60 characters, so a
-                    // 100-character text goes out as 30, 30 and 40.
+                    // Everything left after the first 60 characters goes out in further pieces of
+                    // at most 30, so a 100-character text goes out as 30, 30, 30 and 10.
+                    while (text.Length > 30)
+                    {
+                        DeviceCommands.WriteMessage(text.Substring(0, 30));
+                        text = text.Substring(30);
+                    }
                     String Text3 = DeviceCommands.WriteMessage(text);
                 }
                 else
