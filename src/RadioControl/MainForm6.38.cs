@@ -88,9 +88,12 @@ namespace RadioControl
             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
             {
                 SpeechService.StopSpeaking();
-                // SelectedItem is read before the try block, so a null selection throws out of
-                // this handler when speech is on.
-                SpeechService.Speak(this.frequencyCombo.SelectedItem.ToString());
+                // SelectedItem is read before the try block, so it is spoken only when an item
+                // is selected.
+                if (this.frequencyCombo.SelectedItem != null)
+                {
+                    SpeechService.Speak(this.frequencyCombo.SelectedItem.ToString());
+                }
             }
             try
             {
@@ -155,8 +158,12 @@ namespace RadioControl
             else
             {
                 string test1 = this.statusCombo.Text;
-                // Text without a space throws here, and this handler has no catch.
-                test1 = test1.Substring(0, test1.IndexOf(' '));
+                // Text without a space is sent whole.
+                int space = test1.IndexOf(' ');
+                if (space >= 0)
+                {
+                    test1 = test1.Substring(0, space);
+                }
                 string test = DeviceCommands.WriteChannel(test1);
             }
         }
