@@ -131,7 +131,7 @@ namespace RadioControl
                 SpeechService.Speak(StringTable.Get(232281));
             }
 
-            if (currentMode == StringTable.Get(42260) || currentBand == StringTable.Get(38262))
+            if (currentMode == StringTable.Get(42260) || currentMode == StringTable.Get(38262))
             {
                 ResetButtonStyles2();
                 btnBand33cm.ForeColor = activeColor;
