@@ -84,6 +84,8 @@ namespace RadioControl
             {
                 menuIncludeCw.Checked = false;
                 includeCw = false;
+                Properties.Settings.Default.IncludeCW = false;
+                Properties.Settings.Default.Save();
             }
             else
             {
@@ -183,7 +185,7 @@ namespace RadioControl
                     break;
 
                 case 10:
-                    frequencyText = " " + frequencyText.Substring(1, 3) + " " + frequencyText.Substring(4, 3) + " " + frequencyText.Substring(7, 3);
+                    frequencyText = frequencyText.Substring(0, 1) + " " + frequencyText.Substring(1, 3) + " " + frequencyText.Substring(4, 3) + " " + frequencyText.Substring(7, 3);
                     break;
 
                 case 11:
@@ -329,7 +331,6 @@ namespace RadioControl
             filterIndex = sliderVfoB.Value;
 
             var frequencyText = Convert.ToString(newFrequency);
-            var writeResult = DeviceCommands.WriteTextValue(frequencyText);
 
             // The offset applies to VFO B only when split is "1" and alternate mode is off.
             // Otherwise the plain frequency is written.
@@ -387,7 +388,7 @@ namespace RadioControl
                     break;
 
                 case 10:
-                    frequencyText = " " + frequencyText.Substring(1, 3) + " " + frequencyText.Substring(4, 3) + " " + frequencyText.Substring(7, 3);
+                    frequencyText = frequencyText.Substring(0, 1) + " " + frequencyText.Substring(1, 3) + " " + frequencyText.Substring(4, 3) + " " + frequencyText.Substring(7, 3);
                     break;
 
                 case 11:
