@@ -93,9 +93,9 @@ public partial class MainForm6 : Form, IDocumentModel
 				}
 				break;
 			case "12m":
-				// This case compares rfPower rather than the slider value, so the cap here follows
-				// rfPower.
-				if (rfPower > bandPowerLimit06)
+				// This case compares the slider value, so the cap here follows the slider like the
+				// other bands.
+				if (rfPowerSlider.Value > bandPowerLimit06)
 				{
 					string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit06));
 				}
