@@ -7,9 +7,9 @@ namespace RadioControl
 	public partial class MainForm6 : Form, IDocumentModel
 	{
 		/// <summary>
-		/// Selects the TV2 transverter band. Nothing happens unless TV2Enabled is set. Unlike the
-		/// other band handlers, only one frequency write is sent here, with no alternateMode
-		/// branch.
+		/// Selects the TV2 transverter band. Nothing happens unless TV2Enabled is set. In
+		/// alternateMode the frequency is also sent through WriteSetting, as in the other band
+		/// handlers.
 		/// </summary>
 		private void OnTv2Clicked(object sender, EventArgs e)
 		{
@@ -32,6 +32,10 @@ namespace RadioControl
 				button2.FlatStyle = FlatStyle.Standard;
 				double frequencyHz = Convert.ToDouble(Properties.Settings.Default.TV2RadioKhz) * 1000.0;
 				string frequencyResult = DeviceCommands.WriteCounterValue(Convert.ToString(frequencyHz));
+				if (alternateMode)
+				{
+					string settingResult = DeviceCommands.WriteSetting(Convert.ToString(frequencyHz));
+				}
 				// Offset is the band's low edge minus the radio IF, both in kHz, scaled to Hz.
 				// Example: low 144000 kHz and IF 28000 kHz give an offset of 116000000 Hz.
 				offsetHz = (Convert.ToDouble(Properties.Settings.Default.TV2Low) - Convert.ToDouble(Properties.Settings.Default.TV2RadioKhz)) * 1000.0;
