@@ -124,9 +124,9 @@ namespace RadioControl
 					scrollSlider.Value = pendingCount;
 					WelveTor.Properties.Settings.Default.AudioMute = false;
 				}
-				// This is outside the unmute branch, so muting here speaks both the mute message
-				// and then the unmute message.
-				if (WelveTor.Properties.Settings.Default.SpeechEnable)
+				// This is outside the unmute branch, so it checks the box itself and speaks the
+				// unmute message only when unmuting.
+				if (!muteCheckBox.Checked && WelveTor.Properties.Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.Get(54184));
@@ -189,9 +189,8 @@ namespace RadioControl
 			{
 			case Keys.Down:
 				e.Handled = true;
-				// Going below the slider's minimum or above its maximum throws, because the value
-				// is not clamped here.
-				VolumeSlider.Value--;
+				// The value is kept within the slider's minimum and maximum.
+				VolumeSlider.Value = Math.Max(VolumeSlider.Minimum, VolumeSlider.Value - 1);
 				// Sends the new speed to the device only while text or CW sending is active, shown
 				// by the button color.
 				if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
@@ -203,7 +202,7 @@ namespace RadioControl
 				break;
 			case Keys.Up:
 				e.Handled = true;
-				VolumeSlider.Value++;
+				VolumeSlider.Value = Math.Min(VolumeSlider.Maximum, VolumeSlider.Value + 1);
 				if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
 				{
 					string writeResponse = DeviceCommands.WriteTag(Convert.ToString(VolumeSlider.Value));
@@ -213,7 +212,7 @@ namespace RadioControl
 				break;
 			case Keys.Left:
 				e.Handled = true;
-				VolumeSlider.Value--;
+				VolumeSlider.Value = Math.Max(VolumeSlider.Minimum, VolumeSlider.Value - 1);
 				if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
 				{
 					DeviceCommands.WriteTag(Convert.ToString(VolumeSlider.Value));
@@ -223,7 +222,7 @@ namespace RadioControl
 				break;
 			case Keys.Right:
 				e.Handled = true;
-				VolumeSlider.Value++;
+				VolumeSlider.Value = Math.Min(VolumeSlider.Maximum, VolumeSlider.Value + 1);
 				if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
 				{
 					string writeResponse2 = DeviceCommands.WriteTag(Convert.ToString(VolumeSlider.Value));
