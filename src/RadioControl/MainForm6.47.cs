@@ -54,7 +54,7 @@ namespace RadioControl
                     else if (stepText == StringTable.Get(48614))
                         cursorPosition = 3;
                     else if (stepText == StringTable.Get(229076))
-                        cursorPosition = 1;
+                        cursorPosition = 2;
                 }
                 else if (hintText == StringTable.Get(54519))
                 {
