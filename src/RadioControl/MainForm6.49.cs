@@ -102,14 +102,14 @@ namespace RadioControl
             }
         }
         /// <summary>
-        /// Runs on a BackgroundWorker thread and loops until e.Cancel is set, so handlers reached
-        /// through inputHandler run off the UI thread. One poll reads controller one only, and
-        /// every held button or off-centre stick axis fires again on each pass, so a held input
-        /// repeats at the sleep interval.
+        /// Runs on a BackgroundWorker thread and loops until cancellation is pending, so handlers
+        /// reached through inputHandler run off the UI thread. One poll reads controller one only,
+        /// and every held button or off-centre stick axis fires again on each pass, so a held
+        /// input repeats at the sleep interval.
         /// </summary>
         private void PollGamepad(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            while (!e.Cancel)
+            while (!((BackgroundWorker)sender).CancellationPending)
             {
                 XInputDotNetPure.GamePadState state = XInputDotNetPure.GamePad.GetState(XInputDotNetPure.PlayerIndex.One);
 
@@ -143,12 +143,6 @@ namespace RadioControl
                 {
                     OnGamepadInput(sender, new MessageEventArgs(StringTable.GetString(234540)));
                 }
-                if (state.Buttons.Y == XInputDotNetPure.ButtonState.Pressed)
-                {
-                    OnGamepadInput(sender, new MessageEventArgs(StringTable.GetString(234573)));
-                }
-                // Y is tested twice with the same message, so one pass with Y held raises two
-                // identical messages.
                 if (state.Buttons.Y == XInputDotNetPure.ButtonState.Pressed)
                 {
                     OnGamepadInput(sender, new MessageEventArgs(StringTable.GetString(234573)));
