@@ -78,7 +78,7 @@ namespace RadioControl
                     e = e + 1;
                     chart.MarkerGroups[0].Markers[0].Position.X = Convert.ToDouble(Properties.Settings.Default.BandEdge12m.Substring(e));
                     break;
-                case "10.0 M":
+                case "10.00 M":
                     e = Properties.Settings.Default.BandEdge10m.IndexOf("-");
                     chart.MarkerGroups[0].Markers[1].Position.X = Convert.ToDouble(Properties.Settings.Default.BandEdge10m.Substring(0, e));
                     e = e + 1;
