@@ -129,12 +129,12 @@ namespace RadioControl {
                 if (subMode == StringTable.Get(7205))
                 {
                     ((Mitov.PlotLab.DisplayCursor)chart.Cursors[3]).Position.X = subCenter;
-                    // The sub-receiver subtracts (subShift + 1.5) where the main receiver adds
-                    // (shift - 1.5), so a positive subShift moves this passband away from
-                    // subCenter instead of toward it. For example, subShift 200 and subWidth 2400
-                    // give lowerEdge = subCenter - 1.7 + 1.2 = subCenter - 0.5.
-                    lowerEdge = subCenter - (subShift / 1000 + 1.5) + 0.5 * subWidth / 1000;
-                    ((Mitov.PlotLab.DisplayCursor)chart.Cursors[4]).Position.X = subCenter - (subShift / 1000 + 1.5) - 0.5 * subWidth / 1000;
+                    // The sub-receiver adds (subShift - 1.5) the same way the main receiver adds
+                    // (shift - 1.5), so a positive subShift moves this passband toward
+                    // subCenter. For example, subShift 200 and subWidth 2400
+                    // give lowerEdge = subCenter - 1.3 + 1.2 = subCenter - 0.1.
+                    lowerEdge = subCenter + (subShift / 1000 - 1.5) + 0.5 * subWidth / 1000;
+                    ((Mitov.PlotLab.DisplayCursor)chart.Cursors[4]).Position.X = subCenter + (subShift / 1000 - 1.5) - 0.5 * subWidth / 1000;
                     // This keeps cursor 5 at or below subCenter - 0.03 when the inner edge would
                     // cross the carrier.
                     if (lowerEdge > subCenter)
@@ -145,8 +145,8 @@ namespace RadioControl {
                 else if (subMode == StringTable.Get(7439))
                 {
                     ((Mitov.PlotLab.DisplayCursor)chart.Cursors[3]).Position.X = subCenter;
-                    // Unlike the sub-receiver case above, this adds subShift the same way the main
-                    // receiver does, so only the lower-side mode flips the sign of the shift.
+                    // Like the sub-receiver case above, this adds subShift the same way the main
+                    // receiver does.
                     upperEdge = subCenter + (subShift / 1000 + 1.5) - 0.5 * subWidth / 1000;
                     // This applies the same clamp as the main receiver, keeping cursor 4 at or
                     // above subCenter + 0.03.
