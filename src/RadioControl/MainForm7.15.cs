@@ -415,12 +415,17 @@ namespace RadioControl
             }
         }
 
+        // Fractions of a wheel step carried over to the next wheel event.
+        private double wheelRemainder;
+
         private void OnScopeMouseWheel(object sender, MouseEventArgs e)
         {
-            // All the operands are int, so the arithmetic is integer and truncates before becoming
-            // a double. One 120-unit notch with 3 scroll lines gives 120*3/120/3 = 1 step. With 1
-            // scroll line, 120/120/3 is 0.
-            double wheelSteps = e.Delta * SystemInformation.MouseWheelScrollLines / 120 / 3;
+            // One 120-unit notch with 3 scroll lines gives 120*3/120/3 = 1 step. Fractions of a
+            // step, from 1 or 2 scroll lines or small deltas, add up until they make whole steps,
+            // so the frequency stays on whole multiples of the increment.
+            wheelRemainder += e.Delta * SystemInformation.MouseWheelScrollLines / 120.0 / 3.0;
+            double wheelSteps = Math.Truncate(wheelRemainder);
+            wheelRemainder -= wheelSteps;
             // This list includes the sixth mode, so it covers the same voice set that the click
             // handlers build in two steps.
             if ((currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7205))
