@@ -321,7 +321,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    qsyOptionTwo.Checked = true;
+                    qsyOptionOne.Checked = true;
                     qsySnapVoiceEnabled = true;
                     WelveTor.Properties.Settings.Default.QSYSnap = true;
                     leftMode = StringTable.GetString(44179);
@@ -344,7 +344,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    qsyOptionTwo.Checked = true;
+                    qsyOptionOne.Checked = true;
                     qsySnapVoiceEnabled = true;
                     WelveTor.Properties.Settings.Default.QSYSnap = true;
                     digitalQsyFrequency = StringTable.GetString(44179);
