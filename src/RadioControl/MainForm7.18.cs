@@ -196,8 +196,8 @@ namespace RadioControl
 
         private void OnMarkerGroupChanged(object sender, EventArgs e)
         {
-            // sender must be a WaterfallMarkerGroup held by SecondWaterfall. At least one row must
-            // match the formatted frequency, or rows[0] throws.
+            // sender must be a WaterfallMarkerGroup held by SecondWaterfall. The frequency is
+            // registered only when a row matches the formatted frequency.
             Mitov.PlotLab.WaterfallMarkerGroup markerGroup = (WaterfallMarkerGroup)sender;
 
             int groupIndex = SecondWaterfall.MarkerGroups.IndexOf(markerGroup);
@@ -206,7 +206,8 @@ namespace RadioControl
             DataRow[] rows;
             string query = "Decoder = '" + frequencyText + "'";
             rows = firstTable.Select(query);
-            tuner.Register(frequencyText, Convert.ToString(rows[0][0]), Convert.ToString(rows[0][2]));
+            if (rows.Count() != 0)
+                tuner.Register(frequencyText, Convert.ToString(rows[0][0]), Convert.ToString(rows[0][2]));
         }
 
         /// <summary>
@@ -226,8 +227,11 @@ namespace RadioControl
                 RefreshLabels(StringTable.GetMessage(76092));
                 // 105 matches the label cap in RefreshLabels. SecondWaterfall must hold at least
                 // that many marker groups.
-                for (int i = 0; i < 105; i++)
-                    SecondWaterfall.MarkerGroups[i].Visible = false;
+                Invoke((Action)(() =>
+                {
+                    for (int i = 0; i < 105; i++)
+                        SecondWaterfall.MarkerGroups[i].Visible = false;
+                }));
             }
         }
 
