@@ -242,7 +242,7 @@ namespace RadioControl
                                 text = text + Convert.ToString(foundRows[rowIndex][0]) + "  " + Convert.ToString(foundRows[rowIndex][1]) + "; ";
                                 rowIndex++;
                             }
-                            text = text.Substring(0, text.Length - 3);
+                            text = text.Substring(0, text.Length - 2);
                             return text;
                         }
                         else
@@ -275,7 +275,7 @@ namespace RadioControl
                                 text = text + a + "; ";
                                 count++;
                             }
-                            text = text.Substring(0, text.Length - 3);
+                            text = text.Substring(0, text.Length - 2);
                             // When all matches share one column 5 value, the text falls back to
                             // the single-row two-line form.
                             if (count == 1)
@@ -536,7 +536,7 @@ namespace RadioControl
                 tuner.SendKeys(macro);
                 // The parsed number is halved to give a half-width on each side of
                 // centerFrequency.
-                double filtersize = Convert.ToDouble(bandPart.Substring(4, bandPart.Length - 5)) / 2;
+                double filtersize = Convert.ToDouble(bandPart.Substring(5, bandPart.Length - 5)) / 2;
                 // A half-width of 125 or more switches the sampling rate to 2,000,000. Smaller
                 // widths leave it unchanged.
                 if (filtersize >= 125d)
