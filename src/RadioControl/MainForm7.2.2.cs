@@ -213,7 +213,7 @@ namespace RadioControl
                 case "1920000":
                     factor = 117.1875;
                     break;
-                case "19200000":
+                case "192000":
                     factor = 11.71875;
                     break;
             }
@@ -343,7 +343,7 @@ namespace RadioControl
 
                 for (; rangeOffs < rangeTo; rangeOffs++)
                 {
-                    double area = Math.Abs((pointAX - avgY) * (data[rangeOffs].Item2 - pointAY) - (pointAX - data[rangeOffs].Item1) * (avgX - pointAY)) * 0.5;
+                    double area = Math.Abs((pointAX - avgX) * (data[rangeOffs].Item2 - pointAY) - (pointAX - data[rangeOffs].Item1) * (avgY - pointAY)) * 0.5;
                     if (area > maxArea)
                     {
                         maxArea = area;
