@@ -511,7 +511,7 @@ namespace RadioControl
                     ratio = span / 187.5 / plotWidth;
                     // When there are fewer points than pixels, each point is drawn 1/ratio + 1
                     // wide. A ratio of 0.004 gives a width of 251. Otherwise the width stays at 2.
-                    if (ratio < 1)
+                    if (ratio > 0 && ratio < 1)
                     { chart.ChannelLinks[0].Width = Convert.ToInt32(1 / ratio + 1); }
                     else
                     { chart.ChannelLinks[0].Width = 2; }
@@ -519,7 +519,7 @@ namespace RadioControl
                 else if (samplingRate == 250000)
                 {
                     ratio = span / 15.285789 / plotWidth;
-                    if (ratio < 1)
+                    if (ratio > 0 && ratio < 1)
                     { chart.ChannelLinks[0].Width = Convert.ToInt32(1 / ratio + 1); }
                     else
                     { chart.ChannelLinks[0].Width = 2; }
@@ -528,7 +528,7 @@ namespace RadioControl
                 {
                     ratio = span / 117.1875 / plotWidth;
 
-                    if (ratio < 1)
+                    if (ratio > 0 && ratio < 1)
                     { chart.ChannelLinks[0].Width = Convert.ToInt32(1 / ratio + 1); }
                     else
                     { chart.ChannelLinks[0].Width = 2; }
@@ -537,7 +537,7 @@ namespace RadioControl
                 {
                     ratio = span / 11.71875 / plotWidth;
 
-                    if (ratio < 1)
+                    if (ratio > 0 && ratio < 1)
                     { chart.ChannelLinks[0].Width = Convert.ToInt32(1 / ratio + 1); }
                     else
                     { chart.ChannelLinks[0].Width = 2; }
@@ -576,7 +576,7 @@ namespace RadioControl
         /// </summary>
         private void OnProcessRealData2(object sender, ProcessRealNotifyArgs args)
         {
-            // Output is suppressed so that only the reassigned buffer carries data onward.
+            // Output is suppressed until a decimated block is ready in the reassigned buffer.
             args.SendOutputData = false;
             leftChannelBuffer = args.InBuffer;
             double[] samples = leftChannelBuffer.ToArray();
@@ -598,6 +598,7 @@ namespace RadioControl
                     target++;
                 }
                 leftChannelBuffer.Assign(decimated);
+                args.SendOutputData = true;
             }
         }
     }
