@@ -283,8 +283,8 @@ namespace RadioControl
                         if (WelveTor.Properties.Settings.Default.IqOutEnable)
                         {
                             // Without a stored output device, the user is asked to pick one. The
-                            // choice is stored in memory only and not saved here, and Enable is
-                            // called without Open, unlike the path that reuses a stored device.
+                            // choice is stored in memory only and not saved here, and Open is
+                            // called before Enable, as in the path that reuses a stored device.
                             if (string.IsNullOrEmpty(WelveTor.Properties.Settings.Default.IqOutDevice))
                             {
                                 bool dialogAccepted = AudioOutput.AudioOutputDevice.ShowDeviceSelctDialog();
@@ -302,6 +302,7 @@ namespace RadioControl
                                         try
                                         {
                                             WelveTor.Properties.Settings.Default.IqOutDevice = outputDevice;
+                                            AudioOutput.Open();
                                             AudioOutput.Enable();
                                         }
                                         catch (Exception)
@@ -481,6 +482,7 @@ namespace RadioControl
                                 try
                                 {
                                     WelveTor.Properties.Settings.Default.IqOutDevice = outputDevice;
+                                    AudioOutput.Open();
                                     AudioOutput.Enable();
                                 }
                                 catch (Exception)
