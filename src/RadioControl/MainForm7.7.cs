@@ -356,6 +356,7 @@ namespace RadioControl
                 deviceInfo.Tertiary = System.IntPtr.Zero;
             if ((status = sdrplay_api_GetDeviceParams(currentFrame.Handle, out deviceHandle)) != MainForm7.StatusCode.Success)
             {
+                return false;
             }
             deviceInfo = (MainForm7.DeviceInfo)System.Runtime.InteropServices.Marshal.PtrToStructure(deviceHandle, typeof(MainForm7.DeviceInfo));
             bool parametersRead = ReadDeviceParameters();
