@@ -362,7 +362,6 @@ namespace RadioControl
 
         unsafe private void OnStreamBData(short* xi, short* xq, StreamHeader* streamParams, uint numSamples, uint reset, void* cbContext)
         {
-            Thread.Sleep(100);
             if ((*streamParams).Offset != 0)
                 StreamBGrChangedFlag = true;
             if ((*streamParams).Count != 0)
