@@ -185,12 +185,12 @@ namespace RadioControl
             // This walks the box for the first character not yet struck out and deletes it and
             // everything after it. Setting index past textLength ends the loop after that single
             // deletion.
-            for (int index = 1; index < textLength + 1; ++index)
+            for (int index = 0; index < textLength; ++index)
             {
-              outputBox.Select(index + 1, 1);
+              outputBox.Select(index, 1);
               if (outputBox.SelectionFont.Style != FontStyle.Strikeout)
               {
-                outputBox.Select(index + 1, textLength);
+                outputBox.Select(index, textLength);
                 outputBox.SelectedText = "";
                 index = textLength + 1;
               }
