@@ -72,7 +72,7 @@ namespace RadioControl
                 // step; a CALL of "K1ABC" is written as <CALL:5>K1ABC.
                 builder.Append("<CALL:" + Convert.ToString(last["CALL"].ToString().Length) + ">" + last["CALL"].ToString()); // add the call sign to the string
                 builder.Append("<QSO_DATE:" + Convert.ToString(last["QSO_START"].ToString().Length) + ">" + last["QSO_START"].ToString());
-                builder.Append("<TIME_ON:" + Convert.ToString(last["QSO_START"].ToString().Length - 5) + ">" + last["QSO_START"].ToString());
+                builder.Append("<TIME_ON:" + Convert.ToString(last["QSO_START"].ToString().Length) + ">" + last["QSO_START"].ToString());
                 builder.Append("<QSO_DATE_OFF:" + Convert.ToString(last["QSO_END"].ToString().Length) + ">" + last["QSO_END"].ToString());
                 builder.Append("<TIME_OFF:" + Convert.ToString(last["QSO_END"].ToString().Length) + ">" + last["QSO_END"].ToString());
                 builder.Append(StringTable.Get(170649) + Convert.ToString(last[StringTable.Get(170660)].ToString().Length) + ">" + last[StringTable.Get(170660)].ToString());
@@ -130,7 +130,7 @@ namespace RadioControl
                 var last = LogTable.Rows[LogTable.Rows.Count - 1]; // last contact row we modified in the log database
                 builder.Append("<CALL:" + Convert.ToString(last["CALL"].ToString().Length) + ">" + last["CALL"].ToString()); // add the call sign to the string
                 builder.Append("<QSO_DATE:" + Convert.ToString(last["QSO_START"].ToString().Length) + ">" + last["QSO_START"].ToString());
-                builder.Append("<TIME_ON:" + Convert.ToString(last["QSO_START"].ToString().Length - 5) + ">" + last["QSO_START"].ToString());
+                builder.Append("<TIME_ON:" + Convert.ToString(last["QSO_START"].ToString().Length) + ">" + last["QSO_START"].ToString());
                 builder.Append("<QSO_DATE_OFF:" + Convert.ToString(last["QSO_END"].ToString().Length) + ">" + last["QSO_END"].ToString());
                 builder.Append("<TIME_OFF:" + Convert.ToString(last["QSO_END"].ToString().Length) + ">" + last["QSO_END"].ToString());
                 builder.Append(StringTable.Get(170649) + Convert.ToString(last[StringTable.Get(170660)].ToString().Length) + ">" + last[StringTable.Get(170660)].ToString());
@@ -151,8 +151,8 @@ namespace RadioControl
                 {
                     strtmp = strtmp.Insert(strtmp.Length - 6, ".");
                 }
-                builder.Append("<BAND:" + Convert.ToString(last["BAND"].ToString().Length + 1) + ">" + strtmp);
-                builder.Append(StringTable.Get(170986) + Convert.ToString(last["BAND"].ToString().Length + 1) + ">" + strtmp);
+                builder.Append("<BAND:" + Convert.ToString(strtmp.Length) + ">" + strtmp);
+                builder.Append(StringTable.Get(170986) + Convert.ToString(strtmp.Length) + ">" + strtmp);
                 builder.Append("<FREQ:" + Convert.ToString(last["FREQ"].ToString().Length) + ">" + last["FREQ"].ToString());
                 builder.Append("<MODE:" + Convert.ToString(last["MODE"].ToString().Length) + ">" + last["MODE"].ToString());
                 builder.Append("<RST_RCVD:" + Convert.ToString(last["RST_RCVD"].ToString().Length) + ">" + last["RST_RCVD"].ToString());

@@ -163,8 +163,8 @@ namespace RadioControl.Tests
             Assert.True(Run(terminal, "WriteLogFile"));
             string[] lines = File.ReadAllLines(terminal.LogFilePath);
             Assert.Equal(2, lines.Length);
-            // Each field is <NAME:length>value; TIME_ON counts five characters less than its value.
-            Assert.StartsWith("<CALL:6>DL1XYZ<QSO_DATE:9>QSO_START<TIME_ON:4>QSO_START", lines[0]);
+            // Each field is <NAME:length>value, its length the count of the value's characters.
+            Assert.StartsWith("<CALL:6>DL1XYZ<QSO_DATE:9>QSO_START<TIME_ON:9>QSO_START", lines[0]);
             Assert.Contains("<BAND:3>20m<FREQ:4>FREQ<MODE:2>CW", lines[0]);
             Assert.Contains("<APP_WISHR_MY_CALL:5>K1ABC<APP_WISHR_MY_ANT:4>FN42", lines[0]);
 
