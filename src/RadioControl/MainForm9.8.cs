@@ -20,9 +20,16 @@ namespace RadioControl
 					lookupCallsign = commentTextBox.Text;
 					if (!isCatEnabled)
 					{
-						// With CAT enabled there is no lookup, so RecordFields from the previous
-						// call is reused.
+						// With CAT enabled there is no lookup, so the status from the previous
+						// call is reused while its record fields are cleared.
 						RecordFields = qrzClient.LookupCallsign(global::WelveTor.Properties.Settings.Default.QRZUserID, global::WelveTor.Properties.Settings.Default.QRZPassword, ApiKey, lookupCallsign);
+					}
+					else
+					{
+						for (int i = 0; i < 13; i++)
+						{
+							RecordFields[i] = null;
+						}
 					}
 					if (string.IsNullOrEmpty(RecordFields[13]) || RecordFields[13].Contains(StringTable.GetMessage(173644)) || RecordFields[13].Contains(StringTable.GetMessage(173663)))
 					{
@@ -136,6 +143,7 @@ namespace RadioControl
 			{
 				if (dxccLog)
 				{
+					int rowCount2 = LogTable.Rows.Count;
 					bool flag2 = LookupAndAddRecord();
 					if (flag2)
 					{
@@ -148,8 +156,11 @@ namespace RadioControl
 						commentTextBox.Text = StringTable.GetMessage(175096);
 						// This removes the row just added, which relies on LookupAndAddRecord
 						// appending it as the last row before the send.
-						DataRow dataRow = LogTable.Rows[LogTable.Rows.Count - 1];
-						dataRow.Delete();
+						if (LogTable.Rows.Count > rowCount2)
+						{
+							DataRow dataRow = LogTable.Rows[LogTable.Rows.Count - 1];
+							dataRow.Delete();
+						}
 					}
 					else
 					{
@@ -166,6 +177,7 @@ namespace RadioControl
 					// An existing log file is appended to. Otherwise one is created first.
 					if (LogFilePath != "")
 					{
+						int rowCount4 = LogTable.Rows.Count;
 						bool flag4 = LookupAndAddRecord();
 						if (flag4)
 						{
@@ -179,8 +191,11 @@ namespace RadioControl
 							else
 							{
 								commentTextBox.Text = StringTable.GetMessage(175096);
-								DataRow dataRow2 = LogTable.Rows[LogTable.Rows.Count - 1];
-								dataRow2.Delete();
+								if (LogTable.Rows.Count > rowCount4)
+								{
+									DataRow dataRow2 = LogTable.Rows[LogTable.Rows.Count - 1];
+									dataRow2.Delete();
+								}
 							}
 						}
 						else
@@ -192,6 +207,7 @@ namespace RadioControl
 					bool flag6 = CreateLogFile();
 					if (flag6)
 					{
+						int rowCount7 = LogTable.Rows.Count;
 						bool flag7 = LookupAndAddRecord();
 						if (flag7)
 						{
@@ -205,8 +221,11 @@ namespace RadioControl
 							else
 							{
 								commentTextBox.Text = StringTable.GetMessage(175096);
-								DataRow dataRow3 = LogTable.Rows[LogTable.Rows.Count - 1];
-								dataRow3.Delete();
+								if (LogTable.Rows.Count > rowCount7)
+								{
+									DataRow dataRow3 = LogTable.Rows[LogTable.Rows.Count - 1];
+									dataRow3.Delete();
+								}
 							}
 						}
 						else
@@ -227,6 +246,7 @@ namespace RadioControl
 					// The contest target takes the frequency unscaled.
 					Frequency = Convert.ToDouble(StationCall);
 					StationCall = Convert.ToString(Frequency);
+					int rowCount9 = LogTable.Rows.Count;
 					bool flag9 = LookupAndAddRecord();
 					if (flag9)
 					{
@@ -237,8 +257,11 @@ namespace RadioControl
 							return;
 						}
 						commentTextBox.Text = StringTable.GetMessage(175096);
-						DataRow dataRow4 = LogTable.Rows[LogTable.Rows.Count - 1];
-						dataRow4.Delete();
+						if (LogTable.Rows.Count > rowCount9)
+						{
+							DataRow dataRow4 = LogTable.Rows[LogTable.Rows.Count - 1];
+							dataRow4.Delete();
+						}
 					}
 					else
 					{
@@ -249,6 +272,7 @@ namespace RadioControl
 				{
 					Frequency = Convert.ToDouble(StationCall) / 1000000.0;
 					StationCall = Convert.ToString(Frequency);
+					int rowCount11 = LogTable.Rows.Count;
 					bool flag11 = LookupAndAddRecord();
 					if (flag11)
 					{
@@ -259,8 +283,11 @@ namespace RadioControl
 							return;
 						}
 						commentTextBox.Text = StringTable.GetMessage(175096);
-						DataRow dataRow5 = LogTable.Rows[LogTable.Rows.Count - 1];
-						dataRow5.Delete();
+						if (LogTable.Rows.Count > rowCount11)
+						{
+							DataRow dataRow5 = LogTable.Rows[LogTable.Rows.Count - 1];
+							dataRow5.Delete();
+						}
 					}
 					else
 					{
@@ -271,6 +298,7 @@ namespace RadioControl
 				{
 					Frequency = Convert.ToDouble(StationCall) / 1000000.0;
 					StationCall = Convert.ToString(Frequency);
+					int rowCount13 = LogTable.Rows.Count;
 					bool flag13 = LookupAndAddRecord();
 					if (flag13)
 					{
@@ -281,8 +309,11 @@ namespace RadioControl
 							return;
 						}
 						commentTextBox.Text = StringTable.GetMessage(175096);
-						DataRow dataRow6 = LogTable.Rows[LogTable.Rows.Count - 1];
-						dataRow6.Delete();
+						if (LogTable.Rows.Count > rowCount13)
+						{
+							DataRow dataRow6 = LogTable.Rows[LogTable.Rows.Count - 1];
+							dataRow6.Delete();
+						}
 					}
 					else
 					{
@@ -293,6 +324,7 @@ namespace RadioControl
 				{
 					Frequency = Convert.ToDouble(StationCall) / 1000000.0;
 					StationCall = Convert.ToString(Frequency);
+					int rowCount15 = LogTable.Rows.Count;
 					bool flag15 = LookupAndAddRecord();
 					if (flag15)
 					{
@@ -303,8 +335,11 @@ namespace RadioControl
 							return;
 						}
 						commentTextBox.Text = StringTable.GetMessage(175096);
-						DataRow dataRow7 = LogTable.Rows[LogTable.Rows.Count - 1];
-						dataRow7.Delete();
+						if (LogTable.Rows.Count > rowCount15)
+						{
+							DataRow dataRow7 = LogTable.Rows[LogTable.Rows.Count - 1];
+							dataRow7.Delete();
+						}
 					}
 					else
 					{
