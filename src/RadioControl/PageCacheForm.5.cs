@@ -407,10 +407,18 @@ namespace RadioControl
 
                 string l;
                 l = hostWindow.GetTitle();
+                double titleValue;
+                if (!double.TryParse(l, out titleValue))
+                {
+                    FrequencyButton.ForeColor = activeColor;
+                    FrequencyButton.FlatStyle = FlatStyle.Popup;
+                    resetRequested = false;
+                    return;
+                }
 
                 // The title value is divided by 1000 to match the list's kHz column. For example,
                 // a title of "7100000" gives "Xmtrkhz < 7100 AND XmtrKhz >= 0 ".
-                frequencyFilter = "Xmtrkhz < " + (Convert.ToDouble(l) / 1000) + " AND XmtrKhz >= 0 ";
+                frequencyFilter = "Xmtrkhz < " + (titleValue / 1000).ToString(System.Globalization.CultureInfo.InvariantCulture) + " AND XmtrKhz >= 0 ";
 
                 if (hasPrimaryFilter)
                 {
