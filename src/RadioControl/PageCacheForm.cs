@@ -278,6 +278,7 @@ namespace RadioControl
           }
           catch (Exception ex)
           {
+            MessageBox.Show(ex.Message);
           }
         }
     }
