@@ -293,14 +293,14 @@ namespace RadioControl
                     }
 
                     // Mode is read again here. The listed modes reset the slider to 0..49 and
-                    // apply the 200 Hz conversion to the current value of bandwidth.
+                    // apply the 200 Hz conversion to the raw slider index.
                     var modeAfter = Mode;
                     if (modeAfter == StringTable.Get(8370) || modeAfter == StringTable.Get(21357) || modeAfter == StringTable.Get(42783))
                     {
                         this.bandwidthSlider.Minimum = 0;
                         this.bandwidthSlider.Maximum = 49;
-                        this.bandwidthSlider.Value = bandwidth;
-                        bandwidth = (bandwidth * 200) + (50 * 4);
+                        this.bandwidthSlider.Value = ifRawBandwidth;
+                        bandwidth = (ifRawBandwidth * 200) + (50 * 4);
                         bandwidthLabel.Text = StringTable.Get(48562) + Convert.ToString(bandwidth);
                     }
 
