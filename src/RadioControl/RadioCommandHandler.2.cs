@@ -141,7 +141,6 @@ namespace RadioControl {
                     reply[9] = bcd[1];
                     reply[10] = bcd[0];
                     SendFrame(reply, 0, reply.Length);
-                    SendFrame(reply, 0, reply.Length);
                 } else {
                     // pollCount caps logging of unmatched 6-byte frames at ten, so a client that
                     // keeps repeating an unknown request cannot keep growing the log file.
@@ -341,6 +340,7 @@ namespace RadioControl {
                     SendFrame(reply, 0, 8);
                 } else if (frame[4] == 28 && frame[5] == 1) {
                     byte[] reply = protocolBytes.TunerReply;
+                    reply[5] = 1;
                     string tuner = MainForm4.tunerStatus;
                     SetReplyHeader(reply);
                     if (tuner == StringTable.Get(18632)) {
@@ -619,6 +619,8 @@ namespace RadioControl {
                     SendFrame(reply, 0, reply.Length);
                 } else if (frame[4] == 22 && frame[5] == 90) {
                     byte[] reply = protocolBytes.SatelliteReply;
+                    reply[4] = 22;
+                    reply[5] = 90;
                     string satellite = MainForm4.satStatus;
                     SetReplyHeader(reply);
                     if (satellite == StringTable.Get(18625)) {
@@ -778,19 +780,19 @@ namespace RadioControl {
                 } else if (IsMenuItem(frame, 0, 145)) {
                     // Fixed menu answers are built as literals. Byte 3 is overwritten by
                     // SetReplyHeader, so the literal's value there has no effect.
-                    byte[] reply = new byte[]{254, 254, protocolBytes.RadioAddress, 26, 5, 0, 145, 4, 253};
+                    byte[] reply = new byte[]{254, 254, protocolBytes.RadioAddress, 224, 26, 5, 0, 145, 4, 253};
                     SetReplyHeader(reply);
                     SendFrame(reply, 0, reply.Length);
                 } else if (IsMenuItem(frame, 0, 65)) {
-                    byte[] reply = new byte[]{254, 254, protocolBytes.RadioAddress, 26, 5, 0, 65, 0, 253};
+                    byte[] reply = new byte[]{254, 254, protocolBytes.RadioAddress, 224, 26, 5, 0, 65, 0, 253};
                     SetReplyHeader(reply);
                     SendFrame(reply, 0, reply.Length);
                 } else if (IsMenuItem(frame, 0, 66)) {
-                    byte[] reply = new byte[]{254, 254, protocolBytes.RadioAddress, 26, 5, 0, 66, 0, 253};
+                    byte[] reply = new byte[]{254, 254, protocolBytes.RadioAddress, 224, 26, 5, 0, 66, 0, 253};
                     SetReplyHeader(reply);
                     SendFrame(reply, 0, reply.Length);
                 } else if (IsMenuItem(frame, 0, 68)) {
-                    byte[] reply = new byte[]{254, 254, protocolBytes.RadioAddress, 26, 5, 0, 68, 0, 253};
+                    byte[] reply = new byte[]{254, 254, protocolBytes.RadioAddress, 224, 26, 5, 0, 68, 0, 253};
                     SetReplyHeader(reply);
                     SendFrame(reply, 0, reply.Length);
                 } else if (IsMenuItem(frame, 2, 144)) {
