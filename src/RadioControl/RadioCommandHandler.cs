@@ -160,7 +160,14 @@ public partial class RadioCommandHandler
 							}
 						}
 					}
- 				    catch (Exception) { }
+ 				    catch (Exception ex)
+ 				    {
+ 				        if (!serialPort.IsOpen || ex is System.IO.IOException)
+ 				        {
+ 				            System.Diagnostics.Trace.WriteLine("Receive loop stopped: " + ex.Message);
+ 				            return;
+ 				        }
+ 				    }
 
             }
 			else
