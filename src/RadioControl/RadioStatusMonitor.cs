@@ -50,8 +50,8 @@ namespace RadioControl {
         }
 
         public void StartPolling() {
-            // Any failure while starting the timer or server is swallowed, which can leave the
-            // timer running without a server.
+            // Any failure while starting the timer or server stops the timer, so it does not run
+            // without a server.
             try {
                 VfoAFrequency = StringTable.Get(39394);
 
@@ -73,6 +73,13 @@ namespace RadioControl {
                     }
                 }
             } catch (Exception) {
+                if (pollTimer != null) {
+                    pollTimer.Stop();
+                }
+
+                server = null;
+
+                pollTimer = null;
             }
         }
 
