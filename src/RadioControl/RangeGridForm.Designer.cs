@@ -216,7 +216,7 @@ namespace RadioControl {
                 RangeGridOne.DataSource = logsTable;
                 RangeGridTwo.DataSource = usersTable;
                 RangeGridThree.DataSource = reportsTable;
-            } catch (System.Exception) {
+            } catch (System.Exception loadEx) {
                 itemsTable.Columns.Add(StringTable.GetMessage(7174), typeof(double));
                 itemsTable.Columns.Add(StringTable.GetMessage(7185), typeof(double));
                 itemsTable.Columns.Add(StringTable.GetMessage(7196), typeof(string));
@@ -538,7 +538,11 @@ namespace RadioControl {
 
                 try {
                     string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-                    dataSet.WriteXml(folder + StringTable.GetMessage(6993));
+                    if (System.IO.File.Exists(filePath)) {
+                        System.Windows.Forms.MessageBox.Show(loadEx.ToString());
+                    } else {
+                        dataSet.WriteXml(folder + StringTable.GetMessage(6993));
+                    }
                 } catch (System.Exception saveEx) {
                     System.Windows.Forms.MessageBox.Show(StringTable.GetMessage(7806) + saveEx);
                 }
