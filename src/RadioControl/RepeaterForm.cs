@@ -1,6 +1,7 @@
 namespace RadioControl {
     using System.Data;
     using System;
+    using System.Globalization;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
@@ -490,8 +491,11 @@ public void LoadRepeaters() {
                     repeaterData[1] = repeaterGrid.Rows[e.RowIndex].Cells[5].Value.ToString();		// Gateway
                     repeaterData[2] = repeaterGrid.Rows[e.RowIndex].Cells[6].Value.ToString();		// Band
                     repeaterData[3] = repeaterGrid.Rows[e.RowIndex].Cells[7].Value.ToString();		// Mod
-                    double freqKhz = Convert.ToDouble(repeaterGrid.Rows[e.RowIndex].Cells[8].Value.ToString()) * 1000;	// Freq in kHz
-                    repeaterData[4] = Convert.ToString(freqKhz);
+                    double freqMhz;
+                    if(double.TryParse(repeaterGrid.Rows[e.RowIndex].Cells[8].Value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out freqMhz))
+                        repeaterData[4] = Convert.ToString(freqMhz * 1000, CultureInfo.InvariantCulture);	// Freq in kHz
+                    else
+                        repeaterData[4] = StringTable.Get(39394);
 					repeaterData[6] = repeaterGrid.Rows[e.RowIndex].Cells[2].Value.ToString();		// City
 					repeaterData[7] = repeaterGrid.Rows[e.RowIndex].Cells[3].Value.ToString();		// State
 					repeaterData[9] = repeaterGrid.Rows[e.RowIndex].Cells[16].Value.ToString();	// Zone
@@ -526,8 +530,8 @@ public void LoadRepeaters() {
 						}
 					else if(repeaterGrid.Rows[e.RowIndex].Cells[3].Value.ToString().Contains(StringTable.Get(153954)))
 						{
-						double freqKhz = Convert.ToDouble(repeaterGrid.Rows[e.RowIndex].Cells[3].Value.ToString().Replace(StringTable.Get(153961),"")) * 1000;
-						repeaterData[4] = Convert.ToString(freqKhz);
+						double freqKhz = Convert.ToDouble(repeaterGrid.Rows[e.RowIndex].Cells[3].Value.ToString().Replace(StringTable.Get(153961),""), CultureInfo.InvariantCulture) * 1000;
+						repeaterData[4] = Convert.ToString(freqKhz, CultureInfo.InvariantCulture);
 						}
 					else
 						{
