@@ -76,11 +76,13 @@ namespace RadioControl
 					if (!WelveTor.Properties.Settings.Default.HRDVersion69)
 					{
 						Thread clientThread = new Thread(new ParameterizedThreadStart(ServeClientFramed));
+						clientThread.IsBackground = true;
 						clientThread.Start(tcpClient);
 					}
 					else
 					{
 						Thread clientThread = new Thread(new ParameterizedThreadStart(ServeClientPlain));
+						clientThread.IsBackground = true;
 						clientThread.Start(tcpClient);
 					}
 				}
@@ -135,7 +137,10 @@ namespace RadioControl
 
 					message = message.ToUpper();
 
-					radioModel = StringTable.Get(37712);
+					if (string.IsNullOrEmpty(radioModel))
+					{
+						radioModel = StringTable.Get(37712);
+					}
 
 					if (message != null)
 					{
@@ -798,7 +803,10 @@ namespace RadioControl
 						message = message.ToUpper();
 					}
 
-					radioModel = StringTable.Get(37712);
+					if (string.IsNullOrEmpty(radioModel))
+					{
+						radioModel = StringTable.Get(37712);
+					}
 
 					FileLogger.Log(message + StringTable.Get(40028));
 
