@@ -93,8 +93,8 @@ namespace RadioControl
                  for (; rangeStart < rangeEnd; rangeStart++)
                  {
                      // Calculate triangle area over three buffer data (divided by 2).
-                     double area = Math.Abs((anchorX - avgY) * (data[rangeStart].Item2 - anchorY) -
-                                  (anchorX - data[rangeStart].Item1) * (avgX - anchorY)) * 0.5;
+                     double area = Math.Abs((anchorX - avgX) * (data[rangeStart].Item2 - anchorY) -
+                                  (anchorX - data[rangeStart].Item1) * (avgY - anchorY)) * 0.5;
 
                      // Strict comparison, so it never adds multiple points.
                      if (area > maxArea)
@@ -373,10 +373,13 @@ namespace RadioControl
                 RebuildLabels(StringTable.GetMessage(76092));
 
                 // secondaryWaterfall needs at least 105 marker groups here.
-                for (int i = 0; i < 105; i++)
+                Invoke(new Action(() =>
                 {
-                    secondaryWaterfall.MarkerGroups[i].Visible = false;
-                }
+                    for (int i = 0; i < 105; i++)
+                    {
+                        secondaryWaterfall.MarkerGroups[i].Visible = false;
+                    }
+                }));
 
 
             }
