@@ -68,9 +68,13 @@ namespace RadioControl
                     }
                     rows = distinctTable.Select(filter);
                     // An empty result returns before the hide loop at the end. Markers made
-                    // visible by an earlier refresh therefore keep their previous Visible state in
-                    // that case.
-                    if (rows.Count() == 0) return;
+                    // visible by an earlier refresh are therefore hidden here in that case.
+                    if (rows.Count() == 0)
+                    {
+                        for (int hiddenIndex = 0; hiddenIndex < 105; hiddenIndex++)
+                            secondaryWaterfall.MarkerGroups[hiddenIndex].Visible = false;
+                        return;
+                    }
                     int markerIndex = 0;
                     double xMin = spectrumScope.XAxis.Min.Tick.Value;
                     double xMax = spectrumScope.XAxis.Max.Tick.Value;
