@@ -216,8 +216,10 @@ namespace RadioControl
             }
         }
         /// <summary>
-        /// Runs on a socket callback thread, handles one datagram, then arms the next receive. Any
-        /// exception ends the chain quietly, because BeginReceive is then never called again.
+        /// Runs on a socket callback thread, handles one datagram on the UI thread, then arms the
+        /// next receive. An exception while handling a datagram is written to the debug output and
+        /// receiving goes on; any other exception ends the chain quietly, because BeginReceive is
+        /// then never called again.
         /// </summary>
         private void ReceiveSpectrum(IAsyncResult ar)
         {
@@ -230,7 +232,21 @@ namespace RadioControl
                 this.dataSocket = ar.AsyncState as UdpClient;
                 IPEndPoint tempRemoteEP = new IPEndPoint(System.Net.IPAddress.Any, dataPort);
                 receivedBytes = dataSocket.EndReceive(ar, ref tempRemoteEP);
-                ProcessSpectrum();
+                try
+                {
+                    if (this.InvokeRequired)
+                    {
+                        this.Invoke(new Action(ProcessSpectrum));
+                    }
+                    else
+                    {
+                        ProcessSpectrum();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Debug.WriteLine(ex.ToString());
+                }
                 IAsyncResult ar2 = dataSocket.BeginReceive(new AsyncCallback(ReceiveSpectrum), dataSocket);
             }
             catch (Exception)
