@@ -276,12 +276,12 @@ namespace RadioControl
                         if (color2 == "LSB")
                         {
                             ((DisplayCursor)this.spectrumScope.Cursors[3]).Position.X = offsetVideo2;
-                            // Here the offset is subtracted, so the passband centre is
-                            // offsetVideo2 - offsetVideo / 1000 - 1.5. With offset 0 and width
+                            // As for the first receiver, the offset is added, so the passband centre is
+                            // offsetVideo2 + offsetVideo / 1000 - 1.5. With offset 0 and width
                             // 2400, pos1 is offsetVideo2 - 0.3 and the upper cursor lands at
                             // offsetVideo2 - 0.33.
-                            pos1 = offsetVideo2 - (offsetVideo / 1000 + 1.5) + 0.5 * widthVideo / 1000;
-                            ((DisplayCursor)this.spectrumScope.Cursors[4]).Position.X = offsetVideo2 - (offsetVideo / 1000 + 1.5) - 0.5 * widthVideo / 1000;
+                            pos1 = offsetVideo2 + (offsetVideo / 1000 - 1.5) + 0.5 * widthVideo / 1000;
+                            ((DisplayCursor)this.spectrumScope.Cursors[4]).Position.X = offsetVideo2 + (offsetVideo / 1000 - 1.5) - 0.5 * widthVideo / 1000;
                             // Keeps the upper cursor just below the carrier when a wide filter
                             // pushes pos1 above it.
                             if (pos1 > offsetVideo2)
