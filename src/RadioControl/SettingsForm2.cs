@@ -453,8 +453,10 @@ namespace RadioControl {
 				// network and HRD branches leave LogFilePath as it was.
 				this.mainWindow.LogFilePath = win4LogbookPathTextBox.Text;
 				this.mainWindow.adifLog = true;
+				this.mainWindow.isRadioConnected = false;
 				this.mainWindow.contestLog = false;
 				this.mainWindow.cabrilloLog = false;
+				this.mainWindow.hamLog = false;
 				this.mainWindow.dxccLog = false;
 				// IncludeHeader is set to true only for Win4Logbook, the log file and Log4OM. The
 				// other branches leave it unchanged.
@@ -468,6 +470,7 @@ namespace RadioControl {
 				this.mainWindow.adifLog = false;
 				this.mainWindow.contestLog = false;
 				this.mainWindow.cabrilloLog = false;
+				this.mainWindow.hamLog = false;
 				this.mainWindow.dxccLog = false;
 				this.mainWindow.IncludeHeader = true;
 				Properties.Settings.Default.Save();
@@ -475,6 +478,7 @@ namespace RadioControl {
 			else if( log4OmCheckBox.Checked ) {
 				Properties.Settings.Default.TypeOfLogging = StringTable.Get(132346);
 				this.mainWindow.dxccLog = true;
+				this.mainWindow.hamLog = false;
 				this.mainWindow.adifLog = false;
 				this.mainWindow.isRadioConnected = false;
 				this.mainWindow.contestLog = false;
@@ -530,6 +534,8 @@ namespace RadioControl {
 			Properties.Settings.Default.HRDPath = hrdPathTextBox.Text;
 			Properties.Settings.Default.DXKeeperIP = dxKeeperIpTextBox.Text;
 			Properties.Settings.Default.DXKeeperPort = dxKeeperPortTextBox.Text;
+			Properties.Settings.Default.N3FJPIP = n3fjpIpTextBox.Text;
+			Properties.Settings.Default.N3FJPPort = n3fjpPortTextBox.Text;
 			Properties.Settings.Default.Win4LogbookPath = win4LogbookPathTextBox.Text;
 			Properties.Settings.Default.QRZUserID = qrzUserIdTextBox.Text;
 			this.mainWindow.qrzUserId = qrzUserIdTextBox.Text;
@@ -1073,14 +1079,14 @@ namespace RadioControl {
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		private void DxKeeperTestButton_Click( object sender, EventArgs e ) {
-			// The address and port are parsed before the try. Text that is not an IP address or a
-			// number throws there, and this handler does not catch it. Only socket errors from
-			// connect, send or receive reach the catch below.
-			IPEndPoint endPoint = new IPEndPoint( IPAddress.Parse( dxKeeperIpTextBox.Text ), Convert.ToInt32( dxKeeperPortTextBox.Text ) );
+			// The address and port are parsed inside the try. Text that is not an IP address or a
+			// number ends in the failure message, as do socket errors from connect, send or
+			// receive.
 			Socket socket = new Socket( AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp );
 			string command = StringTable.Get(132586);
 
 			try {
+				IPEndPoint endPoint = new IPEndPoint( IPAddress.Parse( dxKeeperIpTextBox.Text ), Convert.ToInt32( dxKeeperPortTextBox.Text ) );
 				socket.Connect( endPoint );
 				int sentBytes = socket.Send( Encoding.ASCII.GetBytes( command ) );
 				byte[] buffer = new byte[1024];
@@ -1094,6 +1100,9 @@ namespace RadioControl {
 				socket.Close();
 			}
 			catch( SocketException ) {
+				DialogResult errorResult = MessageBox.Show( StringTable.Get(133075) );
+			}
+			catch( FormatException ) {
 				DialogResult errorResult = MessageBox.Show( StringTable.Get(133075) );
 			}
 		}
@@ -1140,6 +1149,9 @@ namespace RadioControl {
 				socket.Close();
 			}
 			catch( SocketException ) {
+				DialogResult errorResult = MessageBox.Show( StringTable.Get(133244) );
+			}
+			catch( FormatException ) {
 				DialogResult errorResult = MessageBox.Show( StringTable.Get(133244) );
 			}
 		}
