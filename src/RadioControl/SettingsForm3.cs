@@ -197,10 +197,12 @@ namespace RadioControl
                 // filled.
                 WelveTor.Properties.Settings.Default.clUseDXCluster = true;
                 WelveTor.Properties.Settings.Default.clUseCustomCluster = false;
-                // SelectedItem is null when no listed node was chosen. ToString then throws, the
-                // catch below takes over, and nothing after this point is saved.
-                WelveTor.Properties.Settings.Default.clClusterNode = clusterNodeComboBox.SelectedItem.ToString();
-                spotForm.ClusterHost = clusterNodeComboBox.SelectedItem.ToString();
+                // SelectedItem is null when no listed node was chosen. The stored node is then
+                // kept as it is.
+                if (clusterNodeComboBox.SelectedItem != null) {
+                    WelveTor.Properties.Settings.Default.clClusterNode = clusterNodeComboBox.SelectedItem.ToString();
+                    spotForm.ClusterHost = clusterNodeComboBox.SelectedItem.ToString();
+                }
                 WelveTor.Properties.Settings.Default.clClusterCallSign = clusterCallSignBox.Text;
                 spotForm.ClientCallSign = clusterCallSignBox.Text;
                 
@@ -242,7 +244,7 @@ namespace RadioControl
                 WelveTor.Properties.Settings.Default.ClubLogNumSpots = Convert.ToInt32(clubLogSpotsUpDown.Value);
                 WelveTor.Properties.Settings.Default.Save();
             }
-            catch (Exception) {
+            catch (Exception ex) {
                 string ver = Application.ProductVersion;
                 string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 string path2 = System.IO.Path.Combine(path, "SyleNo");
@@ -254,9 +256,10 @@ namespace RadioControl
                     // The writer is closed before the using block disposes the stream it wraps.
                     System.IO.StreamWriter writer = new System.IO.StreamWriter(fs);
                     writer.WriteLine("   Exception caught : " + Convert.ToString(DateTime.Now) + ", build : " +
-                        ver);
+                        ver + ", " + ex.ToString());
                     writer.Close();
                 }
+                MessageBox.Show("Some settings could not be saved: " + ex.Message, "Settings");
             }
         }
         /// <summary>
