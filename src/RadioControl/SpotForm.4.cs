@@ -308,9 +308,9 @@ namespace RadioControl
                                     plain.IndexOf("invalid", StringComparison.OrdinalIgnoreCase) >= 0 ||
                                     plain.IndexOf("user not", StringComparison.OrdinalIgnoreCase) >= 0)
                                 {
-                                    // Matching any of these markers ends the wait and lets the
-                                    // session carry on to set/dx.
-                                    loginSucceeded = true;
+                                    // Matching any of these markers ends the wait with the login
+                                    // treated as refused.
+                                    loginSucceeded = false;
                                     break;
                                 }
 
@@ -327,8 +327,9 @@ namespace RadioControl
                         }
                     }
 
-                    // This point is reached when the deadline expired, the server said goodbye, or
-                    // no prompt ever arrived. The connection is closed and the work ends.
+                    // This point is reached when the deadline expired, the server said goodbye or
+                    // refused the login, or no prompt ever arrived. The connection is closed and
+                    // the work ends.
                     if (!loginSucceeded)
                     {
                         // If we sent login and the link seems closed/bad, surface clear error
@@ -369,6 +370,11 @@ namespace RadioControl
                                 // catch sets line to null and waits a second, so a quiet link
                                 // costs about 6 seconds per pass.
                                 line = reader.ReadLine();
+                                if (line == null)
+                                {
+                                    ShowMessage("The cluster closed the connection.");
+                                    break;
+                                }
                             }
                             catch (Exception ec1)
                             {
