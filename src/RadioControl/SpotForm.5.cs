@@ -28,9 +28,9 @@ namespace RadioControl {
                 nro_fiv += "%";
                 nro_fiv = nro_fiv.Replace("%", "");
 
-                // The fixed-width line is rebuilt into the "DX " layout so that the substring
+                // The fixed-width line is rebuilt into the "DX de " layout so that the substring
                 // offsets below can read both formats the same way.
-                line = "DX " + nro_fiv.PadRight(10, ' ') + nro_one.PadLeft(8, ' ') + "   " + nro_two.PadRight(13) + nro_for.PadRight(31) + nro_tri;
+                line = "DX de " + (nro_fiv + ":").PadRight(10, ' ') + nro_one.PadLeft(8, ' ') + "  " + nro_two.PadRight(13) + nro_for.PadRight(31) + nro_tri;
                 line = line ?? "";
             }
 
