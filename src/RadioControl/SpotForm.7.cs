@@ -4,6 +4,7 @@ using System.Data;
 using System.Text;
 using System.Net.Sockets;
 using System.Diagnostics;
+using System.Globalization;
 namespace RadioControl
 {
     public partial class SpotForm : System.Windows.Forms.Form, ITextTransformer
@@ -37,9 +38,8 @@ namespace RadioControl
                     {
                         // The filter keeps only rows whose SPOTFREQ_START..SPOTFREQ_STOP span
                         // contains the spot, with both ends inclusive. The frequency is put into
-                        // the expression as text, so it goes through the same number-to-string
-                        // formatting as any double.
-                        var strExpression160m = currFreq + ">=SPOTFREQ_START AND " + currFreq + "<=SPOTFREQ_STOP";
+                        // the expression as text, formatted with the invariant culture.
+                        var strExpression160m = currFreq.ToString(CultureInfo.InvariantCulture) + ">=SPOTFREQ_START AND " + currFreq.ToString(CultureInfo.InvariantCulture) + "<=SPOTFREQ_STOP";
                         DataRow[] foundRowsCopy = Table160m.Select(strExpression160m);
                         // Picks the narrowest matching span (column 1 minus column 0) and takes
                         // its column 2 value. For example, spans 14000-14350 (width 350) and
@@ -66,7 +66,7 @@ namespace RadioControl
                     }
                     else if (currFreq >= 3500 && currFreq < 4000)
                     {
-                        var strExpression80m = currFreq + ">=SPOTFREQ_START AND " + currFreq + "<=SPOTFREQ_STOP";
+                        var strExpression80m = currFreq.ToString(CultureInfo.InvariantCulture) + ">=SPOTFREQ_START AND " + currFreq.ToString(CultureInfo.InvariantCulture) + "<=SPOTFREQ_STOP";
                         DataRow[] foundRowsCopy = Table80m.Select(strExpression80m);
                         foreach (DataRow dr in foundRowsCopy)
                         {
@@ -83,7 +83,7 @@ namespace RadioControl
                     }
                     else if (currFreq >= 5330.5 && currFreq < 5403.5)
                     {
-                        var strExpression60m = currFreq + ">=SPOTFREQ_START AND " + currFreq + "<=SPOTFREQ_STOP";
+                        var strExpression60m = currFreq.ToString(CultureInfo.InvariantCulture) + ">=SPOTFREQ_START AND " + currFreq.ToString(CultureInfo.InvariantCulture) + "<=SPOTFREQ_STOP";
                         DataRow[] foundRowsCopy = Table60m.Select(strExpression60m);
                         foreach (DataRow dr in foundRowsCopy)
                         {
@@ -100,7 +100,7 @@ namespace RadioControl
                     }
                     else if (currFreq >= 7000 && currFreq < 7300)
                     {
-                        var strExpression40m = currFreq + ">=SPOTFREQ_START AND " + currFreq + "<=SPOTFREQ_STOP";
+                        var strExpression40m = currFreq.ToString(CultureInfo.InvariantCulture) + ">=SPOTFREQ_START AND " + currFreq.ToString(CultureInfo.InvariantCulture) + "<=SPOTFREQ_STOP";
                         DataRow[] foundRowsCopy = Table40m.Select(strExpression40m);
                         foreach (DataRow dr in foundRowsCopy)
                         {
@@ -117,7 +117,7 @@ namespace RadioControl
                     }
                     else if (currFreq >= 10100 && currFreq < 10150)
                     {
-                        var strExpression30m = currFreq + ">=SPOTFREQ_START AND " + currFreq + "<=SPOTFREQ_STOP";
+                        var strExpression30m = currFreq.ToString(CultureInfo.InvariantCulture) + ">=SPOTFREQ_START AND " + currFreq.ToString(CultureInfo.InvariantCulture) + "<=SPOTFREQ_STOP";
                         DataRow[] foundRowsCopy = Table30m.Select(strExpression30m);
                         foreach (DataRow dr in foundRowsCopy)
                         {
@@ -135,7 +135,7 @@ namespace RadioControl
 
                     else if (currFreq >= 14000 && currFreq < 14350)
                     {
-                        var strExpression20m = currFreq + ">=SPOTFREQ_START AND " + currFreq + "<=SPOTFREQ_STOP";
+                        var strExpression20m = currFreq.ToString(CultureInfo.InvariantCulture) + ">=SPOTFREQ_START AND " + currFreq.ToString(CultureInfo.InvariantCulture) + "<=SPOTFREQ_STOP";
                         DataRow[] foundRowsCopy = Table20m.Select(strExpression20m);
                         foreach (DataRow dr in foundRowsCopy)
                         {
@@ -152,7 +152,7 @@ namespace RadioControl
                     }
                     else if (currFreq >= 18068 && currFreq < 18168)
                     {
-                        var strExpression17m = currFreq + ">=SPOTFREQ_START AND " + currFreq + "<=SPOTFREQ_STOP";
+                        var strExpression17m = currFreq.ToString(CultureInfo.InvariantCulture) + ">=SPOTFREQ_START AND " + currFreq.ToString(CultureInfo.InvariantCulture) + "<=SPOTFREQ_STOP";
                         DataRow[] foundRowsCopy = Table17m.Select(strExpression17m);
                         foreach (DataRow dr in foundRowsCopy)
                         {
@@ -169,7 +169,7 @@ namespace RadioControl
                     }
                     else if (currFreq >= 21000 && currFreq < 21450)
                     {
-                        var strExpression15m = currFreq + ">=SPOTFREQ_START AND " + currFreq + "<=SPOTFREQ_STOP";
+                        var strExpression15m = currFreq.ToString(CultureInfo.InvariantCulture) + ">=SPOTFREQ_START AND " + currFreq.ToString(CultureInfo.InvariantCulture) + "<=SPOTFREQ_STOP";
                         DataRow[] foundRowsCopy = Table15m.Select(strExpression15m);
                         foreach (DataRow dr in foundRowsCopy)
                         {
@@ -186,7 +186,7 @@ namespace RadioControl
                     }
                     else if (currFreq >= 24890 && currFreq < 24990)
                     {
-                        var strExpression12m = currFreq + ">=SPOTFREQ_START AND " + currFreq + "<=SPOTFREQ_STOP";
+                        var strExpression12m = currFreq.ToString(CultureInfo.InvariantCulture) + ">=SPOTFREQ_START AND " + currFreq.ToString(CultureInfo.InvariantCulture) + "<=SPOTFREQ_STOP";
                         DataRow[] foundRowsCopy = Table12m.Select(strExpression12m);
                         foreach (DataRow dr in foundRowsCopy)
                         {
@@ -203,7 +203,7 @@ namespace RadioControl
                     }
                     else if (currFreq >= 28000 && currFreq < 29700)
                     {
-                        var strExpression10m = currFreq + ">=SPOTFREQ_START AND " + currFreq + "<=SPOTFREQ_STOP";
+                        var strExpression10m = currFreq.ToString(CultureInfo.InvariantCulture) + ">=SPOTFREQ_START AND " + currFreq.ToString(CultureInfo.InvariantCulture) + "<=SPOTFREQ_STOP";
                         DataRow[] foundRowsCopy = Table10m.Select(strExpression10m);
                         foreach (DataRow dr in foundRowsCopy)
                         {
@@ -220,7 +220,7 @@ namespace RadioControl
                     }
                     else if (currFreq >= 50000 && currFreq < 54000)
                     {
-                        var strExpression6m = currFreq + ">=SPOTFREQ_START AND " + currFreq + "<=SPOTFREQ_STOP";
+                        var strExpression6m = currFreq.ToString(CultureInfo.InvariantCulture) + ">=SPOTFREQ_START AND " + currFreq.ToString(CultureInfo.InvariantCulture) + "<=SPOTFREQ_STOP";
                         DataRow[] foundRowsCopy = Table6m.Select(strExpression6m);
                         foreach (DataRow dr in foundRowsCopy)
                         {
@@ -237,7 +237,7 @@ namespace RadioControl
                     }
                     else if (currFreq >= 144000 && currFreq < 148000)
                     {
-                        var strExpression2m = currFreq + ">=SPOTFREQ_START AND " + currFreq + "<=SPOTFREQ_STOP";
+                        var strExpression2m = currFreq.ToString(CultureInfo.InvariantCulture) + ">=SPOTFREQ_START AND " + currFreq.ToString(CultureInfo.InvariantCulture) + "<=SPOTFREQ_STOP";
                         DataRow[] foundRowsCopy = Table2m.Select(strExpression2m);
                         foreach (DataRow dr in foundRowsCopy)
                         { 
