@@ -66,12 +66,15 @@ namespace RadioControl
                         {
                             try
                             {
-                                // A failed decompression is swallowed, leaving a partial cty.xml
-                                // that still counts as fresh for a week.
+                                // A failed decompression removes the partial cty.xml so the next
+                                // call downloads again.
                                 decompressionStream.CopyTo(decompressedFileStream);
                             }
                             catch (Exception)
                             {
+                                decompressedFileStream.Dispose();
+                                File.Delete(endFile);
+                                throw;
                             }
                         }
                     }
@@ -114,10 +117,13 @@ namespace RadioControl
         {
             if (!entityListLoaded)
             {
-                LoadEntities();
-                // Marked loaded even if the load failed, so a failed read is never retried and the
-                // tables stay null.
-                entityListLoaded = true;
+                // Marked loaded only when the load succeeds, so a failed read is retried on the
+                // next lookup.
+                entityListLoaded = LoadEntities() == "SUCCESS";
+                if (!entityListLoaded)
+                {
+                    return "FAILED";
+                }
             }
 
             originalCallsign = callsign;
