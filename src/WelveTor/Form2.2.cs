@@ -32,37 +32,37 @@ namespace WelveTor
 
                 // The baud rate is written whether or not the matching port was kept, so a cleared
                 // port still keeps its last chosen speed.
-                Properties.Settings.Default.AUXBaudRate = cbAuxBaudRate.SelectedItem.ToString();
+                Properties.Settings.Default.AUXBaudRate = Convert.ToString(cbAuxBaudRate.SelectedItem ?? Properties.Settings.Default.AUXBaudRate);
 
                 if (cbAuxComPort2.SelectedItem != null && (AuxCatSerialPorts.auxPort2Connected == true))
                     Properties.Settings.Default.AUXComPort2 = cbAuxComPort2.SelectedItem.ToString();
                 else
                     Properties.Settings.Default.AUXComPort2 = null;
-                Properties.Settings.Default.AUXBaudRate2 = cbAuxBaudRate2.SelectedItem.ToString();
+                Properties.Settings.Default.AUXBaudRate2 = Convert.ToString(cbAuxBaudRate2.SelectedItem ?? Properties.Settings.Default.AUXBaudRate2);
 
                 if (cbAuxComPort3.SelectedItem != null && (AuxCatSerialPorts.auxPort3Connected == true))
                     Properties.Settings.Default.AUXComPort3 = cbAuxComPort3.SelectedItem.ToString();
                 else
                     Properties.Settings.Default.AUXComPort3 = null;
-                Properties.Settings.Default.AUXBaudRate3 = cbAuxBaudRate3.SelectedItem.ToString();
+                Properties.Settings.Default.AUXBaudRate3 = Convert.ToString(cbAuxBaudRate3.SelectedItem ?? Properties.Settings.Default.AUXBaudRate3);
 
                 if (cbAuxComPort4.SelectedItem != null && (AuxCatSerialPorts.auxPort4Connected == true))
                     Properties.Settings.Default.AUXComPort4 = cbAuxComPort4.SelectedItem.ToString();
                 else
                     Properties.Settings.Default.AUXComPort4 = null;
-                Properties.Settings.Default.AUXBaudRate4 = cbAuxBaudRate4.SelectedItem.ToString();
+                Properties.Settings.Default.AUXBaudRate4 = Convert.ToString(cbAuxBaudRate4.SelectedItem ?? Properties.Settings.Default.AUXBaudRate4);
 
                 if (cbAuxComPort5.SelectedItem != null && (AuxCatSerialPorts.auxPort5Connected == true))
                     Properties.Settings.Default.AUXComPort5 = cbAuxComPort5.SelectedItem.ToString();
                 else
                     Properties.Settings.Default.AUXComPort5 = null;
-                Properties.Settings.Default.AUXBaudRate5 = cbAuxBaudRate5.SelectedItem.ToString();
+                Properties.Settings.Default.AUXBaudRate5 = Convert.ToString(cbAuxBaudRate5.SelectedItem ?? Properties.Settings.Default.AUXBaudRate5);
 
                 if (cbAuxComPort6.SelectedItem != null && (AuxCatSerialPorts.auxPort6Connected == true))
                     Properties.Settings.Default.AUXComPort6 = cbAuxComPort6.SelectedItem.ToString();
                 else
                     Properties.Settings.Default.AUXComPort6 = null;
-                Properties.Settings.Default.AUXBaudRate6 = cbAuxBaudRate6.SelectedItem.ToString();
+                Properties.Settings.Default.AUXBaudRate6 = Convert.ToString(cbAuxBaudRate6.SelectedItem ?? Properties.Settings.Default.AUXBaudRate6);
             }
             else
                 Properties.Settings.Default.MainPortDisconnect = false;
@@ -111,10 +111,10 @@ namespace WelveTor
             Properties.Settings.Default.HRDLogBookPath = tbHRDLogBookPath.Text;
             Properties.Settings.Default.HRDDM780Path = tbDM780Path.Text;
             Properties.Settings.Default.HRDServerIP = tbHRDServerIPAddress.Text;
-            // If the port text is not a number, Convert.ToInt32 throws before Save is reached. The
-            // values already assigned above then stay changed in memory but are not written to
-            // disk. An empty box throws the same way.
-            Properties.Settings.Default.HRDServerPort = Convert.ToInt32(tbHRDServerPort.Text);
+            // If the port text is not a number, or the box is empty, the stored port keeps its
+            // previous value and the rest of the settings are still saved.
+            int hrdServerPort;
+            if (int.TryParse(tbHRDServerPort.Text, out hrdServerPort)) Properties.Settings.Default.HRDServerPort = hrdServerPort;
 
             Properties.Settings.Default.MiniInterface = minCB.Checked;
 
