@@ -186,7 +186,7 @@ namespace WelveTor
                     {
                         Properties.Settings.Default.AUXComPort = null;
                     }
-                    Properties.Settings.Default.AUXBaudRate = cbAuxBaudRate.SelectedItem.ToString();
+                    Properties.Settings.Default.AUXBaudRate = Convert.ToString(cbAuxBaudRate.SelectedItem ?? Properties.Settings.Default.AUXBaudRate);
                     if (cbAuxComPort2.SelectedItem != null && AuxCatSerialPorts.auxPort2Connected)
                     {
                         Properties.Settings.Default.AUXComPort2 = cbAuxComPort2.SelectedItem.ToString();
@@ -195,7 +195,7 @@ namespace WelveTor
                     {
                         Properties.Settings.Default.AUXComPort2 = null;
                     }
-                    Properties.Settings.Default.AUXBaudRate2 = cbAuxBaudRate2.SelectedItem.ToString();
+                    Properties.Settings.Default.AUXBaudRate2 = Convert.ToString(cbAuxBaudRate2.SelectedItem ?? Properties.Settings.Default.AUXBaudRate2);
                     if (cbAuxComPort3.SelectedItem != null && AuxCatSerialPorts.auxPort3Connected)
                     {
                         Properties.Settings.Default.AUXComPort3 = cbAuxComPort3.SelectedItem.ToString();
@@ -204,7 +204,7 @@ namespace WelveTor
                     {
                         Properties.Settings.Default.AUXComPort3 = null;
                     }
-                    Properties.Settings.Default.AUXBaudRate3 = cbAuxBaudRate3.SelectedItem.ToString();
+                    Properties.Settings.Default.AUXBaudRate3 = Convert.ToString(cbAuxBaudRate3.SelectedItem ?? Properties.Settings.Default.AUXBaudRate3);
                     if (cbAuxComPort4.SelectedItem != null && AuxCatSerialPorts.auxPort4Connected)
                     {
                         Properties.Settings.Default.AUXComPort4 = cbAuxComPort4.SelectedItem.ToString();
@@ -213,7 +213,7 @@ namespace WelveTor
                     {
                         Properties.Settings.Default.AUXComPort4 = null;
                     }
-                    Properties.Settings.Default.AUXBaudRate4 = cbAuxBaudRate4.SelectedItem.ToString();
+                    Properties.Settings.Default.AUXBaudRate4 = Convert.ToString(cbAuxBaudRate4.SelectedItem ?? Properties.Settings.Default.AUXBaudRate4);
                     if (cbAuxComPort5.SelectedItem != null && AuxCatSerialPorts.auxPort5Connected)
                     {
                         Properties.Settings.Default.AUXComPort5 = cbAuxComPort5.SelectedItem.ToString();
@@ -222,7 +222,7 @@ namespace WelveTor
                     {
                         Properties.Settings.Default.AUXComPort5 = null;
                     }
-                    Properties.Settings.Default.AUXBaudRate5 = cbAuxBaudRate5.SelectedItem.ToString();
+                    Properties.Settings.Default.AUXBaudRate5 = Convert.ToString(cbAuxBaudRate5.SelectedItem ?? Properties.Settings.Default.AUXBaudRate5);
                     if (cbAuxComPort6.SelectedItem != null && AuxCatSerialPorts.auxPort6Connected)
                     {
                         Properties.Settings.Default.AUXComPort6 = cbAuxComPort6.SelectedItem.ToString();
@@ -233,7 +233,7 @@ namespace WelveTor
                     }
 
 
-                    Properties.Settings.Default.AUXBaudRate6 = cbAuxBaudRate6.SelectedItem.ToString();
+                    Properties.Settings.Default.AUXBaudRate6 = Convert.ToString(cbAuxBaudRate6.SelectedItem ?? Properties.Settings.Default.AUXBaudRate6);
                     // Settings must be saved before Exit below, because Environment.Exit ends the
                     // process without running the form's closing code.
                     Properties.Settings.Default.Save();
@@ -392,7 +392,7 @@ namespace WelveTor
                     {
                         Properties.Settings.Default.AUXComPort = null;
                     }
-                    Properties.Settings.Default.AUXBaudRate = cbAuxBaudRate.SelectedItem.ToString();
+                    Properties.Settings.Default.AUXBaudRate = Convert.ToString(cbAuxBaudRate.SelectedItem ?? Properties.Settings.Default.AUXBaudRate);
                     if (cbAuxComPort2.SelectedItem != null && AuxCatSerialPorts.auxPort2Connected)
                     {
                         Properties.Settings.Default.AUXComPort2 = cbAuxComPort2.SelectedItem.ToString();
@@ -401,7 +401,7 @@ namespace WelveTor
                     {
                         Properties.Settings.Default.AUXComPort2 = null;
                     }
-                    Properties.Settings.Default.AUXBaudRate2 = cbAuxBaudRate2.SelectedItem.ToString();
+                    Properties.Settings.Default.AUXBaudRate2 = Convert.ToString(cbAuxBaudRate2.SelectedItem ?? Properties.Settings.Default.AUXBaudRate2);
                     if (cbAuxComPort3.SelectedItem != null && AuxCatSerialPorts.auxPort3Connected)
                     {
                         Properties.Settings.Default.AUXComPort3 = cbAuxComPort3.SelectedItem.ToString();
@@ -410,7 +410,7 @@ namespace WelveTor
                     {
                         Properties.Settings.Default.AUXComPort3 = null;
                     }
-                    Properties.Settings.Default.AUXBaudRate3 = cbAuxBaudRate3.SelectedItem.ToString();
+                    Properties.Settings.Default.AUXBaudRate3 = Convert.ToString(cbAuxBaudRate3.SelectedItem ?? Properties.Settings.Default.AUXBaudRate3);
                     if (cbAuxComPort4.SelectedItem != null && AuxCatSerialPorts.auxPort4Connected)
                     {
                         Properties.Settings.Default.AUXComPort4 = cbAuxComPort4.SelectedItem.ToString();
@@ -419,7 +419,7 @@ namespace WelveTor
                     {
                         Properties.Settings.Default.AUXComPort4 = null;
                     }
-                    Properties.Settings.Default.AUXBaudRate4 = cbAuxBaudRate4.SelectedItem.ToString();
+                    Properties.Settings.Default.AUXBaudRate4 = Convert.ToString(cbAuxBaudRate4.SelectedItem ?? Properties.Settings.Default.AUXBaudRate4);
                     if (cbAuxComPort5.SelectedItem != null && AuxCatSerialPorts.auxPort5Connected)
                     {
                         Properties.Settings.Default.AUXComPort5 = cbAuxComPort5.SelectedItem.ToString();
@@ -428,7 +428,7 @@ namespace WelveTor
                     {
                         Properties.Settings.Default.AUXComPort5 = null;
                     }
-                    Properties.Settings.Default.AUXBaudRate5 = cbAuxBaudRate5.SelectedItem.ToString();
+                    Properties.Settings.Default.AUXBaudRate5 = Convert.ToString(cbAuxBaudRate5.SelectedItem ?? Properties.Settings.Default.AUXBaudRate5);
                     if (cbAuxComPort6.SelectedItem != null && AuxCatSerialPorts.auxPort6Connected)
                     {
                         Properties.Settings.Default.AUXComPort6 = cbAuxComPort6.SelectedItem.ToString();
@@ -439,7 +439,7 @@ namespace WelveTor
                     }
 
 
-                    Properties.Settings.Default.AUXBaudRate6 = cbAuxBaudRate6.SelectedItem.ToString();
+                    Properties.Settings.Default.AUXBaudRate6 = Convert.ToString(cbAuxBaudRate6.SelectedItem ?? Properties.Settings.Default.AUXBaudRate6);
                     Properties.Settings.Default.Save();
                     string model = Properties.Settings.Default.IcomModel;
                     try
