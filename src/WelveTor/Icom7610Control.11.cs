@@ -746,7 +746,7 @@ namespace WelveTor
 
                     // The clipboard holds kHz; e.g. 14074.5 becomes 14074500 Hz. Text that does
                     // not parse is ignored by the empty catch.
-                    newFrequency = System.Convert.ToDouble(uiBuffer) * 1000;
+                    newFrequency = System.Convert.ToDouble(uiBuffer, System.Globalization.CultureInfo.InvariantCulture) * 1000;
 
                     newFrequencyText = System.Convert.ToString(newFrequency);
                     IcomBackEnd.SetVFOAFrequency(newFrequencyText);
@@ -773,7 +773,7 @@ namespace WelveTor
                     }
 
                     // Same as the kHz version but in MHz; e.g. 7.074 becomes 7074000 Hz.
-                    newFrequency = System.Convert.ToDouble(uiBuffer) * 1000000;
+                    newFrequency = System.Convert.ToDouble(uiBuffer, System.Globalization.CultureInfo.InvariantCulture) * 1000000;
 
                     newFrequencyText = System.Convert.ToString(newFrequency);
                     IcomBackEnd.SetVFOAFrequency(newFrequencyText);
