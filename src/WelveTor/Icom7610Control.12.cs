@@ -255,7 +255,8 @@ namespace WelveTor
             // character.
             if (vfoATextBox.TextLength == vfoATextBox.SelectionStart)
             {
-                vfoATextBox.SelectionStart = vfoaIndex - 1;
+                vfoaIndex = vfoaIndex - 1;
+                vfoATextBox.SelectionStart = vfoaIndex;
                 vfoATextBox.SelectionLength = 1;
             }
             // vfoAScroll decides which display the shared plus/minus buttons tune. A click on VFO
@@ -476,13 +477,15 @@ namespace WelveTor
                     string tempTextBox1 = vfoATextBox.Text;
                     // Replaces only the selected character. Removing the dots then leaves the
                     // plain digit string that is sent, for example "14.074.000" becomes
-                    // "14074000". No transverter offset is applied on this path.
+                    // "14074000". While transverterActive is set, transverterOffset is subtracted.
                     string tempTextBox2 = tempTextBox1.Substring(0, vfoaIndex) + Convert.ToString(digPress) + tempTextBox1.Substring(vfoaIndex + 1, (tempTextBox1.Length - vfoaIndex - 1));
                     string tempTextBox3 = tempTextBox2.Replace(".", "");
+                    if(transverterActive)
+                        tempTextBox3 = Convert.ToString(Convert.ToDouble(tempTextBox3) - transverterOffset);
                   
-                    // The IC-9700 is sent the frequency through SetBasicVFOAFrequency. Every other
-                    // model uses SetVFOAFrequency.
-                    if(icomModel != "IC-9700")
+                    // The IC-9700 is sent the plain frequency through SetBasicVFOAFrequency. Every
+                    // other case uses SetVFOAFrequency.
+                    if(icomModel != "IC-9700" || transverterActive)
                         IcomBackEnd.SetVFOAFrequency(tempTextBox3);
                     else
                         IcomBackEnd.SetBasicVFOAFrequency(tempTextBox3);
@@ -521,7 +524,8 @@ namespace WelveTor
                 }
                 if (vfoATextBox.TextLength == vfoATextBox.SelectionStart)
                 {
-                    vfoATextBox.SelectionStart = vfoaIndex - 1;
+                    vfoaIndex = vfoaIndex - 1;
+                    vfoATextBox.SelectionStart = vfoaIndex;
                     vfoATextBox.SelectionLength = 1;
                 }
                 this.scrollVFOA(numberOfTextLinesToMove);
@@ -877,7 +881,8 @@ namespace WelveTor
             }
             if (vfoBTextBox.TextLength == vfoBTextBox.SelectionStart)
             {
-                vfoBTextBox.SelectionStart = vfobIndex - 1;
+                vfobIndex = vfobIndex - 1;
+                vfoBTextBox.SelectionStart = vfobIndex;
                 vfoBTextBox.SelectionLength = 1;
             }
             vfoAScroll = false;
@@ -1077,7 +1082,8 @@ namespace WelveTor
                 }
                 if (vfoBTextBox.TextLength == vfoBTextBox.SelectionStart)
                 {
-                    vfoBTextBox.SelectionStart = vfobIndex - 1;
+                    vfobIndex = vfobIndex - 1;
+                    vfoBTextBox.SelectionStart = vfobIndex;
                     vfoBTextBox.SelectionLength = 1;
                 }
                 this.scrollVFOB(numberOfTextLinesToMove);
