@@ -661,9 +661,8 @@ namespace WelveTor
                     freqToSet = freqToSet.Substring(0, 3) + "." + freqToSet.Substring(3, 3) + "." + freqToSet.Substring(6, 3);
                     break;
                 case 10:
-                    // For 10-digit values the leading digit is always written as "1", whatever the
-                    // string holds.
-                    freqToSet = "1." + freqToSet.Substring(1, 3) + "." + freqToSet.Substring(4, 3) + "." + freqToSet.Substring(7, 3);
+                    // For 10-digit values the leading digit is kept as the string holds it.
+                    freqToSet = freqToSet.Substring(0, 1) + "." + freqToSet.Substring(1, 3) + "." + freqToSet.Substring(4, 3) + "." + freqToSet.Substring(7, 3);
                     break;
                 case 11:
                     freqToSet = freqToSet.Substring(0, 2) + "." + freqToSet.Substring(2, 3) + "." + freqToSet.Substring(5, 3) + "." + freqToSet.Substring(8, 3);
@@ -738,9 +737,6 @@ namespace WelveTor
             }
             currentSubTBFreqBalue = csSubFrequency.Value;
             string freqToSet = Convert.ToString(frequency);
-            // This sends the frequency before the transverter check, so it reaches the radio even
-            // when the range check below returns early.
-            IcomBackEnd.SetVFOBFrequency(freqToSet);
             // The transverter window is checked only when a transverter is active, split is "ON"
             // and satellite mode is off; otherwise the frequency is sent as is.
             if (transverterActive == false || splitStatus != "ON" || satelliteModeActive == true)
@@ -778,7 +774,7 @@ namespace WelveTor
                     freqToSet = freqToSet.Substring(0, 3) + "." + freqToSet.Substring(3, 3) + "." + freqToSet.Substring(6, 3);
                     break;
                 case 10:
-                    freqToSet = "1." + freqToSet.Substring(1, 3) + "." + freqToSet.Substring(4, 3) + "." + freqToSet.Substring(7, 3);
+                    freqToSet = freqToSet.Substring(0, 1) + "." + freqToSet.Substring(1, 3) + "." + freqToSet.Substring(4, 3) + "." + freqToSet.Substring(7, 3);
                     break;
                 case 11:
                     freqToSet = freqToSet.Substring(0, 2) + "." + freqToSet.Substring(2, 3) + "." + freqToSet.Substring(5, 3) + "." + freqToSet.Substring(8, 3);
