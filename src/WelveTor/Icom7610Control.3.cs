@@ -483,7 +483,7 @@ namespace WelveTor
 									// Setting Checked raises the checkbox's change event.
 									// muteAudio is cleared first so the handler sees the new
 									// state.
-									muteCB.Checked = false;
+									muteCB.BeginInvoke((MethodInvoker)(() => muteCB.Checked = false));
 									Settings.Default.AudioMute = false;
 								}
 							}
