@@ -416,25 +416,25 @@ namespace WelveTor
                 {
                     btn4m.ForeColor = selectedButtonColor;
                     btn4m.FlatStyle = FlatStyle.Standard;
-                    bnBand = "BN11";
+                    bnSubBand = "BN11";
                 }
                 else if (freqValue >= 144000000 && freqValue <= 420000000)
                 {
                     btn2m.ForeColor = selectedButtonColor;
                     btn2m.FlatStyle = FlatStyle.Standard;
-                    bnBand = "BN12";
+                    bnSubBand = "BN12";
                 }
                 else if (freqValue >= 420000000 && freqValue < 1240000000)
                 {
                     btn70cm.ForeColor = selectedButtonColor;
                     btn70cm.FlatStyle = FlatStyle.Standard;
-                    bnBand = "BN13";
+                    bnSubBand = "BN13";
                 }
                 else if (freqValue >= 1240000000 && freqValue <= 1300000000)
                 {
                     xvtBTN.ForeColor = selectedButtonColor;
                     xvtBTN.FlatStyle = FlatStyle.Standard;
-                    bnBand = "BN14";
+                    bnSubBand = "BN14";
                 }
             }
 
