@@ -124,10 +124,9 @@ namespace WelveTor
                             break;
                         }
                 }
-                // FM and DV were already converted to Hz in the switch. This block converts again,
-                // so res goes into the slider as a width in Hz and is scaled a second time. WFM
-                // only reaches this block.
-                if ((mode == "FM") || (mode == "DV") || (mode == "WFM"))
+                // FM and DV were already converted to Hz in the switch, so only WFM is converted
+                // in this block.
+                if (mode == "WFM")
                 {
                     ifBandwidthCS.Minimum = 0;
                     ifBandwidthCS.Maximum = 49;
@@ -750,8 +749,7 @@ namespace WelveTor
             keyerCB.Text = result;
         }
         /// <summary>
-        /// The button label uses the previous attenuator value, which is only stored at the end of
-        /// the method. When a new level arrives, the label shows the level that was set before.
+        /// The button label uses the new attenuator value, which is stored before the label is set.
         /// Models not listed leave the button unchanged.
         /// </summary>
         private void UpdateAttenuator(string result)
@@ -761,6 +759,7 @@ namespace WelveTor
                 this.Invoke(new Action<string>(UpdateAttenuator), new object[] { result });
                 return;
             }
+            attenuator = result;
             if (icomModel == "IC-7610")
             {
                 if (result != "0")
@@ -807,7 +806,6 @@ namespace WelveTor
                     attenuatorBTN.FlatStyle = FlatStyle.Popup;
                 }
             }
-            attenuator = result;
         }
         private void updateMeterType(string type)
         {
@@ -1108,8 +1106,8 @@ namespace WelveTor
         }
         /// <summary>
         /// When a transverter is active, the stored power is capped to the transverter limit, and
-        /// the radio is told if it is higher. The comparison uses the old rfPower, before the new
-        /// reading is stored below. Without a transverter, CheckRFPower applies its own limits.
+        /// the radio is told if it is higher. The comparison uses the new reading, before it is
+        /// stored below. Without a transverter, CheckRFPower applies its own limits.
         /// </summary>
         private void UpdateRFPower(string result)
         {
@@ -1118,19 +1116,21 @@ namespace WelveTor
                 this.Invoke(new Action<string>(UpdateRFPower), new object[] { result });
                 return;
             }
+            int newPower = Convert.ToInt32(result);
             if (transverterActive)
             {
-                if (rfPower > transverterPower)
+                if (newPower > transverterPower)
                 {
                     IcomBackEnd.Set_RF_Power(Convert.ToInt32(transverterPower));
+                    newPower = Convert.ToInt32(transverterPower);
                 }
             }
             else
             {
                 CheckRFPower();
             }
-            rfPowerCS.Value = Convert.ToInt32(result);
-            rfPower = Convert.ToInt32(result);
+            rfPowerCS.Value = newPower;
+            rfPower = newPower;
         }
     }
 }
