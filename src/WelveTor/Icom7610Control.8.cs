@@ -1105,6 +1105,12 @@ namespace WelveTor
                     // gives Hz, the same unit used by the other frequency fields.
                     tempFrequency = Convert.ToString(Convert.ToDouble(Properties.Settings.Default.Default4MFrequency) * 1000);
                     firstBandChange4 = false;
+                    // The first press sends only the frequency, since the 4m mode and filter
+                    // fields are filled only when the 4m band is left.
+                    if (activeVFO == "A")
+                        IcomBackEnd.SetVFOAFrequency(tempFrequency);
+                    else
+                        IcomBackEnd.SetVFOBFrequency(tempFrequency);
 
                 }
                 else
