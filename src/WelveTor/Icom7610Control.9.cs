@@ -128,18 +128,18 @@ namespace WelveTor
             {
                 if (rxAntBTN.ForeColor == unselectedButtonColor)
                 {
-                    // Only "Ant 1" is tested. Every other label, including Ant 3 and Ant 4, is
+                    // "Ant 1", "Ant 3" and "Ant 4" are tested. Every other label is
                     // sent as antenna 2.
                     if (antBTN.Text == "Ant 1") { IcomBackEnd.Set_Antenna("1", "ON"); }
                     else
-                    { IcomBackEnd.Set_Antenna("2", "ON"); }
+                    { IcomBackEnd.Set_Antenna(antBTN.Text == "Ant 3" ? "3" : antBTN.Text == "Ant 4" ? "4" : "2", "ON"); }
                 }
                 else
 
                 {
                     if (antBTN.Text == "Ant 1") { IcomBackEnd.Set_Antenna("1", "OFF"); }
                     else
-                    { IcomBackEnd.Set_Antenna("2", "OFF"); }
+                    { IcomBackEnd.Set_Antenna(antBTN.Text == "Ant 3" ? "3" : antBTN.Text == "Ant 4" ? "4" : "2", "OFF"); }
                 }
             }
         }
