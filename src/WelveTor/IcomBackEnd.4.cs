@@ -132,7 +132,7 @@ namespace WelveTor
                     // Round-tripping through a string adds nothing to the sum; a non-digit hex
                     // character such as A-F in any of the six digit positions makes
                     // Convert.ToInt32 throw and the method returns "FAILED".
-                    int f = int.Parse(Convert.ToString(ch + cl + bh + ah + al));
+                    int f = int.Parse(Convert.ToString(ch + cl + bh + bm + ah + al));
                     reply = Convert.ToString(f);
                     return ((string)reply);
                 }
