@@ -914,7 +914,7 @@ namespace WelveTor
         }
 
         /// <summary>
-        /// The frame is built fresh at 7 + data length: six header bytes from the template, the
+        /// The frame is built fresh at 8 + data length: six header bytes from the template, the
         /// channel at 6, the text from 7, then 0xFD.
         /// </summary>
         public static string Set_Keyer_Memory(string channel, string data)
@@ -922,14 +922,14 @@ namespace WelveTor
             lock (_lock)
             {
                 byte[] cwValue = System.Text.Encoding.ASCII.GetBytes(data);
-                byte[] runtimeArrayCW = new byte[7 + data.Length];
+                byte[] runtimeArrayCW = new byte[8 + data.Length];
 
                 // Index 6 is written before the header copy. This is safe because the copy fills
                 // only bytes 0..5.
                 runtimeArrayCW[6] = Convert.ToByte(Convert.ToInt32(channel));
                 System.Array.Copy(set_Keyer_Memory, runtimeArrayCW, 6);
                 System.Array.Copy(cwValue, 0, runtimeArrayCW, 7, data.Length);
-                runtimeArrayCW[6 + data.Length] = 0xFD;
+                runtimeArrayCW[7 + data.Length] = 0xFD;
 
                 SendData(runtimeArrayCW, 0, runtimeArrayCW.Length);
 
