@@ -172,7 +172,7 @@ namespace WelveTor
         private static byte[] get_RX_Antenna = { 18, 1, 64 };
         private static int get_RX_Antenna_Response_Length = 16;
 
-        private static byte[] get_RX_Antenna_IO = { 26, 4, 64 };
+        private static byte[] get_RX_Antenna_IO = { 18, 1, 64 };
         private static int get_RX_Antenna_IO_Response_Length = 16;
 
         //9700 only command
@@ -383,9 +383,9 @@ namespace WelveTor
         private static int get_Anti_VOX_Level_Response_Length = 16;
 
         /// <summary>
-        /// 0x14 is 20 and 0x24 is 36 in decimal, so this array is 20 36 64 written in hex.
+        /// This array is 20 24 64, the same command bytes as get_Anti_VOX_Level.
         /// </summary>
-        public static byte[] set_Anti_VOX_Level = { 0x14, 0x24, 64 }; 
+        public static byte[] set_Anti_VOX_Level = { 20, 24, 64 }; 
         private static int set_Anti_VOX_Level_Response_Length = 16;
 
         private static byte[] get_VOX_Voice_Delay = { 26, 13, 64 }; //get_Anti_VOX_Level:16 24
@@ -969,7 +969,7 @@ namespace WelveTor
         private static int set_SPDIF_Mod_Level_Response_Length = 16;
 
         //9700 only command
-        private static byte[] get_TX_BW = { 14, 24, 64 };
+        private static byte[] get_TX_BW = { 20, 36, 64 };
         private static int get_TX_BW_Response_Length = 16;
 
         //9700 only command
