@@ -2230,21 +2230,21 @@ public static string Get_Acc_Out_Select()
         public static string Set_Your_Callsign(string ur, string r1, string r2)
         {
 
-            // Each callsign goes into an 8-byte slot. Array.Copy throws when a string is shorter
-            // than 8 characters, before the lock is taken, and longer text is cut to 8.
-            byte[] tmp = System.Text.Encoding.ASCII.GetBytes(ur);
+            // Each callsign goes into an 8-byte slot. Shorter text is padded with spaces to 8
+            // characters, and longer text is cut to 8.
+            byte[] tmp = System.Text.Encoding.ASCII.GetBytes(ur.PadRight(8));
 
             // Slots are laid out at 6, 14 and 22, one after another, for the three callsigns in
             // order.
             Array.Copy(tmp, 0, set_Your_Callsign, 6, 8);
 
 
-            tmp = System.Text.Encoding.ASCII.GetBytes(r1);
+            tmp = System.Text.Encoding.ASCII.GetBytes(r1.PadRight(8));
 
             Array.Copy(tmp, 0, set_Your_Callsign, 14, 8);
 
 
-            tmp = System.Text.Encoding.ASCII.GetBytes(r2);
+            tmp = System.Text.Encoding.ASCII.GetBytes(r2.PadRight(8));
 
             Array.Copy(tmp, 0, set_Your_Callsign, 22, 8);
 
