@@ -1517,7 +1517,7 @@ namespace WelveTor
                         repeater_string = IcomBackEnd.Get_Repeater_Tone_Status();
                         tsl_string = IcomBackEnd.Get_TQSL_Status();
                         dtcs_string = IcomBackEnd.Get_DTCS_Status();
-                        string misc_string_a = "";
+                        string misc_string_a = "0";
 
                         if (repeater_string == "ON")
                         {
@@ -1657,8 +1657,8 @@ namespace WelveTor
                             tuner_string = "0";
                         }
 
-                        // `misc_string_a` is always empty here, so this slot holds only the single
-                        // tone digit, such as "2", unlike slot 7.
+                        // `misc_string_a` is always "0" here, so this slot holds the duplex digit
+                        // "0" followed by the tone digit, such as "02", like slot 7.
                         ic9100_to_send[21] = misc_string_a + tuner_string;
 
 
