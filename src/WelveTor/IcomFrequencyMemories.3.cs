@@ -198,9 +198,9 @@ namespace WelveTor
                         }
                         IcomBackEnd.Set_Mode_Filter("B", VFOBMode, VFOBDataMode, VFOBFilter);
 
-                        // The tone block runs when VFO B is FM, but the tone fields still come
-                        // from the A columns.
-                        if (VFOBMode == "FM")
+                        // The tone block runs when VFO A is FM, and the tone fields come from
+                        // the A columns.
+                        if (VFOAMode == "FM")
                         {
                             RepeaterTone = Convert.ToString(memoryTable.Rows[chan]["MODE_TONE_A"]);
                             if (RepeaterTone == "TONE")
