@@ -713,7 +713,7 @@ namespace WelveTor
                     
                     // The clipboard holds kHz and is turned into Hz. Example: "14.074" gives
                     // 14074. Bad text is ignored without notice.
-                    Qsy = Convert.ToDouble(FrequencyInClipboard) * 1000;
+                    Qsy = Convert.ToDouble(FrequencyInClipboard, System.Globalization.CultureInfo.InvariantCulture) * 1000;
 
                     string QSYFrequency = Convert.ToString(Qsy);
 
@@ -742,7 +742,7 @@ namespace WelveTor
                     
                     // The clipboard holds MHz. Example: "14,074" becomes "14.074", which gives
                     // 14074000 Hz.
-                    Qsy = Convert.ToDouble(FrequencyInClipboard) * 1e+6;
+                    Qsy = Convert.ToDouble(FrequencyInClipboard, System.Globalization.CultureInfo.InvariantCulture) * 1e+6;
 
                     string QSYFrequency = Convert.ToString(Qsy);
 
