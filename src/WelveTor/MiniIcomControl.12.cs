@@ -270,7 +270,8 @@ namespace WelveTor
             }
             if (vfoATextBox.TextLength == vfoATextBox.SelectionStart)
             {
-                vfoATextBox.SelectionStart = vfoaIndex - 1;
+                vfoaIndex = vfoaIndex - 1;
+                vfoATextBox.SelectionStart = vfoaIndex;
                 vfoATextBox.SelectionLength = 1;
             }
             vfoAScroll = true;
@@ -560,7 +561,8 @@ namespace WelveTor
             // A caret past the last character is pulled back onto the last digit.
             if (vfoATextBox.TextLength == vfoATextBox.SelectionStart)
             {
-                vfoATextBox.SelectionStart = vfoaIndex - 1;
+                vfoaIndex = vfoaIndex - 1;
+                vfoATextBox.SelectionStart = vfoaIndex;
                 vfoATextBox.SelectionLength = 1;
             }
             scrollVFOA(numberOfTextLinesToMove);
@@ -942,7 +944,8 @@ namespace WelveTor
             }
             if (vfoBTextBox.TextLength == vfoBTextBox.SelectionStart)
             {
-                vfoBTextBox.SelectionStart = vfobIndex - 1;
+                vfobIndex = vfobIndex - 1;
+                vfoBTextBox.SelectionStart = vfobIndex;
                 vfoBTextBox.SelectionLength = 1;
             }
             vfoAScroll = false;
@@ -1149,7 +1152,8 @@ namespace WelveTor
             }
             if (vfoBTextBox.TextLength == vfoBTextBox.SelectionStart)
             {
-                vfoBTextBox.SelectionStart = vfobIndex - 1;
+                vfobIndex = vfobIndex - 1;
+                vfoBTextBox.SelectionStart = vfobIndex;
                 vfoBTextBox.SelectionLength = 1;
             }
             scrollVFOB(numberOfTextLinesToMove);
