@@ -669,9 +669,8 @@ namespace WelveTor
             }
             // Groups the digits of the frequency string in threes with dots, for example
             // "14074000" becomes "14.074.000". Lengths of 5 and 6 are padded with a leading "0."
-            // or "0.0". Case 10 always shows a leading "1." whatever the first digit is. Any
-            // length not listed, including a string that contains a decimal point or an exponent,
-            // is shown unchanged.
+            // or "0.0". Any length not listed, including a string that contains a decimal point
+            // or an exponent, is shown unchanged.
             switch (freqVFOAString.Length)
             {
                 case 5:
@@ -691,7 +690,7 @@ namespace WelveTor
                     freqVFOAString = freqVFOAString.Substring(0, 3) + "." + freqVFOAString.Substring(3, 3) + "." + freqVFOAString.Substring(6, 3);
                     break;
                 case 10:
-                    freqVFOAString = "1." + freqVFOAString.Substring(1, 3) + "." + freqVFOAString.Substring(4, 3) + "." + freqVFOAString.Substring(7, 3);
+                    freqVFOAString = freqVFOAString.Substring(0, 1) + "." + freqVFOAString.Substring(1, 3) + "." + freqVFOAString.Substring(4, 3) + "." + freqVFOAString.Substring(7, 3);
                     break;
                 case 11:
                     freqVFOAString = freqVFOAString.Substring(0, 2) + "." + freqVFOAString.Substring(2, 3) + "." + freqVFOAString.Substring(5, 3) + "." + freqVFOAString.Substring(8, 3);
@@ -771,10 +770,6 @@ namespace WelveTor
             currentSubTBFreqBalue = csSubFrequency.Value;
             string freqVFOBString = Convert.ToString(freqVFOBNumeric);
 
-            // Sends the VFO B frequency before the transverter range check. A frequency that falls
-            // outside the transverter window has still already reached the radio.
-            IcomBackEnd.SetVFOBFrequency(freqVFOBString);
-
             // The transverter offset applies to VFO B only when split is "ON" and satellite mode
             // is off. Otherwise the frequency is shown without any offset.
             if (transverterActive && splitStatus == "ON" && !satelliteModeActive)          
@@ -813,7 +808,7 @@ namespace WelveTor
                     freqVFOBString = freqVFOBString.Substring(0, 3) + "." + freqVFOBString.Substring(3, 3) + "." + freqVFOBString.Substring(6, 3);
                     break;
                 case 10:
-                    freqVFOBString = "1." + freqVFOBString.Substring(1, 3) + "." + freqVFOBString.Substring(4, 3) + "." + freqVFOBString.Substring(7, 3);
+                    freqVFOBString = freqVFOBString.Substring(0, 1) + "." + freqVFOBString.Substring(1, 3) + "." + freqVFOBString.Substring(4, 3) + "." + freqVFOBString.Substring(7, 3);
                     break;
                 case 11:
                     freqVFOBString = freqVFOBString.Substring(0, 2) + "." + freqVFOBString.Substring(2, 3) + "." + freqVFOBString.Substring(5, 3) + "." + freqVFOBString.Substring(8, 3);
