@@ -538,7 +538,7 @@ namespace WelveTor
                                 if (result != "0")
                                 {
                                     muteAudio = false;
-                                    muteCB.Checked = false;
+                                    muteCB.BeginInvoke((MethodInvoker)(() => muteCB.Checked = false));
                                     Properties.Settings.Default.AudioMute = false;
                                 }
                             }
