@@ -512,7 +512,7 @@ namespace WelveTor
                     }
                     else
                     {
-                        vfoB_RTTY_Filter = multiResult[2];
+                        vfoB_RTTYR_Filter = multiResult[2];
                     }
                     if (!trackingActive)
                     {
