@@ -819,9 +819,10 @@ namespace WelveTor
             }
             else
             {
-                // The button label shows the previous attenuator value, because attenuator is only
-                // updated at the end. Models not listed keep the old button look but still store
-                // the value.
+                // attenuator is stored for every model before the label is set, so the button
+                // shows the value just received. Models not listed keep the old button look but
+                // still store the value.
+                attenuator = result;
                 if (icomModel == "IC-7610")
                 {
                     if (result != "0")
@@ -867,9 +868,6 @@ namespace WelveTor
                         attenuatorBTN.FlatStyle = FlatStyle.Popup;
                     }
                 }
-                // attenuator is stored for every model, so the next report's label uses this
-                // value.
-                attenuator = result;
             }
         }
         //Update Mini Meter panel type(0 - Comp), (1 - ALC)
@@ -1214,22 +1212,23 @@ namespace WelveTor
             }
             else
             {
-                // With a transverter active, rfPower here still holds the previous report, and the
-                // radio is only told to lower power when that earlier value exceeded
-                // transverterPower.
+                // With a transverter active, the new report is checked, and the radio is told to
+                // lower power when it exceeds transverterPower.
+                int newPower = Convert.ToInt32(result);
                 if (transverterActive)
                 {
-                    if (rfPower > transverterPower)
+                    if (newPower > transverterPower)
                     {
                         IcomBackEnd.Set_RF_Power(Convert.ToInt32(transverterPower));
+                        newPower = Convert.ToInt32(transverterPower);
                     }
                 }
                 else
                     CheckRFPower();
-                // The control and the stored value take the reported power even after the limit
-                // above has been applied.
-                rfPowerCS.Value = Convert.ToInt32(result);
-                rfPower = Convert.ToInt32(result);
+                // The control and the stored value take the reported power, capped to
+                // transverterPower when the limit above was applied.
+                rfPowerCS.Value = newPower;
+                rfPower = newPower;
             }
         }
     }
