@@ -203,9 +203,9 @@ namespace WelveTor
                     //      ant 2 in use
                     else
                     {
-                        // Any button text other than "Ant 1" lands here, so this pair of models
-                        // only ever alternates between antennas 1 and 2.
-                        IcomBackEnd.Set_Antenna ( "2", "ON" );
+                        // Any button text other than "Ant 1" lands here; "Ant 3" and "Ant 4" are
+                        // sent as themselves and every other text as antenna 2.
+                        IcomBackEnd.Set_Antenna ( antBTN.Text == "Ant 3" ? "3" : antBTN.Text == "Ant 4" ? "4" : "2", "ON" );
                     }
                 }//  turning rx ant on
 
@@ -222,9 +222,9 @@ namespace WelveTor
                     //      ant 2 in use
                     else
                     {
-                        // As when turning on, any antenna text other than "Ant 1" is treated as
-                        // antenna 2.
-                        IcomBackEnd.Set_Antenna ( "2", "OFF" );
+                        // As when turning on, "Ant 3" and "Ant 4" are sent as themselves and any
+                        // other text than "Ant 1" as antenna 2.
+                        IcomBackEnd.Set_Antenna ( antBTN.Text == "Ant 3" ? "3" : antBTN.Text == "Ant 4" ? "4" : "2", "OFF" );
                     }
                 }//      turning rx ant off
             }//      model check code ends here     
