@@ -144,12 +144,17 @@ namespace RadioControl
 			}
 		}
 
+		// Fractions of a wheel step carried over to the next wheel event.
+		private double wheelRemainder;
+
 		private void ChartMouseWheel(object sender, MouseEventArgs e)
 		{
 			// Delta is 120 per wheel notch. With the default of 3 scroll lines this gives one step
-			// per notch, and the sign follows the wheel direction. Integer division truncates, so
-			// a 1 or 2 line setting yields 0 steps per notch.
-			int steps = e.Delta * SystemInformation.MouseWheelScrollLines / 120 / 3;
+			// per notch, and the sign follows the wheel direction. Fractions of a step, from a 1 or
+			// 2 line setting or small deltas, add up until they make whole steps.
+			wheelRemainder += e.Delta * SystemInformation.MouseWheelScrollLines / 120.0 / 3.0;
+			int steps = (int)wheelRemainder;
+			wheelRemainder -= steps;
 			if (currentMode == StringTable.Get(7205) || currentMode == StringTable.Get(7439) || currentMode == StringTable.Get(8365) || currentMode == StringTable.Get(8370) || currentMode == StringTable.Get(42783) || currentMode == StringTable.Get(21357))
 			{
 				// The step size is reread from the settings on every wheel event, so each mode
