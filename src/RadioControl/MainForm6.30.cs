@@ -401,10 +401,11 @@ namespace RadioControl
                 }
 
                 // One standard notch gives Delta 120. With the common setting of 3 scroll lines
-                // that is 120 * 3 / 360 = 1 step, and rolling toward the user gives -1. Integer
-                // division drops partial notches, so a Delta of 40 at 3 lines gives 120 / 360 = 0
-                // and AddToFrequency receives 0.
-                int steps = e.Delta * System.Windows.Forms.SystemInformation.MouseWheelScrollLines / 360;
+                // that is 120 * 3 / 360 = 1 step, and rolling toward the user gives -1. Partial
+                // notches add up in wheelRemainder until they make whole steps.
+                wheelRemainder += e.Delta * System.Windows.Forms.SystemInformation.MouseWheelScrollLines / 360.0;
+                int steps = (int)wheelRemainder;
+                wheelRemainder -= steps;
 
                 // The saved position is the caret position, not the mouse position. The wheel acts
                 // on the digit the caret sits at.
