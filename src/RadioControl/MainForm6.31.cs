@@ -570,6 +570,9 @@ namespace RadioControl
 			}
 		}
 
+		// Fractions of a wheel step carried over to the next wheel event.
+		private double wheelRemainder;
+
 		/// <summary>
 		/// Ignored until a mouse-down on the frequency box has set isFlagThree.
 		/// </summary>
@@ -577,10 +580,12 @@ namespace RadioControl
 		{
 			if (!isFlagThree)
 				return;
-			// Integer division: one notch (Delta 120) with 3 scroll lines gives 120*3/360 = 1
-			// step. With 1 scroll line it gives 0, and with 6 lines it gives 2. A negative Delta
-			// steps down.
-			int steps = e.Delta * SystemInformation.MouseWheelScrollLines / 360;
+			// One notch (Delta 120) with 3 scroll lines gives 120*3/360 = 1 step, and with 6
+			// lines 2. With 1 scroll line three notches make one step. A negative Delta steps
+			// down.
+			wheelRemainder += e.Delta * SystemInformation.MouseWheelScrollLines / 360.0;
+			int steps = (int)wheelRemainder;
+			wheelRemainder -= steps;
 			cursorIndex = frequencyTextBox.SelectionStart;
 			frequencyTextBox.SelectionLength = 1;
 			if (frequencyTextBox.SelectedText == StringTable.Get(18390))
@@ -609,9 +614,11 @@ namespace RadioControl
 			if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
 			{
 				double correction = Convert.ToDouble(SearchBox.Text);
-				// The integer division happens before the result is stored as a double, so
-				// fractional notches are lost just as in the frequency wheel.
-				double steps = e.Delta * SystemInformation.MouseWheelScrollLines / 360;
+				// Fractional notches add up until they make whole steps, as in the frequency
+				// wheel.
+				wheelRemainder += e.Delta * SystemInformation.MouseWheelScrollLines / 360.0;
+				double steps = (int)wheelRemainder;
+				wheelRemainder -= steps;
 				caretPosition = SearchBox.SelectionStart;
 				SearchBox.SelectionLength = 1;
 				if (SearchBox.SelectedText == StringTable.Get(18390))
