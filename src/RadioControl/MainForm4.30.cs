@@ -32,8 +32,8 @@ ToggleScope(object sender,EventArgs e){if(!scopeMenuItem.Checked){if(icomSpectru
 (icomSpectrumMenuItem.Checked||controlMenuItem.Checked){DeviceCommands.SetEnabled(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));System.Threading.Thread.Sleep(500);}}}
 /// <summary>
 /// The wheel handler acts only after a mouse-down in the box has set isDragging. Steps are e.Delta
-/// * MouseWheelScrollLines / 360 in integer math: one notch (Delta 120) with 3 scroll lines gives
-/// 360/360 = 1 step, but with 1 scroll line it gives 120/360 = 0, so that notch changes nothing.
+/// * MouseWheelScrollLines / 360: one notch (Delta 120) with 3 scroll lines gives 360/360 = 1
+/// step; with 1 scroll line three notches add up to one step.
 /// </summary>
 private void ToggleSpectrum(object sender,EventArgs e){if(icomSpectrumMenuItem.Checked){icomSpectrumForm.Close();icomSpectrumMenuItem.Checked=false;WelveTor.Properties.Settings.Default.IcomSpectrumOpen=false;}else{icomSpectrumForm=new
 MainForm(this);icomSpectrumForm.Show();icomSpectrumMenuItem.Checked=true;WelveTor.Properties.Settings.Default.IcomSpectrumOpen=true;}}private void
@@ -62,4 +62,4 @@ Keys.Add:digit++;if(digit==DigitCount){digit=0;}break;case Keys.Subtract:if(digi
 Keys.NumPad3:digit=3;break;case Keys.NumPad4:digit=4;break;case Keys.NumPad5:digit=5;break;case Keys.NumPad6:digit=6;break;case Keys.NumPad7:digit=7;break;case Keys.NumPad8:digit=8;break;case Keys.NumPad9:digit=9;break;case
 Keys.Select:case Keys.Print:case Keys.Execute:case Keys.Snapshot:case Keys.Insert:case Keys.Delete:case Keys.Help:case Keys.Multiply:case Keys.Separator:break;}if(!handled){string text=FrequencyBox.Text;string
 newText=text.Substring(0,bandIndex)+digit.ToString()+text.Substring(bandIndex+1,text.Length-bandIndex-1);string digits=newText.Replace(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18390),"");if(currentMode!=StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791)){DeviceCommands.WriteCounterValue(digits);}else{DeviceCommands.WriteSetting(digits);}FrequencyBox.SelectionStart=bandIndex;FrequencyBox.SelectionLength=1;}}catch(Exception){}}private void
-OnFrequencyMouseWheel(object sender,MouseEventArgs e){if(!isDragging){return;}int steps=e.Delta*SystemInformation.MouseWheelScrollLines/360;bandIndex=FrequencyBox.SelectionStart;FrequencyBox.SelectionLength=1;if(FrequencyBox.SelectedText==StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18390)){FrequencyBox.SelectionStart=bandIndex+1;bandIndex++;}if(FrequencyBox.TextLength==FrequencyBox.SelectionStart){FrequencyBox.SelectionStart=bandIndex-1;FrequencyBox.SelectionLength=1;}ApplyStep(steps);FrequencyBox.SelectionStart=bandIndex;FrequencyBox.SelectionLength=1;}}}
+OnFrequencyMouseWheel(object sender,MouseEventArgs e){if(!isDragging){return;}wheelRemainder+=e.Delta*SystemInformation.MouseWheelScrollLines/360.0;int steps=(int)wheelRemainder;wheelRemainder-=steps;bandIndex=FrequencyBox.SelectionStart;FrequencyBox.SelectionLength=1;if(FrequencyBox.SelectedText==StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18390)){FrequencyBox.SelectionStart=bandIndex+1;bandIndex++;}if(FrequencyBox.TextLength==FrequencyBox.SelectionStart){FrequencyBox.SelectionStart=bandIndex-1;FrequencyBox.SelectionLength=1;}ApplyStep(steps);FrequencyBox.SelectionStart=bandIndex;FrequencyBox.SelectionLength=1;}}}
