@@ -594,6 +594,9 @@ namespace RadioControl
             {
             }
         }
+        // Fractions of a wheel step carried over to the next wheel event.
+        private double wheelRemainder;
+
         private void HandleBoxWheel(object sender, System.Windows.Forms.MouseEventArgs args)
         {
             // The wheel only tunes after a click has started editing, so scrolling over the box at
@@ -605,9 +608,11 @@ namespace RadioControl
             #region Variable Declarations
 
             // The wheel delta is scaled by the system scroll-line setting. With a standard notch
-            // of 120 and 3 lines, this gives 120*3/360 = 1 step per notch. Integer division turns
-            // smaller deltas into 0.
-            int e = args.Delta * System.Windows.Forms.SystemInformation.MouseWheelScrollLines / 360;
+            // of 120 and 3 lines, this gives 120*3/360 = 1 step per notch. Smaller deltas add up
+            // until they make whole steps.
+            wheelRemainder += args.Delta * System.Windows.Forms.SystemInformation.MouseWheelScrollLines / 360.0;
+            int e = (int)wheelRemainder;
+            wheelRemainder -= e;
 
             #endregion
             caretIndex = frequencyBox.SelectionStart;
@@ -634,9 +639,11 @@ namespace RadioControl
             {
                 #region Variable Declarations
                 double m = System.Convert.ToDouble(adjustBox.Text);
-                // The right side is computed in integers before it becomes a double, so fractional
-                // notches are lost, the same as in the tuning wheel.
-                double ag = args.Delta * System.Windows.Forms.SystemInformation.MouseWheelScrollLines / 360;
+                // Fractional notches add up until they make whole steps, the same as in the
+                // tuning wheel.
+                wheelRemainder += args.Delta * System.Windows.Forms.SystemInformation.MouseWheelScrollLines / 360.0;
+                double ag = (int)wheelRemainder;
+                wheelRemainder -= ag;
 
                 #endregion
                 LastSelectionStart = adjustBox.SelectionStart;
