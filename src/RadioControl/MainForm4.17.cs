@@ -36,7 +36,7 @@ namespace RadioControl
                 {
                     if (value != StringTable.Get(39394))
                     {
-                        attenuatorButton.Text = StringTable.Get(48649) + attenuator;
+                        attenuatorButton.Text = StringTable.Get(48649) + value;
                         attenuatorButton.ForeColor = activeColor;
                         attenuatorButton.FlatStyle = FlatStyle.Standard;
                     }
@@ -51,7 +51,7 @@ namespace RadioControl
                 {
                     if (value != StringTable.Get(39394))
                     {
-                        attenuatorButton.Text = StringTable.Get(48649) + attenuator;
+                        attenuatorButton.Text = StringTable.Get(48649) + value;
                         attenuatorButton.ForeColor = activeColor;
                         attenuatorButton.FlatStyle = FlatStyle.Standard;
                     }
@@ -74,7 +74,7 @@ namespace RadioControl
                 {
                     if (value != StringTable.Get(39394))
                     {
-                        attenuatorButton.Text = StringTable.Get(48649) + attenuator;
+                        attenuatorButton.Text = StringTable.Get(48649) + value;
                         attenuatorButton.ForeColor = activeColor;
                         attenuatorButton.FlatStyle = FlatStyle.Standard;
                     }
@@ -85,8 +85,7 @@ namespace RadioControl
                         attenuatorButton.FlatStyle = FlatStyle.Popup;
                     }
                 }
-                // The previous value is stored only after the button is drawn, so the button text
-                // shows the value held before this call, not the one just passed in.
+                // The value is stored after the button is drawn with it.
                 attenuator = value;
             }
         }
