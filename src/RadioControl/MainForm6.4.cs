@@ -990,6 +990,7 @@ namespace RadioControl
                 // The analyzer subscribes to StateChanged before it is shown and before it is
                 // given the radio state source.
                 StateChanged += analyzer.OnTextCopied; 
+                analyzer.FormClosed += (s, a) => StateChanged -= analyzer.OnTextCopied;
 
                 analyzerForm.Show();
                 analyzer.AttachEventSource(radioState);
