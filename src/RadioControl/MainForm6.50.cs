@@ -249,6 +249,7 @@ namespace RadioControl
 						// attached to radioState, so it gets state changes from this form as well
 						// as from the radio.
 						StateChanged += new AnalyzerHandler(analyzer.OnTextCopied);
+						analyzer.FormClosed += (s, a) => StateChanged -= new AnalyzerHandler(analyzer.OnTextCopied);
 
 						analyzerForm.Show();
 
