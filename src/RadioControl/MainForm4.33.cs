@@ -77,11 +77,9 @@ namespace RadioControl {
             }
         }
         /// <summary>
-        /// Splits text into at most three writes: two 30-character chunks, then everything left in
-        /// one final write. Example: 75 characters go out as 30, 30 and 15. A text over 90
-        /// characters still takes three writes, so the last one holds more than 30. Text of 30 or
-        /// fewer characters, including an empty string, is sent in a single write. A null text
-        /// throws on the Length check.
+        /// Splits text into writes of at most 30 characters. Example: 75 characters go out as 30,
+        /// 30 and 15, and 100 as 30, 30, 30 and 10. Text of 30 or fewer characters, including an
+        /// empty string, is sent in a single write. A null text throws on the Length check.
         /// </summary>
         private void SendInChunks(string text) {
             if(text.Length > 30) {
@@ -92,6 +90,10 @@ namespace RadioControl {
                 if(text.Length > 30) {
                     string secondResponse = DeviceCommands.WriteMessage(text.Substring(0 , 30));
                     text = text.Substring(30 , text.Length - 30);
+                    while(text.Length > 30) {
+                        DeviceCommands.WriteMessage(text.Substring(0 , 30));
+                        text = text.Substring(30);
+                    }
                     string lastResponse = DeviceCommands.WriteMessage(text);
                 } else {
                     string lastResponse = DeviceCommands.WriteMessage(text);
