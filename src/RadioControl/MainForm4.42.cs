@@ -363,9 +363,8 @@ namespace RadioControl
             {
                 case Keys.Down:
                     e.Handled = true;
-                    // Setting the slider outside its Minimum or Maximum may throw from the
-                    // control; this handler does not catch that.
-                    frequencySlider.Value--;
+                    // The value is kept within the slider's minimum and maximum.
+                    frequencySlider.Value = Math.Max(frequencySlider.Minimum, frequencySlider.Value - 1);
                     if (this.StepDownButton.ForeColor == this.activeColor || this.StepUpButton.ForeColor == this.activeColor)
                     {
                         // The write result is not checked. The frequency read back from the
@@ -377,7 +376,7 @@ namespace RadioControl
                     break;
                 case Keys.Up:
                     e.Handled = true;
-                    frequencySlider.Value++;
+                    frequencySlider.Value = Math.Min(frequencySlider.Maximum, frequencySlider.Value + 1);
                     if (this.StepDownButton.ForeColor == this.activeColor || this.StepUpButton.ForeColor == this.activeColor)
                     {
                         string upWriteResult = DeviceCommands.WriteTag(Convert.ToString(frequencySlider.Value));
@@ -387,7 +386,7 @@ namespace RadioControl
                     break;
                 case Keys.Left:
                     e.Handled = true;
-                    frequencySlider.Value--;
+                    frequencySlider.Value = Math.Max(frequencySlider.Minimum, frequencySlider.Value - 1);
                     if (this.StepDownButton.ForeColor == this.activeColor || this.StepUpButton.ForeColor == this.activeColor)
                     {
                         string leftWriteResult = DeviceCommands.WriteTag(Convert.ToString(frequencySlider.Value));
@@ -397,7 +396,7 @@ namespace RadioControl
                     break;
                 case Keys.Right:
                     e.Handled = true;
-                    frequencySlider.Value++;
+                    frequencySlider.Value = Math.Min(frequencySlider.Maximum, frequencySlider.Value + 1);
                     if (this.StepDownButton.ForeColor == this.activeColor || this.StepUpButton.ForeColor == this.activeColor)
                     {
                         string rightWriteResult = DeviceCommands.WriteTag(Convert.ToString(frequencySlider.Value));
