@@ -370,8 +370,14 @@ namespace RadioControl
 				{
 					string valRead = DeviceCommands.SetEnabled(StringTable.Get(18625));
 
-					LoadRecords();
-					string radioName = DeviceCommands.SetEnabled(StringTable.Get(18632));
+					try
+					{
+						LoadRecords();
+					}
+					finally
+					{
+						string radioName = DeviceCommands.SetEnabled(StringTable.Get(18632));
+					}
 				}
 				else
 				{
@@ -411,8 +417,14 @@ namespace RadioControl
 				if(DeviceCommands.IsActive)
 				{
 					string radioName = DeviceCommands.SetEnabled(StringTable.Get(18625));
-					LoadRecords();
-					string radioTabName = DeviceCommands.SetEnabled(StringTable.Get(18632));
+					try
+					{
+						LoadRecords();
+					}
+					finally
+					{
+						string radioTabName = DeviceCommands.SetEnabled(StringTable.Get(18632));
+					}
 				}
 				else
 				{
@@ -450,8 +462,14 @@ namespace RadioControl
 				if (DeviceCommands.IsActive)
 				{
 					string returnString = DeviceCommands.SetEnabled(StringTable.Get(18625));
-					LoadRecords();
-					string radioTabName = DeviceCommands.SetEnabled(StringTable.Get(18632));
+					try
+					{
+						LoadRecords();
+					}
+					finally
+					{
+						string radioTabName = DeviceCommands.SetEnabled(StringTable.Get(18632));
+					}
 				}
 				else
 				{
@@ -487,16 +505,22 @@ namespace RadioControl
 				if (DeviceCommands.IsActive)
 				{
 					DeviceCommands.SetEnabled(StringTable.Get(18625));
-					if (currentMode == StringTable.Get(20791))
+					try
 					{
-						Radio.SetLocation(StringTable.Get(51046));
-						ImportRecords();
+						if (currentMode == StringTable.Get(20791))
+						{
+							Radio.SetLocation(StringTable.Get(51046));
+							ImportRecords();
+						}
+						else
+						{
+							LoadRecords();
+						}
 					}
-					else
+					finally
 					{
-						LoadRecords();
+						string radioTabName = DeviceCommands.SetEnabled(StringTable.Get(18632));
 					}
-					string radioTabName = DeviceCommands.SetEnabled(StringTable.Get(18632));
 				}
 				else
 				{
