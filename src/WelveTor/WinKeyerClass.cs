@@ -179,6 +179,11 @@ namespace WelveTor
             else
             {
                 errorCount = 0;
+                try
+                {
+                    keyerPort.Close();
+                }
+                catch (Exception) { }
                 return false;
             }
         }
@@ -593,8 +598,7 @@ namespace WelveTor
                 }
 
 
-                // Hang time codes 0 to 3 are ORed into the low bits, which PTT enable and port
-                // selection also use, so they combine with those bits.
+                // Hang time codes 0 to 3 go into bits 4 and 5.
                 switch (Properties.Settings.Default.WKHangtimeDits)
                 {
                     case "1 dit":
@@ -604,23 +608,21 @@ namespace WelveTor
                         }
                     case "2 dits":
                         {
-                            PTTmode = Convert.ToByte(PTTmode | 0X01);
+                            PTTmode = Convert.ToByte(PTTmode | 0X10);
                             break;
                         }
                     case "4 dits":
                         {
-                            PTTmode = Convert.ToByte(PTTmode | 0X02);
+                            PTTmode = Convert.ToByte(PTTmode | 0X20);
                             break;
                         }
                     case "8 dits":
                         {
-                            PTTmode = Convert.ToByte(PTTmode | 0X03);
+                            PTTmode = Convert.ToByte(PTTmode | 0X30);
                             break;
                         }
                 }
 
-                // Paddle sidetone sets 0x02, the same bit as the "4 dits" hang time, so the two
-                // cannot be told apart.
                 if (Properties.Settings.Default.WKPaddleSidetoneEnable)
                 {
                     PTTmode = Convert.ToByte(PTTmode | 0X02);
