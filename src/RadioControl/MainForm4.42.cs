@@ -138,10 +138,10 @@ namespace RadioControl
 
                 if (line.Contains(StringTable.GetString(54215)))
                 {
+                    MacroForm.ClearStoredMacros(20);
                     line = reader.ReadLine();
-                    // A missing or blank line skips that slot. Its button stays blank, but the
-                    // settings from an earlier file are kept, so labels and stored commands can
-                    // disagree after a short file is loaded.
+                    // A missing or blank line skips that slot. Its button stays blank, and its
+                    // label and command in settings stay empty.
                     if (!string.IsNullOrEmpty(line))
                     {
                         // Only the text before the first comma becomes the label. A line with no
