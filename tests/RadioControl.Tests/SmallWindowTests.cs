@@ -243,6 +243,10 @@ namespace RadioControl.Tests
                 int calls = main.Calls.Count;
                 keypad.KeyEnter.PerformClick();
                 Assert.Equal(calls, main.Calls.Count);
+                // A lone decimal point is no number: Enter sends nothing and the window stays.
+                keypad.KeyDecimal.PerformClick();
+                keypad.KeyEnter.PerformClick();
+                Assert.Equal(calls, main.Calls.Count);
                 var letter = new KeyPressEventArgs('x');
                 typeof(KeypadForm).GetMethod("textBox1_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(keypad, new object[] { keypad.ValueBox, letter });
                 Assert.True(letter.Handled);
