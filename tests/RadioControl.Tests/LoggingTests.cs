@@ -346,6 +346,7 @@ namespace RadioControl.Tests
             string file = Path.GetTempFileName();
             File.WriteAllLines(file, new[] { StringTable.GetString(54215), "Tune,FA;", "", "CQ,KY CQ CQ;" });
             Settings.Default.MacroFileName = file;
+            Settings.Default.Macro2 = "KY OLD;";
             ModelStandIn main = new ModelStandIn();
             using (MacroForm macros = new MacroForm(main.Model))
             {
@@ -354,6 +355,8 @@ namespace RadioControl.Tests
                 Button first = MemoryTests.Field<Button>(macros, "Macro1Button");
                 Assert.Equal("Tune", first.Text);
                 Assert.Equal("KY CQ CQ;", Settings.Default.Macro3);
+                // The blank line leaves slot 2 with no command, not the one stored before.
+                Assert.Equal("", Settings.Default.Macro2);
                 first.PerformClick();
                 Assert.Contains("SetTitle(FA;)", main.Calls);
             }
