@@ -898,6 +898,7 @@ namespace RadioControl
                 // The subscription is added before Show, so notifications raised during the form's
                 // startup are not lost.
                 this.ChangeNotified += TermRx.OnTextCopied;
+                TermRx.FormClosed += (s, a) => this.ChangeNotified -= TermRx.OnTextCopied;
                 this.openMeterForm.Show();
                 TermRx.AttachEventSource(this.meterSettings);
             }
