@@ -144,6 +144,15 @@ namespace RadioControl.Tests
         }
 
         [Fact]
+        public void TheFourMetreButtonFirstTunesTheRadioToItsDefaultFrequency()
+        {
+            // The setting is in kHz.
+            Settings.Default.Default4MFrequency = 70200;
+            Control<Button>("button7").PerformClick();
+            PumpUntil(() => radio.FrequencyA == 70200000);
+        }
+
+        [Fact]
         public void AMacroButtonRunsItsMacro()
         {
             // Every macro command is matched against hidden strings, which the stand-in table
