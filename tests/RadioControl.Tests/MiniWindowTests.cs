@@ -153,6 +153,27 @@ namespace RadioControl.Tests
         }
 
         [Fact]
+        public void ThePowerSliderSendsNoMoreThanTheBandsLimit()
+        {
+            // On 20 m with the limit at 20 % (52 of 255), the slider at 100 sends the limit. The
+            // main band panel ends a transverter band, whose offset takes the split branch.
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(typeof(MainForm4).GetField("mainPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window), new object[] { EventArgs.Empty });
+            radio.FrequencyA = 14074000;
+            PumpUntil(() => window.GetTitle() == "14074000");
+            Settings.Default.PowerLimit20 = 20;
+            Settings.Default.PowerLimitsChanged = true;
+            var slider = (ColorSlider.ColorSlider)typeof(MainForm4).GetField("rfPowerSlider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            window.Invoke(new Action(() =>
+            {
+                slider.Value = 100;
+                typeof(MainForm4).GetMethod("OnPowerTrackScroll", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(window, new object[] { slider, new ScrollEventArgs(ScrollEventType.ThumbPosition, 100) });
+            }));
+            Assert.Equal(new byte[] { 0x00, 0x52 }, radio.Settings["14-0A"]);
+        }
+
+        [Fact]
         public void AMacroButtonRunsItsMacro()
         {
             // Every macro command is matched against hidden strings, which the stand-in table
