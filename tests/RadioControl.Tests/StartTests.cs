@@ -88,6 +88,28 @@ namespace RadioControl.Tests
         });
 
         /// <summary>
+        /// OK with the HRD server port box cleared still saves the window and closes it, keeping
+        /// the stored port.
+        /// </summary>
+        [Fact(Timeout = 60000)]
+        public Task OkWithAnEmptyHrdPortBoxStillSavesTheConnectionWindow() => Task.Run(() =>
+        {
+            Settings.Default.FirstRun = false;
+            Settings.Default.ConnectionType = StringTable.Get(50294);
+            int port = Settings.Default.HRDServerPort;
+            using (var host = new MainForm2())
+            {
+                host.Show();
+                Application.DoEvents();
+                ConnectionForm form = host.ConnectionWindow;
+                form.HrdServerPortTextBox.Text = "";
+                ((Button)form.Controls.Find("actionButton1", true).Single()).PerformClick();
+                Assert.True(form.IsDisposed);
+                Assert.Equal(port, Settings.Default.HRDServerPort);
+            }
+        });
+
+        /// <summary>
         /// A failed connect shows a message box, so the test runs on its own thread with a timeout.
         /// </summary>
         [Fact(Timeout = 60000)]
