@@ -254,9 +254,6 @@ namespace RadioControl
 					reply[9] = bcd[1];
 					reply[10] = bcd[0];
 					SendFrame(reply, 0, reply.Length);
-					// The same reply goes out twice in a row on this path, unlike the length-7
-					// form of this command.
-					SendFrame(reply, 0, reply.Length);
 				}
 				else if (pollCounter < 10)
 				{
@@ -2410,13 +2407,12 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 0 && frame[7] == 145)
 				{
-					// The 9-byte literal has a different header layout from the 10-byte literals
-					// below. Only bytes 2 and 3 are patched.
-					byte[] reply = new byte[9]
+					byte[] reply = new byte[10]
 					{
 						254,
 						254,
 						address.RadioAddress,
+						224,
 						26,
 						5,
 						0,
@@ -2430,11 +2426,12 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 0 && frame[7] == 65)
 				{
-					byte[] reply = new byte[9]
+					byte[] reply = new byte[10]
 					{
 						254,
 						254,
 						address.RadioAddress,
+						224,
 						26,
 						5,
 						0,
@@ -2448,11 +2445,12 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 0 && frame[7] == 66)
 				{
-					byte[] reply = new byte[9]
+					byte[] reply = new byte[10]
 					{
 						254,
 						254,
 						address.RadioAddress,
+						224,
 						26,
 						5,
 						0,
@@ -2466,11 +2464,12 @@ namespace RadioControl
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 0 && frame[7] == 68)
 				{
-					byte[] reply = new byte[9]
+					byte[] reply = new byte[10]
 					{
 						254,
 						254,
 						address.RadioAddress,
+						224,
 						26,
 						5,
 						0,
