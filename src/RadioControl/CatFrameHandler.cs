@@ -170,7 +170,11 @@ namespace RadioControl {
                         }
                     }
 
-                    catch (System.Exception) {
+                    catch (System.Exception ex) {
+                        if (!port.IsOpen || ex is System.IO.IOException) {
+                            System.Diagnostics.Trace.WriteLine("Receive loop stopped: " + ex.Message);
+                            return;
+                        }
                     }
                 }
                 else {
