@@ -85,7 +85,7 @@ namespace RadioControl
                 Table6m = database.Tables[StringTable.GetMessage(7156)];
                 Table2m = database.Tables[StringTable.GetMessage(7165)];
             }
-            catch (Exception)
+            catch (Exception loadEx)
             {
                 // The Table fields must already hold DataTable instances that belong to no
                 // DataSet, or Columns.Add and Tables.Add below will throw. Only Table160m gets
@@ -399,7 +399,14 @@ namespace RadioControl
                     // next load ReadXml infers the schema, so every column, including Table160m's
                     // Double columns, comes back as String. A table with no rows writes no
                     // elements and will be missing from the file when it is read back.
-                    database.WriteXml(documentsPath + StringTable.GetMessage(6993)); //create an xml file in the documents folder containing the band tables.
+                    if (System.IO.File.Exists(xmlPath))
+                    {
+                        MessageBox.Show(loadEx.ToString());
+                    }
+                    else
+                    {
+                        database.WriteXml(documentsPath + StringTable.GetMessage(6993)); //create an xml file in the documents folder containing the band tables.
+                    }
                 }
                 catch (Exception exc2)
                 {
