@@ -249,6 +249,9 @@ namespace RadioControl.Tests
             Assert.Equal(new byte[] { 0xFE, 0xFE, 0xE0, 0x98, 0xFB, 0xFD },
                 stream.Exchange(0xFE, 0xFE, 0x98, 0xE0, 0x05, 0x00, 0x00, 0x10, 0x07, 0x00, 0xFD));
             Assert.Equal(7100000, radio.FrequencyA);
+            // A fixed menu answer keeps its command byte 1A after the two addresses.
+            Assert.Equal(new byte[] { 0xFE, 0xFE, 0xE0, 0x98, 0x1A, 0x05, 0x00, 0x91, 0x04, 0xFD },
+                stream.Exchange(0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x00, 0x91, 0xFD));
             // The handler has no stop of its own; its loop ends when isRunning is cleared.
             typeof(RadioCommandHandler).GetField("isRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(handler, false);
             Thread.Sleep(600);
