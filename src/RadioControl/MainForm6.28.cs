@@ -127,7 +127,7 @@ namespace RadioControl
                 {
                     if (str.Contains(StringTable.Get(18387)))
                         str = str.Replace(StringTable.Get(18387), StringTable.Get(18390));
-                    double num1 = Convert.ToDouble(str) * 1000.0;
+                    double num1 = Convert.ToDouble(str, System.Globalization.CultureInfo.InvariantCulture) * 1000.0;
                     string text = Convert.ToString(num1);
                     string at = DeviceCommands.WriteCounterValue(text);
                 }
@@ -153,7 +153,7 @@ namespace RadioControl
                     {
                         str = str.Replace(StringTable.Get(18387), StringTable.Get(18390));
                     }
-                    double num1 = Convert.ToDouble(str) * 1000000.0;
+                    double num1 = Convert.ToDouble(str, System.Globalization.CultureInfo.InvariantCulture) * 1000000.0;
                     string text = Convert.ToString(num1);
                     string ar = DeviceCommands.WriteCounterValue(text);
                 }
