@@ -116,7 +116,7 @@ namespace RadioControl
                   if(x.Contains(StringTable.Get(18387))){ //,
                       x =x.Replace(StringTable.Get(18387), StringTable.Get(18390)); //.
                   }
-                  convertedMHztoHz = System.Convert.ToDouble(x)*1000;
+                  convertedMHztoHz = System.Convert.ToDouble(x, System.Globalization.CultureInfo.InvariantCulture)*1000;
                   setFrequencyHz = System.Convert.ToString(convertedMHztoHz);
                   string radioReady = DeviceCommands.WriteCounterValue(setFrequencyHz);
                 }
@@ -141,7 +141,7 @@ namespace RadioControl
                     if(x.Contains(StringTable.Get(18387))){ //,
                         x =x.Replace(StringTable.Get(18387), StringTable.Get(18390)); //.
                     }
-                    convertedMHztoHz = System.Convert.ToDouble(x)*1000000;
+                    convertedMHztoHz = System.Convert.ToDouble(x, System.Globalization.CultureInfo.InvariantCulture)*1000000;
                     setFrequencyHz = System.Convert.ToString(convertedMHztoHz);
                   string radioReady = DeviceCommands.WriteCounterValue(setFrequencyHz);
                 }
