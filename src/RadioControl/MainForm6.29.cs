@@ -297,7 +297,8 @@ namespace RadioControl
 			// A click past the end of the text selects the last character instead.
 			if (DisplayBox.TextLength == DisplayBox.SelectionStart)
 			{
-				DisplayBox.SelectionStart = cursorPosition - 1;
+				cursorPosition--;
+				DisplayBox.SelectionStart = cursorPosition;
 				DisplayBox.SelectionLength = 1;
 			}
 			// Digit select mode makes the Up and Down buttons change the selected digit rather
@@ -543,10 +544,13 @@ namespace RadioControl
 					// with 5 at index 3 gives "14.574.000".
 					string text5 = text4.Substring(0, cursorPosition) + num.ToString() + text4.Substring(cursorPosition + 1, text4.Length - cursorPosition - 1);
 					// Separators are stripped before sending, so the device gets only digits.
+					// While offsetEnabled is set, offsetHz is subtracted.
 					string text6 = text5.Replace(StringTable.GetString(18390), "");
+					if (offsetEnabled)
+						text6 = Convert.ToString(Convert.ToDouble(text6) - offsetHz);
 					// The mode string decides whether the digits go out as a counter value or as a
-					// setting.
-					if (currentMode != StringTable.GetString(20791))
+					// setting; an offset frequency always goes out as a counter value.
+					if (currentMode != StringTable.GetString(20791) || offsetEnabled)
 					{
 						string text7 = DeviceCommands.WriteCounterValue(text6);
 					}
