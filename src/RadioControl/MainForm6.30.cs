@@ -424,7 +424,8 @@ namespace RadioControl
                 // The selection is stepped back one position to the last character.
                 if (DisplayBox.TextLength == DisplayBox.SelectionStart)
                 {
-                    DisplayBox.SelectionStart = cursorPosition-1;
+                    cursorPosition--;
+                    DisplayBox.SelectionStart = cursorPosition;
                     DisplayBox.SelectionLength = 1;
                 }
 
