@@ -372,7 +372,8 @@ namespace RadioControl
 			}
 			if (frequencyTextBox.TextLength == frequencyTextBox.SelectionStart)
 			{
-				frequencyTextBox.SelectionStart = cursorIndex - 1;
+				cursorIndex--;
+				frequencyTextBox.SelectionStart = cursorIndex;
 				frequencyTextBox.SelectionLength = 1;
 			}
 			digitSelectMode = false;
@@ -595,7 +596,8 @@ namespace RadioControl
 			}
 			if (frequencyTextBox.TextLength == frequencyTextBox.SelectionStart)
 			{
-				frequencyTextBox.SelectionStart = cursorIndex - 1;
+				cursorIndex--;
+				frequencyTextBox.SelectionStart = cursorIndex;
 				frequencyTextBox.SelectionLength = 1;
 			}
 			// The caret is corrected to a digit before stepping, since the step size depends on
