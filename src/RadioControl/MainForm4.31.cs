@@ -382,7 +382,8 @@ namespace RadioControl
             if (frequencyBox.TextLength == frequencyBox.SelectionStart)
             {
                 // Clicking past the last character selects the last digit instead.
-                frequencyBox.SelectionStart = caretIndex - 1;
+                caretIndex -= 1;
+                frequencyBox.SelectionStart = caretIndex;
                 frequencyBox.SelectionLength = 1;
             }
 
@@ -624,7 +625,8 @@ namespace RadioControl
             }
             if (frequencyBox.TextLength == frequencyBox.SelectionStart)
             {
-                frequencyBox.SelectionStart = caretIndex - 1;
+                caretIndex -= 1;
+                frequencyBox.SelectionStart = caretIndex;
                 frequencyBox.SelectionLength = 1;
             }
             StepFrequency(e);
