@@ -465,7 +465,7 @@ namespace RadioControl
                                     if ((commandStr != StringTable.Get(39394)) && (WelveTor.Properties.Settings.Default.ConnectionType != StringTable.Get(46649)))
                                     {
                                         ignoreSliderEvents = false;
-                                        muteCheckBox.Checked = false;
+                                        muteCheckBox.BeginInvoke((MethodInvoker)(() => muteCheckBox.Checked = false));
                                         WelveTor.Properties.Settings.Default.AudioMute = false;
                                     }
                                 }
