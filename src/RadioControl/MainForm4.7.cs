@@ -206,7 +206,7 @@ namespace RadioControl {
                             if (suppressSliderEvents) {
                                 if (e != noCommand && settings.ConnectionType != StringTable.Get(46649)) {
                                     suppressSliderEvents = false;
-                                    muteCheckBox.Checked = false;
+                                    muteCheckBox.BeginInvoke((MethodInvoker)(() => muteCheckBox.Checked = false));
                                     settings.AudioMute = false;
                                 }
                             } else {
