@@ -207,8 +207,7 @@ namespace RadioControl {
                     // The substring is BitConverter text ("AA-BB-CC-DD"), so each two-digit byte
                     // takes three characters; offsets 0,1 are the first byte's nibbles, 3,4 the
                     // second's, 6,7 the third's. Example: "12-34-56-..." gives 10,000,000*5 +
-                    // 1,000,000*6 + 100,000*3 + 10,000*4 + 1,000*1 + 100*2, but the ten-thousands
-                    // digit is left out of the total below.
+                    // 1,000,000*6 + 100,000*3 + 10,000*4 + 1,000*1 + 100*2.
                     int thousands = System.Convert.ToInt32(hex.Substring(0, 1)) * 1000;
                     int hundreds = System.Convert.ToInt32(hex.Substring(1, 1)) * 100;
                     int hundredThousands = System.Convert.ToInt32(hex.Substring(3, 1)) * 100000;
@@ -216,7 +215,7 @@ namespace RadioControl {
                     int tenMillions = System.Convert.ToInt32(hex.Substring(6, 1)) * 10000000;
                     int millions = System.Convert.ToInt32(hex.Substring(7, 1)) * 1000000;
 
-                    int total = tenMillions + millions + hundredThousands + thousands + hundreds;
+                    int total = tenMillions + millions + hundredThousands + tenThousands + thousands + hundreds;
                     result = System.Convert.ToString(total);
 
                     return result;
