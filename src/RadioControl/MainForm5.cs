@@ -603,8 +603,8 @@ namespace RadioControl
             if (status != "ERROR") { parametersSent = true; }
             status = DeviceCommands.WriteCounterValue2(TXFmarkIcomDR.Text);
             if (status != "ERROR") { parametersSent = true; }
-            // Tone and TX level are padded to 8 characters to fill fixed-width fields.
-            status = DeviceCommands.WriteIdentityFields((TXFmyCallTextBox.Text), (TXFtoneFreqTextBox.Text.PadRight(8, ' ')), (TXFtxLevel.Text.PadRight(8, ' ')));
+            // Call, tone and TX level are padded to 8 characters to fill fixed-width fields.
+            status = DeviceCommands.WriteIdentityFields((TXFmyCallTextBox.Text.PadRight(8, ' ')), (TXFtoneFreqTextBox.Text.PadRight(8, ' ')), (TXFtxLevel.Text.PadRight(8, ' ')));
             if (status != "ERROR") { parametersSent = true; }
             if (parametersSent)
             {
