@@ -99,25 +99,25 @@ namespace RadioControl
                     {
                         btnBand2m.ForeColor = activeColor;
                         btnBand2m.FlatStyle = FlatStyle.Standard;
-                        bnBand = "2m";
+                        bnSubBand = "2m";
                     }
                     else if (convertFormat >= 144.0e+6 && convertFormat <= 420.0e+6)
                     {
                         btnBand70cm.ForeColor = activeColor;
                         btnBand70cm.FlatStyle = FlatStyle.Standard;
-                        bnBand = "UHF";
+                        bnSubBand = "UHF";
                     }
                     else if (convertFormat >= 420.0e+6 && convertFormat < 1.24e+9)
                     {
                         btnBand33cm.ForeColor = activeColor;
                         btnBand33cm.FlatStyle = FlatStyle.Standard;
-                        bnBand = "FM";
+                        bnSubBand = "FM";
                     }
                     else if (convertFormat >= 1.24e+9 && convertFormat <= 1.3e+9)
                     {
                         btnBand23cm.ForeColor = activeColor;
                         btnBand23cm.FlatStyle = FlatStyle.Standard;
-                        bnBand = "L-Band";
+                        bnSubBand = "L-Band";
                     }
                     
                 }
