@@ -104,25 +104,25 @@ namespace RadioControl
                 {
                     this.band2mButton.ForeColor = this.activeColor;
                     this.band2mButton.FlatStyle = FlatStyle.Standard;
-                    MainForm4.bnBand = StringTable.Get(48222);
+                    MainForm4.bnSubBand = StringTable.Get(48222);
                 }
                 else if (frequencyHz >= 144000000 && frequencyHz <= 420000000)
                 {
                     this.band70cmButton.ForeColor = this.activeColor;
                     this.band70cmButton.FlatStyle = FlatStyle.Standard;
-                    MainForm4.bnBand = StringTable.Get(46656);
+                    MainForm4.bnSubBand = StringTable.Get(46656);
                 }
                 else if (frequencyHz >= 420000000 && frequencyHz < 1240000000)
                 {
                     this.band23cmLowerButton.ForeColor = this.activeColor;
                     this.band23cmLowerButton.FlatStyle = FlatStyle.Standard;
-                    MainForm4.bnBand = StringTable.Get(46789);
+                    MainForm4.bnSubBand = StringTable.Get(46789);
                 }
                 else if (frequencyHz >= 1240000000 && frequencyHz <= 1300000000)
                 {
                     this.band23cmUpperButton.ForeColor = this.activeColor;
                     this.band23cmUpperButton.FlatStyle = FlatStyle.Standard;
-                    MainForm4.bnBand = StringTable.Get(46803);
+                    MainForm4.bnSubBand = StringTable.Get(46803);
                 }
             }
 
