@@ -285,7 +285,7 @@ namespace RadioControl
 					}
 					else
 					{
-						vfoB_RTTY_Filter = status[2];
+						vfoB_RTTYR_Filter = status[2];
 					}
 					if (!filterLocked)
 					{
