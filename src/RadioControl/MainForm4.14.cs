@@ -121,9 +121,7 @@ namespace RadioControl
                  case "RTTYR":
                      rttyrButton.ForeColor = activeColor; rttyrButton.FlatStyle = FlatStyle.Standard;
                      sidebandLabel.BringToFront();
-                     // On the sub receiver RTTYR stores into vfoB_RTTY_Filter, so there it shares
-                     // a slot with RTTY.
-                     if (activeVFO == "MainReceiver") vfoA_RTTYR_Filter = mode_status[2]; else vfoB_RTTY_Filter = mode_status[2];
+                     if (activeVFO == "MainReceiver") vfoA_RTTYR_Filter = mode_status[2]; else vfoB_RTTYR_Filter = mode_status[2];
                      if (!isInitializing)
                      {
                          filterResetButton.Text = "Reset"; filterResetButton.ForeColor = inactiveColor; filterResetButton.FlatStyle = FlatStyle.Popup;
