@@ -448,15 +448,16 @@ namespace RadioControl
             }
             else
             {
-                // With split enabled, the calibration call is made only when the stored power is
-                // above rfLevel, and its returned string is not used here. Without split,
-                // CheckRfPowerLimit runs instead. Both checks compare against the power from the
-                // previous call, because rfPower is overwritten only below.
+                // With split enabled, the calibration call is made only when the new power is
+                // above rfLevel, and its returned string is not used here; the power is then
+                // capped to rfLevel. Without split, CheckRfPowerLimit runs instead.
+                int power = Convert.ToInt32(value);
                 if (splitEnabled)
                 {
-                    if (rfPower > rfLevel)
+                    if (power > rfLevel)
                     {
                         string s = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+                        power = Convert.ToInt32(rfLevel);
                     }
                 }
                 else
@@ -465,8 +466,8 @@ namespace RadioControl
                 }
                 // The slider is set before the field, so a value outside its range throws and
                 // rfPower keeps its old value.
-                rfPowerSlider.Value = Convert.ToInt32(value);
-                rfPower = Convert.ToInt32(value);
+                rfPowerSlider.Value = power;
+                rfPower = power;
             }
         }
     }
