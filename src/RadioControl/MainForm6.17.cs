@@ -294,8 +294,8 @@ namespace RadioControl
 
         /// <summary>
         /// Unlike the other band handlers, this one saves band state before the pending-flag check,
-        /// and when the flag is set it only clears it and sends nothing to the radio, so the first
-        /// click after the flag is raised highlights the button without tuning.
+        /// and when the flag is set it clears it and sends only the default 4 m frequency from the
+        /// settings (kHz, scaled by 1000) to the side selected by activeVFO.
         /// </summary>
         private void OnFourMetersClick(object sender, EventArgs e)
         {
@@ -311,11 +311,15 @@ namespace RadioControl
                 btnBand2m.FlatStyle = FlatStyle.Standard;
                 UpdateInfoLabels();
                 SaveBandState();
-                // The flag is consumed here whether or not anything is written; a second click
-                // with the flag now false writes entry12 and its settings to the side selected by
-                // activeVFO.
+                // A second click with the flag now false writes entry12 and its settings to the
+                // side selected by activeVFO.
                 if (isEntry11Enabled)
                 {
+                    string defaultFrequency = Convert.ToString(Convert.ToDouble(WelveTor.Properties.Settings.Default.Default4MFrequency) * 1000);
+                    if (activeVFO == StringTable.Get(21223))
+                        DeviceCommands.WriteCounterValue(defaultFrequency);
+                    else
+                        DeviceCommands.WriteTextValue(defaultFrequency);
                     isEntry11Enabled = false;
                 }
                 else
