@@ -383,7 +383,7 @@ namespace RadioControl
                     string checkedStatus = DeviceCommands.ReadStatusChecked();
                     string licenseStatus = DeviceCommands.ReadLicenseStatus();
                     // The first receiver's status field carries a fixed leading code before the
-                    // status code. fields[21] below has no such lead.
+                    // status code, as does fields[21] below.
                     fields[7] = StringTable.Get(39394) + ApplyStatusCell(rowIndex, status, checkedStatus, licenseStatus);
                     fields[8] = DeviceCommands.ReadModeName2();
                     fields[9] = DeviceCommands.ReadDeviceId();
@@ -422,7 +422,7 @@ namespace RadioControl
                     status = DeviceCommands.ReadStatus();
                     checkedStatus = DeviceCommands.ReadStatusChecked();
                     licenseStatus = DeviceCommands.ReadLicenseStatus();
-                    fields[21] = ApplyStatusCell(rowIndex, status, checkedStatus, licenseStatus);
+                    fields[21] = StringTable.Get(39394) + ApplyStatusCell(rowIndex, status, checkedStatus, licenseStatus);
                     fields[22] = DeviceCommands.ReadModeName2();
                     fields[23] = DeviceCommands.ReadDeviceId();
                     SetCell(rowIndex, 179547, fields[9]);
