@@ -81,7 +81,7 @@ namespace RadioControl
             string dadosOk = Convert.ToString(row[StringTable.Get(179455)]);
             DeviceCommands.WriteSettings(StringTable.Get(21226), dadosOk, TranslateDirection(Convert.ToString(row[StringTable.Get(179501)])), TranslateMode(Convert.ToString(row[StringTable.Get(179476)])));
             DeviceCommands.WriteResultType(Convert.ToString(row[StringTable.Get(37998)]) == StringTable.Get(18632) ? StringTable.Get(18632) : StringTable.Get(18625));
-            if (dadosOk == StringTable.Get(8370))
+            if (Convert.ToString(row[StringTable.Get(179355)]) == StringTable.Get(8370))
                 ApplyRowSettings(row);
         }
 
