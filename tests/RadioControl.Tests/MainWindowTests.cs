@@ -266,6 +266,10 @@ namespace RadioControl.Tests
             MemoryTests.Field<ToolStripMenuItem>(Showing(typeof(MainForm9)), "viewMenuItem").PerformClick();
             WaitFor(() => Showing(typeof(DocumentViewerForm)) != null);
             Showing(typeof(DocumentViewerForm)).Close();
+            // Its close tells the terminal, so the help item opens it again.
+            MemoryTests.Field<ToolStripMenuItem>(Showing(typeof(MainForm9)), "viewMenuItem").PerformClick();
+            WaitFor(() => Showing(typeof(DocumentViewerForm)) != null);
+            Showing(typeof(DocumentViewerForm)).Close();
             Control<ToolStripMenuItem>("menuAnalyzer").PerformClick();
             WaitFor(() => Showing(typeof(MainForm9)) == null);
         }
