@@ -282,6 +282,18 @@ namespace RadioControl.Tests
             Assert.Equal("3573000", MainForm6.vfoAFrequency);
         }
 
+        /// <summary>
+        /// The first press of the 4 m band button tunes the radio to the settings' default 4 m
+        /// frequency, given in kHz.
+        /// </summary>
+        [Fact]
+        public void TheFirstFourMetreBandPressTunesToTheDefaultFrequency()
+        {
+            Settings.Default.Default4MFrequency = 70200;
+            Control<Button>("btnBand2m").PerformClick();
+            WaitFor(() => fixture.Radio.FrequencyA == 70200000);
+        }
+
         [Fact]
         public void AnHrdClientReadsTheFrequencyAndSetsANewOne()
         {
