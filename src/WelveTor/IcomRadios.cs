@@ -49,15 +49,14 @@ namespace WelveTor
         // RAZ VFO_A or VFO_B    Add configuration points 00=VFOA; 01=VFOB
         //==============================================================================================================
         private byte[] set_VFO_A =
-        { 0xFE, 0xFE, 0xE0, 0x01, 0x07, 0xA0, 0xFD };
+        { 0xFE, 0xFE, 0xE0, 0x01, 0x07, 0x00, 0xFD };
         private int set_VFO_A_Response_Length;
 
         /// <summary>
-        /// These bytes are identical to set_Swap_VFO. Sending either one sends the same command to
-        /// the radio.
+        /// Subcommand 0x01 selects VFO B, and 0x00 in set_VFO_A selects VFO A.
         /// </summary>
         private byte[] set_VFO_B =
-        { 0xFE, 0xFE, 0xE0, 0x01, 0x07, 0xB0, 0xFD };
+        { 0xFE, 0xFE, 0xE0, 0x01, 0x07, 0x01, 0xFD };
         private int set_VFO_B_Response_Length;
         //==============================================================================================================
         // Enable Transceive mode
@@ -641,11 +640,10 @@ namespace WelveTor
         private int get_Moni_Response_Length;
 
         /// <summary>
-        /// This frame already ends in 0xFD right after the extended-setting bytes, so no data byte
-        /// can be appended in front of it as the other setters allow.
+        /// Byte 8 holds the data byte, preset to 0x00. Overwrite it in place and leave 0xFD last.
         /// </summary>
         private byte[] set_Moni =
-        { 0xFE, 0xFE, 0xE0, 0x01, 0x1A, 0x05, 0x00, 0x03, 0xFD };
+        { 0xFE, 0xFE, 0xE0, 0x01, 0x1A, 0x05, 0x00, 0x03, 0x00, 0xFD };
         private int set_Moni_Response_Length;
         //===========================================================================
 
