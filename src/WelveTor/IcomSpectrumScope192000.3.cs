@@ -613,11 +613,13 @@ namespace WelveTor
                 deviceParams.rxChannelA = IntPtr.Zero;
             if ((RSPduo_Tuner_Resource_Selected == sdrplay_api_TunerSelectT.sdrplay_api_Tuner_B) || (RSPduo_Tuner_Resource_Selected == sdrplay_api_TunerSelectT.sdrplay_api_Tuner_Both))
                 deviceParams.rxChannelB = IntPtr.Zero;
-            // The result is not checked here. pdeviceParams is then read as the driver's parameter
-            // block and unpacked field by field.
+            // On success pdeviceParams is read as the driver's parameter block and unpacked field
+            // by field.
             err_Result = sdrplay_api_GetDeviceParams(ChosenDevice.devices, out pdeviceParams);
             if (err_Result != sdrplay_api_ErrT.sdrplay_api_Success)
             {
+                MessageBox.Show("Get Device Params failed - " + err_Result.ToString());
+                return false;
             }
             // Copies the driver's structure into managed memory. Later edits go to these copies
             // and only reach the driver when written back with Marshal.StructureToPtr.
