@@ -228,11 +228,8 @@ namespace WelveTor
 
                                 if (validCommand)
                                 {
-                                    // A 0x17 frame is forwarded whatever its length. ParseCommand
-                                    // still runs on the same frame afterwards, so a frame that
-                                    // also matches a branch there, such as 0x17 0xFF at size 7, is
-                                    // forwarded twice. WriteToRadio has already changed [2] and
-                                    // [3] by then.
+                                    // A 0x17 frame is forwarded and answered here whatever its
+                                    // length, and is not passed on to ParseCommand.
                                     if (commandBuffer[4] == 0x17)
                                     {
                                         string auxState = WriteToRadio(commandBuffer, commandSize);
@@ -266,9 +263,12 @@ namespace WelveTor
                                         }
                                     }
 
-                                    // Handles every complete frame, including those already
-                                    // forwarded as 0x17 above.
-                                    ParseCommand(commandBuffer, commandSize);
+                                    // Handles every complete frame but those forwarded as 0x17
+                                    // above.
+                                    if (commandBuffer[4] != 0x17)
+                                    {
+                                        ParseCommand(commandBuffer, commandSize);
+                                    }
                                 }
                             }
                         }
@@ -3456,9 +3456,8 @@ namespace WelveTor
 
                 else if (command[4] == 0x1a && command[5] == 0x05 && command[6] == 0x00 && command[7] == 0x91)
                 {
-                    // A fixed reply built fresh each call. Its [3] initially holds 0x1a, and only
-                    // the overwrite below makes the header correct.
-                    byte[] compType = new byte[9] { 0xfe, 0xfe, radio.civAddress, 0x1a, 0x05, 0x00, 0x91, 0x04, 0xfd };
+                    // A fixed 10-byte reply built fresh each call, with value 0x04 at [8].
+                    byte[] compType = new byte[10] { 0xfe, 0xfe, radio.civAddress, 0xe0, 0x1a, 0x05, 0x00, 0x91, 0x04, 0xfd };
 
                     compType[2] = 0xe0;
                     compType[3] = radio.civAddress;
@@ -3468,8 +3467,8 @@ namespace WelveTor
 
                 else if (command[4] == 0x1a && command[5] == 0x05 && command[6] == 0x00 && command[7] == 0x41)
                 {
-                    // A fixed reply with value 0x00 at [7].
-                    byte[] autoNotch = new byte[9] { 0xfe, 0xfe, radio.civAddress, 0x1a, 0x05, 0x00, 0x41, 0x00, 0xfd };
+                    // A fixed 10-byte reply with value 0x00 at [8].
+                    byte[] autoNotch = new byte[10] { 0xfe, 0xfe, radio.civAddress, 0xe0, 0x1a, 0x05, 0x00, 0x41, 0x00, 0xfd };
 
                     autoNotch[2] = 0xe0;
                     autoNotch[3] = radio.civAddress;
@@ -3479,7 +3478,7 @@ namespace WelveTor
 
                 else if (command[4] == 0x1a && command[5] == 0x05 && command[6] == 0x00 && command[7] == 0x42)
                 {
-                    byte[] nb = new byte[9] { 0xfe, 0xfe, radio.civAddress, 0x1a, 0x05, 0x00, 0x42, 0x00, 0xfd };
+                    byte[] nb = new byte[10] { 0xfe, 0xfe, radio.civAddress, 0xe0, 0x1a, 0x05, 0x00, 0x42, 0x00, 0xfd };
                     nb[2] = 0xe0;
                     nb[3] = radio.civAddress;
                     WriteToClient(nb, 0, nb.Length);
@@ -3487,7 +3486,7 @@ namespace WelveTor
 
                 else if (command[4] == 0x1a && command[5] == 0x05 && command[6] == 0x00 && command[7] == 0x44)
                 {
-                    byte[] nr = new byte[9] { 0xfe, 0xfe, radio.civAddress, 0x1a, 0x05, 0x00, 0x44, 0x00, 0xfd };
+                    byte[] nr = new byte[10] { 0xfe, 0xfe, radio.civAddress, 0xe0, 0x1a, 0x05, 0x00, 0x44, 0x00, 0xfd };
                     nr[2] = 0xe0;
                     nr[3] = radio.civAddress;
                     WriteToClient(nr, 0, nr.Length);
@@ -3888,10 +3887,8 @@ namespace WelveTor
                     ifFilter[2] = 0xe0;
                     ifFilter[3] = radio.civAddress;
 
-                    // Sent as a raw byte, not BCD. For example, 12 goes out as 0x0C, whereas the
-                    // BCD branches above would send 0x12. Values above 255 throw
-                    // OverflowException, and the polling loop's catch absorbs it.
-                    ifFilter[8] = Convert.ToByte(Icom7610Control.noiseBlankerDepthLevel);
+                    // Sent in BCD, as in the branches above.
+                    ifFilter[8] = IntToBCD(Icom7610Control.noiseBlankerDepthLevel)[4];
 
                     WriteToClient(ifFilter, 0, ifFilter.Length);
                 }
@@ -3904,8 +3901,9 @@ namespace WelveTor
                     ifFilter[2] = 0xe0;
                     ifFilter[3] = radio.civAddress;
 
-                    // A raw byte, as in the depth branch above. Values outside 0..255 throw.
-                    ifFilter[8] = Convert.ToByte(Icom7610Control.noiseBlankerWidthLevel);
+                    byte[] bcdWidth = IntToBCD(Icom7610Control.noiseBlankerWidthLevel);
+                    ifFilter[9] = bcdWidth[4];
+                    ifFilter[8] = bcdWidth[3];
 
                     WriteToClient(ifFilter, 0, ifFilter.Length);
                 }
@@ -3918,7 +3916,7 @@ namespace WelveTor
                     ifFilter[2] = 0xe0;
                     ifFilter[3] = radio.civAddress;
 
-                    ifFilter[8] = Convert.ToByte(Icom7610Control.noiseBlankerDepthLevel);
+                    ifFilter[8] = IntToBCD(Icom7610Control.noiseBlankerDepthLevel)[4];
 
                     WriteToClient(ifFilter, 0, ifFilter.Length);
                 }
@@ -3931,7 +3929,9 @@ namespace WelveTor
                     ifFilter[2] = 0xe0;
                     ifFilter[3] = radio.civAddress;
 
-                    ifFilter[8] = Convert.ToByte(Icom7610Control.noiseBlankerWidthLevel);
+                    byte[] bcdWidth = IntToBCD(Icom7610Control.noiseBlankerWidthLevel);
+                    ifFilter[9] = bcdWidth[4];
+                    ifFilter[8] = bcdWidth[3];
 
                     WriteToClient(ifFilter, 0, ifFilter.Length);
                 }
@@ -3945,7 +3945,7 @@ namespace WelveTor
 
                     // Read but not used.
                     int test = Icom7610Control.noiseBlankerDepthLevel;
-                    ifFilter[8] = Convert.ToByte(Icom7610Control.noiseBlankerDepthLevel);
+                    ifFilter[8] = IntToBCD(Icom7610Control.noiseBlankerDepthLevel)[4];
 
                     WriteToClient(ifFilter, 0, ifFilter.Length);
                 }
@@ -3958,7 +3958,9 @@ namespace WelveTor
                     ifFilter[3] = radio.civAddress;
 
                     int test = Icom7610Control.noiseBlankerWidthLevel;
-                    ifFilter[8] = Convert.ToByte(Icom7610Control.noiseBlankerWidthLevel);
+                    byte[] bcdWidth = IntToBCD(Icom7610Control.noiseBlankerWidthLevel);
+                    ifFilter[9] = bcdWidth[4];
+                    ifFilter[8] = bcdWidth[3];
 
                     WriteToClient(ifFilter, 0, ifFilter.Length);
                 }
