@@ -514,9 +514,14 @@ namespace WelveTor
                     // hertz string for the radio. The text box itself is not rewritten here.
                     string newText = holdText.Substring(0, vfoaIndex) + newInt + holdText.Substring(vfoaIndex + 1, holdText.Length - (vfoaIndex) - 1);
                     string newFrequency = newText.Replace(@".", "");
-                    // No range or transverter check is made on this path. The spliced value goes
-                    // to the radio as typed.
-                    if (icomModel != "IC-9700")
+                    // No range check is made on this path. The spliced value goes to the radio as
+                    // typed, less transverterOffset when a transverter is active.
+                    if (transverterActive)
+                    {
+                        double ifFreq = Convert.ToDouble(newFrequency) - transverterOffset;
+                        IcomBackEnd.SetVFOAFrequency(Convert.ToString(ifFreq));
+                    }
+                    else if (icomModel != "IC-9700")
                     {
                         IcomBackEnd.SetVFOAFrequency(newFrequency);
                     }
