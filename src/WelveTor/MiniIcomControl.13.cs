@@ -164,12 +164,11 @@ namespace WelveTor
                             break;
                     }
                     break;
-                // With length 13 there is no case for index 0. The largest step here is
-                // 1,000,000,000, at index 1.
+                // With length 13 the largest step here is 1,000,000,000, at index 0.
                 case 13:
                     switch (vfobIndex)
                     {
-                        case 1:
+                        case 0:
                             vfoBText3 += (numberOfTextLinesToMove * 1000000000);
                             break;
                         case 2:
