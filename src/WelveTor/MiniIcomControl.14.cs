@@ -497,7 +497,8 @@ namespace WelveTor
 			string SendValue = Settings.Default.Channel1;
 			double tempVal = Convert.ToDouble(SendValue) * 1000;
 			SendValue = Convert.ToString(tempVal);
-			IcomBackEnd.SetVFOAFrequency(SendValue);
+			if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(SendValue);
+			else IcomBackEnd.SetVFOBFrequency(SendValue);
 			if (activeVFO == "A")
 			{
 				// A VFO whose filter has never been read falls back to filter "02". The default is
@@ -519,7 +520,8 @@ namespace WelveTor
 			string SendValue = Settings.Default.Channel2;
 			double tempVal = Convert.ToDouble(SendValue) * 1000;
 			SendValue = Convert.ToString(tempVal);
-			IcomBackEnd.SetVFOAFrequency(SendValue);
+			if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(SendValue);
+			else IcomBackEnd.SetVFOBFrequency(SendValue);
             if (activeVFO == "A")
             {
                 if (vfoA_USB_Filter == null)
@@ -539,7 +541,8 @@ namespace WelveTor
 			string SendValue = Settings.Default.Channel3;
 			double tempVal = Convert.ToDouble(SendValue) * 1000;
 			SendValue = Convert.ToString(tempVal);
-			IcomBackEnd.SetVFOAFrequency(SendValue);
+			if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(SendValue);
+			else IcomBackEnd.SetVFOBFrequency(SendValue);
             if (activeVFO == "A")
             {
                 if (vfoA_USB_Filter == null)
@@ -559,7 +562,8 @@ namespace WelveTor
 			string SendValue = Settings.Default.Channel4;
 			double tempVal = Convert.ToDouble(SendValue) * 1000;
 			SendValue = Convert.ToString(tempVal);
-			IcomBackEnd.SetVFOAFrequency(SendValue);
+			if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(SendValue);
+			else IcomBackEnd.SetVFOBFrequency(SendValue);
             if (activeVFO == "A")
             {
                 if (vfoA_USB_Filter == null)
@@ -579,7 +583,8 @@ namespace WelveTor
 			string SendValue = Settings.Default.Channel5;
 			double tempVal = Convert.ToDouble(SendValue) * 1000;
 			SendValue = Convert.ToString(tempVal);
-			IcomBackEnd.SetVFOAFrequency(SendValue);
+			if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(SendValue);
+			else IcomBackEnd.SetVFOBFrequency(SendValue);
             if (activeVFO == "A")
             {
                 if (vfoA_USB_Filter == null)
@@ -603,7 +608,8 @@ namespace WelveTor
 			string SendValue = Settings.Default.Channel6;
 			double tempVal = Convert.ToDouble(SendValue) * 1000;
 			SendValue = Convert.ToString(tempVal);
-			IcomBackEnd.SetVFOAFrequency(SendValue);
+			if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(SendValue);
+			else IcomBackEnd.SetVFOBFrequency(SendValue);
 			if (activeVFO == "A")
 			{
                 if (vfoA_CW_Filter == null)
@@ -623,7 +629,8 @@ namespace WelveTor
 			string SendValue = Settings.Default.Channel7;
 			double tempVal = Convert.ToDouble(SendValue) * 1000;
 			SendValue = Convert.ToString(tempVal);
-			IcomBackEnd.SetVFOAFrequency(SendValue);
+			if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(SendValue);
+			else IcomBackEnd.SetVFOBFrequency(SendValue);
 			if (activeVFO == "A")
 			{
                 if (vfoA_CW_Filter == null)
@@ -643,7 +650,8 @@ namespace WelveTor
 			string SendValue = Settings.Default.Channel8;
 			double tempVal = Convert.ToDouble(SendValue) * 1000;
 			SendValue = Convert.ToString(tempVal);
-			IcomBackEnd.SetVFOAFrequency(SendValue);
+			if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(SendValue);
+			else IcomBackEnd.SetVFOBFrequency(SendValue);
 			if (activeVFO == "A")
 			{
                 if (vfoA_CW_Filter == null)
@@ -663,7 +671,8 @@ namespace WelveTor
 			string SendValue = Settings.Default.Channel9;
 			double tempVal = Convert.ToDouble(SendValue) * 1000;
 			SendValue = Convert.ToString(tempVal);
-			IcomBackEnd.SetVFOAFrequency(SendValue);
+			if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(SendValue);
+			else IcomBackEnd.SetVFOBFrequency(SendValue);
 			if (activeVFO == "A")
 			{
                 if (vfoA_CW_Filter == null)
@@ -683,7 +692,8 @@ namespace WelveTor
 			string SendValue = Settings.Default.Channel10;
 			double tempVal = Convert.ToDouble(SendValue) * 1000;
 			SendValue = Convert.ToString(tempVal);
-			IcomBackEnd.SetVFOAFrequency(SendValue);
+			if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(SendValue);
+			else IcomBackEnd.SetVFOBFrequency(SendValue);
 			if (activeVFO == "A")
 			{
                 if (vfoA_CW_Filter == null)
