@@ -467,10 +467,10 @@ namespace WelveTor
 
         private void button2_Click(object sender, EventArgs e)
         {
-            // This call relies on the start button having run first. Close only releases the
+            // This call does nothing if the start button has not run. Close only releases the
             // handle and does not end the process if it ignores the close request.
-            test.CloseMainWindow();
-            test.Close();
+            test?.CloseMainWindow();
+            test?.Close();
         }
 
 
