@@ -40,8 +40,9 @@ namespace WelveTor
         {
 
             string dataString = "";
-            // A new client is made on every call and never closed; the previous one is simply
+            // A new client is made on every call; the previous one is closed before it is
             // replaced.
+            if (udpClient != null) udpClient.Close();
             udpClient = new UdpClient();
             udpClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
 
