@@ -85,6 +85,7 @@ namespace WelveTor
                 //create a thread to handle communication
                 //with connected client
                 Thread clientThread = new Thread(new ParameterizedThreadStart(HandleClientComm_991));
+                clientThread.IsBackground = true;
                 clientThread.Start(client);
             }
         }
@@ -279,6 +280,7 @@ namespace WelveTor
                                     sender = null;
                                     sender += "Split: " + split + "\t";
                                 }
+                                dataMode = dataMode == "OFF" ? "00" : dataMode == "D1" ? "01" : dataMode == "D2" ? "02" : dataMode == "D3" ? "03" : dataMode;
                                 sendMessage(sender, bw);
                                 break;
 
