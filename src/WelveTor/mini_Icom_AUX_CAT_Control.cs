@@ -182,7 +182,7 @@ namespace WelveTor
                                 if (sizeSet == true)
                                 {
                                     // 0x17 commands are sent to the radio and acknowledged here,
-                                    // before ParseCommand also sees the same frame.
+                                    // and are not passed on to ParseCommand.
                                     if (commandBuffer[4] == (0x17))
                                     {
                                             string result;
@@ -211,10 +211,10 @@ namespace WelveTor
                                             }
                                         }
                                     }
-                                    // The buffer passed here may already carry the radio's
-                                    // addresses in bytes 2 and 3 if it was forwarded above.
-                                    // ParseCommand only looks at byte 4 onward.
-                                    ParseCommand(commandBuffer, commandSize);
+                                    // The buffer passed here may carry either address in
+                                    // byte 2. ParseCommand only looks at byte 4 onward.
+                                    if (commandBuffer[4] != (0x17))
+                                        ParseCommand(commandBuffer, commandSize);
                                 } //end if (sizeSet == true)
                             } //end if FE found
                         }
@@ -2411,10 +2411,8 @@ namespace WelveTor
                 }
                 else if (command[4] == (0x1A) && command[5] == (0x05) && command[6] == (0x00) && command[7] == (0x91))
                 {
-                    // This fixed frame has no address byte in position 3, so writing the radio
-                    // address into byte 3 replaces the 0x1A command byte. The frame that goes out
-                    // differs from the 9-byte layout of its neighbours.
-                    byte[] cmd = new byte[] {0xfe, 0xfe, 0x94, 0x1a, 0x05, 0x00, 0x91, 0x04, 0xfd};
+                    // Address bytes 2 and 3 are rewritten before sending.
+                    byte[] cmd = new byte[] {0xfe, 0xfe, 0x94, 0xe0, 0x1a, 0x05, 0x00, 0x91, 0x04, 0xfd};
                     cmd[2] = 0xE0;
                     cmd[3] = radio.civAddress;
                     WriteToClient(cmd, 0, cmd.Length);
@@ -2693,9 +2691,8 @@ namespace WelveTor
                     byte[] cmd = radio.set_Noise_Depth_Level;
                     cmd[2] = 0xE0;
                     cmd[3] = radio.civAddress;
-                    // Convert.ToByte sends the plain binary value, not BCD. A depth of 10 goes out
-                    // as 0x0A, and values above 255 throw.
-                    cmd[8] = Convert.ToByte(MiniIcomControl.noiseBlankerDepthLevel);
+                    // In BCD, as with the other depth and width replies.
+                    cmd[8] = IntToBCD(MiniIcomControl.noiseBlankerDepthLevel)[4];
                     WriteToClient(cmd, 0, cmd.Length);
                 }
                 else if (command[4] == (0x1A) && command[5] == (0x05) && command[6] == (0x01) && command[7] == (0x59))
@@ -2703,7 +2700,7 @@ namespace WelveTor
                     byte[] cmd = radio.set_Noise_Depth_Level;
                     cmd[2] = 0xE0;
                     cmd[3] = radio.civAddress;
-                    cmd[8] = Convert.ToByte(MiniIcomControl.noiseBlankerDepthLevel);
+                    cmd[8] = IntToBCD(MiniIcomControl.noiseBlankerDepthLevel)[4];
                     WriteToClient(cmd, 0, cmd.Length);
                 }
                 else if (command[4] == (0x1A) && command[5] == (0x05) && command[6] == (0x01) && command[7] == (0x60))
@@ -2711,7 +2708,9 @@ namespace WelveTor
                     byte[] cmd = radio.set_Noise_Width_Level;
                     cmd[2] = 0xE0;
                     cmd[3] = radio.civAddress;
-                    cmd[8] = Convert.ToByte(MiniIcomControl.noiseBlankerWidthLevel);
+                    byte[] cmd_level = IntToBCD(MiniIcomControl.noiseBlankerWidthLevel);
+                    cmd[9] = cmd_level[4];
+                    cmd[8] = cmd_level[3];
                     WriteToClient(cmd, 0, cmd.Length);
                 }
                 else if (command[4] == (0x1A) && command[5] == (0x05) && command[6] == (0x01) && command[7] == (0x85))
@@ -2719,7 +2718,7 @@ namespace WelveTor
                     byte[] cmd = radio.set_Noise_Depth_Level;
                     cmd[2] = 0xE0;
                     cmd[3] = radio.civAddress;
-                    cmd[8] = Convert.ToByte(MiniIcomControl.noiseBlankerDepthLevel);
+                    cmd[8] = IntToBCD(MiniIcomControl.noiseBlankerDepthLevel)[4];
                     WriteToClient(cmd, 0, cmd.Length);
                 }
                 else if (command[4] == (0x1A) && command[5] == (0x05) && command[6] == (0x01) && command[7] == (0x86))
@@ -2727,7 +2726,9 @@ namespace WelveTor
                     byte[] cmd = radio.set_Noise_Width_Level;
                     cmd[2] = 0xE0;
                     cmd[3] = radio.civAddress;
-                    cmd[8] = Convert.ToByte(MiniIcomControl.noiseBlankerWidthLevel);
+                    byte[] cmd_level = IntToBCD(MiniIcomControl.noiseBlankerWidthLevel);
+                    cmd[9] = cmd_level[4];
+                    cmd[8] = cmd_level[3];
                     WriteToClient(cmd, 0, cmd.Length);
                 }
                  else
@@ -2901,7 +2902,7 @@ namespace WelveTor
                 {    //APF level
                     byte[] cmd = radio.set_APF_Level;
                     int ApfLevel = MiniIcomControl.apfLevel;
-                    // A binary byte, as with the noise blanker levels above, not BCD.
+                    // A binary byte, as IcomBackEnd.Get_APF_Level reads it from the radio.
                     cmd[8] = Convert.ToByte(ApfLevel);
                     cmd[2] = 0xE0;
                     cmd[3] = radio.civAddress;
