@@ -772,10 +772,9 @@ namespace WelveTor
                 // ANT button changes only when a later report comes in.
                 if (WelveTor.Properties.Settings.Default.AlwaysUseRxAnt1)
                 {
-                    // With AlwaysUseRxAnt1 set, the receive antenna is only requested when the RX
-                    // ANT button is not already lit. Sending the request again would turn it off,
-                    // and each antenna report would flip it back and forth.
-                    if (rxAntBTN.ForeColor != selectedButtonColor) // don't toggle it back off.
+                    // With AlwaysUseRxAnt1 set, the receive antenna is only requested when this
+                    // report says it is off; the RX ANT button is only restyled further down.
+                    if (result[1] == "OFF") // don't toggle it back off.
                     {
                         IcomBackEnd.Set_Antenna("1", "ON");
                     }
@@ -789,7 +788,7 @@ namespace WelveTor
                 antenna = "2";
                 if (WelveTor.Properties.Settings.Default.AlwaysUseRxAnt1)
                 {
-                    if (rxAntBTN.ForeColor != selectedButtonColor) // don't toggle it back off.
+                    if (result[1] == "OFF") // don't toggle it back off.
                     {
                         IcomBackEnd.Set_Antenna("2", "ON");
                     }
@@ -803,7 +802,7 @@ namespace WelveTor
                 antenna = "3";
                 if (WelveTor.Properties.Settings.Default.AlwaysUseRxAnt1)
                 {
-                    if (rxAntBTN.ForeColor != selectedButtonColor) // don't toggle it back off.
+                    if (result[1] == "OFF") // don't toggle it back off.
                     {
                         IcomBackEnd.Set_Antenna("3", "ON");
                     }
@@ -817,7 +816,7 @@ namespace WelveTor
                 antenna = "4";
                 if (WelveTor.Properties.Settings.Default.AlwaysUseRxAnt1)
                 {
-                    if (rxAntBTN.ForeColor != selectedButtonColor) // don't toggle it back off.
+                    if (result[1] == "OFF") // don't toggle it back off.
                     {
                         IcomBackEnd.Set_Antenna("4", "ON");
                     }
