@@ -102,10 +102,9 @@ namespace RadioControl
                     antenna = StringTable.Get(18471);
                     if (WelveTor.Properties.Settings.Default.AlwaysUseRxAnt1)
                     {
-                        // This reads the split colour left by the previous call, because
-                        // buttonSplit is only restyled further down. SaveOptions is sent only
-                        // while split is shown as off.
-                        if (buttonSplit.ForeColor != activeColor)
+                        // SaveOptions is sent only when this report's values[1] is the off
+                        // text; buttonSplit is only restyled further down.
+                        if (values[1] == StringTable.Get(18625))
                         {
                             var reply = DeviceCommands.SaveOptions(StringTable.Get(18471), StringTable.Get(18632));
                         }
@@ -119,7 +118,7 @@ namespace RadioControl
                     antenna = StringTable.Get(18448);
                     if (WelveTor.Properties.Settings.Default.AlwaysUseRxAnt1)
                     {
-                        if (buttonSplit.ForeColor != activeColor)
+                        if (values[1] == StringTable.Get(18625))
                         {
                             var reply = DeviceCommands.SaveOptions(StringTable.Get(18448), StringTable.Get(18632));
                         }
@@ -133,7 +132,7 @@ namespace RadioControl
                     antenna = StringTable.Get(18474);
                     if (WelveTor.Properties.Settings.Default.AlwaysUseRxAnt1)
                     {
-                        if (buttonSplit.ForeColor != activeColor)
+                        if (values[1] == StringTable.Get(18625))
                         {
                             var reply = DeviceCommands.SaveOptions(StringTable.Get(18474), StringTable.Get(18632));
                         }
@@ -147,7 +146,7 @@ namespace RadioControl
                     antenna = StringTable.Get(37895);
                     if (WelveTor.Properties.Settings.Default.AlwaysUseRxAnt1)
                     {
-                        if (buttonSplit.ForeColor != activeColor)
+                        if (values[1] == StringTable.Get(18625))
                         {
                             var reply = DeviceCommands.SaveOptions(StringTable.Get(37895), StringTable.Get(18632));
                         }
