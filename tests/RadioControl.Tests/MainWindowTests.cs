@@ -283,6 +283,34 @@ namespace RadioControl.Tests
         }
 
         /// <summary>
+        /// With AlwaysUseRxAnt1 set, an antenna report that finds the receive antenna off (12 00 00)
+        /// turns it back on at once, before the button shows that report. The antenna poll runs
+        /// for the listed models only.
+        /// </summary>
+        [Fact]
+        public void AnAntennaReportWithTheReceiveAntennaOffTurnsItBackOn()
+        {
+            var model = typeof(MainForm6).GetField("currentMode", BindingFlags.NonPublic | BindingFlags.Instance);
+            object before = model.GetValue(fixture.Window);
+            var active = Control<System.Drawing.Color>("activeColor");
+            Settings.Default.AlwaysUseRxAnt1 = true;
+            fixture.Radio.Settings["12"] = new byte[] { 0x00, 0x01 };
+            model.SetValue(fixture.Window, StringTable.Get(38009));
+            try
+            {
+                WaitFor(() => Control<Button>("buttonSplit").ForeColor == active);
+                fixture.Radio.Settings["12"] = new byte[] { 0x00, 0x00 };
+                WaitFor(() => Control<Button>("buttonSplit").ForeColor != active);
+                Assert.Equal(new byte[] { 0x00, 0x01 }, fixture.Radio.Settings["12"]);
+            }
+            finally
+            {
+                model.SetValue(fixture.Window, before);
+                Settings.Default.AlwaysUseRxAnt1 = false;
+            }
+        }
+
+        /// <summary>
         /// The first press of the 4 m band button tunes the radio to the settings' default 4 m
         /// frequency, given in kHz.
         /// </summary>
