@@ -149,7 +149,7 @@ namespace RadioControl
                 case 13:
                     switch (bandIndex)
                     {
-                        case 1:
+                        case 0:
                             ag += step * 1000000000;
                             break;
                         case 2:
