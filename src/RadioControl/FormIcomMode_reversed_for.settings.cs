@@ -175,7 +175,7 @@ namespace RadioControl
                     switch (caretIndex)
                     {
                             #region //000,000,000
-                                case 1:
+                                case 0:
                                     tmpDouble1 += ButtonSignifiantDigitsX * 1000000000;
                                     break;
                                 case 2:
