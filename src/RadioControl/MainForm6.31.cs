@@ -152,7 +152,7 @@ namespace RadioControl
 				case 13:
 					switch (cursorPosition)
 					{
-						case 1:
+						case 0:
 							frequency += step * 1000000000;
 							break;
 						case 2:
