@@ -116,12 +116,12 @@ namespace RadioControl
                     }
 
                     break;
-                // Thirteen characters cover frequencies into the gigahertz range. Position 0 and
-                // each separator position have no case.
+                // Thirteen characters cover frequencies into the gigahertz range. Each separator
+                // position has no case.
                 case 13:
                     switch (cursorIndex)
                     {
-                        case 1:
+                        case 0:
                             frequency = frequency + step * 1000000000; break;
                         case 2:
                             frequency = frequency + step * 100000000; break;
