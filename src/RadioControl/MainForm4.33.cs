@@ -245,14 +245,14 @@ namespace RadioControl {
         }
 
         /// <summary>
-        /// Sends the saved NewChannel1 setting, then rewrites the active VFO's settings. Any VFO
-        /// value other than string 21223 is treated as B.
+        /// Sends the saved NewChannel1 setting to the active VFO, then rewrites its settings. Any
+        /// VFO value other than string 21223 is treated as B.
         /// </summary>
         private void ApplyChannel1(object sender , System.EventArgs e) {
             // Convert.ToString is used so the setting turns into a string for WriteCounterValue
             // whatever its stored type.
             string channel = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel1);
-            string response = DeviceCommands.WriteCounterValue(channel);
+            string response = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channel) : DeviceCommands.WriteTextValue(channel);
 
             if (activeVFO == StringTable.Get(21223)) {
 
@@ -283,7 +283,7 @@ namespace RadioControl {
         /// </summary>
         private void ApplyChannel2(object sender , System.EventArgs e) {
             string channel = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel2);
-            string response = DeviceCommands.WriteCounterValue(channel);
+            string response = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channel) : DeviceCommands.WriteTextValue(channel);
             if (activeVFO == StringTable.Get(21223)) { 
             if(vfoA_USB_Filter == null) {
                 vfoA_USB_Filter = StringTable.Get(37679);
