@@ -357,11 +357,11 @@ namespace RadioControl
 		
 		private void StopAutoStart(System.Object sender,System.EventArgs e)
 		{
-			// CloseMainWindow only asks the program to close through its main window, and the
-			// result is not checked. Close then releases the handle without waiting for the
+			// Before StartAutoStart has run there is no handle and nothing is done. CloseMainWindow
+			// only asks the program to close through its main window, and the result is not checked. Close then releases the handle without waiting for the
 			// program to exit.
-			bool stop = autoStartProcess.CloseMainWindow();
-			autoStartProcess.Close();
+			bool? stop = autoStartProcess?.CloseMainWindow();
+			autoStartProcess?.Close();
 		}
 	}
 }
