@@ -141,10 +141,10 @@ namespace RadioControl
 
 		private void StopAutoStartProcess(object sender, EventArgs e)
 		{
-			// Throws if the process was never started by StartAutoStartProcess, because
+			// Does nothing if the process was never started by StartAutoStartProcess, because
 			// autoStartProcess is still null.
-			bool flag = autoStartProcess.CloseMainWindow();
-			autoStartProcess.Close();
+			bool? flag = autoStartProcess?.CloseMainWindow();
+			autoStartProcess?.Close();
 		}
 
 		private void OnSpaceBarKeyDown(object sender, KeyEventArgs e)
