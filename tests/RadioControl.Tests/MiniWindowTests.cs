@@ -144,6 +144,31 @@ namespace RadioControl.Tests
         }
 
         [Fact]
+        public void ASixtyMetreChannelTunesTheActiveVfoB()
+        {
+            // With VFO B chosen, the channel goes where its mode goes, to VFO B, and the poll
+            // reads it back into the VFO B box.
+            long frequencyA = radio.FrequencyA, frequencyB = radio.FrequencyB;
+            Settings.Default.NewChannel1 = 5330500;
+            var vfoBBox = (TextBox)typeof(MainForm4).GetField("frequencyBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            PumpUntil(() => vfoBBox.Text.Replace(StringTable.Get(18390), "") == radio.FrequencyB.ToString());
+            var onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            try
+            {
+                onClick.Invoke(typeof(MainForm4).GetField("panelVfoB", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window), new object[] { EventArgs.Empty });
+                Assert.Equal(StringTable.Get(21226), MainForm4.activeVFO);
+                ((ToolStripMenuItem)typeof(MainForm4).GetField("menuItem13", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).PerformClick();
+                PumpUntil(() => vfoBBox.Text.Replace(StringTable.Get(18390), "") == "5330500");
+            }
+            finally
+            {
+                onClick.Invoke(typeof(MainForm4).GetField("panelVfoA", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window), new object[] { EventArgs.Empty });
+                radio.FrequencyA = frequencyA;
+                radio.FrequencyB = frequencyB;
+            }
+        }
+
+        [Fact]
         public void TheFourMetreButtonFirstTunesTheRadioToItsDefaultFrequency()
         {
             // The setting is in kHz.
