@@ -355,6 +355,7 @@ namespace RadioControl
 									message = null;
 									message = message + StringTable.Get(38300) + squelchLevel + StringTable.Get(37995);
 								}
+								agcLabel = agcLabel == StringTable.Get(18625) ? StringTable.Get(21362) : agcLabel == StringTable.Get(39677) ? StringTable.Get(21367) : agcLabel == StringTable.Get(39682) ? StringTable.Get(37679) : agcLabel == StringTable.Get(39687) ? StringTable.Get(39598) : agcLabel;
 								SendUnicodeFrame(message, writer);
 							}
 							else if (message.Contains(StringTable.Get(38351)))
