@@ -340,6 +340,31 @@ namespace RadioControl.Tests
             }
         }
 
+        /// <summary>
+        /// An HRD client that reads the dropdown text and then picks a mode keeps the radio's
+        /// data mode: the server sends the data code, not the dropdown's display value.
+        /// </summary>
+        [Fact]
+        public void AnHrdModeChangeAfterTheDropdownTextKeepsTheRadiosDataMode()
+        {
+            var radio = fixture.Radio;
+            // The framed server, which the logging tests' HRD 6.9 choice would otherwise replace.
+            Settings.Default.HRDVersion69 = false;
+            using (var client = new TcpClient("127.0.0.1", fixture.HrdPort))
+            {
+                var stream = client.GetStream();
+                // The data dropdown set to its first entry, then the window showing data mode 1.
+                Hrd(stream, StringTable.Get(39642) + " " + StringTable.Get(18625));
+                MainForm6.dataModeMode = StringTable.Get(21367);
+                string query = StringTable.Get(37729) + " " + StringTable.Get(37951) + " " + StringTable.Get(8375);
+                Assert.Contains(StringTable.Get(39677), Hrd(stream, query));
+                Hrd(stream, StringTable.Get(39549) + " " + StringTable.Get(7439));
+                Assert.Equal(1, radio.DataMode);
+                MainForm6.dataModeMode = "";
+                radio.DataMode = 0;
+            }
+        }
+
         /// <summary>One HRD frame out and its answer back: size, three words, UTF-16 text.</summary>
         static string Hrd(NetworkStream stream, string message)
         {
