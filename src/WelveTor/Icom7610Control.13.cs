@@ -164,10 +164,10 @@ namespace WelveTor {
                             break;
                     }
                     break;
-                // Thirteen characters, with the dots at indexes 5 and 9.
+                // Thirteen characters, with the dots at indexes 1, 5 and 9.
                 case 13:
                     switch (vfobIndex) {
-                        case 1:
+                        case 0:
                             frequencyText = frequencyText + (1000000000 * numberOfTextLinesToMove);
                             break;
                         case 2:
