@@ -614,9 +614,9 @@ namespace WelveTor
             string sixtyMeterFreq = Settings.Default.Channel1;
             double adjustedSixtyMeterFreq = Convert.ToDouble(sixtyMeterFreq) * 1000;
             sixtyMeterFreq = Convert.ToString(adjustedSixtyMeterFreq);
-            // The frequency always goes through the VFO A setter. Only the mode and filter command
-            // follows the active VFO.
-            IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            // The frequency, the mode and the filter all go to the active VFO.
+            if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            else IcomBackEnd.SetVFOBFrequency(sixtyMeterFreq);
             if (activeVFO == "A")
             {
                 // Channels 1 to 5 switch to USB. If no USB filter has been recorded for the VFO
@@ -649,7 +649,8 @@ namespace WelveTor
             string sixtyMeterFreq = Settings.Default.Channel2;
             double adjustedSixtyMeterFreq = Convert.ToDouble(sixtyMeterFreq) * 1000;
             sixtyMeterFreq = Convert.ToString(adjustedSixtyMeterFreq);
-            IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            else IcomBackEnd.SetVFOBFrequency(sixtyMeterFreq);
             if (activeVFO == "A")
             {
                 if (vfoA_USB_Filter == null)
@@ -679,7 +680,8 @@ namespace WelveTor
             string sixtyMeterFreq = Settings.Default.Channel3;
             double adjustedSixtyMeterFreq = Convert.ToDouble(sixtyMeterFreq) * 1000;
             sixtyMeterFreq = Convert.ToString(adjustedSixtyMeterFreq);
-            IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            else IcomBackEnd.SetVFOBFrequency(sixtyMeterFreq);
             if (activeVFO == "A")
             {
                 if (vfoA_USB_Filter == null)
@@ -709,7 +711,8 @@ namespace WelveTor
             string sixtyMeterFreq = Settings.Default.Channel4;
             double adjustedSixtyMeterFreq = Convert.ToDouble(sixtyMeterFreq) * 1000;
             sixtyMeterFreq = Convert.ToString(adjustedSixtyMeterFreq);
-            IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            else IcomBackEnd.SetVFOBFrequency(sixtyMeterFreq);
             if (activeVFO == "A")
             {
                 if (vfoA_USB_Filter == null)
@@ -739,7 +742,8 @@ namespace WelveTor
             string sixtyMeterFreq = Settings.Default.Channel5;
             double adjustedSixtyMeterFreq = Convert.ToDouble(sixtyMeterFreq) * 1000;
             sixtyMeterFreq = Convert.ToString(adjustedSixtyMeterFreq);
-            IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            else IcomBackEnd.SetVFOBFrequency(sixtyMeterFreq);
             if (activeVFO == "A")
             {
                 if (vfoA_USB_Filter == null)
@@ -770,7 +774,8 @@ namespace WelveTor
             string sixtyMeterFreq = Settings.Default.Channel6;
             double adjustedSixtyMeterFreq = Convert.ToDouble(sixtyMeterFreq) * 1000;
             sixtyMeterFreq = Convert.ToString(adjustedSixtyMeterFreq);
-            IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            else IcomBackEnd.SetVFOBFrequency(sixtyMeterFreq);
             if (activeVFO == "A")
             {
                 if (vfoA_CW_Filter == null)
@@ -800,7 +805,8 @@ namespace WelveTor
             string sixtyMeterFreq = Settings.Default.Channel7;
             double adjustedSixtyMeterFreq = Convert.ToDouble(sixtyMeterFreq) * 1000;
             sixtyMeterFreq = Convert.ToString(adjustedSixtyMeterFreq);
-            IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            else IcomBackEnd.SetVFOBFrequency(sixtyMeterFreq);
             if (activeVFO == "A")
             {
                 if (vfoA_CW_Filter == null)
@@ -830,7 +836,8 @@ namespace WelveTor
             string sixtyMeterFreq = Settings.Default.Channel8;
             double adjustedSixtyMeterFreq = Convert.ToDouble(sixtyMeterFreq) * 1000;
             sixtyMeterFreq = Convert.ToString(adjustedSixtyMeterFreq);
-            IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            else IcomBackEnd.SetVFOBFrequency(sixtyMeterFreq);
             if (activeVFO == "A")
             {
                 if (vfoA_CW_Filter == null)
@@ -860,7 +867,8 @@ namespace WelveTor
             string sixtyMeterFreq = Settings.Default.Channel9;
             double adjustedSixtyMeterFreq = Convert.ToDouble(sixtyMeterFreq) * 1000;
             sixtyMeterFreq = Convert.ToString(adjustedSixtyMeterFreq);
-            IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            else IcomBackEnd.SetVFOBFrequency(sixtyMeterFreq);
             if (activeVFO == "A")
             {
                 if (vfoA_CW_Filter == null)
@@ -890,7 +898,8 @@ namespace WelveTor
             string sixtyMeterFreq = Settings.Default.Channel10;
             double adjustedSixtyMeterFreq = Convert.ToDouble(sixtyMeterFreq) * 1000;
             sixtyMeterFreq = Convert.ToString(adjustedSixtyMeterFreq);
-            IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            if (activeVFO == "A") IcomBackEnd.SetVFOAFrequency(sixtyMeterFreq);
+            else IcomBackEnd.SetVFOBFrequency(sixtyMeterFreq);
             if (activeVFO == "A")
             {
                 if (vfoA_CW_Filter == null)
