@@ -785,15 +785,13 @@ namespace WelveTor
                     antenna = "1";
                     if (Properties.Settings.Default.AlwaysUseRxAnt1)
                     {
-                        // This check reads the receive-antenna button as it was before this
-                        // update, because result[1] is only applied further down. Moving the
-                        // rxAntBTN block above this point would change when Set_Antenna is sent.
-                        if (rxAntBTN.ForeColor != selectedButtonColor)
+                        // This check reads the receive-antenna state from this report, not from
+                        // the button, which is only updated further down.
+                        if (result[1] == "OFF")
                         {
                             // The radio is asked to turn the receive antenna on only while the
-                            // AlwaysUseRxAnt1 setting is set and the button does not already show
-                            // it on. This keeps repeated reports from sending the command again
-                            // each time.
+                            // AlwaysUseRxAnt1 setting is set and this report shows it off. This
+                            // keeps repeated reports from sending the command again each time.
                             IcomBackEnd.Set_Antenna("1", "ON");
                         }
                     }
@@ -806,7 +804,7 @@ namespace WelveTor
                     antenna = "2";
                     if (Properties.Settings.Default.AlwaysUseRxAnt1)
                     {
-                        if (rxAntBTN.ForeColor != selectedButtonColor)
+                        if (result[1] == "OFF")
                         {
                             IcomBackEnd.Set_Antenna("2", "ON");
                         }
@@ -820,7 +818,7 @@ namespace WelveTor
                     antenna = "3";
                     if (Properties.Settings.Default.AlwaysUseRxAnt1)
                     {
-                        if (rxAntBTN.ForeColor != selectedButtonColor)
+                        if (result[1] == "OFF")
                         {
                             IcomBackEnd.Set_Antenna("3", "ON");
                         }
@@ -834,7 +832,7 @@ namespace WelveTor
                     antenna = "4";
                     if (Properties.Settings.Default.AlwaysUseRxAnt1)
                     {
-                        if (rxAntBTN.ForeColor != selectedButtonColor)
+                        if (result[1] == "OFF")
                         {
                             IcomBackEnd.Set_Antenna("4", "ON");
                         }
