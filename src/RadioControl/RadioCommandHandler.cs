@@ -121,14 +121,14 @@ public partial class RadioCommandHandler
 
 								if (e)
 								{
-									// Command byte 23 is treated as an ID query. Only a decoded
-									// response of "220" gets the accept frame, and anything else
-									// gets the reject frame.
+									// Command byte 23 (CW text) is sent to the radio and answered
+									// here. Only the decoder's success string gets the accept
+									// frame, and anything else gets the reject frame.
 									if (frameBuffer[4] == 23)
 									{
 									//Check for Transceive ID
 									string response = DecodeResponse(frameBuffer, frameLength);
-										if (response == "220")
+										if (response == StringTable.Get(5820))
 										{
 											SendFrame(frameAck, 0, frameAck.Length);
 										}
@@ -153,9 +153,10 @@ public partial class RadioCommandHandler
 									}
 								}
 
-								// Every completed frame reaches here, whether or not it was
-								// answered or echoed.
-								ProcessCivFrame(frameBuffer, frameLength);
+								// Every completed frame but CW text, already answered above,
+								// reaches here, whether or not it was echoed.
+								if (frameBuffer[4] != 23)
+									ProcessCivFrame(frameBuffer, frameLength);
 								}
 							}
 						}
