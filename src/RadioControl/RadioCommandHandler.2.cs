@@ -844,17 +844,15 @@ namespace RadioControl {
                 } else if (IsMenuItem(frame, 1, 145)) {
                     SendVoxDelayReply();
                 } else if (IsMenuItem(frame, 1, 112)) {
-                    // These items send the stored level as one raw byte instead of BCD.
-                    // Convert.ToByte throws if the level is outside 0 to 255.
-                    SendNoiseBlankerRawReply(protocolBytes.NoiseBlankerDepthReply, MainForm4.noiseBlankerDepthLevel);
+                    SendNoiseBlankerDepthReply();
                 } else if (IsMenuItem(frame, 1, 89)) {
-                    SendNoiseBlankerRawReply(protocolBytes.NoiseBlankerDepthReply, MainForm4.noiseBlankerDepthLevel);
+                    SendNoiseBlankerDepthReply();
                 } else if (IsMenuItem(frame, 1, 96)) {
-                    SendNoiseBlankerRawReply(protocolBytes.NoiseBlankerWidthReply, MainForm4.noiseBlankerWidthLevel);
+                    SendNoiseBlankerWidthReply();
                 } else if (IsMenuItem(frame, 1, 133)) {
-                    SendNoiseBlankerRawReply(protocolBytes.NoiseBlankerDepthReply, MainForm4.noiseBlankerDepthLevel);
+                    SendNoiseBlankerDepthReply();
                 } else if (IsMenuItem(frame, 1, 134)) {
-                    SendNoiseBlankerRawReply(protocolBytes.NoiseBlankerWidthReply, MainForm4.noiseBlankerWidthLevel);
+                    SendNoiseBlankerWidthReply();
                 } else {
                     if (nakCount < 10) {
                         AppendFrameLog(43156, 43193, frame, 27);
@@ -1075,12 +1073,6 @@ namespace RadioControl {
             byte[] bcd = ToBcdBytes(MainForm4.noiseBlankerWidthLevel);
             reply[9] = bcd[4];
             reply[8] = bcd[3];
-            SendFrame(reply, 0, reply.Length);
-        }
-
-        private void SendNoiseBlankerRawReply(byte[] reply, int level) {
-            SetReplyHeader(reply);
-            reply[8] = Convert.ToByte(level);
             SendFrame(reply, 0, reply.Length);
         }
 
