@@ -135,12 +135,12 @@ namespace RadioControl {
                                 }
 
                                 if (e) {
-                                    // Only command 0x17 gets an accept or reject reply, and the
-                                    // reply depends on the exact string the decoder returns.
+                                    // Command 0x17 (CW text) is sent to the radio and gets an
+                                    // accept or reject reply here, by the decoder's success string.
                                     if (frameBuffer[4] == 0x17) {
                                         string response = DecodeResponse(frameBuffer, frameLength);
 
-                                        if (response == "00-00-89") {
+                                        if (response == StringTable.Get(5820)) {
                                             SendFrame(ackFrame, 0, ackFrame.Length);
                                         }
                                         else {
@@ -162,9 +162,11 @@ namespace RadioControl {
                                         }
                                     }
 
-                                    // Every complete frame is passed on, whether or not a reply or
-                                    // echo was sent.
-                                    HandleFrame(frameBuffer, frameLength);
+                                    // Every complete frame but 0x17, answered above, is passed
+                                    // on, whether or not an echo was sent.
+                                    if (frameBuffer[4] != 0x17) {
+                                        HandleFrame(frameBuffer, frameLength);
+                                    }
                                 }
                             }
                         }
