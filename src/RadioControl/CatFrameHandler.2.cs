@@ -2796,9 +2796,7 @@ namespace RadioControl
 					reply[2] = 224;
 					reply[3] = address.RadioAddress;
 					string delay = MainForm6.voxVoiceDelay;
-					// This sends the raw binary value, not BCD as in the 26/5/2/144 branch.
-					// Convert.ToByte throws OverflowException outside 0 to 255.
-					reply[8] = Convert.ToByte(MainForm6.noiseBlankerDepthLevel);
+					reply[8] = ToPackedBcd(MainForm6.noiseBlankerDepthLevel)[4];
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 1 && frame[7] == 89)
@@ -2807,7 +2805,7 @@ namespace RadioControl
 					reply[2] = 224;
 					reply[3] = address.RadioAddress;
 					string delay = MainForm6.voxVoiceDelay;
-					reply[8] = Convert.ToByte(MainForm6.noiseBlankerDepthLevel);
+					reply[8] = ToPackedBcd(MainForm6.noiseBlankerDepthLevel)[4];
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 1 && frame[7] == 96)
@@ -2816,9 +2814,9 @@ namespace RadioControl
 					reply[2] = 224;
 					reply[3] = address.RadioAddress;
 					string delay = MainForm6.voxVoiceDelay;
-					// This writes reply[8] only, while the BCD width path writes reply[8..9], so
-					// reply[9] keeps its previous value.
-					reply[8] = Convert.ToByte(MainForm6.noiseBlankerWidthLevel);
+					byte[] bcd = ToPackedBcd(MainForm6.noiseBlankerWidthLevel);
+					reply[9] = bcd[4];
+					reply[8] = bcd[3];
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 1 && frame[7] == 133)
@@ -2827,7 +2825,7 @@ namespace RadioControl
 					reply[2] = 224;
 					reply[3] = address.RadioAddress;
 					int level = MainForm6.noiseBlankerDepthLevel;
-					reply[8] = Convert.ToByte(MainForm6.noiseBlankerDepthLevel);
+					reply[8] = ToPackedBcd(MainForm6.noiseBlankerDepthLevel)[4];
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (frame[4] == 26 && frame[5] == 5 && frame[6] == 1 && frame[7] == 134)
@@ -2836,7 +2834,9 @@ namespace RadioControl
 					reply[2] = 224;
 					reply[3] = address.RadioAddress;
 					int level = MainForm6.noiseBlankerWidthLevel;
-					reply[8] = Convert.ToByte(MainForm6.noiseBlankerWidthLevel);
+					byte[] bcd = ToPackedBcd(MainForm6.noiseBlankerWidthLevel);
+					reply[9] = bcd[4];
+					reply[8] = bcd[3];
 					SendFrame(reply, 0, reply.Length);
 				}
 				else if (readCounter < 10)
