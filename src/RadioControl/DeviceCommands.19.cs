@@ -18,7 +18,7 @@ namespace RadioControl
             byte[] res;
             // The buffer size must match the copy length below, or Array.Copy throws and the catch
             // path runs instead.
-            if (lastCommand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393))
+            if (lastCommand == StringTable.Get(38393))
             {
                 res = new byte[54];
             }
@@ -32,7 +32,7 @@ namespace RadioControl
 
             // For this one command the frequency bytes are not written, so the frame keeps
             // whatever bytes 6 and 7 held from an earlier call.
-            if (lastCommand != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260))
+            if (lastCommand != StringTable.Get(42260))
             {
                 DataBlock193[7] = comandFreq[4];
                 DataBlock193[6] = comandFreq[3];
@@ -54,7 +54,7 @@ namespace RadioControl
                         return res; //No hay respuesta
                     }
 
-                    if (lastCommand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393))
+                    if (lastCommand == StringTable.Get(38393))
                     {
                         Array.Copy(lastResponse, 0, res, 0, 54);
                     }
@@ -98,7 +98,7 @@ namespace RadioControl
 
             // This value sends a short 10-byte frame ending in 0xFF 0xFD and returns before any
             // other field is packed.
-            if (values[1] == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75790))
+            if (values[1] == StringTable.Get(75790))
             {
                 DataBlock194[8] = (byte)0xff;
                 DataBlock194[9] = (byte)0xfd;
@@ -113,16 +113,16 @@ namespace RadioControl
 
                         if (lastResponse[0] == 0)
                         {
-                            return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5825);
+                            return StringTable.Get(5825);
                         }
                         else
                         {
-                            return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5820);
+                            return StringTable.Get(5820);
                         }
                     }
                     catch (Exception)
                     {
-                        return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5825);
+                        return StringTable.Get(5825);
                     }
                 }
             }
@@ -145,11 +145,11 @@ namespace RadioControl
             // The mode check can overwrite byte 8 set above; a mode matching neither value leaves
             // the earlier 0x00.
             string mode = values[17];
-            if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21362))
+            if (mode == StringTable.Get(21362))
             {
                 DataBlock194[8] = (byte)0x00;
             }
-            else if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18440))
+            else if (mode == StringTable.Get(18440))
             {
                 DataBlock194[8] = (byte)0x10;
             }
@@ -157,15 +157,15 @@ namespace RadioControl
             DataBlock194[14] = MapNameToCode(values[3]);
 
             string source = values[4];
-            if (source == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+            if (source == StringTable.Get(21367))
             {
                 DataBlock194[15] = (byte)0x01;
             }
-            else if (source == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679))
+            else if (source == StringTable.Get(37679))
             {
                 DataBlock194[15] = (byte)0x02;
             }
-            else if (source == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598))
+            else if (source == StringTable.Get(39598))
             {
                 DataBlock194[15] = (byte)0x03;
             }
@@ -179,32 +179,32 @@ namespace RadioControl
             // in place.
             string band = values[15];
             string width = values[5];
-            if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21362))
+            if (band == StringTable.Get(21362))
             {
-                if (width == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+                if (width == StringTable.Get(18625))
                 {
                     DataBlock194[16] = (byte)0x00;
                 }
-                else if (width == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75803))
+                else if (width == StringTable.Get(75803))
                 {
                     DataBlock194[16] = (byte)0x01;
                 }
-                else if (width == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48419))
+                else if (width == StringTable.Get(48419))
                 {
                     DataBlock194[16] = (byte)0x02;
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+            else if (band == StringTable.Get(21367))
             {
-                if (width == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+                if (width == StringTable.Get(18625))
                 {
                     DataBlock194[16] = (byte)0x10;
                 }
-                else if (width == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75803))
+                else if (width == StringTable.Get(75803))
                 {
                     DataBlock194[16] = (byte)0x11;
                 }
-                else if (width == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48419))
+                else if (width == StringTable.Get(48419))
                 {
                     DataBlock194[16] = (byte)0x12;
                 }
@@ -240,15 +240,15 @@ namespace RadioControl
             DataBlock194[28] = MapNameToCode(values[9]);
 
             source = values[10];
-            if (source == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+            if (source == StringTable.Get(21367))
             {
                 DataBlock194[29] = (byte)0x01;
             }
-            else if (source == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679))
+            else if (source == StringTable.Get(37679))
             {
                 DataBlock194[29] = (byte)0x02;
             }
-            else if (source == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598))
+            else if (source == StringTable.Get(39598))
             {
                 DataBlock194[29] = (byte)0x03;
             }
@@ -261,32 +261,32 @@ namespace RadioControl
             // to values[13] and the same band in values[15].
             band = values[15];
             width = values[11];
-            if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21362))
+            if (band == StringTable.Get(21362))
             {
-                if (width == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+                if (width == StringTable.Get(18625))
                 {
                     DataBlock194[30] = (byte)0x00;
                 }
-                else if (width == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75803))
+                else if (width == StringTable.Get(75803))
                 {
                     DataBlock194[30] = (byte)0x01;
                 }
-                else if (width == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48419))
+                else if (width == StringTable.Get(48419))
                 {
                     DataBlock194[30] = (byte)0x02;
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+            else if (band == StringTable.Get(21367))
             {
-                if (width == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+                if (width == StringTable.Get(18625))
                 {
                     DataBlock194[30] = (byte)0x10;
                 }
-                else if (width == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75803))
+                else if (width == StringTable.Get(75803))
                 {
                     DataBlock194[30] = (byte)0x11;
                 }
-                else if (width == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48419))
+                else if (width == StringTable.Get(48419))
                 {
                     DataBlock194[30] = (byte)0x12;
                 }
@@ -320,16 +320,16 @@ namespace RadioControl
 
                     if (lastResponse[0] == 0)
                     {
-                        return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5825);
+                        return StringTable.Get(5825);
                     }
                     else
                     {
-                        return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5820);
+                        return StringTable.Get(5820);
                     }
                 }
                 catch (Exception)
                 {
-                    return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -350,16 +350,16 @@ namespace RadioControl
 
                 // Commands outside the three named ones use the short layout with only two
                 // frequency bytes at 6 and 7.
-                bool shortLayout = lastCommand != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260)
-                    && lastCommand != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791)
-                    && lastCommand != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262);
+                bool shortLayout = lastCommand != StringTable.Get(42260)
+                    && lastCommand != StringTable.Get(20791)
+                    && lastCommand != StringTable.Get(38262);
 
                 if (shortLayout)
                 {
                     DataBlock193[7] = comandFreq[4];
                     DataBlock193[6] = comandFreq[3];
                 }
-                else if (lastCommand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
+                else if (lastCommand == StringTable.Get(38262))
                 {
                     // For this command bytes 6 to 9 are zeroed, and the frequency and port are not
                     // sent.
@@ -389,11 +389,11 @@ namespace RadioControl
                         return res; //No hay respuesta
                     }
 
-                    if (lastCommand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260))
+                    if (lastCommand == StringTable.Get(42260))
                     {
                         Array.Copy(lastResponse, 0, res, 0, 121);
                     }
-                    else if (lastCommand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791))
+                    else if (lastCommand == StringTable.Get(20791))
                     {
                         Array.Copy(lastResponse, 0, res, 0, 74);
                     }
@@ -445,9 +445,9 @@ namespace RadioControl
                 byte[] comandFreq = EncodeBcd(tmp);
                 byte[] comandPorts = EncodeBcd(port);
 
-                bool shortLayout = lastCommand != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260)
-                    && lastCommand != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791)
-                    && lastCommand != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262);
+                bool shortLayout = lastCommand != StringTable.Get(42260)
+                    && lastCommand != StringTable.Get(20791)
+                    && lastCommand != StringTable.Get(38262);
 
                 if (shortLayout)
                 {
@@ -475,7 +475,7 @@ namespace RadioControl
 
                     // Only this command returns reply data; every other one reports 0 even after a
                     // successful read.
-                    if (lastCommand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
+                    if (lastCommand == StringTable.Get(38262))
                     {
                         Array.Copy(lastResponse, 0, res, 0, 121);
                     }

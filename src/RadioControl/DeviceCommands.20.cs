@@ -16,7 +16,7 @@ namespace RadioControl
             DataBlock194[7] = headerBytes[4];
             // When values[1] matches this entry, only the first ten bytes are sent. Bytes 8 and 9
             // are overwritten with 0xff 0xfd, and the settings below are skipped.
-            if (values[1] == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75790))
+            if (values[1] == StringTable.Get(75790))
             {
                 DataBlock194[8] = 0xff;
                 DataBlock194[9] = 0xfd;
@@ -33,16 +33,16 @@ namespace RadioControl
                         // entry 5825, and any other value picks entry 5820.
                         if (DeviceCommands.lastResponse[0] == 0x00)
                         {
-                            return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5825);
+                            return StringTable.Get(5825);
                         }
                         else
                         {
-                            return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5820);
+                            return StringTable.Get(5820);
                         }
                     }
                     catch (Exception)
                     {
-                        return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5825);
+                        return StringTable.Get(5825);
                     }
                 }
             }
@@ -63,15 +63,15 @@ namespace RadioControl
             DataBlock194[13] = DeviceCommands.scratchBytes[0];
             DataBlock194[14] = MapNameToCode(values[3]);
             string selection = values[4];
-            if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+            if (selection == StringTable.Get(21367))
             {
                 DataBlock194[15] = 1;
             }
-            else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679))
+            else if (selection == StringTable.Get(37679))
             {
                 DataBlock194[15] = 2;
             }
-            else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598))
+            else if (selection == StringTable.Get(39598))
             {
                 DataBlock194[15] = 3;
             }
@@ -83,34 +83,34 @@ namespace RadioControl
             // it. If either value matches none of the entries, byte 16 is left as an earlier call
             // set it.
             string option = values[15];
-            if (option == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21362))
+            if (option == StringTable.Get(21362))
             {
                 string line = values[5];
-                if (line == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+                if (line == StringTable.Get(18625))
                 {
                     DataBlock194[16] = 0;
                 }
-                else if (line == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75803))
+                else if (line == StringTable.Get(75803))
                 {
                     DataBlock194[16] = 1;
                 }
-                else if (line == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48419))
+                else if (line == StringTable.Get(48419))
                 {
                     DataBlock194[16] = 2;
                 }
             }
-            else if (option == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+            else if (option == StringTable.Get(21367))
             {
                 string line = values[5];
-                if (line == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+                if (line == StringTable.Get(18625))
                 {
                     DataBlock194[16] = 16;
                 }
-                else if (line == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75803))
+                else if (line == StringTable.Get(75803))
                 {
                     DataBlock194[16] = 17;
                 }
-                else if (line == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48419))
+                else if (line == StringTable.Get(48419))
                 {
                     DataBlock194[16] = 18;
                 }
@@ -143,15 +143,15 @@ namespace RadioControl
             DataBlock194[27] = DeviceCommands.scratchBytes[0];
             DataBlock194[28] = MapNameToCode(values[9]);
             selection = values[10];
-            if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+            if (selection == StringTable.Get(21367))
             {
                 DataBlock194[29] = 1;
             }
-            else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679))
+            else if (selection == StringTable.Get(37679))
             {
                 DataBlock194[29] = 2;
             }
-            else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598))
+            else if (selection == StringTable.Get(39598))
             {
                 DataBlock194[29] = 3;
             }
@@ -162,34 +162,34 @@ namespace RadioControl
             // This is the same two-level mapping as for byte 16. It reads values[15] again and
             // uses values[11] as the offset.
             option = values[15];
-            if (option == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21362))
+            if (option == StringTable.Get(21362))
             {
                 string line = values[11];
-                if (line == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+                if (line == StringTable.Get(18625))
                 {
                     DataBlock194[30] = 0;
                 }
-                else if (line == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75803))
+                else if (line == StringTable.Get(75803))
                 {
                     DataBlock194[30] = 1;
                 }
-                else if (line == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48419))
+                else if (line == StringTable.Get(48419))
                 {
                     DataBlock194[30] = 2;
                 }
             }
-            else if (option == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+            else if (option == StringTable.Get(21367))
             {
                 string line = values[11];
-                if (line == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+                if (line == StringTable.Get(18625))
                 {
                     DataBlock194[30] = 16;
                 }
-                else if (line == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75803))
+                else if (line == StringTable.Get(75803))
                 {
                     DataBlock194[30] = 17;
                 }
-                else if (line == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48419))
+                else if (line == StringTable.Get(48419))
                 {
                     DataBlock194[30] = 18;
                 }
@@ -221,16 +221,16 @@ namespace RadioControl
                     DeviceCommands.lastResponse = ReadResponse(DataBlock194, DeviceCommands.DataBlockLength185);
                     if (DeviceCommands.lastResponse[0] == 0x00)
                     {
-                        return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5825);
+                        return StringTable.Get(5825);
                     }
                     else
                     {
-                        return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5820);
+                        return StringTable.Get(5820);
                     }
                 }
                 catch (Exception)
                 {
-                    return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5825);
+                    return StringTable.Get(5825);
                 }
             }
         }
@@ -248,7 +248,7 @@ namespace RadioControl
             DataBlock298[7] = headerBytes[4];
             // When values[2] matches this entry, only the ten-byte short command is sent, as in
             // SendConfiguration.
-            if (values[2] == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75790))
+            if (values[2] == StringTable.Get(75790))
             {
                 DataBlock298[8] = 0xff;
                 DataBlock298[9] = 0xfd;
@@ -260,16 +260,16 @@ namespace RadioControl
                         DeviceCommands.lastResponse = ReadResponse(DataBlock298, DeviceCommands.DataBlockLength287);
                         if (DeviceCommands.lastResponse[0] == 0x00)
                         {
-                            return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5825);
+                            return StringTable.Get(5825);
                         }
                         else
                         {
-                            return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5820);
+                            return StringTable.Get(5820);
                         }
                     }
                     catch (Exception)
                     {
-                        return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5825);
+                        return StringTable.Get(5825);
                     }
                 }
             }
@@ -286,15 +286,15 @@ namespace RadioControl
                 DataBlock298[12] = DeviceCommands.scratchBytes[0];
                 DataBlock298[13] = MapNameToCode(values[4]);
                 string selection = values[5];
-                if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+                if (selection == StringTable.Get(21367))
                 {
                     DataBlock298[14] = 1;
                 }
-                else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679))
+                else if (selection == StringTable.Get(37679))
                 {
                     DataBlock298[14] = 2;
                 }
-                else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598))
+                else if (selection == StringTable.Get(39598))
                 {
                     DataBlock298[14] = 3;
                 }
@@ -305,41 +305,41 @@ namespace RadioControl
                 selection = values[6];
                 // Byte 15 keeps its earlier value when values[6] matches neither entry. The same
                 // holds for byte 16 with values[7] below.
-                if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21362))
+                if (selection == StringTable.Get(21362))
                 {
                     DataBlock298[15] = 0;
                 }
-                else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+                else if (selection == StringTable.Get(21367))
                 {
                     DataBlock298[15] = 1;
                 }
                 selection = values[7];
-                if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21362))
+                if (selection == StringTable.Get(21362))
                 {
                     DataBlock298[16] = 0;
                 }
-                else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+                else if (selection == StringTable.Get(21367))
                 {
                     DataBlock298[16] = 1;
                 }
-                else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679))
+                else if (selection == StringTable.Get(37679))
                 {
                     DataBlock298[16] = 2;
                 }
-                else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598))
+                else if (selection == StringTable.Get(39598))
                 {
                     DataBlock298[16] = 3;
                 }
                 // Unlike bytes 15 and 16, byte 17 always falls back to 0 for an unmatched value.
-                if (values[8] == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+                if (values[8] == StringTable.Get(18625))
                 {
                     DataBlock298[17] = 0;
                 }
-                else if (values[8] == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75640))
+                else if (values[8] == StringTable.Get(75640))
                 {
                     DataBlock298[17] = 1;
                 }
-                else if (values[8] == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75649))
+                else if (values[8] == StringTable.Get(75649))
                 {
                     DataBlock298[17] = 2;
                 }
@@ -386,15 +386,15 @@ namespace RadioControl
                 DataBlock298[56] = DeviceCommands.scratchBytes[0];
                 DataBlock298[57] = MapNameToCode(values[18]);
                 selection = values[19];
-                if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+                if (selection == StringTable.Get(21367))
                 {
                     DataBlock298[58] = 1;
                 }
-                else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679))
+                else if (selection == StringTable.Get(37679))
                 {
                     DataBlock298[58] = 2;
                 }
-                else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598))
+                else if (selection == StringTable.Get(39598))
                 {
                     DataBlock298[58] = 3;
                 }
@@ -403,41 +403,41 @@ namespace RadioControl
                     DataBlock298[58] = 0;
                 }
                 selection = values[20];
-                if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21362))
+                if (selection == StringTable.Get(21362))
                 {
                     DataBlock298[59] = 0;
                 }
-                else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+                else if (selection == StringTable.Get(21367))
                 {
                     DataBlock298[59] = 1;
                 }
                 // Byte 60 takes its selection from values[21], and byte 61 from values[22].
                 selection = values[21];
-                if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21362))
+                if (selection == StringTable.Get(21362))
                 {
                     DataBlock298[60] = 0;
                 }
-                else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+                else if (selection == StringTable.Get(21367))
                 {
                     DataBlock298[60] = 1;
                 }
-                else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679))
+                else if (selection == StringTable.Get(37679))
                 {
                     DataBlock298[60] = 2;
                 }
-                else if (selection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598))
+                else if (selection == StringTable.Get(39598))
                 {
                     DataBlock298[60] = 3;
                 }
-                if (values[22] == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+                if (values[22] == StringTable.Get(18625))
                 {
                     DataBlock298[61] = 0;
                 }
-                else if (values[22] == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75640))
+                else if (values[22] == StringTable.Get(75640))
                 {
                     DataBlock298[61] = 1;
                 }
-                else if (values[22] == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75649))
+                else if (values[22] == StringTable.Get(75649))
                 {
                     DataBlock298[61] = 2;
                 }
@@ -483,16 +483,16 @@ namespace RadioControl
                         DeviceCommands.lastResponse = ReadResponse(DataBlock298, DeviceCommands.DataBlockLength287);
                         if (DeviceCommands.lastResponse[0] == 0x00)
                         {
-                            return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5825);
+                            return StringTable.Get(5825);
                         }
                         else
                         {
-                            return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5820);
+                            return StringTable.Get(5820);
                         }
                     }
                     catch (Exception)
                     {
-                        return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(5825);
+                        return StringTable.Get(5825);
                     }
                 }
             }

@@ -43,7 +43,7 @@ namespace RadioControl
         /// Starts equal to the first case's name, so before any call lastCommand already reads as
         /// that command.
         /// </summary>
-        static string lastCommand = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38009);
+        static string lastCommand = StringTable.Get(38009);
         static bool isListening = false;
 
         public static byte[] LastSent = new byte[1024];
@@ -111,40 +111,40 @@ namespace RadioControl
             // cases only ever gets the first code; a null name matches nothing and returns "".
             switch (m)
             {
-                case var command when command == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38009):
-                    e = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75549);
+                case var command when command == StringTable.Get(38009):
+                    e = StringTable.Get(75549);
                     break;
-                case var command when command == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378):
-                    e = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75554);
+                case var command when command == StringTable.Get(38378):
+                    e = StringTable.Get(75554);
                     break;
                 // Both names here translate to the same device code.
-                case var command when command == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38039)
-                                   || command == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38054):
-                    e = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75559);
+                case var command when command == StringTable.Get(38039)
+                                   || command == StringTable.Get(38054):
+                    e = StringTable.Get(75559);
                     break;
-                case var command when command == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44223):
-                    e = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75564);
+                case var command when command == StringTable.Get(44223):
+                    e = StringTable.Get(75564);
                     break;
-                case var command when command == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260):
-                    e = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75569);
+                case var command when command == StringTable.Get(42260):
+                    e = StringTable.Get(75569);
                     break;
-                case var command when command == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38024):
-                    e = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75574);
+                case var command when command == StringTable.Get(38024):
+                    e = StringTable.Get(75574);
                     break;
-                case var command when command == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791):
-                    e = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75579);
+                case var command when command == StringTable.Get(20791):
+                    e = StringTable.Get(75579);
                     break;
-                case var command when command == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38069):
-                    e = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75584);
+                case var command when command == StringTable.Get(38069):
+                    e = StringTable.Get(75584);
                     break;
-                case var command when command == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262):
-                    e = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75589);
+                case var command when command == StringTable.Get(38262):
+                    e = StringTable.Get(75589);
                     break;
-                case var command when command == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44164):
-                    e = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75594);
+                case var command when command == StringTable.Get(44164):
+                    e = StringTable.Get(75594);
                     break;
-                case var command when command == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393):
-                    e = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75599);
+                case var command when command == StringTable.Get(38393):
+                    e = StringTable.Get(75599);
                     break;
             }
             return e;

@@ -13,24 +13,24 @@ namespace RadioControl
         /// </summary>
         private void ApplyRowSettings(System.Data.DataRow row)
         {
-            string rowType = System.Convert.ToString(row[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179524)]);
+            string rowType = System.Convert.ToString(row[StringTable.Get(179524)]);
 
-            if (rowType == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75803))
+            if (rowType == StringTable.Get(75803))
             {
-                string firstStatus = DeviceCommands.WriteStatus2(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
-                string secondStatus = DeviceCommands.WriteStatusChecked(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
-                DeviceCommands.WriteSerialNumber(System.Convert.ToString(row[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179547)]));
+                string firstStatus = DeviceCommands.WriteStatus2(StringTable.Get(18632));
+                string secondStatus = DeviceCommands.WriteStatusChecked(StringTable.Get(18625));
+                DeviceCommands.WriteSerialNumber(System.Convert.ToString(row[StringTable.Get(179547)]));
             }
-            else if (rowType == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48419))
+            else if (rowType == StringTable.Get(48419))
             {
-                string firstStatus = DeviceCommands.WriteStatusChecked(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
-                string secondStatus = DeviceCommands.WriteStatus2(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
-                DeviceCommands.WriteSerialNumberLocked(System.Convert.ToString(row[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179578)]));
+                string firstStatus = DeviceCommands.WriteStatusChecked(StringTable.Get(18632));
+                string secondStatus = DeviceCommands.WriteStatus2(StringTable.Get(18625));
+                DeviceCommands.WriteSerialNumberLocked(System.Convert.ToString(row[StringTable.Get(179578)]));
             }
             else
             {
-                string firstStatus = DeviceCommands.WriteStatusChecked(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
-                string secondStatus = DeviceCommands.WriteStatus2(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                string firstStatus = DeviceCommands.WriteStatusChecked(StringTable.Get(18625));
+                string secondStatus = DeviceCommands.WriteStatus2(StringTable.Get(18625));
             }
         }
         /// <summary>
@@ -38,9 +38,9 @@ namespace RadioControl
         /// </summary>
         private string TranslateMode(string mode)
         {
-            if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(180114)) return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367);
-            if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(180125)) return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679);
-            if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(180136)) return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598);
+            if (mode == StringTable.Get(180114)) return StringTable.Get(21367);
+            if (mode == StringTable.Get(180125)) return StringTable.Get(37679);
+            if (mode == StringTable.Get(180136)) return StringTable.Get(39598);
             return mode;
         }
 
@@ -49,10 +49,10 @@ namespace RadioControl
         /// </summary>
         private string TranslateDirection(string direction)
         {
-            if (direction == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625)) return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21362);
-            if (direction == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39677)) return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367);
-            if (direction == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39682)) return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679);
-            if (direction == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39687)) return StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598);
+            if (direction == StringTable.Get(18625)) return StringTable.Get(21362);
+            if (direction == StringTable.Get(39677)) return StringTable.Get(21367);
+            if (direction == StringTable.Get(39682)) return StringTable.Get(37679);
+            if (direction == StringTable.Get(39687)) return StringTable.Get(39598);
             return direction;
         }
 
@@ -77,7 +77,7 @@ namespace RadioControl
             if (row.IsNewRow) return true;
 
             int channel;
-            object cellValue = row.Cells[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(180274)].Value;
+            object cellValue = row.Cells[StringTable.Get(180274)].Value;
             if (cellValue == null || !int.TryParse(cellValue.ToString(), out channel))
                 return true;
 
@@ -87,7 +87,7 @@ namespace RadioControl
             if (index < 0 || index >= resultTable.Rows.Count)
                 return true;
 
-            string memory = System.Convert.ToString(resultTable.Rows[index][StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179324)]);
+            string memory = System.Convert.ToString(resultTable.Rows[index][StringTable.Get(179324)]);
             // Text made only of zeros and non-digits, such as "000.000", counts as blank, so such
             // channels are skipped.
             return string.IsNullOrWhiteSpace(memory) || !memory.Any(NonZeroDigitFilter.Instance.IsNonZeroDigit);
@@ -117,7 +117,7 @@ namespace RadioControl
             try
             {
                 string edition = DeviceCommands.ReadProductEdition();
-                if (edition == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632)) { return true; }
+                if (edition == StringTable.Get(18632)) { return true; }
                 return false;
             }
             catch { return false; }

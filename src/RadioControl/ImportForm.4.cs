@@ -131,21 +131,21 @@ namespace RadioControl
                         {
                             // Character 49 is the low hex digit of byte 16.
                             String tipo = BitConverter.ToString(ninfo).Substring(49, 1);
-                            if (tipo == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39394))
+                            if (tipo == StringTable.Get(39394))
                             {
-                                dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179524)] = "NOVAFC8 SUMM2_V1";
+                                dr[StringTable.Get(179524)] = "NOVAFC8 SUMM2_V1";
                             }
-                            else if (tipo == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18471))
+                            else if (tipo == StringTable.Get(18471))
                             {
-                                dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179524)] = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75803);
+                                dr[StringTable.Get(179524)] = StringTable.Get(75803);
                             }
-                            else if (tipo == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18448))
+                            else if (tipo == StringTable.Get(18448))
                             {
-                                dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179524)] = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48419);
+                                dr[StringTable.Get(179524)] = StringTable.Get(48419);
                             }
-                            else if (tipo == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18474))
+                            else if (tipo == StringTable.Get(18474))
                             {
-                                dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179524)] = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48437);
+                                dr[StringTable.Get(179524)] = StringTable.Get(48437);
                             }
 
                             String FECHA_CAL = BitConverter.ToString(ninfo).Substring(54, 8);
@@ -165,7 +165,7 @@ namespace RadioControl
                         // The second unit's block reuses the layout of the first block, shifted by
                         // 44 bytes: serial at bytes 52 to 56, date at 57, channels at 58, model at
                         // 59, type nibble at 60, and calibration at bytes 62 to 64 and 65 to 67.
-                        if (fecha != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(180260))
+                        if (fecha != StringTable.Get(180260))
                         {
                             // Characters 156 to 169 hold bytes 52 to 56. They are reversed exactly
                             // as in the first serial.
@@ -181,13 +181,13 @@ namespace RadioControl
                                 case "4": snf2 = snf2.Substring(0, 2) + " ERROR:" + SubstringClamped(snf2, 2, 3) + " ERROR:" + SubstringClamped(snf2, 5, 3); break;
                                 case "3": snf2 = snf2.Substring(0, 3) + " ERROR:" + SubstringClamped(snf2, 3, 3) + " ERROR:" + SubstringClamped(snf2, 6, 3); break;
                             }
-                            dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179424)] = snf2;
+                            dr[StringTable.Get(179424)] = snf2;
 
                             // Character 171 is the start of byte 57.
                             String fecha2 = BitConverter.ToString(ninfo).Substring(171, 5);
                             fecha2 = fecha2.Substring(0, 2);
                             fecha2 = NormalizeCode(fecha2);
-                            dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179455)] = fecha2;
+                            dr[StringTable.Get(179455)] = fecha2;
                             String ncanales2 = BitConverter.ToString(ninfo).Substring(174, 2);
                             switch (ncanales2)
                             {
@@ -195,34 +195,34 @@ namespace RadioControl
                                 case "31": ncanales2 = "16"; break;
                                 case "38": ncanales2 = "32"; break;
                             }
-                            dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179476)] = ncanales2;
+                            dr[StringTable.Get(179476)] = ncanales2;
                             String summ2 = BitConverter.ToString(ninfo).Substring(177, 2);
                             switch (summ2)
                             {
-                                case "91": dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179501)] = "NOVAFC8 SUMM2_V1"; break;
-                                case "39": dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179501)] = "NOVAFC16 SUMM2_V2"; break;
-                                case "31": dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179501)] = "NOVAFC24 SUMM2_V3"; break;
-                                case "38": dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179501)] = "NOVAFC24_V4"; break;
+                                case "91": dr[StringTable.Get(179501)] = "NOVAFC8 SUMM2_V1"; break;
+                                case "39": dr[StringTable.Get(179501)] = "NOVAFC16 SUMM2_V2"; break;
+                                case "31": dr[StringTable.Get(179501)] = "NOVAFC24 SUMM2_V3"; break;
+                                case "38": dr[StringTable.Get(179501)] = "NOVAFC24_V4"; break;
                             }
                             if (fecha2 == "04/01/2016")
                             {
                                 // Character 181 is the low hex digit of byte 60.
                                 String tipo2 = BitConverter.ToString(ninfo).Substring(181, 1);
-                                if (tipo2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39394))
+                                if (tipo2 == StringTable.Get(39394))
                                 {
-                                    dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179627)] = "NOVAFC8 SUMM2_V1";
+                                    dr[StringTable.Get(179627)] = "NOVAFC8 SUMM2_V1";
                                 }
-                                else if (tipo2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18471))
+                                else if (tipo2 == StringTable.Get(18471))
                                 {
-                                    dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179627)] = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(75803);
+                                    dr[StringTable.Get(179627)] = StringTable.Get(75803);
                                 }
-                                else if (tipo2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18448))
+                                else if (tipo2 == StringTable.Get(18448))
                                 {
-                                    dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179627)] = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48419);
+                                    dr[StringTable.Get(179627)] = StringTable.Get(48419);
                                 }
-                                else if (tipo2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18474))
+                                else if (tipo2 == StringTable.Get(18474))
                                 {
-                                    dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179627)] = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48437);
+                                    dr[StringTable.Get(179627)] = StringTable.Get(48437);
                                 }
 
                                 // Bytes 62 to 64 go through the same hex-digits-as-decimal
@@ -230,13 +230,13 @@ namespace RadioControl
                                 String FECHA_CAL2 = BitConverter.ToString(ninfo).Substring(186, 8);
                                 FECHA_CAL2 = FECHA_CAL2.Substring(0, 2) + FECHA_CAL2.Substring(3, 2) + FECHA_CAL2.Substring(6, 2);
                                 FECHA_CAL2 = System.Convert.ToString(Convert.ToDouble(FECHA_CAL2) / 10);
-                                dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179650)] = FECHA_CAL2;
+                                dr[StringTable.Get(179650)] = FECHA_CAL2;
 
                                 // Bytes 65 to 67 go through the same conversion.
                                 String FECHA_CALG2 = BitConverter.ToString(ninfo).Substring(195, 8);
                                 FECHA_CALG2 = FECHA_CALG2.Substring(0, 2) + FECHA_CALG2.Substring(3, 2) + FECHA_CALG2.Substring(6, 2);
                                 FECHA_CALG2 = System.Convert.ToString(Convert.ToDouble(FECHA_CALG2) / 10);
-                                dr[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179681)] = FECHA_CALG2;
+                                dr[StringTable.Get(179681)] = FECHA_CALG2;
                             }
                         }
 

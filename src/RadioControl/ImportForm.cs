@@ -92,7 +92,7 @@ namespace RadioControl
             // Sets a non-public DataGridView property by reflection, with the name taken from
             // StringTable. Where no such property exists (the StringTable stand-in's placeholder
             // names none), the grid keeps its default and the window still opens.
-            try { typeof(DataGridView).InvokeMember(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20566), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.SetProperty, null, MemoryGrid, new object[] { true }); }
+            try { typeof(DataGridView).InvokeMember(StringTable.Get(20566), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.SetProperty, null, MemoryGrid, new object[] { true }); }
             catch (MissingMethodException) { }
             // Columns must exist on resultTable before it becomes the DataSource, so the grid
             // builds its columns from the full schema in one pass.
@@ -111,26 +111,26 @@ namespace RadioControl
 
         bool IsSupportedModelA()
         {
-            return currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38009) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38039) ||
-            currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38054) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44223) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38069) ||
-            currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44164);
+            return currentMode == StringTable.Get(38009) || currentMode == StringTable.Get(38039) ||
+            currentMode == StringTable.Get(38054) || currentMode == StringTable.Get(44223) || currentMode == StringTable.Get(38069) ||
+            currentMode == StringTable.Get(44164);
         }
 
         bool IsSupportedModelB()
         {
-            return currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38024);
+            return currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393) || currentMode == StringTable.Get(38024);
         }
 
         bool IsSupportedModelC()
         {
-            return currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262);
+            return currentMode == StringTable.Get(42260) || currentMode == StringTable.Get(20791) || currentMode == StringTable.Get(38262);
         }
 
         int ToZeroBasedChannel(int channel)
         {
             // One model in the set already uses zero-based channel numbers and passes through
             // unchanged. All others are one-based, so channel 1 maps to index 0.
-            return (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262)) ? channel : channel - 1;
+            return (currentMode == StringTable.Get(38262)) ? channel : channel - 1;
         }
 
         bool CanCancel
@@ -147,30 +147,30 @@ namespace RadioControl
         {
             // Column order here sets the order of the bound columns. Code that reads grid columns
             // by index, such as Columns[1] in the Load handler, depends on this order.
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179309));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(141594));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179324));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179355));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179376));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179399));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37998));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179424));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179455));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179476));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179501));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179524));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179547));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179578));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179601));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179614));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179627));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179650));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179681));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179704));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179713));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179730));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179739));
-            resultTable.Columns.Add(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179748));
+            resultTable.Columns.Add(StringTable.Get(179309));
+            resultTable.Columns.Add(StringTable.Get(141594));
+            resultTable.Columns.Add(StringTable.Get(179324));
+            resultTable.Columns.Add(StringTable.Get(179355));
+            resultTable.Columns.Add(StringTable.Get(179376));
+            resultTable.Columns.Add(StringTable.Get(179399));
+            resultTable.Columns.Add(StringTable.Get(37998));
+            resultTable.Columns.Add(StringTable.Get(179424));
+            resultTable.Columns.Add(StringTable.Get(179455));
+            resultTable.Columns.Add(StringTable.Get(179476));
+            resultTable.Columns.Add(StringTable.Get(179501));
+            resultTable.Columns.Add(StringTable.Get(179524));
+            resultTable.Columns.Add(StringTable.Get(179547));
+            resultTable.Columns.Add(StringTable.Get(179578));
+            resultTable.Columns.Add(StringTable.Get(179601));
+            resultTable.Columns.Add(StringTable.Get(179614));
+            resultTable.Columns.Add(StringTable.Get(179627));
+            resultTable.Columns.Add(StringTable.Get(179650));
+            resultTable.Columns.Add(StringTable.Get(179681));
+            resultTable.Columns.Add(StringTable.Get(179704));
+            resultTable.Columns.Add(StringTable.Get(179713));
+            resultTable.Columns.Add(StringTable.Get(179730));
+            resultTable.Columns.Add(StringTable.Get(179739));
+            resultTable.Columns.Add(StringTable.Get(179748));
         }
 
         private void OnMemoryGridDataError(object sender, DataGridViewDataErrorEventArgs e)
@@ -219,8 +219,8 @@ namespace RadioControl
             // tiny size is applied as is.
             Size = new Size(global::WelveTor.Properties.Settings.Default.FreqFormXSize, global::WelveTor.Properties.Settings.Default.FreqFormYSize);
             MemoryGrid.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            MemoryGrid.Columns[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21150)].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            MemoryGrid.Columns[StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21150)].DefaultCellStyle.Format = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179773);
+            MemoryGrid.Columns[StringTable.Get(21150)].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            MemoryGrid.Columns[StringTable.Get(21150)].DefaultCellStyle.Format = StringTable.Get(179773);
 
             // Convert.ToByte throws on values outside 0 to 255 or on non-numeric text. A bad saved
             // bank stops the rest of Load, including model and view setup.
@@ -233,17 +233,17 @@ namespace RadioControl
             // Setting Checked alone does not run the Click handler. PerformClick runs it so the
             // saved view is actually built. An unknown saved view value selects nothing, and no
             // view is loaded.
-            if (view == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179778))
+            if (view == StringTable.Get(179778))
             {
                 FirstViewRadio.Checked = true;
                 FirstViewRadio.PerformClick();
             }
-            else if (view == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(179785))
+            else if (view == StringTable.Get(179785))
             {
                 SecondViewRadio.Checked = true;
                 SecondViewRadio.PerformClick();
             }
-            else if (view == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37701))
+            else if (view == StringTable.Get(37701))
             {
                 MemoryRadio.Checked = true;
                 MemoryRadio.PerformClick();

@@ -13,14 +13,14 @@ namespace RadioControl
 			// which rounds to 50, and 255 gives 100. Convert.ToInt32 rounds halves to the even
 			// number.
 			int num = Convert.ToInt32((double)balanceSlider.Value / 255.0 * 100.0);
-			toolTip.SetToolTip(balanceSlider, num.ToString() + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128110));
+			toolTip.SetToolTip(balanceSlider, num.ToString() + StringTable.Get(128110));
 			bool speechEnable = Settings.Default.SpeechEnable;
 			if (speechEnable)
 			{
 				// Any announcement still playing is stopped first, so fast scrolling speaks only
 				// the latest level instead of queueing every step.
 				SpeechService.StopSpeaking();
-				SpeechService.Speak(num.ToString() + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128113));
+				SpeechService.Speak(num.ToString() + StringTable.Get(128113));
 			}
 		}
 
@@ -28,12 +28,12 @@ namespace RadioControl
 		{
 			string reply = DeviceCommands.WriteCounter(redSlider.Value);
 			int num = Convert.ToInt32((double)redSlider.Value / 255.0 * 100.0);
-			toolTip.SetToolTip(redSlider, num.ToString() + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128110));
+			toolTip.SetToolTip(redSlider, num.ToString() + StringTable.Get(128110));
 			bool speechEnable = Settings.Default.SpeechEnable;
 			if (speechEnable)
 			{
 				SpeechService.StopSpeaking();
-				SpeechService.Speak(num.ToString() + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128113));
+				SpeechService.Speak(num.ToString() + StringTable.Get(128113));
 			}
 		}
 
@@ -41,12 +41,12 @@ namespace RadioControl
 		{
 			DeviceCommands.WritePageSetting(blueSlider.Value);
 			int num = Convert.ToInt32((double)blueSlider.Value / 255.0 * 100.0);
-			toolTip.SetToolTip(blueSlider, num.ToString() + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128110));
+			toolTip.SetToolTip(blueSlider, num.ToString() + StringTable.Get(128110));
 			bool speechEnable = Settings.Default.SpeechEnable;
 			if (speechEnable)
 			{
 				SpeechService.StopSpeaking();
-				SpeechService.Speak(num.ToString() + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128113));
+				SpeechService.Speak(num.ToString() + StringTable.Get(128113));
 			}
 		}
 
@@ -62,7 +62,7 @@ namespace RadioControl
 				if (speechEnable)
 				{
 					SpeechService.StopSpeaking();
-					SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128242) + languageCombo.Text);
+					SpeechService.Speak(StringTable.Get(128242) + languageCombo.Text);
 				}
 			}
 			// Cleared on every call, so any later selection change is sent to the radio.
@@ -79,7 +79,7 @@ namespace RadioControl
 				if (speechEnable)
 				{
 					SpeechService.StopSpeaking();
-					SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128297) + stepCombo.Text);
+					SpeechService.Speak(StringTable.Get(128297) + stepCombo.Text);
 				}
 			}
 			this.isLoaded = false;
@@ -95,7 +95,7 @@ namespace RadioControl
 				if (speechEnable)
 				{
 					SpeechService.StopSpeaking();
-					SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128332) + channelCombo.Text);
+					SpeechService.Speak(StringTable.Get(128332) + channelCombo.Text);
 				}
 			}
 			this.isLoaded = false;
@@ -111,7 +111,7 @@ namespace RadioControl
 				if (speechEnable)
 				{
 					SpeechService.StopSpeaking();
-					SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128379) + dimmerCombo.Text);
+					SpeechService.Speak(StringTable.Get(128379) + dimmerCombo.Text);
 				}
 			}
 			this.isLoaded = false;
@@ -127,7 +127,7 @@ namespace RadioControl
 				if (speechEnable)
 				{
 					SpeechService.StopSpeaking();
-					SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(128379) + ageCombo.Text);
+					SpeechService.Speak(StringTable.Get(128379) + ageCombo.Text);
 				}
 			}
 			this.isLoaded = false;

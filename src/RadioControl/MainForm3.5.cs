@@ -25,7 +25,7 @@ namespace RadioControl {
                 string freq_click;
                 string segment;
                 double freq_click_double = (BandScope.XAxis.Zooming.Min + (x_val_per_pix * (pt.X - 55)));
-                freq_click = string.Format(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76054), freq_click_double);
+                freq_click = string.Format(StringTable.Get(76054), freq_click_double);
                 segment = this.FindLabel(freq_click);
                 if ((segment == "")) {
                     // The exact formatted frequency matched no row, so nearby values are probed in
@@ -34,31 +34,31 @@ namespace RadioControl {
                     // 14.17, 14.27, 14.37, 13.97, 13.87, 13.77.
                     double rounded = System.Math.Round(Convert.ToDouble(freq_click), 2);
                     rounded = System.Math.Round((rounded + 0.1), 2);
-                    segment = this.FindLabel(string.Format(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76054), rounded));
+                    segment = this.FindLabel(string.Format(StringTable.Get(76054), rounded));
                     if ((segment == "")) {
                         rounded = System.Math.Round(Convert.ToDouble(freq_click), 2);
                         rounded = System.Math.Round((rounded + 0.2), 2);
-                        segment = this.FindLabel(string.Format(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76054), rounded));
+                        segment = this.FindLabel(string.Format(StringTable.Get(76054), rounded));
                     }
                     if ((segment == "")) {
                         rounded = System.Math.Round(Convert.ToDouble(freq_click), 2);
                         rounded = System.Math.Round((rounded + 0.3), 2);
-                        segment = this.FindLabel(string.Format(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76054), rounded));
+                        segment = this.FindLabel(string.Format(StringTable.Get(76054), rounded));
                     }
                     if ((segment == "")) {
                         rounded = System.Math.Round(Convert.ToDouble(freq_click), 2);
                         rounded = System.Math.Round((rounded - 0.1), 2);
-                        segment = this.FindLabel(string.Format(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76054), rounded));
+                        segment = this.FindLabel(string.Format(StringTable.Get(76054), rounded));
                     }
                     if ((segment == "")) {
                         rounded = System.Math.Round(Convert.ToDouble(freq_click), 2);
                         rounded = System.Math.Round((rounded - 0.2), 2);
-                        segment = this.FindLabel(string.Format(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76054), rounded));
+                        segment = this.FindLabel(string.Format(StringTable.Get(76054), rounded));
                     }
                     if ((segment == "")) {
                         rounded = System.Math.Round(Convert.ToDouble(freq_click), 2);
                         rounded = System.Math.Round((rounded - 0.3), 2);
-                        segment = this.FindLabel(string.Format(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76054), rounded));
+                        segment = this.FindLabel(string.Format(StringTable.Get(76054), rounded));
                     }
                 }
                 if ((segment != "")) {
@@ -68,34 +68,34 @@ namespace RadioControl {
                     // The agency key is the part of the label before the first ':' or, failing
                     // that, before the first space. If neither token is present, the agency stays
                     // empty.
-                    if (segment.Contains(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(17618))) {
+                    if (segment.Contains(StringTable.Get(17618))) {
                         agency = segment.Substring(0, segment.IndexOf(':'));
                     }
-                    else if (segment.Contains(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18468))) {
+                    else if (segment.Contains(StringTable.Get(18468))) {
                         agency = segment.Substring(0, segment.IndexOf(' '));
                     }
                     string freq;
                     // Whole-number frequencies are tried in the order floor(f), floor(f + 1),
                     // floor(f - 2). Example: f = 14.3 tries 14, then 15, then 12.
                     freq = System.Convert.ToString(System.Math.Floor(freq_click_double));
-                    filter = (StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76571) 
+                    filter = (StringTable.Get(76571) 
                                 + (agency 
-                                + (StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76588) 
-                                + (freq + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76623)))));
+                                + (StringTable.Get(76588) 
+                                + (freq + StringTable.Get(76623)))));
                     foundRows = markerTable.Select(filter);
                     if ((System.Linq.Enumerable.Count(foundRows) == 0)) {
                         freq = System.Convert.ToString(System.Math.Floor((freq_click_double + 1)));
-                        filter = (StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76571) 
+                        filter = (StringTable.Get(76571) 
                                     + (agency 
-                                    + (StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76588) 
-                                    + (freq + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76623)))));
+                                    + (StringTable.Get(76588) 
+                                    + (freq + StringTable.Get(76623)))));
                         foundRows = markerTable.Select(filter);
                         if ((System.Linq.Enumerable.Count(foundRows) == 0)) {
                             freq = System.Convert.ToString(System.Math.Floor((freq_click_double - 2)));
-                            filter = (StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76571) 
+                            filter = (StringTable.Get(76571) 
                                         + (agency 
-                                        + (StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76588) 
-                                        + (freq + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76623)))));
+                                        + (StringTable.Get(76588) 
+                                        + (freq + StringTable.Get(76623)))));
                             foundRows = markerTable.Select(filter);
                         }
                     }
@@ -119,10 +119,10 @@ namespace RadioControl {
             Mitov.PlotLab.WaterfallMarkerGroup group = ((Mitov.PlotLab.WaterfallMarkerGroup)(sender));
             int index = overviewWaterfall.MarkerGroups.IndexOf(group);
             double freq_click = overviewWaterfall.MarkerGroups[index].Markers[0].Position.X;
-            string freq_click_str = string.Format(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76054), freq_click);
+            string freq_click_str = string.Format(StringTable.Get(76054), freq_click);
             DataRow[] foundRows;
-            string filter_expr = (StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(51053) 
-                        + (freq_click_str + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21220)));
+            string filter_expr = (StringTable.Get(51053) 
+                        + (freq_click_str + StringTable.Get(21220)));
             foundRows = markerTable.Select(filter_expr);
             // This call reads row 0 of the result.
             if ((System.Linq.Enumerable.Count(foundRows) != 0)) {
@@ -140,7 +140,7 @@ namespace RadioControl {
             }
             try {
                 if (!PageCacheForm.FilteredTableReady) {
-                    this.UpdateMarkers(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76092));
+                    this.UpdateMarkers(StringTable.Get(76092));
                 }
             }
             catch (System.ObjectDisposedException) {
@@ -181,26 +181,26 @@ namespace RadioControl {
                     // table.
                     this.markerTable = SpotForm.SpotTable.Copy();
                     DataView view = this.markerTable.DefaultView;
-                    view.Sort = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(15894);
+                    view.Sort = StringTable.Get(15894);
                     // Keeps distinct rows of four columns, sorted. Below, a[0] is the label text,
                     // a[1] the frequency and a[3] the colour key, following the order of this
                     // column list.
                     DataTable newtable = view.ToTable(true, new string[] {
-                                StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(15855),
-                                StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(15894),
-                                StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(15903),
-                                StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(15928)});
+                                StringTable.Get(15855),
+                                StringTable.Get(15894),
+                                StringTable.Get(15903),
+                                StringTable.Get(15928)});
                     DataRow[] foundRows;
                     // An empty group name from ResolveGroupName still goes into the filter
                     // expression.
                     string tx_filter = this.ResolveGroupName(this.BandName);
                     string filter_expr;
-                    if ((this.isPaused && (this.groupFilter == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632)))) {
-                        filter_expr = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76658);
+                    if ((this.isPaused && (this.groupFilter == StringTable.Get(18632)))) {
+                        filter_expr = StringTable.Get(76658);
                     }
                     else {
-                        filter_expr = (StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76709) 
-                                    + (tx_filter + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21220)));
+                        filter_expr = (StringTable.Get(76709) 
+                                    + (tx_filter + StringTable.Get(21220)));
                     }
                     foundRows = newtable.Select(filter_expr);
                     if ((System.Linq.Enumerable.Count(foundRows) == 0)) {
@@ -217,9 +217,9 @@ namespace RadioControl {
                     // 14000..14350 with 689 pixels gives about 1.97 pixels per unit, so 14100
                     // lands at about 196.9.
                     int chart_width_pixel = 689;
-                    if (((this.deviceType == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378)) 
+                    if (((this.deviceType == StringTable.Get(38378)) 
                                 || (this.deviceType 
-                                == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791)))) {
+                                == StringTable.Get(20791)))) {
                         chart_width_pixel = 475;
                     }
                     double range_per_pixel = (chart_width_pixel / (axis_max - axis_min));
@@ -251,7 +251,7 @@ namespace RadioControl {
                                 int segment_len = (segment.Length * 2);
                                 string space = "";
                                 for (int l = 0; (l < segment_len); l = (l + 1)) {
-                                    space = (space + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18468));
+                                    space = (space + StringTable.Get(18468));
                                 }
                                 string new_label = (space + segment);
                                 this.BandScope.Labels[j].Name = new_label;
@@ -265,22 +265,22 @@ namespace RadioControl {
                             string issue = Convert.ToString(a[3]);
                             // The colour is chosen by the value in column 3. Any unmatched value
                             // falls back to the axis colour, the same as the last named case.
-                            if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18477))) {
+                            if ((issue == StringTable.Get(18477))) {
                                 this.overviewWaterfall.MarkerGroups[j].Brush.Color = this.activeColor;
                                 this.BandScope.Labels[j].Font.Color = this.activeColor;
                             }
                             else {
-                                if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(13216))) {
+                                if ((issue == StringTable.Get(13216))) {
                                     this.overviewWaterfall.MarkerGroups[j].Brush.Color = this.markerColor;
                                     this.BandScope.Labels[j].Font.Color = this.markerColor;
                                 }
                                 else {
-                                    if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(13268))) {
+                                    if ((issue == StringTable.Get(13268))) {
                                         this.overviewWaterfall.MarkerGroups[j].Brush.Color = this.backgroundColor;
                                         this.BandScope.Labels[j].Font.Color = this.backgroundColor;
                                     }
                                     else {
-                                        if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(13316))) {
+                                        if ((issue == StringTable.Get(13316))) {
                                             this.overviewWaterfall.MarkerGroups[j].Brush.Color = this.axisColor;
                                             this.BandScope.Labels[j].Font.Color = this.axisColor;
                                         }
@@ -334,8 +334,8 @@ namespace RadioControl {
         /// </summary>
         private string FindLabel(string input_freq) {
             string section = "";
-            string filter = (StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(51053) 
-                        + (input_freq + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21220)));
+            string filter = (StringTable.Get(51053) 
+                        + (input_freq + StringTable.Get(21220)));
             try {
                 DataRow[] foundRows;
                 int i = 0;
@@ -344,7 +344,7 @@ namespace RadioControl {
                 if ((this.CompactLabels == false)) {
                     if (foundRows.Length == 1) {
                         section = (Convert.ToString(foundRows[0][0])
-                                    + (StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76724) 
+                                    + (StringTable.Get(76724) 
                                     + Convert.ToString(foundRows[0][1])));
                         return section;
                     }
@@ -352,8 +352,8 @@ namespace RadioControl {
                         if ((foundRows.Length > 1)) {
                             foreach (DataRow dr in foundRows) {
                                 section = (section + (Convert.ToString(foundRows[i][0]) 
-                                            + (StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76724) 
-                                            + (Convert.ToString(foundRows[i][1]) + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76733)))));
+                                            + (StringTable.Get(76724) 
+                                            + (Convert.ToString(foundRows[i][1]) + StringTable.Get(76733)))));
                                 i = (i + 1);
                             }
                             // Removes the trailing separator. This assumes the separator is three
@@ -372,7 +372,7 @@ namespace RadioControl {
                     // it lists the distinct values chosen by the row selector.
                     if (foundRows.Length == 1) {
                         section = (Convert.ToString(foundRows[0][0])
-                                    + (StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76740) 
+                                    + (StringTable.Get(76740) 
                                     + Convert.ToString(foundRows[0][5])));
                         return section;
                     }
@@ -381,7 +381,7 @@ namespace RadioControl {
                             int additions_seg = 0;
                             IEnumerable<string> distinctRows = System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Select(foundRows, new System.Func<DataRow, string>(MainForm3.RowSelectors.Instance.SelectField)));
                             foreach (string name in distinctRows) {
-                                section = (section + (name + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76733)));
+                                section = (section + (name + StringTable.Get(76733)));
                                 additions_seg = (additions_seg + 1);
                             }
                             section = section.Substring(0, (section.Length - 3));
@@ -389,7 +389,7 @@ namespace RadioControl {
                             // instead of the list.
                             if ((additions_seg == 1)) {
                                 section = (Convert.ToString(foundRows[0][0])
-                                            + (StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76740) 
+                                            + (StringTable.Get(76740) 
                                             + Convert.ToString(foundRows[0][5])));
                             }
                             return section;
@@ -412,46 +412,46 @@ namespace RadioControl {
         /// </summary>
         private string ResolveGroupName(string issue) {
             if ((issue.Length == 2)) {
-                issue = (StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76103) + issue);
+                issue = (StringTable.Get(76103) + issue);
             }
             string new_issue;
-            if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48281))) {
-                new_issue = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18393);
+            if ((issue == StringTable.Get(48281))) {
+                new_issue = StringTable.Get(18393);
             }
-            else if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48290))) {
-                new_issue = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18400);
+            else if ((issue == StringTable.Get(48290))) {
+                new_issue = StringTable.Get(18400);
             }
-            else if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48299))) {
-                new_issue = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18405);
+            else if ((issue == StringTable.Get(48299))) {
+                new_issue = StringTable.Get(18405);
             }
-            else if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48308))) {
-                new_issue = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18410);
+            else if ((issue == StringTable.Get(48308))) {
+                new_issue = StringTable.Get(18410);
             }
-            else if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48317))) {
-                new_issue = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18415);
+            else if ((issue == StringTable.Get(48317))) {
+                new_issue = StringTable.Get(18415);
             }
-            else if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48326))) {
-                new_issue = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18420);
+            else if ((issue == StringTable.Get(48326))) {
+                new_issue = StringTable.Get(18420);
             }
-            else if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48335))) {
-                new_issue = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18425);
+            else if ((issue == StringTable.Get(48335))) {
+                new_issue = StringTable.Get(18425);
             }
-            else if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48344))) {
-                new_issue = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18430);
+            else if ((issue == StringTable.Get(48344))) {
+                new_issue = StringTable.Get(18430);
             }
-            else if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48353))) {
-                new_issue = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18435);
+            else if ((issue == StringTable.Get(48353))) {
+                new_issue = StringTable.Get(18435);
             }
-            else if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48362))) {
-                new_issue = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18440);
+            else if ((issue == StringTable.Get(48362))) {
+                new_issue = StringTable.Get(18440);
             }
-            else if ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48371))) {
-                new_issue = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18445);
+            else if ((issue == StringTable.Get(48371))) {
+                new_issue = StringTable.Get(18445);
             }
-            else if (((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(46656)) 
-                        || ((issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(46789)) 
-                        || (issue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(46803))))) {
-                new_issue = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18460);
+            else if (((issue == StringTable.Get(46656)) 
+                        || ((issue == StringTable.Get(46789)) 
+                        || (issue == StringTable.Get(46803))))) {
+                new_issue = StringTable.Get(18460);
             }
             else {
                 new_issue = "";

@@ -23,7 +23,7 @@ namespace RadioControl
                 twinPeakStatus = status;
                 // The position slider is left as it is in two modes and disabled in every other
                 // mode; the level slider and both auto/manual checks are disabled in every mode.
-                if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44223) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38024))
+                if (currentMode != StringTable.Get(44223) && currentMode != StringTable.Get(38024))
                 {
                     apfPositionSlider.Enabled = false;
                 }
@@ -32,18 +32,18 @@ namespace RadioControl
                 apfManualCheck.Enabled = false;
                 apfAutoCheck.Visible = false;
                 apfManualCheck.Visible = false;
-                statusLabel2.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48412);
+                statusLabel2.Text = StringTable.Get(48412);
                 // Only an exact match with this status checks the box; any other value, including
                 // null or empty, unchecks it and shows the other label.
-                if (status == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632))
+                if (status == StringTable.Get(18632))
                 {
                     apfStatusCheck.Checked = true;
-                    apfStatusCheck.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632);
+                    apfStatusCheck.Text = StringTable.Get(18632);
                 }
                 else
                 {
                     apfStatusCheck.Checked = false;
-                    apfStatusCheck.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                    apfStatusCheck.Text = StringTable.Get(18625);
                 }
             }
         }
@@ -58,21 +58,21 @@ namespace RadioControl
             {
                 this.Invoke(new Action<string>(ToggleTqslState), new object[] { status });
             }
-            else if (Mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8370))
+            else if (Mode == StringTable.Get(8370))
             {
-                if (status == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632))
+                if (status == StringTable.Get(18632))
                 {
-                    actionButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48419);
+                    actionButton.Text = StringTable.Get(48419);
                     actionButton.ForeColor = activeColor;
                     actionButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
-                    tqslStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632);
+                    tqslStatus = StringTable.Get(18632);
                 }
-                else if (actionButton.Text == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48419))
+                else if (actionButton.Text == StringTable.Get(48419))
                 {
-                    actionButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48428);
+                    actionButton.Text = StringTable.Get(48428);
                     actionButton.ForeColor = inactiveColor;
                     actionButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-                    tqslStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                    tqslStatus = StringTable.Get(18625);
                 }
             }
         }
@@ -87,23 +87,23 @@ namespace RadioControl
             {
                 this.Invoke(new Action<string>(ApplyTqslState), new object[] { status });
             }
-            else if (Mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8370))
+            else if (Mode == StringTable.Get(8370))
             {
-                if (status == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632))
+                if (status == StringTable.Get(18632))
                 {
-                    actionButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48437);
+                    actionButton.Text = StringTable.Get(48437);
                     actionButton.ForeColor = activeColor;
                     actionButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
                     // Records the same state on both branches, so the stored value does not follow
                     // the incoming status here.
-                    tqslStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                    tqslStatus = StringTable.Get(18625);
                 }
                 else
                 {
-                    actionButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48428);
+                    actionButton.Text = StringTable.Get(48428);
                     actionButton.ForeColor = inactiveColor;
                     actionButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-                    tqslStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                    tqslStatus = StringTable.Get(18625);
                 }
             }
         }
@@ -116,27 +116,27 @@ namespace RadioControl
             }
             else if (!isAltMode)
             {
-                if (Mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8370) || Mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21357))
+                if (Mode == StringTable.Get(8370) || Mode == StringTable.Get(21357))
                 {
                     // Either recognised status marks the button active and ends the initializing
                     // phase.
-                    if (status == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21238))
+                    if (status == StringTable.Get(21238))
                     {
-                        filterResetButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21238);
+                        filterResetButton.Text = StringTable.Get(21238);
                         filterResetButton.ForeColor = activeColor;
                         filterResetButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
                         isInitializing = false;
                     }
-                    else if (status == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21229))
+                    else if (status == StringTable.Get(21229))
                     {
-                        filterResetButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21229);
+                        filterResetButton.Text = StringTable.Get(21229);
                         filterResetButton.ForeColor = activeColor;
                         filterResetButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
                         isInitializing = false;
                     }
                     else if (!isInitializing)
                     {
-                        filterResetButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44153);
+                        filterResetButton.Text = StringTable.Get(44153);
                         filterResetButton.ForeColor = inactiveColor;
                         filterResetButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
                     }
@@ -144,13 +144,13 @@ namespace RadioControl
             }
             else
             {
-                if (labelConnection == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48446))
+                if (labelConnection == StringTable.Get(48446))
                 {
-                    filterResetButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48453);
+                    filterResetButton.Text = StringTable.Get(48453);
                 }
                 else
                 {
-                    filterResetButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48466);
+                    filterResetButton.Text = StringTable.Get(48466);
                 }
             }
         }
@@ -164,7 +164,7 @@ namespace RadioControl
             {
                 this.Invoke(new Action<string>(UpdateRepeaterToneButton), new object[] { state });
             }
-            else if (state == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632))
+            else if (state == StringTable.Get(18632))
             {
                 repeaterToneButton.ForeColor = activeColor;
                 repeaterToneButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
@@ -182,21 +182,21 @@ namespace RadioControl
             {
                 this.Invoke(new Action<string>(ToggleRepeaterTone), new object[] { status });
             }
-            else if (Mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8370))
+            else if (Mode == StringTable.Get(8370))
             {
-                if (status == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632))
+                if (status == StringTable.Get(18632))
                 {
-                    actionButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48428);
+                    actionButton.Text = StringTable.Get(48428);
                     actionButton.ForeColor = activeColor;
                     actionButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
-                    repeaterToneStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632);
+                    repeaterToneStatus = StringTable.Get(18632);
                 }
-                else if (actionButton.Text == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48428))
+                else if (actionButton.Text == StringTable.Get(48428))
                 {
-                    actionButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48428);
+                    actionButton.Text = StringTable.Get(48428);
                     actionButton.ForeColor = inactiveColor;
                     actionButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-                    repeaterToneStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                    repeaterToneStatus = StringTable.Get(18625);
                 }
             }
         }
@@ -207,17 +207,17 @@ namespace RadioControl
             {
                 this.Invoke(new Action<string>(UpdateXitButton), new object[] { status });
             }
-            else if (status == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+            else if (status == StringTable.Get(18625))
             {
                 StepUpButton.ForeColor = inactiveColor;
                 StepUpButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-                xitStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                xitStatus = StringTable.Get(18625);
             }
             else
             {
                 StepUpButton.ForeColor = activeColor;
                 StepUpButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
-                xitStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632);
+                xitStatus = StringTable.Get(18632);
             }
         }
 
@@ -227,17 +227,17 @@ namespace RadioControl
             {
                 this.Invoke(new Action<string>(UpdateRitButton), new object[] { status });
             }
-            else if (status == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+            else if (status == StringTable.Get(18625))
             {
                 StepDownButton.ForeColor = inactiveColor;
                 StepDownButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-                ritStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                ritStatus = StringTable.Get(18625);
             }
             else
             {
                 StepDownButton.ForeColor = activeColor;
                 StepDownButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
-                ritStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632);
+                ritStatus = StringTable.Get(18632);
             }
         }
     }

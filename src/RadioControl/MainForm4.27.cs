@@ -18,8 +18,8 @@ namespace RadioControl
 			if (icomSpectrumMenuItem.Checked)
 			{
 				WelveTor.Properties.Settings.Default.IcomSpectrumOpen = true;
-				DeviceCommands.SetEnabled(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
-				if (WelveTor.Properties.Settings.Default.ConnectionType != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(46649))
+				DeviceCommands.SetEnabled(StringTable.Get(18625));
+				if (WelveTor.Properties.Settings.Default.ConnectionType != StringTable.Get(46649))
 				{
 					// The half-second pause before ResetStreamState applies only when
 					// ConnectionType differs from the compared value; it blocks the UI thread
@@ -43,8 +43,8 @@ namespace RadioControl
 			if (controlMenuItem.Checked)
 			{
 				WelveTor.Properties.Settings.Default.IcomSpectrumBOpen = true;
-				string result = DeviceCommands.SetEnabled(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
-				if (WelveTor.Properties.Settings.Default.ConnectionType != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(46649))
+				string result = DeviceCommands.SetEnabled(StringTable.Get(18625));
+				if (WelveTor.Properties.Settings.Default.ConnectionType != StringTable.Get(46649))
 				{
 					System.Threading.Thread.Sleep(500);
 					DeviceCommands.ResetStreamState();
@@ -138,8 +138,8 @@ namespace RadioControl
 
 			// DRModeOpen is written only in these three modes; in any other mode the stored value
 			// is left as it was.
-			if (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791) ||
-			currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
+			if (currentMode == StringTable.Get(42260) || currentMode == StringTable.Get(20791) ||
+			currentMode == StringTable.Get(38262))
 			{
 				if (consoleMenuItem.Checked)
 				{
@@ -512,7 +512,7 @@ namespace RadioControl
 				keypadForm.Location = new System.Drawing.Point(location.X, location.Y);
 				// The static label is set before Show so the keypad reads it when it appears;
 				// because it is static, it is shared by all keypads.
-				KeypadForm._keypadLabel = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(45912);
+				KeypadForm._keypadLabel = StringTable.Get(45912);
 				// Show(this) makes this form the owner, so the keypad stays above it and closes
 				// with it.
 				keypadForm.Show(this);

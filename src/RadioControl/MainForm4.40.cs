@@ -19,7 +19,7 @@ namespace RadioControl
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(53746));
+                    SpeechService.Speak(StringTable.Get(53746));
                 }
                 // The last frequency is saved before any field or device write, so the value
                 // recorded is the one in use before this band was selected.
@@ -64,23 +64,23 @@ namespace RadioControl
                 // In these five modes only the antenna is selected, and the output line is left as
                 // it was. In every other mode the band's Output flag chooses between the two
                 // output-line values.
-                if ((currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262)))
+                if ((currentMode2 == StringTable.Get(38378)) || (currentMode2 == StringTable.Get(38393)) || (currentMode2 == StringTable.Get(20791)) || (currentMode2 == StringTable.Get(42260)) || (currentMode2 == StringTable.Get(38262)))
                 {
                     string text = WelveTor.Properties.Settings.Default.TV13Ant;
-                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }
                 else if (WelveTor.Properties.Settings.Default.TV13Output)
                 {
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18632));
                 }
                 else
                 {
                     // The output line is written before the antenna, and both use the same table
                     // entry. The TV13Output flag is true only in the branch above, which skips the
                     // antenna write entirely.
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18625));
                     string text = WelveTor.Properties.Settings.Default.TV13Ant;
-                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }
             }
         }
@@ -97,7 +97,7 @@ namespace RadioControl
             if (WelveTor.Properties.Settings.Default.SpeechEnable)
             {
                 SpeechService.StopSpeaking();
-                SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(53793));
+                SpeechService.Speak(StringTable.Get(53793));
             }
             if (WelveTor.Properties.Settings.Default.TV9Enabled)
             {
@@ -125,20 +125,20 @@ namespace RadioControl
                 // to 64.
                 rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
                 DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
-                if ((currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262)))
+                if ((currentMode2 == StringTable.Get(38378)) || (currentMode2 == StringTable.Get(38393)) || (currentMode2 == StringTable.Get(20791)) || (currentMode2 == StringTable.Get(42260)) || (currentMode2 == StringTable.Get(38262)))
                 {
                     string text = WelveTor.Properties.Settings.Default.TV9Ant;
-                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }
                 else if (WelveTor.Properties.Settings.Default.TV9Output)
                 {
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18632));
                 }
                 else
                 {
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18625));
                     string text = WelveTor.Properties.Settings.Default.TV9Ant;
-                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }
             }
         }
@@ -154,7 +154,7 @@ namespace RadioControl
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(53838));
+                    SpeechService.Speak(StringTable.Get(53838));
                 }
                 SaveLastFrequency();
                 splitEnabled = true;
@@ -179,21 +179,21 @@ namespace RadioControl
                 // For example, RF 75 becomes 192.5, which rounds to even 192.
                 rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
                 string rfReply = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
-                if ((currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262)))
+                if ((currentMode2 == StringTable.Get(38378)) || (currentMode2 == StringTable.Get(38393)) || (currentMode2 == StringTable.Get(20791)) || (currentMode2 == StringTable.Get(42260)) || (currentMode2 == StringTable.Get(38262)))
                 {
                     string text = WelveTor.Properties.Settings.Default.TV6cmAnt;
-                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }
                 else if (WelveTor.Properties.Settings.Default.TV6cmOutput)
                 {
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18632));
                 }
                 else
                 {
                     // The output line is written first, then the antenna, as in the other bands.
-                    DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    DeviceCommands.WriteTrialState(StringTable.Get(18625));
                     string text = WelveTor.Properties.Settings.Default.TV6cmAnt;
-                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }
             }
         }
@@ -208,7 +208,7 @@ namespace RadioControl
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(53883));
+                    SpeechService.Speak(StringTable.Get(53883));
                 }
                 SaveLastFrequency();
                 splitEnabled = true;
@@ -233,20 +233,20 @@ namespace RadioControl
                 rfLevel = Convert.ToDouble(WelveTor.Properties.Settings.Default.TV3Rf);
                 rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
                 string rfReply = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
-                if ((currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262)))
+                if ((currentMode2 == StringTable.Get(38378)) || (currentMode2 == StringTable.Get(38393)) || (currentMode2 == StringTable.Get(20791)) || (currentMode2 == StringTable.Get(42260)) || (currentMode2 == StringTable.Get(38262)))
                 {
                     string text = WelveTor.Properties.Settings.Default.TV3Ant;
-                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }
                 else if (WelveTor.Properties.Settings.Default.TV3Output)
                 {
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18632));
                 }
                 else
                 {
-                    DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    DeviceCommands.WriteTrialState(StringTable.Get(18625));
                     string text = WelveTor.Properties.Settings.Default.TV3Ant;
-                    DeviceCommands.SaveOptions(text, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }
             }
         }
@@ -261,7 +261,7 @@ namespace RadioControl
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(53928));
+                    SpeechService.Speak(StringTable.Get(53928));
                 }
                 SaveLastFrequency();
                 splitEnabled = true;
@@ -286,20 +286,20 @@ namespace RadioControl
                 // For example, RF 10 becomes 26.1, which rounds to 26.
                 rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
                 string rfReply = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
-                if ((currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260)) || (currentMode2 == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262)))
+                if ((currentMode2 == StringTable.Get(38378)) || (currentMode2 == StringTable.Get(38393)) || (currentMode2 == StringTable.Get(20791)) || (currentMode2 == StringTable.Get(42260)) || (currentMode2 == StringTable.Get(38262)))
                 {
                     string text = WelveTor.Properties.Settings.Default.TV47Ant;
-                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }
                 else if (WelveTor.Properties.Settings.Default.TV47Output)
                 {
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18632));
                 }
                 else
                 {
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18625));
                     string text = WelveTor.Properties.Settings.Default.TV47Ant;
-                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    string antennaReply = DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }
             }
         }

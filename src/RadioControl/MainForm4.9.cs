@@ -77,7 +77,7 @@ namespace RadioControl
             // action buttons as they were.
             ResetButtonStyles();
 
-            if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7253))
+            if (mode == StringTable.Get(7253))
             {
                 pskButton.ForeColor = activeColor;
                 pskButton.FlatStyle = FlatStyle.Standard;
@@ -90,7 +90,7 @@ namespace RadioControl
                 actionButton.ForeColor = inactiveColor;
                 actionButton.FlatStyle = FlatStyle.Popup;
             }
-            else if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(11257))
+            else if (mode == StringTable.Get(11257))
             {
                 pskrButton.ForeColor = activeColor;
                 pskrButton.FlatStyle = FlatStyle.Standard;
@@ -103,7 +103,7 @@ namespace RadioControl
                 actionButton.ForeColor = inactiveColor;
                 actionButton.FlatStyle = FlatStyle.Popup;
             }
-            else if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7230))
+            else if (mode == StringTable.Get(7230))
             {
                 cwButton.ForeColor = activeColor;
                 cwButton.FlatStyle = FlatStyle.Standard;
@@ -114,7 +114,7 @@ namespace RadioControl
                 actionButton.ForeColor = inactiveColor;
                 actionButton.FlatStyle = FlatStyle.Popup;
             }
-            else if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7260))
+            else if (mode == StringTable.Get(7260))
             {
                 rttyButton.ForeColor = activeColor;
                 rttyButton.FlatStyle = FlatStyle.Standard;
@@ -127,7 +127,7 @@ namespace RadioControl
                 actionButton.ForeColor = inactiveColor;
                 actionButton.FlatStyle = FlatStyle.Popup;
             }
-            else if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8370))
+            else if (mode == StringTable.Get(8370))
             {
                 // This branch does not touch actionButton, so it keeps the style from the previous
                 // mode.
@@ -140,7 +140,7 @@ namespace RadioControl
                 buttonAdjustDown.ForeColor = inactiveColor;
                 buttonAdjustDown.FlatStyle = FlatStyle.Popup;
             }
-            else if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42783))
+            else if (mode == StringTable.Get(42783))
             {
                 pskrButton.ForeColor = activeColor;
                 pskButton.FlatStyle = FlatStyle.Standard;
@@ -151,7 +151,7 @@ namespace RadioControl
                 buttonAdjustDown.ForeColor = inactiveColor;
                 buttonAdjustDown.FlatStyle = FlatStyle.Popup;
             }
-            else if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(11235))
+            else if (mode == StringTable.Get(11235))
             {
                 cwrButton.ForeColor = activeColor;
                 cwrButton.FlatStyle = FlatStyle.Standard;
@@ -160,7 +160,7 @@ namespace RadioControl
                 actionButton.ForeColor = inactiveColor;
                 actionButton.FlatStyle = FlatStyle.Popup;
             }
-            else if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(11244))
+            else if (mode == StringTable.Get(11244))
             {
                 rttyrButton.ForeColor = activeColor;
                 rttyrButton.FlatStyle = FlatStyle.Standard;
@@ -173,7 +173,7 @@ namespace RadioControl
                 actionButton.ForeColor = inactiveColor;
                 actionButton.FlatStyle = FlatStyle.Popup;
             }
-            else if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7439))
+            else if (mode == StringTable.Get(7439))
             {
                 usbButton.ForeColor = activeColor;
                 usbButton.FlatStyle = FlatStyle.Standard;
@@ -182,7 +182,7 @@ namespace RadioControl
                 actionButton.ForeColor = inactiveColor;
                 actionButton.FlatStyle = FlatStyle.Popup;
             }
-            else if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8365))
+            else if (mode == StringTable.Get(8365))
             {
                 amButton.ForeColor = activeColor;
                 amButton.FlatStyle = FlatStyle.Standard;
@@ -195,7 +195,7 @@ namespace RadioControl
                 actionButton.ForeColor = inactiveColor;
                 actionButton.FlatStyle = FlatStyle.Popup;
             }
-            else if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7205))
+            else if (mode == StringTable.Get(7205))
             {
                 lsbButton.ForeColor = activeColor;
                 lsbButton.FlatStyle = FlatStyle.Standard;
@@ -204,7 +204,7 @@ namespace RadioControl
                 actionButton.ForeColor = inactiveColor;
                 actionButton.FlatStyle = FlatStyle.Popup;
             }
-            else if (mode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21357))
+            else if (mode == StringTable.Get(21357))
             {
                 pskrButton.ForeColor = activeColor;
                 pskrButton.FlatStyle = FlatStyle.Standard;

@@ -153,7 +153,7 @@ namespace RadioControl
             string band = bnBand;
             // Bands are matched by exact string equality against bnBand. A null band, or any value
             // not in this chain, falls through every branch and sends nothing.
-            if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48281))
+            if (band == StringTable.Get(48281))
             {
                 if (rfPower > powerLimit1)
                 {
@@ -163,56 +163,56 @@ namespace RadioControl
                     string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit1));
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48290))
+            else if (band == StringTable.Get(48290))
             {
                 if (rfPower > powerLimit2)
                 {
                     string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit2));
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48299))
+            else if (band == StringTable.Get(48299))
             {
                 if (rfPower > powerLimit3)
                 {
                     string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit3));
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48308))
+            else if (band == StringTable.Get(48308))
             {
                 if (rfPower > powerLimit4)
                 {
                     string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit4));
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48317))
+            else if (band == StringTable.Get(48317))
             {
                 if (rfPower > powerLimit30Level)
                 {
                     string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit30Level));
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48326))
+            else if (band == StringTable.Get(48326))
             {
                 if (rfPower > powerLimit20Level)
                 {
                     string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit20Level));
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48335))
+            else if (band == StringTable.Get(48335))
             {
                 if (rfPower > powerLimit17Level)
                 {
                     string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit17Level));
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48344))
+            else if (band == StringTable.Get(48344))
             {
                 if (rfPower > powerLimit15Level)
                 {
                     string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit15Level));
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48353))
+            else if (band == StringTable.Get(48353))
             {
                 if (rfPower > powerLimit12Level)
                 {
@@ -221,42 +221,42 @@ namespace RadioControl
                     DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit12Level));
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48362))
+            else if (band == StringTable.Get(48362))
             {
                 if (rfPower > powerLimit10)
                 {
                     DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit10));
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48371))
+            else if (band == StringTable.Get(48371))
             {
                 if (rfPower > powerLimit11)
                 {
                     string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit11));
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48222))
+            else if (band == StringTable.Get(48222))
             {
                 if (rfPower > powerLimit12)
                 {
                     string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit12));
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(46656))
+            else if (band == StringTable.Get(46656))
             {
                 if (rfPower > powerLimit13)
                 {
                     string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit13));
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(46789))
+            else if (band == StringTable.Get(46789))
             {
                 if (rfPower > powerLimit14)
                 {
                     string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit14));
                 }
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(46803))
+            else if (band == StringTable.Get(46803))
             {
                 if (rfPower > powerLimit15)
                 {
@@ -312,15 +312,15 @@ namespace RadioControl
             {
                 this.Invoke(new Action<string>(SetOverflowStatus), new object[] { value });
             }
-            else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632))
+            else if (value == StringTable.Get(18632))
             {
                 OverflowLabel.Visible = true;
-                _overflowStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632);
+                _overflowStatus = StringTable.Get(18632);
             }
             else
             {
                 OverflowLabel.Visible = false;
-                _overflowStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                _overflowStatus = StringTable.Get(18625);
             }
         }
 
@@ -334,17 +334,17 @@ namespace RadioControl
             {
                 this.Invoke(new Action<string>(SetDialLock), new object[] { value });
             }
-            else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632))
+            else if (value == StringTable.Get(18632))
             {
                 DialLockIconLabel.Visible = true;
                 DialLockLabel.Visible = true;
-                _dialLock = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632);
+                _dialLock = StringTable.Get(18632);
             }
             else
             {
                 DialLockIconLabel.Visible = false;
                 DialLockLabel.Visible = false;
-                _dialLock = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                _dialLock = StringTable.Get(18625);
             }
         }
 
@@ -359,35 +359,35 @@ namespace RadioControl
             {
                 this.Invoke(new Action<string>(SetPreAmpStatus), new object[] { value });
             }
-            else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+            else if (value == StringTable.Get(18625))
             {
                 // In the off state the button uses the inactive colour with Popup styling. The
                 // active states use Standard styling, which gives the button its lit look.
-                PreAmpButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48803);
+                PreAmpButton.Text = StringTable.Get(48803);
                 PreAmpButton.ForeColor = inactiveColor;
                 PreAmpButton.FlatStyle = FlatStyle.Popup;
-                _preampStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                _preampStatus = StringTable.Get(18625);
             }
-            else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18471))
+            else if (value == StringTable.Get(18471))
             {
-                PreAmpButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48810);
+                PreAmpButton.Text = StringTable.Get(48810);
                 PreAmpButton.ForeColor = activeColor;
                 PreAmpButton.FlatStyle = FlatStyle.Standard;
-                _preampStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18471);
+                _preampStatus = StringTable.Get(18471);
             }
-            else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18448))
+            else if (value == StringTable.Get(18448))
             {
-                PreAmpButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48819);
+                PreAmpButton.Text = StringTable.Get(48819);
                 PreAmpButton.ForeColor = activeColor;
                 PreAmpButton.FlatStyle = FlatStyle.Standard;
-                _preampStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18448);
+                _preampStatus = StringTable.Get(18448);
             }
-            else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18474))
+            else if (value == StringTable.Get(18474))
             {
-                PreAmpButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48828);
+                PreAmpButton.Text = StringTable.Get(48828);
                 PreAmpButton.ForeColor = activeColor;
                 PreAmpButton.FlatStyle = FlatStyle.Standard;
-                _preampStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18474);
+                _preampStatus = StringTable.Get(18474);
             }
         }
 
@@ -401,17 +401,17 @@ namespace RadioControl
             {
                 this.Invoke(new Action<string>(SetIpStatus), new object[] { value });
             }
-            else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632))
+            else if (value == StringTable.Get(18632))
             {
                 IpButton.ForeColor = activeColor;
                 IpButton.FlatStyle = FlatStyle.Standard;
-                _ipStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632);
+                _ipStatus = StringTable.Get(18632);
             }
             else
             {
                 IpButton.ForeColor = inactiveColor;
                 IpButton.FlatStyle = FlatStyle.Popup;
-                _ipStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                _ipStatus = StringTable.Get(18625);
             }
         }
 
@@ -477,23 +477,23 @@ namespace RadioControl
             {
                 this.Invoke(new Action<string>(SetTunerStatus), new object[] { value });
             }
-            else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+            else if (value == StringTable.Get(18625))
             {
                 TunerPrimaryButton.ForeColor = inactiveColor;
                 TunerPrimaryButton.FlatStyle = FlatStyle.Popup;
                 ToggleButton.ForeColor = inactiveColor;
                 ToggleButton.FlatStyle = FlatStyle.Popup;
-                _tunerStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                _tunerStatus = StringTable.Get(18625);
             }
-            else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632))
+            else if (value == StringTable.Get(18632))
             {
                 TunerPrimaryButton.ForeColor = activeColor;
                 TunerPrimaryButton.FlatStyle = FlatStyle.Standard;
                 ToggleButton.ForeColor = inactiveColor;
                 ToggleButton.FlatStyle = FlatStyle.Popup;
-                _tunerStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632);
+                _tunerStatus = StringTable.Get(18632);
             }
-            else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48837))
+            else if (value == StringTable.Get(48837))
             {
                 // The third state lights both buttons but does not update _tunerStatus, so the
                 // field keeps its previous value, either on or off. An unrecognised value changes
@@ -515,17 +515,17 @@ namespace RadioControl
             {
                 this.Invoke(new Action<string>(SetVoxStatus), new object[] { value });
             }
-            else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+            else if (value == StringTable.Get(18625))
             {
                 VoxButton.ForeColor = inactiveColor;
                 VoxButton.FlatStyle = FlatStyle.Popup;
-                _voxStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                _voxStatus = StringTable.Get(18625);
             }
             else
             {
                 VoxButton.ForeColor = activeColor;
                 VoxButton.FlatStyle = FlatStyle.Standard;
-                _voxStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632);
+                _voxStatus = StringTable.Get(18632);
             }
         }
 
@@ -543,26 +543,26 @@ namespace RadioControl
             else
             {
                 BandwidthButton.FlatStyle = FlatStyle.Standard;
-                if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42901))
+                if (value == StringTable.Get(42901))
                 {
                     BandwidthButton.ForeColor = activeColor;
                     // Both the button text and the stored value come from a display string, not
                     // from the incoming value. This means txBandwidth reports the label rather
                     // than the raw value received from the radio.
-                    BandwidthButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42935);
-                    _txBandwidth = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42935);
+                    BandwidthButton.Text = StringTable.Get(42935);
+                    _txBandwidth = StringTable.Get(42935);
                 }
-                else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39784))
+                else if (value == StringTable.Get(39784))
                 {
                     BandwidthButton.ForeColor = activeColor;
-                    BandwidthButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42946);
-                    _txBandwidth = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42946);
+                    BandwidthButton.Text = StringTable.Get(42946);
+                    _txBandwidth = StringTable.Get(42946);
                 }
-                else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42910))
+                else if (value == StringTable.Get(42910))
                 {
                     BandwidthButton.ForeColor = activeColor;
-                    BandwidthButton.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48850);
-                    _txBandwidth = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48850);
+                    BandwidthButton.Text = StringTable.Get(48850);
+                    _txBandwidth = StringTable.Get(48850);
                 }
             }
         }
@@ -577,15 +577,15 @@ namespace RadioControl
             {
                 this.Invoke(new Action<string>(SetMonitorStatus), new object[] { value });
             }
-            else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+            else if (value == StringTable.Get(18625))
             {
                 MonitorCheckBox.Checked = false;
-                _monitorStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                _monitorStatus = StringTable.Get(18625);
             }
             else
             {
                 MonitorCheckBox.Checked = true;
-                _monitorStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632);
+                _monitorStatus = StringTable.Get(18632);
             }
         }
 
@@ -599,15 +599,15 @@ namespace RadioControl
             {
                 this.Invoke(new Action<string>(SetCompressionStatus), new object[] { value });
             }
-            else if (value == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625))
+            else if (value == StringTable.Get(18625))
             {
                 CompressionCheckBox.Checked = false;
-                _compStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625);
+                _compStatus = StringTable.Get(18625);
             }
             else
             {
                 CompressionCheckBox.Checked = true;
-                _compStatus = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632);
+                _compStatus = StringTable.Get(18632);
             }
         }
 

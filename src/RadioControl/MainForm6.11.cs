@@ -28,7 +28,7 @@ namespace RadioControl
                 this.ResetButtonStyles();
                 // The modeButton is dimmed for every mode except the one whose key matches the FM
                 // branch further down. For that mode it keeps whatever state the reset left it in.
-                if (modeInfo[0] != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8370))
+                if (modeInfo[0] != StringTable.Get(8370))
                 {
                     this.modeButton.ForeColor = this.inactiveColor;
                     this.modeButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
@@ -40,7 +40,7 @@ namespace RadioControl
                 filter = modeInfo[1];
                 string filterValue;
                 string selectedMode = modeInfo[0];
-                if (selectedMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7205))
+                if (selectedMode == StringTable.Get(7205))
                 {
                     this.lsbButton.ForeColor = this.activeColor;
                     this.lsbButton.FlatStyle = FlatStyle.Standard;
@@ -53,24 +53,24 @@ namespace RadioControl
                     // other branches that contain this check.
                     if (!this.filterLocked)
                     {
-                        this.buttonFilterReset.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44153);
+                        this.buttonFilterReset.Text = StringTable.Get(44153);
                         this.buttonFilterReset.ForeColor = this.inactiveColor;
                         this.buttonFilterReset.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
                     }
                 }
-                else if (selectedMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7439))
+                else if (selectedMode == StringTable.Get(7439))
                 {
                     this.usbButton.ForeColor = this.activeColor;
                     this.usbButton.FlatStyle = FlatStyle.Standard;
                     vfoA_USB_Filter = modeInfo[1];
                     if (!this.filterLocked)
                     {
-                        this.buttonFilterReset.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44153);
+                        this.buttonFilterReset.Text = StringTable.Get(44153);
                         this.buttonFilterReset.ForeColor = this.inactiveColor;
                         this.buttonFilterReset.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
                     }
                 }
-                else if (selectedMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8365))
+                else if (selectedMode == StringTable.Get(8365))
                 {
                     this.amButton.ForeColor = this.activeColor;
                     this.amButton.FlatStyle = FlatStyle.Standard;
@@ -84,24 +84,24 @@ namespace RadioControl
                     this.buttonLock.FlatStyle = FlatStyle.Popup;
                     if (!this.filterLocked)
                     {
-                        this.buttonFilterReset.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44153);
+                        this.buttonFilterReset.Text = StringTable.Get(44153);
                         this.buttonFilterReset.ForeColor = this.inactiveColor;
                         this.buttonFilterReset.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
                     }
                 }
-                else if (selectedMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7230))
+                else if (selectedMode == StringTable.Get(7230))
                 {
                     this.cwButton.ForeColor = this.activeColor;
                     this.cwButton.FlatStyle = FlatStyle.Standard;
                     vfoA_CW_Filter = modeInfo[1];
                     if (!this.filterLocked)
                     {
-                        this.buttonFilterReset.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44153);
+                        this.buttonFilterReset.Text = StringTable.Get(44153);
                         this.buttonFilterReset.ForeColor = this.inactiveColor;
                         this.buttonFilterReset.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
                     }
                 }
-                else if (selectedMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7260))
+                else if (selectedMode == StringTable.Get(7260))
                 {
                     this.rttyButton.ForeColor = this.activeColor;
                     this.rttyButton.FlatStyle = FlatStyle.Standard;
@@ -110,12 +110,12 @@ namespace RadioControl
                     this.buttonLock.ForeColor = this.inactiveColor;
                     if (!this.filterLocked)
                     {
-                        this.buttonFilterReset.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44153);
+                        this.buttonFilterReset.Text = StringTable.Get(44153);
                         this.buttonFilterReset.ForeColor = this.inactiveColor;
                         this.buttonFilterReset.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
                     }
                 }
-                else if (selectedMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8370))
+                else if (selectedMode == StringTable.Get(8370))
                 {
                     // This branch and the two branches that follow it never touch
                     // buttonFilterReset, so that button keeps its state from before the reset
@@ -126,7 +126,7 @@ namespace RadioControl
                     this.buttonSideA.ForeColor = this.inactiveColor;
                     this.buttonLock.ForeColor = this.inactiveColor;
                 }
-                else if (selectedMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42783))
+                else if (selectedMode == StringTable.Get(42783))
                 {
                     // buttonMode serves three mode keys here and in two later branches. All of
                     // them light the same button and share one filter slot.
@@ -136,19 +136,19 @@ namespace RadioControl
                     this.buttonSideA.ForeColor = this.inactiveColor;
                     this.buttonLock.ForeColor = this.inactiveColor;
                 }
-                else if (selectedMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(11235))
+                else if (selectedMode == StringTable.Get(11235))
                 {
                     this.cwrButton.ForeColor = this.activeColor;
                     this.cwrButton.FlatStyle = FlatStyle.Standard;
                     vfoA_CWR_Filter = modeInfo[1];
                     if (!this.filterLocked)
                     {
-                        this.buttonFilterReset.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44153);
+                        this.buttonFilterReset.Text = StringTable.Get(44153);
                         this.buttonFilterReset.ForeColor = this.inactiveColor;
                         this.buttonFilterReset.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
                     }
                 }
-                else if (selectedMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(11244))
+                else if (selectedMode == StringTable.Get(11244))
                 {
                     this.buttonAgc.ForeColor = this.activeColor;
                     this.buttonAgc.FlatStyle = FlatStyle.Standard;
@@ -157,12 +157,12 @@ namespace RadioControl
                     this.buttonLock.ForeColor = this.inactiveColor;
                     if (!this.filterLocked)
                     {
-                        this.buttonFilterReset.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44153);
+                        this.buttonFilterReset.Text = StringTable.Get(44153);
                         this.buttonFilterReset.ForeColor = this.inactiveColor;
                         this.buttonFilterReset.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
                     }
                 }
-                else if (selectedMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7253))
+                else if (selectedMode == StringTable.Get(7253))
                 {
                     this.buttonMode.ForeColor = this.activeColor;
                     this.buttonMode.FlatStyle = FlatStyle.Standard;
@@ -172,17 +172,17 @@ namespace RadioControl
                     // The filter-reset button is only relabelled when currentMode is none of the
                     // three listed keys. When it is one of them, the button is left alone even if
                     // filterLocked is false.
-                    if ((this.currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791)) && (this.currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260)) && (this.currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262)))
+                    if ((this.currentMode != StringTable.Get(20791)) && (this.currentMode != StringTable.Get(42260)) && (this.currentMode != StringTable.Get(38262)))
                     {
                         if (!this.filterLocked)
                         {
-                            this.buttonFilterReset.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44153);
+                            this.buttonFilterReset.Text = StringTable.Get(44153);
                             this.buttonFilterReset.ForeColor = this.inactiveColor;
                             this.buttonFilterReset.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
                         }
                     }
                 }
-                else if (selectedMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(11257))
+                else if (selectedMode == StringTable.Get(11257))
                 {
                     this.buttonAux.ForeColor = this.activeColor;
                     this.buttonAux.FlatStyle = FlatStyle.Standard;
@@ -191,17 +191,17 @@ namespace RadioControl
                     this.buttonLock.ForeColor = this.inactiveColor;
                     // This is the same currentMode exclusion as in the branch above, applied to
                     // the buttonAux mode.
-                    if ((this.currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791)) && (this.currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260)) && (this.currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262)))
+                    if ((this.currentMode != StringTable.Get(20791)) && (this.currentMode != StringTable.Get(42260)) && (this.currentMode != StringTable.Get(38262)))
                     {
                         if (!this.filterLocked)
                         {
-                            this.buttonFilterReset.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44153);
+                            this.buttonFilterReset.Text = StringTable.Get(44153);
                             this.buttonFilterReset.ForeColor = this.inactiveColor;
                             this.buttonFilterReset.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
                         }
                     }
                 }
-                else if (selectedMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21357))
+                else if (selectedMode == StringTable.Get(21357))
                 {
                     // This is a second key that lights buttonAux. Unlike the branch above, it
                     // never updates the filter-reset button.
@@ -211,7 +211,7 @@ namespace RadioControl
                     this.buttonSideA.ForeColor = this.inactiveColor;
                     this.buttonLock.ForeColor = this.inactiveColor;
                 }
-                else if (selectedMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44273))
+                else if (selectedMode == StringTable.Get(44273))
                 {
                     this.buttonMode.ForeColor = this.activeColor;
                     this.buttonMode.FlatStyle = FlatStyle.Standard;
@@ -225,7 +225,7 @@ namespace RadioControl
                 filterValue = modeInfo[1];
                 // If the filter key matches none of the three values, the data buttons stay as the
                 // reset left them and dataModeFilter keeps its old value.
-                if (filterValue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+                if (filterValue == StringTable.Get(21367))
                 {
                     this.buttonDataOne.ForeColor = this.activeColor;
                     this.buttonDataOne.FlatStyle = FlatStyle.Standard;
@@ -233,9 +233,9 @@ namespace RadioControl
                     this.buttonDataTwo.FlatStyle = FlatStyle.Popup;
                     this.buttonDataThree.ForeColor = this.inactiveColor;
                     this.buttonDataThree.FlatStyle = FlatStyle.Popup;
-                    dataModeFilter = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367);
+                    dataModeFilter = StringTable.Get(21367);
                 }
-                else if (filterValue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679))
+                else if (filterValue == StringTable.Get(37679))
                 {
                     this.buttonDataOne.ForeColor = this.inactiveColor;
                     this.buttonDataOne.FlatStyle = FlatStyle.Popup;
@@ -243,9 +243,9 @@ namespace RadioControl
                     this.buttonDataTwo.FlatStyle = FlatStyle.Standard;
                     this.buttonDataThree.ForeColor = this.inactiveColor;
                     this.buttonDataThree.FlatStyle = FlatStyle.Popup;
-                    dataModeFilter = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679);
+                    dataModeFilter = StringTable.Get(37679);
                 }
-                else if (filterValue == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598))
+                else if (filterValue == StringTable.Get(39598))
                 {
                     this.buttonDataOne.ForeColor = this.inactiveColor;
                     this.buttonDataOne.FlatStyle = FlatStyle.Popup;
@@ -253,7 +253,7 @@ namespace RadioControl
                     this.buttonDataTwo.FlatStyle = FlatStyle.Popup;
                     this.buttonDataThree.ForeColor = this.activeColor;
                     this.buttonDataThree.FlatStyle = FlatStyle.Standard;
-                    dataModeFilter = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598);
+                    dataModeFilter = StringTable.Get(39598);
                 }
             }
         }
@@ -277,41 +277,41 @@ namespace RadioControl
                 dataMode = modeInfo[1];
                 // Both keys count as data off. The second key is normalised to the first when it
                 // is stored, so dataModeMode only ever holds the first key for the off state.
-                if ((dataMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21362)) || (dataMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625)))
+                if ((dataMode == StringTable.Get(21362)) || (dataMode == StringTable.Get(18625)))
                 {
                     this.button4.ForeColor = this.inactiveColor;
                     this.button4.FlatStyle = FlatStyle.Popup;
-                    this.button4.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8375);
-                    dataModeMode = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21362);
+                    this.button4.Text = StringTable.Get(8375);
+                    dataModeMode = StringTable.Get(21362);
                 }
-                else if (dataMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+                else if (dataMode == StringTable.Get(21367))
                 {
                     // Each active data mode lights button4 and gives it its own label.
                     // dataModeMode stores the same key that the filter buttons use below.
                     this.button4.ForeColor = this.activeColor;
                     this.button4.FlatStyle = FlatStyle.Standard;
-                    this.button4.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48479);
-                    dataModeMode = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367);
+                    this.button4.Text = StringTable.Get(48479);
+                    dataModeMode = StringTable.Get(21367);
                 }
-                else if (dataMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679))
+                else if (dataMode == StringTable.Get(37679))
                 {
                     this.button4.ForeColor = this.activeColor;
                     this.button4.FlatStyle = FlatStyle.Standard;
-                    this.button4.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48492);
-                    dataModeMode = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679);
+                    this.button4.Text = StringTable.Get(48492);
+                    dataModeMode = StringTable.Get(37679);
                 }
-                else if (dataMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598))
+                else if (dataMode == StringTable.Get(39598))
                 {
                     this.button4.ForeColor = this.activeColor;
                     this.button4.FlatStyle = FlatStyle.Standard;
-                    this.button4.Text = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48505);
-                    dataModeMode = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598);
+                    this.button4.Text = StringTable.Get(48505);
+                    dataModeMode = StringTable.Get(39598);
                 }
                 // This filter block matches the one in UpdateVfoAView, but it reads modeInfo[2]
                 // instead of modeInfo[1].
                 string dataFilter;
                 dataFilter = modeInfo[2];
-                if (dataFilter == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367))
+                if (dataFilter == StringTable.Get(21367))
                 {
                     this.buttonDataOne.ForeColor = this.activeColor;
                     this.buttonDataOne.FlatStyle = FlatStyle.Standard;
@@ -319,9 +319,9 @@ namespace RadioControl
                     this.buttonDataTwo.FlatStyle = FlatStyle.Popup;
                     this.buttonDataThree.ForeColor = this.inactiveColor;
                     this.buttonDataThree.FlatStyle = FlatStyle.Popup;
-                    dataModeFilter = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21367);
+                    dataModeFilter = StringTable.Get(21367);
                 }
-                else if (dataFilter == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679))
+                else if (dataFilter == StringTable.Get(37679))
                 {
                     this.buttonDataOne.ForeColor = this.inactiveColor;
                     this.buttonDataOne.FlatStyle = FlatStyle.Popup;
@@ -329,9 +329,9 @@ namespace RadioControl
                     this.buttonDataTwo.FlatStyle = FlatStyle.Standard;
                     this.buttonDataThree.ForeColor = this.inactiveColor;
                     this.buttonDataThree.FlatStyle = FlatStyle.Popup;
-                    dataModeFilter = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(37679);
+                    dataModeFilter = StringTable.Get(37679);
                 }
-                else if (dataFilter == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598))
+                else if (dataFilter == StringTable.Get(39598))
                 {
                     this.buttonDataOne.ForeColor = this.inactiveColor;
                     this.buttonDataOne.FlatStyle = FlatStyle.Popup;
@@ -339,7 +339,7 @@ namespace RadioControl
                     this.buttonDataTwo.FlatStyle = FlatStyle.Popup;
                     this.buttonDataThree.ForeColor = this.activeColor;
                     this.buttonDataThree.FlatStyle = FlatStyle.Standard;
-                    dataModeFilter = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(39598);
+                    dataModeFilter = StringTable.Get(39598);
                 }
 
             }

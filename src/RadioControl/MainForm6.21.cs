@@ -11,7 +11,7 @@ namespace RadioControl
         {
             // Acts only when currentMode is neither of the two excluded modes; in those modes the
             // click changes no color and sends nothing.
-            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
+            if (currentMode != StringTable.Get(20791) && currentMode != StringTable.Get(38262))
             {
                 // The button's ForeColor is the only record of this toggle's state, so the color
                 // test decides which command is sent. Changing activeColor or inactiveColor
@@ -20,24 +20,24 @@ namespace RadioControl
                 {
                     SaveButton.ForeColor = activeColor;
                     SaveButton.FlatStyle = FlatStyle.Standard;
-                    string toggleText = DeviceCommands.SetKind(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                    string toggleText = DeviceCommands.SetKind(StringTable.Get(18632));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable)
                     {
                         // Any speech already in progress is stopped first, so quick repeated
                         // clicks announce only the latest state.
                         SpeechService.StopSpeaking();
-                        SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227610));
+                        SpeechService.Speak(StringTable.Get(227610));
                     }
                 }
                 else
                 {
                     SaveButton.ForeColor = inactiveColor;
                     SaveButton.FlatStyle = FlatStyle.Popup;
-                    string toggleText = DeviceCommands.SetKind(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    string toggleText = DeviceCommands.SetKind(StringTable.Get(18625));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable)
                     {
                         SpeechService.StopSpeaking();
-                        SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227645));
+                        SpeechService.Speak(StringTable.Get(227645));
                     }
                 }
             }
@@ -48,20 +48,20 @@ namespace RadioControl
         {
             // The toggle is read from SaveButton's color, not ActionButton's. ActionButton is only
             // ever set active here, never cleared.
-            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791))
+            if (currentMode != StringTable.Get(20791))
             {
                 if (SaveButton.ForeColor == activeColor)
                 {
                     ActionButton.ForeColor = activeColor;
                     ActionButton.FlatStyle = FlatStyle.Standard;
-                    string toggleText = DeviceCommands.SetKind(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48837));
+                    string toggleText = DeviceCommands.SetKind(StringTable.Get(48837));
                 }
                 // The announcement is made whenever the mode check passes, even when SaveButton is
                 // inactive and no command was sent.
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227682));
+                    SpeechService.Speak(StringTable.Get(227682));
                 }
             }
         }
@@ -71,17 +71,17 @@ namespace RadioControl
         {
             // Acts only when currentMode is neither of the two excluded modes; in those modes the
             // click changes no color and sends nothing.
-            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
+            if (currentMode != StringTable.Get(42260) && currentMode != StringTable.Get(38262))
             {
                 if (ipButton.ForeColor == inactiveColor)
                 {
                     ipButton.ForeColor = activeColor;
                     ipButton.FlatStyle = FlatStyle.Standard;
-                    DeviceCommands.SetLevel(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                    DeviceCommands.SetLevel(StringTable.Get(18632));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable)
                     {
                         SpeechService.StopSpeaking();
-                        SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227695));
+                        SpeechService.Speak(StringTable.Get(227695));
                     }
 
                 }
@@ -91,11 +91,11 @@ namespace RadioControl
                     ipButton.FlatStyle = FlatStyle.Popup;
                     // Both branches call SetLevel with the same pair of arguments used by the
                     // other on/off toggles. Only the button color decides between them.
-                    string toggleText = DeviceCommands.SetLevel(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                    string toggleText = DeviceCommands.SetLevel(StringTable.Get(18625));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable)
                     {
                         SpeechService.StopSpeaking();
-                        SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227728));
+                        SpeechService.Speak(StringTable.Get(227728));
                     }
                 }
 
@@ -109,14 +109,14 @@ namespace RadioControl
         /// </summary>
         private void OnVfoAChecked(object sender, System.EventArgs e)
         {
-            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791))
+            if (currentMode != StringTable.Get(20791))
             {
                 // The listed modes take the second branch, which calls CheckConnection instead of
                 // SetBinaryOption. activeVFO is set to the same value in either branch.
-                if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38024) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
+                if (currentMode != StringTable.Get(38378) && currentMode != StringTable.Get(38393) && currentMode != StringTable.Get(38024) && currentMode != StringTable.Get(42260) && currentMode != StringTable.Get(38262))
                 {
-                    activeVFO = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21223);
-                    DeviceCommands.SetBinaryOption(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21223));
+                    activeVFO = StringTable.Get(21223);
+                    DeviceCommands.SetBinaryOption(StringTable.Get(21223));
                     statusButton.ForeColor = inactiveColor;
                     statusButton.FlatStyle = FlatStyle.Popup;
                     vfoBButton.ForeColor = activeColor;
@@ -125,7 +125,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    activeVFO = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21223);
+                    activeVFO = StringTable.Get(21223);
                     string toggleText = DeviceCommands.CheckConnection();
                     vfoBButton.ForeColor = activeColor;
                     vfoBButton.FlatStyle = FlatStyle.Standard;
@@ -152,18 +152,18 @@ namespace RadioControl
         /// </summary>
         private void OnVfoBChecked(object sender, System.EventArgs e)
         {
-            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791))
+            if (currentMode != StringTable.Get(20791))
             {
-                if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38024) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
+                if (currentMode != StringTable.Get(38378) && currentMode != StringTable.Get(38393) && currentMode != StringTable.Get(38024) && currentMode != StringTable.Get(42260) && currentMode != StringTable.Get(38262))
                 {
-                    activeVFO = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21226);
-                    string toggleText = DeviceCommands.SetBinaryOption(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21226));
+                    activeVFO = StringTable.Get(21226);
+                    string toggleText = DeviceCommands.SetBinaryOption(StringTable.Get(21226));
                     statusButton.ForeColor = activeColor;
                     statusButton.FlatStyle = FlatStyle.Standard;
                     vfoBButton.ForeColor = inactiveColor;
                     vfoBButton.FlatStyle = FlatStyle.Popup;
                 }
-                else if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262) && currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260))
+                else if (currentMode != StringTable.Get(38262) && currentMode != StringTable.Get(42260))
                 {
                     // When statusButton already shows as active, this branch does nothing, so a
                     // repeated check sends no second ReadProbeStatus.
@@ -171,7 +171,7 @@ namespace RadioControl
                     {
                         // This branch stores the same activeVFO value that OnVfoAChecked stores,
                         // not the one set by the other branches of this method.
-                        activeVFO = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21223);
+                        activeVFO = StringTable.Get(21223);
                         string toggleText = DeviceCommands.ReadProbeStatus();
 
                         statusButton.ForeColor = activeColor;
@@ -182,8 +182,8 @@ namespace RadioControl
                 }
                 else
                 {
-                    activeVFO = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21226);
-                    DeviceCommands.SetBinaryOption(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21226));
+                    activeVFO = StringTable.Get(21226);
+                    DeviceCommands.SetBinaryOption(StringTable.Get(21226));
                     statusButton.ForeColor = activeColor;
                     statusButton.FlatStyle = FlatStyle.Standard;
                     vfoBButton.ForeColor = inactiveColor;
@@ -213,17 +213,17 @@ namespace RadioControl
         /// </summary>
         private void UpdateVfoColors(object sender, System.EventArgs e)
         {
-            if (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38262))
+            if (currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393) || currentMode == StringTable.Get(42260) || currentMode == StringTable.Get(38262))
                 return;
             // The argument is inverted from the color: an active button sends the value that the
             // other toggles use for switching off. This color is read but never changed here.
             if (dualWatchButton.ForeColor == activeColor)
             {
-                string toggleText = DeviceCommands.SetPolarityOption(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                string toggleText = DeviceCommands.SetPolarityOption(StringTable.Get(18625));
             }
             else
             {
-                string toggleText = DeviceCommands.SetPolarityOption(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                string toggleText = DeviceCommands.SetPolarityOption(StringTable.Get(18632));
             }
         }
 
@@ -234,10 +234,10 @@ namespace RadioControl
         /// </summary>
         private void OnVfoSwapClick(object sender, System.EventArgs e)
         {
-            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(20791))
+            if (currentMode != StringTable.Get(20791))
             {
                 string toggleText = DeviceCommands.ReadProbeStatus();
-                if (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38378) || currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(38393))
+                if (currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393))
                 {
                     if (vfoBButton.ForeColor == activeColor)
                     {
@@ -271,7 +271,7 @@ namespace RadioControl
             // The status code is read once in every mode, and a second time unless currentMode is
             // the one tested below. Both results are discarded.
             string internalFunction = DeviceCommands.ReadStatusCode();
-            if (currentMode != StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42260))
+            if (currentMode != StringTable.Get(42260))
             {
                 string internalFunction2 = DeviceCommands.ReadStatusCode();
             }
@@ -286,13 +286,13 @@ namespace RadioControl
             {
                 splitButton.ForeColor = activeColor;
                 splitButton.FlatStyle = FlatStyle.Standard;
-                string toggleText = DeviceCommands.WriteResultType(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                string toggleText = DeviceCommands.WriteResultType(StringTable.Get(18632));
             }
             else
             {
                 splitButton.ForeColor = inactiveColor;
                 splitButton.FlatStyle = FlatStyle.Popup;
-                string toggleText = DeviceCommands.WriteResultType(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                string toggleText = DeviceCommands.WriteResultType(StringTable.Get(18625));
             }
         }
 
@@ -348,21 +348,21 @@ namespace RadioControl
         {
             if (checkBoxChannelC.Checked)
             {
-                string toggleText = DeviceCommands.SetPowerState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                string toggleText = DeviceCommands.SetPowerState(StringTable.Get(18632));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227759));
+                    SpeechService.Speak(StringTable.Get(227759));
                 }
             }
             else
             {
-                string toggleText = DeviceCommands.SetPowerState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                string toggleText = DeviceCommands.SetPowerState(StringTable.Get(18625));
 
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227826));
+                    SpeechService.Speak(StringTable.Get(227826));
                 }
             }
         }
@@ -373,20 +373,20 @@ namespace RadioControl
             // change made in code also reaches the radio.
             if (checkBoxChannelA.Checked)
             {
-                string toggleText = DeviceCommands.SetLedState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                string toggleText = DeviceCommands.SetLedState(StringTable.Get(18632));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227897));
+                    SpeechService.Speak(StringTable.Get(227897));
                 }
             }
             else
             {
-                DeviceCommands.SetLedState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                DeviceCommands.SetLedState(StringTable.Get(18625));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(227960));
+                    SpeechService.Speak(StringTable.Get(227960));
                 }
             }
         }
@@ -404,20 +404,20 @@ namespace RadioControl
             // the SetPowerState sent by OnSpeechCheckedChanged.
             if (checkBoxChannelD.Checked)
             {
-                DeviceCommands.WritePowerState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18632));
+                DeviceCommands.WritePowerState(StringTable.Get(18632));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(228027));
+                    SpeechService.Speak(StringTable.Get(228027));
                 }
             }
             else
             {
-                string toggleText = DeviceCommands.WritePowerState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18625));
+                string toggleText = DeviceCommands.WritePowerState(StringTable.Get(18625));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(228078));
+                    SpeechService.Speak(StringTable.Get(228078));
                 }
             }
         }

@@ -211,7 +211,7 @@ namespace RadioControl
                     // Stopping speech first keeps announcements from queuing up when band buttons
                     // are clicked quickly.
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0xD0DB));  //2200 Meters on
+                    SpeechService.Speak(StringTable.Get(0xD0DB));  //2200 Meters on
                 }
 
                 // Reset The TV Configuration
@@ -252,28 +252,28 @@ namespace RadioControl
                 DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
 
                 // 2200 Output Use Front Ant Jack
-                if (currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x95EA) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x95F9) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x5137) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0xA514) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x9576))
+                if (currentBand == StringTable.Get(0x95EA) ||
+                    currentBand == StringTable.Get(0x95F9) ||
+                    currentBand == StringTable.Get(0x5137) ||
+                    currentBand == StringTable.Get(0xA514) ||
+                    currentBand == StringTable.Get(0x9576))
                 {
                     string antenna = Settings.Default.TV2200Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C1));   // Select The Antenna Jack via CAT
+                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
                 else if (Settings.Default.TV2200Output)
                 {
                     // The front-jack branch sends only the relay command. The TV2200Ant setting is
                     // not sent in this case.
-                    DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
+                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
                 }
                 else
                 {
                     // The rear relay is switched before the CAT antenna command. Both are sent, so
                     // the relay state and the radio's antenna choice are set together.
-                    DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
+                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
                     string antenna = Settings.Default.TV2200Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C1));   // Select The Antenna Jack via CAT
+                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
             }
         }
@@ -286,7 +286,7 @@ namespace RadioControl
                 if (Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0xD104));  // 630 Meters On
+                    SpeechService.Speak(StringTable.Get(0xD104));  // 630 Meters On
                 }
 
                 // Reset The TV Configuration
@@ -321,24 +321,24 @@ namespace RadioControl
                 DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
 
                 // 630 Output Use Front Ant Jack
-                if (currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x95EA) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x95F9) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x5137) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0xA514) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x9576))
+                if (currentBand == StringTable.Get(0x95EA) ||
+                    currentBand == StringTable.Get(0x95F9) ||
+                    currentBand == StringTable.Get(0x5137) ||
+                    currentBand == StringTable.Get(0xA514) ||
+                    currentBand == StringTable.Get(0x9576))
                 {
                     string antenna = Settings.Default.TV630Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C1));   // Select The Antenna Jack via CAT
+                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
                 else if (Settings.Default.TV630Output)
                 {
-                    DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
+                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
                 }
                 else
                 {
-                    DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
+                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
                     string antenna = Settings.Default.TV630Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C1));   // Select The Antenna Jack via CAT
+                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
             }
 
@@ -351,7 +351,7 @@ namespace RadioControl
                 if (Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0xD12B));  // 6 meters on
+                    SpeechService.Speak(StringTable.Get(0xD12B));  // 6 meters on
                 }
 
                 // Reset The TV Configuration
@@ -387,24 +387,24 @@ namespace RadioControl
                 DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
 
                 // 6 Meter Output Use Front Ant Jack
-                if (currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x95EA) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x95F9) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x5137) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0xA514) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x9576))
+                if (currentBand == StringTable.Get(0x95EA) ||
+                    currentBand == StringTable.Get(0x95F9) ||
+                    currentBand == StringTable.Get(0x5137) ||
+                    currentBand == StringTable.Get(0xA514) ||
+                    currentBand == StringTable.Get(0x9576))
                 {
                     string antenna = Settings.Default.TV6Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C1));   // Select The Antenna Jack via CAT
+                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
                 else if (Settings.Default.TV6Output)
                 {
-                    DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
+                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
                 }
                 else
                 {
-                    DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
+                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
                     string antenna = Settings.Default.TV6Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C1));   // Select The Antenna Jack via CAT
+                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
             }
         }
@@ -417,7 +417,7 @@ namespace RadioControl
                 if (Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
-                    SpeechService.Speak(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0xD14E));  // 4m Meters On
+                    SpeechService.Speak(StringTable.Get(0xD14E));  // 4m Meters On
                 }
 
                 // Reset The Tv Configuration
@@ -452,24 +452,24 @@ namespace RadioControl
                 DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
 
                 // 4 Meter Output Use Front Ant Jack
-                if (currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x95EA) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x95F9) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x5137) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0xA514) ||
-                    currentBand == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x9576))
+                if (currentBand == StringTable.Get(0x95EA) ||
+                    currentBand == StringTable.Get(0x95F9) ||
+                    currentBand == StringTable.Get(0x5137) ||
+                    currentBand == StringTable.Get(0xA514) ||
+                    currentBand == StringTable.Get(0x9576))
                 {
                     string antenna = Settings.Default.TV4Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C1));   // Select The Antenna Jack via Cat
+                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via Cat
                 }
                 else if (Settings.Default.TV4Output)
                 {
-                    DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
+                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
                 }
                 else
                 {
-                    DeviceCommands.WriteTrialState(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
+                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
                     string antenna = Settings.Default.TV4Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(0x48C1));   // Select The Antenna Jack via CAT
+                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
 
             }

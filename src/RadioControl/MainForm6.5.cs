@@ -121,12 +121,12 @@ namespace RadioControl
             // The fixed substring positions below rely on this format placing a two-digit hour at
             // index 0 and a two-digit minute at index 3. The invariant culture keeps the digits
             // and separators independent of the user's locale.
-            timeText = now.ToString( StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a( 46595 ), System.Globalization.CultureInfo.InvariantCulture );
+            timeText = now.ToString( StringTable.Get( 46595 ), System.Globalization.CultureInfo.InvariantCulture );
             now = DateTime.Now;
             // The date format must place a four-digit year at index 0, the month at index 5 and
             // the day at index 8. A shorter string makes Substring throw
             // ArgumentOutOfRangeException.
-            dateText = now.ToString( StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a( 46620 ), System.Globalization.CultureInfo.InvariantCulture );
+            dateText = now.ToString( StringTable.Get( 46620 ), System.Globalization.CultureInfo.InvariantCulture );
 
             hour = System.Convert.ToInt32( timeText.Substring( 
                 0, 2 ) );

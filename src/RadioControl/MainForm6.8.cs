@@ -387,7 +387,7 @@ namespace RadioControl
                         break;
                     case 6:
                         //Populate the  Active VFO A frequency with "."
-                        newFrequency = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48407) + newFrequency.Substring(0, 3) + "." + newFrequency.Substring(3, 3);
+                        newFrequency = StringTable.Get(48407) + newFrequency.Substring(0, 3) + "." + newFrequency.Substring(3, 3);
                         break;
                     // Seven digits become "7.074.000".
                     case 7:

@@ -22,67 +22,67 @@ namespace RadioControl
             // For this tune unit, FrequencyText carries a prefix, so the two characters from index
             // 2 are kept as the band key. The text is restored further down, so the band
             // comparisons must stay between the cut and the restore.
-            if (TuneUnit == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(148666))
+            if (TuneUnit == StringTable.Get(148666))
             {
                 FrequencyText = FrequencyText.Substring(2, 2);
             }
             // Each band is stored as the voice level, a separator, then the digital level. Any
             // text that matches none of the listed bands falls through to KX3Waterfall2.
             string band = FrequencyText;
-            if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48281))
+            if (band == StringTable.Get(48281))
             {
-                WelveTor.Properties.Settings.Default.KX3Waterfall160 = Convert.ToString(voiceSlider.Value) + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18387) + Convert.ToString(digitalSlider.Value);
+                WelveTor.Properties.Settings.Default.KX3Waterfall160 = Convert.ToString(voiceSlider.Value) + StringTable.Get(18387) + Convert.ToString(digitalSlider.Value);
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48290))
+            else if (band == StringTable.Get(48290))
             {
-                WelveTor.Properties.Settings.Default.KX3Waterfall80 = Convert.ToString(voiceSlider.Value) + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18387) + Convert.ToString(digitalSlider.Value);
+                WelveTor.Properties.Settings.Default.KX3Waterfall80 = Convert.ToString(voiceSlider.Value) + StringTable.Get(18387) + Convert.ToString(digitalSlider.Value);
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48299))
+            else if (band == StringTable.Get(48299))
             {
-                WelveTor.Properties.Settings.Default.KX3Waterfall60 = Convert.ToString(voiceSlider.Value) + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18387) + Convert.ToString(digitalSlider.Value);
+                WelveTor.Properties.Settings.Default.KX3Waterfall60 = Convert.ToString(voiceSlider.Value) + StringTable.Get(18387) + Convert.ToString(digitalSlider.Value);
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48308))
+            else if (band == StringTable.Get(48308))
             {
-                WelveTor.Properties.Settings.Default.KX3Waterfall40 = Convert.ToString(voiceSlider.Value) + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18387) + Convert.ToString(digitalSlider.Value);
+                WelveTor.Properties.Settings.Default.KX3Waterfall40 = Convert.ToString(voiceSlider.Value) + StringTable.Get(18387) + Convert.ToString(digitalSlider.Value);
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48317))
+            else if (band == StringTable.Get(48317))
             {
-                WelveTor.Properties.Settings.Default.KX3Waterfall30 = Convert.ToString(voiceSlider.Value) + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18387) + Convert.ToString(digitalSlider.Value);
+                WelveTor.Properties.Settings.Default.KX3Waterfall30 = Convert.ToString(voiceSlider.Value) + StringTable.Get(18387) + Convert.ToString(digitalSlider.Value);
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48326))
+            else if (band == StringTable.Get(48326))
             {
-                WelveTor.Properties.Settings.Default.KX3Waterfall20 = Convert.ToString(voiceSlider.Value) + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18387) + Convert.ToString(digitalSlider.Value);
+                WelveTor.Properties.Settings.Default.KX3Waterfall20 = Convert.ToString(voiceSlider.Value) + StringTable.Get(18387) + Convert.ToString(digitalSlider.Value);
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48335))
+            else if (band == StringTable.Get(48335))
             {
-                WelveTor.Properties.Settings.Default.KX3Waterfall17 = Convert.ToString(voiceSlider.Value) + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18387) + Convert.ToString(digitalSlider.Value);
+                WelveTor.Properties.Settings.Default.KX3Waterfall17 = Convert.ToString(voiceSlider.Value) + StringTable.Get(18387) + Convert.ToString(digitalSlider.Value);
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48344))
+            else if (band == StringTable.Get(48344))
             {
-                WelveTor.Properties.Settings.Default.KX3Waterfall15 = Convert.ToString(voiceSlider.Value) + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18387) + Convert.ToString(digitalSlider.Value);
+                WelveTor.Properties.Settings.Default.KX3Waterfall15 = Convert.ToString(voiceSlider.Value) + StringTable.Get(18387) + Convert.ToString(digitalSlider.Value);
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48353))
+            else if (band == StringTable.Get(48353))
             {
-                WelveTor.Properties.Settings.Default.KX3Waterfall12 = Convert.ToString(voiceSlider.Value) + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18387) + Convert.ToString(digitalSlider.Value);
+                WelveTor.Properties.Settings.Default.KX3Waterfall12 = Convert.ToString(voiceSlider.Value) + StringTable.Get(18387) + Convert.ToString(digitalSlider.Value);
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48362))
+            else if (band == StringTable.Get(48362))
             {
-                WelveTor.Properties.Settings.Default.KX3Waterfall10 = Convert.ToString(voiceSlider.Value) + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18387) + Convert.ToString(digitalSlider.Value);
+                WelveTor.Properties.Settings.Default.KX3Waterfall10 = Convert.ToString(voiceSlider.Value) + StringTable.Get(18387) + Convert.ToString(digitalSlider.Value);
             }
-            else if (band == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(48371))
+            else if (band == StringTable.Get(48371))
             {
-                WelveTor.Properties.Settings.Default.KX3Waterfall6 = Convert.ToString(voiceSlider.Value) + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18387) + Convert.ToString(digitalSlider.Value);
+                WelveTor.Properties.Settings.Default.KX3Waterfall6 = Convert.ToString(voiceSlider.Value) + StringTable.Get(18387) + Convert.ToString(digitalSlider.Value);
             }
             else
             {
-                WelveTor.Properties.Settings.Default.KX3Waterfall2 = Convert.ToString(voiceSlider.Value) + StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(18387) + Convert.ToString(digitalSlider.Value);
+                WelveTor.Properties.Settings.Default.KX3Waterfall2 = Convert.ToString(voiceSlider.Value) + StringTable.Get(18387) + Convert.ToString(digitalSlider.Value);
             }
 
             // This restores the prefix removed above. It has to run after the band lookup, or the
             // lookup would see the prefixed text.
-            if (TuneUnit == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(148666))
+            if (TuneUnit == StringTable.Get(148666))
             {
-                FrequencyText = StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(76103) + FrequencyText;
+                FrequencyText = StringTable.Get(76103) + FrequencyText;
             }
             // All changes are written in one call after the band slot is set.
             WelveTor.Properties.Settings.Default.Save();
@@ -123,17 +123,17 @@ namespace RadioControl
             bool isVoiceMode;
             // These modes and the one tested in the else branch are all handled as voice. The
             // other modes use the digital QSY setting.
-            if ((currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7205))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7439))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8365))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8370))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42783)))
+            if ((currentMode == StringTable.Get(7205))
+                || (currentMode == StringTable.Get(7439))
+                || (currentMode == StringTable.Get(8365))
+                || (currentMode == StringTable.Get(8370))
+                || (currentMode == StringTable.Get(42783)))
             {
                 isVoiceMode = true;
             }
             else
             {
-                isVoiceMode = (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21357));
+                isVoiceMode = (currentMode == StringTable.Get(21357));
             }
 
 
@@ -141,12 +141,12 @@ namespace RadioControl
             // returns.
             if (isVoiceMode)
             {
-                if (leftMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(50537))
+                if (leftMode == StringTable.Get(50537))
                 {
                     qsySnapVoiceEnabled = false;
                     isConnected = true;
                 }
-                else if (leftMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44179))
+                else if (leftMode == StringTable.Get(44179))
                 {
                     qsySnapVoiceEnabled = true;
                     isConnected = false;
@@ -159,12 +159,12 @@ namespace RadioControl
             }
             else
             {
-                if (digitalQsyFrequency == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(50537))
+                if (digitalQsyFrequency == StringTable.Get(50537))
                 {
                     qsySnapVoiceEnabled = false;
                     isConnected = true;
                 }
-                else if (digitalQsyFrequency == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44179))
+                else if (digitalQsyFrequency == StringTable.Get(44179))
                 {
                     qsySnapVoiceEnabled = true;
                     isConnected = false;
@@ -280,27 +280,27 @@ namespace RadioControl
 
             // This uses the same voice/digital split and rounding choice as a left click.
             bool isVoiceMode;
-            if ((currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7205))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7439))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8365))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8370))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42783)))
+            if ((currentMode == StringTable.Get(7205))
+                || (currentMode == StringTable.Get(7439))
+                || (currentMode == StringTable.Get(8365))
+                || (currentMode == StringTable.Get(8370))
+                || (currentMode == StringTable.Get(42783)))
             {
                 isVoiceMode = true;
             }
             else
             {
-                isVoiceMode = (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21357));
+                isVoiceMode = (currentMode == StringTable.Get(21357));
             }
 
             if (isVoiceMode)
             {
-                if (leftMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(50537))
+                if (leftMode == StringTable.Get(50537))
                 {
                     qsySnapVoiceEnabled = false;
                     isConnected = true;
                 }
-                else if (leftMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44179))
+                else if (leftMode == StringTable.Get(44179))
                 {
                     qsySnapVoiceEnabled = true;
                     isConnected = false;
@@ -313,12 +313,12 @@ namespace RadioControl
             }
             else
             {
-                if (digitalQsyFrequency == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(50537))
+                if (digitalQsyFrequency == StringTable.Get(50537))
                 {
                     qsySnapVoiceEnabled = false;
                     isConnected = true;
                 }
-                else if (digitalQsyFrequency == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(44179))
+                else if (digitalQsyFrequency == StringTable.Get(44179))
                 {
                     qsySnapVoiceEnabled = true;
                     isConnected = false;
@@ -428,12 +428,12 @@ namespace RadioControl
             wheelRemainder -= wheelSteps;
             // This list includes the sixth mode, so it covers the same voice set that the click
             // handlers build in two steps.
-            if ((currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7205))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7439))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8365))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8370))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42783))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21357)))
+            if ((currentMode == StringTable.Get(7205))
+                || (currentMode == StringTable.Get(7439))
+                || (currentMode == StringTable.Get(8365))
+                || (currentMode == StringTable.Get(8370))
+                || (currentMode == StringTable.Get(42783))
+                || (currentMode == StringTable.Get(21357)))
             {
                 tuneIncrement = WelveTor.Properties.Settings.Default.TuneIncrementVoice;
             }
@@ -466,12 +466,12 @@ namespace RadioControl
             // Only the setting for the current mode group is reset. The other group keeps its
             // stored increment.
             tuneIncrement = 1;
-            if ((currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7205))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7439))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8365))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8370))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(42783))
-                || (currentMode == StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(21357)))
+            if ((currentMode == StringTable.Get(7205))
+                || (currentMode == StringTable.Get(7439))
+                || (currentMode == StringTable.Get(8365))
+                || (currentMode == StringTable.Get(8370))
+                || (currentMode == StringTable.Get(42783))
+                || (currentMode == StringTable.Get(21357)))
             {
                 WelveTor.Properties.Settings.Default.TuneIncrementVoice = 1;
             }

@@ -35,7 +35,7 @@ namespace RadioControl
                         string sd = RangeGridOne[1, e.RowIndex].Value.ToString();
                         if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(RangeGridOne[0, e.RowIndex].Value.ToString()))
                         {
-                            DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7972));
+                            DialogResult dialogResult = MessageBox.Show(StringTable.Get(7972));
                             // The edit is not cancelled here. Instead the editor text is reset, so
                             // the old value is what gets committed when validation completes.
                             RangeGridOne.EditingControl.Text = sd;
@@ -48,7 +48,7 @@ namespace RadioControl
                         // value is rejected. Example: upper 20, typed lower 25.
                         if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(RangeGridOne[1, e.RowIndex].Value.ToString()))
                         {
-                            DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8075));
+                            DialogResult dialogResult = MessageBox.Show(StringTable.Get(8075));
                             RangeGridOne.EditingControl.Text = sd2;
                         }
                     }
@@ -58,7 +58,7 @@ namespace RadioControl
                 {
                     // Shown for an empty cell in either column, and then the committed value of
                     // that same column is restored.
-                    DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8176));
+                    DialogResult dialogResult = MessageBox.Show(StringTable.Get(8176));
                     if (e.ColumnIndex == 1)
                     {
                         RangeGridOne.EditingControl.Text = RangeGridOne[1, e.RowIndex].Value.ToString();
@@ -89,7 +89,7 @@ namespace RadioControl
                         string sd = RangeGridTwo[1, e.RowIndex].Value.ToString();
                         if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(RangeGridTwo[0, e.RowIndex].Value.ToString()))
                         {
-                            DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7972));
+                            DialogResult dialogResult = MessageBox.Show(StringTable.Get(7972));
                             RangeGridTwo.EditingControl.Text = sd;
                         }
                     }
@@ -98,7 +98,7 @@ namespace RadioControl
                         string sd2 = RangeGridTwo[0, e.RowIndex].Value.ToString();
                         if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(RangeGridTwo[1, e.RowIndex].Value.ToString()))
                         {
-                            MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8075));
+                            MessageBox.Show(StringTable.Get(8075));
                             RangeGridTwo.EditingControl.Text = sd2;
                         }
                     }
@@ -106,7 +106,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8176));
+                    MessageBox.Show(StringTable.Get(8176));
                     if (e.ColumnIndex == 1)
                     {
                         RangeGridTwo.EditingControl.Text = RangeGridTwo[1, e.RowIndex].Value.ToString();
@@ -138,7 +138,7 @@ namespace RadioControl
                         string sd = RangeGridThree[1, e.RowIndex].Value.ToString();
                         if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(RangeGridThree[0, e.RowIndex].Value.ToString()))
                         {
-                            DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(7972));
+                            DialogResult dialogResult = MessageBox.Show(StringTable.Get(7972));
                             RangeGridThree.EditingControl.Text = sd;
                         }
                     }
@@ -147,7 +147,7 @@ namespace RadioControl
                         string sd2 = RangeGridThree[0, e.RowIndex].Value.ToString();
                         if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(RangeGridThree[1, e.RowIndex].Value.ToString()))
                         {
-                            DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8075));
+                            DialogResult dialogResult = MessageBox.Show(StringTable.Get(8075));
                             RangeGridThree.EditingControl.Text = sd2;
                         }
                     }
@@ -155,7 +155,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8176));
+                    MessageBox.Show(StringTable.Get(8176));
                     if (e.ColumnIndex == 1)
                     {
                         RangeGridThree.EditingControl.Text = RangeGridThree[1, e.RowIndex].Value.ToString();
@@ -196,7 +196,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8237));
+                    MessageBox.Show(StringTable.Get(8237));
                 }
 
             }
@@ -216,7 +216,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DialogResult dialogResult_2 = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8237));
+                    DialogResult dialogResult_2 = MessageBox.Show(StringTable.Get(8237));
                 }
 
             }
@@ -234,7 +234,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8237));
+                    DialogResult dialogResult = MessageBox.Show(StringTable.Get(8237));
                 }
 
             }
@@ -254,7 +254,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8237));
+                    MessageBox.Show(StringTable.Get(8237));
                 }
 
             }
@@ -274,7 +274,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8237));
+                    DialogResult dialogResult = MessageBox.Show(StringTable.Get(8237));
                 }
 
             }
@@ -294,7 +294,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8237));
+                    DialogResult dialogResult = MessageBox.Show(StringTable.Get(8237));
                 }
 
             }
@@ -314,7 +314,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8237));
+                    DialogResult dialogResult = MessageBox.Show(StringTable.Get(8237));
                 }
 
             }
@@ -334,7 +334,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8237));
+                    DialogResult dialogResult = MessageBox.Show(StringTable.Get(8237));
                 }
 
             }
@@ -354,7 +354,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8237));
+                    MessageBox.Show(StringTable.Get(8237));
                 }
 
             }
@@ -374,7 +374,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8237));
+                    MessageBox.Show(StringTable.Get(8237));
                 }
 
             }
@@ -396,7 +396,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8237));
+                    MessageBox.Show(StringTable.Get(8237));
                 }
 
             }
@@ -415,7 +415,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DialogResult dialogResult = MessageBox.Show(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(8237));
+                    DialogResult dialogResult = MessageBox.Show(StringTable.Get(8237));
                 }
 
             }
@@ -447,7 +447,7 @@ namespace RadioControl
             Color[] color = new Color[4];
             // This call replaces the four-element array allocated above, so that allocation is
             // never read.
-            color = ColorPalette.cdd27edfab1bf5ee64a8d571c119fb1d9(ColorPanel);
+            color = ColorPalette.LoadSkin(ColorPanel);
             PrimaryColor = color[0];
             SecondaryColor = color[1];
 

@@ -264,7 +264,7 @@ namespace RadioControl
                                           buf.IndexOf("please enter your call", StringComparison.OrdinalIgnoreCase) >= 0 ||
                                           buf.IndexOf("please enter", StringComparison.OrdinalIgnoreCase) >= 0 ||
                                           buf.IndexOf("enter your call", StringComparison.OrdinalIgnoreCase) >= 0 ||
-                                          buf.IndexOf(StringTable.c34ca6e6d54b4cd0769f094c6e3ce023a(17701), StringComparison.OrdinalIgnoreCase) >= 0))
+                                          buf.IndexOf(StringTable.Get(17701), StringComparison.OrdinalIgnoreCase) >= 0))
                         {
                             // send username immediately
                             byte[] loginBytes = System.Text.Encoding.ASCII.GetBytes(ClientCallSign + "\r\n");

@@ -25,8 +25,6 @@ namespace RadioControl
 
         public static string Decode(int id) { return Get(id); }
 
-        public static string c34ca6e6d54b4cd0769f094c6e3ce023a(int id) { return Get(id); }
-
         private sealed class PlaceholderEncodingProvider : System.Text.EncodingProvider
         {
             public override System.Text.Encoding GetEncoding(string name)

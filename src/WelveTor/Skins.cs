@@ -25,7 +25,6 @@ namespace RadioControl
         public static Color[] ApplyTheme(Panel panel) => LoadSkin(panel);
         public static Color[] FormatButtonColours(Panel panel) => LoadSkin(panel);
         public static Color[] VFOFormPalette(Panel panel) => LoadSkin(panel);
-        public static Color[] cdd27edfab1bf5ee64a8d571c119fb1d9(Panel panel) => LoadSkin(panel);
         public static Color[] FormColorWithoutSettings(Panel panel) => Default(panel);
 
         /// <summary>
