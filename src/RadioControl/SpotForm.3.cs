@@ -116,7 +116,7 @@ namespace RadioControl
             }
 
             // Check for running instance
-            String instanceInfo = callsignLookup.CheckRunningInstance();
+            String instanceInfo = callsignLookup.DownloadEntityList();
             if (instanceInfo.Contains(StringTable.GetMessage(5825)))
             {
                 // Display warning

@@ -32,7 +32,7 @@ namespace RadioControl
         private bool entityListLoaded = false;
 
 
-        public string CheckRunningInstance()
+        public string DownloadEntityList()
         {
             string dataDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\welvetor";
             DateTime dateTime = System.IO.File.GetLastWriteTime(dataDir + "\\cty.xml");
@@ -95,9 +95,9 @@ namespace RadioControl
         {
             try
             {
-                string dataDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\welvetor" + "\\cty.xml";
+                string entityFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\welvetor" + "\\cty.xml";
                 ds = new DataSet();
-                ds.ReadXml(dataDir);
+                ds.ReadXml(entityFile);
 
                 entityTable = ds.Tables["entity"];
                 exceptionTable = ds.Tables["exception"];
@@ -135,13 +135,13 @@ namespace RadioControl
             count = Enumerable.Count(filteredRows);
             if (count == 1)
             {
-                var cbd = new
+                var exceptionMatch = new
                 {
                     dxcc = filteredRows[0]["adif"].ToString(),
                     country = filteredRows[0]["entity"].ToString()
                 };
 
-                this.jsonResult = Newtonsoft.Json.JsonConvert.SerializeObject(cbd);
+                this.jsonResult = Newtonsoft.Json.JsonConvert.SerializeObject(exceptionMatch);
                 return this.jsonResult;
             }
 
@@ -153,13 +153,13 @@ namespace RadioControl
                 filteredRows = prefixesTable.Select("call = '" + callsign.Replace("'", "''") + "' and end is null");
                 if (Enumerable.Count(filteredRows) == 1)
                 {
-                    var to = new
+                    var prefixMatch = new
                     {
                         dxcc = filteredRows[0]["adif"].ToString(),
                         country = filteredRows[0]["entity"].ToString()
                     };
 
-                    this.jsonResult = Newtonsoft.Json.JsonConvert.SerializeObject(to);
+                    this.jsonResult = Newtonsoft.Json.JsonConvert.SerializeObject(prefixMatch);
 
                     recordFound = true;
                     return this.jsonResult;
@@ -183,13 +183,13 @@ namespace RadioControl
                     filteredRows = entityTable.Select("prefix = '" + callsign.Replace("'", "''") + "' and end is null");
                     if (Enumerable.Count(filteredRows) == 1)
                     {
-                        var dataWeWantToReturn = new
+                        var entityMatch = new
                         {
                             dxcc = filteredRows[0]["adif"].ToString(),
                             country = filteredRows[0]["name"].ToString()
                         };
 
-                        this.jsonResult = Newtonsoft.Json.JsonConvert.SerializeObject(dataWeWantToReturn);
+                        this.jsonResult = Newtonsoft.Json.JsonConvert.SerializeObject(entityMatch);
                         recordFound = true;
                         return this.jsonResult;
                     }
