@@ -55,7 +55,7 @@ namespace RadioControl
 
                     // Reading row 6 makes a short or malformed file throw into the catch below,
                     // which resets the stored skin to DEFAULT.
-                    string avasma = dat.Rows[6]["Value"].ToString();
+                    string row6Value = dat.Rows[6]["Value"].ToString();
                     ColorArray = Custom(panel, XMLFilename);
                     if (ColorArray == null)
                     {
@@ -374,7 +374,7 @@ namespace RadioControl
                 dt = ds.Tables["SKIN"];
                 // This only probes that row 6 exists; an XML file with fewer than seven SKIN rows,
                 // or with no SKIN table, makes Custom return null before any control is touched.
-                string avasma = dt.Rows[6]["Value"].ToString();
+                string row6Value = dt.Rows[6]["Value"].ToString();
             }
             catch (Exception)
             {
