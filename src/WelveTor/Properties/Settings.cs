@@ -11,7 +11,7 @@ namespace WelveTor.Properties {
             }
         }
         
-        // Settings.4.Designer.cs keys its properties by hidden strings, so the name that a getter reads
+        // Settings.LastFrequenciesAndMacros.cs keys its properties by hidden strings, so the name that a getter reads
         // is not the property's own. Each getter is run once to learn the key it asks for, and the
         // property is registered under that key, so that reads, writes and Save meet.
         [global::System.ThreadStatic]
