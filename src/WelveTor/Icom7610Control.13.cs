@@ -365,26 +365,26 @@ namespace WelveTor {
             String frequency = vfoATextBox.Text;
             String tempFrequency = frequency.Replace(".", "");
             Double tempfreq = Convert.ToDouble(tempFrequency);
-            Double dsmth = tempfreq + 1000;
+            Double tuningFrequency = tempfreq + 1000;
 
             if (transverterActive) {
                 // With the transverter on, the display shows the on-air frequency, so the offset
                 // is subtracted to get the frequency the rig itself uses.
-                dsmth = dsmth - transverterOffset;
+                tuningFrequency = tuningFrequency - transverterOffset;
             }
 
             // The Double default format is used here. A whole-number hertz value gives plain
             // digits, for example 14075000.
-            String ssmth = Convert.ToString(dsmth);
+            String tuningFrequencyText = Convert.ToString(tuningFrequency);
 
             if (splitStatus == "ON") {
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
             } else {
                 // The copy comes before split is enabled, so B starts from A's settings and only
                 // its frequency is changed afterwards.
                 IcomBackEnd.Set_Copy_VFO();
                 IcomBackEnd.Set_Split("ON");
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
             }
         }
 
@@ -392,20 +392,20 @@ namespace WelveTor {
             String frequency = vfoATextBox.Text;
             String tempFrequency = frequency.Replace(".", "");
             Double tempfreq = Convert.ToDouble(tempFrequency);
-            Double dsmth = tempfreq + 3000;
+            Double tuningFrequency = tempfreq + 3000;
 
             if (transverterActive) {
-                dsmth = dsmth - transverterOffset;
+                tuningFrequency = tuningFrequency - transverterOffset;
             }
 
-            String ssmth = Convert.ToString(dsmth);
+            String tuningFrequencyText = Convert.ToString(tuningFrequency);
 
             if (splitStatus == "ON") {
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
             } else {
                 IcomBackEnd.Set_Copy_VFO();
                 IcomBackEnd.Set_Split("ON");
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
             }
         }
 
@@ -413,20 +413,20 @@ namespace WelveTor {
             String frequency = vfoATextBox.Text;
             String tempFrequency = frequency.Replace(".", "");
             Double tempfreq = Convert.ToDouble(tempFrequency);
-            Double dsmth = tempfreq + 5000;
+            Double tuningFrequency = tempfreq + 5000;
 
             if (transverterActive) {
-                dsmth = dsmth - transverterOffset;
+                tuningFrequency = tuningFrequency - transverterOffset;
             }
 
-            String ssmth = Convert.ToString(dsmth);
+            String tuningFrequencyText = Convert.ToString(tuningFrequency);
 
             if (splitStatus == "ON") {
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
             } else {
                 IcomBackEnd.Set_Copy_VFO();
                 IcomBackEnd.Set_Split("ON");
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
             }
         }
 
@@ -434,20 +434,20 @@ namespace WelveTor {
             String frequency = vfoATextBox.Text;
             String tempFrequency = frequency.Replace(".", "");
             Double tempfreq = Convert.ToDouble(tempFrequency);
-            Double dsmth = tempfreq + 10000;
+            Double tuningFrequency = tempfreq + 10000;
 
             if (transverterActive) {
-                dsmth = dsmth - transverterOffset;
+                tuningFrequency = tuningFrequency - transverterOffset;
             }
 
-            String ssmth = Convert.ToString(dsmth);
+            String tuningFrequencyText = Convert.ToString(tuningFrequency);
 
             if (splitStatus == "ON") {
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
             } else {
                 IcomBackEnd.Set_Copy_VFO();
                 IcomBackEnd.Set_Split("ON");
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
             }
         }
 
@@ -459,21 +459,21 @@ namespace WelveTor {
             String frequency = vfoATextBox.Text;
             String tempFrequency = frequency.Replace(".", "");
             Double tempfreq = Convert.ToDouble(tempFrequency);
-            Double dsmth = tempfreq - 1000;
+            Double tuningFrequency = tempfreq - 1000;
 
             if (transverterActive) {
-                dsmth = dsmth - transverterOffset;
+                tuningFrequency = tuningFrequency - transverterOffset;
             }
 
-            String ssmth = Convert.ToString(dsmth);
+            String tuningFrequencyText = Convert.ToString(tuningFrequency);
 
             if (splitStatus == "ON") {
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
 
             } else {
                 IcomBackEnd.Set_Copy_VFO();
                 IcomBackEnd.Set_Split("ON");
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
             }
         }
 
@@ -481,21 +481,21 @@ namespace WelveTor {
             String frequency = vfoATextBox.Text;
             String tempFrequency = frequency.Replace(".", "");
             Double tempfreq = Convert.ToDouble(tempFrequency);
-            Double dsmth = tempfreq - 3000;
+            Double tuningFrequency = tempfreq - 3000;
 
             if (transverterActive) {
-                dsmth = dsmth - transverterOffset;
+                tuningFrequency = tuningFrequency - transverterOffset;
             }
 
-            String ssmth = Convert.ToString(dsmth);
+            String tuningFrequencyText = Convert.ToString(tuningFrequency);
 
             if (splitStatus == "ON") {
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
 
             } else {
                 IcomBackEnd.Set_Copy_VFO();
                 IcomBackEnd.Set_Split("ON");
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
             }
         }
 
@@ -503,21 +503,21 @@ namespace WelveTor {
             String frequency = vfoATextBox.Text;
             String tempFrequency = frequency.Replace(".", "");
             Double tempfreq = Convert.ToDouble(tempFrequency);
-            Double dsmth = tempfreq - 5000;
+            Double tuningFrequency = tempfreq - 5000;
 
             if (transverterActive) {
-                dsmth = dsmth - transverterOffset;
+                tuningFrequency = tuningFrequency - transverterOffset;
             }
 
-            String ssmth = Convert.ToString(dsmth);
+            String tuningFrequencyText = Convert.ToString(tuningFrequency);
 
             if (splitStatus == "ON") {
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
 
             } else {
                 IcomBackEnd.Set_Copy_VFO();
                 IcomBackEnd.Set_Split("ON");
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
             }
         }
 
@@ -525,20 +525,20 @@ namespace WelveTor {
             String frequency = vfoATextBox.Text;
             String tempFrequency = frequency.Replace(".", "");
             Double tempfreq = Convert.ToDouble(tempFrequency);
-            Double dsmth = tempfreq - 10000;
+            Double tuningFrequency = tempfreq - 10000;
 
             if (transverterActive) {
-                dsmth = dsmth - transverterOffset;
+                tuningFrequency = tuningFrequency - transverterOffset;
             }
 
-            String ssmth = Convert.ToString(dsmth);
+            String tuningFrequencyText = Convert.ToString(tuningFrequency);
 
             if (splitStatus == "ON") {
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
             } else {
                 IcomBackEnd.Set_Copy_VFO();
                 IcomBackEnd.Set_Split("ON");
-                IcomBackEnd.SetVFOBFrequency(ssmth);
+                IcomBackEnd.SetVFOBFrequency(tuningFrequencyText);
             }
         }
 
