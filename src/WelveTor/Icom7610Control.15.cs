@@ -633,8 +633,8 @@ namespace WelveTor
                     fv_A = IcomBackEnd.SetVFOAFrequency(freqToSet);
                     // The radio gets the IF frequency, but the display shows the frequency plus
                     // transverterOffset.
-                    double dblFioStuff = Convert.ToDouble(freqToSet) + transverterOffset;
-                    freqToSet = Convert.ToString(dblFioStuff);
+                    double displayFrequency = Convert.ToDouble(freqToSet) + transverterOffset;
+                    freqToSet = Convert.ToString(displayFrequency);
                 }
                 else
                 {
@@ -681,9 +681,9 @@ namespace WelveTor
             if (!muteAudio)
             {
                 string response;
-                int tempFoo = 0;
-                tempFoo = afGainCS.Value;
-                response = IcomBackEnd.Set_VFO_Volume("A", tempFoo);
+                int setGainValue = 0;
+                setGainValue = afGainCS.Value;
+                response = IcomBackEnd.Set_VFO_Volume("A", setGainValue);
                 ttValue.SetToolTip(afGainCS, Convert.ToString(afGainCS.Value));
             }
             else
@@ -695,18 +695,18 @@ namespace WelveTor
         private void rfGainCS_Scroll(object sender, ScrollEventArgs e)
         {
             string response;
-            int tempFoo = 0;
-            tempFoo = rfGainCS.Value;
-            response = IcomBackEnd.Set_RFGain(tempFoo);
+            int setGainValue = 0;
+            setGainValue = rfGainCS.Value;
+            response = IcomBackEnd.Set_RFGain(setGainValue);
             ttValue.SetToolTip(rfGainCS, Convert.ToString(rfGainCS.Value));
         }
 
         private void squelchCS_Scroll(object sender, ScrollEventArgs e)
         {
             string response;
-            int tempFoo = 0;
-            tempFoo = squelchCS.Value;
-            response = IcomBackEnd.Set_Squelch(tempFoo);
+            int setGainValue = 0;
+            setGainValue = squelchCS.Value;
+            response = IcomBackEnd.Set_Squelch(setGainValue);
             ttValue.SetToolTip(squelchCS, Convert.ToString(squelchCS.Value));
         }
 
@@ -748,8 +748,8 @@ namespace WelveTor
                 if (frequency + transverterOffset >= minTransverter && frequency + transverterOffset <= maxTransverter)
                 {
                     fv_B = IcomBackEnd.SetVFOBFrequency(freqToSet);
-                    double dblFioStuff = Convert.ToDouble(freqToSet) + transverterOffset;
-                    freqToSet = Convert.ToString(dblFioStuff);
+                    double displayFrequency = Convert.ToDouble(freqToSet) + transverterOffset;
+                    freqToSet = Convert.ToString(displayFrequency);
                 }
                 else
                 {
@@ -944,13 +944,13 @@ namespace WelveTor
             // Example: slider 128 gives 128 * 200 / 255 = 100 with integer division.
             if (icomModel == "IC-7850" || icomModel == "IC-7851" || icomModel == "IC-7800")
             {
-                int foo = rfPowerCS.Value * 200 / 255;
-                ttValue.SetToolTip(rfPowerCS, Convert.ToString(foo));
+                int scale = rfPowerCS.Value * 200 / 255;
+                ttValue.SetToolTip(rfPowerCS, Convert.ToString(scale));
             }
             else
             {
-                int foo = rfPowerCS.Value * courseTuneMultiplier / 255;
-                ttValue.SetToolTip(rfPowerCS, Convert.ToString(foo));
+                int scale = rfPowerCS.Value * courseTuneMultiplier / 255;
+                ttValue.SetToolTip(rfPowerCS, Convert.ToString(scale));
             }
         }
 
@@ -965,52 +965,52 @@ namespace WelveTor
             {
                 IcomBackEnd.Set_Mic_Gain(micGainCS.Value);
             }
-            int foo = micGainCS.Value * courseTuneMultiplier / 255;
-            ttValue.SetToolTip(micGainCS, Convert.ToString(foo));
+            int scale = micGainCS.Value * courseTuneMultiplier / 255;
+            ttValue.SetToolTip(micGainCS, Convert.ToString(scale));
         }
 
         private void monitorLevelCS_Scroll(object sender, ScrollEventArgs e)
         {
             IcomBackEnd.Set_Monitor_Level(monitorLevelCS.Value);
-            int foo = monitorLevelCS.Value * courseTuneMultiplier / 255;
-            ttValue.SetToolTip(monitorLevelCS, Convert.ToString(foo));
+            int scale = monitorLevelCS.Value * courseTuneMultiplier / 255;
+            ttValue.SetToolTip(monitorLevelCS, Convert.ToString(scale));
         }
 
         private void compressionLevelCS_Scroll(object sender, ScrollEventArgs e)
         {
             IcomBackEnd.Set_Compression_Level(compressionLevelCS.Value);
-            int foo = compressionLevelCS.Value * medTuneMultiplier / 255;
-            ttValue.SetToolTip(compressionLevelCS, Convert.ToString(foo));
+            int scale = compressionLevelCS.Value * medTuneMultiplier / 255;
+            ttValue.SetToolTip(compressionLevelCS, Convert.ToString(scale));
         }
 
         private void voxGainCS_Scroll(object sender, ScrollEventArgs e)
         {
             IcomBackEnd.Set_VOX_Level(voxGainCS.Value);
-            int foo = voxGainCS.Value * courseTuneMultiplier / 255;
-            ttValue.SetToolTip(voxGainCS, Convert.ToString(foo));
+            int scale = voxGainCS.Value * courseTuneMultiplier / 255;
+            ttValue.SetToolTip(voxGainCS, Convert.ToString(scale));
         }
 
         private void antiVOXGainCS_Scroll(object sender, ScrollEventArgs e)
         {
             IcomBackEnd.Set_Anti_VOX_Level(antiVOXGainCS.Value);
-            int foo = antiVOXGainCS.Value * courseTuneMultiplier / 255;
-            ttValue.SetToolTip(antiVOXGainCS, Convert.ToString(foo));
+            int scale = antiVOXGainCS.Value * courseTuneMultiplier / 255;
+            ttValue.SetToolTip(antiVOXGainCS, Convert.ToString(scale));
         }
 
         private void voxDelayCS_Scroll(object sender, ScrollEventArgs e)
         {
             IcomBackEnd.Set_VOX_Delay(voxDelayCS.Value);
             // Tooltip shows the delay in tenths. Example: 15 shows 1.5.
-            double foo = voxDelayCS.Value / 10.0;
-            ttValue.SetToolTip(voxDelayCS, Convert.ToString(foo));
+            double scale = voxDelayCS.Value / 10.0;
+            ttValue.SetToolTip(voxDelayCS, Convert.ToString(scale));
         }
 
         private void cwPitchCS_Scroll(object sender, ScrollEventArgs e)
         {
             IcomBackEnd.Set_CW_Pitch(cwPitchCS.Value);
             // Tooltip maps 0..255 to 300..900. Example: 128 gives 128 * 600 / 255 + 300 = 601.
-            int foo = cwPitchCS.Value * 600 / 255 + 300;
-            ttValue.SetToolTip(cwPitchCS, Convert.ToString(foo));
+            int scale = cwPitchCS.Value * 600 / 255 + 300;
+            ttValue.SetToolTip(cwPitchCS, Convert.ToString(scale));
         }
 
         private void cwSpeedCS_Scroll(object sender, ScrollEventArgs e)
@@ -1052,8 +1052,8 @@ namespace WelveTor
                 }
             }
             // Tooltip shows the depth counted from 1 rather than 0.
-            int foo = noiseBlankerDepthCS.Value + 1;
-            ttValue.SetToolTip(noiseBlankerDepthCS, Convert.ToString(foo));
+            int scale = noiseBlankerDepthCS.Value + 1;
+            ttValue.SetToolTip(noiseBlankerDepthCS, Convert.ToString(scale));
         }
     }
 }
