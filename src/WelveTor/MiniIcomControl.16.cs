@@ -38,8 +38,8 @@ namespace WelveTor
             }
             // The tooltip shows the slider value one-based, so a slider value of 0 reads as 1 and
             // 9 reads as 10.
-            Int32 hpvalue = noiseBlankerDepthCS.Value + 1;
-            ttValue.SetToolTip(noiseBlankerDepthCS, Convert.ToString(hpvalue));
+            Int32 scale = noiseBlankerDepthCS.Value + 1;
+            ttValue.SetToolTip(noiseBlankerDepthCS, Convert.ToString(scale));
         }
 
         private void noiseBlankerWidthCS_Scroll(object sender, ScrollEventArgs e)
@@ -68,8 +68,8 @@ namespace WelveTor
             // This scales the 0–255 slider to a 1–100 display using integer arithmetic. For
             // example, 0 gives 1, 128 gives 12672/255 = 49, plus 1 = 50, and 255 gives 100. The
             // multiply comes before the divide so the fraction isn't truncated to 0 first.
-            Int32 hpvalue = (noiseBlankerWidthCS.Value * 99 / 255) + 1;
-            ttValue.SetToolTip(noiseBlankerWidthCS, Convert.ToString(hpvalue));
+            Int32 scale = (noiseBlankerWidthCS.Value * 99 / 255) + 1;
+            ttValue.SetToolTip(noiseBlankerWidthCS, Convert.ToString(scale));
         }
 
         private void noiseBlankerLevelCS_Scroll(object sender, ScrollEventArgs e)
@@ -78,8 +78,8 @@ namespace WelveTor
             // The displayed value is the slider value scaled by courseTuneMultiplier over 255.
             // Integer division truncates, so small slider values show as 0 when the product is
             // below 255.
-            Int32 hpvalue = (noiseBlankerLevelCS.Value * courseTuneMultiplier) / 255;
-            ttValue.SetToolTip(noiseBlankerLevelCS, Convert.ToString(hpvalue));
+            Int32 scale = (noiseBlankerLevelCS.Value * courseTuneMultiplier) / 255;
+            ttValue.SetToolTip(noiseBlankerLevelCS, Convert.ToString(scale));
         }
 
         private void digiSelLevelCS_Scroll(object sender, ScrollEventArgs e)
@@ -97,8 +97,8 @@ namespace WelveTor
             IcomBackEnd.Set_Noise_Reduction_Level(noiseReductionLevelCS.Value);
             // This maps the 0–255 slider to 0–15 with truncation. For example, 128 gives 1920/255
             // = 7 and 255 gives 15.
-            Int32 hpvalue = (noiseReductionLevelCS.Value * 15) / 255;
-            ttValue.SetToolTip(noiseReductionLevelCS, Convert.ToString(hpvalue));
+            Int32 scale = (noiseReductionLevelCS.Value * 15) / 255;
+            ttValue.SetToolTip(noiseReductionLevelCS, Convert.ToString(scale));
         }
 
         private void manualNotchCS_Scroll(object sender, ScrollEventArgs e)
@@ -121,8 +121,8 @@ namespace WelveTor
             // APF level is passed to the back end as a string, unlike the other levels, which are
             // passed as integers.
             IcomBackEnd.Set_APF_Level(Convert.ToString(apfLevelCS.Value));
-            Int32 hpvalue = apfLevelCS.Value;
-            ttValue.SetToolTip(apfLevelCS, Convert.ToString(hpvalue));
+            Int32 scale = apfLevelCS.Value;
+            ttValue.SetToolTip(apfLevelCS, Convert.ToString(scale));
         }
 
         private void ifBandwidthCS_Scroll(object sender, ScrollEventArgs e)
