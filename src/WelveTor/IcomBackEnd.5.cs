@@ -323,18 +323,18 @@ namespace WelveTor
                     if (commandBuffer[0] == 0)
                         return "FAILED";
 
-                    string twentyone = BitConverter.ToString(commandBuffer);
+                    string replyHex = BitConverter.ToString(commandBuffer);
                     // Keeps only the five BCD frequency bytes, response bytes 6 to 10. A response
                     // shorter than 11 bytes makes Substring throw, and the catch below turns that
                     // into "FAILED".
-                    twentyone = twentyone.Substring(18, 14);
+                    replyHex = replyHex.Substring(18, 14);
 
                     // BitConverter.ToString renders each byte as two hex digits plus a dash, so
                     // byte n starts at character 3n. Offset 18 is byte 6, and 14 characters cover
                     // bytes 6 to 10. The frequency arrives least significant byte first, so the
                     // pairs are reassembled in reverse. For example, bytes 00 50 07 14 00 become
                     // "00-50-07-14-00", then "0014075000", and after trimming "14075000".
-                    frequency = twentyone.Substring(12, 2) + twentyone.Substring(9, 2) + twentyone.Substring(6, 2) + twentyone.Substring(3, 2) + twentyone.Substring(0, 2);
+                    frequency = replyHex.Substring(12, 2) + replyHex.Substring(9, 2) + replyHex.Substring(6, 2) + replyHex.Substring(3, 2) + replyHex.Substring(0, 2);
                     // An all-zero reading trims to an empty string rather than "0", so callers can
                     // receive "" as a frequency.
                     frequency = frequency.TrimStart(new char[] { '0' });     // lose leading 00's - set in Format Frequency
@@ -595,11 +595,11 @@ namespace WelveTor
                     if (commandBuffer[0] == 0)
                         return "FAILED";
 
-                    string twentyone = BitConverter.ToString(commandBuffer);
-                    twentyone = twentyone.Substring(18, 14);
+                    string replyHex = BitConverter.ToString(commandBuffer);
+                    replyHex = replyHex.Substring(18, 14);
                     // Same decoding as GetVfoFrequency: bytes 6 to 10 are read in reverse order.
                     // For example, 00 00 10 45 01 gives "0145100000", which trims to "145100000".
-                    frequency = twentyone.Substring(12, 2) + twentyone.Substring(9, 2) + twentyone.Substring(6, 2) + twentyone.Substring(3, 2) + twentyone.Substring(0, 2);
+                    frequency = replyHex.Substring(12, 2) + replyHex.Substring(9, 2) + replyHex.Substring(6, 2) + replyHex.Substring(3, 2) + replyHex.Substring(0, 2);
                     frequency = frequency.TrimStart(new char[] { '0' });     // lose leading 00's - set in Format Frequency
                     return frequency;
                 }
