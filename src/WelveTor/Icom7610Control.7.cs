@@ -517,10 +517,10 @@ namespace WelveTor
             try
             {
                 int r = Convert.ToInt32(value);
-                int vfta_freq = Convert.ToInt32(vfoAFrequency);
+                int vfoAFrequencyHz = Convert.ToInt32(vfoAFrequency);
                 // The bounds are inclusive Hz values. vfoAFrequency must fit in an int, or the
                 // conversion throws.
-                if ((vfta_freq >= 70000000) && (vfta_freq <= 70500000))
+                if ((vfoAFrequencyHz >= 70000000) && (vfoAFrequencyHz <= 70500000))
                 {
                     powerGauge.Value = r / 2;
                     powerGauge2.Value = r / 2;
@@ -544,8 +544,8 @@ namespace WelveTor
                 return;
             }
             int r = Convert.ToInt32(value);
-            int vfta_freq = Convert.ToInt32(vfoAFrequency);
-            if ((vfta_freq >= 70000000) && (vfta_freq <= 70500000))
+            int vfoAFrequencyHz = Convert.ToInt32(vfoAFrequency);
+            if ((vfoAFrequencyHz >= 70000000) && (vfoAFrequencyHz <= 70500000))
             {
                 powerGauge2.Value = r / 2;
 
