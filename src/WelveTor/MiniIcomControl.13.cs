@@ -588,7 +588,7 @@ namespace WelveTor
             Version latestVersion = null;
             XmlTextReader reader = null;
             string URLVersion = "";
-            string xmlurlt = "http://suite-vendor.example/syleno_suite_version.xml";
+            string checkVersionUrl = "http://suite-vendor.example/syleno_suite_version.xml";
             // Let's get the XML file describing the latest version.
             using (WebClient wc = new WebClient())
             {
@@ -597,10 +597,10 @@ namespace WelveTor
                     // The downloaded string is not used. The reader below fetches the URL a second
                     // time. This first call matters because a network failure here goes to the
                     // outer catch and shows the server message.
-                    string versionXml = wc.DownloadString(xmlurlt);
+                    string versionXml = wc.DownloadString(checkVersionUrl);
                     try
                     {
-                        reader = new XmlTextReader(xmlurlt);
+                        reader = new XmlTextReader(checkVersionUrl);
                         // Setting XmlResolver to null stops the reader from fetching any external
                         // DTD or entity the file refers to.
                         reader.XmlResolver = null;
