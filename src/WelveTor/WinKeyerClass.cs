@@ -105,7 +105,7 @@ namespace WelveTor
         private byte bufferPointer = 0X16;
         private byte ditdahRatio = 0X17;
         private byte pttControl = 0X18;
-        private byte tomedKeyDown = 0X19;
+        private byte timedKeyDown = 0X19;
         private byte wait = 0X1a;
         private byte mergeLetters = 0x1b;
         private byte speedChange = 0x1c;
