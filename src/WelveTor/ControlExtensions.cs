@@ -13,15 +13,15 @@ namespace WelveTor
         [DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
         public static extern bool LockWindowUpdate(IntPtr hWndLock);
 
-        public static void Suspend(this Control richTextBox1)
+        public static void Suspend(this Control control)
         {
-            LockWindowUpdate(richTextBox1.Handle);
+            LockWindowUpdate(control.Handle);
         }
 
         /// <summary>
         /// Passing zero releases whatever window is locked, not just this control.
         /// </summary>
-        public static void Resume(this Control richTextBox1)
+        public static void Resume(this Control control)
         {
             LockWindowUpdate(IntPtr.Zero);
         }
