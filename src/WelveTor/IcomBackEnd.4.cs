@@ -76,7 +76,7 @@ namespace WelveTor
                     dtcs = dtcs.Substring(18, 8);
                     reply = dtcs.Substring(0, 2) + dtcs.Substring(3, 2) + dtcs.Substring(6, 2);
 
-                    return ((string)reply);
+                    return reply;
                 }
                 catch (Exception e)
                 {
@@ -134,7 +134,7 @@ namespace WelveTor
                     // Convert.ToInt32 throw and the method returns "FAILED".
                     int f = int.Parse(Convert.ToString(ch + cl + bh + bm + ah + al));
                     reply = Convert.ToString(f);
-                    return ((string)reply);
+                    return reply;
                 }
                 catch (Exception e)
                 {
@@ -722,7 +722,7 @@ namespace WelveTor
                     return ("FAILED");
                 }
 
-                return ((string)value);
+                return value;
             }
         }
 
@@ -794,7 +794,7 @@ namespace WelveTor
                     return ("FAILED");
                 }
 
-                return ((string)value);
+                return value;
             }
         }
 
@@ -864,7 +864,7 @@ namespace WelveTor
                     return ("FAILED");
                 }
 
-                return ((string)value);
+                return value;
             }
         }
 
@@ -933,7 +933,7 @@ namespace WelveTor
                 {
                     return ("FAILED");
                 }
-                return ((string)value);
+                return value;
             }
         }
 
@@ -1651,7 +1651,7 @@ namespace WelveTor
                     return ("FAILED");
                 }
 
-                return ((string)value);
+                return value;
             }
         }
 
@@ -1724,7 +1724,7 @@ namespace WelveTor
                     return ("FAILED");
                 }
 
-                return ((string)value);
+                return value;
             }
         }
 
@@ -1793,7 +1793,7 @@ namespace WelveTor
                 {
                     return ("FAILED");
                 }
-                return ((string)value);
+                return value;
             }
         }
 
@@ -1863,7 +1863,7 @@ namespace WelveTor
                     return ("FAILED");
                 }
 
-                return ((string)value);
+                return value;
             }
         }
         #endregion
