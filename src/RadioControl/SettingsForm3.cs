@@ -73,8 +73,8 @@ namespace RadioControl
             spotForm = form;
             callsignBox.Text = spotForm.Callsign;
             passwordBox.Text = spotForm.Password;
-            emailBox.Text = spotForm.Barcode;
-            versionBox.Text = Convert.ToString(spotForm.TransactionDate);
+            emailBox.Text = spotForm.Email;
+            versionBox.Text = Convert.ToString(spotForm.LastEntityUpdate);
             newSpotColorLabel.ForeColor = spotForm.DefaultModeCheckBox.ForeColor;
             workedSpotColorLabel.ForeColor = spotForm.ModeFilterCheckBox2.ForeColor;
             confirmedSpotColorLabel.ForeColor = spotForm.ModeFilterCheckBox1.ForeColor;
@@ -109,7 +109,7 @@ namespace RadioControl
                 customAddressBox.Enabled = false;
                 customPortBox.Enabled = false;
             }
-            if (spotForm.AutoSave)
+            if (spotForm.FirstRun)
             {
                 setupHintLabel.Visible = false;
             }
@@ -138,7 +138,7 @@ namespace RadioControl
         private void SettingsForm3_FormClosing(object sender, FormClosingEventArgs e) {
             try {
                 // Any empty account or cluster field, or a callsign containing ZZ9ZZZ, takes the
-                // warning path. Confirming it sets AutoSave, which is persisted as clFirstRun, so
+                // warning path. Confirming it sets FirstRun, which is persisted as clFirstRun, so
                 // the constructor shows setupHintLabel again next time.
                 if (string.IsNullOrEmpty(callsignBox.Text)
                     || string.IsNullOrEmpty(passwordBox.Text)
@@ -148,25 +148,25 @@ namespace RadioControl
                 {
                     DialogResult answer = MessageBox.Show("You're using MY LogBook Id, Username and Password! \r\n If you press YES your spots will be uploaded to MY LogBook of the World, are you sure?", "WARNING! WARNING! WARNING!", MessageBoxButtons.YesNo);
                     if (answer == DialogResult.No) { e.Cancel = true; return; }
-                    spotForm.ShowWelcome = true;
-                    spotForm.AutoSave = true;
-                    WelveTor.Properties.Settings.Default.clFirstRun = spotForm.AutoSave;
+                    spotForm.SetupIncomplete = true;
+                    spotForm.FirstRun = true;
+                    WelveTor.Properties.Settings.Default.clFirstRun = spotForm.FirstRun;
                     WelveTor.Properties.Settings.Default.Save();
                 }
                 else {
-                    spotForm.ShowWelcome = false;
-                    spotForm.AutoSave = false;
+                    spotForm.SetupIncomplete = false;
+                    spotForm.FirstRun = false;
                     spotForm.Callsign = callsignBox.Text;
                     spotForm.Password = passwordBox.Text;
-                    spotForm.Barcode = emailBox.Text;
+                    spotForm.Email = emailBox.Text;
                 }
                 // These run on both paths, so the typed values are persisted even when the warning
-                // was accepted. On that path spotForm keeps its previous callsign and barcode.
+                // was accepted. On that path spotForm keeps its previous callsign and email.
                 WelveTor.Properties.Settings.Default.clUserid = callsignBox.Text;
                 spotForm.Password = passwordBox.Text;
                 WelveTor.Properties.Settings.Default.clPassword = passwordBox.Text;
                 WelveTor.Properties.Settings.Default.clEmail = emailBox.Text;
-                WelveTor.Properties.Settings.Default.clFirstRun = spotForm.AutoSave;
+                WelveTor.Properties.Settings.Default.clFirstRun = spotForm.FirstRun;
                 WelveTor.Properties.Settings.Default.Save();
 
                 // ToArgb packs alpha into the top byte, so an opaque colour gives eight hex
@@ -214,16 +214,16 @@ namespace RadioControl
                     {
                         DialogResult answer = MessageBox.Show("Remote Cluster checked but address or port not selected, cancel?", "WARNING! WARNING! WARNING!", MessageBoxButtons.YesNo);
                         if (answer == DialogResult.No) { e.Cancel = true; return; }
-                        spotForm.ShowWelcome = true;
-                        spotForm.AutoSave = true;
-                        WelveTor.Properties.Settings.Default.clFirstRun = spotForm.AutoSave;
+                        spotForm.SetupIncomplete = true;
+                        spotForm.FirstRun = true;
+                        WelveTor.Properties.Settings.Default.clFirstRun = spotForm.FirstRun;
                         WelveTor.Properties.Settings.Default.Save();
                     }
                     else
                     {
                         WelveTor.Properties.Settings.Default.clUseCustomCluster = true;
                         WelveTor.Properties.Settings.Default.clCustomClusterAddress = customAddressBox.Text;
-                        spotForm.Amount = customAddressBox.Text;
+                        spotForm.CustomClusterAddress = customAddressBox.Text;
                         WelveTor.Properties.Settings.Default.clCustumClusterPort = customPortBox.Text;
                         spotForm.CustomClusterPort = customPortBox.Text;
                     }
@@ -344,7 +344,7 @@ namespace RadioControl
             highlightColor=colors[0];
             secondaryColor = colors[1];
             try {
-                // This overwrites the TransactionDate text set in the constructor with the write
+                // This overwrites the LastEntityUpdate text set in the constructor with the write
                 // time of lastUpdate.ini. Any failure is ignored and the earlier text stays.
                 string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 path += @"\SyleNo";

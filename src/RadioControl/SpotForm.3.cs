@@ -133,12 +133,12 @@ namespace RadioControl
                 ClearBandButton.ForeColor = HighlightColor;
                 ClearBandButton.FlatStyle = FlatStyle.Standard;
                 // Check first run
-                AutoSave = WelveTor.Properties.Settings.Default.clFirstRun;
+                FirstRun = WelveTor.Properties.Settings.Default.clFirstRun;
 
                 // Clublog data
                 Callsign = WelveTor.Properties.Settings.Default.clUserid;
                 Password = WelveTor.Properties.Settings.Default.clPassword;
-                Barcode = WelveTor.Properties.Settings.Default.clEmail;
+                Email = WelveTor.Properties.Settings.Default.clEmail;
 
                 // FromHtml throws on a malformed colour string, and nothing here catches it, so
                 // the load stops.
@@ -147,10 +147,10 @@ namespace RadioControl
                 ModeFilterCheckBox1.ForeColor = System.Drawing.ColorTranslator.FromHtml(WelveTor.Properties.Settings.Default.clConfirmedSpotColor);
                 ModeFilterCheckBox3.ForeColor = System.Drawing.ColorTranslator.FromHtml(WelveTor.Properties.Settings.Default.clVerifiedSpotColor);
                 // Convert.ToDateTime parses with the current culture.
-                TransactionDate = Convert.ToDateTime(WelveTor.Properties.Settings.Default.clLastEntityUpdate);
+                LastEntityUpdate = Convert.ToDateTime(WelveTor.Properties.Settings.Default.clLastEntityUpdate);
                 ClusterHost = WelveTor.Properties.Settings.Default.clClusterNode;
                 ClientCallSign = WelveTor.Properties.Settings.Default.clClusterCallSign;
-                Amount = WelveTor.Properties.Settings.Default.clCustomClusterAddress;
+                CustomClusterAddress = WelveTor.Properties.Settings.Default.clCustomClusterAddress;
                 CustomClusterPort = WelveTor.Properties.Settings.Default.clCustumClusterPort;
 
                 //Filters. Check stored settings
@@ -279,10 +279,10 @@ namespace RadioControl
                 blinkTimer.Interval = 80000;
 
                 // Check for first run
-                if (AutoSave == true)
+                if (FirstRun == true)
                 {
                     // First run: cancelling sign-in closes the window. After the settings dialog,
-                    // ShowWelcome also closes it.
+                    // SetupIncomplete also closes it.
                     DialogResult loginResult = DialogResult.None;
                     LoginForm loginForm = new LoginForm(this);
                     loginForm.StartPosition = FormStartPosition.CenterParent;
@@ -293,7 +293,7 @@ namespace RadioControl
                         SettingsForm3 settingsForm = new SettingsForm3(this);
                         settingsForm.StartPosition = FormStartPosition.CenterParent;
                         settingsResult = settingsForm.ShowDialog(this);
-                        if (ShowWelcome == true)
+                        if (SetupIncomplete == true)
                         {
                             // Close inside Load does not stop this method, so the return is needed
                             // to skip the rest of the setup.

@@ -28,7 +28,7 @@ namespace RadioControl
                 try
                 {
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                    callsignJson = wc.DownloadString(Properties.Settings.Default.clAccountCheckAddress + "?logid=" + Callsign + "&clubid=" + apiPath + "&logpasscode=" + Barcode + "&callsgin=" + callsign);
+                    callsignJson = wc.DownloadString(Properties.Settings.Default.clAccountCheckAddress + "?logid=" + Callsign + "&clubid=" + apiPath + "&logpasscode=" + Email + "&callsgin=" + callsign);
                     bandRules = JObject.Parse(callsignJson);
                 }
                 catch (Exception ec)
@@ -82,7 +82,7 @@ namespace RadioControl
                         Properties.Settings.Default.clEmail = "";
                         Callsign = "";
                         Password = "";
-                        Barcode = "";
+                        Email = "";
                     }
                     else if (callsignJson.Contains("Invalid clubid or clublogin information"))
                     {
@@ -92,7 +92,7 @@ namespace RadioControl
                         Properties.Settings.Default.clEmail = "";
                         Callsign = "";
                         Password = "";
-                        Barcode = "";
+                        Email = "";
                     }
                     else if(callsignJson.Contains("No sessions currently active"))
                     {
@@ -177,10 +177,10 @@ namespace RadioControl
                     {
                         if (Properties.Settings.Default.clUseCustomCluster)
                         {
-                            // A custom cluster connects using Amount as the host and
+                            // A custom cluster connects using CustomClusterAddress as the host and
                             // CustomClusterPort as the port. Convert.ToInt32 throws on non-numeric
                             // text, and that lands in the catch below.
-                            client.Connect(Amount, Convert.ToInt32(CustomClusterPort));
+                            client.Connect(CustomClusterAddress, Convert.ToInt32(CustomClusterPort));
                         }
                         else
                         {

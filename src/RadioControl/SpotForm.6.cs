@@ -101,14 +101,14 @@ namespace RadioControl
         }
         private void OnSettingsClick(object sender, EventArgs e)
         {
-            // Passing this form lets the settings dialog set ShowWelcome and DebugLogging, which
+            // Passing this form lets the settings dialog set SetupIncomplete and DebugLogging, which
             // are checked once it closes.
             SettingsForm3 settingsForm = new SettingsForm3(this);
             settingsForm.StartPosition = FormStartPosition.CenterParent;
             DialogResult result = settingsForm.ShowDialog(this);
             // Close does not end this method, so the band-map reload below still runs when
-            // ShowWelcome is set.
-            if (ShowWelcome) { Close(); }
+            // SetupIncomplete is set.
+            if (SetupIncomplete) { Close(); }
             if (DebugLogging)
             {
                 // The twelve table fields are emptied first. If ReadXml throws, the exception is

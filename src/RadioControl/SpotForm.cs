@@ -42,13 +42,13 @@ namespace RadioControl
     private string selectedBand;
     public string Callsign;
     public string Password;
-    public string Barcode;
-    public DateTime TransactionDate;
+    public string Email;
+    public DateTime LastEntityUpdate;
     public string ClusterHost;
     public string ClusterPortText;
     public string ClientCallSign;
     public bool FixedWidthFormat = false;
-    public string Amount;
+    public string CustomClusterAddress;
     public string CustomClusterPort;
     public string Category;
     public Color HighlightColor;
@@ -70,8 +70,8 @@ namespace RadioControl
     private string activeBandFilter = StringTable.Get(15829);
     private string apiPath = StringTable.Get(15255);
     private bool isBusy = false;
-    public bool AutoSave = true;
-    public bool ShowWelcome = false;
+    public bool FirstRun = true;
+    public bool SetupIncomplete = false;
     public bool AllowDiscount = false;
     public bool EnablePrinting = true;
     public bool IsReadOnly = false;
