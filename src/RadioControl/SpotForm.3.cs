@@ -176,18 +176,18 @@ namespace RadioControl
                         if (WelveTor.Properties.Settings.Default.BandFilterP1Selected == true)
                         {
                             ApplyPreset(StringTable.GetMessage(15847));
-                            moveDownButton.ForeColor = HighlightColor;
-                            moveDownButton.FlatStyle = FlatStyle.Standard;
-                            firstModeButton.ForeColor = defaultColor;
-                            firstModeButton.FlatStyle = FlatStyle.Popup;
+                            presetIButton.ForeColor = HighlightColor;
+                            presetIButton.FlatStyle = FlatStyle.Standard;
+                            presetIIButton.ForeColor = defaultColor;
+                            presetIIButton.FlatStyle = FlatStyle.Popup;
                         }
                         else
                         {
                             ApplyPreset(StringTable.GetMessage(15850));
-                            firstModeButton.ForeColor = HighlightColor;
-                            firstModeButton.FlatStyle = FlatStyle.Standard;
-                            moveDownButton.ForeColor = defaultColor;
-                            moveDownButton.FlatStyle = FlatStyle.Popup;
+                            presetIIButton.ForeColor = HighlightColor;
+                            presetIIButton.FlatStyle = FlatStyle.Standard;
+                            presetIButton.ForeColor = defaultColor;
+                            presetIButton.FlatStyle = FlatStyle.Popup;
                         }
                     }
                     else
@@ -272,11 +272,11 @@ namespace RadioControl
                 SpotGrid.Sort(sortColumn, System.ComponentModel.ListSortDirection.Descending);
 
                 // Set up an 80s timer
-                blinkTimer = new Timer();
-                blinkTimer.Tick += new EventHandler(OnRefreshTimerTick);
+                resumeTimer = new Timer();
+                resumeTimer.Tick += new EventHandler(OnResumeTimerTick);
                 // 80000 ms is 80 s. The timer is not started here, and its Tick runs on the UI
                 // thread.
-                blinkTimer.Interval = 80000;
+                resumeTimer.Interval = 80000;
 
                 // Check for first run
                 if (FirstRun == true)
@@ -343,13 +343,13 @@ namespace RadioControl
         /// A one-shot tick: the timer is stopped first, and the button is clicked only while its
         /// text still matches message 16086.
         /// </summary>
-        void OnRefreshTimerTick(object sender, System.EventArgs e)
+        void OnResumeTimerTick(object sender, System.EventArgs e)
         {
-            blinkTimer.Stop();
+            resumeTimer.Stop();
 
-            if (blinkButton.Text == StringTable.GetMessage(16086))
+            if (connectButton.Text == StringTable.GetMessage(16086))
             {
-                blinkButton.PerformClick();
+                connectButton.PerformClick();
             }
         }
 

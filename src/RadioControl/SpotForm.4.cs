@@ -359,9 +359,9 @@ namespace RadioControl
 
                     while (!worker.CancellationPending)
                     {
-                       // While ConfirmDelete is true, nothing is read. The loop then spins without
+                       // While ReadingPaused is true, nothing is read. The loop then spins without
                        // sleeping until the flag clears or cancellation is requested.
-                       if (ConfirmDelete == false)
+                       if (ReadingPaused == false)
                         {
                             line = "";
                             try
@@ -401,12 +401,12 @@ namespace RadioControl
                             {
                                 try
                                 {
-                                    // The first "<spot>" line while IsReadOnly is true is not
+                                    // The first "<spot>" line while FirstSpotsPending is true is not
                                     // displayed. Instead it clears the flag, sends the
                                     // ClubLogFirstSpots command and empties SpotTable. Spot lines
                                     // after that are parsed and shown.
                                     if (line.Contains("<spot>")){
-                                        if(!IsReadOnly)
+                                        if(!FirstSpotsPending)
                                         {
                                             ParseSpotLine(line);
                                             // ParseSpotLine is expected to fill responsePayload.
@@ -418,7 +418,7 @@ namespace RadioControl
                                         }
                                         else
                                         {
-                                            IsReadOnly = false;
+                                            FirstSpotsPending = false;
                                             byte[] firstSpotsBytes = System.Text.Encoding.ASCII.GetBytes(Properties.Settings.Default.ClubLogFirstSpots + "\r\n");
                                             clusterStream.Write(firstSpotsBytes, 0, firstSpotsBytes.Length);
                                             SpotTable.Rows.Clear();

@@ -407,7 +407,7 @@ namespace RadioControl {
         }
         private void ClearButtonClick(object sender, EventArgs e)
         {
-            ResetModeColors();
+            ResetPresetColors();
             ResetBandButtons();
             ClearBandButton.ForeColor = HighlightColor;
             ClearBandButton.FlatStyle = FlatStyle.Standard;
@@ -418,7 +418,7 @@ namespace RadioControl {
         private void Band160mButtonClick(object sender, EventArgs e)
         {
             // The mode colours are reset whenever a band filter changes.
-            ResetModeColors();
+            ResetPresetColors();
             activeBandFilter = "160m";
 
             // Choosing any band turns the clear button off.
@@ -440,7 +440,7 @@ namespace RadioControl {
         }
         private void Band80mButtonClick(object sender, EventArgs e)
         {
-            ResetModeColors();
+            ResetPresetColors();
             activeBandFilter = "80m";
 
             ClearBandButton.ForeColor = defaultColor;
@@ -460,7 +460,7 @@ namespace RadioControl {
 
         private void Band60mButtonClick(object sender, EventArgs e)
         {
-            ResetModeColors();
+            ResetPresetColors();
             activeBandFilter = "60m";
 
             ClearBandButton.ForeColor = defaultColor;

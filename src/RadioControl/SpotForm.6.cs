@@ -15,7 +15,7 @@ namespace RadioControl
             // SaveSettingsOnClose persists each band by testing ForeColor against HighlightColor,
             // so the colours and the saved filters must change together. Turning a band on or off
             // also drops the "all" selection and resets the mode colours.
-            ResetModeColors(); activeBandFilter = StringTable.GetMessage(18410);
+            ResetPresetColors(); activeBandFilter = StringTable.GetMessage(18410);
             ClearBandButton.ForeColor = defaultColor; ClearBandButton.FlatStyle = FlatStyle.Popup;
             // Only defaultColor counts as off, so any other colour turns the filter off on the
             // next click. activeBandFilter was already set above, whichever way this toggles.
@@ -24,56 +24,56 @@ namespace RadioControl
         }
         private void ToggleBand30(object sender, EventArgs e)
         {
-            ResetModeColors(); activeBandFilter = StringTable.GetMessage(18415);
+            ResetPresetColors(); activeBandFilter = StringTable.GetMessage(18415);
             ClearBandButton.ForeColor = defaultColor; ClearBandButton.FlatStyle = FlatStyle.Popup;
             if (Band30mButton.ForeColor == defaultColor) { Band30mButton.ForeColor = HighlightColor; Band30mButton.FlatStyle = FlatStyle.Standard; }
             else { Band30mButton.ForeColor = defaultColor; Band30mButton.FlatStyle = FlatStyle.Popup; }
         }
         private void ToggleBand20(object sender, EventArgs e)
         {
-            ResetModeColors(); activeBandFilter = StringTable.GetMessage(18420);
+            ResetPresetColors(); activeBandFilter = StringTable.GetMessage(18420);
             ClearBandButton.ForeColor = defaultColor; ClearBandButton.FlatStyle = FlatStyle.Popup;
             if (Band20mButton.ForeColor == defaultColor) { Band20mButton.ForeColor = HighlightColor; Band20mButton.FlatStyle = FlatStyle.Standard; }
             else { Band20mButton.ForeColor = defaultColor; Band20mButton.FlatStyle = FlatStyle.Popup; }
         }
         private void ToggleBand17(object sender, EventArgs e)
         {
-            ResetModeColors(); activeBandFilter = StringTable.GetMessage(18425);
+            ResetPresetColors(); activeBandFilter = StringTable.GetMessage(18425);
             ClearBandButton.ForeColor = defaultColor; ClearBandButton.FlatStyle = FlatStyle.Popup;
             if (Band17mButton.ForeColor == defaultColor) { Band17mButton.ForeColor = HighlightColor; Band17mButton.FlatStyle = FlatStyle.Standard; }
             else { Band17mButton.ForeColor = defaultColor; Band17mButton.FlatStyle = FlatStyle.Popup; }
         }
         private void ToggleBand15(object sender, EventArgs e)
         {
-            ResetModeColors(); activeBandFilter = StringTable.GetMessage(18430);
+            ResetPresetColors(); activeBandFilter = StringTable.GetMessage(18430);
             ClearBandButton.ForeColor = defaultColor; ClearBandButton.FlatStyle = FlatStyle.Popup;
             if (Band15mButton.ForeColor == defaultColor) { Band15mButton.ForeColor = HighlightColor; Band15mButton.FlatStyle = FlatStyle.Standard; }
             else { Band15mButton.ForeColor = defaultColor; Band15mButton.FlatStyle = FlatStyle.Popup; }
         }
         private void ToggleBand12(object sender, EventArgs e)
         {
-            ResetModeColors(); activeBandFilter = StringTable.GetMessage(18435);
+            ResetPresetColors(); activeBandFilter = StringTable.GetMessage(18435);
             ClearBandButton.ForeColor = defaultColor; ClearBandButton.FlatStyle = FlatStyle.Popup;
             if (Band12mButton.ForeColor == defaultColor) { Band12mButton.ForeColor = HighlightColor; Band12mButton.FlatStyle = FlatStyle.Standard; }
             else { Band12mButton.ForeColor = defaultColor; Band12mButton.FlatStyle = FlatStyle.Popup; }
         }
         private void ToggleBand10(object sender, EventArgs e)
         {
-            ResetModeColors(); activeBandFilter = StringTable.GetMessage(18440);
+            ResetPresetColors(); activeBandFilter = StringTable.GetMessage(18440);
             ClearBandButton.ForeColor = defaultColor; ClearBandButton.FlatStyle = FlatStyle.Popup;
             if (Band10mButton.ForeColor == defaultColor) { Band10mButton.ForeColor = HighlightColor; Band10mButton.FlatStyle = FlatStyle.Standard; }
             else { Band10mButton.ForeColor = defaultColor; Band10mButton.FlatStyle = FlatStyle.Popup; }
         }
         private void ToggleBand6(object sender, EventArgs e)
         {
-            ResetModeColors(); activeBandFilter = StringTable.GetMessage(18445);
+            ResetPresetColors(); activeBandFilter = StringTable.GetMessage(18445);
             ClearBandButton.ForeColor = defaultColor; ClearBandButton.FlatStyle = FlatStyle.Popup;
             if (Band6mButton.ForeColor == defaultColor) { Band6mButton.ForeColor = HighlightColor; Band6mButton.FlatStyle = FlatStyle.Standard; }
             else { Band6mButton.ForeColor = defaultColor; Band6mButton.FlatStyle = FlatStyle.Popup; }
         }
         private void ToggleBandVhf(object sender, EventArgs e)
         {
-            ResetModeColors(); activeBandFilter = StringTable.GetMessage(18497);
+            ResetPresetColors(); activeBandFilter = StringTable.GetMessage(18497);
             ClearBandButton.ForeColor = defaultColor; ClearBandButton.FlatStyle = FlatStyle.Popup;
             if (BandOtherButton.ForeColor == defaultColor) { BandOtherButton.ForeColor = HighlightColor; BandOtherButton.FlatStyle = FlatStyle.Standard; }
             else { BandOtherButton.ForeColor = defaultColor; BandOtherButton.FlatStyle = FlatStyle.Popup; }
@@ -183,8 +183,8 @@ namespace RadioControl
             WelveTor.Properties.Settings.Default.clFilter10 = ((Band10mButton.ForeColor == HighlightColor) ? true : false);
             WelveTor.Properties.Settings.Default.clFilter6 = ((Band6mButton.ForeColor == HighlightColor) ? true : false);
             WelveTor.Properties.Settings.Default.clFilterVHF = ((BandOtherButton.ForeColor == HighlightColor) ? true : false);
-            WelveTor.Properties.Settings.Default.BandFilterP1Selected = ((moveDownButton.ForeColor == HighlightColor) ? true : false);
-            WelveTor.Properties.Settings.Default.BandFilterP2Selected = ((firstModeButton.ForeColor == HighlightColor) ? true : false);
+            WelveTor.Properties.Settings.Default.BandFilterP1Selected = ((presetIButton.ForeColor == HighlightColor) ? true : false);
+            WelveTor.Properties.Settings.Default.BandFilterP2Selected = ((presetIIButton.ForeColor == HighlightColor) ? true : false);
             WelveTor.Properties.Settings.Default.clFilterNew = DefaultModeCheckBox.Checked;
             WelveTor.Properties.Settings.Default.clFilterWorked = ModeFilterCheckBox2.Checked;
             WelveTor.Properties.Settings.Default.clFilterConfirmed = ModeFilterCheckBox1.Checked;

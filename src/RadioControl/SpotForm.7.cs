@@ -317,26 +317,26 @@ namespace RadioControl
         #region buttons actions
 
         /// <summary>
-        /// ConfirmDelete tracks whether the timer is running. The button text shows the action the
+        /// ReadingPaused tracks whether the timer is running. The button text shows the action the
         /// next click will take, so "Disconnect" means the timer is currently running.
         /// </summary>
-        private void ToggleBlink(object sender, EventArgs e)
+        private void ToggleConnect(object sender, EventArgs e)
         {
-            if (ConfirmDelete)
+            if (ReadingPaused)
             {
-                ConfirmDelete = false;
-                blinkButton.ForeColor = defaultColor;
-                blinkButton.FlatStyle = FlatStyle.Popup;
-                blinkButton.Text = "Connect";
-                blinkTimer.Stop();
+                ReadingPaused = false;
+                connectButton.ForeColor = defaultColor;
+                connectButton.FlatStyle = FlatStyle.Popup;
+                connectButton.Text = "Connect";
+                resumeTimer.Stop();
             }
             else
             {
-                ConfirmDelete = true;
-                blinkButton.ForeColor = HighlightColor;
-                blinkButton.FlatStyle = FlatStyle.Standard;
-                blinkButton.Text = "Disconnect";
-                blinkTimer.Start();
+                ReadingPaused = true;
+                connectButton.ForeColor = HighlightColor;
+                connectButton.FlatStyle = FlatStyle.Standard;
+                connectButton.Text = "Disconnect";
+                resumeTimer.Start();
             }
         }
 
@@ -502,30 +502,30 @@ namespace RadioControl
             }
         }
         /// <summary>
-        /// Highlights moveDownButton and dims firstModeButton, so the highlighted button is the one
+        /// Highlights presetIButton and dims presetIIButton, so the highlighted button is the one
         /// that switches to the other view.
         /// </summary>
-        private void ShowFirstMode(object sender, EventArgs e)
+        private void HighlightPresetI(object sender, EventArgs e)
         {
             updateLabel("Checking QRM in all bands...");
            
-            moveDownButton.ForeColor = HighlightColor;
-            moveDownButton.FlatStyle = FlatStyle.Standard;
-            firstModeButton.ForeColor = defaultColor;
-            firstModeButton.FlatStyle = FlatStyle.Popup;
+            presetIButton.ForeColor = HighlightColor;
+            presetIButton.FlatStyle = FlatStyle.Standard;
+            presetIIButton.ForeColor = defaultColor;
+            presetIIButton.FlatStyle = FlatStyle.Popup;
         }
         /// <summary>
-        /// This is the mirror of ShowFirstMode: firstModeButton is highlighted and moveDownButton
+        /// This is the mirror of HighlightPresetI: presetIIButton is highlighted and presetIButton
         /// is dimmed.
         /// </summary>
-        private void ShowSecondMode(object sender, EventArgs e)
+        private void HighlightPresetII(object sender, EventArgs e)
         {
             updateLabel("Clearing suggested freq.");
           
-            firstModeButton.ForeColor = HighlightColor;
-            firstModeButton.FlatStyle = FlatStyle.Standard;
-            moveDownButton.ForeColor = defaultColor;
-            moveDownButton.FlatStyle = FlatStyle.Popup;
+            presetIIButton.ForeColor = HighlightColor;
+            presetIIButton.FlatStyle = FlatStyle.Standard;
+            presetIButton.ForeColor = defaultColor;
+            presetIButton.FlatStyle = FlatStyle.Popup;
         }
         /// <summary>
         /// Shows a short note in the status label.
@@ -538,13 +538,13 @@ namespace RadioControl
         /// Puts both view buttons back to the default colour and Popup style, so neither view is
         /// marked.
         /// </summary>
-        private void ResetModeColors()
+        private void ResetPresetColors()
         {
 
-            moveDownButton.ForeColor = defaultColor;
-            moveDownButton.FlatStyle = FlatStyle.Popup;
-            firstModeButton.ForeColor = defaultColor;
-            firstModeButton.FlatStyle = FlatStyle.Popup;
+            presetIButton.ForeColor = defaultColor;
+            presetIButton.FlatStyle = FlatStyle.Popup;
+            presetIIButton.ForeColor = defaultColor;
+            presetIIButton.FlatStyle = FlatStyle.Popup;
 
         }
         #endregion buttons

@@ -172,11 +172,11 @@ namespace RadioControl
 				// rather than adding to it.
 				ApplyPreset(StringTable.GetMessage(15847));
 
-				moveDownButton.ForeColor = HighlightColor;
-				moveDownButton.FlatStyle = FlatStyle.Standard;
+				presetIButton.ForeColor = HighlightColor;
+				presetIButton.FlatStyle = FlatStyle.Standard;
 
-				firstModeButton.ForeColor = defaultColor;
-				firstModeButton.FlatStyle = FlatStyle.Popup;
+				presetIIButton.ForeColor = defaultColor;
+				presetIIButton.FlatStyle = FlatStyle.Popup;
 				// The two selected flags are always written as a pair, so only one preset is
 				// marked selected.
 				WelveTor.Properties.Settings.Default.BandFilterP1Selected = true;
@@ -194,12 +194,12 @@ namespace RadioControl
 
 				ApplyPreset(StringTable.GetMessage(15850));
 
-				// Mirror of preset I: firstModeButton shows that preset II is active.
-				firstModeButton.ForeColor = HighlightColor;
-				firstModeButton.FlatStyle = FlatStyle.Standard;
+				// Mirror of preset I: presetIIButton shows that preset II is active.
+				presetIIButton.ForeColor = HighlightColor;
+				presetIIButton.FlatStyle = FlatStyle.Standard;
 
-				moveDownButton.ForeColor = defaultColor;
-				moveDownButton.FlatStyle = FlatStyle.Popup;
+				presetIButton.ForeColor = defaultColor;
+				presetIButton.FlatStyle = FlatStyle.Popup;
 				WelveTor.Properties.Settings.Default.BandFilterP1Selected = false;
 				WelveTor.Properties.Settings.Default.BandFilterP2Selected = true;
 				WelveTor.Properties.Settings.Default.Save();

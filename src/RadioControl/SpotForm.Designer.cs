@@ -25,13 +25,13 @@ namespace RadioControl
             this.Band10mButton = new Button();
             this.Band6mButton = new Button();
             this.BandOtherButton = new Button();
-            this.moveDownButton = new Button();
-            this.firstModeButton = new Button();
+            this.presetIButton = new Button();
+            this.presetIIButton = new Button();
             this.SpotGrid = new DataGridView();
             this.rowContextMenu = new ContextMenuStrip(this.components);
-            this.copyMenuItem = new ToolStripMenuItem();
+            this.lookupMenuItem = new ToolStripMenuItem();
             this.cellContextMenu = new ContextMenuStrip(this.components);
-            this.deleteMenuItem = new ToolStripMenuItem();
+            this.reloadSpotsMenuItem = new ToolStripMenuItem();
             this.DefaultModeCheckBox = new CheckBox();
             this.ModeFilterCheckBox1 = new CheckBox();
             this.ModeFilterCheckBox2 = new CheckBox();
@@ -41,10 +41,10 @@ namespace RadioControl
             this.totalLabel = new Label();
             this.clockLabel = new Label();
             this.logoPictureBox = new PictureBox();
-            this.blinkButton = new Button();
-            this.editButton = new Button();
-            this.saveButton = new Button();
-            this.copyButton = new Button();
+            this.connectButton = new Button();
+            this.settingsButton = new Button();
+            this.accountButton = new Button();
+            this.clubLogSpotsButton = new Button();
             this.closeButton = new Button();
             this.hintToolTip = new ToolTip(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.SpotGrid)).BeginInit();
@@ -53,7 +53,7 @@ namespace RadioControl
             // 
             // headerPanel: "all", the band filters and the two presets
             // 
-            Button[] bandButtons = { this.ClearBandButton, this.Band160mButton, this.Band80mButton, this.Band60mButton, this.Band40mButton, this.Band30mButton, this.Band20mButton, this.Band17mButton, this.Band15mButton, this.Band12mButton, this.Band10mButton, this.Band6mButton, this.BandOtherButton, this.moveDownButton, this.firstModeButton };
+            Button[] bandButtons = { this.ClearBandButton, this.Band160mButton, this.Band80mButton, this.Band60mButton, this.Band40mButton, this.Band30mButton, this.Band20mButton, this.Band17mButton, this.Band15mButton, this.Band12mButton, this.Band10mButton, this.Band6mButton, this.BandOtherButton, this.presetIButton, this.presetIIButton };
             string[] bandTexts = { "All", "160m", "80m", "60m", "40m", "30m", "20m", "17m", "15m", "12m", "10m", "6m", "VHF+", "Preset I", "Preset II" };
             for (int i = 0; i < bandButtons.Length; i++)
             {
@@ -77,10 +77,10 @@ namespace RadioControl
             this.Band10mButton.Click += new System.EventHandler(this.ToggleBand10);
             this.Band6mButton.Click += new System.EventHandler(this.ToggleBand6);
             this.BandOtherButton.Click += new System.EventHandler(this.ToggleBandVhf);
-            this.moveDownButton.Click += new System.EventHandler(this.OnPresetIClick);
-            this.moveDownButton.MouseDown += new MouseEventHandler(this.ShowFirstMode);
-            this.firstModeButton.Click += new System.EventHandler(this.OnPresetIIClick);
-            this.firstModeButton.MouseDown += new MouseEventHandler(this.ShowSecondMode);
+            this.presetIButton.Click += new System.EventHandler(this.OnPresetIClick);
+            this.presetIButton.MouseDown += new MouseEventHandler(this.HighlightPresetI);
+            this.presetIIButton.Click += new System.EventHandler(this.OnPresetIIClick);
+            this.presetIIButton.MouseDown += new MouseEventHandler(this.HighlightPresetII);
             this.headerPanel.Dock = DockStyle.Top;
             this.headerPanel.Size = new Size(790, 32);
             // 
@@ -96,12 +96,12 @@ namespace RadioControl
             this.SpotGrid.CellClick += new DataGridViewCellEventHandler(this.SpotGridCellClick);
             this.SpotGrid.CellFormatting += new DataGridViewCellFormattingEventHandler(this.SpotGridCellFormatting);
             this.SpotGrid.KeyDown += new KeyEventHandler(this.OnSpaceKeyDown);
-            this.copyMenuItem.Text = "Look up on the web";
-            this.copyMenuItem.Click += new System.EventHandler(this.OpenLookupPage);
-            this.rowContextMenu.Items.Add(this.copyMenuItem);
-            this.deleteMenuItem.Text = "Reload spots";
-            this.deleteMenuItem.Click += new System.EventHandler(this.SendSpotRequest);
-            this.cellContextMenu.Items.Add(this.deleteMenuItem);
+            this.lookupMenuItem.Text = "Look up on the web";
+            this.lookupMenuItem.Click += new System.EventHandler(this.OpenLookupPage);
+            this.rowContextMenu.Items.Add(this.lookupMenuItem);
+            this.reloadSpotsMenuItem.Text = "Reload spots";
+            this.reloadSpotsMenuItem.Click += new System.EventHandler(this.SendSpotRequest);
+            this.cellContextMenu.Items.Add(this.reloadSpotsMenuItem);
             this.gridPanel.ContextMenuStrip = this.cellContextMenu;
             this.gridPanel.Controls.Add(this.SpotGrid);
             this.gridPanel.Dock = DockStyle.Fill;
@@ -117,7 +117,7 @@ namespace RadioControl
                 checkBoxes[i].Text = checkTexts[i];
                 this.footerPanel.Controls.Add(checkBoxes[i]);
             }
-            Button[] commandButtons = { this.blinkButton, this.copyButton, this.editButton, this.saveButton, this.closeButton };
+            Button[] commandButtons = { this.connectButton, this.clubLogSpotsButton, this.settingsButton, this.accountButton, this.closeButton };
             string[] commandTexts = { "Connect", "Spots", "Settings", "Account", "Exit" };
             for (int i = 0; i < commandButtons.Length; i++)
             {
@@ -128,10 +128,10 @@ namespace RadioControl
                 commandButtons[i].UseVisualStyleBackColor = true;
                 this.footerPanel.Controls.Add(commandButtons[i]);
             }
-            this.blinkButton.Click += new System.EventHandler(this.ToggleBlink);
-            this.copyButton.Click += new System.EventHandler(this.SendClubLogSpots);
-            this.editButton.Click += new System.EventHandler(this.OnSettingsClick);
-            this.saveButton.Click += new System.EventHandler(this.OpenAccountPage);
+            this.connectButton.Click += new System.EventHandler(this.ToggleConnect);
+            this.clubLogSpotsButton.Click += new System.EventHandler(this.SendClubLogSpots);
+            this.settingsButton.Click += new System.EventHandler(this.OnSettingsClick);
+            this.accountButton.Click += new System.EventHandler(this.OpenAccountPage);
             this.closeButton.Click += new System.EventHandler(this.ExitButtonClick);
             this.statusLabel.Location = new Point(4, 30);
             this.statusLabel.Size = new Size(300, 18);

@@ -57,7 +57,7 @@ namespace RadioControl
     /// Starting value for a running minimum. Any difference of 8000.0 or more never replaces it.
     /// </summary>
     private double smallestDifference = 8000.0;
-    private System.Windows.Forms.Timer blinkTimer;
+    private System.Windows.Forms.Timer resumeTimer;
     private Dictionary<string, string> callsignNotes = new Dictionary<string, string>();
     /// <summary>
     /// System.Timers.Timer raises Elapsed on a thread-pool thread, so handlers must marshal back to
@@ -74,8 +74,8 @@ namespace RadioControl
     public bool SetupIncomplete = false;
     public bool AllowDiscount = false;
     public bool EnablePrinting = true;
-    public bool IsReadOnly = false;
-    public bool ConfirmDelete = false;
+    public bool FirstSpotsPending = false;
+    public bool ReadingPaused = false;
     private IDocumentModel session = (IDocumentModel) null;
     /// <summary>
     /// 1800000 ms is 30 minutes (30 × 60 × 1000).
@@ -84,7 +84,7 @@ namespace RadioControl
     private string databasePath = StringTable.Get(18625);
     private StateTracker callsignLookup = new StateTracker();
     private Timer autoLogoutTimer = new Timer();
-    private Button saveButton;
+    private Button accountButton;
     public CheckBox ModeFilterCheckBox3;
     private Button Band6mButton;
     private Panel headerPanel;
@@ -121,16 +121,16 @@ namespace RadioControl
     private DataGridViewTextBoxColumn taxColumn;
     private DataGridViewTextBoxColumn dateColumn;
     private DataGridViewTextBoxColumn noteColumn;
-    private Button editButton;
-    private Button blinkButton;
-    private Button copyButton;
+    private Button settingsButton;
+    private Button connectButton;
+    private Button clubLogSpotsButton;
     public CheckBox AutoTune;
-    private Button firstModeButton;
-    private Button moveDownButton;
+    private Button presetIIButton;
+    private Button presetIButton;
     private ContextMenuStrip rowContextMenu;
-    private ToolStripMenuItem copyMenuItem;
+    private ToolStripMenuItem lookupMenuItem;
     private ContextMenuStrip cellContextMenu;
-    private ToolStripMenuItem deleteMenuItem;
+    private ToolStripMenuItem reloadSpotsMenuItem;
     private Panel toolbarPanel;
     private Button closeButton;
     private IContainer components = (IContainer) null;
