@@ -51,16 +51,16 @@ namespace RadioControl
             this.Width = WelveTor.Properties.Settings.Default.clFormWidth;
             this.Height = WelveTor.Properties.Settings.Default.clFormHeight;
 
-            autoLogoutTimer.Interval = 300000; //5 minutes
-            autoLogoutTimer.AutoReset = true;
+            keepAliveTimer.Interval = 300000; //5 minutes
+            keepAliveTimer.AutoReset = true;
             // System.Timers.Timer raises Elapsed on a thread-pool thread unless
-            // SynchronizingObject is set, so OnTimerElapsed must marshal to the UI thread before
+            // SynchronizingObject is set, so OnKeepAliveElapsed must marshal to the UI thread before
             // touching controls. The handler is attached on every load, so loading twice would
             // make it fire twice per interval.
-            autoLogoutTimer.Elapsed += new System.Timers.ElapsedEventHandler(OnTimerElapsed);
-            autoLogoutTimer.Start();
+            keepAliveTimer.Elapsed += new System.Timers.ElapsedEventHandler(OnKeepAliveElapsed);
+            keepAliveTimer.Start();
             // This is plain concatenation, so the message text must begin with a path separator.
-            // The save at 355 builds the same path and must stay in step with this one, or the
+            // The save further down builds the same path and must stay in step with this one, or the
             // next load will not find the file.
             string xmlPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + StringTable.GetMessage(6993);  //XML
             try
@@ -421,13 +421,13 @@ namespace RadioControl
             // handler therefore runs after the band tables are in place.
             AutoTune.Checked = WelveTor.Properties.Settings.Default.UseBandMapsForSpots;
 
-            // A new timer is created on each load. As at 45, OnRefreshElapsed runs on a
+            // A new timer is created on each load. As with keepAliveTimer, OnPurgeElapsed runs on a
             // thread-pool thread, and its first call comes a full interval after Start, not
             // immediately.
-            pollTimer = new System.Timers.Timer(180000); //Interval is 180,000mSec or 3 minutes
-            pollTimer.AutoReset = true;
-            pollTimer.Elapsed += new System.Timers.ElapsedEventHandler(OnRefreshElapsed);
-            pollTimer.Start();
+            purgeTimer = new System.Timers.Timer(180000); //Interval is 180,000mSec or 3 minutes
+            purgeTimer.AutoReset = true;
+            purgeTimer.Elapsed += new System.Timers.ElapsedEventHandler(OnPurgeElapsed);
+            purgeTimer.Start();
         }
     }
 }

@@ -12,7 +12,7 @@ namespace RadioControl
     {
         #region Class Events
         // Timer callback - purge aged spots
-        public void OnRefreshElapsed(object sender, System.Timers.ElapsedEventArgs e)
+        public void OnPurgeElapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             // This runs on a System.Timers thread-pool thread, so the purge below marshals itself
             // onto the UI thread.
@@ -39,7 +39,7 @@ namespace RadioControl
             try
             {
                 // Set age test limit from user settings
-                idleTimeoutMs = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.SpotAge);
+                spotAgeMinutes = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.SpotAge);
 
                 // Commits earlier edits so the collection holds no rows in the Deleted state,
                 // whose values would throw when read below.
@@ -57,7 +57,7 @@ namespace RadioControl
                     // The SpotAge setting is applied in minutes and compared with UtcNow, so spot
                     // times are taken as UTC. For example, with an age of 30, a spot stamped 12:00
                     // is removed from 12:30 UTC onward.
-                    if (spotTime.AddMinutes(idleTimeoutMs) <= System.DateTime.UtcNow)
+                    if (spotTime.AddMinutes(spotAgeMinutes) <= System.DateTime.UtcNow)
                     {
                         // Remove aged entry from table
                         row.Delete();

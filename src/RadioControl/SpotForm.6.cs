@@ -155,10 +155,10 @@ namespace RadioControl
         private void SaveSettingsOnClose(object sender, FormClosingEventArgs e)
         {
             // save form position etc
-            isFirstRun = true;   // stop all timer events from firing -> avoid exceptions
+            skipKeepAlive = true;   // stop all timer events from firing -> avoid exceptions
             // The timer is stopped and the worker cancelled before the settings are read, so
             // neither fires against a form that is closing.
-            autoLogoutTimer.Stop();
+            keepAliveTimer.Stop();
             if (syncWorker.IsBusy) { CancelWork(); }
             session.Start();
             // A minimized window reports a placeholder Location and size, so the window is

@@ -49,20 +49,20 @@ namespace RadioControl
                         foreach (DataRow dr in foundRowsCopy)
                         {
                             var currDiff = Convert.ToDouble(dr[1]) - Convert.ToDouble(dr[0]);
-                            if (currDiff < smallestDifference)
+                            if (currDiff < smallestSpanWidth)
                             {
-                                smallestDifference = currDiff;
-                                nearestCallsign = Convert.ToString(dr[2]);
+                                smallestSpanWidth = currDiff;
+                                nearestSpanMode = Convert.ToString(dr[2]);
                             }
                         }
-                        // With no matching row, this sends whatever nearestCallsign already holds,
+                        // With no matching row, this sends whatever nearestSpanMode already holds,
                         // which is "" after any earlier tuned click.
-                        SendSpot(nearestCallsign);
+                        SendSpot(nearestSpanMode);
                         // Both fields are reset after every send so the next click starts a fresh
                         // search. Because the search restarts from 8000, a span 8000 or wider can
                         // never be chosen.
-                        nearestCallsign = "";
-                        smallestDifference = 8000;
+                        nearestSpanMode = "";
+                        smallestSpanWidth = 8000;
                     }
                     else if (currFreq >= 3500 && currFreq < 4000)
                     {
@@ -71,15 +71,15 @@ namespace RadioControl
                         foreach (DataRow dr in foundRowsCopy)
                         {
                             var currDiff = Convert.ToDouble(dr[1]) - Convert.ToDouble(dr[0]);
-                            if (currDiff < smallestDifference)
+                            if (currDiff < smallestSpanWidth)
                             {
-                                smallestDifference = currDiff;
-                                nearestCallsign = Convert.ToString(dr[2]);
+                                smallestSpanWidth = currDiff;
+                                nearestSpanMode = Convert.ToString(dr[2]);
                             }
                         }
-                        SendSpot(nearestCallsign);
-                        nearestCallsign = "";
-                        smallestDifference = 8000;
+                        SendSpot(nearestSpanMode);
+                        nearestSpanMode = "";
+                        smallestSpanWidth = 8000;
                     }
                     else if (currFreq >= 5330.5 && currFreq < 5403.5)
                     {
@@ -88,15 +88,15 @@ namespace RadioControl
                         foreach (DataRow dr in foundRowsCopy)
                         {
                             var currDiff = Convert.ToDouble(dr[1]) - Convert.ToDouble(dr[0]);
-                            if (currDiff < smallestDifference)
+                            if (currDiff < smallestSpanWidth)
                             {
-                                smallestDifference = currDiff;
-                                nearestCallsign = Convert.ToString(dr[2]);
+                                smallestSpanWidth = currDiff;
+                                nearestSpanMode = Convert.ToString(dr[2]);
                             }
                         }
-                        SendSpot(nearestCallsign);
-                        nearestCallsign = "";
-                        smallestDifference = 8000;
+                        SendSpot(nearestSpanMode);
+                        nearestSpanMode = "";
+                        smallestSpanWidth = 8000;
                     }
                     else if (currFreq >= 7000 && currFreq < 7300)
                     {
@@ -105,15 +105,15 @@ namespace RadioControl
                         foreach (DataRow dr in foundRowsCopy)
                         {
                             var currDiff = Convert.ToDouble(dr[1]) - Convert.ToDouble(dr[0]);
-                            if (currDiff < smallestDifference)
+                            if (currDiff < smallestSpanWidth)
                             {
-                                smallestDifference = currDiff;
-                                nearestCallsign = Convert.ToString(dr[2]);
+                                smallestSpanWidth = currDiff;
+                                nearestSpanMode = Convert.ToString(dr[2]);
                             }
                         }
-                        SendSpot(nearestCallsign);
-                        nearestCallsign = "";
-                        smallestDifference = 8000;
+                        SendSpot(nearestSpanMode);
+                        nearestSpanMode = "";
+                        smallestSpanWidth = 8000;
                     }
                     else if (currFreq >= 10100 && currFreq < 10150)
                     {
@@ -122,15 +122,15 @@ namespace RadioControl
                         foreach (DataRow dr in foundRowsCopy)
                         {
                             var currDiff = Convert.ToDouble(dr[1]) - Convert.ToDouble(dr[0]);
-                            if (currDiff < smallestDifference)
+                            if (currDiff < smallestSpanWidth)
                             {
-                                smallestDifference = currDiff;
-                                nearestCallsign = Convert.ToString(dr[2]);
+                                smallestSpanWidth = currDiff;
+                                nearestSpanMode = Convert.ToString(dr[2]);
                             }
                         }
-                        SendSpot(nearestCallsign);
-                        nearestCallsign = "";
-                        smallestDifference = 8000;
+                        SendSpot(nearestSpanMode);
+                        nearestSpanMode = "";
+                        smallestSpanWidth = 8000;
                     }
 
                     else if (currFreq >= 14000 && currFreq < 14350)
@@ -140,15 +140,15 @@ namespace RadioControl
                         foreach (DataRow dr in foundRowsCopy)
                         {
                             var currDiff = Convert.ToDouble(dr[1]) - Convert.ToDouble(dr[0]);
-                            if (currDiff < smallestDifference)
+                            if (currDiff < smallestSpanWidth)
                             {
-                                smallestDifference = currDiff;
-                                nearestCallsign = Convert.ToString(dr[2]);
+                                smallestSpanWidth = currDiff;
+                                nearestSpanMode = Convert.ToString(dr[2]);
                             }
                         }
-                        SendSpot(nearestCallsign);
-                        nearestCallsign = "";
-                        smallestDifference = 8000;
+                        SendSpot(nearestSpanMode);
+                        nearestSpanMode = "";
+                        smallestSpanWidth = 8000;
                     }
                     else if (currFreq >= 18068 && currFreq < 18168)
                     {
@@ -157,15 +157,15 @@ namespace RadioControl
                         foreach (DataRow dr in foundRowsCopy)
                         {
                             var currDiff = Convert.ToDouble(dr[1]) - Convert.ToDouble(dr[0]);
-                            if (currDiff < smallestDifference)
+                            if (currDiff < smallestSpanWidth)
                             {
-                                smallestDifference = currDiff;
-                                nearestCallsign = Convert.ToString(dr[2]);
+                                smallestSpanWidth = currDiff;
+                                nearestSpanMode = Convert.ToString(dr[2]);
                             }
                         }
-                        SendSpot(nearestCallsign);
-                        nearestCallsign = "";
-                        smallestDifference = 8000;
+                        SendSpot(nearestSpanMode);
+                        nearestSpanMode = "";
+                        smallestSpanWidth = 8000;
                     }
                     else if (currFreq >= 21000 && currFreq < 21450)
                     {
@@ -174,15 +174,15 @@ namespace RadioControl
                         foreach (DataRow dr in foundRowsCopy)
                         {
                             var currDiff = Convert.ToDouble(dr[1]) - Convert.ToDouble(dr[0]);
-                            if (currDiff < smallestDifference)
+                            if (currDiff < smallestSpanWidth)
                             {
-                                smallestDifference = currDiff;
-                                nearestCallsign = Convert.ToString(dr[2]);
+                                smallestSpanWidth = currDiff;
+                                nearestSpanMode = Convert.ToString(dr[2]);
                             }
                         }
-                        SendSpot(nearestCallsign);
-                        nearestCallsign = "";
-                        smallestDifference = 8000;
+                        SendSpot(nearestSpanMode);
+                        nearestSpanMode = "";
+                        smallestSpanWidth = 8000;
                     }
                     else if (currFreq >= 24890 && currFreq < 24990)
                     {
@@ -191,15 +191,15 @@ namespace RadioControl
                         foreach (DataRow dr in foundRowsCopy)
                         {
                             var currDiff = Convert.ToDouble(dr[1]) - Convert.ToDouble(dr[0]);
-                            if (currDiff < smallestDifference)
+                            if (currDiff < smallestSpanWidth)
                             {
-                                smallestDifference = currDiff;
-                                nearestCallsign = Convert.ToString(dr[2]);
+                                smallestSpanWidth = currDiff;
+                                nearestSpanMode = Convert.ToString(dr[2]);
                             }
                         }
-                        SendSpot(nearestCallsign);
-                        nearestCallsign = "";
-                        smallestDifference = 8000;
+                        SendSpot(nearestSpanMode);
+                        nearestSpanMode = "";
+                        smallestSpanWidth = 8000;
                     }
                     else if (currFreq >= 28000 && currFreq < 29700)
                     {
@@ -208,15 +208,15 @@ namespace RadioControl
                         foreach (DataRow dr in foundRowsCopy)
                         {
                             var currDiff = Convert.ToDouble(dr[1]) - Convert.ToDouble(dr[0]);
-                            if (currDiff < smallestDifference)
+                            if (currDiff < smallestSpanWidth)
                             {
-                                smallestDifference = currDiff;
-                                nearestCallsign = Convert.ToString(dr[2]);
+                                smallestSpanWidth = currDiff;
+                                nearestSpanMode = Convert.ToString(dr[2]);
                             }
                         }
-                        SendSpot(nearestCallsign);
-                        nearestCallsign = "";
-                        smallestDifference = 8000;
+                        SendSpot(nearestSpanMode);
+                        nearestSpanMode = "";
+                        smallestSpanWidth = 8000;
                     }
                     else if (currFreq >= 50000 && currFreq < 54000)
                     {
@@ -225,15 +225,15 @@ namespace RadioControl
                         foreach (DataRow dr in foundRowsCopy)
                         {
                             var currDiff = Convert.ToDouble(dr[1]) - Convert.ToDouble(dr[0]);
-                            if (currDiff < smallestDifference)
+                            if (currDiff < smallestSpanWidth)
                             {
-                                smallestDifference = currDiff;
-                                nearestCallsign = Convert.ToString(dr[2]);
+                                smallestSpanWidth = currDiff;
+                                nearestSpanMode = Convert.ToString(dr[2]);
                             }
                         }
-                        SendSpot(nearestCallsign);
-                        nearestCallsign = "";
-                        smallestDifference = 8000;
+                        SendSpot(nearestSpanMode);
+                        nearestSpanMode = "";
+                        smallestSpanWidth = 8000;
                     }
                     else if (currFreq >= 144000 && currFreq < 148000)
                     {
@@ -242,15 +242,15 @@ namespace RadioControl
                         foreach (DataRow dr in foundRowsCopy)
                         { 
                             var currDiff = Convert.ToDouble(dr[1]) - Convert.ToDouble(dr[0]);
-                            if (currDiff < smallestDifference)
+                            if (currDiff < smallestSpanWidth)
                             {
-                                smallestDifference = currDiff;
-                                nearestCallsign = Convert.ToString(dr[2]);
+                                smallestSpanWidth = currDiff;
+                                nearestSpanMode = Convert.ToString(dr[2]);
                             }
                         }
-                        SendSpot(nearestCallsign);
-                        nearestCallsign = "";
-                        smallestDifference = 8000;
+                        SendSpot(nearestSpanMode);
+                        nearestSpanMode = "";
+                        smallestSpanWidth = 8000;
                     }
                 }
             }
@@ -265,33 +265,33 @@ namespace RadioControl
         /// Called by SpotGridCellClick.
         /// What mode does the current spot select?
         /// </summary>
-        /// <param name="nearestCallsign"></param>
-        private void SendSpot(string nearestCallsign)
+        /// <param name="nearestSpanMode"></param>
+        private void SendSpot(string nearestSpanMode)
         {
-            string currMode = nearestCallsign;
+            string currMode = nearestSpanMode;
             
            
             if (currMode == "SSB")
             {
-                nearestCallsign = "SSB";
-                databasePath = "Modified mode for logging:LSB:USB";
+                nearestSpanMode = "SSB";
+                loggingModeText = "Modified mode for logging:LSB:USB";
             }
             else if (currMode == "CW")
             {
-                nearestCallsign = "CW";
-                databasePath = "Modified mode for logging:LSB:USB";
+                nearestSpanMode = "CW";
+                loggingModeText = "Modified mode for logging:LSB:USB";
             }
             else if (currMode == "USB")
             {
-                nearestCallsign = "USB";
-                databasePath = "Modified mode for logging:USB";
+                nearestSpanMode = "USB";
+                loggingModeText = "Modified mode for logging:USB";
             }
             else {
-                databasePath = "Modified mode for logging:LSB:USB";
+                loggingModeText = "Modified mode for logging:LSB:USB";
             }
             // The path is set before the header, and both calls receive the same mode string.
-            session.SetPath(nearestCallsign);
-            session.SetHeader(nearestCallsign, databasePath);
+            session.SetPath(nearestSpanMode);
+            session.SetHeader(nearestSpanMode, loggingModeText);
         }
 
         /// <summary>

@@ -11,10 +11,10 @@ namespace RadioControl
 {
     public partial class SpotForm : Form, ITextTransformer {
 
-        private void OnTimerElapsed(object sender, ElapsedEventArgs e)
+        private void OnKeepAliveElapsed(object sender, ElapsedEventArgs e)
         {
             // While the flag is set, this tick neither sends nor logs anything.
-            if (isFirstRun == false)
+            if (skipKeepAlive == false)
             {
                 string message = StringTable.GetMessage(18927);
                 byte[] data = Encoding.ASCII.GetBytes(message);
@@ -31,7 +31,7 @@ namespace RadioControl
                 }
             }
             // Cleared on every tick, so each setting of the flag skips one tick only.
-            isFirstRun = false;
+            skipKeepAlive = false;
         }
 
         /// <summary>

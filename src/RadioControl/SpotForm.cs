@@ -32,7 +32,7 @@ namespace RadioControl
     private DataTable Table2m = new DataTable(StringTable.Get(7165));
     private DataSet database = new DataSet(StringTable.Get(11062));
     private string userName;
-    private string nearestCallsign;
+    private string nearestSpanMode;
     public static DataTable SpotTable;
     private string callsignJson;
     private JObject bandRules;
@@ -56,14 +56,14 @@ namespace RadioControl
     /// <summary>
     /// Starting value for a running minimum. Any difference of 8000.0 or more never replaces it.
     /// </summary>
-    private double smallestDifference = 8000.0;
+    private double smallestSpanWidth = 8000.0;
     private System.Windows.Forms.Timer resumeTimer;
     private Dictionary<string, string> callsignNotes = new Dictionary<string, string>();
     /// <summary>
     /// System.Timers.Timer raises Elapsed on a thread-pool thread, so handlers must marshal back to
     /// the UI thread before touching controls.
     /// </summary>
-    private Timer pollTimer;
+    private Timer purgeTimer;
     private NetworkStream clusterStream;
     private Color defaultColor;
     private BackgroundWorker syncWorker = new BackgroundWorker();
@@ -78,12 +78,12 @@ namespace RadioControl
     public bool ReadingPaused = false;
     private IDocumentModel session = (IDocumentModel) null;
     /// <summary>
-    /// 1800000 ms is 30 minutes (30 × 60 × 1000).
+    /// Minutes a spot is kept before a purge removes it; each purge reads it from SpotAge first.
     /// </summary>
-    private double idleTimeoutMs = 1800000.0;
-    private string databasePath = StringTable.Get(18625);
+    private double spotAgeMinutes = 1800000.0;
+    private string loggingModeText = StringTable.Get(18625);
     private StateTracker callsignLookup = new StateTracker();
-    private Timer autoLogoutTimer = new Timer();
+    private Timer keepAliveTimer = new Timer();
     private Button accountButton;
     public CheckBox ModeFilterCheckBox3;
     private Button Band6mButton;
@@ -109,7 +109,7 @@ namespace RadioControl
     private Label clockLabel;
     private PictureBox logoPictureBox;
     private ToolTip hintToolTip;
-    private bool isFirstRun = true;
+    private bool skipKeepAlive = true;
     private Panel gridPanel;
     private DataGridView SpotGrid;
     private DataGridViewTextBoxColumn codeColumn;
