@@ -357,7 +357,7 @@ namespace RadioControl
 		{
 			foreach (Control control in footerPanel.Controls)
 			{
-				if ((object)control is Button)
+				if (control is Button)
 				{
 					control.BackgroundImage = null;
 					control.BackColor = Color.Gainsboro;
@@ -365,7 +365,7 @@ namespace RadioControl
 			}
 			foreach (Control control2 in headerPanel.Controls)
 			{
-				if ((object)control2 is Button)
+				if (control2 is Button)
 				{
 					control2.BackgroundImage = null;
 					control2.BackColor = Color.Gainsboro;
@@ -391,14 +391,14 @@ namespace RadioControl
 			// that are not Buttons keep Gold.
 			foreach (Control control5 in footerPanel.Controls)
 			{
-				if ((object)control5 is Button)
+				if (control5 is Button)
 				{
 					control5.ForeColor = Color.Black;
 				}
 			}
 			foreach (Control control6 in headerPanel.Controls)
 			{
-				if ((object)control6 is Button)
+				if (control6 is Button)
 				{
 					control6.ForeColor = Color.Black;
 				}
@@ -413,7 +413,7 @@ namespace RadioControl
 		{
 			foreach (Control control in footerPanel.Controls)
 			{
-				if ((object)control is Button)
+				if (control is Button)
 				{
 					control.BackgroundImage = WelveTor.Properties.Resources.blueSky;
 					control.BackgroundImageLayout = ImageLayout.Stretch;
@@ -422,7 +422,7 @@ namespace RadioControl
 			}
 			foreach (Control control2 in headerPanel.Controls)
 			{
-				if ((object)control2 is Button)
+				if (control2 is Button)
 				{
 					control2.BackgroundImage = WelveTor.Properties.Resources.blueSky;
 					control2.BackgroundImageLayout = ImageLayout.Stretch;
@@ -446,14 +446,14 @@ namespace RadioControl
 			// As in the default theme, this overrides Gold on tagged Buttons.
 			foreach (Control control5 in footerPanel.Controls)
 			{
-				if ((object)control5 is Button)
+				if (control5 is Button)
 				{
 					control5.ForeColor = Color.White;
 				}
 			}
 			foreach (Control control6 in headerPanel.Controls)
 			{
-				if ((object)control6 is Button)
+				if (control6 is Button)
 				{
 					control6.ForeColor = Color.White;
 				}
@@ -467,7 +467,7 @@ namespace RadioControl
 		{
 			foreach (Control control in footerPanel.Controls)
 			{
-				if ((object)control is Button)
+				if (control is Button)
 				{
 					control.BackgroundImage = WelveTor.Properties.Resources.greyGradient;
 					control.BackgroundImageLayout = ImageLayout.Stretch;
@@ -476,7 +476,7 @@ namespace RadioControl
 			}
 			foreach (Control control2 in headerPanel.Controls)
 			{
-				if ((object)control2 is Button)
+				if (control2 is Button)
 				{
 					control2.BackgroundImage = WelveTor.Properties.Resources.greyGradient;
 					control2.BackgroundImageLayout = ImageLayout.Stretch;
@@ -499,14 +499,14 @@ namespace RadioControl
 			}
 			foreach (Control control5 in footerPanel.Controls)
 			{
-				if ((object)control5 is Button)
+				if (control5 is Button)
 				{
 					control5.ForeColor = Color.White;
 				}
 			}
 			foreach (Control control6 in headerPanel.Controls)
 			{
-				if ((object)control6 is Button)
+				if (control6 is Button)
 				{
 					control6.ForeColor = Color.White;
 				}

@@ -76,7 +76,7 @@ namespace RadioControl
     public bool EnablePrinting = true;
     public bool FirstSpotsPending = false;
     public bool ReadingPaused = false;
-    private IDocumentModel session = (IDocumentModel) null;
+    private IDocumentModel session = null;
     /// <summary>
     /// Minutes a spot is kept before a purge removes it; each purge reads it from SpotAge first.
     /// </summary>
@@ -133,7 +133,7 @@ namespace RadioControl
     private ToolStripMenuItem reloadSpotsMenuItem;
     private Panel toolbarPanel;
     private Button closeButton;
-    private IContainer components = (IContainer) null;
+    private IContainer components = null;
 
     public SpotForm(IDocumentModel session)
     {
@@ -148,9 +148,9 @@ namespace RadioControl
       // comes from the string table; where it names no member (the StringTable stand-in's
       // placeholder), the grid keeps its default and the form still constructs.
       try {
-      typeof(DataGridView).InvokeMember(StringTable.Get(20566), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.SetProperty, (Binder) null, (object) this.SpotGrid, new object[1]
+      typeof(DataGridView).InvokeMember(StringTable.Get(20566), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.SetProperty, null, this.SpotGrid, new object[1]
       {
-        (object) true
+        true
       });
       } catch (MissingMethodException) { }
       // Caches the current culture's decimal separator at construction. A culture change made
