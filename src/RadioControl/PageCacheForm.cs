@@ -218,12 +218,12 @@ namespace RadioControl
             {
               // Parsed with the invariant culture, so a dot is always the decimal separator
               // whatever the system locale is.
-              this.mainTable.Rows[index][StringTable.GetMessage(155953)] = (object) System.Convert.ToDouble(this.mainTable.Rows[index][0], (IFormatProvider) CultureInfo.InvariantCulture);
+              this.mainTable.Rows[index][StringTable.GetMessage(155953)] = System.Convert.ToDouble(this.mainTable.Rows[index][0], CultureInfo.InvariantCulture);
               // The time field needs at least 9 characters: the first four give the start and
               // characters 5 to 8 give the end, with character 4 skipped. For example, "0600-0800"
               // gives start 600 and end 800.
-              this.mainTable.Rows[index][StringTable.GetMessage(155990)] = (object) System.Convert.ToDouble(this.mainTable.Rows[index][1].ToString().Substring(0, 4));
-              this.mainTable.Rows[index][StringTable.GetMessage(156009)] = (object) System.Convert.ToDouble(this.mainTable.Rows[index][1].ToString().Substring(5, 4));
+              this.mainTable.Rows[index][StringTable.GetMessage(155990)] = System.Convert.ToDouble(this.mainTable.Rows[index][1].ToString().Substring(0, 4));
+              this.mainTable.Rows[index][StringTable.GetMessage(156009)] = System.Convert.ToDouble(this.mainTable.Rows[index][1].ToString().Substring(5, 4));
               object stationKey = this.mainTable.Rows[index][StringTable.GetMessage(152252)];
               // Single quotes are doubled so the key can sit inside a quoted literal in the Select
               // filter expression. Only the first match is used, and column 1 of the lookup row
@@ -273,7 +273,7 @@ namespace RadioControl
             // later RowFilter on it changes the bound grid directly.
             this.mainTable.DefaultView.Sort = StringTable.GetMessage(155953);
             this.filterView = this.mainTable.DefaultView;
-            this.pageGrid.DataSource = (object) this.filterView;
+            this.pageGrid.DataSource = this.filterView;
             this.pageGrid.Refresh();
           }
           catch (Exception ex)
