@@ -83,8 +83,7 @@ namespace RadioControl
 							// before the edit is committed.
 							string value = this.ItemGrid[1, e.RowIndex].Value.ToString();
 							// Both sides are compared as doubles, so "007" and "7" count as equal.
-							bool flag = Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGrid[0, e.RowIndex].Value.ToString());
-							if (flag)
+							if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGrid[0, e.RowIndex].Value.ToString()))
 							{
 								MessageBox.Show(StringTable.GetMessage(7972));
 								this.ItemGrid.EditingControl.Text = value;
@@ -93,8 +92,7 @@ namespace RadioControl
 						else if (e.ColumnIndex == 0)
 						{
 							string value = this.ItemGrid[0, e.RowIndex].Value.ToString();
-							bool flag2 = Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGrid[1, e.RowIndex].Value.ToString());
-							if (flag2)
+							if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGrid[1, e.RowIndex].Value.ToString()))
 							{
 								DialogResult result = MessageBox.Show(StringTable.GetMessage(8075));
 								this.ItemGrid.EditingControl.Text = value;
@@ -106,8 +104,7 @@ namespace RadioControl
 						// An empty cell is refused in either column and gets its previous value
 						// back.
 						DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8176));
-						bool flag3 = e.ColumnIndex == 1;
-						if (flag3)
+						if (e.ColumnIndex == 1)
 						{
 							this.ItemGrid.EditingControl.Text = this.ItemGrid[1, e.RowIndex].Value.ToString();
 						}
@@ -139,8 +136,7 @@ namespace RadioControl
 					if (e.ColumnIndex == 1)
 					{
 						string value = this.ItemGridTwo[1, e.RowIndex].Value.ToString();
-						bool flag = Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridTwo[0, e.RowIndex].Value.ToString());
-						if (flag)
+						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridTwo[0, e.RowIndex].Value.ToString()))
 						{
 							MessageBox.Show(StringTable.GetMessage(7972));
 							this.ItemGridTwo.EditingControl.Text = value;
@@ -149,8 +145,7 @@ namespace RadioControl
 					else if (e.ColumnIndex == 0)
 					{
 						string value = this.ItemGridTwo[0, e.RowIndex].Value.ToString();
-						bool flag2 = Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridTwo[1, e.RowIndex].Value.ToString());
-						if (flag2)
+						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridTwo[1, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(8075));
 							this.ItemGridTwo.EditingControl.Text = value;
@@ -160,8 +155,7 @@ namespace RadioControl
 				else
 				{
 					DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8176));
-					bool flag3 = e.ColumnIndex == 1;
-					if (flag3)
+					if (e.ColumnIndex == 1)
 					{
 						this.ItemGridTwo.EditingControl.Text = this.ItemGridTwo[1, e.RowIndex].Value.ToString();
 					}
@@ -190,8 +184,7 @@ namespace RadioControl
 						if (e.ColumnIndex == 1)
 						{
 							string value = this.ItemGridThree[1, e.RowIndex].Value.ToString();
-							bool flag = Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridThree[0, e.RowIndex].Value.ToString());
-							if (flag)
+							if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridThree[0, e.RowIndex].Value.ToString()))
 							{
 								DialogResult result = MessageBox.Show(StringTable.GetMessage(7972));
 								this.ItemGridThree.EditingControl.Text = value;
@@ -200,8 +193,7 @@ namespace RadioControl
 						else if (e.ColumnIndex == 0)
 						{
 							string value = this.ItemGridThree[0, e.RowIndex].Value.ToString();
-							bool flag2 = Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridThree[1, e.RowIndex].Value.ToString());
-							if (flag2)
+							if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridThree[1, e.RowIndex].Value.ToString()))
 							{
 								DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8075));
 								this.ItemGridThree.EditingControl.Text = value;
@@ -211,8 +203,7 @@ namespace RadioControl
 					else
 					{
 						DialogResult result3 = MessageBox.Show(StringTable.GetMessage(8176));
-						bool flag3 = e.ColumnIndex == 1;
-						if (flag3)
+						if (e.ColumnIndex == 1)
 						{
 							this.ItemGridThree.EditingControl.Text = this.ItemGridThree[1, e.RowIndex].Value.ToString();
 						}
@@ -244,8 +235,7 @@ namespace RadioControl
 					if (e.ColumnIndex == 1)
 					{
 						string value = this.ItemGridFour[1, e.RowIndex].Value.ToString();
-						bool flag = Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridFour[0, e.RowIndex].Value.ToString());
-						if (flag)
+						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridFour[0, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(7972));
 							this.ItemGridFour.EditingControl.Text = value;
@@ -254,8 +244,7 @@ namespace RadioControl
 					else if (e.ColumnIndex == 0)
 					{
 						string value = this.ItemGridFour[0, e.RowIndex].Value.ToString();
-						bool flag2 = Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridFour[1, e.RowIndex].Value.ToString());
-						if (flag2)
+						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridFour[1, e.RowIndex].Value.ToString()))
 						{
 							MessageBox.Show(StringTable.GetMessage(8075));
 							this.ItemGridFour.EditingControl.Text = value;
@@ -265,8 +254,7 @@ namespace RadioControl
 				else
 				{
 					DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8176));
-					bool flag3 = e.ColumnIndex == 1;
-					if (flag3)
+					if (e.ColumnIndex == 1)
 					{
 						this.ItemGridFour.EditingControl.Text = this.ItemGridFour[1, e.RowIndex].Value.ToString();
 					}
@@ -297,8 +285,7 @@ namespace RadioControl
 					if (e.ColumnIndex == 1)
 					{
 						string value = this.ItemGridSix[1, e.RowIndex].Value.ToString();
-						bool flag = Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridSix[0, e.RowIndex].Value.ToString());
-						if (flag)
+						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridSix[0, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(7972));
 							this.ItemGridSix.EditingControl.Text = value;
@@ -307,8 +294,7 @@ namespace RadioControl
 					else if (e.ColumnIndex == 0)
 					{
 						string value = this.ItemGridSix[0, e.RowIndex].Value.ToString();
-						bool flag2 = Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridSix[1, e.RowIndex].Value.ToString());
-						if (flag2)
+						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridSix[1, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8075));
 							this.ItemGridSix.EditingControl.Text = value;
@@ -318,8 +304,7 @@ namespace RadioControl
 				else
 				{
 					DialogResult result3 = MessageBox.Show(StringTable.GetMessage(8176));
-					bool flag3 = e.ColumnIndex == 1;
-					if (flag3)
+					if (e.ColumnIndex == 1)
 					{
 						this.ItemGridSix.EditingControl.Text = this.ItemGridSix[1, e.RowIndex].Value.ToString();
 					}
@@ -350,8 +335,7 @@ namespace RadioControl
 					if (e.ColumnIndex == 1)
 					{
 						string value = this.ItemGridFive[1, e.RowIndex].Value.ToString();
-						bool flag = Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridFive[0, e.RowIndex].Value.ToString());
-						if (flag)
+						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridFive[0, e.RowIndex].Value.ToString()))
 						{
 							MessageBox.Show(StringTable.GetMessage(7972));
 							this.ItemGridFive.EditingControl.Text = value;
@@ -360,8 +344,7 @@ namespace RadioControl
 					else if (e.ColumnIndex == 0)
 					{
 						string value = this.ItemGridFive[0, e.RowIndex].Value.ToString();
-						bool flag2 = Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridFive[1, e.RowIndex].Value.ToString());
-						if (flag2)
+						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridFive[1, e.RowIndex].Value.ToString()))
 						{
 							MessageBox.Show(StringTable.GetMessage(8075));
 							this.ItemGridFive.EditingControl.Text = value;
@@ -371,8 +354,7 @@ namespace RadioControl
 				else
 				{
 					MessageBox.Show(StringTable.GetMessage(8176));
-					bool flag3 = e.ColumnIndex == 1;
-					if (flag3)
+					if (e.ColumnIndex == 1)
 					{
 						this.ItemGridFive.EditingControl.Text = this.ItemGridFive[1, e.RowIndex].Value.ToString();
 					}
@@ -403,8 +385,7 @@ namespace RadioControl
 					if (e.ColumnIndex == 1)
 					{
 						string value = this.ItemGridSeven[1, e.RowIndex].Value.ToString();
-						bool flag = Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridSeven[0, e.RowIndex].Value.ToString());
-						if (flag)
+						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridSeven[0, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(7972));
 							this.ItemGridSeven.EditingControl.Text = value;
@@ -413,8 +394,7 @@ namespace RadioControl
 					else if (e.ColumnIndex == 0)
 					{
 						string value = this.ItemGridSeven[0, e.RowIndex].Value.ToString();
-						bool flag2 = Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridSeven[1, e.RowIndex].Value.ToString());
-						if (flag2)
+						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridSeven[1, e.RowIndex].Value.ToString()))
 						{
 							MessageBox.Show(StringTable.GetMessage(8075));
 							this.ItemGridSeven.EditingControl.Text = value;
@@ -424,8 +404,7 @@ namespace RadioControl
 				else
 				{
 					DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8176));
-					bool flag3 = e.ColumnIndex == 1;
-					if (flag3)
+					if (e.ColumnIndex == 1)
 					{
 						this.ItemGridSeven.EditingControl.Text = this.ItemGridSeven[1, e.RowIndex].Value.ToString();
 					}
@@ -456,8 +435,7 @@ namespace RadioControl
 					if (e.ColumnIndex == 1)
 					{
 						string value = this.ItemGridEight[1, e.RowIndex].Value.ToString();
-						bool flag = Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridEight[0, e.RowIndex].Value.ToString());
-						if (flag)
+						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridEight[0, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(7972));
 							this.ItemGridEight.EditingControl.Text = value;
@@ -466,8 +444,7 @@ namespace RadioControl
 					else if (e.ColumnIndex == 0)
 					{
 						string value = this.ItemGridEight[0, e.RowIndex].Value.ToString();
-						bool flag2 = Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridEight[1, e.RowIndex].Value.ToString());
-						if (flag2)
+						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridEight[1, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(8075));
 							this.ItemGridEight.EditingControl.Text = value;
@@ -477,8 +454,7 @@ namespace RadioControl
 				else
 				{
 					DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8176));
-					bool flag3 = e.ColumnIndex == 1;
-					if (flag3)
+					if (e.ColumnIndex == 1)
 					{
 						this.ItemGridEight.EditingControl.Text = this.ItemGridEight[1, e.RowIndex].Value.ToString();
 					}
@@ -509,8 +485,7 @@ namespace RadioControl
 					if (e.ColumnIndex == 1)
 					{
 						string value = this.ItemGridNine[1, e.RowIndex].Value.ToString();
-						bool flag = Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridNine[0, e.RowIndex].Value.ToString());
-						if (flag)
+						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridNine[0, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(7972));
 							this.ItemGridNine.EditingControl.Text = value;
@@ -519,8 +494,7 @@ namespace RadioControl
 					else if (e.ColumnIndex == 0)
 					{
 						string value = this.ItemGridNine[0, e.RowIndex].Value.ToString();
-						bool flag2 = Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridNine[1, e.RowIndex].Value.ToString());
-						if (flag2)
+						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridNine[1, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(8075));
 							this.ItemGridNine.EditingControl.Text = value;
@@ -530,8 +504,7 @@ namespace RadioControl
 				else
 				{
 					DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8176));
-					bool flag3 = e.ColumnIndex == 1;
-					if (flag3)
+					if (e.ColumnIndex == 1)
 					{
 						this.ItemGridNine.EditingControl.Text = this.ItemGridNine[1, e.RowIndex].Value.ToString();
 					}
