@@ -67,13 +67,13 @@ namespace RadioControl
 		/// and upper 50, typing 5 as the upper bound gives 5 &lt; 10 and restores 50, while typing
 		/// 50 as the lower bound is accepted.
 		/// </summary>
-		private void ValidateFirstRangeCell(object sender, DataGridViewCellValidatingEventArgs e)
+		private void Validate160mCell(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			try
 			{
 				// The new-row placeholder has no committed values to compare against, so it is
 				// skipped.
-				if (!this.ItemGrid.Rows[e.RowIndex].IsNewRow)
+				if (!this.grid160m.Rows[e.RowIndex].IsNewRow)
 				{
 					if (e.FormattedValue.ToString() != "")
 					{
@@ -81,21 +81,21 @@ namespace RadioControl
 						{
 							// Value still holds the committed number here, because validation runs
 							// before the edit is committed.
-							string value = this.ItemGrid[1, e.RowIndex].Value.ToString();
+							string value = this.grid160m[1, e.RowIndex].Value.ToString();
 							// Both sides are compared as doubles, so "007" and "7" count as equal.
-							if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGrid[0, e.RowIndex].Value.ToString()))
+							if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.grid160m[0, e.RowIndex].Value.ToString()))
 							{
 								MessageBox.Show(StringTable.GetMessage(7972));
-								this.ItemGrid.EditingControl.Text = value;
+								this.grid160m.EditingControl.Text = value;
 							}
 						}
 						else if (e.ColumnIndex == 0)
 						{
-							string value = this.ItemGrid[0, e.RowIndex].Value.ToString();
-							if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGrid[1, e.RowIndex].Value.ToString()))
+							string value = this.grid160m[0, e.RowIndex].Value.ToString();
+							if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.grid160m[1, e.RowIndex].Value.ToString()))
 							{
 								DialogResult result = MessageBox.Show(StringTable.GetMessage(8075));
-								this.ItemGrid.EditingControl.Text = value;
+								this.grid160m.EditingControl.Text = value;
 							}
 						}
 					}
@@ -106,11 +106,11 @@ namespace RadioControl
 						DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8176));
 						if (e.ColumnIndex == 1)
 						{
-							this.ItemGrid.EditingControl.Text = this.ItemGrid[1, e.RowIndex].Value.ToString();
+							this.grid160m.EditingControl.Text = this.grid160m[1, e.RowIndex].Value.ToString();
 						}
 						else
 						{
-							this.ItemGrid.EditingControl.Text = this.ItemGrid[0, e.RowIndex].Value.ToString();
+							this.grid160m.EditingControl.Text = this.grid160m[0, e.RowIndex].Value.ToString();
 						}
 					}
 				}
@@ -121,13 +121,13 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Same rules as ValidateFirstRangeCell, applied to ItemGridTwo.
+		/// Same rules as Validate160mCell, applied to grid80m.
 		/// </summary>
-		private void ValidateSixthRangeCell(object sender, DataGridViewCellValidatingEventArgs e)
+		private void Validate80mCell(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			try
 			{
-				if (this.ItemGridTwo.Rows[e.RowIndex].IsNewRow)
+				if (this.grid80m.Rows[e.RowIndex].IsNewRow)
 				{
 					return;
 				}
@@ -135,20 +135,20 @@ namespace RadioControl
 				{
 					if (e.ColumnIndex == 1)
 					{
-						string value = this.ItemGridTwo[1, e.RowIndex].Value.ToString();
-						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridTwo[0, e.RowIndex].Value.ToString()))
+						string value = this.grid80m[1, e.RowIndex].Value.ToString();
+						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.grid80m[0, e.RowIndex].Value.ToString()))
 						{
 							MessageBox.Show(StringTable.GetMessage(7972));
-							this.ItemGridTwo.EditingControl.Text = value;
+							this.grid80m.EditingControl.Text = value;
 						}
 					}
 					else if (e.ColumnIndex == 0)
 					{
-						string value = this.ItemGridTwo[0, e.RowIndex].Value.ToString();
-						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridTwo[1, e.RowIndex].Value.ToString()))
+						string value = this.grid80m[0, e.RowIndex].Value.ToString();
+						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.grid80m[1, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(8075));
-							this.ItemGridTwo.EditingControl.Text = value;
+							this.grid80m.EditingControl.Text = value;
 						}
 					}
 				}
@@ -157,11 +157,11 @@ namespace RadioControl
 					DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8176));
 					if (e.ColumnIndex == 1)
 					{
-						this.ItemGridTwo.EditingControl.Text = this.ItemGridTwo[1, e.RowIndex].Value.ToString();
+						this.grid80m.EditingControl.Text = this.grid80m[1, e.RowIndex].Value.ToString();
 					}
 					else
 					{
-						this.ItemGridTwo.EditingControl.Text = this.ItemGridTwo[0, e.RowIndex].Value.ToString();
+						this.grid80m.EditingControl.Text = this.grid80m[0, e.RowIndex].Value.ToString();
 					}
 				}
 			}
@@ -171,32 +171,32 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Same rules as ValidateFirstRangeCell, applied to ItemGridThree.
+		/// Same rules as Validate160mCell, applied to grid60m.
 		/// </summary>
-		private void ValidateFifthRangeCell(object sender, DataGridViewCellValidatingEventArgs e)
+		private void Validate60mCell(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			try
 			{
-				if (!this.ItemGridThree.Rows[e.RowIndex].IsNewRow)
+				if (!this.grid60m.Rows[e.RowIndex].IsNewRow)
 				{
 					if (e.FormattedValue.ToString() != "")
 					{
 						if (e.ColumnIndex == 1)
 						{
-							string value = this.ItemGridThree[1, e.RowIndex].Value.ToString();
-							if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridThree[0, e.RowIndex].Value.ToString()))
+							string value = this.grid60m[1, e.RowIndex].Value.ToString();
+							if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.grid60m[0, e.RowIndex].Value.ToString()))
 							{
 								DialogResult result = MessageBox.Show(StringTable.GetMessage(7972));
-								this.ItemGridThree.EditingControl.Text = value;
+								this.grid60m.EditingControl.Text = value;
 							}
 						}
 						else if (e.ColumnIndex == 0)
 						{
-							string value = this.ItemGridThree[0, e.RowIndex].Value.ToString();
-							if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridThree[1, e.RowIndex].Value.ToString()))
+							string value = this.grid60m[0, e.RowIndex].Value.ToString();
+							if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.grid60m[1, e.RowIndex].Value.ToString()))
 							{
 								DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8075));
-								this.ItemGridThree.EditingControl.Text = value;
+								this.grid60m.EditingControl.Text = value;
 							}
 						}
 					}
@@ -205,11 +205,11 @@ namespace RadioControl
 						DialogResult result3 = MessageBox.Show(StringTable.GetMessage(8176));
 						if (e.ColumnIndex == 1)
 						{
-							this.ItemGridThree.EditingControl.Text = this.ItemGridThree[1, e.RowIndex].Value.ToString();
+							this.grid60m.EditingControl.Text = this.grid60m[1, e.RowIndex].Value.ToString();
 						}
 						else
 						{
-							this.ItemGridThree.EditingControl.Text = this.ItemGridThree[0, e.RowIndex].Value.ToString();
+							this.grid60m.EditingControl.Text = this.grid60m[0, e.RowIndex].Value.ToString();
 						}
 					}
 				}
@@ -220,13 +220,13 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Same rules as ValidateFirstRangeCell, applied to ItemGridFour.
+		/// Same rules as Validate160mCell, applied to grid40m.
 		/// </summary>
-		private void ValidateSeventhRangeCell(object sender, DataGridViewCellValidatingEventArgs e)
+		private void Validate40mCell(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			try
 			{
-				if (this.ItemGridFour.Rows[e.RowIndex].IsNewRow)
+				if (this.grid40m.Rows[e.RowIndex].IsNewRow)
 				{
 					return;
 				}
@@ -234,20 +234,20 @@ namespace RadioControl
 				{
 					if (e.ColumnIndex == 1)
 					{
-						string value = this.ItemGridFour[1, e.RowIndex].Value.ToString();
-						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridFour[0, e.RowIndex].Value.ToString()))
+						string value = this.grid40m[1, e.RowIndex].Value.ToString();
+						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.grid40m[0, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(7972));
-							this.ItemGridFour.EditingControl.Text = value;
+							this.grid40m.EditingControl.Text = value;
 						}
 					}
 					else if (e.ColumnIndex == 0)
 					{
-						string value = this.ItemGridFour[0, e.RowIndex].Value.ToString();
-						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridFour[1, e.RowIndex].Value.ToString()))
+						string value = this.grid40m[0, e.RowIndex].Value.ToString();
+						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.grid40m[1, e.RowIndex].Value.ToString()))
 						{
 							MessageBox.Show(StringTable.GetMessage(8075));
-							this.ItemGridFour.EditingControl.Text = value;
+							this.grid40m.EditingControl.Text = value;
 						}
 					}
 				}
@@ -256,11 +256,11 @@ namespace RadioControl
 					DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8176));
 					if (e.ColumnIndex == 1)
 					{
-						this.ItemGridFour.EditingControl.Text = this.ItemGridFour[1, e.RowIndex].Value.ToString();
+						this.grid40m.EditingControl.Text = this.grid40m[1, e.RowIndex].Value.ToString();
 					}
 					else
 					{
-						this.ItemGridFour.EditingControl.Text = this.ItemGridFour[0, e.RowIndex].Value.ToString();
+						this.grid40m.EditingControl.Text = this.grid40m[0, e.RowIndex].Value.ToString();
 					}
 				}
 			}
@@ -270,13 +270,13 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Same rules as ValidateFirstRangeCell, applied to ItemGridSix.
+		/// Same rules as Validate160mCell, applied to grid30m.
 		/// </summary>
-		private void ValidateNinthRangeCell(object sender, DataGridViewCellValidatingEventArgs e)
+		private void Validate30mCell(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			try
 			{
-				if (this.ItemGridSix.Rows[e.RowIndex].IsNewRow)
+				if (this.grid30m.Rows[e.RowIndex].IsNewRow)
 				{
 					return;
 				}
@@ -284,20 +284,20 @@ namespace RadioControl
 				{
 					if (e.ColumnIndex == 1)
 					{
-						string value = this.ItemGridSix[1, e.RowIndex].Value.ToString();
-						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridSix[0, e.RowIndex].Value.ToString()))
+						string value = this.grid30m[1, e.RowIndex].Value.ToString();
+						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.grid30m[0, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(7972));
-							this.ItemGridSix.EditingControl.Text = value;
+							this.grid30m.EditingControl.Text = value;
 						}
 					}
 					else if (e.ColumnIndex == 0)
 					{
-						string value = this.ItemGridSix[0, e.RowIndex].Value.ToString();
-						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridSix[1, e.RowIndex].Value.ToString()))
+						string value = this.grid30m[0, e.RowIndex].Value.ToString();
+						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.grid30m[1, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8075));
-							this.ItemGridSix.EditingControl.Text = value;
+							this.grid30m.EditingControl.Text = value;
 						}
 					}
 				}
@@ -306,11 +306,11 @@ namespace RadioControl
 					DialogResult result3 = MessageBox.Show(StringTable.GetMessage(8176));
 					if (e.ColumnIndex == 1)
 					{
-						this.ItemGridSix.EditingControl.Text = this.ItemGridSix[1, e.RowIndex].Value.ToString();
+						this.grid30m.EditingControl.Text = this.grid30m[1, e.RowIndex].Value.ToString();
 					}
 					else
 					{
-						this.ItemGridSix.EditingControl.Text = this.ItemGridSix[0, e.RowIndex].Value.ToString();
+						this.grid30m.EditingControl.Text = this.grid30m[0, e.RowIndex].Value.ToString();
 					}
 				}
 			}
@@ -320,13 +320,13 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Same rules as ValidateFirstRangeCell, applied to ItemGridFive.
+		/// Same rules as Validate160mCell, applied to grid20m.
 		/// </summary>
-		private void ValidateEighthRangeCell(object sender, DataGridViewCellValidatingEventArgs e)
+		private void Validate20mCell(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			try
 			{
-				if (this.ItemGridFive.Rows[e.RowIndex].IsNewRow)
+				if (this.grid20m.Rows[e.RowIndex].IsNewRow)
 				{
 					return;
 				}
@@ -334,20 +334,20 @@ namespace RadioControl
 				{
 					if (e.ColumnIndex == 1)
 					{
-						string value = this.ItemGridFive[1, e.RowIndex].Value.ToString();
-						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridFive[0, e.RowIndex].Value.ToString()))
+						string value = this.grid20m[1, e.RowIndex].Value.ToString();
+						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.grid20m[0, e.RowIndex].Value.ToString()))
 						{
 							MessageBox.Show(StringTable.GetMessage(7972));
-							this.ItemGridFive.EditingControl.Text = value;
+							this.grid20m.EditingControl.Text = value;
 						}
 					}
 					else if (e.ColumnIndex == 0)
 					{
-						string value = this.ItemGridFive[0, e.RowIndex].Value.ToString();
-						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridFive[1, e.RowIndex].Value.ToString()))
+						string value = this.grid20m[0, e.RowIndex].Value.ToString();
+						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.grid20m[1, e.RowIndex].Value.ToString()))
 						{
 							MessageBox.Show(StringTable.GetMessage(8075));
-							this.ItemGridFive.EditingControl.Text = value;
+							this.grid20m.EditingControl.Text = value;
 						}
 					}
 				}
@@ -356,11 +356,11 @@ namespace RadioControl
 					MessageBox.Show(StringTable.GetMessage(8176));
 					if (e.ColumnIndex == 1)
 					{
-						this.ItemGridFive.EditingControl.Text = this.ItemGridFive[1, e.RowIndex].Value.ToString();
+						this.grid20m.EditingControl.Text = this.grid20m[1, e.RowIndex].Value.ToString();
 					}
 					else
 					{
-						this.ItemGridFive.EditingControl.Text = this.ItemGridFive[0, e.RowIndex].Value.ToString();
+						this.grid20m.EditingControl.Text = this.grid20m[0, e.RowIndex].Value.ToString();
 					}
 				}
 			}
@@ -370,13 +370,13 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Same rules as ValidateFirstRangeCell, applied to ItemGridSeven.
+		/// Same rules as Validate160mCell, applied to grid17m.
 		/// </summary>
-		private void ValidateFourthRangeCell(object sender, DataGridViewCellValidatingEventArgs e)
+		private void Validate17mCell(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			try
 			{
-				if (this.ItemGridSeven.Rows[e.RowIndex].IsNewRow)
+				if (this.grid17m.Rows[e.RowIndex].IsNewRow)
 				{
 					return;
 				}
@@ -384,20 +384,20 @@ namespace RadioControl
 				{
 					if (e.ColumnIndex == 1)
 					{
-						string value = this.ItemGridSeven[1, e.RowIndex].Value.ToString();
-						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridSeven[0, e.RowIndex].Value.ToString()))
+						string value = this.grid17m[1, e.RowIndex].Value.ToString();
+						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.grid17m[0, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(7972));
-							this.ItemGridSeven.EditingControl.Text = value;
+							this.grid17m.EditingControl.Text = value;
 						}
 					}
 					else if (e.ColumnIndex == 0)
 					{
-						string value = this.ItemGridSeven[0, e.RowIndex].Value.ToString();
-						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridSeven[1, e.RowIndex].Value.ToString()))
+						string value = this.grid17m[0, e.RowIndex].Value.ToString();
+						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.grid17m[1, e.RowIndex].Value.ToString()))
 						{
 							MessageBox.Show(StringTable.GetMessage(8075));
-							this.ItemGridSeven.EditingControl.Text = value;
+							this.grid17m.EditingControl.Text = value;
 						}
 					}
 				}
@@ -406,11 +406,11 @@ namespace RadioControl
 					DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8176));
 					if (e.ColumnIndex == 1)
 					{
-						this.ItemGridSeven.EditingControl.Text = this.ItemGridSeven[1, e.RowIndex].Value.ToString();
+						this.grid17m.EditingControl.Text = this.grid17m[1, e.RowIndex].Value.ToString();
 					}
 					else
 					{
-						this.ItemGridSeven.EditingControl.Text = this.ItemGridSeven[0, e.RowIndex].Value.ToString();
+						this.grid17m.EditingControl.Text = this.grid17m[0, e.RowIndex].Value.ToString();
 					}
 				}
 			}
@@ -420,13 +420,13 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Same rules as ValidateFirstRangeCell, applied to ItemGridEight.
+		/// Same rules as Validate160mCell, applied to grid15m.
 		/// </summary>
-		private void ValidateThirdRangeCell(object sender, DataGridViewCellValidatingEventArgs e)
+		private void Validate15mCell(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			try
 			{
-				if (this.ItemGridEight.Rows[e.RowIndex].IsNewRow)
+				if (this.grid15m.Rows[e.RowIndex].IsNewRow)
 				{
 					return;
 				}
@@ -434,20 +434,20 @@ namespace RadioControl
 				{
 					if (e.ColumnIndex == 1)
 					{
-						string value = this.ItemGridEight[1, e.RowIndex].Value.ToString();
-						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridEight[0, e.RowIndex].Value.ToString()))
+						string value = this.grid15m[1, e.RowIndex].Value.ToString();
+						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.grid15m[0, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(7972));
-							this.ItemGridEight.EditingControl.Text = value;
+							this.grid15m.EditingControl.Text = value;
 						}
 					}
 					else if (e.ColumnIndex == 0)
 					{
-						string value = this.ItemGridEight[0, e.RowIndex].Value.ToString();
-						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridEight[1, e.RowIndex].Value.ToString()))
+						string value = this.grid15m[0, e.RowIndex].Value.ToString();
+						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.grid15m[1, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(8075));
-							this.ItemGridEight.EditingControl.Text = value;
+							this.grid15m.EditingControl.Text = value;
 						}
 					}
 				}
@@ -456,11 +456,11 @@ namespace RadioControl
 					DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8176));
 					if (e.ColumnIndex == 1)
 					{
-						this.ItemGridEight.EditingControl.Text = this.ItemGridEight[1, e.RowIndex].Value.ToString();
+						this.grid15m.EditingControl.Text = this.grid15m[1, e.RowIndex].Value.ToString();
 					}
 					else
 					{
-						this.ItemGridEight.EditingControl.Text = this.ItemGridEight[0, e.RowIndex].Value.ToString();
+						this.grid15m.EditingControl.Text = this.grid15m[0, e.RowIndex].Value.ToString();
 					}
 				}
 			}
@@ -470,13 +470,13 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Same rules as ValidateFirstRangeCell, applied to ItemGridNine.
+		/// Same rules as Validate160mCell, applied to grid12m.
 		/// </summary>
-		private void ValidateSecondRangeCell(object sender, DataGridViewCellValidatingEventArgs e)
+		private void Validate12mCell(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			try
 			{
-				if (this.ItemGridNine.Rows[e.RowIndex].IsNewRow)
+				if (this.grid12m.Rows[e.RowIndex].IsNewRow)
 				{
 					return;
 				}
@@ -484,20 +484,20 @@ namespace RadioControl
 				{
 					if (e.ColumnIndex == 1)
 					{
-						string value = this.ItemGridNine[1, e.RowIndex].Value.ToString();
-						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.ItemGridNine[0, e.RowIndex].Value.ToString()))
+						string value = this.grid12m[1, e.RowIndex].Value.ToString();
+						if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(this.grid12m[0, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(7972));
-							this.ItemGridNine.EditingControl.Text = value;
+							this.grid12m.EditingControl.Text = value;
 						}
 					}
 					else if (e.ColumnIndex == 0)
 					{
-						string value = this.ItemGridNine[0, e.RowIndex].Value.ToString();
-						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.ItemGridNine[1, e.RowIndex].Value.ToString()))
+						string value = this.grid12m[0, e.RowIndex].Value.ToString();
+						if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(this.grid12m[1, e.RowIndex].Value.ToString()))
 						{
 							DialogResult result = MessageBox.Show(StringTable.GetMessage(8075));
-							this.ItemGridNine.EditingControl.Text = value;
+							this.grid12m.EditingControl.Text = value;
 						}
 					}
 				}
@@ -506,11 +506,11 @@ namespace RadioControl
 					DialogResult result2 = MessageBox.Show(StringTable.GetMessage(8176));
 					if (e.ColumnIndex == 1)
 					{
-						this.ItemGridNine.EditingControl.Text = this.ItemGridNine[1, e.RowIndex].Value.ToString();
+						this.grid12m.EditingControl.Text = this.grid12m[1, e.RowIndex].Value.ToString();
 					}
 					else
 					{
-						this.ItemGridNine.EditingControl.Text = this.ItemGridNine[0, e.RowIndex].Value.ToString();
+						this.grid12m.EditingControl.Text = this.grid12m[0, e.RowIndex].Value.ToString();
 					}
 				}
 			}

@@ -16,13 +16,13 @@ namespace RadioControl
         /// the text being typed, while the cell Value is still the last committed value. That is
         /// why the pending text is compared against the other column's stored value.
         /// </summary>
-        private void RangeGrid4_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        private void Validate10mCell(object sender, DataGridViewCellValidatingEventArgs e)
         {
             try
             {
                 // The new-row placeholder has no stored values yet, so it is skipped. Comparing
                 // against its Value would fail on every keystroke commit.
-                if (RangeGridOne.Rows[e.RowIndex].IsNewRow) { return; }
+                if (grid10m.Rows[e.RowIndex].IsNewRow) { return; }
                 // An empty entry is not allowed. It falls to the else branch, which warns and puts
                 // back the committed value.
                 if (e.FormattedValue.ToString() != "")
@@ -32,24 +32,24 @@ namespace RadioControl
                     {
                         // The committed upper value is captured before the comparison so it can be
                         // written back if the new one is rejected.
-                        string sd = RangeGridOne[1, e.RowIndex].Value.ToString();
-                        if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(RangeGridOne[0, e.RowIndex].Value.ToString()))
+                        string sd = grid10m[1, e.RowIndex].Value.ToString();
+                        if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(grid10m[0, e.RowIndex].Value.ToString()))
                         {
                             DialogResult dialogResult = MessageBox.Show(StringTable.Get(7972));
                             // The edit is not cancelled here. Instead the editor text is reset, so
                             // the old value is what gets committed when validation completes.
-                            RangeGridOne.EditingControl.Text = sd;
+                            grid10m.EditingControl.Text = sd;
                         }
                     }
                     else if (e.ColumnIndex == 0)
                     {
-                        string sd2 = RangeGridOne[0, e.RowIndex].Value.ToString();
+                        string sd2 = grid10m[0, e.RowIndex].Value.ToString();
                         // Mirror of the upper check. A typed lower value above the stored upper
                         // value is rejected. Example: upper 20, typed lower 25.
-                        if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(RangeGridOne[1, e.RowIndex].Value.ToString()))
+                        if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(grid10m[1, e.RowIndex].Value.ToString()))
                         {
                             DialogResult dialogResult = MessageBox.Show(StringTable.Get(8075));
-                            RangeGridOne.EditingControl.Text = sd2;
+                            grid10m.EditingControl.Text = sd2;
                         }
                     }
 
@@ -61,11 +61,11 @@ namespace RadioControl
                     DialogResult dialogResult = MessageBox.Show(StringTable.Get(8176));
                     if (e.ColumnIndex == 1)
                     {
-                        RangeGridOne.EditingControl.Text = RangeGridOne[1, e.RowIndex].Value.ToString();
+                        grid10m.EditingControl.Text = grid10m[1, e.RowIndex].Value.ToString();
                     }
                     else
                     {
-                        RangeGridOne.EditingControl.Text = RangeGridOne[0, e.RowIndex].Value.ToString();
+                        grid10m.EditingControl.Text = grid10m[0, e.RowIndex].Value.ToString();
                     }
                 }
             }
@@ -76,30 +76,30 @@ namespace RadioControl
         /// <summary>
         /// Same lower/upper rules as the handler above, applied to this grid.
         /// </summary>
-        private void RangeGrid2_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        private void Validate6mCell(object sender, DataGridViewCellValidatingEventArgs e)
         {
             try
             {
-                if (RangeGridTwo.Rows[e.RowIndex].IsNewRow) { return; }
+                if (grid6m.Rows[e.RowIndex].IsNewRow) { return; }
                 if (e.FormattedValue.ToString() != "")
                 {
 
                     if (e.ColumnIndex == 1)
                     {
-                        string sd = RangeGridTwo[1, e.RowIndex].Value.ToString();
-                        if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(RangeGridTwo[0, e.RowIndex].Value.ToString()))
+                        string sd = grid6m[1, e.RowIndex].Value.ToString();
+                        if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(grid6m[0, e.RowIndex].Value.ToString()))
                         {
                             DialogResult dialogResult = MessageBox.Show(StringTable.Get(7972));
-                            RangeGridTwo.EditingControl.Text = sd;
+                            grid6m.EditingControl.Text = sd;
                         }
                     }
                     else if (e.ColumnIndex == 0)
                     {
-                        string sd2 = RangeGridTwo[0, e.RowIndex].Value.ToString();
-                        if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(RangeGridTwo[1, e.RowIndex].Value.ToString()))
+                        string sd2 = grid6m[0, e.RowIndex].Value.ToString();
+                        if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(grid6m[1, e.RowIndex].Value.ToString()))
                         {
                             MessageBox.Show(StringTable.Get(8075));
-                            RangeGridTwo.EditingControl.Text = sd2;
+                            grid6m.EditingControl.Text = sd2;
                         }
                     }
 
@@ -109,12 +109,12 @@ namespace RadioControl
                     MessageBox.Show(StringTable.Get(8176));
                     if (e.ColumnIndex == 1)
                     {
-                        RangeGridTwo.EditingControl.Text = RangeGridTwo[1, e.RowIndex].Value.ToString();
+                        grid6m.EditingControl.Text = grid6m[1, e.RowIndex].Value.ToString();
                     }
                     else
                     {
 
-                        RangeGridTwo.EditingControl.Text = RangeGridTwo[0, e.RowIndex].Value.ToString();
+                        grid6m.EditingControl.Text = grid6m[0, e.RowIndex].Value.ToString();
                     }
                 }
             }
@@ -125,30 +125,30 @@ namespace RadioControl
         /// <summary>
         /// Same lower/upper rules as the first handler, applied to this grid.
         /// </summary>
-        private void RangeGrid7_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        private void Validate2mCell(object sender, DataGridViewCellValidatingEventArgs e)
         {
             try
             {
-                if (RangeGridThree.Rows[e.RowIndex].IsNewRow) { return; }
+                if (grid2m.Rows[e.RowIndex].IsNewRow) { return; }
                 if (e.FormattedValue.ToString() != "")
                 {
 
                     if (e.ColumnIndex == 1)
                     {
-                        string sd = RangeGridThree[1, e.RowIndex].Value.ToString();
-                        if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(RangeGridThree[0, e.RowIndex].Value.ToString()))
+                        string sd = grid2m[1, e.RowIndex].Value.ToString();
+                        if (Convert.ToDouble(e.FormattedValue.ToString()) < Convert.ToDouble(grid2m[0, e.RowIndex].Value.ToString()))
                         {
                             DialogResult dialogResult = MessageBox.Show(StringTable.Get(7972));
-                            RangeGridThree.EditingControl.Text = sd;
+                            grid2m.EditingControl.Text = sd;
                         }
                     }
                     else if (e.ColumnIndex == 0)
                     {
-                        string sd2 = RangeGridThree[0, e.RowIndex].Value.ToString();
-                        if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(RangeGridThree[1, e.RowIndex].Value.ToString()))
+                        string sd2 = grid2m[0, e.RowIndex].Value.ToString();
+                        if (Convert.ToDouble(e.FormattedValue.ToString()) > Convert.ToDouble(grid2m[1, e.RowIndex].Value.ToString()))
                         {
                             DialogResult dialogResult = MessageBox.Show(StringTable.Get(8075));
-                            RangeGridThree.EditingControl.Text = sd2;
+                            grid2m.EditingControl.Text = sd2;
                         }
                     }
 
@@ -158,11 +158,11 @@ namespace RadioControl
                     MessageBox.Show(StringTable.Get(8176));
                     if (e.ColumnIndex == 1)
                     {
-                        RangeGridThree.EditingControl.Text = RangeGridThree[1, e.RowIndex].Value.ToString();
+                        grid2m.EditingControl.Text = grid2m[1, e.RowIndex].Value.ToString();
                     }
                     else
                     {
-                        RangeGridThree.EditingControl.Text = RangeGridThree[0, e.RowIndex].Value.ToString();
+                        grid2m.EditingControl.Text = grid2m[0, e.RowIndex].Value.ToString();
                     }
                 }
             }
@@ -176,22 +176,22 @@ namespace RadioControl
         /// placeholder is shown. Example: with 3 rows, one deletion is allowed and the next is
         /// refused.
         /// </summary>
-        private void DeleteRowsGrid1_Click(object sender, System.EventArgs e)
+        private void Delete160mRows(object sender, System.EventArgs e)
         {
 
-            foreach (System.Windows.Forms.DataGridViewCell item in ItemGrid.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in grid160m.SelectedCells)
             {
                 // The count is checked again for every cell, so deletions stop partway through a
                 // selection once the limit is reached. The refusal message then appears once for
                 // each remaining selected cell.
-                if (ItemGrid.RowCount > 2)
+                if (grid160m.RowCount > 2)
                 {
                     // Earlier removals can drop cells from the selection, so only cells still
                     // selected are acted on.
                     if (item.Selected)
                     {
 
-                        ItemGrid.Rows.RemoveAt(item.RowIndex);
+                        grid160m.Rows.RemoveAt(item.RowIndex);
                     }
                 }
                 else
@@ -206,13 +206,13 @@ namespace RadioControl
         /// Same delete rule as the first delete handler: rows are removed only while RowCount
         /// exceeds 2.
         /// </summary>
-        private void DeleteRowsGrid9_Click(object sender, System.EventArgs e)
+        private void Delete30mRows(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridSix.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in grid30m.SelectedCells)
             {
-                if (ItemGridSix.RowCount > 2)
+                if (grid30m.RowCount > 2)
                 {
-                    if (item.Selected) ItemGridSix.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) grid30m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -224,13 +224,13 @@ namespace RadioControl
         /// <summary>
         /// Same delete rule as the first delete handler, applied to this grid.
         /// </summary>
-        private void DeleteRowsGrid8_Click(object sender, System.EventArgs e)
+        private void Delete20mRows(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridFive.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in grid20m.SelectedCells)
             {
-                if (ItemGridFive.RowCount > 2)
+                if (grid20m.RowCount > 2)
                 {
-                    if (item.Selected) ItemGridFive.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) grid20m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -244,13 +244,13 @@ namespace RadioControl
         /// <summary>
         /// Same delete rule as the first delete handler, applied to this grid.
         /// </summary>
-        private void DeleteRowsGrid10_Click(object sender, System.EventArgs e)
+        private void Delete17mRows(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridSeven.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in grid17m.SelectedCells)
             {
-                if (ItemGridSeven.RowCount > 2)
+                if (grid17m.RowCount > 2)
                 {
-                    if (item.Selected) ItemGridSeven.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) grid17m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -264,13 +264,13 @@ namespace RadioControl
         /// <summary>
         /// Same delete rule as the first delete handler, applied to this grid.
         /// </summary>
-        private void DeleteRowsGrid12_Click(object sender, System.EventArgs e)
+        private void Delete12mRows(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridNine.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in grid12m.SelectedCells)
             {
-                if (ItemGridNine.RowCount > 2)
+                if (grid12m.RowCount > 2)
                 {
-                    if (item.Selected) ItemGridNine.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) grid12m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -284,13 +284,13 @@ namespace RadioControl
         /// <summary>
         /// Same delete rule as the first delete handler, applied to this grid.
         /// </summary>
-        private void DeleteRowsGrid11_Click(object sender, System.EventArgs e)
+        private void Delete15mRows(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridEight.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in grid15m.SelectedCells)
             {
-                if (ItemGridEight.RowCount > 2)
+                if (grid15m.RowCount > 2)
                 {
-                    if (item.Selected) ItemGridEight.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) grid15m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -304,13 +304,13 @@ namespace RadioControl
         /// <summary>
         /// Same delete rule as the first delete handler, applied to this grid.
         /// </summary>
-        private void DeleteRowsGrid6_Click(object sender, System.EventArgs e)
+        private void Delete40mRows(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridFour.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in grid40m.SelectedCells)
             {
-                if (ItemGridFour.RowCount > 2)
+                if (grid40m.RowCount > 2)
                 {
-                    if (item.Selected) ItemGridFour.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) grid40m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -324,13 +324,13 @@ namespace RadioControl
         /// <summary>
         /// Same delete rule as the first delete handler, applied to this grid.
         /// </summary>
-        private void DeleteRowsGrid5_Click(object sender, System.EventArgs e)
+        private void Delete60mRows(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridThree.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in grid60m.SelectedCells)
             {
-                if (ItemGridThree.RowCount > 2)
+                if (grid60m.RowCount > 2)
                 {
-                    if (item.Selected) ItemGridThree.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) grid60m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -344,13 +344,13 @@ namespace RadioControl
         /// <summary>
         /// Same delete rule as the first delete handler, applied to this grid.
         /// </summary>
-        private void DeleteRowsGrid3_Click(object sender, System.EventArgs e)
+        private void Delete80mRows(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in ItemGridTwo.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in grid80m.SelectedCells)
             {
-                if (ItemGridTwo.RowCount > 2)
+                if (grid80m.RowCount > 2)
                 {
-                    if (item.Selected) ItemGridTwo.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) grid80m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -364,13 +364,13 @@ namespace RadioControl
         /// <summary>
         /// Same delete rule as the first delete handler, applied to this grid.
         /// </summary>
-        private void DeleteRowsGrid4_Click(object sender, System.EventArgs e)
+        private void Delete10mRows(object sender, System.EventArgs e)
         {
-            foreach (System.Windows.Forms.DataGridViewCell item in RangeGridOne.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in grid10m.SelectedCells)
             {
-                if (RangeGridOne.RowCount > 2)
+                if (grid10m.RowCount > 2)
                 {
-                    if (item.Selected) RangeGridOne.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) grid10m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -385,14 +385,14 @@ namespace RadioControl
         /// <summary>
         /// Same delete rule as the first delete handler, applied to this grid.
         /// </summary>
-        private void DeleteRowsGrid2_Click(object sender, System.EventArgs e)
+        private void Delete6mRows(object sender, System.EventArgs e)
         {
 
-            foreach (System.Windows.Forms.DataGridViewCell item in RangeGridTwo.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in grid6m.SelectedCells)
             {
-                if (RangeGridTwo.RowCount > 2)
+                if (grid6m.RowCount > 2)
                 {
-                    if (item.Selected) RangeGridTwo.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) grid6m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -404,14 +404,14 @@ namespace RadioControl
         /// <summary>
         /// Same delete rule as the first delete handler, applied to this grid.
         /// </summary>
-        private void DeleteRowsGrid7_Click(object sender, System.EventArgs e)
+        private void Delete2mRows(object sender, System.EventArgs e)
         {
 
-            foreach (System.Windows.Forms.DataGridViewCell item in RangeGridThree.SelectedCells)
+            foreach (System.Windows.Forms.DataGridViewCell item in grid2m.SelectedCells)
             {
-                if (RangeGridThree.RowCount > 2)
+                if (grid2m.RowCount > 2)
                 {
-                    if (item.Selected) RangeGridThree.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected) grid2m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {

@@ -4,103 +4,103 @@ namespace RadioControl {
             this.components = new System.ComponentModel.Container();
             this.ColorPanel = new System.Windows.Forms.Panel();
             this.toolbarPanel = new System.Windows.Forms.Panel();
-            this.headerPanel = new System.Windows.Forms.Panel();
-            this.summaryPanel = new System.Windows.Forms.Panel();
-            this.orderPanel = new System.Windows.Forms.Panel();
-            this.filterPanel = new System.Windows.Forms.Panel();
-            this.itemPanel = new System.Windows.Forms.Panel();
-            this.customerPanel = new System.Windows.Forms.Panel();
-            this.logPanel = new System.Windows.Forms.Panel();
-            this.reportPanel = new System.Windows.Forms.Panel();
-            this.stockPanel = new System.Windows.Forms.Panel();
-            this.sidePanel = new System.Windows.Forms.Panel();
-            this.mainPanel = new System.Windows.Forms.Panel();
-            this.footerPanel = new System.Windows.Forms.Panel();
-            this.ItemGrid = new System.Windows.Forms.DataGridView();
-            this.ItemGridTwo = new System.Windows.Forms.DataGridView();
-            this.ItemGridThree = new System.Windows.Forms.DataGridView();
-            this.ItemGridFour = new System.Windows.Forms.DataGridView();
-            this.ItemGridFive = new System.Windows.Forms.DataGridView();
-            this.ItemGridSix = new System.Windows.Forms.DataGridView();
-            this.ItemGridSeven = new System.Windows.Forms.DataGridView();
-            this.ItemGridEight = new System.Windows.Forms.DataGridView();
-            this.ItemGridNine = new System.Windows.Forms.DataGridView();
-            this.RangeGridOne = new System.Windows.Forms.DataGridView();
-            this.RangeGridTwo = new System.Windows.Forms.DataGridView();
-            this.RangeGridThree = new System.Windows.Forms.DataGridView();
-            this.headerLabel = new System.Windows.Forms.Label();
-            this.detailLabel = new System.Windows.Forms.Label();
-            this.summaryLabel = new System.Windows.Forms.Label();
-            this.orderLabel = new System.Windows.Forms.Label();
-            this.footerLabel = new System.Windows.Forms.Label();
-            this.totalLabel = new System.Windows.Forms.Label();
-            this.filterLabel = new System.Windows.Forms.Label();
-            this.invoiceLabel = new System.Windows.Forms.Label();
-            this.noteLabel = new System.Windows.Forms.Label();
-            this.reportLabel = new System.Windows.Forms.Label();
-            this.stockLabel = new System.Windows.Forms.Label();
-            this.dateLabel = new System.Windows.Forms.Label();
-            this.headerButton = new System.Windows.Forms.Button();
-            this.refreshButton = new System.Windows.Forms.Button();
-            this.detailButton = new System.Windows.Forms.Button();
-            this.summaryButton = new System.Windows.Forms.Button();
-            this.orderButton = new System.Windows.Forms.Button();
-            this.exportButton = new System.Windows.Forms.Button();
-            this.filterButton = new System.Windows.Forms.Button();
-            this.customerButton = new System.Windows.Forms.Button();
-            this.invoiceButton = new System.Windows.Forms.Button();
-            this.reportButton = new System.Windows.Forms.Button();
-            this.stockButton = new System.Windows.Forms.Button();
-            this.closeButton = new System.Windows.Forms.Button();
+            this.panel160m = new System.Windows.Forms.Panel();
+            this.panel80m = new System.Windows.Forms.Panel();
+            this.panel60m = new System.Windows.Forms.Panel();
+            this.panel40m = new System.Windows.Forms.Panel();
+            this.panel30m = new System.Windows.Forms.Panel();
+            this.panel20m = new System.Windows.Forms.Panel();
+            this.panel17m = new System.Windows.Forms.Panel();
+            this.panel15m = new System.Windows.Forms.Panel();
+            this.panel12m = new System.Windows.Forms.Panel();
+            this.panel10m = new System.Windows.Forms.Panel();
+            this.panel6m = new System.Windows.Forms.Panel();
+            this.panel2m = new System.Windows.Forms.Panel();
+            this.grid160m = new System.Windows.Forms.DataGridView();
+            this.grid80m = new System.Windows.Forms.DataGridView();
+            this.grid60m = new System.Windows.Forms.DataGridView();
+            this.grid40m = new System.Windows.Forms.DataGridView();
+            this.grid20m = new System.Windows.Forms.DataGridView();
+            this.grid30m = new System.Windows.Forms.DataGridView();
+            this.grid17m = new System.Windows.Forms.DataGridView();
+            this.grid15m = new System.Windows.Forms.DataGridView();
+            this.grid12m = new System.Windows.Forms.DataGridView();
+            this.grid10m = new System.Windows.Forms.DataGridView();
+            this.grid6m = new System.Windows.Forms.DataGridView();
+            this.grid2m = new System.Windows.Forms.DataGridView();
+            this.label160m = new System.Windows.Forms.Label();
+            this.label80m = new System.Windows.Forms.Label();
+            this.label60m = new System.Windows.Forms.Label();
+            this.label40m = new System.Windows.Forms.Label();
+            this.label30m = new System.Windows.Forms.Label();
+            this.label20m = new System.Windows.Forms.Label();
+            this.label17m = new System.Windows.Forms.Label();
+            this.label15m = new System.Windows.Forms.Label();
+            this.label12m = new System.Windows.Forms.Label();
+            this.label10m = new System.Windows.Forms.Label();
+            this.label6m = new System.Windows.Forms.Label();
+            this.label2m = new System.Windows.Forms.Label();
+            this.delete160mButton = new System.Windows.Forms.Button();
+            this.delete10mButton = new System.Windows.Forms.Button();
+            this.delete80mButton = new System.Windows.Forms.Button();
+            this.delete40mButton = new System.Windows.Forms.Button();
+            this.delete60mButton = new System.Windows.Forms.Button();
+            this.delete6mButton = new System.Windows.Forms.Button();
+            this.delete12mButton = new System.Windows.Forms.Button();
+            this.delete15mButton = new System.Windows.Forms.Button();
+            this.delete17mButton = new System.Windows.Forms.Button();
+            this.delete20mButton = new System.Windows.Forms.Button();
+            this.delete30mButton = new System.Windows.Forms.Button();
+            this.delete2mButton = new System.Windows.Forms.Button();
             this.saveButton = new System.Windows.Forms.Button();
             this.cancelButton = new System.Windows.Forms.Button();
             this.printButton = new System.Windows.Forms.Button();
-            this.nameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.codeColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.statusColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.quantityColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.priceColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.categoryColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.dateColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.totalColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.typeColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.descriptionColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.referenceColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.regionColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.emailColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.phoneColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.priorityColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.addressColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.cityColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.countryColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.notesColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.weightColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.carrierColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.trackingColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.sizeColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colorColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.skuColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.lotColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.warehouseColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.binColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.serialColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.unitColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.minColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.maxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.gradeColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.discountColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.taxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.currencyColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.start160mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.stop160mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mode160mColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.start80mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.stop80mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mode80mColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.start60mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.stop60mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mode60mColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.start40mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.stop40mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mode40mColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.start30mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.stop30mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mode30mColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.start20mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.stop20mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mode20mColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.start17mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.stop17mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mode17mColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.start15mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.stop15mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mode15mColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.start12mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.stop12mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mode12mColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.start10mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.stop10mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mode10mColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.start6mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.stop6mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mode6mColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.start2mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.stop2mColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mode2mColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.SuspendLayout();
             // 
             // One panel per band, in band order: its title, its grid (start, stop, mode) and the
             // button that deletes the selected rows.
             // 
-            System.Windows.Forms.Panel[] panels = { this.headerPanel, this.summaryPanel, this.orderPanel, this.filterPanel, this.itemPanel, this.customerPanel, this.logPanel, this.reportPanel, this.stockPanel, this.sidePanel, this.mainPanel, this.footerPanel };
-            System.Windows.Forms.DataGridView[] grids = { this.ItemGrid, this.ItemGridTwo, this.ItemGridThree, this.ItemGridFour, this.ItemGridSix, this.ItemGridFive, this.ItemGridSeven, this.ItemGridEight, this.ItemGridNine, this.RangeGridOne, this.RangeGridTwo, this.RangeGridThree };
-            System.Windows.Forms.Label[] labels = { this.headerLabel, this.detailLabel, this.summaryLabel, this.orderLabel, this.footerLabel, this.totalLabel, this.filterLabel, this.invoiceLabel, this.noteLabel, this.reportLabel, this.stockLabel, this.dateLabel };
-            System.Windows.Forms.Button[] deleteButtons = { this.headerButton, this.detailButton, this.orderButton, this.summaryButton, this.stockButton, this.reportButton, this.invoiceButton, this.customerButton, this.filterButton, this.refreshButton, this.exportButton, this.closeButton };
-            System.Windows.Forms.DataGridViewColumn[] columns = { this.nameColumn, this.codeColumn, this.statusColumn, this.quantityColumn, this.priceColumn, this.categoryColumn, this.dateColumn, this.totalColumn, this.typeColumn, this.descriptionColumn, this.referenceColumn, this.regionColumn, this.emailColumn, this.phoneColumn, this.priorityColumn, this.addressColumn, this.cityColumn, this.countryColumn, this.notesColumn, this.weightColumn, this.carrierColumn, this.trackingColumn, this.sizeColumn, this.colorColumn, this.skuColumn, this.lotColumn, this.warehouseColumn, this.binColumn, this.serialColumn, this.unitColumn, this.minColumn, this.maxColumn, this.gradeColumn, this.discountColumn, this.taxColumn, this.currencyColumn };
+            System.Windows.Forms.Panel[] panels = { this.panel160m, this.panel80m, this.panel60m, this.panel40m, this.panel30m, this.panel20m, this.panel17m, this.panel15m, this.panel12m, this.panel10m, this.panel6m, this.panel2m };
+            System.Windows.Forms.DataGridView[] grids = { this.grid160m, this.grid80m, this.grid60m, this.grid40m, this.grid30m, this.grid20m, this.grid17m, this.grid15m, this.grid12m, this.grid10m, this.grid6m, this.grid2m };
+            System.Windows.Forms.Label[] labels = { this.label160m, this.label80m, this.label60m, this.label40m, this.label30m, this.label20m, this.label17m, this.label15m, this.label12m, this.label10m, this.label6m, this.label2m };
+            System.Windows.Forms.Button[] deleteButtons = { this.delete160mButton, this.delete80mButton, this.delete60mButton, this.delete40mButton, this.delete30mButton, this.delete20mButton, this.delete17mButton, this.delete15mButton, this.delete12mButton, this.delete10mButton, this.delete6mButton, this.delete2mButton };
+            System.Windows.Forms.DataGridViewColumn[] columns = { this.start160mColumn, this.stop160mColumn, this.mode160mColumn, this.start80mColumn, this.stop80mColumn, this.mode80mColumn, this.start60mColumn, this.stop60mColumn, this.mode60mColumn, this.start40mColumn, this.stop40mColumn, this.mode40mColumn, this.start30mColumn, this.stop30mColumn, this.mode30mColumn, this.start20mColumn, this.stop20mColumn, this.mode20mColumn, this.start17mColumn, this.stop17mColumn, this.mode17mColumn, this.start15mColumn, this.stop15mColumn, this.mode15mColumn, this.start12mColumn, this.stop12mColumn, this.mode12mColumn, this.start10mColumn, this.stop10mColumn, this.mode10mColumn, this.start6mColumn, this.stop6mColumn, this.mode6mColumn, this.start2mColumn, this.stop2mColumn, this.mode2mColumn };
             string[] bands = { "160m", "80m", "60m", "40m", "30m", "20m", "17m", "15m", "12m", "10m", "6m", "2m" };
             int[] columnIds = { 7174, 7185, 7196 };
             object[] modes = { StringTable.GetMessage(7205), StringTable.GetMessage(7230), StringTable.GetMessage(7253), StringTable.GetMessage(7260), StringTable.GetMessage(7439) };
@@ -129,30 +129,30 @@ namespace RadioControl {
                 panels[i].Size = new System.Drawing.Size(254, 196);
                 this.ColorPanel.Controls.Add(panels[i]);
             }
-            this.ItemGrid.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.ValidateFirstRangeCell);
-            this.ItemGridTwo.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.ValidateSixthRangeCell);
-            this.ItemGridThree.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.ValidateFifthRangeCell);
-            this.ItemGridFour.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.ValidateSeventhRangeCell);
-            this.ItemGridFive.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.ValidateEighthRangeCell);
-            this.ItemGridSix.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.ValidateNinthRangeCell);
-            this.ItemGridSeven.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.ValidateFourthRangeCell);
-            this.ItemGridEight.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.ValidateThirdRangeCell);
-            this.ItemGridNine.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.ValidateSecondRangeCell);
-            this.RangeGridOne.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.RangeGrid4_CellValidating);
-            this.RangeGridTwo.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.RangeGrid2_CellValidating);
-            this.RangeGridThree.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.RangeGrid7_CellValidating);
-            this.headerButton.Click += new System.EventHandler(this.DeleteRowsGrid1_Click);
-            this.detailButton.Click += new System.EventHandler(this.DeleteRowsGrid3_Click);
-            this.orderButton.Click += new System.EventHandler(this.DeleteRowsGrid5_Click);
-            this.summaryButton.Click += new System.EventHandler(this.DeleteRowsGrid6_Click);
-            this.stockButton.Click += new System.EventHandler(this.DeleteRowsGrid9_Click);
-            this.reportButton.Click += new System.EventHandler(this.DeleteRowsGrid8_Click);
-            this.invoiceButton.Click += new System.EventHandler(this.DeleteRowsGrid10_Click);
-            this.customerButton.Click += new System.EventHandler(this.DeleteRowsGrid11_Click);
-            this.filterButton.Click += new System.EventHandler(this.DeleteRowsGrid12_Click);
-            this.refreshButton.Click += new System.EventHandler(this.DeleteRowsGrid4_Click);
-            this.exportButton.Click += new System.EventHandler(this.DeleteRowsGrid2_Click);
-            this.closeButton.Click += new System.EventHandler(this.DeleteRowsGrid7_Click);
+            this.grid160m.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.Validate160mCell);
+            this.grid80m.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.Validate80mCell);
+            this.grid60m.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.Validate60mCell);
+            this.grid40m.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.Validate40mCell);
+            this.grid20m.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.Validate20mCell);
+            this.grid30m.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.Validate30mCell);
+            this.grid17m.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.Validate17mCell);
+            this.grid15m.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.Validate15mCell);
+            this.grid12m.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.Validate12mCell);
+            this.grid10m.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.Validate10mCell);
+            this.grid6m.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.Validate6mCell);
+            this.grid2m.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.Validate2mCell);
+            this.delete160mButton.Click += new System.EventHandler(this.Delete160mRows);
+            this.delete80mButton.Click += new System.EventHandler(this.Delete80mRows);
+            this.delete60mButton.Click += new System.EventHandler(this.Delete60mRows);
+            this.delete40mButton.Click += new System.EventHandler(this.Delete40mRows);
+            this.delete30mButton.Click += new System.EventHandler(this.Delete30mRows);
+            this.delete20mButton.Click += new System.EventHandler(this.Delete20mRows);
+            this.delete17mButton.Click += new System.EventHandler(this.Delete17mRows);
+            this.delete15mButton.Click += new System.EventHandler(this.Delete15mRows);
+            this.delete12mButton.Click += new System.EventHandler(this.Delete12mRows);
+            this.delete10mButton.Click += new System.EventHandler(this.Delete10mRows);
+            this.delete6mButton.Click += new System.EventHandler(this.Delete6mRows);
+            this.delete2mButton.Click += new System.EventHandler(this.Delete2mRows);
             // 
             // toolbarPanel: save and close, cancel, and the companion window
             // 
@@ -191,350 +191,350 @@ namespace RadioControl {
 
             try {
                 dataSet.ReadXml(filePath);
-                itemsTable = dataSet.Tables[StringTable.GetMessage(7044)];
-                ordersTable = dataSet.Tables[StringTable.GetMessage(7057)];
-                customersTable = dataSet.Tables[StringTable.GetMessage(7068)];
-                invoicesTable = dataSet.Tables[StringTable.GetMessage(7079)];
-                shipmentsTable = dataSet.Tables[StringTable.GetMessage(7090)];
-                suppliersTable = dataSet.Tables[StringTable.GetMessage(7101)];
-                warehousesTable = dataSet.Tables[StringTable.GetMessage(7112)];
-                categoriesTable = dataSet.Tables[StringTable.GetMessage(7123)];
-                stockTable = dataSet.Tables[StringTable.GetMessage(7134)];
-                logsTable = dataSet.Tables[StringTable.GetMessage(7145)];
-                usersTable = dataSet.Tables[StringTable.GetMessage(7156)];
-                reportsTable = dataSet.Tables[StringTable.GetMessage(7165)];
+                table160m = dataSet.Tables[StringTable.GetMessage(7044)];
+                table80m = dataSet.Tables[StringTable.GetMessage(7057)];
+                table60m = dataSet.Tables[StringTable.GetMessage(7068)];
+                table40m = dataSet.Tables[StringTable.GetMessage(7079)];
+                table30m = dataSet.Tables[StringTable.GetMessage(7090)];
+                table20m = dataSet.Tables[StringTable.GetMessage(7101)];
+                table17m = dataSet.Tables[StringTable.GetMessage(7112)];
+                table15m = dataSet.Tables[StringTable.GetMessage(7123)];
+                table12m = dataSet.Tables[StringTable.GetMessage(7134)];
+                table10m = dataSet.Tables[StringTable.GetMessage(7145)];
+                table6m = dataSet.Tables[StringTable.GetMessage(7156)];
+                table2m = dataSet.Tables[StringTable.GetMessage(7165)];
 
-                ItemGrid.DataSource = itemsTable;
-                ItemGridTwo.DataSource = ordersTable;
-                ItemGridThree.DataSource = customersTable;
-                ItemGridFour.DataSource = invoicesTable;
-                ItemGridSix.DataSource = shipmentsTable;
-                ItemGridFive.DataSource = suppliersTable;
-                ItemGridSeven.DataSource = warehousesTable;
-                ItemGridEight.DataSource = categoriesTable;
-                ItemGridNine.DataSource = stockTable;
-                RangeGridOne.DataSource = logsTable;
-                RangeGridTwo.DataSource = usersTable;
-                RangeGridThree.DataSource = reportsTable;
+                grid160m.DataSource = table160m;
+                grid80m.DataSource = table80m;
+                grid60m.DataSource = table60m;
+                grid40m.DataSource = table40m;
+                grid30m.DataSource = table30m;
+                grid20m.DataSource = table20m;
+                grid17m.DataSource = table17m;
+                grid15m.DataSource = table15m;
+                grid12m.DataSource = table12m;
+                grid10m.DataSource = table10m;
+                grid6m.DataSource = table6m;
+                grid2m.DataSource = table2m;
             } catch (System.Exception loadEx) {
-                itemsTable.Columns.Add(StringTable.GetMessage(7174), typeof(double));
-                itemsTable.Columns.Add(StringTable.GetMessage(7185), typeof(double));
-                itemsTable.Columns.Add(StringTable.GetMessage(7196), typeof(string));
+                table160m.Columns.Add(StringTable.GetMessage(7174), typeof(double));
+                table160m.Columns.Add(StringTable.GetMessage(7185), typeof(double));
+                table160m.Columns.Add(StringTable.GetMessage(7196), typeof(string));
 
-                ordersTable.Columns.Add(StringTable.GetMessage(7174), typeof(string));
-                ordersTable.Columns.Add(StringTable.GetMessage(7185), typeof(string));
-                ordersTable.Columns.Add(StringTable.GetMessage(7196), typeof(string));
+                table80m.Columns.Add(StringTable.GetMessage(7174), typeof(string));
+                table80m.Columns.Add(StringTable.GetMessage(7185), typeof(string));
+                table80m.Columns.Add(StringTable.GetMessage(7196), typeof(string));
 
-                customersTable.Columns.Add(StringTable.GetMessage(7174), typeof(string));
-                customersTable.Columns.Add(StringTable.GetMessage(7185), typeof(string));
-                customersTable.Columns.Add(StringTable.GetMessage(7196), typeof(string));
+                table60m.Columns.Add(StringTable.GetMessage(7174), typeof(string));
+                table60m.Columns.Add(StringTable.GetMessage(7185), typeof(string));
+                table60m.Columns.Add(StringTable.GetMessage(7196), typeof(string));
 
-                invoicesTable.Columns.Add(StringTable.GetMessage(7174), typeof(string));
-                invoicesTable.Columns.Add(StringTable.GetMessage(7185), typeof(string));
-                invoicesTable.Columns.Add(StringTable.GetMessage(7196), typeof(string));
+                table40m.Columns.Add(StringTable.GetMessage(7174), typeof(string));
+                table40m.Columns.Add(StringTable.GetMessage(7185), typeof(string));
+                table40m.Columns.Add(StringTable.GetMessage(7196), typeof(string));
 
-                shipmentsTable.Columns.Add(StringTable.GetMessage(7174), typeof(string));
-                shipmentsTable.Columns.Add(StringTable.GetMessage(7185), typeof(string));
-                shipmentsTable.Columns.Add(StringTable.GetMessage(7196), typeof(string));
+                table30m.Columns.Add(StringTable.GetMessage(7174), typeof(string));
+                table30m.Columns.Add(StringTable.GetMessage(7185), typeof(string));
+                table30m.Columns.Add(StringTable.GetMessage(7196), typeof(string));
 
-                suppliersTable.Columns.Add(StringTable.GetMessage(7174), typeof(string));
-                suppliersTable.Columns.Add(StringTable.GetMessage(7185), typeof(string));
-                suppliersTable.Columns.Add(StringTable.GetMessage(7196), typeof(string));
+                table20m.Columns.Add(StringTable.GetMessage(7174), typeof(string));
+                table20m.Columns.Add(StringTable.GetMessage(7185), typeof(string));
+                table20m.Columns.Add(StringTable.GetMessage(7196), typeof(string));
 
-                warehousesTable.Columns.Add(StringTable.GetMessage(7174), typeof(string));
-                warehousesTable.Columns.Add(StringTable.GetMessage(7185), typeof(string));
-                warehousesTable.Columns.Add(StringTable.GetMessage(7196), typeof(string));
+                table17m.Columns.Add(StringTable.GetMessage(7174), typeof(string));
+                table17m.Columns.Add(StringTable.GetMessage(7185), typeof(string));
+                table17m.Columns.Add(StringTable.GetMessage(7196), typeof(string));
 
-                categoriesTable.Columns.Add(StringTable.GetMessage(7174), typeof(string));
-                categoriesTable.Columns.Add(StringTable.GetMessage(7185), typeof(string));
-                categoriesTable.Columns.Add(StringTable.GetMessage(7196), typeof(string));
+                table15m.Columns.Add(StringTable.GetMessage(7174), typeof(string));
+                table15m.Columns.Add(StringTable.GetMessage(7185), typeof(string));
+                table15m.Columns.Add(StringTable.GetMessage(7196), typeof(string));
 
-                stockTable.Columns.Add(StringTable.GetMessage(7174), typeof(string));
-                stockTable.Columns.Add(StringTable.GetMessage(7185), typeof(string));
-                stockTable.Columns.Add(StringTable.GetMessage(7196), typeof(string));
+                table12m.Columns.Add(StringTable.GetMessage(7174), typeof(string));
+                table12m.Columns.Add(StringTable.GetMessage(7185), typeof(string));
+                table12m.Columns.Add(StringTable.GetMessage(7196), typeof(string));
 
-                logsTable.Columns.Add(StringTable.GetMessage(7174), typeof(string));
-                logsTable.Columns.Add(StringTable.GetMessage(7185), typeof(string));
-                logsTable.Columns.Add(StringTable.GetMessage(7196), typeof(string));
+                table10m.Columns.Add(StringTable.GetMessage(7174), typeof(string));
+                table10m.Columns.Add(StringTable.GetMessage(7185), typeof(string));
+                table10m.Columns.Add(StringTable.GetMessage(7196), typeof(string));
 
-                usersTable.Columns.Add(StringTable.GetMessage(7174), typeof(string));
-                usersTable.Columns.Add(StringTable.GetMessage(7185), typeof(string));
-                usersTable.Columns.Add(StringTable.GetMessage(7196), typeof(string));
+                table6m.Columns.Add(StringTable.GetMessage(7174), typeof(string));
+                table6m.Columns.Add(StringTable.GetMessage(7185), typeof(string));
+                table6m.Columns.Add(StringTable.GetMessage(7196), typeof(string));
 
-                reportsTable.Columns.Add(StringTable.GetMessage(7174), typeof(string));
-                reportsTable.Columns.Add(StringTable.GetMessage(7185), typeof(string));
-                reportsTable.Columns.Add(StringTable.GetMessage(7196), typeof(string));
+                table2m.Columns.Add(StringTable.GetMessage(7174), typeof(string));
+                table2m.Columns.Add(StringTable.GetMessage(7185), typeof(string));
+                table2m.Columns.Add(StringTable.GetMessage(7196), typeof(string));
 
-                System.Data.DataRow row = itemsTable.NewRow();
+                System.Data.DataRow row = table160m.NewRow();
 
                 try {
                     row[StringTable.GetMessage(7174)] = 1800;
                     row[StringTable.GetMessage(7185)] = 2000;
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7205);
 
-                    itemsTable.Rows.Add(row);
-                    row = itemsTable.NewRow();
+                    table160m.Rows.Add(row);
+                    row = table160m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7212);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7221);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7230);
-                    itemsTable.Rows.Add(row);
-                    row = itemsTable.NewRow();
+                    table160m.Rows.Add(row);
+                    row = table160m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7235);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7244);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7253);
-                    itemsTable.Rows.Add(row);
-                    row = itemsTable.NewRow();
+                    table160m.Rows.Add(row);
+                    row = table160m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7221);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7235);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7260);
 
-                    itemsTable.Rows.Add(row);
+                    table160m.Rows.Add(row);
 
-                    ItemGrid.DataSource = itemsTable;
-                    row = ordersTable.NewRow();
+                    grid160m.DataSource = table160m;
+                    row = table80m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7269);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7278);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7205);
-                    ordersTable.Rows.Add(row);
-                    row = ordersTable.NewRow();
+                    table80m.Rows.Add(row);
+                    row = table80m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7269);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7287);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7230);
-                    ordersTable.Rows.Add(row);
-                    row = ordersTable.NewRow();
+                    table80m.Rows.Add(row);
+                    row = table80m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7296);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7305);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7253);
-                    ordersTable.Rows.Add(row);
-                    row = ordersTable.NewRow();
+                    table80m.Rows.Add(row);
+                    row = table80m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7305);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7314);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7260);
-                    ordersTable.Rows.Add(row);
+                    table80m.Rows.Add(row);
 
-                    ItemGridTwo.DataSource = ordersTable;
-                    row = customersTable.NewRow();
+                    grid80m.DataSource = table80m;
+                    row = table60m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7323);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7332);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7205);
-                    customersTable.Rows.Add(row);
+                    table60m.Rows.Add(row);
 
-                    ItemGridThree.DataSource = customersTable;
-                    row = invoicesTable.NewRow();
+                    grid60m.DataSource = table60m;
+                    row = table40m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7341);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7350);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7205);
-                    invoicesTable.Rows.Add(row);
-                    row = invoicesTable.NewRow();
+                    table40m.Rows.Add(row);
+                    row = table40m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7341);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7359);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7230);
-                    invoicesTable.Rows.Add(row);
-                    row = invoicesTable.NewRow();
+                    table40m.Rows.Add(row);
+                    row = table40m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7368);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7377);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7253);
-                    invoicesTable.Rows.Add(row);
-                    row = invoicesTable.NewRow();
+                    table40m.Rows.Add(row);
+                    row = table40m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7377);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7386);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7260);
-                    invoicesTable.Rows.Add(row);
+                    table40m.Rows.Add(row);
 
-                    ItemGridFour.DataSource = invoicesTable;
-                    row = shipmentsTable.NewRow();
+                    grid40m.DataSource = table40m;
+                    row = table30m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7395);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7406);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7230);
-                    shipmentsTable.Rows.Add(row);
+                    table30m.Rows.Add(row);
 
-                    ItemGridSix.DataSource = shipmentsTable;
-                    row = suppliersTable.NewRow();
+                    grid30m.DataSource = table30m;
+                    row = table20m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7417);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7428);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7439);
-                    suppliersTable.Rows.Add(row);
-                    row = suppliersTable.NewRow();
+                    table20m.Rows.Add(row);
+                    row = table20m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7417);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7446);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7230);
-                    suppliersTable.Rows.Add(row);
-                    row = suppliersTable.NewRow();
+                    table20m.Rows.Add(row);
+                    row = table20m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7457);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7468);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7253);
-                    suppliersTable.Rows.Add(row);
-                    row = suppliersTable.NewRow();
+                    table20m.Rows.Add(row);
+                    row = table20m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7479);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7446);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7260);
 
-                    suppliersTable.Rows.Add(row);
+                    table20m.Rows.Add(row);
 
-                    ItemGridFive.DataSource = suppliersTable;
-                    row = warehousesTable.NewRow();
+                    grid20m.DataSource = table20m;
+                    row = table17m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7490);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7501);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7439);
-                    warehousesTable.Rows.Add(row);
-                    row = warehousesTable.NewRow();
+                    table17m.Rows.Add(row);
+                    row = table17m.NewRow();
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7490);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7512);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7230);
-                    warehousesTable.Rows.Add(row);
-                    row = warehousesTable.NewRow();
+                    table17m.Rows.Add(row);
+                    row = table17m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7523);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7534);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7253);
-                    warehousesTable.Rows.Add(row);
-                    row = warehousesTable.NewRow();
+                    table17m.Rows.Add(row);
+                    row = table17m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7534);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7512);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7260);
-                    warehousesTable.Rows.Add(row);
+                    table17m.Rows.Add(row);
 
-                    ItemGridSeven.DataSource = warehousesTable;
-                    row = categoriesTable.NewRow();
+                    grid17m.DataSource = table17m;
+                    row = table15m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7545);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7556);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7439);
-                    categoriesTable.Rows.Add(row);
-                    row = categoriesTable.NewRow();
+                    table15m.Rows.Add(row);
+                    row = table15m.NewRow();
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7545);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7567);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7230);
-                    categoriesTable.Rows.Add(row);
-                    row = categoriesTable.NewRow();
+                    table15m.Rows.Add(row);
+                    row = table15m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7578);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7589);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7253);
-                    categoriesTable.Rows.Add(row);
-                    row = categoriesTable.NewRow();
+                    table15m.Rows.Add(row);
+                    row = table15m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7589);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7567);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7260);
-                    categoriesTable.Rows.Add(row);
+                    table15m.Rows.Add(row);
 
-                    ItemGridEight.DataSource = categoriesTable;
-                    row = stockTable.NewRow();
+                    grid15m.DataSource = table15m;
+                    row = table12m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7600);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7611);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7439);
-                    stockTable.Rows.Add(row);
-                    row = stockTable.NewRow();
+                    table12m.Rows.Add(row);
+                    row = table12m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7600);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7622);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7230);
-                    stockTable.Rows.Add(row);
-                    row = stockTable.NewRow();
+                    table12m.Rows.Add(row);
+                    row = table12m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7633);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7644);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7253);
-                    stockTable.Rows.Add(row);
-                    row = stockTable.NewRow();
+                    table12m.Rows.Add(row);
+                    row = table12m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7644);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7622);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7260);
-                    stockTable.Rows.Add(row);
+                    table12m.Rows.Add(row);
 
-                    ItemGridNine.DataSource = stockTable;
-                    row = logsTable.NewRow();
+                    grid12m.DataSource = table12m;
+                    row = table10m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7655);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7666);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7439);
-                    logsTable.Rows.Add(row);
-                    row = logsTable.NewRow();
+                    table10m.Rows.Add(row);
+                    row = table10m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7655);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7677);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7230);
-                    logsTable.Rows.Add(row);
-                    row = logsTable.NewRow();
+                    table10m.Rows.Add(row);
+                    row = table10m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7688);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7699);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7253);
-                    logsTable.Rows.Add(row);
-                    row = logsTable.NewRow();
+                    table10m.Rows.Add(row);
+                    row = table10m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7699);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7710);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7260);
-                    logsTable.Rows.Add(row);
+                    table10m.Rows.Add(row);
 
-                    RangeGridOne.DataSource = logsTable;
-                    row = usersTable.NewRow();
+                    grid10m.DataSource = table10m;
+                    row = table6m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7721);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7732);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7439);
-                    usersTable.Rows.Add(row);
-                    row = usersTable.NewRow();
+                    table6m.Rows.Add(row);
+                    row = table6m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7721);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7743);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7230);
-                    usersTable.Rows.Add(row);
+                    table6m.Rows.Add(row);
 
-                    RangeGridTwo.DataSource = usersTable;
-                    row = reportsTable.NewRow();
+                    grid6m.DataSource = table6m;
+                    row = table2m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7754);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7767);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7439);
-                    reportsTable.Rows.Add(row);
-                    row = reportsTable.NewRow();
+                    table2m.Rows.Add(row);
+                    row = table2m.NewRow();
 
                     row[StringTable.GetMessage(7174)] = StringTable.GetMessage(7754);
                     row[StringTable.GetMessage(7185)] = StringTable.GetMessage(7780);
                     row[StringTable.GetMessage(7196)] = StringTable.GetMessage(7230);
-                    reportsTable.Rows.Add(row);
+                    table2m.Rows.Add(row);
 
-                    RangeGridThree.DataSource = reportsTable;
+                    grid2m.DataSource = table2m;
                 } catch (System.Exception ex) {
                     System.Windows.Forms.MessageBox.Show(StringTable.GetMessage(7793) + ex);
                 }
 
-                dataSet.Tables.Add(itemsTable);
-                dataSet.Tables.Add(ordersTable);
-                dataSet.Tables.Add(customersTable);
-                dataSet.Tables.Add(invoicesTable);
-                dataSet.Tables.Add(shipmentsTable);
-                dataSet.Tables.Add(suppliersTable);
-                dataSet.Tables.Add(warehousesTable);
-                dataSet.Tables.Add(categoriesTable);
-                dataSet.Tables.Add(stockTable);
-                dataSet.Tables.Add(logsTable);
-                dataSet.Tables.Add(usersTable);
-                dataSet.Tables.Add(reportsTable);
+                dataSet.Tables.Add(table160m);
+                dataSet.Tables.Add(table80m);
+                dataSet.Tables.Add(table60m);
+                dataSet.Tables.Add(table40m);
+                dataSet.Tables.Add(table30m);
+                dataSet.Tables.Add(table20m);
+                dataSet.Tables.Add(table17m);
+                dataSet.Tables.Add(table15m);
+                dataSet.Tables.Add(table12m);
+                dataSet.Tables.Add(table10m);
+                dataSet.Tables.Add(table6m);
+                dataSet.Tables.Add(table2m);
 
                 try {
                     string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);

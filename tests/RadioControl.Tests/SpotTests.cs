@@ -230,7 +230,7 @@ namespace RadioControl.Tests
         {
             form.Show();
             Application.DoEvents();
-            return Field<DataGridView>(form, "ItemGrid");
+            return Field<DataGridView>(form, "grid160m");
         }
 
         /// <summary>Types text into a cell as the user does, and ends the edit.</summary>
