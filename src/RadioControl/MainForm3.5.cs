@@ -262,25 +262,25 @@ namespace RadioControl {
                                 this.BandScope.Channels[4].Data.AddXYPoint(label_x_pixel_delta, 0);
                                 old_freq = Convert.ToString(a[1]);
                             }
-                            string issue = Convert.ToString(a[3]);
+                            string spotStatus = Convert.ToString(a[3]);
                             // The colour is chosen by the value in column 3. Any unmatched value
                             // falls back to the axis colour, the same as the last named case.
-                            if ((issue == StringTable.Get(18477))) {
+                            if ((spotStatus == StringTable.Get(18477))) {
                                 this.overviewWaterfall.MarkerGroups[j].Brush.Color = this.activeColor;
                                 this.BandScope.Labels[j].Font.Color = this.activeColor;
                             }
                             else {
-                                if ((issue == StringTable.Get(13216))) {
+                                if ((spotStatus == StringTable.Get(13216))) {
                                     this.overviewWaterfall.MarkerGroups[j].Brush.Color = this.markerColor;
                                     this.BandScope.Labels[j].Font.Color = this.markerColor;
                                 }
                                 else {
-                                    if ((issue == StringTable.Get(13268))) {
+                                    if ((spotStatus == StringTable.Get(13268))) {
                                         this.overviewWaterfall.MarkerGroups[j].Brush.Color = this.backgroundColor;
                                         this.BandScope.Labels[j].Font.Color = this.backgroundColor;
                                     }
                                     else {
-                                        if ((issue == StringTable.Get(13316))) {
+                                        if ((spotStatus == StringTable.Get(13316))) {
                                             this.overviewWaterfall.MarkerGroups[j].Brush.Color = this.axisColor;
                                             this.BandScope.Labels[j].Font.Color = this.axisColor;
                                         }
@@ -410,53 +410,53 @@ namespace RadioControl {
         /// Maps a band name to the group name used in the spot filter. A two-character name gets a
         /// prefix first. Unknown names map to "".
         /// </summary>
-        private string ResolveGroupName(string issue) {
-            if ((issue.Length == 2)) {
-                issue = (StringTable.Get(76103) + issue);
+        private string ResolveGroupName(string bandName) {
+            if ((bandName.Length == 2)) {
+                bandName = (StringTable.Get(76103) + bandName);
             }
-            string new_issue;
-            if ((issue == StringTable.Get(48281))) {
-                new_issue = StringTable.Get(18393);
+            string groupName;
+            if ((bandName == StringTable.Get(48281))) {
+                groupName = StringTable.Get(18393);
             }
-            else if ((issue == StringTable.Get(48290))) {
-                new_issue = StringTable.Get(18400);
+            else if ((bandName == StringTable.Get(48290))) {
+                groupName = StringTable.Get(18400);
             }
-            else if ((issue == StringTable.Get(48299))) {
-                new_issue = StringTable.Get(18405);
+            else if ((bandName == StringTable.Get(48299))) {
+                groupName = StringTable.Get(18405);
             }
-            else if ((issue == StringTable.Get(48308))) {
-                new_issue = StringTable.Get(18410);
+            else if ((bandName == StringTable.Get(48308))) {
+                groupName = StringTable.Get(18410);
             }
-            else if ((issue == StringTable.Get(48317))) {
-                new_issue = StringTable.Get(18415);
+            else if ((bandName == StringTable.Get(48317))) {
+                groupName = StringTable.Get(18415);
             }
-            else if ((issue == StringTable.Get(48326))) {
-                new_issue = StringTable.Get(18420);
+            else if ((bandName == StringTable.Get(48326))) {
+                groupName = StringTable.Get(18420);
             }
-            else if ((issue == StringTable.Get(48335))) {
-                new_issue = StringTable.Get(18425);
+            else if ((bandName == StringTable.Get(48335))) {
+                groupName = StringTable.Get(18425);
             }
-            else if ((issue == StringTable.Get(48344))) {
-                new_issue = StringTable.Get(18430);
+            else if ((bandName == StringTable.Get(48344))) {
+                groupName = StringTable.Get(18430);
             }
-            else if ((issue == StringTable.Get(48353))) {
-                new_issue = StringTable.Get(18435);
+            else if ((bandName == StringTable.Get(48353))) {
+                groupName = StringTable.Get(18435);
             }
-            else if ((issue == StringTable.Get(48362))) {
-                new_issue = StringTable.Get(18440);
+            else if ((bandName == StringTable.Get(48362))) {
+                groupName = StringTable.Get(18440);
             }
-            else if ((issue == StringTable.Get(48371))) {
-                new_issue = StringTable.Get(18445);
+            else if ((bandName == StringTable.Get(48371))) {
+                groupName = StringTable.Get(18445);
             }
-            else if (((issue == StringTable.Get(46656)) 
-                        || ((issue == StringTable.Get(46789)) 
-                        || (issue == StringTable.Get(46803))))) {
-                new_issue = StringTable.Get(18460);
+            else if (((bandName == StringTable.Get(46656)) 
+                        || ((bandName == StringTable.Get(46789)) 
+                        || (bandName == StringTable.Get(46803))))) {
+                groupName = StringTable.Get(18460);
             }
             else {
-                new_issue = "";
+                groupName = "";
             }
-            return new_issue;
+            return groupName;
         }
     }
 }
