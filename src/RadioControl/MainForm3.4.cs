@@ -118,11 +118,11 @@ namespace RadioControl
 			Point position = this.BandScope.PointToClient(MousePosition);
 			// 80 pixels of the control width are taken as non-plot margin; the plot is assumed to
 			// start 56 pixels in. Example: width 880, span 0.8 gives 0.001 units per pixel.
-			double num = (double)(this.BandScope.Size.Width - 80);
-			double num2 = this.BandScope.XAxis.Zooming.Max - this.BandScope.XAxis.Zooming.Min;
-			num2 = this.BandScope.XAxis.Zooming.Max - this.BandScope.XAxis.Zooming.Min;
-			double num3 = num2 / num;
-			double num4 = this.BandScope.XAxis.Zooming.Min + num3 * (double)(position.X - 56);
+			double plotWidth = this.BandScope.Size.Width - 80;
+			double span = this.BandScope.XAxis.Zooming.Max - this.BandScope.XAxis.Zooming.Min;
+			span = this.BandScope.XAxis.Zooming.Max - this.BandScope.XAxis.Zooming.Min;
+			double unitsPerPixel = span / plotWidth;
+			double frequency = this.BandScope.XAxis.Zooming.Min + unitsPerPixel * (position.X - 56);
 			// These six modes use the voice setting (savedPath); every other mode uses the digital
 			// setting, so the two snap choices are kept apart.
 			if (this.currentMode == StringTable.Get(7205) || this.currentMode == StringTable.Get(7439) || this.currentMode == StringTable.Get(8365) || this.currentMode == StringTable.Get(8370) || this.currentMode == StringTable.Get(42783) || this.currentMode == StringTable.Get(21357))
@@ -162,59 +162,59 @@ namespace RadioControl
 			// 7.1. Assuming the axis is in kHz, this is the 100 Hz snap.
 			if (this.isLogScale)
 			{
-				num4 *= 10.0;
-				double num5 = num4 - Math.Floor(num4);
-				double num6 = Math.Truncate(num4);
-				if (num5 >= 0.5)
+				frequency *= 10.0;
+				double fraction = frequency - Math.Floor(frequency);
+				double whole = Math.Truncate(frequency);
+				if (fraction >= 0.5)
 				{
-					num4 = num6 + 1.0;
+					frequency = whole + 1.0;
 				}
 				else
 				{
-					num4 = num6;
+					frequency = whole;
 				}
-				num4 /= 10.0;
+				frequency /= 10.0;
 			}
 			// Rounds to a whole unit, half up. Example: 7.0746 becomes 7, which is the 1 kHz snap.
 			// The two flags are never both true, so only one snap applies.
 			if (this.isDirty)
 			{
-				double num7 = num4 - Math.Floor(num4);
-				double num8 = Math.Truncate(num4);
-				if (num7 >= 0.5)
+				double fraction = frequency - Math.Floor(frequency);
+				double whole = Math.Truncate(frequency);
+				if (fraction >= 0.5)
 				{
-					num4 = num8 + 1.0;
+					frequency = whole + 1.0;
 				}
 				else
 				{
-					num4 = num8;
+					frequency = whole;
 				}
 			}
 			// Scales the axis value by 1000 and drops the fraction, so unsnapped clicks are
 			// truncated rather than rounded.
-			double num9 = Convert.ToDouble(num4 * 1000.0);
-			num9 = Math.Truncate(num9);
+			double frequencyHz = Convert.ToDouble(frequency * 1000.0);
+			frequencyHz = Math.Truncate(frequencyHz);
 			// In this paused state the click only takes effect if it lies between the two
 			// instrument limits; outside them nothing is tuned or zoomed. The offset is subtracted
 			// before sending, and the view is recentred on centre plus offset.
 			if (this.isPaused && this.groupFilter == StringTable.Get(18632))
 			{
-				double num10 = this.instrument.GetHeight();
-				double num11 = this.instrument.GetRatio();
-				if (num9 >= num10 && num9 <= num11)
+				double lowLimit = this.instrument.GetHeight();
+				double highLimit = this.instrument.GetRatio();
+				if (frequencyHz >= lowLimit && frequencyHz <= highLimit)
 				{
 					// Convert.ToInt32 rounds to nearest here, unlike the truncation above, and
 					// throws OverflowException if the value is outside the Int32 range.
-					num9 = (double)Convert.ToInt32(num4 * 1000.0 - this.frequencyOffset);
-					this.instrument.SetOffset(num9);
-					double num12 = this.frequencyOffset / 1000.0 + this.centerFrequency;
-					this.BandScope.ZoomTo(num12 - this.Bandwidth / 1000.0, num12 + this.Bandwidth / 1000.0, this.sampleRate, this.savedYMax);
+					frequencyHz = Convert.ToInt32(frequency * 1000.0 - this.frequencyOffset);
+					this.instrument.SetOffset(frequencyHz);
+					double center = this.frequencyOffset / 1000.0 + this.centerFrequency;
+					this.BandScope.ZoomTo(center - this.Bandwidth / 1000.0, center + this.Bandwidth / 1000.0, this.sampleRate, this.savedYMax);
 					return;
 				}
 			}
 			else
 			{
-				this.instrument.SetOffset(num9);
+				this.instrument.SetOffset(frequencyHz);
 				this.BandScope.ZoomTo(this.centerFrequency - this.Bandwidth / 1000.0, this.centerFrequency + this.Bandwidth / 1000.0, this.sampleRate, this.savedYMax);
 			}
 		}
@@ -234,10 +234,10 @@ namespace RadioControl
 		private void ZoomAtCursor()
 		{
 			Point position = this.BandScope.PointToClient(MousePosition);
-			double num = (double)(this.BandScope.Size.Width - 80);
-			double num2 = this.BandScope.XAxis.Zooming.Max - this.BandScope.XAxis.Zooming.Min;
-			double num3 = num2 / num;
-			double num4 = this.BandScope.XAxis.Zooming.Min + num3 * (double)(position.X - 55);
+			double plotWidth = this.BandScope.Size.Width - 80;
+			double span = this.BandScope.XAxis.Zooming.Max - this.BandScope.XAxis.Zooming.Min;
+			double unitsPerPixel = span / plotWidth;
+			double frequency = this.BandScope.XAxis.Zooming.Min + unitsPerPixel * (position.X - 55);
 			if (this.currentMode == StringTable.Get(7205) || this.currentMode == StringTable.Get(7439) || this.currentMode == StringTable.Get(8365) || this.currentMode == StringTable.Get(8370) || this.currentMode == StringTable.Get(42783) || this.currentMode == StringTable.Get(21357))
 			{
 				if (this.savedPath == StringTable.Get(50537))
@@ -273,50 +273,50 @@ namespace RadioControl
 			}
 			if (this.isLogScale)
 			{
-				num4 *= 10.0;
-				double num5 = num4 - Math.Floor(num4);
-				double num6 = Math.Truncate(num4);
-				if (num5 >= 0.5)
+				frequency *= 10.0;
+				double fraction = frequency - Math.Floor(frequency);
+				double whole = Math.Truncate(frequency);
+				if (fraction >= 0.5)
 				{
-					num4 = num6 + 1.0;
+					frequency = whole + 1.0;
 				}
 				else
 				{
-					num4 = num6;
+					frequency = whole;
 				}
-				num4 /= 10.0;
+				frequency /= 10.0;
 			}
 			if (this.isDirty)
 			{
-				double num7 = num4 - Math.Floor(num4);
-				double num8 = Math.Truncate(num4);
-				if (num7 >= 0.5)
+				double fraction = frequency - Math.Floor(frequency);
+				double whole = Math.Truncate(frequency);
+				if (fraction >= 0.5)
 				{
-					num4 = num8 + 1.0;
+					frequency = whole + 1.0;
 				}
 				else
 				{
-					num4 = num8;
+					frequency = whole;
 				}
 			}
-			double num9 = Convert.ToDouble(num4 * 1000.0);
-			num9 = Math.Truncate(num9);
+			double frequencyHz = Convert.ToDouble(frequency * 1000.0);
+			frequencyHz = Math.Truncate(frequencyHz);
 			if (this.isPaused && this.groupFilter == StringTable.Get(18632))
 			{
-				double num10 = this.instrument.GetHeight();
-				double num11 = this.instrument.GetRatio();
-				if (num9 >= num10 && num9 <= num11)
+				double lowLimit = this.instrument.GetHeight();
+				double highLimit = this.instrument.GetRatio();
+				if (frequencyHz >= lowLimit && frequencyHz <= highLimit)
 				{
-					num9 = (double)Convert.ToInt32(num4 * 1000.0 - this.frequencyOffset);
-					this.instrument.SetOffset(num9);
-					double num12 = this.frequencyOffset / 1000.0 + this.centerFrequency;
-					this.BandScope.ZoomTo(num12 - this.Bandwidth / 1000.0, num12 + this.Bandwidth / 1000.0, this.sampleRate, this.savedYMax);
+					frequencyHz = Convert.ToInt32(frequency * 1000.0 - this.frequencyOffset);
+					this.instrument.SetOffset(frequencyHz);
+					double center = this.frequencyOffset / 1000.0 + this.centerFrequency;
+					this.BandScope.ZoomTo(center - this.Bandwidth / 1000.0, center + this.Bandwidth / 1000.0, this.sampleRate, this.savedYMax);
 					return;
 				}
 			}
 			else
 			{
-				this.instrument.SetOffset(num9);
+				this.instrument.SetOffset(frequencyHz);
 				this.BandScope.ZoomTo(this.centerFrequency - this.Bandwidth / 1000.0, this.centerFrequency + this.Bandwidth / 1000.0, this.sampleRate, this.savedYMax);
 			}
 		}
@@ -367,20 +367,20 @@ namespace RadioControl
 		private void UpdateHitLabel(object sender, MouseEventArgs e)
 		{
 			Point position = this.BandScope.PointToClient(MousePosition);
-			double num = (double)(this.BandScope.Size.Width - 80);
-			double num2 = (double)(this.BandScope.Size.Height - 39);
-			double num3 = this.BandScope.XAxis.Zooming.Max - this.BandScope.XAxis.Zooming.Min;
-			double num4 = this.BandScope.YAxis.Zooming.Max - this.BandScope.YAxis.Zooming.Min;
-			double num5 = num3 / num;
-			double num6 = num4 / num2;
-			double num7 = this.BandScope.XAxis.Zooming.Min + num5 * (double)(position.X - 55);
-			string text = string.Format(StringTable.Get(76054), num7);
-			string text2 = this.FindLabel(text);
-			if (text2 == "")
+			double plotWidth = this.BandScope.Size.Width - 80;
+			double plotHeight = this.BandScope.Size.Height - 39;
+			double span = this.BandScope.XAxis.Zooming.Max - this.BandScope.XAxis.Zooming.Min;
+			double ySpan = this.BandScope.YAxis.Zooming.Max - this.BandScope.YAxis.Zooming.Min;
+			double unitsPerPixel = span / plotWidth;
+			double unitsPerPixelY = ySpan / plotHeight;
+			double frequency = this.BandScope.XAxis.Zooming.Min + unitsPerPixel * (position.X - 55);
+			string frequencyText = string.Format(StringTable.Get(76054), frequency);
+			string labelText = this.FindLabel(frequencyText);
+			if (labelText == "")
 			{
-				text2 = text;
+				labelText = frequencyText;
 			}
-			this.waterfall.Highlighting.MouseHitPoint.PointLabel.Text = text2;
+			this.waterfall.Highlighting.MouseHitPoint.PointLabel.Text = labelText;
 		}
 
 		private void AttachClickHandler()
