@@ -22,16 +22,16 @@ namespace RadioControl
 				if (this.snapMenuItem.Checked)
 				{
 					this.snapMenuItem.Checked = false;
-					this.isDirty = false;
+					this.qsy1kHzSnap = false;
 					WelveTor.Properties.Settings.Default.QSY1kHzSnap = false;
-					this.savedPath = StringTable.Get(18625);
+					this.qsyVoice = StringTable.Get(18625);
 					WelveTor.Properties.Settings.Default.QSY_Voice = StringTable.Get(18625);
 					return;
 				}
 				this.snapMenuItem.Checked = true;
-				this.isDirty = true;
+				this.qsy1kHzSnap = true;
 				WelveTor.Properties.Settings.Default.QSY1kHzSnap = true;
-				this.savedPath = StringTable.Get(50537);
+				this.qsyVoice = StringTable.Get(50537);
 				WelveTor.Properties.Settings.Default.QSY_Voice = StringTable.Get(50537);
 				return;
 			}
@@ -40,16 +40,16 @@ namespace RadioControl
 				if (this.snapMenuItem.Checked)
 				{
 					this.snapMenuItem.Checked = false;
-					this.isDirty = false;
+					this.qsy1kHzSnap = false;
 					WelveTor.Properties.Settings.Default.QSY1kHzSnap = false;
-					this.digitalSetting = StringTable.Get(18625);
+					this.qsyDigital = StringTable.Get(18625);
 					WelveTor.Properties.Settings.Default.QSY_Digital = StringTable.Get(18625);
 					return;
 				}
 				this.snapMenuItem.Checked = true;
-				this.isDirty = true;
+				this.qsy1kHzSnap = true;
 				WelveTor.Properties.Settings.Default.QSY1kHzSnap = true;
-				this.digitalSetting = StringTable.Get(50537);
+				this.qsyDigital = StringTable.Get(50537);
 				WelveTor.Properties.Settings.Default.QSY_Digital = StringTable.Get(50537);
 				return;
 			}
@@ -64,13 +64,13 @@ namespace RadioControl
 		{
 			if (this.currentMode == StringTable.Get(7205) || this.currentMode == StringTable.Get(7439) || this.currentMode == StringTable.Get(8365) || this.currentMode == StringTable.Get(8370) || this.currentMode == StringTable.Get(42783) || this.currentMode == StringTable.Get(21357))
 			{
-				if (this.savedPath == StringTable.Get(50537))
+				if (this.qsyVoice == StringTable.Get(50537))
 				{
 					this.contextCopyItem.Checked = false;
 					this.snapMenuItem.Checked = true;
 					return;
 				}
-				if (this.savedPath == StringTable.Get(44179))
+				if (this.qsyVoice == StringTable.Get(44179))
 				{
 					this.contextCopyItem.Checked = true;
 					this.snapMenuItem.Checked = false;
@@ -82,13 +82,13 @@ namespace RadioControl
 			}
 			else
 			{
-				if (this.digitalSetting == StringTable.Get(50537))
+				if (this.qsyDigital == StringTable.Get(50537))
 				{
 					this.contextCopyItem.Checked = false;
 					this.snapMenuItem.Checked = true;
 					return;
 				}
-				if (this.digitalSetting == StringTable.Get(44179))
+				if (this.qsyDigital == StringTable.Get(44179))
 				{
 					this.contextCopyItem.Checked = true;
 					this.snapMenuItem.Checked = false;
@@ -123,44 +123,44 @@ namespace RadioControl
 			span = this.BandScope.XAxis.Zooming.Max - this.BandScope.XAxis.Zooming.Min;
 			double unitsPerPixel = span / plotWidth;
 			double frequency = this.BandScope.XAxis.Zooming.Min + unitsPerPixel * (position.X - 56);
-			// These six modes use the voice setting (savedPath); every other mode uses the digital
+			// These six modes use the voice setting (qsyVoice); every other mode uses the digital
 			// setting, so the two snap choices are kept apart.
 			if (this.currentMode == StringTable.Get(7205) || this.currentMode == StringTable.Get(7439) || this.currentMode == StringTable.Get(8365) || this.currentMode == StringTable.Get(8370) || this.currentMode == StringTable.Get(42783) || this.currentMode == StringTable.Get(21357))
 			{
-				if (this.savedPath == StringTable.Get(50537))
+				if (this.qsyVoice == StringTable.Get(50537))
 				{
-					this.isLogScale = false;
-					this.isDirty = true;
+					this.qsySnap = false;
+					this.qsy1kHzSnap = true;
 				}
-				else if (this.savedPath == StringTable.Get(44179))
+				else if (this.qsyVoice == StringTable.Get(44179))
 				{
-					this.isLogScale = true;
-					this.isDirty = false;
+					this.qsySnap = true;
+					this.qsy1kHzSnap = false;
 				}
 				else
 				{
-					this.isLogScale = false;
-					this.isDirty = false;
+					this.qsySnap = false;
+					this.qsy1kHzSnap = false;
 				}
 			}
-			else if (this.digitalSetting == StringTable.Get(50537))
+			else if (this.qsyDigital == StringTable.Get(50537))
 			{
-				this.isLogScale = false;
-				this.isDirty = true;
+				this.qsySnap = false;
+				this.qsy1kHzSnap = true;
 			}
-			else if (this.digitalSetting == StringTable.Get(44179))
+			else if (this.qsyDigital == StringTable.Get(44179))
 			{
-				this.isLogScale = true;
-				this.isDirty = false;
+				this.qsySnap = true;
+				this.qsy1kHzSnap = false;
 			}
 			else
 			{
-				this.isLogScale = false;
-				this.isDirty = false;
+				this.qsySnap = false;
+				this.qsy1kHzSnap = false;
 			}
 			// Rounds to one decimal place, half up. Example: 7.0746 becomes 70.746, then 71, then
 			// 7.1. Assuming the axis is in kHz, this is the 100 Hz snap.
-			if (this.isLogScale)
+			if (this.qsySnap)
 			{
 				frequency *= 10.0;
 				double fraction = frequency - Math.Floor(frequency);
@@ -177,7 +177,7 @@ namespace RadioControl
 			}
 			// Rounds to a whole unit, half up. Example: 7.0746 becomes 7, which is the 1 kHz snap.
 			// The two flags are never both true, so only one snap applies.
-			if (this.isDirty)
+			if (this.qsy1kHzSnap)
 			{
 				double fraction = frequency - Math.Floor(frequency);
 				double whole = Math.Truncate(frequency);
@@ -240,38 +240,38 @@ namespace RadioControl
 			double frequency = this.BandScope.XAxis.Zooming.Min + unitsPerPixel * (position.X - 55);
 			if (this.currentMode == StringTable.Get(7205) || this.currentMode == StringTable.Get(7439) || this.currentMode == StringTable.Get(8365) || this.currentMode == StringTable.Get(8370) || this.currentMode == StringTable.Get(42783) || this.currentMode == StringTable.Get(21357))
 			{
-				if (this.savedPath == StringTable.Get(50537))
+				if (this.qsyVoice == StringTable.Get(50537))
 				{
-					this.isLogScale = false;
-					this.isDirty = true;
+					this.qsySnap = false;
+					this.qsy1kHzSnap = true;
 				}
-				else if (this.savedPath == StringTable.Get(44179))
+				else if (this.qsyVoice == StringTable.Get(44179))
 				{
-					this.isLogScale = true;
-					this.isDirty = false;
+					this.qsySnap = true;
+					this.qsy1kHzSnap = false;
 				}
 				else
 				{
-					this.isLogScale = false;
-					this.isDirty = false;
+					this.qsySnap = false;
+					this.qsy1kHzSnap = false;
 				}
 			}
-			else if (this.digitalSetting == StringTable.Get(50537))
+			else if (this.qsyDigital == StringTable.Get(50537))
 			{
-				this.isLogScale = false;
-				this.isDirty = true;
+				this.qsySnap = false;
+				this.qsy1kHzSnap = true;
 			}
-			else if (this.digitalSetting == StringTable.Get(44179))
+			else if (this.qsyDigital == StringTable.Get(44179))
 			{
-				this.isLogScale = true;
-				this.isDirty = false;
+				this.qsySnap = true;
+				this.qsy1kHzSnap = false;
 			}
 			else
 			{
-				this.isLogScale = false;
-				this.isDirty = false;
+				this.qsySnap = false;
+				this.qsy1kHzSnap = false;
 			}
-			if (this.isLogScale)
+			if (this.qsySnap)
 			{
 				frequency *= 10.0;
 				double fraction = frequency - Math.Floor(frequency);
@@ -286,7 +286,7 @@ namespace RadioControl
 				}
 				frequency /= 10.0;
 			}
-			if (this.isDirty)
+			if (this.qsy1kHzSnap)
 			{
 				double fraction = frequency - Math.Floor(frequency);
 				double whole = Math.Truncate(frequency);

@@ -45,8 +45,8 @@ namespace RadioControl
         public double Resolution;
         private double lastValue;
 
-        private string savedPath;
-        private string digitalSetting;
+        private string qsyVoice;
+        private string qsyDigital;
         public System.Drawing.Color TraceColor;
         private System.Drawing.Color activeColor;
         private System.Drawing.Color markerColor;
@@ -185,7 +185,7 @@ namespace RadioControl
         private double lastRateKhz = 0.0d;
         private double maximumValue = 0.0d;
 
-        private bool isLogScale = true;
+        private bool qsySnap = true;
         private int maxPoints = 100;
         private int tickCount = 10;
         private bool isCalibrating = false;
@@ -221,7 +221,7 @@ namespace RadioControl
         private volatile bool isClosing = false;
         private System.Diagnostics.Stopwatch elapsedWatch = new System.Diagnostics.Stopwatch();
         private bool displayPaused = false;
-        private bool isDirty = false;
+        private bool qsy1kHzSnap = false;
         private int refreshInterval = 100;
         private bool isActive = true;
         private bool fastPolling = false;
