@@ -141,44 +141,44 @@ namespace RadioControl
             // returns.
             if (isVoiceMode)
             {
-                if (leftMode == StringTable.Get(50537))
+                if (qsyVoice == StringTable.Get(50537))
                 {
-                    qsySnapVoiceEnabled = false;
-                    isConnected = true;
+                    qsySnap = false;
+                    qsy1kHzSnap = true;
                 }
-                else if (leftMode == StringTable.Get(44179))
+                else if (qsyVoice == StringTable.Get(44179))
                 {
-                    qsySnapVoiceEnabled = true;
-                    isConnected = false;
+                    qsySnap = true;
+                    qsy1kHzSnap = false;
                 }
                 else
                 {
-                    qsySnapVoiceEnabled = false;
-                    isConnected = false;
+                    qsySnap = false;
+                    qsy1kHzSnap = false;
                 }
             }
             else
             {
-                if (digitalQsyFrequency == StringTable.Get(50537))
+                if (qsyDigital == StringTable.Get(50537))
                 {
-                    qsySnapVoiceEnabled = false;
-                    isConnected = true;
+                    qsySnap = false;
+                    qsy1kHzSnap = true;
                 }
-                else if (digitalQsyFrequency == StringTable.Get(44179))
+                else if (qsyDigital == StringTable.Get(44179))
                 {
-                    qsySnapVoiceEnabled = true;
-                    isConnected = false;
+                    qsySnap = true;
+                    qsy1kHzSnap = false;
                 }
                 else
                 {
-                    qsySnapVoiceEnabled = false;
-                    isConnected = false;
+                    qsySnap = false;
+                    qsy1kHzSnap = false;
                 }
             }
 
             // This rounds half up to 0.1 kHz (100 Hz). For example, 7074.26 becomes 70742.6, then
             // 70743, then 7074.3 kHz.
-            if (qsySnapVoiceEnabled)
+            if (qsySnap)
             {
                 clickFrequency = clickFrequency * 10;
                 double fraction = clickFrequency - Math.Floor(clickFrequency);
@@ -197,7 +197,7 @@ namespace RadioControl
 
             // This rounds half up to a whole kHz. For example, 7074.5 becomes 7075 and 7074.49
             // becomes 7074.
-            if (isConnected)
+            if (qsy1kHzSnap)
             {
                 double fraction = clickFrequency - Math.Floor(clickFrequency);
                 double whole = Math.Truncate(clickFrequency);
@@ -295,43 +295,43 @@ namespace RadioControl
 
             if (isVoiceMode)
             {
-                if (leftMode == StringTable.Get(50537))
+                if (qsyVoice == StringTable.Get(50537))
                 {
-                    qsySnapVoiceEnabled = false;
-                    isConnected = true;
+                    qsySnap = false;
+                    qsy1kHzSnap = true;
                 }
-                else if (leftMode == StringTable.Get(44179))
+                else if (qsyVoice == StringTable.Get(44179))
                 {
-                    qsySnapVoiceEnabled = true;
-                    isConnected = false;
+                    qsySnap = true;
+                    qsy1kHzSnap = false;
                 }
                 else
                 {
-                    qsySnapVoiceEnabled = false;
-                    isConnected = false;
+                    qsySnap = false;
+                    qsy1kHzSnap = false;
                 }
             }
             else
             {
-                if (digitalQsyFrequency == StringTable.Get(50537))
+                if (qsyDigital == StringTable.Get(50537))
                 {
-                    qsySnapVoiceEnabled = false;
-                    isConnected = true;
+                    qsySnap = false;
+                    qsy1kHzSnap = true;
                 }
-                else if (digitalQsyFrequency == StringTable.Get(44179))
+                else if (qsyDigital == StringTable.Get(44179))
                 {
-                    qsySnapVoiceEnabled = true;
-                    isConnected = false;
+                    qsySnap = true;
+                    qsy1kHzSnap = false;
                 }
                 else
                 {
-                    qsySnapVoiceEnabled = false;
-                    isConnected = false;
+                    qsySnap = false;
+                    qsy1kHzSnap = false;
                 }
             }
 
             // This rounds half up to 0.1 kHz. For example, 14074.26 becomes 14074.3.
-            if (qsySnapVoiceEnabled)
+            if (qsySnap)
             {
                 clickFrequency = clickFrequency * 10;
                 double fraction = clickFrequency - Math.Floor(clickFrequency);
@@ -349,7 +349,7 @@ namespace RadioControl
             }
 
             // This rounds half up to a whole kHz.
-            if (isConnected)
+            if (qsy1kHzSnap)
             {
                 double fraction = clickFrequency - Math.Floor(clickFrequency);
                 double whole = Math.Truncate(clickFrequency);

@@ -311,20 +311,20 @@ namespace RadioControl
                 if (qsyOptionOne.Checked)
                 {
                     qsyOptionOne.Checked = false;
-                    qsySnapVoiceEnabled = false;
+                    qsySnap = false;
                     WelveTor.Properties.Settings.Default.QSYSnap = false;
                     // The live mode string and the stored QSY_Voice setting receive the same table
                     // string. Keep the two in agreement, because one holds the running state and
                     // the other holds the saved choice.
-                    leftMode = StringTable.GetString(18625);
+                    qsyVoice = StringTable.GetString(18625);
                     WelveTor.Properties.Settings.Default.QSY_Voice = StringTable.GetString(18625);
                 }
                 else
                 {
                     qsyOptionOne.Checked = true;
-                    qsySnapVoiceEnabled = true;
+                    qsySnap = true;
                     WelveTor.Properties.Settings.Default.QSYSnap = true;
-                    leftMode = StringTable.GetString(44179);
+                    qsyVoice = StringTable.GetString(44179);
                     WelveTor.Properties.Settings.Default.QSY_Voice = StringTable.GetString(44179);
                 }
 
@@ -334,20 +334,20 @@ namespace RadioControl
                 if (qsyOptionOne.Checked)
                 {
                     qsyOptionOne.Checked = false;
-                    qsySnapVoiceEnabled = false;
+                    qsySnap = false;
                     WelveTor.Properties.Settings.Default.QSYSnap = false;
-                    // In digital modes the choice goes to digitalQsyFrequency and QSY_Digital
+                    // In digital modes the choice goes to qsyDigital and QSY_Digital
                     // instead. The voice values are left untouched, so switching mode family
                     // brings back that family's own choice.
-                    digitalQsyFrequency = StringTable.GetString(18625);
+                    qsyDigital = StringTable.GetString(18625);
                     WelveTor.Properties.Settings.Default.QSY_Digital = StringTable.GetString(18625);
                 }
                 else
                 {
                     qsyOptionOne.Checked = true;
-                    qsySnapVoiceEnabled = true;
+                    qsySnap = true;
                     WelveTor.Properties.Settings.Default.QSYSnap = true;
-                    digitalQsyFrequency = StringTable.GetString(44179);
+                    qsyDigital = StringTable.GetString(44179);
                     WelveTor.Properties.Settings.Default.QSY_Digital = StringTable.GetString(44179);
                 }
             }
@@ -373,17 +373,17 @@ namespace RadioControl
                 if (qsyOptionTwo.Checked)
                 {
                     qsyOptionTwo.Checked = false;
-                    isConnected = false;
+                    qsy1kHzSnap = false;
                     WelveTor.Properties.Settings.Default.QSY1kHzSnap = false;
-                    leftMode = StringTable.GetString(18625);
+                    qsyVoice = StringTable.GetString(18625);
                     WelveTor.Properties.Settings.Default.QSY_Voice = StringTable.GetString(18625);
                 }
                 else
                 {
                     qsyOptionTwo.Checked = true;
-                    isConnected = true;
+                    qsy1kHzSnap = true;
                     WelveTor.Properties.Settings.Default.QSY1kHzSnap = true;
-                    leftMode = StringTable.GetString(50537);
+                    qsyVoice = StringTable.GetString(50537);
                     WelveTor.Properties.Settings.Default.QSY_Voice = StringTable.GetString(50537);
                 }
 
@@ -393,17 +393,17 @@ namespace RadioControl
                 if (qsyOptionTwo.Checked)
                 {
                     qsyOptionTwo.Checked = false;
-                    isConnected = false;
+                    qsy1kHzSnap = false;
                     WelveTor.Properties.Settings.Default.QSY1kHzSnap = false;
-                    digitalQsyFrequency = StringTable.GetString(18625);
+                    qsyDigital = StringTable.GetString(18625);
                     WelveTor.Properties.Settings.Default.QSY_Digital = StringTable.GetString(18625);
                 }
                 else
                 {
                     qsyOptionTwo.Checked = true;
-                    isConnected = true;
+                    qsy1kHzSnap = true;
                     WelveTor.Properties.Settings.Default.QSY1kHzSnap = true;
-                    digitalQsyFrequency = StringTable.GetString(50537);
+                    qsyDigital = StringTable.GetString(50537);
                     WelveTor.Properties.Settings.Default.QSY_Digital = StringTable.GetString(50537);
                 }
             }

@@ -104,7 +104,7 @@ namespace RadioControl
         public double offsetHz = 0;
         public double gainFactor = 1.0;
         public double phaseOffset = 0;
-        private bool qsySnapVoiceEnabled = true;
+        private bool qsySnap = true;
         private int maxPoints = 100;
         private int refreshDivider = 10;
         private bool pauseRequested = false;
@@ -184,7 +184,7 @@ namespace RadioControl
         public bool isVerbose = false;
 
         public string connectionLabel = "";
-        private bool isConnected = false;
+        private bool qsy1kHzSnap = false;
 
         System.Diagnostics.Stopwatch elapsedTimer = new System.Diagnostics.Stopwatch();    //more accurate than the system clock
 

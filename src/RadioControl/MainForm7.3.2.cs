@@ -6,19 +6,19 @@ namespace RadioControl
     public partial class MainForm7
     {
         /// <summary>
-        /// Sets the two QSY radio buttons from the stored choice; modes in the list use leftMode
-        /// instead of digitalQsyFrequency.
+        /// Sets the two QSY radio buttons from the stored choice; modes in the list use qsyVoice
+        /// instead of qsyDigital.
         /// </summary>
         private void UpdateRadioButtons(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            bool useLeftMode = currentMode == StringTable.Get(7205)
+            bool useVoiceMode = currentMode == StringTable.Get(7205)
                 || currentMode == StringTable.Get(7439)
                 || currentMode == StringTable.Get(8365)
                 || currentMode == StringTable.Get(8370)
                 || currentMode == StringTable.Get(42783)
                 || currentMode == StringTable.Get(21357);
 
-            string selection = useLeftMode ? leftMode : digitalQsyFrequency;
+            string selection = useVoiceMode ? qsyVoice : qsyDigital;
 
             // Only two known values check a button; any other value unchecks both.
             if (selection == StringTable.Get(50537))

@@ -38,8 +38,8 @@ namespace RadioControl
             Thread.Sleep(0x3e8);
             this.icomModel = Settings.Default.IcomModel;
             string modelText = this.tuner.GetText();
-            this.digitalQsyFrequency = Settings.Default.QSY_Digital;
-            this.leftMode = Settings.Default.QSY_Voice;
+            this.qsyDigital = Settings.Default.QSY_Digital;
+            this.qsyVoice = Settings.Default.QSY_Voice;
             // These mode strings choose the voice branch; any other tuner text, including an empty
             // one, falls through to the digital settings.
             if (((modelText == StringTable.Get(7205)) || (modelText == StringTable.Get(7439))) || ((modelText == StringTable.Get(8365)) || (modelText == StringTable.Get(8370))) || (modelText == StringTable.Get(42783)) || (modelText == StringTable.Get(0x535d)))
@@ -53,25 +53,25 @@ namespace RadioControl
                     this.tuneIncrement = 100;
                 }
                 // The stored voice option maps onto two mutually exclusive checkboxes. Any
-                // unrecognised value clears both and sets leftMode to the fallback string, so
-                // leftMode only ever holds one of three known values afterwards.
+                // unrecognised value clears both and sets qsyVoice to the fallback string, so
+                // qsyVoice only ever holds one of three known values afterwards.
                 if (Settings.Default.QSY_Voice == StringTable.Get(50537))
                 {
                     this.qsyOptionOne.Checked = false;
                     this.qsyOptionTwo.Checked = true;
-                    this.leftMode = StringTable.Get(50537);
+                    this.qsyVoice = StringTable.Get(50537);
                 }
                 else if (Settings.Default.QSY_Voice == StringTable.Get(44179))
                 {
                     this.qsyOptionOne.Checked = true;
                     this.qsyOptionTwo.Checked = false;
-                    this.leftMode = StringTable.Get(44179);
+                    this.qsyVoice = StringTable.Get(44179);
                 }
                 else
                 {
                     this.qsyOptionOne.Checked = false;
                     this.qsyOptionTwo.Checked = false;
-                    this.leftMode = StringTable.Get(18625);
+                    this.qsyVoice = StringTable.Get(18625);
                 }
             }
             else
@@ -81,26 +81,26 @@ namespace RadioControl
                 {
                     this.tuneIncrement = 100;
                 }
-                // Mirrors the voice branch but writes digitalQsyFrequency instead of leftMode, so
+                // Mirrors the voice branch but writes qsyDigital instead of qsyVoice, so
                 // only the field for the active mode is normalised. The other field keeps its raw
                 // setting from earlier in this method.
                 if (Settings.Default.QSY_Digital == StringTable.Get(50537))
                 {
                     this.qsyOptionOne.Checked = false;
                     this.qsyOptionTwo.Checked = true;
-                    this.digitalQsyFrequency = StringTable.Get(50537);
+                    this.qsyDigital = StringTable.Get(50537);
                 }
                 else if (Settings.Default.QSY_Digital == StringTable.Get(44179))
                 {
                     this.qsyOptionOne.Checked = true;
                     this.qsyOptionTwo.Checked = false;
-                    this.digitalQsyFrequency = StringTable.Get(44179);
+                    this.qsyDigital = StringTable.Get(44179);
                 }
                 else
                 {
                     this.qsyOptionOne.Checked = false;
                     this.qsyOptionTwo.Checked = false;
-                    this.digitalQsyFrequency = StringTable.Get(18625);
+                    this.qsyDigital = StringTable.Get(18625);
                 }
             }
             // Exactly one step item ends up checked for the known values. A value outside this

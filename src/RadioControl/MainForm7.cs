@@ -56,8 +56,8 @@ namespace RadioControl
 		/// </summary>
 		private System.Timers.Timer uiRefreshTimer;
 		private System.Timers.Timer statusPollTimer;
-		private string leftMode;
-		private string digitalQsyFrequency;
+		private string qsyVoice;
+		private string qsyDigital;
 		private string OutputFolder;
 		private Mitov.SignalLab.RealBuffer InputBuffer;
 		private Mitov.SignalLab.RealBuffer SpectrumBuffer2;
