@@ -21,47 +21,47 @@ namespace RadioControl
 			// Maps the pixel to an axis value. Example: width 880 gives a plot of 800 px. A span
 			// of 0.2 gives 0.00025 per pixel, so x = 455 lands at Min + 0.1.
 			double frequency = spectrumScope.XAxis.Zooming.Min + perPixel * (double)(mousePoint.X - 55);
-			// Voice modes take their rounding choice from callsignText, all other modes from
-			// digitalRounding. In each branch at most one of the two flags ends up set, so at most
+			// Voice modes take their rounding choice from qsyVoice, all other modes from
+			// qsyDigital. In each branch at most one of the two flags ends up set, so at most
 			// one rounding step below runs.
 			if (currentMode == StringTable.Get(7205) || currentMode == StringTable.Get(7439) || currentMode == StringTable.Get(8365) || currentMode == StringTable.Get(8370) || currentMode == StringTable.Get(42783) || currentMode == StringTable.Get(21357))
 			{
-				if (callsignText == StringTable.Get(50537))
+				if (qsyVoice == StringTable.Get(50537))
 				{
-					isAutoRange = false;
-					isShutdownRequested = true;
+					qsySnap = false;
+					qsy1kHzSnap = true;
 				}
-				else if (callsignText == StringTable.Get(44179))
+				else if (qsyVoice == StringTable.Get(44179))
 				{
-					isAutoRange = true;
-					isShutdownRequested = false;
+					qsySnap = true;
+					qsy1kHzSnap = false;
 				}
 				else
 				{
-					isAutoRange = false;
-					isShutdownRequested = false;
+					qsySnap = false;
+					qsy1kHzSnap = false;
 				}
 			}
 			else
 			{
-				if (digitalRounding == StringTable.Get(50537))
+				if (qsyDigital == StringTable.Get(50537))
 				{
-					isAutoRange = false;
-					isShutdownRequested = true;
+					qsySnap = false;
+					qsy1kHzSnap = true;
 				}
-				else if (digitalRounding == StringTable.Get(44179))
+				else if (qsyDigital == StringTable.Get(44179))
 				{
-					isAutoRange = true;
-					isShutdownRequested = false;
+					qsySnap = true;
+					qsy1kHzSnap = false;
 				}
 				else
 				{
-					isAutoRange = false;
-					isShutdownRequested = false;
+					qsySnap = false;
+					qsy1kHzSnap = false;
 				}
 			}
 			// Rounds half-up to one decimal. Example: 14.07 becomes 140.7, then 141, then 14.1.
-			if (isAutoRange)
+			if (qsySnap)
 			{
 				frequency *= 10.0;
 				double fraction = frequency - Math.Floor(frequency);
@@ -77,7 +77,7 @@ namespace RadioControl
 				frequency /= 10.0;
 			}
 			// Rounds half-up to a whole unit. Example: 14.5 becomes 15, and 14.49 becomes 14.
-			if (isShutdownRequested)
+			if (qsy1kHzSnap)
 			{
 				double fraction = frequency - Math.Floor(frequency);
 				double whole = Math.Truncate(frequency);

@@ -125,25 +125,25 @@ namespace RadioControl
         private void ToggleQsySnap(object sender, EventArgs e) //enable or disable the QSY snap.
         {
 
-            // Voice modes keep their snap choice in callsignText and QSY_Voice, and every other
-            // mode uses digitalRounding and QSY_Digital, so each mode family remembers its own
+            // Voice modes keep their snap choice in qsyVoice and QSY_Voice, and every other
+            // mode uses qsyDigital and QSY_Digital, so each mode family remembers its own
             // snap setting.
             if (currentMode == StringTable.Get(7205) || currentMode == StringTable.Get(7439) || currentMode == StringTable.Get(8365) || currentMode == StringTable.Get(8370) || currentMode == StringTable.Get(42783) || currentMode == StringTable.Get(21357))
             {
                 if (menuQsyLowItem.Checked == true)  //we are on so turn it off
                 {
                     menuQsyLowItem.Checked = false;
-                    isAutoRange = false;
+                    qsySnap = false;
                     WelveTor.Properties.Settings.Default.QSYSnap = false;
-                    callsignText = "None";
+                    qsyVoice = "None";
                     WelveTor.Properties.Settings.Default.QSY_Voice = "None";
                 }
                 else
                 {
                     fileMenuItem.Checked = true;
-                    isAutoRange = true;
+                    qsySnap = true;
                     WelveTor.Properties.Settings.Default.QSYSnap = true;
-                    callsignText = "SimpleSnap";
+                    qsyVoice = "SimpleSnap";
                     WelveTor.Properties.Settings.Default.QSY_Voice = "SimpleSnap";
                 }
 
@@ -153,17 +153,17 @@ namespace RadioControl
                 if (menuQsyLowItem.Checked == true)  //we are on so turn it off
                 {
                     menuQsyLowItem.Checked = false;
-                    isAutoRange = false;
+                    qsySnap = false;
                     WelveTor.Properties.Settings.Default.QSYSnap = false;
-                    digitalRounding = "None";
+                    qsyDigital = "None";
                     WelveTor.Properties.Settings.Default.QSY_Digital = "None";
                 }
                 else
                 {
                     fileMenuItem.Checked = true;
-                    isAutoRange = true;
+                    qsySnap = true;
                     WelveTor.Properties.Settings.Default.QSYSnap = true;
-                    digitalRounding = "SimpleSnap";
+                    qsyDigital = "SimpleSnap";
                     WelveTor.Properties.Settings.Default.QSY_Digital = "SimpleSnap";
                 }
 
@@ -181,17 +181,17 @@ namespace RadioControl
                 if (fileMenuItem.Checked == true)  //we are on so turn it off
                 {
                     fileMenuItem.Checked = false;
-                    isShutdownRequested = false;
+                    qsy1kHzSnap = false;
                     WelveTor.Properties.Settings.Default.QSY1kHzSnap = false;
-                    callsignText = "None";
+                    qsyVoice = "None";
                     WelveTor.Properties.Settings.Default.QSY_Voice = "None";
                 }
                 else
                 {
                     fileMenuItem.Checked = true;
-                    isShutdownRequested = true;
+                    qsy1kHzSnap = true;
                     WelveTor.Properties.Settings.Default.QSY1kHzSnap = true;
-                    callsignText = "QSY";
+                    qsyVoice = "QSY";
                     WelveTor.Properties.Settings.Default.QSY_Voice = "QSY";
                 }
 
@@ -201,17 +201,17 @@ namespace RadioControl
                 if (fileMenuItem.Checked == true)  //we are on so turn it off
                 {
                     fileMenuItem.Checked = false;
-                    isShutdownRequested = false;
+                    qsy1kHzSnap = false;
                     WelveTor.Properties.Settings.Default.QSY1kHzSnap = false;
-                    digitalRounding = "None";
+                    qsyDigital = "None";
                     WelveTor.Properties.Settings.Default.QSY_Digital = "None";
                 }
                 else
                 {
                     fileMenuItem.Checked = true;
-                    isShutdownRequested = true;
+                    qsy1kHzSnap = true;
                     WelveTor.Properties.Settings.Default.QSY1kHzSnap = true;
-                    digitalRounding = "QSY";
+                    qsyDigital = "QSY";
                     WelveTor.Properties.Settings.Default.QSY_Digital = "QSY";
                 }
 
@@ -228,12 +228,12 @@ namespace RadioControl
         {
             if (currentMode == StringTable.Get(7205) || currentMode == StringTable.Get(7439) || currentMode == StringTable.Get(8365) || currentMode == StringTable.Get(8370) || currentMode == StringTable.Get(42783) || currentMode == StringTable.Get(21357))
             {
-                if (callsignText == "QSY")
+                if (qsyVoice == "QSY")
                 {
                     menuQsyLowItem.Checked = false;
                     fileMenuItem.Checked = true;
                 }
-                else if (callsignText == "SimpleSnap")
+                else if (qsyVoice == "SimpleSnap")
                 {
                     menuQsyLowItem.Checked = true;
                     fileMenuItem.Checked = false;
@@ -246,12 +246,12 @@ namespace RadioControl
             }
             else
             {
-                if (digitalRounding == "QSY")
+                if (qsyDigital == "QSY")
                 {
                     menuQsyLowItem.Checked = false;
                     fileMenuItem.Checked = true;
                 }
-                else if (digitalRounding == "SimpleSnap")
+                else if (qsyDigital == "SimpleSnap")
                 {
                     menuQsyLowItem.Checked = true;
                     fileMenuItem.Checked = false;

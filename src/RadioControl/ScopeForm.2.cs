@@ -84,8 +84,8 @@ namespace RadioControl {
             // The model text comes from the data source, not from the saved IcomModel setting, and
             // that text decides voice or digital.
             string m = this.dataSource.GetText();
-            this.digitalRounding = WelveTor.Properties.Settings.Default.QSY_Digital;
-            this.callsignText = WelveTor.Properties.Settings.Default.QSY_Voice;
+            this.qsyDigital = WelveTor.Properties.Settings.Default.QSY_Digital;
+            this.qsyVoice = WelveTor.Properties.Settings.Default.QSY_Voice;
             bool bq;
             // Models in this list, or IC-R8600, take the voice settings; any other model text,
             // including an empty one, takes the digital settings.
@@ -106,15 +106,15 @@ namespace RadioControl {
                 if(WelveTor.Properties.Settings.Default.QSY_Voice == "Change") {
                     this.menuQsyLowItem.Checked = false;
                     this.fileMenuItem.Checked = true;
-                    this.callsignText = "Change";
+                    this.qsyVoice = "Change";
                 } else if(WelveTor.Properties.Settings.Default.QSY_Voice == "Clear") {
                     this.menuQsyLowItem.Checked = true;
                     this.fileMenuItem.Checked = false;
-                    this.callsignText = "Clear";
+                    this.qsyVoice = "Clear";
                 } else {
                     this.menuQsyLowItem.Checked = false;
                     this.fileMenuItem.Checked = false;
-                    this.callsignText = "VFO-A";
+                    this.qsyVoice = "VFO-A";
                 }
             } else {
                 // The digital branch follows the same rules as the voice branch, but reads
@@ -128,15 +128,15 @@ namespace RadioControl {
                 if(WelveTor.Properties.Settings.Default.QSY_Digital == "Change") {
                     this.menuQsyLowItem.Checked = false;
                     this.fileMenuItem.Checked = true;
-                    this.digitalRounding = "Change";
+                    this.qsyDigital = "Change";
                 } else if(WelveTor.Properties.Settings.Default.QSY_Digital == "Clear") {
                     this.menuQsyLowItem.Checked = true;
                     this.fileMenuItem.Checked = false;
-                    this.digitalRounding = "Clear";
+                    this.qsyDigital = "Clear";
                 } else {
                     this.menuQsyLowItem.Checked = false;
                     this.fileMenuItem.Checked = false;
-                    this.digitalRounding = "VFO-A";
+                    this.qsyDigital = "VFO-A";
                 }
             }
             // Exactly one step item is checked for each listed size. A step that matches no case

@@ -207,41 +207,41 @@ namespace RadioControl
 				// The setting read depends on the mode. One value selects rounding to whole units,
 				// another selects rounding to one decimal, and any other value leaves the
 				// frequency unrounded.
-				if (callsignText == StringTable.Get(50537))
+				if (qsyVoice == StringTable.Get(50537))
 				{
-					isAutoRange = false;
-					isShutdownRequested = true;
+					qsySnap = false;
+					qsy1kHzSnap = true;
 				}
-				else if (callsignText == StringTable.Get(44179))
+				else if (qsyVoice == StringTable.Get(44179))
 				{
-					isAutoRange = true;
-					isShutdownRequested = false;
+					qsySnap = true;
+					qsy1kHzSnap = false;
 				}
 				else
 				{
-					isAutoRange = false;
-					isShutdownRequested = false;
+					qsySnap = false;
+					qsy1kHzSnap = false;
 				}
 			}
 			else
 			{
-				if (digitalRounding == StringTable.Get(50537))
+				if (qsyDigital == StringTable.Get(50537))
 				{
-					isAutoRange = false;
-					isShutdownRequested = true;
+					qsySnap = false;
+					qsy1kHzSnap = true;
 				}
-				else if (digitalRounding == StringTable.Get(44179))
+				else if (qsyDigital == StringTable.Get(44179))
 				{
-					isAutoRange = true;
-					isShutdownRequested = false;
+					qsySnap = true;
+					qsy1kHzSnap = false;
 				}
 				else
 				{
-					isAutoRange = false;
-					isShutdownRequested = false;
+					qsySnap = false;
+					qsy1kHzSnap = false;
 				}
 			}
-			if (isAutoRange)
+			if (qsySnap)
 			{
 				// Rounds half up to one decimal. Example: 7.07 becomes 70.7, then 71, then 7.1.
 				num4 *= 10.0;
@@ -257,7 +257,7 @@ namespace RadioControl
 				}
 				num4 /= 10.0;
 			}
-			if (isShutdownRequested)
+			if (qsy1kHzSnap)
 			{
 				// Rounds half up to a whole unit. Example: 7.5 becomes 8.
 				double num8 = num4 - Math.Floor(num4);

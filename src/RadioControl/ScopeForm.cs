@@ -72,8 +72,8 @@ namespace RadioControl
         public bool IsCapturing;
         private System.Timers.Timer refreshTimer;
         private System.Timers.Timer secondTimer;
-        private string callsignText;
-        private string digitalRounding;
+        private string qsyVoice;
+        private string qsyDigital;
         private string ipAddressText;
         private BandSettingsForm scopeSettings;
         private string[] commandQueue;
@@ -215,7 +215,7 @@ namespace RadioControl
         public double ScaleFactor = 1;
         public double BiasValue = 0;
 
-        private bool isAutoRange = true;
+        private bool qsySnap = true;
         private int maxPoints = 100;
         private int digitalTuneIncrement = 10;
         private bool isFrozen = false;
@@ -280,7 +280,7 @@ namespace RadioControl
         public bool IsVerbose = false;
         public string lastPassbandSelection = "Demodulators";
 
-        private bool isShutdownRequested = false;
+        private bool qsy1kHzSnap = false;
 
         Stopwatch frameTimer = new System.Diagnostics.Stopwatch();
         private uint frameCounterTotal = 0;
