@@ -294,8 +294,8 @@ namespace RadioControl {
                 this.frameRateFlags = 8;
 
             this.modelName = WelveTor.Properties.Settings.Default.modelOfIcom;
-            // The MiniInterface setting is stored in isDirty.
-            this.isDirty = WelveTor.Properties.Settings.Default.MiniInterface;
+            // The MiniInterface setting is stored in miniInterface.
+            this.miniInterface = WelveTor.Properties.Settings.Default.MiniInterface;
             // These radio buttons are created hidden. USB starts checked, and each one has its own
             // click handler for the frequency axis.
             this.ModeCwRadio = new System.Windows.Forms.RadioButton();

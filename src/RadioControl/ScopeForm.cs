@@ -274,7 +274,7 @@ namespace RadioControl
 
         private System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip();
 
-        private bool isDirty = false;
+        private bool miniInterface = false;
         private string modelName = "";
 
         public bool IsVerbose = false;
