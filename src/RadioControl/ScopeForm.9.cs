@@ -26,61 +26,61 @@ namespace RadioControl
 				OutputFolder = OutputFolder.Substring(2, 2);
 			}
 			string band = OutputFolder;
-			string text;
+			string savedLevels;
 			if (band == StringTable.Get(48281))
 			{
-				text = WelveTor.Properties.Settings.Default.KX3Waterfall160;
+				savedLevels = WelveTor.Properties.Settings.Default.KX3Waterfall160;
 			}
 			else if (band == StringTable.Get(48290))
 			{
-				text = WelveTor.Properties.Settings.Default.KX3Waterfall80;
+				savedLevels = WelveTor.Properties.Settings.Default.KX3Waterfall80;
 			}
 			else if (band == StringTable.Get(48299))
 			{
-				text = WelveTor.Properties.Settings.Default.KX3Waterfall60;
+				savedLevels = WelveTor.Properties.Settings.Default.KX3Waterfall60;
 			}
 			else if (band == StringTable.Get(48308))
 			{
-				text = WelveTor.Properties.Settings.Default.KX3Waterfall40;
+				savedLevels = WelveTor.Properties.Settings.Default.KX3Waterfall40;
 			}
 			else if (band == StringTable.Get(48317))
 			{
-				text = WelveTor.Properties.Settings.Default.KX3Waterfall30;
+				savedLevels = WelveTor.Properties.Settings.Default.KX3Waterfall30;
 			}
 			else if (band == StringTable.Get(48326))
 			{
-				text = WelveTor.Properties.Settings.Default.KX3Waterfall20;
+				savedLevels = WelveTor.Properties.Settings.Default.KX3Waterfall20;
 			}
 			else if (band == StringTable.Get(48335))
 			{
-				text = WelveTor.Properties.Settings.Default.KX3Waterfall17;
+				savedLevels = WelveTor.Properties.Settings.Default.KX3Waterfall17;
 			}
 			else if (band == StringTable.Get(48344))
 			{
-				text = WelveTor.Properties.Settings.Default.KX3Waterfall15;
+				savedLevels = WelveTor.Properties.Settings.Default.KX3Waterfall15;
 			}
 			else if (band == StringTable.Get(48353))
 			{
-				text = WelveTor.Properties.Settings.Default.KX3Waterfall12;
+				savedLevels = WelveTor.Properties.Settings.Default.KX3Waterfall12;
 			}
 			else if (band == StringTable.Get(48362))
 			{
-				text = WelveTor.Properties.Settings.Default.KX3Waterfall10;
+				savedLevels = WelveTor.Properties.Settings.Default.KX3Waterfall10;
 			}
 			else if (band == StringTable.Get(48371))
 			{
-				text = WelveTor.Properties.Settings.Default.KX3Waterfall6;
+				savedLevels = WelveTor.Properties.Settings.Default.KX3Waterfall6;
 			}
 			else
 			{
-				text = WelveTor.Properties.Settings.Default.KX3Waterfall2;
+				savedLevels = WelveTor.Properties.Settings.Default.KX3Waterfall2;
 			}
 			// The stored text holds two comma-separated numbers. The first goes to the brightness
 			// slider and Axis.Max, the second to the contrast slider and Axis.Min. A missing or
 			// non-numeric part throws.
-			string[] array = text.Split(',');
-			brightnessSlider.Value = Convert.ToInt16(array[0]);
-			contrastSlider.Value = Convert.ToInt16(array[1]);
+			string[] levels = savedLevels.Split(',');
+			brightnessSlider.Value = Convert.ToInt16(levels[0]);
+			contrastSlider.Value = Convert.ToInt16(levels[1]);
 			((AxisDisplayLevelView)waterfallView.Levels).Axis.Max = brightnessSlider.Value;
 			((AxisDisplayLevelView)waterfallView.Levels).Axis.Min = contrastSlider.Value;
 			// Put the prefix back only after the lookup, so OutputFolder matches its state on
@@ -192,17 +192,17 @@ namespace RadioControl
 			// gives 800 plot pixels. A zoom span of 0.2 gives 0.00025 per pixel, so x = 456 maps
 			// to Min + 0.1.
 			Point pt = spectrumScope.PointToClient(Control.MousePosition);
-			double num = spectrumScope.Size.Width - 80;
-			double num2 = ((DisplayAxis)((DataChart)spectrumScope).XAxis).Zooming.Max - ((DisplayAxis)((DataChart)spectrumScope).XAxis).Zooming.Min;
-			double num3 = num2 / num;
-			double num4 = ((DisplayAxis)((DataChart)spectrumScope).XAxis).Zooming.Min + num3 * (pt.X - 56);
-			bool flag = currentMode == StringTable.Get(7205)
+			double plotWidth = spectrumScope.Size.Width - 80;
+			double span = ((DisplayAxis)((DataChart)spectrumScope).XAxis).Zooming.Max - ((DisplayAxis)((DataChart)spectrumScope).XAxis).Zooming.Min;
+			double unitsPerPixel = span / plotWidth;
+			double frequency = ((DisplayAxis)((DataChart)spectrumScope).XAxis).Zooming.Min + unitsPerPixel * (pt.X - 56);
+			bool isVoiceMode = currentMode == StringTable.Get(7205)
 				|| currentMode == StringTable.Get(7439)
 				|| currentMode == StringTable.Get(8365)
 				|| currentMode == StringTable.Get(8370)
 				|| currentMode == StringTable.Get(42783)
 				|| currentMode == StringTable.Get(21357);
-			if (flag)
+			if (isVoiceMode)
 			{
 				// The setting read depends on the mode. One value selects rounding to whole units,
 				// another selects rounding to one decimal, and any other value leaves the
@@ -244,72 +244,72 @@ namespace RadioControl
 			if (qsySnap)
 			{
 				// Rounds half up to one decimal. Example: 7.07 becomes 70.7, then 71, then 7.1.
-				num4 *= 10.0;
-				double num6 = num4 - Math.Floor(num4);
-				double num7 = Math.Truncate(num4);
-				if (num6 >= 0.5)
+				frequency *= 10.0;
+				double fraction = frequency - Math.Floor(frequency);
+				double whole = Math.Truncate(frequency);
+				if (fraction >= 0.5)
 				{
-					num4 = num7 + 1.0;
+					frequency = whole + 1.0;
 				}
 				else
 				{
-					num4 = num7;
+					frequency = whole;
 				}
-				num4 /= 10.0;
+				frequency /= 10.0;
 			}
 			if (qsy1kHzSnap)
 			{
 				// Rounds half up to a whole unit. Example: 7.5 becomes 8.
-				double num8 = num4 - Math.Floor(num4);
-				double num9 = Math.Truncate(num4);
-				if (num8 >= 0.5)
+				double fraction = frequency - Math.Floor(frequency);
+				double whole = Math.Truncate(frequency);
+				if (fraction >= 0.5)
 				{
-					num4 = num9 + 1.0;
+					frequency = whole + 1.0;
 				}
 				else
 				{
-					num4 = num9;
+					frequency = whole;
 				}
 			}
 			// Scales by 1000 and drops the fraction. Example: 7.1 becomes 7100.
-			double value = Convert.ToDouble(num4 * 1000.0);
-			value = Math.Truncate(value);
+			double frequencyHz = Convert.ToDouble(frequency * 1000.0);
+			frequencyHz = Math.Truncate(frequencyHz);
 			// The button colour picks the target: the active colour tunes the main receiver, and
 			// otherwise the second receiver is tuned.
 			if (ModeButton.ForeColor == activeColor)
 			{
 				if (useDelay)
 				{
-					double num10 = dataSource.GetLowerEdge();
-					double num11 = dataSource.GetUpperEdge();
+					double lowerEdge = dataSource.GetLowerEdge();
+					double upperEdge = dataSource.GetUpperEdge();
 					// The band-edge test uses the value before the offset is taken off. Outside
 					// the edges nothing is sent.
-					if (value >= num10 && value <= num11)
+					if (frequencyHz >= lowerEdge && frequencyHz <= upperEdge)
 					{
 						// Convert.ToInt32 rounds to the nearest integer, with halves going to the
 						// even number.
-						value = Convert.ToInt32(num4 * 1000.0 - currentLevel);
-						dataSource.SetFrequency(value);
+						frequencyHz = Convert.ToInt32(frequency * 1000.0 - currentLevel);
+						dataSource.SetFrequency(frequencyHz);
 					}
 				}
 				else
 				{
-					dataSource.SetFrequency(value);
+					dataSource.SetFrequency(frequencyHz);
 				}
 			}
 			else if (useDelay)
 			{
-				double num14 = dataSource.GetLowerEdge();
-				double num15 = dataSource.GetUpperEdge();
-				if (value >= num14 && value <= num15)
+				double lowerEdge = dataSource.GetLowerEdge();
+				double upperEdge = dataSource.GetUpperEdge();
+				if (frequencyHz >= lowerEdge && frequencyHz <= upperEdge)
 				{
-					value = Convert.ToInt32(num4 * 1000.0 - currentLevel);
-					dataSource.SetSubFrequency(value);
+					frequencyHz = Convert.ToInt32(frequency * 1000.0 - currentLevel);
+					dataSource.SetSubFrequency(frequencyHz);
 				}
 			}
 			else
 			{
-				dataSource.SetSubFrequency(value);
+				dataSource.SetSubFrequency(frequencyHz);
 			}
 			lastFrequency2 = CenterFrequency;
 			// The lock flag is dropped while the sample buffer and channel 2 data are cleared,
