@@ -53,12 +53,12 @@ namespace RadioControl
 
 		private void OnZoomResetClick(object sender, EventArgs e)
 		{
-			double num = this.centerFrequency;
+			double center = this.centerFrequency;
 			if (this.isDragging)
 			{
 				// The drag offset is divided by 1000 to bring it into axis units before adding it
 				// to the centre.
-				num = (double)this.dragStartY / 1000.0 + this.centerFrequency;
+				center = (double)this.dragStartY / 1000.0 + this.centerFrequency;
 			}
 			if ((this.SelectedDevice == StringTable.Get(45939)))
 			{
@@ -69,15 +69,15 @@ namespace RadioControl
 				this.buffersInitialized = true;
 				// Half the span is rate / 2000. For example, 3072000 gives ±1536, a 3072-wide
 				// axis.
-				this.chart.XAxis.Min.Tick.Value = num - this.samplingRate / 2000.0 + (this.centerOffset + this.channelOffset + this.baseOffset + this.markerLevel);
-				this.chart.XAxis.Max.Tick.Value = num + this.samplingRate / 2000.0 + (this.centerOffset + this.channelOffset + this.baseOffset + this.markerLevel);
+				this.chart.XAxis.Min.Tick.Value = center - this.samplingRate / 2000.0 + (this.centerOffset + this.channelOffset + this.baseOffset + this.markerLevel);
+				this.chart.XAxis.Max.Tick.Value = center + this.samplingRate / 2000.0 + (this.centerOffset + this.channelOffset + this.baseOffset + this.markerLevel);
 			}
 			else
 			{
 				this.samplingRate = 1920000.0;
 				// Here half the span is rate / 1920, so 1920000 gives ±1000, a 2000-wide axis.
-				this.chart.XAxis.Min.Tick.Value = num - this.samplingRate / 1920.0 + (this.centerOffset + this.channelOffset + this.baseOffset + this.markerLevel);
-				this.chart.XAxis.Max.Tick.Value = num + this.samplingRate / 1920.0 + (this.centerOffset + this.channelOffset + this.baseOffset + this.markerLevel);
+				this.chart.XAxis.Min.Tick.Value = center - this.samplingRate / 1920.0 + (this.centerOffset + this.channelOffset + this.baseOffset + this.markerLevel);
+				this.chart.XAxis.Max.Tick.Value = center + this.samplingRate / 1920.0 + (this.centerOffset + this.channelOffset + this.baseOffset + this.markerLevel);
 			}
 			// Zoom is cleared and then reapplied at 1:1 so the new axis limits take effect.
 			this.chart.ZoomOff();
@@ -184,22 +184,22 @@ namespace RadioControl
 			this.waterfallDisplay.XAxis.Min.Tick.Value = this.chart.XAxis.Min.Tick.Value;
 			this.waterfallDisplay.XAxis.Max.Tick.Value = this.chart.XAxis.Max.Tick.Value;
 			this.waterfallDisplay.ZoomTo(this.chart.Zooming.XMin, this.chart.Zooming.XMax, 0.0, 1024.0);
-			// 78 pixels of the chart width are not plot area, so num is the pixel count the trace
+			// 78 pixels of the chart width are not plot area, so plotWidth is the pixel count the trace
 			// is drawn across.
-			int num = this.chart.Size.Width - 78;
-			double num2 = (this.chart.XAxis.Zooming.Max - this.chart.XAxis.Zooming.Min) * 1000.0;
-			double num3 = 0.0;
+			int plotWidth = this.chart.Size.Width - 78;
+			double spanHz = (this.chart.XAxis.Zooming.Max - this.chart.XAxis.Zooming.Min) * 1000.0;
+			double binsPerPixel = 0.0;
 			if (this.samplingRate == 3072000.0)
 			{
-				// num3 is frequency bins per pixel: span in Hz over a fixed bin width over pixels.
+				// binsPerPixel is frequency bins per pixel: span in Hz over a fixed bin width over pixels.
 				// For example, a 192 kHz span is 192000 / 187.5 = 1024 bins, and on 1024 pixels
-				// that gives num3 = 1.0.
-				num3 = num2 / 187.5 / (double)num;
-				if (num3 < 1.0)
+				// that gives binsPerPixel = 1.0.
+				binsPerPixel = spanHz / 187.5 / plotWidth;
+				if (binsPerPixel < 1.0)
 				{
 					// When a bin covers more than one pixel, the line is widened to fill the gap.
-					// For example, num3 = 0.25 gives Convert.ToInt32(5.0) = 5.
-					this.chart.ChannelLinks[0].Width = Convert.ToInt32(1.0 / num3 + 1.0);
+					// For example, binsPerPixel = 0.25 gives Convert.ToInt32(5.0) = 5.
+					this.chart.ChannelLinks[0].Width = Convert.ToInt32(1.0 / binsPerPixel + 1.0);
 				}
 				else
 				{
@@ -207,21 +207,21 @@ namespace RadioControl
 				}
 				// The buffer holds one entry per displayed bin and is capped at 16384. At the
 				// 3072000 rate the shared check below sets it again to the same value.
-				if (this.SamplesPerFrame / num3 > 16384.0)
+				if (this.SamplesPerFrame / binsPerPixel > 16384.0)
 				{
 					this.bufferLength = 16384.0;
 				}
 				else
 				{
-					this.bufferLength = this.SamplesPerFrame / num3;
+					this.bufferLength = this.SamplesPerFrame / binsPerPixel;
 				}
 			}
 			else if (this.samplingRate == 2000000.0)
 			{
-				num3 = num2 / 122.0703 / (double)num;
-				if (num3 < 1.0)
+				binsPerPixel = spanHz / 122.0703 / plotWidth;
+				if (binsPerPixel < 1.0)
 				{
-					this.chart.ChannelLinks[0].Width = Convert.ToInt32(1.0 / num3 + 1.0);
+					this.chart.ChannelLinks[0].Width = Convert.ToInt32(1.0 / binsPerPixel + 1.0);
 				}
 				else
 				{
@@ -230,10 +230,10 @@ namespace RadioControl
 			}
 			else if (this.samplingRate == 250000.0)
 			{
-				num3 = num2 / 15.285789 / (double)num;
-				if (num3 < 1.0)
+				binsPerPixel = spanHz / 15.285789 / plotWidth;
+				if (binsPerPixel < 1.0)
 				{
-					this.chart.ChannelLinks[0].Width = Convert.ToInt32(1.0 / num3 + 1.0);
+					this.chart.ChannelLinks[0].Width = Convert.ToInt32(1.0 / binsPerPixel + 1.0);
 				}
 				else
 				{
@@ -242,10 +242,10 @@ namespace RadioControl
 			}
 			else if (this.samplingRate == 1920000.0)
 			{
-				num3 = num2 / 117.1875 / (double)num;
-				if (num3 < 1.0)
+				binsPerPixel = spanHz / 117.1875 / plotWidth;
+				if (binsPerPixel < 1.0)
 				{
-					this.chart.ChannelLinks[0].Width = Convert.ToInt32(1.0 / num3 + 1.0);
+					this.chart.ChannelLinks[0].Width = Convert.ToInt32(1.0 / binsPerPixel + 1.0);
 				}
 				else
 				{
@@ -254,10 +254,10 @@ namespace RadioControl
 			}
 			else
 			{
-				num3 = num2 / 11.71875 / (double)num;
-				if (num3 < 1.0)
+				binsPerPixel = spanHz / 11.71875 / plotWidth;
+				if (binsPerPixel < 1.0)
 				{
-					this.chart.ChannelLinks[0].Width = Convert.ToInt32(1.0 / num3 + 1.0);
+					this.chart.ChannelLinks[0].Width = Convert.ToInt32(1.0 / binsPerPixel + 1.0);
 				}
 				else
 				{
@@ -266,13 +266,13 @@ namespace RadioControl
 			}
 			// If num3 is 0 (a zero-width zoom), the division gives infinity for a positive
 			// SamplesPerFrame, so the cap applies.
-			if (this.SamplesPerFrame / num3 > 16384.0)
+			if (this.SamplesPerFrame / binsPerPixel > 16384.0)
 			{
 				this.bufferLength = 16384.0;
 			}
 			else
 			{
-				this.bufferLength = this.SamplesPerFrame / num3;
+				this.bufferLength = this.SamplesPerFrame / binsPerPixel;
 			}
 			// bufferLocked is dropped while the trace buffer and channel 2 are wiped, then
 			// restored, so stale samples from the old span are not drawn at the new scale.
