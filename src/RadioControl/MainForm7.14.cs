@@ -264,7 +264,7 @@ namespace RadioControl
 					this.chart.ChannelLinks[0].Width = 2;
 				}
 			}
-			// If num3 is 0 (a zero-width zoom), the division gives infinity for a positive
+			// If binsPerPixel is 0 (a zero-width zoom), the division gives infinity for a positive
 			// SamplesPerFrame, so the cap applies.
 			if (this.SamplesPerFrame / binsPerPixel > 16384.0)
 			{
