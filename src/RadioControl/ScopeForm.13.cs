@@ -8,16 +8,16 @@ namespace RadioControl {
 
     public partial class ScopeForm : Form {
         private void UpdateTuneIncrementMenu(object sender, EventArgs e) {
-            int num1 = 100;
+            int tuneIncrement = 100;
             // The voice and digital modes keep separate stored steps. Which one is shown depends
             // on whether currentMode matches one of these names.
             if (currentMode == StringTable.Get(7205) || currentMode == StringTable.Get(7439) || currentMode == StringTable.Get(8365) || currentMode == StringTable.Get(8370) || currentMode == StringTable.Get(42783) || currentMode == StringTable.Get(21357))
-                num1 = WelveTor.Properties.Settings.Default.TuneIncrementVoice;
+                tuneIncrement = WelveTor.Properties.Settings.Default.TuneIncrementVoice;
             else
-                num1 = WelveTor.Properties.Settings.Default.TuneIncrementDigital;
+                tuneIncrement = WelveTor.Properties.Settings.Default.TuneIncrementDigital;
             // A stored step of 50 leaves every step item unchecked, because no menu item stands
             // for it. Any value not listed leaves the checks as they were.
-            switch (num1) {
+            switch (tuneIncrement) {
                 case 1:
                     Step1MenuItem.Checked = true;
                     Step10MenuItem.Checked = false;
@@ -360,49 +360,49 @@ namespace RadioControl {
             if (isFilterEnabled) {
                 // The 78 pixels are taken off the control width before dividing, so the result
                 // depends on the plotted area rather than the whole control.
-                double width = (double)spectrumScope.Size.Width - 78.0;
-                double num1 = (spectrumScope.XAxis.Zooming.Max - spectrumScope.XAxis.Zooming.Min) * 1000.0;
-                double num3 = 0.0;
+                double width = spectrumScope.Size.Width - 78.0;
+                double spanHz = (spectrumScope.XAxis.Zooming.Max - spectrumScope.XAxis.Zooming.Min) * 1000.0;
+                double unitsPerPixel = 0.0;
                 // The zoomed span in Hz is divided by a per-rate constant and then by the plot
-                // width in pixels, so num3 is units per pixel. For example, at 3072000 a 48000 Hz
-                // span gives 48000 / 375 = 128, and over 578 pixels num3 is about 0.221. The line
+                // width in pixels, so unitsPerPixel is units per pixel. For example, at 3072000 a 48000 Hz
+                // span gives 48000 / 375 = 128, and over 578 pixels unitsPerPixel is about 0.221. The line
                 // width is then Convert.ToInt32(1 / 0.221 + 1), which is 6.
                 if (samplingRate == 3072000.0) {
-                    num3 = num1 / 375.0 / width;
+                    unitsPerPixel = spanHz / 375.0 / width;
                     // When there is one unit or more per pixel, the width stays at 2. Wider lines
                     // are used only when zoomed in below one unit per pixel.
-                    if (num3 < 1.0)
-                        spectrumScope.ChannelLinks[0].Width = Convert.ToInt32(1.0 / num3 + 1.0);
+                    if (unitsPerPixel < 1.0)
+                        spectrumScope.ChannelLinks[0].Width = Convert.ToInt32(1.0 / unitsPerPixel + 1.0);
                     else
                         spectrumScope.ChannelLinks[0].Width = 2;
                 }
                 else if (samplingRate == 250000.0) {
-                    num3 = num1 / 15.285789 / width;
-                    if (num3 < 1.0)
-                        spectrumScope.ChannelLinks[0].Width = Convert.ToInt32(1.0 / num3 + 1.0);
+                    unitsPerPixel = spanHz / 15.285789 / width;
+                    if (unitsPerPixel < 1.0)
+                        spectrumScope.ChannelLinks[0].Width = Convert.ToInt32(1.0 / unitsPerPixel + 1.0);
                     else
                         spectrumScope.ChannelLinks[0].Width = 2;
                 }
                 else if (samplingRate == 1920000.0) {
-                    num3 = num1 / 234.375 / width;
-                    if (num3 < 1.0)
-                        spectrumScope.ChannelLinks[0].Width = Convert.ToInt32(1.0 / num3 + 1.0);
+                    unitsPerPixel = spanHz / 234.375 / width;
+                    if (unitsPerPixel < 1.0)
+                        spectrumScope.ChannelLinks[0].Width = Convert.ToInt32(1.0 / unitsPerPixel + 1.0);
                     else
                         spectrumScope.ChannelLinks[0].Width = 2;
                 }
                 else {
-                    num3 = num1 / 23.4375 / width;
-                    if (num3 < 1.0)
-                        spectrumScope.ChannelLinks[0].Width = Convert.ToInt32(1.0 / num3 + 1.0);
+                    unitsPerPixel = spanHz / 23.4375 / width;
+                    if (unitsPerPixel < 1.0)
+                        spectrumScope.ChannelLinks[0].Width = Convert.ToInt32(1.0 / unitsPerPixel + 1.0);
                     else
                         spectrumScope.ChannelLinks[0].Width = 2;
                 }
                 // bufferLength grows as the zoom narrows but is capped at 8192. Array.Clear below
                 // uses it as a length, so it must stay within SampleBuffer.
-                if ((double)FftSize / num3 > 8192.0)
+                if ((double)FftSize / unitsPerPixel > 8192.0)
                     bufferLength = 8192.0;
                 else
-                    bufferLength = (double)FftSize / num3;
+                    bufferLength = (double)FftSize / unitsPerPixel;
                 isInitialized = true;
             }
             // The flag is reset whether or not the width was recalculated, so each zoom change
