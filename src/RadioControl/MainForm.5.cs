@@ -26,14 +26,14 @@ namespace RadioControl
 					// The window is centred on currentTimeMs/1000 + centerFrequency2 and spans
 					// Bandwidth/1000 either side, so Bandwidth 250000 gives ±250 units around the
 					// centre.
-					double num = currentTimeMs / 1000.0 + centerFrequency2;
-					((DisplayAxis)SpectrumDisplay.XAxis).Min.Tick.Value = num - Bandwidth / 1000.0;
-					((DisplayAxis)SpectrumDisplay.XAxis).Max.Tick.Value = num + Bandwidth / 1000.0;
+					double center = currentTimeMs / 1000.0 + centerFrequency2;
+					((DisplayAxis)SpectrumDisplay.XAxis).Min.Tick.Value = center - Bandwidth / 1000.0;
+					((DisplayAxis)SpectrumDisplay.XAxis).Max.Tick.Value = center + Bandwidth / 1000.0;
 					// The tick limits are set both before and after ZoomTo, so the axis ends up at
 					// the same range whatever ZoomTo changes.
-					SpectrumDisplay.ZoomTo(num - Bandwidth / 1000.0, num + Bandwidth / 1000.0, lowerLevel, gainDb);
-					((DisplayAxis)SpectrumDisplay.XAxis).Min.Tick.Value = num - Bandwidth / 1000.0;
-					((DisplayAxis)SpectrumDisplay.XAxis).Max.Tick.Value = num + Bandwidth / 1000.0;
+					SpectrumDisplay.ZoomTo(center - Bandwidth / 1000.0, center + Bandwidth / 1000.0, lowerLevel, gainDb);
+					((DisplayAxis)SpectrumDisplay.XAxis).Min.Tick.Value = center - Bandwidth / 1000.0;
+					((DisplayAxis)SpectrumDisplay.XAxis).Max.Tick.Value = center + Bandwidth / 1000.0;
 				}
 				else
 				{
