@@ -267,8 +267,8 @@ namespace RadioControl {
             // The new controls are positioned relative to anchorLabel's current X. For example,
             // with the label at X = 500, the UDP checkbox goes to (390, 24), USB to (332, 14) and
             // AUDIO to (326, 34).
-            int num = this.anchorLabel.Location.X;
-            this.ReferenceLevelCheckBox.Location = new System.Drawing.Point(num - 110, 24);
+            int checkBoxAnchorX = this.anchorLabel.Location.X;
+            this.ReferenceLevelCheckBox.Location = new System.Drawing.Point(checkBoxAnchorX - 110, 24);
             this.ReferenceLevelCheckBox.Anchor = AnchorStyles.Bottom;
             this.ReferenceLevelCheckBox.Anchor = AnchorStyles.Right;
             this.ReferenceLevelCheckBox.BackColor = System.Drawing.Color.Transparent;
@@ -304,9 +304,9 @@ namespace RadioControl {
             this.ModeSsbRadio.Visible = false;
             this.ModeCwRadio.AutoSize = true;
             this.ModeSsbRadio.AutoSize = true;
-            int num2 = this.anchorLabel.Location.X;
-            this.ModeCwRadio.Location = new System.Drawing.Point(num2 - 168, 14);
-            this.ModeSsbRadio.Location = new System.Drawing.Point(num2 - 174, 34);
+            int radioAnchorX = this.anchorLabel.Location.X;
+            this.ModeCwRadio.Location = new System.Drawing.Point(radioAnchorX - 168, 14);
+            this.ModeSsbRadio.Location = new System.Drawing.Point(radioAnchorX - 174, 34);
             this.ModeCwRadio.Anchor = AnchorStyles.Bottom;
             this.ModeCwRadio.Anchor = AnchorStyles.Right;
             this.ModeSsbRadio.Anchor = AnchorStyles.Bottom;
