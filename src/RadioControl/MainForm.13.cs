@@ -25,23 +25,23 @@ public partial class MainForm : global::System.Windows.Forms.Form
 		{
 			try
 			{
-				string text = DeviceCommands.StartSession();
+				string sessionResult = DeviceCommands.StartSession();
 				// Waits 100 ms after opening the session before sending the next command to the
 				// radio.
 				global::System.Threading.Thread.Sleep(100);
-				string text2 = DeviceCommands.SetEnabled(StringTable.Get(18632));
+				string enableResult = DeviceCommands.SetEnabled(StringTable.Get(18632));
 				// Send mode and mode query apply only when the caption matches one of five radio
 				// models; other models skip straight to the success log.
 				if (Owner.captionText == StringTable.Get(38009) || Owner.captionText == StringTable.Get(38039) || Owner.captionText == StringTable.Get(38054) || Owner.captionText == StringTable.Get(20791) || Owner.captionText == StringTable.Get(44164))
 				{
 					if (IncludeDetails)
 					{
-						string text3 = DeviceCommands.SetSendMode(StringTable.Get(76051));
-						string text4 = DeviceCommands.QueryMode(StringTable.Get(50570));
+						_ = DeviceCommands.SetSendMode(StringTable.Get(76051));
+						_ = DeviceCommands.QueryMode(StringTable.Get(50570));
 					}
 					else
 					{
-						string text5 = DeviceCommands.QueryMode(StringTable.Get(50570));
+						_ = DeviceCommands.QueryMode(StringTable.Get(50570));
 					}
 				}
 				FileLogger.Log(StringTable.Get(282758));
