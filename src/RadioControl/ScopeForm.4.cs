@@ -29,8 +29,8 @@ namespace RadioControl
 
 
             ChannelMode = WelveTor.Properties.Settings.Default.K3Scope;
-            string text = dataSource.GetTitle();
-            string text2 = dataSource.GetDescription();
+            string frequency = dataSource.GetTitle();
+            string alternateFrequency = dataSource.GetDescription();
             filterName = dataSource.GetFilePath();
             bandName = dataSource.GetAddress();
             modeText = bandName;
@@ -57,7 +57,7 @@ namespace RadioControl
             BandwidthHz = 3072;
             // The radio reports the frequency as text in Hz; dividing by 1000 puts it in the kHz
             // units used by the scope axis and cursors.
-            CenterFrequency = Convert.ToDouble(text) / 1000.0;
+            CenterFrequency = Convert.ToDouble(frequency) / 1000.0;
 
             // The visible span is centred on the radio frequency in kHz: samplingRate / 2000 is
             // half the sampling rate converted from Hz to kHz, and frequencyOffset plus
@@ -80,12 +80,12 @@ namespace RadioControl
                 if (ComPortName.Contains(StringTable.GetString(148633)))
                 {
                     System.Threading.Thread.Sleep(200);
-                    text = dataSource.GetTitle();
-                    if (ChannelMode == StringTable.GetString(45939) && pendingFrequency != text)
+                    frequency = dataSource.GetTitle();
+                    if (ChannelMode == StringTable.GetString(45939) && pendingFrequency != frequency)
                     {
-                        pendingFrequency = text;
+                        pendingFrequency = frequency;
                     }
-                    text2 = dataSource.GetDescription();
+                    alternateFrequency = dataSource.GetDescription();
                     bandName = dataSource.GetAddress();
                     modeText = bandName;
                     filterName = dataSource.GetFilePath();
@@ -95,17 +95,17 @@ namespace RadioControl
                     statusMessage = dataSource.GetFormat();
                     agcMode = dataSource.GetUserName();
                     lastAgcMode = agcMode;
-                    if (text != lastFrequency)
+                    if (frequency != lastFrequency)
                     {
                         if (ChannelMode == StringTable.GetString(45939))
                         {
                             // The companion spectrum service is sent the raw frequency plus 10000,
                             // in the same Hz units the radio reports.
-                            defaultGain = Convert.ToDouble(text) + 10000d;
+                            defaultGain = Convert.ToDouble(frequency) + 10000d;
                             string requestText = Convert.ToString(defaultGain);
                             actionRunner.SendRequest(requestText);
                         }
-                        CenterFrequency = Convert.ToDouble(text) / 1000.0;
+                        CenterFrequency = Convert.ToDouble(frequency) / 1000.0;
                         currentMode = agcText;
                         if (axisLabel == StringTable.GetString(50546))
                         {
@@ -123,7 +123,7 @@ namespace RadioControl
                                 UpdateTimeWindow();
                             }
                         }
-                        lastFrequency = text;
+                        lastFrequency = frequency;
                         this.PositionCursors();
 
 
@@ -141,10 +141,10 @@ namespace RadioControl
                         }
 
                     }
-                    if (text2 != frequencyText || lastAgcMode != agcMode)
+                    if (alternateFrequency != frequencyText || lastAgcMode != agcMode)
                     {
-                        digitalFrequency = Convert.ToDouble(text2) / 1000.0;
-                        frequencyText = text2;
+                        digitalFrequency = Convert.ToDouble(alternateFrequency) / 1000.0;
+                        frequencyText = alternateFrequency;
                         lastAgcMode = agcMode;
                         this.PositionCursors();
                     }
@@ -177,8 +177,8 @@ namespace RadioControl
                     secondaryFrequencyMHz = Convert.ToDouble(attenuatorText) / 1000.0;
                     // The centre frequency and lastFrequency are refreshed on every pass, not only
                     // on change, so cursors below always use the latest reading.
-                    CenterFrequency = Convert.ToDouble(text) / 1000.0;
-                    lastFrequency = text;
+                    CenterFrequency = Convert.ToDouble(frequency) / 1000.0;
+                    lastFrequency = frequency;
                     keyerText = noiseBlankerText;
                     this.PositionCursors();
 
