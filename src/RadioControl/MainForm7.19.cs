@@ -118,19 +118,19 @@ namespace RadioControl
                                     var top = ymax - offset * 0.5 * factor;
                                     chart.Labels[index].Position.Y = top;
 
-                                    string str = Convert.ToString(foundRowsfilter[j][0]);
+                                    string labelText = Convert.ToString(foundRowsfilter[j][0]);
                                     // The label is left-padded with two spaces per character so
                                     // the text sits to the right of the marker. For example, "ABC"
                                     // gets six spaces.
-                                    int ri = str.Length * 2;
-                                    string stts = "";
-                                    for (int ti = 0; ti < ri; ti++)
+                                    int padLength = labelText.Length * 2;
+                                    string padding = "";
+                                    for (int ti = 0; ti < padLength; ti++)
                                     {
-                                        stts += " ";
+                                        padding += " ";
                                     }
 
-                                    var x = stts + str;
-                                    ((NamedCollectionItem)chart.Labels[index]).Name = x;
+                                    var paddedLabel = padding + labelText;
+                                    ((NamedCollectionItem)chart.Labels[index]).Name = paddedLabel;
                                     chart.Channels[3].Data.AddXYPoint(left, top - offset * 0.5); //Channel4_H_Connect
                                     chart.Channels[4].Data.AddXYPoint(left, 0); //Channel5_Vert_Bookmark
                                     oldfrequency = Convert.ToString(foundRowsfilter[j][1]);
@@ -139,8 +139,8 @@ namespace RadioControl
 
                                 // The mode column selects the colour. FM and any unlisted mode
                                 // share otherscolor.
-                                string foundRowsfilterdgv = Convert.ToString(foundRowsfilter[j][3]);
-                                switch (foundRowsfilterdgv)
+                                string spotMode = Convert.ToString(foundRowsfilter[j][3]);
+                                switch (spotMode)
                                 {
                                     case "LSB":
                                         {
@@ -211,7 +211,7 @@ namespace RadioControl
         private string BuildMarkerText(string frequency)
         {
             //return bookmark label
-            string text = "";
+            string result = "";
             // Single quotes are doubled so the frequency text cannot break the DataTable filter
             // expression. A null frequency is treated as empty.
             string Filter = "frequency = " + '\'' + (frequency ?? "").Replace("'", "''") + '\'';
@@ -232,23 +232,23 @@ namespace RadioControl
                         //Other Bands
                         if (foundRows.Length == 1)
                         {
-                            text = Convert.ToString(foundRows[0][0]) + "  " + Convert.ToString(foundRows[0][1]);
-                            return text;
+                            result = Convert.ToString(foundRows[0][0]) + "  " + Convert.ToString(foundRows[0][1]);
+                            return result;
                         }
                         else if (foundRows.Length > 1)
                         {
                             foreach (DataRow row in foundRows)
                             {
-                                text = text + Convert.ToString(foundRows[rowIndex][0]) + "  " + Convert.ToString(foundRows[rowIndex][1]) + "; ";
+                                result = result + Convert.ToString(foundRows[rowIndex][0]) + "  " + Convert.ToString(foundRows[rowIndex][1]) + "; ";
                                 rowIndex++;
                             }
-                            text = text.Substring(0, text.Length - 2);
-                            return text;
+                            result = result.Substring(0, result.Length - 2);
+                            return result;
                         }
                         else
                         {
-                            text = "";
-                            return text;
+                            result = "";
+                            return result;
                         }
 
                     }
@@ -259,35 +259,35 @@ namespace RadioControl
                         {
                             // For a spot-frequency band, a single match shows column 0 and column
                             // 5 on two lines.
-                            text = Convert.ToString(foundRows[0][0]) + "\n" + Convert.ToString(foundRows[0][5]);
-                            return text;
+                            result = Convert.ToString(foundRows[0][0]) + "\n" + Convert.ToString(foundRows[0][5]);
+                            return result;
                         }
                         else if (foundRows.Length > 1)
                         {
                             int count = 0;
                             // Several matches are collapsed to the distinct values of column 5 and
                             // joined with "; ".
-                            var xyz = from r in foundRows
-                                      select (string)r[5].ToString() into a
-                                      select a;
-                            foreach (var a in xyz.Distinct())
+                            var names = from r in foundRows
+                                      select r[5].ToString() into name
+                                      select name;
+                            foreach (var name in names.Distinct())
                             {
-                                text = text + a + "; ";
+                                result = result + name + "; ";
                                 count++;
                             }
-                            text = text.Substring(0, text.Length - 2);
+                            result = result.Substring(0, result.Length - 2);
                             // When all matches share one column 5 value, the text falls back to
                             // the single-row two-line form.
                             if (count == 1)
                             {
-                                text = Convert.ToString(foundRows[0][0]) + "\n" + Convert.ToString(foundRows[0][5]);
+                                result = Convert.ToString(foundRows[0][0]) + "\n" + Convert.ToString(foundRows[0][5]);
                             }
-                            return text;
+                            return result;
                         }
                         else
                         {
-                            text = "";
-                            return text;
+                            result = "";
+                            return result;
                         }
 
                     }
