@@ -36,11 +36,11 @@ namespace RadioControl
 
 		public int ScopeIndex { get { return _ScopeIndex; } private set { _ScopeIndex = value; } }
 
-		public static void Broadcast(RadioFrame rxStatus)
+		public static void Broadcast(RadioFrame frame)
 		{
 			// Only command 39 frames are fanned out. Every other command is ignored before the
 			// registry lock is taken.
-			if (rxStatus == null || rxStatus.Command != 39)
+			if (frame == null || frame.Command != SweepParser.SweepCommandId)
 				return;
 
 			FrameSubscription[] instances;
@@ -54,7 +54,7 @@ namespace RadioControl
 			}
 
 			for (int i = 0; i < instances.Length; i++)
-				instances[i].Deliver(rxStatus);
+				instances[i].Deliver(frame);
 		}
 
 		public static void Broadcast(byte[] frame)
@@ -96,15 +96,15 @@ namespace RadioControl
 		}
 		// ====================================
 
-		public void Deliver(RadioFrame rxStatus)
+		public void Deliver(RadioFrame frame)
 		{
 			// After Dispose this returns early, but a Broadcast snapshot taken earlier can still
 			// call it.
-			if (disposed || rxStatus == null)
+			if (disposed || frame == null)
 				return;
 			try
 			{
-				protocol.ProcessPacket(rxStatus);
+				protocol.ProcessPacket(frame);
 			}
 			catch
 			{
@@ -200,25 +200,25 @@ namespace RadioControl
 			for (int i = 0; i < points.Length; i++) floatPoints[i] = points[i] / 255.0f;
 			return floatPoints;
 		}
-		public static double GetFrequencyAt(SweepFrame rxBoardEvent, int index)
+		public static double GetFrequencyAt(SweepFrame sweep, int index)
 		{
 			// Returns 0 when the range is invalid or there are fewer than two points, because no
 			// spacing can be derived.
-			if (rxBoardEvent == null || !rxBoardEvent.HasValidRange) return 0;
-			if (rxBoardEvent.Points == null || rxBoardEvent.Points.Length < 2) return 0;
-			double span = rxBoardEvent.UpperEdgeHz - rxBoardEvent.LowerEdgeHz;
+			if (sweep == null || !sweep.HasValidRange) return 0;
+			if (sweep.Points == null || sweep.Points.Length < 2) return 0;
+			double span = sweep.UpperEdgeHz - sweep.LowerEdgeHz;
 			// Points are spread from the lower edge to the upper edge inclusive, so there are
 			// Length - 1 gaps. For example, 100 MHz to 101 MHz with 11 points gives 100.3 MHz at
 			// index 3.
-			return rxBoardEvent.LowerEdgeHz + (span * index) / (rxBoardEvent.Points.Length - 1);
+			return sweep.LowerEdgeHz + (span * index) / (sweep.Points.Length - 1);
 		}
 
-		public static double GetBinWidth(SweepFrame rxBoardEvent)
+		public static double GetBinWidth(SweepFrame sweep)
 		{
-			if (rxBoardEvent == null || !rxBoardEvent.HasValidRange) return 0;
-			if (rxBoardEvent.Points == null || rxBoardEvent.Points.Length < 2) return 0;
+			if (sweep == null || !sweep.HasValidRange) return 0;
+			if (sweep.Points == null || sweep.Points.Length < 2) return 0;
 			// For example, a 1 MHz span over 11 points gives a bin width of 100 kHz.
-			return (double)(rxBoardEvent.UpperEdgeHz - rxBoardEvent.LowerEdgeHz) / (rxBoardEvent.Points.Length - 1);
+			return (double)(sweep.UpperEdgeHz - sweep.LowerEdgeHz) / (sweep.Points.Length - 1);
 		}
 
 		public void Dispose()
