@@ -14,8 +14,7 @@ namespace RadioControl
 			// number.
 			int num = Convert.ToInt32((double)balanceSlider.Value / 255.0 * 100.0);
 			toolTip.SetToolTip(balanceSlider, num.ToString() + StringTable.Get(128110));
-			bool speechEnable = Settings.Default.SpeechEnable;
-			if (speechEnable)
+			if (Settings.Default.SpeechEnable)
 			{
 				// Any announcement still playing is stopped first, so fast scrolling speaks only
 				// the latest level instead of queueing every step.
@@ -29,8 +28,7 @@ namespace RadioControl
 			string reply = DeviceCommands.WriteCounter(redSlider.Value);
 			int num = Convert.ToInt32((double)redSlider.Value / 255.0 * 100.0);
 			toolTip.SetToolTip(redSlider, num.ToString() + StringTable.Get(128110));
-			bool speechEnable = Settings.Default.SpeechEnable;
-			if (speechEnable)
+			if (Settings.Default.SpeechEnable)
 			{
 				SpeechService.StopSpeaking();
 				SpeechService.Speak(num.ToString() + StringTable.Get(128113));
@@ -42,8 +40,7 @@ namespace RadioControl
 			DeviceCommands.WritePageSetting(blueSlider.Value);
 			int num = Convert.ToInt32((double)blueSlider.Value / 255.0 * 100.0);
 			toolTip.SetToolTip(blueSlider, num.ToString() + StringTable.Get(128110));
-			bool speechEnable = Settings.Default.SpeechEnable;
-			if (speechEnable)
+			if (Settings.Default.SpeechEnable)
 			{
 				SpeechService.StopSpeaking();
 				SpeechService.Speak(num.ToString() + StringTable.Get(128113));
@@ -54,12 +51,10 @@ namespace RadioControl
 		{
 			// While isLoaded is set, this change only clears the flag and is neither sent nor
 			// spoken, so exactly one change after the flag is set is skipped.
-			bool isLoaded = this.isLoaded;
-			if (!isLoaded)
+			if (!this.isLoaded)
 			{
 				string reply = DeviceCommands.SetMode4(languageCombo.SelectedItem.ToString());
-				bool speechEnable = Settings.Default.SpeechEnable;
-				if (speechEnable)
+				if (Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.Get(128242) + languageCombo.Text);
@@ -71,12 +66,10 @@ namespace RadioControl
 
 		private void OnVoiceChanged(object sender, EventArgs e)
 		{
-			bool isLoaded = this.isLoaded;
-			if (!isLoaded)
+			if (!this.isLoaded)
 			{
 				string reply = DeviceCommands.WriteEnterpriseState(stepCombo.SelectedItem.ToString());
-				bool speechEnable = Settings.Default.SpeechEnable;
-				if (speechEnable)
+				if (Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.Get(128297) + stepCombo.Text);
@@ -87,12 +80,10 @@ namespace RadioControl
 
 		private void OnThemeChanged(object sender, EventArgs e)
 		{
-			bool isLoaded = this.isLoaded;
-			if (!isLoaded)
+			if (!this.isLoaded)
 			{
 				string reply = DeviceCommands.WriteOemState(channelCombo.SelectedItem.ToString());
-				bool speechEnable = Settings.Default.SpeechEnable;
-				if (speechEnable)
+				if (Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.Get(128332) + channelCombo.Text);
@@ -103,12 +94,10 @@ namespace RadioControl
 
 		private void OnGenderChanged(object sender, EventArgs e)
 		{
-			bool isLoaded = this.isLoaded;
-			if (!isLoaded)
+			if (!this.isLoaded)
 			{
 				string reply = DeviceCommands.SetPageMode(dimmerCombo.SelectedItem.ToString());
-				bool speechEnable = Settings.Default.SpeechEnable;
-				if (speechEnable)
+				if (Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.Get(128379) + dimmerCombo.Text);
@@ -119,12 +108,10 @@ namespace RadioControl
 
 		private void OnAgeChanged(object sender, EventArgs e)
 		{
-			bool isLoaded = this.isLoaded;
-			if (!isLoaded)
+			if (!this.isLoaded)
 			{
 				string reply = DeviceCommands.WriteKioskState(ageCombo.SelectedItem.ToString());
-				bool speechEnable = Settings.Default.SpeechEnable;
-				if (speechEnable)
+				if (Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.Get(128379) + ageCombo.Text);
@@ -136,8 +123,7 @@ namespace RadioControl
 		private void OnFormKeyDown(object sender, KeyEventArgs e)
 		{
 			// Ctrl+S runs the same path as clicking the save button.
-			bool flag = e.Control && e.KeyCode == Keys.S;
-			if (flag)
+			if (e.Control && e.KeyCode == Keys.S)
 			{
 				saveButton.PerformClick();
 			}
@@ -147,8 +133,7 @@ namespace RadioControl
 		{
 			// Unlike the text-based lists, this handler never clears isLoaded, so sends stay
 			// skipped until something else clears it.
-			bool isLoaded = this.isLoaded;
-			if (!isLoaded)
+			if (!this.isLoaded)
 			{
 				// The index is sent as at least two digits: index 3 gives "03", index 12 stays
 				// "12". With no selection, -1 gives "-1".
@@ -159,8 +144,7 @@ namespace RadioControl
 
 		private void OnRateChanged(object sender, EventArgs e)
 		{
-			bool isLoaded = this.isLoaded;
-			if (!isLoaded)
+			if (!this.isLoaded)
 			{
 				string value = powerCombo.SelectedIndex.ToString().PadLeft(2, '0');
 				DeviceCommands.WriteSecondaryStatus(value);
@@ -169,8 +153,7 @@ namespace RadioControl
 
 		private void OnVolumeChanged(object sender, EventArgs e)
 		{
-			bool isLoaded = this.isLoaded;
-			if (!isLoaded)
+			if (!this.isLoaded)
 			{
 				string value = modeCombo.SelectedIndex.ToString().PadLeft(2, '0');
 				string reply = DeviceCommands.WriteTertiaryStatus(value);
@@ -179,8 +162,7 @@ namespace RadioControl
 
 		private void OnPitchChanged(object sender, EventArgs e)
 		{
-			bool isLoaded = this.isLoaded;
-			if (!isLoaded)
+			if (!this.isLoaded)
 			{
 				string value = firstVoiceCombo.SelectedIndex.ToString().PadLeft(2, '0');
 				string reply = DeviceCommands.WriteMode3(value);
@@ -190,8 +172,7 @@ namespace RadioControl
 		protected override void Dispose(bool disposing)
 		{
 			// components is null when the designer created no components that need disposing.
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
