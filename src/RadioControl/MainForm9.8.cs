@@ -59,7 +59,7 @@ namespace RadioControl
 									text = (Comments = Comments + StringTable.GetMessage(76733) + RecordFields[13]);
 									if (!isCatEnabled)
 									{
-										DialogResult dialogResult = MessageBox.Show(StringTable.GetMessage(173754));
+										MessageBox.Show(StringTable.GetMessage(173754));
 										isCatEnabled = true;
 										sendButton.Enabled = false;
 									}
@@ -77,7 +77,7 @@ namespace RadioControl
 					}
 					if (RecordFields[13].Contains(StringTable.GetMessage(167337)))
 					{
-						DialogResult dialogResult2 = MessageBox.Show(StringTable.GetMessage(174070));
+						MessageBox.Show(StringTable.GetMessage(174070));
 						// Clearing the key makes the next lookup run without one.
 						ApiKey = "";
 					}
@@ -87,13 +87,13 @@ namespace RadioControl
 						// flag.
 						if (!queryLimitShown)
 						{
-							DialogResult dialogResult3 = MessageBox.Show(StringTable.GetMessage(174206));
+							MessageBox.Show(StringTable.GetMessage(174206));
 							queryLimitShown = true;
 						}
 					}
 					else
 					{
-						DialogResult dialogResult4 = MessageBox.Show(RecordFields[13]);
+						MessageBox.Show(RecordFields[13]);
 					}
 					// On a lookup error a row is still added from whatever RecordFields holds, and
 					// true is returned, so the caller still sends the contact.
@@ -102,11 +102,10 @@ namespace RadioControl
 					string format4 = StringTable.GetMessage(156093);
 					string val3 = uTCNow2.ToString(format3);
 					string val4 = uTCNow2.ToString(format4);
-					string text2 = Comments;
-					LogTable.Rows.Add(RecordFields[0], RecordFields[2], fullAddress, RecordFields[5], RecordFields[7], RecordFields[8], RecordFields[9], RecordFields[10], StationCall, Notes, Callsign, fieldTwoTextBox.Text, callSignTextBox.Text, val4, val3, RecordFields[11], RecordFields[12], text2);
+					LogTable.Rows.Add(RecordFields[0], RecordFields[2], fullAddress, RecordFields[5], RecordFields[7], RecordFields[8], RecordFields[9], RecordFields[10], StationCall, Notes, Callsign, fieldTwoTextBox.Text, callSignTextBox.Text, val4, val3, RecordFields[11], RecordFields[12], Comments);
 					return true;
 				}
-				DialogResult dialogResult5 = MessageBox.Show(StringTable.GetMessage(174616));
+				MessageBox.Show(StringTable.GetMessage(174616));
 				return false;
 			}
 			catch (Exception)
@@ -117,13 +116,11 @@ namespace RadioControl
 
 		private void LogButton_Click(object sender, EventArgs e)
 		{
-			bool flag = IsValidFirstChannel();
-			if (!flag)
+			if (!IsValidFirstChannel())
 			{
 				return;
 			}
-			flag = IsValidSecondChannel();
-			if (!flag)
+			if (!IsValidSecondChannel())
 			{
 				return;
 			}
@@ -134,21 +131,17 @@ namespace RadioControl
 				MessageBox.Show(StringTable.GetMessage(174673));
 				isCatEnabled = true;
 			}
-			string text = channelSelector.GetVersion();
-			Notes = LookupMessageText(text);
-			string text2 = channelSelector.GetUnit();
-			Callsign = text2;
+			Notes = LookupMessageText(channelSelector.GetVersion());
+			Callsign = channelSelector.GetUnit();
 			StationCall = channelSelector.GetTitle();
 			if (!string.IsNullOrEmpty(commentTextBox.Text) && commentTextBox.Text != StringTable.GetMessage(169121) && commentTextBox.Text != StringTable.GetMessage(169138))
 			{
 				if (dxccLog)
 				{
 					int rowCount2 = LogTable.Rows.Count;
-					bool flag2 = LookupAndAddRecord();
-					if (flag2)
+					if (LookupAndAddRecord())
 					{
-						bool flag3 = SendToLog4Om();
-						if (flag3)
+						if (SendToLog4Om())
 						{
 							commentTextBox.Text = StringTable.GetMessage(175079);
 							return;
@@ -178,11 +171,9 @@ namespace RadioControl
 					if (LogFilePath != "")
 					{
 						int rowCount4 = LogTable.Rows.Count;
-						bool flag4 = LookupAndAddRecord();
-						if (flag4)
+						if (LookupAndAddRecord())
 						{
-							bool flag5 = WriteLogFile();
-							if (flag5)
+							if (WriteLogFile())
 							{
 								// The header is written only with the first successful write.
 								IncludeHeader = false;
@@ -204,15 +195,12 @@ namespace RadioControl
 						}
 						return;
 					}
-					bool flag6 = CreateLogFile();
-					if (flag6)
+					if (CreateLogFile())
 					{
 						int rowCount7 = LogTable.Rows.Count;
-						bool flag7 = LookupAndAddRecord();
-						if (flag7)
+						if (LookupAndAddRecord())
 						{
-							bool flag8 = WriteLogFile();
-							if (flag8)
+							if (WriteLogFile())
 							{
 								IncludeHeader = false;
 								ApplyStatusCommand(StringTable.GetMessage(132302));
@@ -247,11 +235,9 @@ namespace RadioControl
 					Frequency = Convert.ToDouble(StationCall);
 					StationCall = Convert.ToString(Frequency);
 					int rowCount9 = LogTable.Rows.Count;
-					bool flag9 = LookupAndAddRecord();
-					if (flag9)
+					if (LookupAndAddRecord())
 					{
-						bool flag10 = SaveToDatabase();
-						if (flag10)
+						if (SaveToDatabase())
 						{
 							commentTextBox.Text = StringTable.GetMessage(175079);
 							return;
@@ -273,11 +259,9 @@ namespace RadioControl
 					Frequency = Convert.ToDouble(StationCall) / 1000000.0;
 					StationCall = Convert.ToString(Frequency);
 					int rowCount11 = LogTable.Rows.Count;
-					bool flag11 = LookupAndAddRecord();
-					if (flag11)
+					if (LookupAndAddRecord())
 					{
-						bool flag12 = SendToDxKeeper();
-						if (flag12)
+						if (SendToDxKeeper())
 						{
 							commentTextBox.Text = StringTable.GetMessage(175079);
 							return;
@@ -299,11 +283,9 @@ namespace RadioControl
 					Frequency = Convert.ToDouble(StationCall) / 1000000.0;
 					StationCall = Convert.ToString(Frequency);
 					int rowCount13 = LogTable.Rows.Count;
-					bool flag13 = LookupAndAddRecord();
-					if (flag13)
+					if (LookupAndAddRecord())
 					{
-						bool flag14 = SendToN3fjp();
-						if (flag14)
+						if (SendToN3fjp())
 						{
 							commentTextBox.Text = StringTable.GetMessage(175079);
 							return;
@@ -325,11 +307,9 @@ namespace RadioControl
 					Frequency = Convert.ToDouble(StationCall) / 1000000.0;
 					StationCall = Convert.ToString(Frequency);
 					int rowCount15 = LogTable.Rows.Count;
-					bool flag15 = LookupAndAddRecord();
-					if (flag15)
+					if (LookupAndAddRecord())
 					{
-						bool flag16 = ExportRecordQuietly();
-						if (flag16)
+						if (ExportRecordQuietly())
 						{
 							commentTextBox.Text = StringTable.GetMessage(175079);
 							return;
@@ -353,7 +333,7 @@ namespace RadioControl
 			}
 			else
 			{
-				DialogResult dialogResult = MessageBox.Show(StringTable.GetMessage(175222));
+				MessageBox.Show(StringTable.GetMessage(175222));
 			}
 		}
 
@@ -383,7 +363,7 @@ namespace RadioControl
 			string typeOfLogging = global::WelveTor.Properties.Settings.Default.TypeOfLogging;
 			SettingsForm2 settingsForm = new SettingsForm2(this);
 			settingsForm.StartPosition = FormStartPosition.CenterParent;
-			DialogResult dialogResult = settingsForm.ShowDialog(this);
+			settingsForm.ShowDialog(this);
 			if (typeOfLogging != global::WelveTor.Properties.Settings.Default.TypeOfLogging)
 			{
 				// Rows logged for the previous target are dropped when the logging type changes.
@@ -402,10 +382,9 @@ namespace RadioControl
 			else if (contestLog)
 			{
 				ApplyStatusCommand(StringTable.GetMessage(132311));
-				bool flag = OpenLogDatabase();
-				if (!flag)
+				if (!OpenLogDatabase())
 				{
-					DialogResult dialogResult2 = MessageBox.Show(StringTable.GetMessage(175281));
+					MessageBox.Show(StringTable.GetMessage(175281));
 				}
 			}
 			else if (cabrilloLog)
