@@ -33,7 +33,7 @@ namespace RadioControl
             short int16 = Convert.ToInt16(Convert.ToChar(s));
             // Only codes 32 to 123 get through, minus ! * # $ % & ^ and _. Anything else is
             // dropped without being logged, struck out or sent.
-            if ((int) int16 > 31 && (int) int16 <= 123 && (int16 != (short) 33 && int16 != (short) 42 && (int16 != (short) 35 && int16 != (short) 36) && (int16 != (short) 37 && int16 != (short) 38 && int16 != (short) 94)) && int16 != (short) 95)
+            if (int16 > 31 && int16 <= 123 && (int16 != 33 && int16 != 42 && (int16 != 35 && int16 != 36) && (int16 != 37 && int16 != 38 && int16 != 94)) && int16 != 95)
             {
               if (speechCheckBox.Checked)
               {
@@ -59,7 +59,7 @@ namespace RadioControl
             outputBox.AppendText(text);
             // Outside the filtered mode, every character is shown and added to contactTable as its
             // own row, with no filtering.
-            DataRow row = contactTable.Rows.Add((object) text);
+            DataRow row = contactTable.Rows.Add(text);
           }
         }
         // Setting the caption to this value first makes ToggleSending take its first branch. So
@@ -111,7 +111,7 @@ namespace RadioControl
           message = message.Replace(StringTable.Get(169728), "");
           // With no operator callsign set, the token is removed and a warning is shown. The rest
           // of the message is still sent.
-          int num = (int) MessageBox.Show(StringTable.Get(169747));
+          MessageBox.Show(StringTable.Get(169747));
         }
       }
       if (message.Contains(StringTable.Get(169885)))
@@ -178,7 +178,7 @@ namespace RadioControl
             currentColumn = 0;
             // The device command is followed by a pause and then a flush. The pause gives the
             // device time to act on the command before its buffer is flushed.
-            SharedServiceHolder.Instance.WriteCommand(10, (byte) 0, (byte) 0, (byte) 0, (byte) 1);
+            SharedServiceHolder.Instance.WriteCommand(10, 0, 0, 0, 1);
             Thread.Sleep(500);
             SharedServiceHolder.Instance.ClearInput();
             int textLength = outputBox.TextLength;
@@ -199,7 +199,7 @@ namespace RadioControl
             outputBox.SelectionFont = new Font(outputBox.Font, outputBox.Font.Style | FontStyle.Regular);
             // Shows the speed as bufferCount minus 128 plus the minimum speed. For example,
             // bufferCount 140 with WKSpeedMin 10 shows 22.
-            string str = StringTable.Get(169023) + Convert.ToString((int) bufferCount - 128 + WelveTor.Properties.Settings.Default.WKSpeedMin);
+            string str = StringTable.Get(169023) + Convert.ToString(bufferCount - 128 + WelveTor.Properties.Settings.Default.WKSpeedMin);
             this.SetStatusText(str);
           }
         }
@@ -218,7 +218,7 @@ namespace RadioControl
         selectedRow = 0;
         if (speechCheckBox.Checked && currentMode == StringTable.Get(18474))
         {
-          SharedServiceHolder.Instance.WriteCommand(10, (byte) 0, (byte) 0, (byte) 0, (byte) 1);
+          SharedServiceHolder.Instance.WriteCommand(10, 0, 0, 0, 1);
           // Same command and flush as in ToggleSending, but with a shorter pause.
           Thread.Sleep(250);
           SharedServiceHolder.Instance.ClearInput();
@@ -319,7 +319,7 @@ namespace RadioControl
     private void ChooseAppearance(object sender, EventArgs e)
     {
       AppearanceDialog formatDialog = new AppearanceDialog();
-      DialogResult dialogResult = formatDialog.ShowDialog();
+      formatDialog.ShowDialog();
       // When the dialog is not saved, the current font and colours are kept.
       if (!formatDialog.save)
         return;
@@ -336,7 +336,7 @@ namespace RadioControl
       MessageEditorForm inputFieldsDialog = new MessageEditorForm();
       try
       {
-        int num = (int) inputFieldsDialog.ShowDialog();
+        inputFieldsDialog.ShowDialog();
         // Each of the ten rows holds a button caption in column 0 and its tooltip text in column
         // 1. Column 0 also becomes the button text.
         this.buttonTips[0, 0] = inputFieldsDialog._messageArray[0, 0];
@@ -401,7 +401,6 @@ namespace RadioControl
 
     private void RestrictToDigits(object sender, KeyPressEventArgs e)
     {
-      int num = (int) Convert.ToChar(e.KeyChar.ToString());
       if (char.IsDigit(e.KeyChar))
         return;
       // Allows digits, backspace, 'N', 'n' and 'T'. Every other key is swallowed.
@@ -412,7 +411,6 @@ namespace RadioControl
 
     private void BlockZeroKey(object sender, KeyPressEventArgs e)
     {
-      int num = (int) Convert.ToChar(e.KeyChar.ToString());
       if (char.IsDigit(e.KeyChar))
       {
         // The same rule as RestrictToDigits, except the digit 0 is also rejected.
@@ -446,7 +444,7 @@ namespace RadioControl
         {
           // A failed open shows a message and returns false. The exception itself is not passed
           // on.
-          int num = (int) MessageBox.Show(StringTable.Get(170014));
+          MessageBox.Show(StringTable.Get(170014));
           return false;
         }
       }
@@ -455,11 +453,9 @@ namespace RadioControl
 
     private bool CreateLogFile()
     {
-      DialogResult dialogResult = DialogResult.None;
       this.saveFileDialog.DefaultExt = "txt";
       this.saveFileDialog.Filter = "Text file (*.txt)|*.txt";
-      DialogResult result = this.saveFileDialog.ShowDialog();
-      if (result != DialogResult.OK)
+      if (this.saveFileDialog.ShowDialog() != DialogResult.OK)
         return false;
       this.LogFilePath = this.saveFileDialog.FileName;
       // Passing false overwrites any existing file. Writing one empty line makes sure the file
