@@ -19,7 +19,7 @@ namespace RadioControl
 			{
 				// On any failure the user sees the exception text, and the shared
 				// databaseConnection is closed even though this path never opened it.
-				global::System.Windows.Forms.DialogResult dialogResult = global::System.Windows.Forms.MessageBox.Show(StringTable.Get(171244) + ex);
+				global::System.Windows.Forms.MessageBox.Show(StringTable.Get(171244) + ex);
 				this.databaseConnection.Close();
 				result = false;
 			}
@@ -97,7 +97,7 @@ namespace RadioControl
 				}
 				catch (global::System.Exception ex)
 				{
-					global::System.Windows.Forms.DialogResult dialogResult = global::System.Windows.Forms.MessageBox.Show(StringTable.Get(171244) + ex);
+					global::System.Windows.Forms.MessageBox.Show(StringTable.Get(171244) + ex);
 					// Any failure closes the connection, so later calls return false at the State
 					// check until something reopens it.
 					this.databaseConnection.Close();
@@ -165,7 +165,7 @@ namespace RadioControl
 			{
 				// Only connection and send failures reach this message. It is a fixed text with no
 				// exception detail.
-				global::System.Windows.Forms.DialogResult dialogResult = global::System.Windows.Forms.MessageBox.Show(StringTable.Get(172739));
+				global::System.Windows.Forms.MessageBox.Show(StringTable.Get(172739));
 				result = false;
 			}
 			return result;
@@ -205,7 +205,7 @@ namespace RadioControl
 			}
 			catch (global::System.Net.Sockets.SocketException)
 			{
-				global::System.Windows.Forms.DialogResult dialogResult = global::System.Windows.Forms.MessageBox.Show(StringTable.Get(173504));
+				global::System.Windows.Forms.MessageBox.Show(StringTable.Get(173504));
 				result = false;
 			}
 			return result;
