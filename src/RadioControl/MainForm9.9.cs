@@ -9,8 +9,7 @@ namespace RadioControl
         private string LookupMessageText(string name)
         {
             string n;
-            string m = name;
-            switch (m)
+            switch (name)
             {
                 case "Records":
                 case "Basic Records":
