@@ -82,7 +82,7 @@ namespace RadioControl {
             FrequencyLabel.Name = StringTable.Get(181575);
             FrequencyLabel.Size = new System.Drawing.Size(153, 16);
             FrequencyLabel.TabIndex = 5;
-            FrequencyLabel.Tag = (object)StringTable.Get(8425);
+            FrequencyLabel.Tag = StringTable.Get(8425);
             FrequencyLabel.Text = StringTable.Get(70672);
             MemoryGrid.AllowUserToAddRows = false;
             MemoryGrid.AllowUserToDeleteRows = false;
@@ -187,7 +187,7 @@ namespace RadioControl {
             notesStyle.BackColor = System.Drawing.Color.Black;
             notesStyle.ForeColor = System.Drawing.Color.Gold;
             notesStyle.Format = StringTable.Get(181919);
-            notesStyle.NullValue = (object)null;
+            notesStyle.NullValue = null;
             ColumnNotes.DefaultCellStyle = notesStyle;
             ColumnNotes.HeaderText = StringTable.Get(181924);
             ColumnNotes.MaxInputLength = 5;
@@ -375,7 +375,7 @@ namespace RadioControl {
             BankLabel.Name = StringTable.Get(183253);
             BankLabel.Size = new System.Drawing.Size(39, 13);
             BankLabel.TabIndex = 22;
-            BankLabel.Tag = (object)StringTable.Get(2497);
+            BankLabel.Tag = StringTable.Get(2497);
             BankLabel.Text = StringTable.Get(183268);
             ViewLabel.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             ViewLabel.AutoSize = true;
@@ -384,7 +384,7 @@ namespace RadioControl {
             ViewLabel.Name = StringTable.Get(2593);
             ViewLabel.Size = new System.Drawing.Size(79, 13);
             ViewLabel.TabIndex = 21;
-            ViewLabel.Tag = (object)StringTable.Get(2497);
+            ViewLabel.Tag = StringTable.Get(2497);
             ViewLabel.Text = StringTable.Get(183281);
             FirstViewRadio.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             FirstViewRadio.AutoSize = true;
@@ -395,7 +395,7 @@ namespace RadioControl {
             FirstViewRadio.Size = new System.Drawing.Size(36, 17);
             FirstViewRadio.TabIndex = 2;
             FirstViewRadio.TabStop = true;
-            FirstViewRadio.Tag = (object)StringTable.Get(2497);
+            FirstViewRadio.Tag = StringTable.Get(2497);
             FirstViewRadio.Text = StringTable.Get(15829);
             FirstViewRadio.UseVisualStyleBackColor = true;
             FirstViewRadio.Click += new System.EventHandler(ShowAllColumns);
@@ -407,7 +407,7 @@ namespace RadioControl {
             SecondViewRadio.Name = StringTable.Get(183319);
             SecondViewRadio.Size = new System.Drawing.Size(39, 17);
             SecondViewRadio.TabIndex = 4;
-            SecondViewRadio.Tag = (object)StringTable.Get(2497);
+            SecondViewRadio.Tag = StringTable.Get(2497);
             SecondViewRadio.Text = StringTable.Get(179785);
             SecondViewRadio.UseVisualStyleBackColor = true;
             SecondViewRadio.Click += new System.EventHandler(ShowBasicColumns);
@@ -419,7 +419,7 @@ namespace RadioControl {
             MemoryRadio.Name = StringTable.Get(183328);
             MemoryRadio.Size = new System.Drawing.Size(52, 17);
             MemoryRadio.TabIndex = 3;
-            MemoryRadio.Tag = (object)StringTable.Get(2497);
+            MemoryRadio.Tag = StringTable.Get(2497);
             MemoryRadio.Text = StringTable.Get(183343);
             MemoryRadio.UseVisualStyleBackColor = true;
             MemoryRadio.Click += new System.EventHandler(ShowExtendedColumns);
