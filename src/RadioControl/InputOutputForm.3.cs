@@ -191,7 +191,7 @@ public partial class InputOutputForm : Form
 		Close();
 	}
 
-	private void OnFormClosed(object sender, EventArgs e)
+	private void OnCloseButtonClick(object sender, EventArgs e)
 	{
 		// Speaks only when isLoaded is false at close; the flag is cleared below, after the
 		// control values are reloaded.

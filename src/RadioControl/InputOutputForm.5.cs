@@ -6,7 +6,7 @@ namespace RadioControl
 {
 	public partial class InputOutputForm : Form
 	{
-		private void OnHueSliderScroll(object sender, ScrollEventArgs e)
+		private void OnBalanceSliderScroll(object sender, ScrollEventArgs e)
 		{
 			string reply = DeviceCommands.WriteId(balanceSlider.Value);
 			// Maps the slider value onto 0 to 100 by taking 255 as full scale: 128 gives 50.196,
@@ -64,7 +64,7 @@ namespace RadioControl
 			this.isLoaded = false;
 		}
 
-		private void OnVoiceChanged(object sender, EventArgs e)
+		private void OnStepComboChanged(object sender, EventArgs e)
 		{
 			if (!this.isLoaded)
 			{
@@ -78,7 +78,7 @@ namespace RadioControl
 			this.isLoaded = false;
 		}
 
-		private void OnThemeChanged(object sender, EventArgs e)
+		private void OnChannelComboChanged(object sender, EventArgs e)
 		{
 			if (!this.isLoaded)
 			{
@@ -92,7 +92,7 @@ namespace RadioControl
 			this.isLoaded = false;
 		}
 
-		private void OnGenderChanged(object sender, EventArgs e)
+		private void OnDimmerComboChanged(object sender, EventArgs e)
 		{
 			if (!this.isLoaded)
 			{
@@ -129,7 +129,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnProfileChanged(object sender, EventArgs e)
+		private void OnFilterComboChanged(object sender, EventArgs e)
 		{
 			// Unlike the text-based lists, this handler never clears isLoaded, so sends stay
 			// skipped until something else clears it.
@@ -142,7 +142,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnRateChanged(object sender, EventArgs e)
+		private void OnPowerComboChanged(object sender, EventArgs e)
 		{
 			if (!this.isLoaded)
 			{
@@ -151,7 +151,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnVolumeChanged(object sender, EventArgs e)
+		private void OnModeComboChanged(object sender, EventArgs e)
 		{
 			if (!this.isLoaded)
 			{
@@ -160,7 +160,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnPitchChanged(object sender, EventArgs e)
+		private void OnFirstVoiceComboChanged(object sender, EventArgs e)
 		{
 			if (!this.isLoaded)
 			{

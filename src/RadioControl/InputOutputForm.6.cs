@@ -89,7 +89,7 @@ namespace RadioControl
             firstVoiceCombo.Size = new System.Drawing.Size(125, 21);
             firstVoiceCombo.TabIndex = 3;
             firstVoiceCombo.Text = StringTable.GetString(7439);
-            firstVoiceCombo.SelectedIndexChanged += new EventHandler(OnPitchChanged);
+            firstVoiceCombo.SelectedIndexChanged += new EventHandler(OnFirstVoiceComboChanged);
             modeCombo.AccessibleName = StringTable.GetString(128494);
             modeCombo.FormattingEnabled = true;
             modeCombo.Items.AddRange(new object[]
@@ -106,7 +106,7 @@ namespace RadioControl
             modeCombo.Size = new System.Drawing.Size(125, 21);
             modeCombo.TabIndex = 2;
             modeCombo.Text = StringTable.GetString(7439);
-            modeCombo.SelectedIndexChanged += new EventHandler(OnVolumeChanged);
+            modeCombo.SelectedIndexChanged += new EventHandler(OnModeComboChanged);
             powerCombo.AccessibleName = StringTable.GetString(128560);
             powerCombo.FormattingEnabled = true;
             powerCombo.Items.AddRange(new object[]
@@ -123,7 +123,7 @@ namespace RadioControl
             powerCombo.Size = new System.Drawing.Size(125, 21);
             powerCombo.TabIndex = 1;
             powerCombo.Text = StringTable.GetString(7439);
-            powerCombo.SelectedIndexChanged += new EventHandler(OnRateChanged);
+            powerCombo.SelectedIndexChanged += new EventHandler(OnPowerComboChanged);
             filterCombo.AccessibleName = StringTable.GetString(128626);
             filterCombo.FormattingEnabled = true;
             filterCombo.Items.AddRange(new object[]
@@ -140,7 +140,7 @@ namespace RadioControl
             filterCombo.Size = new System.Drawing.Size(125, 21);
             filterCombo.TabIndex = 0;
             filterCombo.Text = StringTable.GetString(7439);
-            filterCombo.SelectedIndexChanged += new EventHandler(OnProfileChanged);
+            filterCombo.SelectedIndexChanged += new EventHandler(OnFilterComboChanged);
             toolTip.AutomaticDelay = 0;
             toolTip.AutoPopDelay = 5000;
             toolTip.InitialDelay = 0;
@@ -222,7 +222,7 @@ namespace RadioControl
             closeButton.TabIndex = 1;
             closeButton.Text = StringTable.GetString(128944);
             closeButton.UseVisualStyleBackColor = false;
-            closeButton.Click += new EventHandler(OnFormClosed);
+            closeButton.Click += new EventHandler(OnCloseButtonClick);
             footerPanel.BorderStyle = BorderStyle.FixedSingle;
             footerPanel.Controls.Add(closeButton);
             footerPanel.Controls.Add(saveButton);
@@ -430,7 +430,7 @@ namespace RadioControl
             balanceSlider.TickDivide = 0f;
             balanceSlider.TickStyle = TickStyle.BottomRight;
             balanceSlider.Value = 100;
-            balanceSlider.Scroll += new ScrollEventHandler(OnHueSliderScroll);
+            balanceSlider.Scroll += new ScrollEventHandler(OnBalanceSliderScroll);
             modelTitleLabel.AutoSize = true;
             modelTitleLabel.Font = new System.Drawing.Font(StringTable.GetString(2360), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             modelTitleLabel.ForeColor = System.Drawing.Color.Gold;
@@ -821,7 +821,7 @@ namespace RadioControl
             dimmerCombo.Size = new System.Drawing.Size(53, 21);
             dimmerCombo.TabIndex = 22;
             dimmerCombo.Text = StringTable.GetString(18625);
-            dimmerCombo.SelectedIndexChanged += new EventHandler(OnGenderChanged);
+            dimmerCombo.SelectedIndexChanged += new EventHandler(OnDimmerComboChanged);
             rateLabel.AutoSize = true;
             rateLabel.Font = new System.Drawing.Font(StringTable.GetString(2360), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             rateLabel.ForeColor = System.Drawing.Color.Gold;
@@ -843,7 +843,7 @@ namespace RadioControl
             channelCombo.Size = new System.Drawing.Size(53, 21);
             channelCombo.TabIndex = 2;
             channelCombo.Text = StringTable.GetString(75604);
-            channelCombo.SelectedValueChanged += new EventHandler(OnThemeChanged);
+            channelCombo.SelectedValueChanged += new EventHandler(OnChannelComboChanged);
             channelLabel.AutoSize = true;
             channelLabel.Font = new System.Drawing.Font(StringTable.GetString(2360), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             channelLabel.ForeColor = System.Drawing.Color.Gold;
@@ -865,7 +865,7 @@ namespace RadioControl
             stepCombo.Size = new System.Drawing.Size(53, 21);
             stepCombo.TabIndex = 1;
             stepCombo.Text = StringTable.GetString(75604);
-            stepCombo.SelectedIndexChanged += new EventHandler(OnVoiceChanged);
+            stepCombo.SelectedIndexChanged += new EventHandler(OnStepComboChanged);
             stepLabel.AutoSize = true;
             stepLabel.Font = new System.Drawing.Font(StringTable.GetString(2360), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             stepLabel.ForeColor = System.Drawing.Color.Gold;
