@@ -93,17 +93,17 @@ namespace RadioControl
             return string.IsNullOrWhiteSpace(memory) || !memory.Any(NonZeroDigitFilter.Instance.IsNonZeroDigit);
         }
 
-        private void OnPrimaryActionClick(object sender, System.EventArgs e)
+        private void OnStartScanClick(object sender, System.EventArgs e)
         {
             RunLoop();
         }
 
-        private void OnSecondaryActionClick(object sender, System.EventArgs e)
+        private void OnCancelScanClick(object sender, System.EventArgs e)
         {
             CancelRun();
         }
 
-        private void OnTertiaryActionClick(object sender, System.EventArgs e)
+        private void OnNextChannelClick(object sender, System.EventArgs e)
         {
             RequestStop();
         }
@@ -129,7 +129,7 @@ namespace RadioControl
         /// </summary>
         private void SaveScanDwell(object sender, System.EventArgs e)
         {
-            WelveTor.Properties.Settings.Default.ScanDwell = System.Convert.ToInt32(ChannelNumeric.Value);
+            WelveTor.Properties.Settings.Default.ScanDwell = System.Convert.ToInt32(DwellNumeric.Value);
             WelveTor.Properties.Settings.Default.Save();
         }
 

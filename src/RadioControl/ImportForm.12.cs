@@ -77,7 +77,7 @@ namespace RadioControl
 
                     // Read on every pass so that changes to the dwell time take effect during the
                     // current channel.
-                    var durationMs = (long)ChannelNumeric.Value * 1000L;
+                    var durationMs = (long)DwellNumeric.Value * 1000L;
                     bool blinkEnabled = AutoReadCheckBox.Checked;
                     if (blinkEnabled)
                     {
@@ -92,7 +92,7 @@ namespace RadioControl
                         row.DefaultCellStyle.BackColor = Color.Purple;
                         }
                     }
-                    CloseButton.Enabled = blinkActive;
+                    NextChannelButton.Enabled = blinkActive;
 
                     bool timeUp = totalTimer.ElapsedMilliseconds >= durationMs;
                     // A signal keeps the hold going until 2000 ms pass with no new signal, so the
@@ -109,7 +109,7 @@ namespace RadioControl
             {
                 // Restores the row colour even when the wait is cancelled or throws.
                 row.DefaultCellStyle.BackColor = originalColor;
-                CloseButton.Enabled = false;
+                NextChannelButton.Enabled = false;
             }
         }
 

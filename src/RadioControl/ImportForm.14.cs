@@ -38,8 +38,8 @@ namespace RadioControl
         /// </summary>
         private void SetRunning(bool running)
         {
-            ImportButton.Enabled = !running;
-            ExportButton.Enabled = running;
+            StartScanButton.Enabled = !running;
+            CancelScanButton.Enabled = running;
         }
 
         private void CancelRun()
@@ -101,7 +101,7 @@ namespace RadioControl
         /// <summary>
         /// Reloads the grid from the radio, for the group now set in BankNumeric.
         /// </summary>
-        private void OnClearClicked(object sender, EventArgs e)
+        private void OnReloadClicked(object sender, EventArgs e)
         {
             resultTable.Rows.Clear();
             LoadRecords();
@@ -120,18 +120,18 @@ namespace RadioControl
             }
         }
 
-        private void OnTickElapsed(object sender, EventArgs e) { SpeakFocusedControl(sender); }
-        private void OnAppClosing(object sender, EventArgs e) { SpeakFocusedControl(sender); }
-        private void OnCellAction(object sender, EventArgs e) { SpeakFocusedControl(sender); }
-        private void OnDataReady(object sender, EventArgs e) { SpeakFocusedControl(sender); }
-        private void OnHeaderAction(object sender, EventArgs e) { SpeakFocusedControl(sender); }
-        private void OnSpeakFirstClick(object sender, EventArgs e) { SpeakFocusedControl(sender); }
-        private void OnSpeakSecondClick(object sender, EventArgs e) { SpeakFocusedControl(sender); }
-        private void OnSpeakThirdClick(object sender, EventArgs e) { SpeakFocusedControl(sender); }
-        private void OnSpeakFourthClick(object sender, EventArgs e) { SpeakFocusedControl(sender); }
-        private void OnSpeakFifthClick(object sender, EventArgs e) { SpeakFocusedControl(sender); }
-        private void OnSpeakSixthClick(object sender, EventArgs e) { SpeakFocusedControl(sender); }
-        private void OnSpeakSeventhClick(object sender, EventArgs e) { SpeakFocusedControl(sender); }
+        private void OnReloadButtonEnter(object sender, EventArgs e) { SpeakFocusedControl(sender); }
+        private void OnBankNumericEnter(object sender, EventArgs e) { SpeakFocusedControl(sender); }
+        private void OnFirstViewRadioEnter(object sender, EventArgs e) { SpeakFocusedControl(sender); }
+        private void OnSecondViewRadioEnter(object sender, EventArgs e) { SpeakFocusedControl(sender); }
+        private void OnMemoryRadioEnter(object sender, EventArgs e) { SpeakFocusedControl(sender); }
+        private void OnBank1ButtonEnter(object sender, EventArgs e) { SpeakFocusedControl(sender); }
+        private void OnBank2ButtonEnter(object sender, EventArgs e) { SpeakFocusedControl(sender); }
+        private void OnBank3ButtonEnter(object sender, EventArgs e) { SpeakFocusedControl(sender); }
+        private void OnBank4ButtonEnter(object sender, EventArgs e) { SpeakFocusedControl(sender); }
+        private void OnBank5ButtonEnter(object sender, EventArgs e) { SpeakFocusedControl(sender); }
+        private void OnHelpLinkButtonEnter(object sender, EventArgs e) { SpeakFocusedControl(sender); }
+        private void OnExitButtonEnter(object sender, EventArgs e) { SpeakFocusedControl(sender); }
     }
 
     /// <summary>

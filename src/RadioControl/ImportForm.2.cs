@@ -192,7 +192,7 @@ namespace RadioControl
                 }
                 // Nothing below depends on this value, but any setting outside the control's range
                 // throws and is swallowed by the catch.
-                ChannelNumeric.Value = (decimal)WelveTor.Properties.Settings.Default.ScanDwell;
+                DwellNumeric.Value = (decimal)WelveTor.Properties.Settings.Default.ScanDwell;
             }
             catch (Exception) { }
         }

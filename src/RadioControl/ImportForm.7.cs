@@ -11,7 +11,7 @@ namespace RadioControl
 	public partial class ImportForm : Form
 	{
 		#region Memory Grid View events
-		private void OnMemoryCellClick(object sender, System.EventArgs e)
+		private void OnCopyMenuItemClick(object sender, System.EventArgs e)
 		{
 			// This default is kept only if the lookup below fails, and the catch swallows that
 			// failure.
@@ -28,7 +28,7 @@ namespace RadioControl
 					{
 						strNumber = MemoryGrid.Rows[MemoryGrid.CurrentRow.Index].Cells[StringTable.Get(180274)].Value.ToString();
 					
-						// A single click passes false and a double click passes true. Only this
+						// The copy item passes false and the load item passes true. Only this
 						// flag differs between the two handlers.
 						SaveRecord(strNumber,false);
 					}
@@ -42,7 +42,7 @@ namespace RadioControl
 			catch (Exception) { }
 		}
 
-		private void OnMemoryCellDoubleClick(object sender, System.EventArgs e)
+		private void OnLoadMenuItemClick(object sender, System.EventArgs e)
 		{
 			string strNumber = StringTable.Get(39394);
 

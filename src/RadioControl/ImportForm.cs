@@ -30,7 +30,7 @@ namespace RadioControl
         private Panel RightPanel;
         private ContextMenuStrip GridContextMenu;
         private ToolStripMenuItem CopyMenuItem;
-        private Button ReadButton;
+        private Button ExitButton;
         private SaveFileDialog SaveDialog;
         private OpenFileDialog OpenDialog;
         private ToolStripMenuItem LoadMenuItem;
@@ -38,7 +38,7 @@ namespace RadioControl
         private DataGridViewTextBoxColumn ColumnName;
         private Panel MemoryPanel;
         private Panel ButtonPanel;
-        private Button WriteButton;
+        private Button HelpLinkButton;
         private Button Bank1Button;
         private Button Bank5Button;
         private Button Bank4Button;
@@ -73,12 +73,12 @@ namespace RadioControl
         private DataGridViewTextBoxColumn ColumnBandwidth;
         private NumericUpDown BankNumeric;
         private Label BankLabel;
-        private Button ApplyButton;
-        private NumericUpDown ChannelNumeric;
-        private Button ExportButton;
-        private Button ImportButton;
+        private Button ReloadButton;
+        private NumericUpDown DwellNumeric;
+        private Button CancelScanButton;
+        private Button StartScanButton;
         private CheckBox AutoReadCheckBox;
-        private Button CloseButton;
+        private Button NextChannelButton;
         private System.ComponentModel.IContainer components = null;
 
         public ImportForm(IDocumentModel radio)
