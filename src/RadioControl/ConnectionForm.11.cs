@@ -140,7 +140,7 @@ namespace RadioControl
                 // This caption switches the next click to the quit branch above.
                 HrdButton.Text = LanSetupText.Text162 + " Icom..";
                 controller.IsConnected = true;
-                CancelButton.Enabled = false;
+                MainPortConnectButton.Enabled = false;
                 ConnectButton.Enabled = false;
                 val = (IPAddress)null;
                 CurrentRig = null;

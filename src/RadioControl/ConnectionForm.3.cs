@@ -396,9 +396,9 @@ namespace RadioControl
             this.RestoreMemoryModeCheckBox.Checked = WelveTor.Properties.Settings.Default.RestoreMemoryMode;
 
             // The model, custom address and model address fields stay editable only while the
-            // Cancel button shows the same table string that the aux port buttons show when not
+            // main port connect button shows the same table string that the aux port buttons show when not
             // connected. This links model editing to the dialog's current button state.
-            if (this.CancelButton.Text == StringTable.Get(164866))
+            if (this.MainPortConnectButton.Text == StringTable.Get(164866))
             {
                 this.ModelComboBox.Enabled = true;
                 this.CustomAddressTextBox.Enabled = true;

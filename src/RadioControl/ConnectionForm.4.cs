@@ -220,7 +220,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    CancelButton.Text = "Connect";
+                    MainPortConnectButton.Text = "Connect";
                 }
             }
             else
@@ -317,7 +317,7 @@ namespace RadioControl
                         // The Owner casts below need the dialog to be owned by a MainForm2, or
                         // they throw.
                         ConnectButton.Text = "Connect";
-                        CancelButton.Enabled = false;
+                        MainPortConnectButton.Enabled = false;
                         ((MainForm2)this.Owner).IsConnected = true;
                         // These two values are changed after the Save above, so they are not
                         // written to disk here.
@@ -338,7 +338,7 @@ namespace RadioControl
                         // After rejected credentials the owner is marked unconnected with the port
                         // closed, and Cancel is enabled again.
                         ConnectButton.Text = "Disconnect";
-                        CancelButton.Enabled = true;
+                        MainPortConnectButton.Enabled = true;
                     }
                     else if (ipConfig == "full")
                     {
@@ -349,7 +349,7 @@ namespace RadioControl
                         }
                         var result = System.Windows.Forms.MessageBox.Show("There are 1 or more users connected to this IP Address. Please try later");
                         ConnectButton.Text = "Disconnect";
-                        CancelButton.Enabled = true;
+                        MainPortConnectButton.Enabled = true;
                     }
                     else
                     {
@@ -368,7 +368,7 @@ namespace RadioControl
             {
                 DeviceCommands.SendPing();
                 ConnectButton.Text = "Disconnect";
-                CancelButton.Enabled = true;
+                MainPortConnectButton.Enabled = true;
                 DeviceCommands.SendPing();
             }
         }

@@ -13,13 +13,13 @@ namespace RadioControl
     public partial class ConnectionForm : Form
     {
         /// <summary>
-        /// Handles the main connect button. The caption of CancelButton acts as the connection
+        /// Handles the main connect button. The caption of MainPortConnectButton acts as the connection
         /// state: the OK caption means a port is already open, so a click asks to disconnect; any
         /// other caption means a click tries to connect.
         /// </summary>
         void ConnectClicked(object sender, EventArgs e)
         {
-            if (CancelButton.Text == StringTable.Get(164881)) // OK
+            if (MainPortConnectButton.Text == StringTable.Get(164881)) // OK
             {
                 if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                 {
@@ -143,7 +143,7 @@ namespace RadioControl
                     }
                     // The user picked No. The caption keeps its OK value, so the next click asks
                     // about disconnecting again.
-                    CancelButton.Text = StringTable.Get(164881); // OK
+                    MainPortConnectButton.Text = StringTable.Get(164881); // OK
                 }
             }
             else
@@ -173,7 +173,7 @@ namespace RadioControl
                     WelveTor.Properties.Settings.Default.ComPort = MainComPortComboBox.Text;
                     // The caption changes before the open call, so it shows while the blocking
                     // connect runs.
-                    CancelButton.Text = StringTable.Get(197743); //USB Connect
+                    MainPortConnectButton.Text = StringTable.Get(197743); //USB Connect
                     // The result is text, not a bool. Anything other than the True and Timeout
                     // strings counts as a failure to open.
                     string connectResult = RadioConnection.OpenConnection(StringTable.Get(148182));
@@ -184,7 +184,7 @@ namespace RadioControl
                             SpeechService.StopSpeaking();
                             SpeechService.Speak(StringTable.Get(197764)); //Port connected
                         }
-                        CancelButton.Text = StringTable.Get(164881); // OK
+                        MainPortConnectButton.Text = StringTable.Get(164881); // OK
                         // Both buttons are disabled so a second connect cannot start on a port
                         // that is already open.
                         ConnectButton.Enabled = false;
@@ -212,7 +212,7 @@ namespace RadioControl
                         DialogResult timeoutResult = MessageBox.Show(StringTable.Get(197926));//Unable to turn on Transceiver!
                         // On failure the caption is set to a non-OK value, so the next click tries
                         // to connect again.
-                        CancelButton.Text = StringTable.Get(164866);
+                        MainPortConnectButton.Text = StringTable.Get(164866);
                     }
                     else
                     {
@@ -222,7 +222,7 @@ namespace RadioControl
                             SpeechService.Speak(StringTable.Get(198130)); //Unable to open a Port!
                         }
                         DialogResult failResult = MessageBox.Show(StringTable.Get(198130)); //Unable to open a Port!
-                        CancelButton.Text = StringTable.Get(164866);
+                        MainPortConnectButton.Text = StringTable.Get(164866);
 
                     }
                 }

@@ -258,7 +258,7 @@ namespace RadioControl {
 	/// </summary>
 	private void OnOkButtonClick(object sender, System.EventArgs e){
 		try {
-			if (CancelButton.Text == StringTable.Get(164866) && ConnectButton.Text == StringTable.Get(164866) && HrdButton.Text == StringTable.Get(164866)) {
+			if (MainPortConnectButton.Text == StringTable.Get(164866) && ConnectButton.Text == StringTable.Get(164866) && HrdButton.Text == StringTable.Get(164866)) {
 			    if(WelveTor.Properties.Settings.Default.SpeechEnable){
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.Get(200591));

@@ -28,7 +28,7 @@ namespace RadioControl
             try
             {
                 if(ConnectButton.Text == "ComPort" || 
-                   CancelButton.Text == "ComPort" ||
+                   MainPortConnectButton.Text == "ComPort" ||
                    HrdButton.Text == "ComPort")
                 {
                     DialogResult = DialogResult.OK; Close();
@@ -389,13 +389,13 @@ namespace RadioControl
             // Connetion Type
             string _Connection = WelveTor.Properties.Settings.Default.ConnectionType;
             // If the type is "Ethernet" but ConnectButton no longer reads "Net", this test fails
-            // and control falls through to the CancelButton test below.
+            // and control falls through to the MainPortConnectButton test below.
             if (WelveTor.Properties.Settings.Default.ConnectionType == "Ethernet" && ConnectButton.Text == "Net")
             {
                 ConnectButton.PerformClick();
             }
             else
-                if (CancelButton.Text == "Net")
+                if (MainPortConnectButton.Text == "Net")
                 {
                     // Saved port and baud rate fill the combos only when no port is shown yet, so
                     // a port already chosen in this session is kept.
@@ -404,7 +404,7 @@ namespace RadioControl
                         MainComPortComboBox.Text = WelveTor.Properties.Settings.Default.ComPort;
                         MainBaudRateComboBox.Text = WelveTor.Properties.Settings.Default.BaudRate;
                     }
-                    CancelButton.PerformClick();
+                    MainPortConnectButton.PerformClick();
                 }
             // Each AUX port with a non-empty saved name is reopened in order 1 to 6. Null and ""
             // both count as unset.
@@ -505,8 +505,8 @@ namespace RadioControl
                 ModelComboBox.Text == "IC-7300MK2" || 
                 ModelComboBox.Text == "IC-705" || ModelComboBox.Text == "IC-905")
             {
-                // The power-on reminder is shown only when CancelButton reads "ComPort".
-                if(CancelButton.Text == "ComPort")
+                // The power-on reminder is shown only when MainPortConnectButton reads "ComPort".
+                if(MainPortConnectButton.Text == "ComPort")
                 {
                     MessageBox.Show("When Select RSBA2 Use Virtual Port To Capture Waterfall and Speech Processor Data, computer and radio must be powered on.");
                 }

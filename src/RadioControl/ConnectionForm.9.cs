@@ -56,7 +56,7 @@ namespace RadioControl
                         // Only these four buttons speak. Any other button with an accessible name
                         // stays silent. Cancel and Connect speak their Text between two table
                         // strings, while Save and Exit speak their AccessibleName.
-                        if (button == CancelButton)
+                        if (button == MainPortConnectButton)
                         {
                             SpeechService.Speak(StringTable.Get(201665) + button.Text + StringTable.Get(201696));
                         }

@@ -359,7 +359,7 @@ namespace RadioControl
             actionButton1 = new Button();
             actionButton2 = new Button();
             label1 = new Label();
-            CancelButton = new Button();
+            MainPortConnectButton = new Button();
             aux2TitleLabel = new Label();
             MainComPortComboBox = new ComboBox();
             aux2RateLabel = new Label();
@@ -1253,11 +1253,11 @@ namespace RadioControl
             actionButton2.Name = "actionButton2";
             actionButton2.Text = "Ok";
             SettingsPanelOne.Controls.Add(actionButton2);
-            CancelButton.Location = new System.Drawing.Point(244, 8);
-            CancelButton.Size = new System.Drawing.Size(110, 24);
-            CancelButton.Name = "CancelButton";
-            CancelButton.Text = StringTable.Get(164866);
-            SettingsPanelOne.Controls.Add(CancelButton);
+            MainPortConnectButton.Location = new System.Drawing.Point(244, 8);
+            MainPortConnectButton.Size = new System.Drawing.Size(110, 24);
+            MainPortConnectButton.Name = "CancelButton";
+            MainPortConnectButton.Text = StringTable.Get(164866);
+            SettingsPanelOne.Controls.Add(MainPortConnectButton);
             label1.Location = new System.Drawing.Point(362, 11);
             label1.Size = new System.Drawing.Size(110, 17);
             label1.Name = "label1";
@@ -5798,7 +5798,7 @@ namespace RadioControl
             BufferMsNumeric.ValueChanged += new System.EventHandler(BufferMsValueChanged);
             HrdButton.Click += new System.EventHandler(ctlConnect_ClickAsync);
             ConnectButton.Click += new System.EventHandler(OnConnectClick);
-            CancelButton.Click += new System.EventHandler(ConnectClicked);
+            MainPortConnectButton.Click += new System.EventHandler(ConnectClicked);
             Port1Button.Click += new System.EventHandler(DisconnectClicked);
             Port2Button.Click += new System.EventHandler(OnPort2ButtonClick);
             Port3Button.Click += new System.EventHandler(OnPort3ButtonClick);

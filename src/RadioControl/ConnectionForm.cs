@@ -48,12 +48,10 @@ namespace RadioControl
     private TabPage extraTabPage1;
     private Label label1;
     /// <summary>
-    /// This field hides the inherited Form.CancelButton property. Code holding a ConnectionForm
-    /// reference gets this Button, while code holding a Form or IButtonControl reference gets the
-    /// inherited property. Escape-key handling uses the inherited property, so assigning this field
-    /// alone does not make Escape press the button.
+    /// The main port's connect button. Its caption tells whether the main port is connected; its
+    /// control Name stays "CancelButton".
     /// </summary>
-    public Button CancelButton;
+    public Button MainPortConnectButton;
     private Label aux2TitleLabel;
     /// <summary>
     /// Port names are strings such as "COM3". An empty Text means no port was picked, and the list
