@@ -45,18 +45,18 @@ private void InitializeComponent() {
     this.sendButton = new System.Windows.Forms.Button ();
     this.modeLabel = new System.Windows.Forms.Label ();
     this.bottomPanel = new System.Windows.Forms.Panel ();
-    this.clearButton = new System.Windows.Forms.Button ();
+    this.f2Button = new System.Windows.Forms.Button ();
     this.timeLabel = new System.Windows.Forms.Label ();
     this.f3Button = new System.Windows.Forms.Button ();
     this.f1Button = new System.Windows.Forms.Button ();
     this.f4Button = new System.Windows.Forms.Button ();
     this.f5Button = new System.Windows.Forms.Button ();
     this.f10Button = new System.Windows.Forms.Button ();
-    this.exportButton = new System.Windows.Forms.Button ();
+    this.f6Button = new System.Windows.Forms.Button ();
     this.f7Button = new System.Windows.Forms.Button ();
     this.printButton = new System.Windows.Forms.Button ();
     this.f8Button = new System.Windows.Forms.Button ();
-    this.closeButton = new System.Windows.Forms.Button ();
+    this.f9Button = new System.Windows.Forms.Button ();
     this.colorPanel = new System.Windows.Forms.Panel ();
     this.rightPanel = new System.Windows.Forms.Panel ();
     this.sendContextMenu.SuspendLayout ();
@@ -454,7 +454,7 @@ private void InitializeComponent() {
     this.bottomPanel.Anchor = ((System.Windows.Forms.AnchorStyles) (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                 | System.Windows.Forms.AnchorStyles.Right)));
     this.bottomPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-    this.bottomPanel.Controls.Add (this.clearButton);
+    this.bottomPanel.Controls.Add (this.f2Button);
     this.bottomPanel.Controls.Add (this.timeLabel);
     this.bottomPanel.Controls.Add (this.f3Button);
     this.bottomPanel.Controls.Add (this.f1Button);
@@ -462,30 +462,30 @@ private void InitializeComponent() {
     this.bottomPanel.Controls.Add (this.queryButton);
     this.bottomPanel.Controls.Add (this.f5Button);
     this.bottomPanel.Controls.Add (this.f10Button);
-    this.bottomPanel.Controls.Add (this.exportButton);
+    this.bottomPanel.Controls.Add (this.f6Button);
     this.bottomPanel.Controls.Add (this.f7Button);
     this.bottomPanel.Controls.Add (this.printButton);
     this.bottomPanel.Controls.Add (this.f8Button);
-    this.bottomPanel.Controls.Add (this.closeButton);
+    this.bottomPanel.Controls.Add (this.f9Button);
     this.bottomPanel.Location = new System.Drawing.Point (9, 97);
     this.bottomPanel.Name = "statusPanel";
     this.bottomPanel.Size = new System.Drawing.Size (575, 71);
     this.bottomPanel.TabIndex = 1;
 //
-// clearButton
+// f2Button
 //
-    this.clearButton.AccessibleName = "loadRegion";
-    this.clearButton.BackColor = System.Drawing.Color.Gainsboro;
-    this.clearButton.ContextMenuStrip = this.pageMenu;
-    this.clearButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-    this.clearButton.ForeColor = System.Drawing.Color.Black;
-    this.clearButton.Location = new System.Drawing.Point (305, 8);
-    this.clearButton.Name = "button1";
-    this.clearButton.Size = new System.Drawing.Size (62, 23);
-    this.clearButton.TabIndex = 3;
-    this.clearButton.Text = "Paste";
-    this.clearButton.UseVisualStyleBackColor = false;
-    this.clearButton.Click += new System.EventHandler (this.EditPage1Click);
+    this.f2Button.AccessibleName = "loadRegion";
+    this.f2Button.BackColor = System.Drawing.Color.Gainsboro;
+    this.f2Button.ContextMenuStrip = this.pageMenu;
+    this.f2Button.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+    this.f2Button.ForeColor = System.Drawing.Color.Black;
+    this.f2Button.Location = new System.Drawing.Point (305, 8);
+    this.f2Button.Name = "button1";
+    this.f2Button.Size = new System.Drawing.Size (62, 23);
+    this.f2Button.TabIndex = 3;
+    this.f2Button.Text = "Paste";
+    this.f2Button.UseVisualStyleBackColor = false;
+    this.f2Button.Click += new System.EventHandler (this.EditPage1Click);
 //
 // timeLabel
 //
@@ -573,20 +573,20 @@ private void InitializeComponent() {
     this.f10Button.UseVisualStyleBackColor = false;
     this.f10Button.Click += new System.EventHandler (this.EditPage9Click);
 //
-// exportButton
+// f6Button
 //
-    this.exportButton.AccessibleName = "playBack";
-    this.exportButton.BackColor = System.Drawing.Color.Gainsboro;
-    this.exportButton.ContextMenuStrip = this.pageMenu;
-    this.exportButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-    this.exportButton.ForeColor = System.Drawing.Color.Black;
-    this.exportButton.Location = new System.Drawing.Point (242, 36);
-    this.exportButton.Name = "button13";
-    this.exportButton.Size = new System.Drawing.Size (62, 23);
-    this.exportButton.TabIndex = 7;
-    this.exportButton.Text = "_playBack";
-    this.exportButton.UseVisualStyleBackColor = false;
-    this.exportButton.Click += new System.EventHandler (this.EditPage5Click);
+    this.f6Button.AccessibleName = "playBack";
+    this.f6Button.BackColor = System.Drawing.Color.Gainsboro;
+    this.f6Button.ContextMenuStrip = this.pageMenu;
+    this.f6Button.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+    this.f6Button.ForeColor = System.Drawing.Color.Black;
+    this.f6Button.Location = new System.Drawing.Point (242, 36);
+    this.f6Button.Name = "button13";
+    this.f6Button.Size = new System.Drawing.Size (62, 23);
+    this.f6Button.TabIndex = 7;
+    this.f6Button.Text = "_playBack";
+    this.f6Button.UseVisualStyleBackColor = false;
+    this.f6Button.Click += new System.EventHandler (this.EditPage5Click);
 //
 // f7Button
 //
@@ -632,20 +632,20 @@ private void InitializeComponent() {
     this.f8Button.UseVisualStyleBackColor = false;
     this.f8Button.Click += new System.EventHandler (this.EditPage7Click);
 //
-// closeButton
+// f9Button
 //
-    this.closeButton.AccessibleName = "timeSelection";
-    this.closeButton.BackColor = System.Drawing.Color.Gainsboro;
-    this.closeButton.ContextMenuStrip = this.pageMenu;
-    this.closeButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-    this.closeButton.ForeColor = System.Drawing.Color.Black;
-    this.closeButton.Location = new System.Drawing.Point (431, 36);
-    this.closeButton.Name = "buttonCutSelection";
-    this.closeButton.Size = new System.Drawing.Size (62, 23);
-    this.closeButton.TabIndex = 10;
-    this.closeButton.Text = "+ Listen";
-    this.closeButton.UseVisualStyleBackColor = false;
-    this.closeButton.Click += new System.EventHandler (this.EditPage8Click);
+    this.f9Button.AccessibleName = "timeSelection";
+    this.f9Button.BackColor = System.Drawing.Color.Gainsboro;
+    this.f9Button.ContextMenuStrip = this.pageMenu;
+    this.f9Button.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+    this.f9Button.ForeColor = System.Drawing.Color.Black;
+    this.f9Button.Location = new System.Drawing.Point (431, 36);
+    this.f9Button.Name = "buttonCutSelection";
+    this.f9Button.Size = new System.Drawing.Size (62, 23);
+    this.f9Button.TabIndex = 10;
+    this.f9Button.Text = "+ Listen";
+    this.f9Button.UseVisualStyleBackColor = false;
+    this.f9Button.Click += new System.EventHandler (this.EditPage8Click);
 //
 // colorPanel
 //

@@ -411,14 +411,14 @@ namespace RadioControl
                         // The ten captions go to the buttons in row order; the button fields named
                         // clear, export and close still take rows 1, 5 and 8.
                         f1Button.Text = buttonTips[0, 0];
-                        clearButton.Text = buttonTips[1, 0];
+                        f2Button.Text = buttonTips[1, 0];
                         f3Button.Text = buttonTips[2, 0];
                         f4Button.Text = buttonTips[3, 0];
                         f5Button.Text = buttonTips[4, 0];
-                        exportButton.Text = buttonTips[5, 0];
+                        f6Button.Text = buttonTips[5, 0];
                         f7Button.Text = buttonTips[6, 0];
                         f8Button.Text = buttonTips[7, 0];
-                        closeButton.Text = buttonTips[8, 0];
+                        f9Button.Text = buttonTips[8, 0];
                         f10Button.Text = buttonTips[9, 0];
                     }
                     else

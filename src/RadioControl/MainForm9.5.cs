@@ -344,7 +344,7 @@ namespace RadioControl
         this.f1Button.Text = this.buttonTips[0, 0];
         this.buttonTips[1, 0] = inputFieldsDialog._messageArray[1, 0];
         this.buttonTips[1, 1] = inputFieldsDialog._messageArray[1, 1];
-        this.clearButton.Text = this.buttonTips[1, 0];
+        this.f2Button.Text = this.buttonTips[1, 0];
         this.buttonTips[2, 0] = inputFieldsDialog._messageArray[2, 0];
         this.buttonTips[2, 1] = inputFieldsDialog._messageArray[2, 1];
         this.f3Button.Text = this.buttonTips[2, 0];
@@ -356,7 +356,7 @@ namespace RadioControl
         this.f5Button.Text = this.buttonTips[4, 0];
         this.buttonTips[5, 0] = inputFieldsDialog._messageArray[5, 0];
         this.buttonTips[5, 1] = inputFieldsDialog._messageArray[5, 1];
-        this.exportButton.Text = this.buttonTips[5, 0];
+        this.f6Button.Text = this.buttonTips[5, 0];
         this.buttonTips[6, 0] = inputFieldsDialog._messageArray[6, 0];
         this.buttonTips[6, 1] = inputFieldsDialog._messageArray[6, 1];
         this.f7Button.Text = this.buttonTips[6, 0];
@@ -365,7 +365,7 @@ namespace RadioControl
         this.f8Button.Text = this.buttonTips[7, 0];
         this.buttonTips[8, 0] = inputFieldsDialog._messageArray[8, 0];
         this.buttonTips[8, 1] = inputFieldsDialog._messageArray[8, 1];
-        this.closeButton.Text = this.buttonTips[8, 0];
+        this.f9Button.Text = this.buttonTips[8, 0];
         this.buttonTips[9, 0] = inputFieldsDialog._messageArray[9, 0];
         this.buttonTips[9, 1] = inputFieldsDialog._messageArray[9, 1];
         this.f10Button.Text = this.buttonTips[9, 0];

@@ -205,7 +205,7 @@ namespace RadioControl
             {
                 try
                 {
-                    clearButton.PerformClick();
+                    f2Button.PerformClick();
                 }
                 catch (System.Exception)
                 {
@@ -249,7 +249,7 @@ namespace RadioControl
             {
                 try
                 {
-                    exportButton.PerformClick();
+                    f6Button.PerformClick();
                 }
                 catch (System.Exception)
                 {
@@ -282,7 +282,7 @@ namespace RadioControl
             {
                 try
                 {
-                    closeButton.PerformClick();
+                    f9Button.PerformClick();
                 }
                 catch (System.Exception)
                 {
@@ -453,14 +453,14 @@ namespace RadioControl
         void SetButtonToolTips()
         {
             toolTip.SetToolTip(f1Button, buttonTips[0, 1]);
-            toolTip.SetToolTip(clearButton, buttonTips[1, 1]);
+            toolTip.SetToolTip(f2Button, buttonTips[1, 1]);
             toolTip.SetToolTip(f3Button, buttonTips[2, 1]);
             toolTip.SetToolTip(f4Button, buttonTips[3, 1]);
             toolTip.SetToolTip(f5Button, buttonTips[4, 1]);
-            toolTip.SetToolTip(exportButton, buttonTips[5, 1]);
+            toolTip.SetToolTip(f6Button, buttonTips[5, 1]);
             toolTip.SetToolTip(f7Button, buttonTips[6, 1]);
             toolTip.SetToolTip(f8Button, buttonTips[7, 1]);
-            toolTip.SetToolTip(closeButton, buttonTips[8, 1]);
+            toolTip.SetToolTip(f9Button, buttonTips[8, 1]);
             toolTip.SetToolTip(f10Button, buttonTips[9, 1]);
         }
     }

@@ -125,7 +125,7 @@ namespace RadioControl
         private Button sendButton;
         private Label modeLabel;
         private Panel bottomPanel;
-        private Button clearButton;
+        private Button f2Button;
         private Label timeLabel;
         private Button f3Button;
         private Button f1Button;
@@ -133,11 +133,11 @@ namespace RadioControl
         private Button queryButton;
         private Button f5Button;
         private Button f10Button;
-        private Button exportButton;
+        private Button f6Button;
         private Button f7Button;
         private Button printButton;
         private Button f8Button;
-        private Button closeButton;
+        private Button f9Button;
         private Panel colorPanel;
         private Panel rightPanel;
         private ColorSlider.ColorSlider brightnessSlider;
