@@ -485,7 +485,7 @@ private void InitializeComponent() {
     this.f2Button.TabIndex = 3;
     this.f2Button.Text = "Paste";
     this.f2Button.UseVisualStyleBackColor = false;
-    this.f2Button.Click += new System.EventHandler (this.EditPage1Click);
+    this.f2Button.Click += new System.EventHandler (this.SendMessage1Click);
 //
 // timeLabel
 //
@@ -511,7 +511,7 @@ private void InitializeComponent() {
     this.f3Button.TabIndex = 4;
     this.f3Button.Text = "Delete All";
     this.f3Button.UseVisualStyleBackColor = false;
-    this.f3Button.Click += new System.EventHandler (this.EditPage2Click);
+    this.f3Button.Click += new System.EventHandler (this.SendMessage2Click);
 //
 // f1Button
 //
@@ -526,7 +526,7 @@ private void InitializeComponent() {
     this.f1Button.TabIndex = 2;
     this.f1Button.Text = "Paste Loop";
     this.f1Button.UseVisualStyleBackColor = false;
-    this.f1Button.Click += new System.EventHandler (this.OnFrequencyTableLoad);
+    this.f1Button.Click += new System.EventHandler (this.SendMessage0Click);
 //
 // f4Button
 //
@@ -541,7 +541,7 @@ private void InitializeComponent() {
     this.f4Button.TabIndex = 5;
     this.f4Button.Text = "Crop";
     this.f4Button.UseVisualStyleBackColor = false;
-    this.f4Button.Click += new System.EventHandler (this.EditPage3Click);
+    this.f4Button.Click += new System.EventHandler (this.SendMessage3Click);
 //
 // f5Button
 //
@@ -556,7 +556,7 @@ private void InitializeComponent() {
     this.f5Button.TabIndex = 6;
     this.f5Button.Text = "Take Screenshot";
     this.f5Button.UseVisualStyleBackColor = false;
-    this.f5Button.Click += new System.EventHandler (this.EditPage4Click);
+    this.f5Button.Click += new System.EventHandler (this.SendMessage4Click);
 //
 // f10Button
 //
@@ -571,7 +571,7 @@ private void InitializeComponent() {
     this.f10Button.TabIndex = 11;
     this.f10Button.Text = "_loadToTrack";
     this.f10Button.UseVisualStyleBackColor = false;
-    this.f10Button.Click += new System.EventHandler (this.EditPage9Click);
+    this.f10Button.Click += new System.EventHandler (this.SendMessage9Click);
 //
 // f6Button
 //
@@ -586,7 +586,7 @@ private void InitializeComponent() {
     this.f6Button.TabIndex = 7;
     this.f6Button.Text = "_playBack";
     this.f6Button.UseVisualStyleBackColor = false;
-    this.f6Button.Click += new System.EventHandler (this.EditPage5Click);
+    this.f6Button.Click += new System.EventHandler (this.SendMessage5Click);
 //
 // f7Button
 //
@@ -601,7 +601,7 @@ private void InitializeComponent() {
     this.f7Button.TabIndex = 8;
     this.f7Button.Text = "_recPlay";
     this.f7Button.UseVisualStyleBackColor = false;
-    this.f7Button.Click += new System.EventHandler (this.EditPage6Click);
+    this.f7Button.Click += new System.EventHandler (this.SendMessage6Click);
 //
 // printButton
 //
@@ -630,7 +630,7 @@ private void InitializeComponent() {
     this.f8Button.TabIndex = 9;
     this.f8Button.Text = "_stop";
     this.f8Button.UseVisualStyleBackColor = false;
-    this.f8Button.Click += new System.EventHandler (this.EditPage7Click);
+    this.f8Button.Click += new System.EventHandler (this.SendMessage7Click);
 //
 // f9Button
 //
@@ -645,7 +645,7 @@ private void InitializeComponent() {
     this.f9Button.TabIndex = 10;
     this.f9Button.Text = "+ Listen";
     this.f9Button.UseVisualStyleBackColor = false;
-    this.f9Button.Click += new System.EventHandler (this.EditPage8Click);
+    this.f9Button.Click += new System.EventHandler (this.SendMessage8Click);
 //
 // colorPanel
 //

@@ -627,12 +627,12 @@ namespace RadioControl
             }
         }
 
-        private void OnFrequencyTableLoad(object sender, EventArgs e)
+        private void SendMessage0Click(object sender, EventArgs e)
         {
             try
             {
-                // Sends the first entry's second column when the table loads. Any error, such as
-                // an empty table, is ignored.
+                // Sends the first row's message text (column 1) when the F1 button is clicked. Any
+                // error, such as an empty table, is ignored.
                 currentPage = buttonTips[0, 1];
                 SendText(currentPage);
             }

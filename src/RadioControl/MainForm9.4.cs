@@ -13,91 +13,91 @@ namespace RadioControl
         /// runs up to 15, while the file load fills only rows 0 to 9, so the higher rows hold
         /// whatever was set elsewhere.
         /// </summary>
-        private void EditPage1Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage1Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[1, 1];
             SendText(currentPage);
         }
 
-        private void EditPage2Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage2Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[2, 1];
             SendText(currentPage);
         }
 
-        private void EditPage3Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage3Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[3, 1];
             SendText(currentPage);
         }
 
-        private void EditPage4Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage4Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[4, 1];
             SendText(currentPage);
         }
 
-        private void EditPage5Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage5Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[5, 1];
             SendText(currentPage);
         }
 
-        private void EditPage6Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage6Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[6, 1];
             SendText(currentPage);
         }
 
-        private void EditPage7Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage7Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[7, 1];
             SendText(currentPage);
         }
 
-        private void EditPage8Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage8Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[8, 1];
             SendText(currentPage);
         }
 
-        private void EditPage9Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage9Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[9, 1];
             SendText(currentPage);
         }
 
-        private void EditPage10Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage10Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[10, 1];
             SendText(currentPage);
         }
 
-        private void EditPage11Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage11Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[11, 1];
             SendText(currentPage);
         }
 
-        private void EditPage12Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage12Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[12, 1];
             SendText(currentPage);
         }
 
-        private void EditPage13Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage13Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[13, 1];
             SendText(currentPage);
         }
 
-        private void EditPage14Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage14Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[14, 1];
             SendText(currentPage);
         }
 
-        private void EditPage15Click(global::System.Object sender, global::System.EventArgs e)
+        private void SendMessage15Click(global::System.Object sender, global::System.EventArgs e)
         {
             currentPage = buttonTips[15, 1];
             SendText(currentPage);
