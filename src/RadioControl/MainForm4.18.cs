@@ -76,10 +76,10 @@ namespace RadioControl
             // example, 3 500 000 goes to the 80 m slot, not the first one.
             if (frequency < 3500000)
             {
-                labelMode = vfoAFrequency;
-                labelSubMode = Mode;
-                labelFilter = dataModeMode;
-                labelSplit = dataModeFilter;
+                frequency160m = vfoAFrequency;
+                mode160m = Mode;
+                dataMode160m = dataModeMode;
+                filter160m = dataModeFilter;
                 // With band memory enabled, saving into a slot also clears its pending flag. The
                 // next press of that band button then recalls the saved values instead of the
                 // default.
@@ -88,7 +88,7 @@ namespace RadioControl
             }
             else if ((frequency >= 3500000) && (frequency < 5260000))
             {
-                labelMeter = vfoAFrequency;
+                frequency80m = vfoAFrequency;
                 mode80m = Mode;
                 dataMode80m = dataModeMode;
                 filter80m = dataModeFilter;
@@ -125,94 +125,94 @@ namespace RadioControl
             }
             else if ((frequency >= 14000000) && (frequency < 18068000))
             {
-                storedValue1 = vfoAFrequency;
-                storedName1 = Mode;
-                storedUnit1 = dataModeMode;
-                storedHint1 = dataModeFilter;
+                frequency20m = vfoAFrequency;
+                mode20m = Mode;
+                dataMode20m = dataModeMode;
+                filter20m = dataModeFilter;
                 if (bandMemoryEnabled == true)
-                    resetPending1 = false;
+                    resetPending20m = false;
             }
             else if ((frequency >= 18068000) && (frequency < 21000000))
             {
-                storedValue2 = vfoAFrequency;
-                storedName2 = Mode;
-                storedUnit2 = dataModeMode;
-                storedHint2 = dataModeFilter;
+                frequency17m = vfoAFrequency;
+                mode17m = Mode;
+                dataMode17m = dataModeMode;
+                filter17m = dataModeFilter;
                 if (bandMemoryEnabled == true)
-                    resetPending2 = false;
+                    resetPending17m = false;
             }
             else if ((frequency >= 21000000) && (frequency < 24890000))
             {
-                storedValue3 = vfoAFrequency;
-                storedName3 = Mode;
-                storedUnit3 = dataModeMode;
-                storedHint3 = dataModeFilter;
+                frequency15m = vfoAFrequency;
+                mode15m = Mode;
+                dataMode15m = dataModeMode;
+                filter15m = dataModeFilter;
                 if (bandMemoryEnabled == true)
-                    resetPending3 = false;
+                    resetPending15m = false;
             }
             else if ((frequency >= 24890000) && (frequency < 28000000))
             {
-                storedValue4 = vfoAFrequency;
-                storedName4 = Mode;
-                storedUnit4 = dataModeMode;
-                storedHint4 = dataModeFilter;
+                frequency12m = vfoAFrequency;
+                mode12m = Mode;
+                dataMode12m = dataModeMode;
+                filter12m = dataModeFilter;
                 if (bandMemoryEnabled == true)
-                    resetPending4 = false;
+                    resetPending12m = false;
             }
 
             else if ((frequency >= 28000000) && (frequency < 50000000))
             {
-                storedValue5 = vfoAFrequency;
-                storedName5 = Mode;
-                storedUnit5 = dataModeMode;
-                storedHint5 = dataModeFilter;
+                frequency10m = vfoAFrequency;
+                mode10m = Mode;
+                dataMode10m = dataModeMode;
+                filter10m = dataModeFilter;
                 if (bandMemoryEnabled == true)
-                    resetPending5 = false;
+                    resetPending10m = false;
             }
             else if ((frequency >= 50000000) && (frequency < 70000000))
             {
-                storedValue6 = vfoAFrequency;
-                storedName6 = Mode;
-                storedUnit6 = dataModeMode;
-                storedHint6 = dataModeFilter;
+                frequency6m = vfoAFrequency;
+                mode6m = Mode;
+                dataMode6m = dataModeMode;
+                filter6m = dataModeFilter;
                 if (bandMemoryEnabled == true)
-                    resetPending6 = false;
+                    resetPending6m = false;
             }
             else if ((frequency >= 70000000) && (frequency <= 70500000))
             {
-                storedValue7 = vfoAFrequency;
-                storedName7 = Mode;
-                storedUnit7 = dataModeMode;
-                storedHint7 = dataModeFilter;
+                frequency4m = vfoAFrequency;
+                mode4m = Mode;
+                dataMode4m = dataModeMode;
+                filter4m = dataModeFilter;
                 if (bandMemoryEnabled == true)
-                    resetPending7 = false;
+                    resetPending4m = false;
             }
             else if ((frequency >= 144000000) && (frequency <= 146000000))
             {
-                cachedText = vfoAFrequency;
-                channelFormat = Mode;
-                frequencyFormat = dataModeMode;
-                stepFormat = dataModeFilter;
+                frequency2m = vfoAFrequency;
+                mode2m = Mode;
+                dataMode2m = dataModeMode;
+                filter2m = dataModeFilter;
                 if (bandMemoryEnabled == true)
-                    needsInit = false;
+                    resetPending2m = false;
             }
             else if ((frequency >= 430000000) && (frequency < 1240000000))
             {
-                cachedValue = vfoAFrequency;
-                pathPrefix = Mode;
-                pathSuffix = dataModeMode;
-                pathExtension = dataModeFilter;
+                frequency70cm = vfoAFrequency;
+                mode70cm = Mode;
+                dataMode70cm = dataModeMode;
+                filter70cm = dataModeFilter;
                 if (bandMemoryEnabled == true)
-                    pendingReset = false;
+                    resetPending70cm = false;
             }
             else if ((frequency >= 1240000000) && (frequency < 1295000000))
             {
-                cachedSecondaryValue = vfoAFrequency;
+                frequency23cm = vfoAFrequency;
                 mode23cm = Mode;
                 dataMode23cm = dataModeMode;
                 filter23cm = dataModeFilter;
                 if (bandMemoryEnabled == true)
-                    pendingSecondaryReset = false;
+                    resetPending23cm = false;
             }
         }
 
@@ -240,7 +240,7 @@ namespace RadioControl
                     resetPending160m = false;
                 }
                 else
-                    newFrequency = labelMode;
+                    newFrequency = frequency160m;
                 SaveBandMemory();
                 // The frequency goes out through WriteCounterValue for the VFO named by
                 // StringTable.Get(21223), and through WriteTextValue for the other VFO. The mode
@@ -248,12 +248,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
-                    String response = DeviceCommands.WriteSettings(StringTable.Get(21223), labelSubMode, labelFilter, labelSplit);
+                    String response = DeviceCommands.WriteSettings(StringTable.Get(21223), mode160m, dataMode160m, filter160m);
                 }
                 else
                 {
                     DeviceCommands.WriteTextValue(newFrequency);
-                    String response = DeviceCommands.WriteSettings(StringTable.Get(21226), labelSubMode, labelFilter, labelSplit);
+                    String response = DeviceCommands.WriteSettings(StringTable.Get(21226), mode160m, dataMode160m, filter160m);
                 }
             }
         }
@@ -275,7 +275,7 @@ namespace RadioControl
                     resetPending80m = false;
                 }
                 else
-                    newFrequency = labelMeter;
+                    newFrequency = frequency80m;
                 SaveBandMemory();
                 if (activeVFO == StringTable.Get(21223))
                 {

@@ -26,15 +26,15 @@ namespace RadioControl
 				// On the first press after the flag is set, the frequency is read from the radio.
 				// The flag is cleared only after the read returns, so if the read throws, the next
 				// press tries again.
-				if (resetPending1)
+				if (resetPending20m)
 				{
 					value = DeviceCommands.ReadSerialNumber(StringTable.Get(18420), 1);
-					resetPending1 = false;
+					resetPending20m = false;
 				}
 				else 
 				{
 					// On later presses the cached value is used and the radio is not queried.
-					value = storedValue1;
+					value = frequency20m;
 				}
 
 				// This runs after the value for this band is chosen and before anything is sent to
@@ -42,19 +42,19 @@ namespace RadioControl
 				SaveBandMemory();
 
 				// The active VFO decides which write call sends the frequency and which key is
-				// passed with the mode settings. Both branches must send the same stored name,
-				// unit and hint.
+				// passed with the mode settings. Both branches must send the same stored mode,
+				// data mode and filter.
 				if (activeVFO == StringTable.Get(21223))
 				{
 					DeviceCommands.WriteCounterValue(value);
 
-					DeviceCommands.WriteSettings(StringTable.Get(21223), storedName1, storedUnit1, storedHint1);
+					DeviceCommands.WriteSettings(StringTable.Get(21223), mode20m, dataMode20m, filter20m);
 				}
 				else
 				{
 					value = DeviceCommands.WriteTextValue(value);			
 
-					DeviceCommands.WriteSettings(StringTable.Get(21226), storedName1, storedUnit1, storedHint1);
+					DeviceCommands.WriteSettings(StringTable.Get(21226), mode20m, dataMode20m, filter20m);
 				}
 			}
 
@@ -76,14 +76,14 @@ namespace RadioControl
 
 				// Same first-press rule as the other band buttons, with this band's own flag and
 				// key.
-				if (resetPending2)
+				if (resetPending17m)
 				{
 					value = DeviceCommands.ReadSerialNumber(StringTable.Get(18425), 1);
-					resetPending2 = false;
+					resetPending17m = false;
 				}
 				else 
 				{
-					value = storedValue2;
+					value = frequency17m;
 				}
 
 				SaveBandMemory();
@@ -92,7 +92,7 @@ namespace RadioControl
 				{
 					string counterResult = DeviceCommands.WriteCounterValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), storedName2, storedUnit2, storedHint2);
+					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), mode17m, dataMode17m, filter17m);
 
 				}
 				else
@@ -100,7 +100,7 @@ namespace RadioControl
 
 					string textResult = DeviceCommands.WriteTextValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), storedName2, storedUnit2, storedHint2);
+					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode17m, dataMode17m, filter17m);
 				}
 			}
 
@@ -122,14 +122,14 @@ namespace RadioControl
 
 				// Same first-press rule as the other band buttons, with this band's own flag and
 				// key.
-				if (resetPending3)
+				if (resetPending15m)
 				{
 					value = DeviceCommands.ReadSerialNumber(StringTable.Get(18430), 1);
-					resetPending3 = false;
+					resetPending15m = false;
 				}
 				else 
 				{
-					value = storedValue3;
+					value = frequency15m;
 				}
 
 				SaveBandMemory();
@@ -138,13 +138,13 @@ namespace RadioControl
 				{
 					DeviceCommands.WriteCounterValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), storedName3, storedUnit3, storedHint3);
+					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), mode15m, dataMode15m, filter15m);
 				}
 				else
 				{
 					string textResult = DeviceCommands.WriteTextValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), storedName3, storedUnit3, storedHint3);
+					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode15m, dataMode15m, filter15m);
 				}
 			}
 
@@ -167,14 +167,14 @@ namespace RadioControl
 
 				// Same first-press rule as the other band buttons, with this band's own flag and
 				// key.
-				if (resetPending4)
+				if (resetPending12m)
 				{
 					value = DeviceCommands.ReadSerialNumber(StringTable.Get(18435), 1);
-					resetPending4 = false;
+					resetPending12m = false;
 				}
 				else 
 				{
-					value = storedValue4;
+					value = frequency12m;
 				}
 
 				SaveBandMemory();
@@ -183,14 +183,14 @@ namespace RadioControl
 				{
 					string counterResult = DeviceCommands.WriteCounterValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), storedName4, storedUnit4, storedHint4);
+					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), mode12m, dataMode12m, filter12m);
 					
 				}
 				else
 				{
 					string textResult = DeviceCommands.WriteTextValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), storedName4, storedUnit4, storedHint4);
+					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode12m, dataMode12m, filter12m);
 				}
 			}
 
@@ -212,14 +212,14 @@ namespace RadioControl
 
 				// Same first-press rule as the other band buttons, with this band's own flag and
 				// key.
-				if (resetPending5)
+				if (resetPending10m)
 				{
 					value = DeviceCommands.ReadSerialNumber(StringTable.Get(18440), 1);
-					resetPending5 = false;
+					resetPending10m = false;
 				}
 				else 
 				{
-					value = storedValue5;
+					value = frequency10m;
 				}
 
 				SaveBandMemory();
@@ -228,13 +228,13 @@ namespace RadioControl
 				{
 					string counterResult = DeviceCommands.WriteCounterValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), storedName5, storedUnit5, storedHint5);
+					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), mode10m, dataMode10m, filter10m);
 				}
 				else
 				{
 					string textResult = DeviceCommands.WriteTextValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), storedName5, storedUnit5, storedHint5);
+					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode10m, dataMode10m, filter10m);
 				}
 			}
 
@@ -256,14 +256,14 @@ namespace RadioControl
 
 				// Same first-press rule as the other band buttons, with this band's own flag and
 				// key.
-				if (resetPending6)
+				if (resetPending6m)
 				{
 					value = DeviceCommands.ReadSerialNumber(StringTable.Get(18445), 1);
-					resetPending6 = false;
+					resetPending6m = false;
 				}
 				else 
 				{
-					value = storedValue6;
+					value = frequency6m;
 				}
 
 				SaveBandMemory();
@@ -272,13 +272,13 @@ namespace RadioControl
 				{
 					DeviceCommands.WriteCounterValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), storedName6, storedUnit6, storedHint6);
+					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), mode6m, dataMode6m, filter6m);
 				}
 				else
 				{
 					string textResult = DeviceCommands.WriteTextValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), storedName6, storedUnit6, storedHint6);
+					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode6m, dataMode6m, filter6m);
 				}
 			}
 
@@ -304,7 +304,7 @@ namespace RadioControl
 
 				// The first press uses the default in the settings, scaled by 1000, and clears the
 				// flag. Later presses send the stored value and mode settings to the active VFO.
-				if (resetPending7)
+				if (resetPending4m)
 				{
 					string defaultFrequency = Convert.ToString(Convert.ToDouble(global::WelveTor.Properties.Settings.Default.Default4MFrequency)*1000);
 					if (activeVFO == StringTable.Get(21223))
@@ -315,19 +315,19 @@ namespace RadioControl
 					{
 						DeviceCommands.WriteTextValue(defaultFrequency);
 					}
-					resetPending7 = false;
+					resetPending4m = false;
 				}
 				else
 				{
 					if (activeVFO == StringTable.Get(21223))
 					{
-						string counterResult = DeviceCommands.WriteCounterValue(storedValue7);
-						string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), storedName7, storedUnit7, storedHint7);
+						string counterResult = DeviceCommands.WriteCounterValue(frequency4m);
+						string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), mode4m, dataMode4m, filter4m);
 					}
 					else
 					{
-						string textResult = DeviceCommands.WriteTextValue(storedValue7);
-						string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), storedName7, storedUnit7, storedHint7);
+						string textResult = DeviceCommands.WriteTextValue(frequency4m);
+						string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode4m, dataMode4m, filter4m);
 					}
 				}
 			}

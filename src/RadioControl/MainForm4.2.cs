@@ -95,10 +95,10 @@ namespace RadioControl
         private bool stateFlag5 = false;
         private bool stateFlag6 = false;
         private bool stateFlag7 = true;
-        private string labelMode = StringTable.Get(75265);
-        private string labelSubMode = StringTable.Get(7205);
-        private string labelFilter = StringTable.Get(21362);
-        private string labelSplit = StringTable.Get(21367);
+        private string frequency160m = StringTable.Get(75265);
+        private string mode160m = StringTable.Get(7205);
+        private string dataMode160m = StringTable.Get(21362);
+        private string filter160m = StringTable.Get(21367);
         /// <summary>
         /// Each label group starts with its reset pending, so the first update rewrites the group's
         /// default text.
@@ -106,7 +106,7 @@ namespace RadioControl
         private bool labelResetPending1 = true;
 
 
-        private string labelMeter = StringTable.Get(75280);
+        private string frequency80m = StringTable.Get(75280);
         private string labelGroup2Mode = StringTable.Get(7205);
         private string labelGroup2Filter = StringTable.Get(21362);
         private string labelGroup2Split = StringTable.Get(21367);
@@ -127,66 +127,66 @@ namespace RadioControl
         private bool labelResetPending4 = true;
 
         /// <summary>
-        /// Each stored preset slot begins with placeholder name, unit and hint strings, and its
+        /// Each band memory slot begins with placeholder mode, data mode and filter strings, and its
         /// reset flag set so it is reinitialised on first use.
         /// </summary>
         private string storedValue0 = StringTable.Get(75325);
         private string storedName0 = StringTable.Get(7439);
         private string storedUnit0 = StringTable.Get(21362);
         private string storedHint0 = StringTable.Get(21367);
-        private bool resetPending1 = true;
-        private string storedValue1 = StringTable.Get(75342);
-        private string storedName1 = StringTable.Get(7439);
-        private string storedUnit1 = StringTable.Get(21362);
-        private string storedHint1 = StringTable.Get(21367);
+        private bool resetPending20m = true;
+        private string frequency20m = StringTable.Get(75342);
+        private string mode20m = StringTable.Get(7439);
+        private string dataMode20m = StringTable.Get(21362);
+        private string filter20m = StringTable.Get(21367);
 
 
-        private bool resetPending2 = true;
-        private string storedValue2 = StringTable.Get(75359);
-        private string storedName2 = StringTable.Get(7439);
-        private string storedUnit2 = StringTable.Get(21362);
-        private string storedHint2 = StringTable.Get(21367);
-        private bool resetPending3 = true;
+        private bool resetPending17m = true;
+        private string frequency17m = StringTable.Get(75359);
+        private string mode17m = StringTable.Get(7439);
+        private string dataMode17m = StringTable.Get(21362);
+        private string filter17m = StringTable.Get(21367);
+        private bool resetPending15m = true;
 
-        private string storedValue3 = StringTable.Get(75376);
-        private string storedName3 = StringTable.Get(7439);
-        private string storedUnit3 = StringTable.Get(21362);
-        private string storedHint3 = StringTable.Get(21367);
-        private bool resetPending4 = true;
+        private string frequency15m = StringTable.Get(75376);
+        private string mode15m = StringTable.Get(7439);
+        private string dataMode15m = StringTable.Get(21362);
+        private string filter15m = StringTable.Get(21367);
+        private bool resetPending12m = true;
 
-        private string storedValue4 = StringTable.Get(75393);
-        private string storedName4 = StringTable.Get(7439);
-        private string storedUnit4 = StringTable.Get(21362);
-        private string storedHint4 = StringTable.Get(21367);
-        private bool resetPending5 = true;
-        private string storedValue5 = StringTable.Get(75410);
-        private string storedName5 = StringTable.Get(7439);
-        private string storedUnit5 = StringTable.Get(21362);
-        private string storedHint5 = StringTable.Get(21367);
-        private bool resetPending6 = true;
+        private string frequency12m = StringTable.Get(75393);
+        private string mode12m = StringTable.Get(7439);
+        private string dataMode12m = StringTable.Get(21362);
+        private string filter12m = StringTable.Get(21367);
+        private bool resetPending10m = true;
+        private string frequency10m = StringTable.Get(75410);
+        private string mode10m = StringTable.Get(7439);
+        private string dataMode10m = StringTable.Get(21362);
+        private string filter10m = StringTable.Get(21367);
+        private bool resetPending6m = true;
 
-        private string storedValue6 = StringTable.Get(75427);
-        private string storedName6 = StringTable.Get(7439);
-        private string storedUnit6 = StringTable.Get(21362);
-        private string storedHint6 = StringTable.Get(21367);
-        private bool resetPending7 = true;
-        private string storedValue7 = StringTable.Get(75444);
-        private string storedName7 = StringTable.Get(7439);
-        private string storedUnit7 = StringTable.Get(21362);
-        private string storedHint7 = StringTable.Get(21367);
-        private bool needsInit = true;
+        private string frequency6m = StringTable.Get(75427);
+        private string mode6m = StringTable.Get(7439);
+        private string dataMode6m = StringTable.Get(21362);
+        private string filter6m = StringTable.Get(21367);
+        private bool resetPending4m = true;
+        private string frequency4m = StringTable.Get(75444);
+        private string mode4m = StringTable.Get(7439);
+        private string dataMode4m = StringTable.Get(21362);
+        private string filter4m = StringTable.Get(21367);
+        private bool resetPending2m = true;
 
-        private string cachedText = StringTable.Get(75461);
-        private string channelFormat = StringTable.Get(7439);
-        private string frequencyFormat = StringTable.Get(21362);
-        private string stepFormat = StringTable.Get(21367);
-        private bool pendingReset = true;
-        private string cachedValue = StringTable.Get(75480);
-        private string pathPrefix = StringTable.Get(8370);
-        private string pathSuffix = StringTable.Get(21362);
-        private string pathExtension = StringTable.Get(21367);
-        private bool pendingSecondaryReset = true;
-        private string cachedSecondaryValue = StringTable.Get(75499);
+        private string frequency2m = StringTable.Get(75461);
+        private string mode2m = StringTable.Get(7439);
+        private string dataMode2m = StringTable.Get(21362);
+        private string filter2m = StringTable.Get(21367);
+        private bool resetPending70cm = true;
+        private string frequency70cm = StringTable.Get(75480);
+        private string mode70cm = StringTable.Get(8370);
+        private string dataMode70cm = StringTable.Get(21362);
+        private string filter70cm = StringTable.Get(21367);
+        private bool resetPending23cm = true;
+        private string frequency23cm = StringTable.Get(75499);
         private string secondaryPrefix = StringTable.Get(21357);
         private string secondarySuffix = StringTable.Get(21362);
         private string secondaryExtension = StringTable.Get(21367);

@@ -209,15 +209,15 @@ namespace RadioControl
                 band70cmButton.FlatStyle = FlatStyle.Standard;
                 string frestAsString;
                 // On the first pass the start value is read from the radio. The flag is then
-                // cleared, so later passes reuse cachedText.
-                if (needsInit == true)
+                // cleared, so later passes reuse frequency2m.
+                if (resetPending2m == true)
                 {
                     frestAsString = DeviceCommands.ReadSerialNumber("1000000000", 1);
-                    needsInit = false;
+                    resetPending2m = false;
                 }
                 else
                 {
-                    frestAsString = cachedText;
+                    frestAsString = frequency2m;
                 }
                 // The band memory is saved before the new value is written out.
                 SaveBandMemory();
@@ -226,12 +226,12 @@ namespace RadioControl
                 if (activeVFO == "Main")
                 {
                     var answer = DeviceCommands.WriteCounterValue(frestAsString);
-                    var value13 = DeviceCommands.WriteSettings("Main", channelFormat, frequencyFormat, stepFormat);
+                    var value13 = DeviceCommands.WriteSettings("Main", mode2m, dataMode2m, filter2m);
                 }
                 else
                 {
                     var answer = DeviceCommands.WriteTextValue(frestAsString);
-                    var value13 = DeviceCommands.WriteSettings("Sub", channelFormat, frequencyFormat, stepFormat);
+                    var value13 = DeviceCommands.WriteSettings("Sub", mode2m, dataMode2m, filter2m);
                 }
                 // Captions are set only for these two models. Any other value of currentMode2
                 // leaves the labels as they were.
@@ -265,14 +265,14 @@ namespace RadioControl
                 band70cmButton.ForeColor = activeColor;
                 band70cmButton.FlatStyle = FlatStyle.Standard;
                 string frestAsString;
-                if (needsInit == true)
+                if (resetPending2m == true)
                 {
                     frestAsString = DeviceCommands.ReadSerialNumber("144000000", 1);
-                    needsInit = false;
+                    resetPending2m = false;
                 }
                 else
                 {
-                    frestAsString = cachedText;
+                    frestAsString = frequency2m;
                 }
                 SaveBandMemory();
                 // This model takes a single setting write, with no main or sub split.

@@ -22,15 +22,15 @@ namespace RadioControl
                 string s;
 
                 // The radio is read only when a reset is pending, and the flag is cleared so later
-                // calls send cachedValue instead of reading again.
-                if (this.pendingReset)
+                // calls send frequency70cm instead of reading again.
+                if (this.resetPending70cm)
                 {
                     s = DeviceCommands.ReadSerialNumber(StringTable.Get(46798), 1);
-                    this.pendingReset = false;
+                    this.resetPending70cm = false;
                 }
                 else
                 {
-                    s = this.cachedValue;
+                    s = this.frequency70cm;
                 }
 
                 // Band memory is saved before the new setting goes to the radio.
@@ -41,12 +41,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     string beamVFO_A = DeviceCommands.WriteCounterValue(s);
-                    string resultVFOA = DeviceCommands.WriteSettings(StringTable.Get(21223), this.pathPrefix, this.pathSuffix, this.pathExtension);
+                    string resultVFOA = DeviceCommands.WriteSettings(StringTable.Get(21223), this.mode70cm, this.dataMode70cm, this.filter70cm);
                 }
                 else
                 {
                     string abeamvVFO_B = DeviceCommands.WriteTextValue(s);
-                    string resultVFOB = DeviceCommands.WriteSettings(StringTable.Get(21226), this.pathPrefix, this.pathSuffix, this.pathExtension);
+                    string resultVFOB = DeviceCommands.WriteSettings(StringTable.Get(21226), this.mode70cm, this.dataMode70cm, this.filter70cm);
                 }
 
                 // The caption row and the left-hand labels always get the same texts, so they stay
@@ -82,15 +82,15 @@ namespace RadioControl
 
                 string s = DeviceCommands.ReadSerialNumber(StringTable.Get(18400), 1);
                 // The same pending-reset rule as the first branch applies here. With no reset
-                // pending, the value just read is replaced by cachedValue.
-                if (this.pendingReset)
+                // pending, the value just read is replaced by frequency70cm.
+                if (this.resetPending70cm)
                 {
                     s = DeviceCommands.ReadSerialNumber(StringTable.Get(18400), 1);
-                    this.pendingReset = false;
+                    this.resetPending70cm = false;
                 }
                 else
                 {
-                    s = this.cachedValue;
+                    s = this.frequency70cm;
                 }
 
                 this.SaveBandMemory();
@@ -123,14 +123,14 @@ namespace RadioControl
 
                 // Uses its own reset flag and cached value, separate from the ones used for the
                 // lower button.
-                if (this.pendingSecondaryReset)
+                if (this.resetPending23cm)
                 {
                     s = DeviceCommands.ReadSerialNumber(StringTable.Get(18410), 1);
-                    this.pendingSecondaryReset = false;
+                    this.resetPending23cm = false;
                 }
                 else
                 {
-                    s = this.cachedSecondaryValue;
+                    s = this.frequency23cm;
                 }
 
                 this.SaveBandMemory();
