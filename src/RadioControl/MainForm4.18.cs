@@ -219,7 +219,7 @@ namespace RadioControl
         /// <summary>
         /// Band buttons do nothing while currentMode equals StringTable.Get(20791).
         /// </summary>
-        void OnVfoAButtonClick(System.Object sender, System.EventArgs e)
+        void OnBand160mClick(System.Object sender, System.EventArgs e)
         {
             if (currentMode != StringTable.Get(20791))
             {
@@ -258,7 +258,7 @@ namespace RadioControl
             }
         }
 
-        void OnVfoBButtonClick(System.Object sender, System.EventArgs e)
+        void OnBand80mClick(System.Object sender, System.EventArgs e)
         {
             if (currentMode != StringTable.Get(20791))
             {
@@ -296,7 +296,7 @@ namespace RadioControl
         /// before being sent back. Every branch here writes to the VFO named by
         /// StringTable.Get(21223), whatever activeVFO holds.
         /// </summary>
-        void OnChannel60MButtonClick(System.Object sender, System.EventArgs e)
+        void OnBand60mClick(System.Object sender, System.EventArgs e)
         {
             if (currentMode != StringTable.Get(20791))
             {
@@ -391,7 +391,7 @@ namespace RadioControl
         /// Despite its name, this handler highlights band30mButton and recalls the 40 m memory
         /// slot. The default key is StringTable.Get(18410).
         /// </summary>
-        void OnBand7MhzClick(System.Object sender, System.EventArgs e)
+        void OnBand40mClick(System.Object sender, System.EventArgs e)
         {
             if (currentMode != StringTable.Get(20791))
             {
@@ -429,7 +429,7 @@ namespace RadioControl
         /// This handler highlights band20mButton and recalls the 30 m memory slot. The default key
         /// is StringTable.Get(18415).
         /// </summary>
-        void OnBand10MhzClick(System.Object sender, System.EventArgs e)
+        void OnBand30mClick(System.Object sender, System.EventArgs e)
         {
             if (currentMode != StringTable.Get(20791))
             {

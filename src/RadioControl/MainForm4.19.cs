@@ -5,7 +5,7 @@ namespace RadioControl
 {
 	public partial class MainForm4 : System.Windows.Forms.Form, IDocumentModel
 	{
-		void OnMemoryButton1Click(object sender, System.EventArgs e)
+		void OnBand20mClick(object sender, System.EventArgs e)
 		{
 			// Outside this one mode nothing below runs: no highlight, no label update, no radio
 			// traffic.
@@ -60,7 +60,7 @@ namespace RadioControl
 
 		}
 
-		void OnMemoryButton2Click(object sender, System.EventArgs e)
+		void OnBand17mClick(object sender, System.EventArgs e)
 		{
 			if (currentMode != StringTable.Get(20791))
 			{
@@ -106,7 +106,7 @@ namespace RadioControl
 
 		}
 
-		void OnMemoryButton3Click(object sender, System.EventArgs e)
+		void OnBand15mClick(object sender, System.EventArgs e)
 		{
 			if (currentMode != StringTable.Get(20791))
 			{
@@ -151,7 +151,7 @@ namespace RadioControl
 
 		}
 
-		void OnMemoryButton4Click(object sender, System.EventArgs e)
+		void OnBand12mClick(object sender, System.EventArgs e)
 		{
 			if (currentMode != StringTable.Get(20791))
 			{
@@ -196,7 +196,7 @@ namespace RadioControl
 
 		}
 
-		void OnMemoryButton5Click(object sender, System.EventArgs e)
+		void OnBand10mClick(object sender, System.EventArgs e)
 		{
 			if (currentMode != StringTable.Get(20791))
 			{
@@ -240,7 +240,7 @@ namespace RadioControl
 
 		}
 
-		void OnMemoryButton6Click(object sender, System.EventArgs e)
+		void OnBand6mClick(object sender, System.EventArgs e)
 		{
 			if (currentMode != StringTable.Get(20791))
 			{
@@ -285,7 +285,7 @@ namespace RadioControl
 
 		}
 
-		void OnFrequencyButtonClick(object sender, System.EventArgs e)
+		void OnBand4mClick(object sender, System.EventArgs e)
 		{
 			if (currentMode != StringTable.Get(20791))
 			{

@@ -200,7 +200,7 @@ namespace RadioControl
                     break;
             }
         }
-        private void RefreshDisplay(object sender, EventArgs e)
+        private void OnBand2mClick(object sender, EventArgs e)
         {
             if (currentMode == "ID-5100_1" || currentMode == "Icom 5100")
             {

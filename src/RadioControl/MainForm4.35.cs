@@ -11,7 +11,7 @@ namespace RadioControl
         /// Updates the band buttons, sends the stored setting for the active mode to the radio and
         /// relabels the captions. If currentMode matches none of the branches, nothing happens.
         /// </summary>
-        public void RefreshPageLabels(object sender, EventArgs e)
+        public void OnBand70cmClick(object sender, EventArgs e)
         {
             if (this.currentMode == StringTable.Get(42260) || currentMode2 == StringTable.Get(38262))
             {
@@ -111,7 +111,7 @@ namespace RadioControl
         /// <summary>
         /// Only acts in the mode checked below; in any other mode this handler does nothing.
         /// </summary>
-        private void UpdateSecondaryLabels(object sender, EventArgs e)
+        private void OnBand23cmClick(object sender, EventArgs e)
         {
             if (this.currentMode == StringTable.Get(20791))
             {
