@@ -133,13 +133,13 @@ namespace RadioControl
                 }
 
                 string path = Devices[index].Path;
-                speech = new ProcessHost(path, true);
-                speech.DataReceived += new ProcessHost.PacketReceivedHandler(OnFrameReceived);
-                isConnected2 = true;
+                rc28Device = new ProcessHost(path, true);
+                rc28Device.DataReceived += new ProcessHost.PacketReceivedHandler(OnFrameReceived);
+                rc28Connected = true;
                 isPending = false;
                 if (sendInitOnConnect)
                 {
-                    speech.Write(new byte[] { 1, 7, 0, 0, 0, 0, 0, 0 });
+                    rc28Device.Write(new byte[] { 1, 7, 0, 0, 0, 0, 0, 0 });
                     sendInitOnConnect = false;
                 }
                 return true;
@@ -147,7 +147,7 @@ namespace RadioControl
             catch (Exception)
             {
                 Thread.Sleep(200);
-                isConnected2 = false;
+                rc28Connected = false;
                 return false;
             }
         }
@@ -156,7 +156,7 @@ namespace RadioControl
         {
             if (frame == null)
             {
-                speech.Close();
+                rc28Device.Close();
             }
             else if (frame[2] != 0)
             {
@@ -177,7 +177,7 @@ namespace RadioControl
             else if (frame[6] == 6)
             {
                 DeviceCommands.WriteRelayState(StringTable.Get(18840));
-                speech.Write(new byte[] { 1, 6, 0, 0, 0, 0, 0, 0 });
+                rc28Device.Write(new byte[] { 1, 6, 0, 0, 0, 0, 0, 0 });
             }
             else if (frame[6] == 5)
             {
@@ -210,7 +210,7 @@ namespace RadioControl
             else
             {
                 DeviceCommands.WriteRelayState(StringTable.Get(18922));
-                speech.Write(new byte[] { 1, 7, 0, 0, 0, 0, 0, 0 });
+                rc28Device.Write(new byte[] { 1, 7, 0, 0, 0, 0, 0, 0 });
             }
         }
 
@@ -264,7 +264,7 @@ namespace RadioControl
                 }
 
                 ignoredFrames = 0;
-                speech.Write(new byte[] { 1, 7, 0, 0, 0, 0, 0, 0 });
+                rc28Device.Write(new byte[] { 1, 7, 0, 0, 0, 0, 0, 0 });
             }
         }
 

@@ -232,7 +232,7 @@ namespace RadioControl
         /// </summary>
         private bool isWorkerRunning = true;
         private bool isStopping = true;
-        private bool isConnected2 = false;
+        private bool rc28Connected = false;
         private bool isPending = true;
         /// <summary>
         /// When true, the initial command set is sent as soon as a connection is made.

@@ -195,9 +195,9 @@ namespace RadioControl
                 refreshTimer2.Stop();
             }
 
-            if (isConnected2)
+            if (rc28Connected)
             {
-                speech.Stop();
+                rc28Device.Stop();
             }
 
             if (WelveTor.Properties.Settings.Default.IcomSpectrumBOpen ||

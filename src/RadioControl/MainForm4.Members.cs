@@ -35,7 +35,7 @@ namespace RadioControl
         private string savedMode, savedFilter, savedDataMode, savedRfPower;
 
         private RadioStatusMonitor poller;
-        private ProcessHost speech;
+        private ProcessHost rc28Device;
         private ConverterForm optionsDialog;
         private System.Threading.Thread workerThread;
         private System.Timers.Timer refreshTimer2;
