@@ -648,7 +648,7 @@ namespace RadioControl
                 cs = StringTable.GetString(5820);
                 if (!AuxPorts.auxPort1Connected)
                 {
-                    cs = AuxPorts.OpenPort1((string)Settings.Default.AUXComPort, System.Convert.ToInt32(Settings.Default.AUXBaudRate));
+                    cs = AuxPorts.OpenPort1(Settings.Default.AUXComPort, System.Convert.ToInt32(Settings.Default.AUXBaudRate));
                 }
 
                 // On failure, auxPresent1 stays at its previous value, no handler is created, and
@@ -684,7 +684,7 @@ namespace RadioControl
                 cs = StringTable.GetString(5820);
                 if (!AuxPorts.auxPort2Connected)
                 {
-                    cs = AuxPorts.OpenPort2((string)Settings.Default.AUXComPort2, System.Convert.ToInt32(Settings.Default.AUXBaudRate2));
+                    cs = AuxPorts.OpenPort2(Settings.Default.AUXComPort2, System.Convert.ToInt32(Settings.Default.AUXBaudRate2));
                 }
 
                 if (cs == StringTable.GetString(5820))
@@ -714,7 +714,7 @@ namespace RadioControl
                 cs = StringTable.GetString(5820);
                 if (!AuxPorts.auxPort3Connected)
                 {
-                    cs = AuxPorts.OpenPort3((string)Settings.Default.AUXComPort3, System.Convert.ToInt32(Settings.Default.AUXBaudRate3));
+                    cs = AuxPorts.OpenPort3(Settings.Default.AUXComPort3, System.Convert.ToInt32(Settings.Default.AUXBaudRate3));
                 }
 
                 if (cs == StringTable.GetString(5820))
@@ -743,7 +743,7 @@ namespace RadioControl
                 cs = StringTable.GetString(5820);
                 if (!AuxPorts.auxPort4Connected)
                 {
-                    cs = AuxPorts.OpenPort4((string)Settings.Default.AUXComPort4, System.Convert.ToInt32(Settings.Default.AUXBaudRate4));
+                    cs = AuxPorts.OpenPort4(Settings.Default.AUXComPort4, System.Convert.ToInt32(Settings.Default.AUXBaudRate4));
                 }
 
                 if (cs == StringTable.GetString(5820))
@@ -771,7 +771,7 @@ namespace RadioControl
                 cs = StringTable.GetString(5820);
                 if (!AuxPorts.auxPort5Connected)
                 {
-                    cs = AuxPorts.OpenPort5((string)Settings.Default.AUXComPort5, System.Convert.ToInt32(Settings.Default.AUXBaudRate5));
+                    cs = AuxPorts.OpenPort5(Settings.Default.AUXComPort5, System.Convert.ToInt32(Settings.Default.AUXBaudRate5));
                 }
 
                 if (cs == StringTable.GetString(5820))
@@ -796,7 +796,7 @@ namespace RadioControl
                 cs = StringTable.GetString(5820);
                 if (!AuxPorts.auxPort6Connected)
                 {
-                    cs = AuxPorts.OpenPort6((string)Settings.Default.AUXComPort6, System.Convert.ToInt32(Settings.Default.AUXBaudRate6));
+                    cs = AuxPorts.OpenPort6(Settings.Default.AUXComPort6, System.Convert.ToInt32(Settings.Default.AUXBaudRate6));
                 }
 
                 if (cs == StringTable.GetString(5820))
