@@ -85,7 +85,7 @@ namespace RadioControl
                     {
                         // Clears the previous highlight first, so only the one button set below
                         // stays marked.
-                        ResetButtonStyles2();
+                        ResetBandButtonStyles();
 
                         double myfreq = Convert.ToDouble(displayTextF);
 

@@ -24,11 +24,11 @@ namespace RadioControl
             // is put back below so typing in the box is not disturbed by radio updates.
             var selectionStart = this.frequencyBox.SelectionStart;
             // The band buttons are only updated when the active VFO matches this entry.
-            // ResetButtonStyles2 clears the previous highlight first, so at most one button is lit
+            // ResetBandButtonStyles clears the previous highlight first, so at most one button is lit
             // afterwards.
             if (MainForm4.activeVFO == StringTable.Get(21226))
             {
-                this.ResetButtonStyles2();
+                this.ResetBandButtonStyles();
                 double frequencyHz = Convert.ToDouble(frequency);
 
                 // Range edges are checked in order, so the first matching branch wins. Values from

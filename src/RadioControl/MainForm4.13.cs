@@ -63,9 +63,9 @@ public partial class MainForm4 : Form, IDocumentModel
 			// Clearing every button first means only the branch matched below ends up highlighted.
 			// A mode name that matches no branch leaves all mode buttons inactive, and the
 			// per-mode filters stay unchanged.
-			ResetButtonStyles();
+			ResetModeButtonStyles();
 			// The action button is dimmed for every reported mode except the one matched by the FM
-			// branch. ResetButtonStyles runs first, so an FM report leaves the button as that
+			// branch. ResetModeButtonStyles runs first, so an FM report leaves the button as that
 			// method sets it.
 			if (values[0] != StringTable.Get(8370))
 			{

@@ -24,10 +24,10 @@ namespace RadioControl
 
             // Clear every highlight first so only the buttons matching this response end up
             // highlighted; the switches below only ever set the active style and never undo one.
-            ResetButtonStyles();
+            ResetModeButtonStyles();
 
             // Any mode other than FM shows actionButton as inactive; in FM it keeps the style
-            // ResetButtonStyles gave it.
+            // ResetModeButtonStyles gave it.
             if ((mode_status[0] != "FM"))
             {
                     actionButton.ForeColor = inactiveColor;

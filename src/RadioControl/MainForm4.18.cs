@@ -225,7 +225,7 @@ namespace RadioControl
             {
                 // The styles of all band buttons are reset first, so that only this button keeps
                 // the active colour.
-                ResetButtonStyles2();
+                ResetBandButtonStyles();
                 band160mButton.ForeColor = activeColor;
                 band160mButton.FlatStyle = FlatStyle.Standard;
                 UpdateLabelTexts();
@@ -262,7 +262,7 @@ namespace RadioControl
         {
             if (currentMode != StringTable.Get(20791))
             {
-                ResetButtonStyles2();
+                ResetBandButtonStyles();
                 band80mButton.ForeColor = activeColor;
                 band80mButton.FlatStyle = FlatStyle.Standard;
                 UpdateLabelTexts();
@@ -300,7 +300,7 @@ namespace RadioControl
         {
             if (currentMode != StringTable.Get(20791))
             {
-                ResetButtonStyles2();
+                ResetBandButtonStyles();
                 band40mButton.ForeColor = activeColor;
                 band40mButton.FlatStyle = FlatStyle.Standard;
                 UpdateLabelTexts();
@@ -395,7 +395,7 @@ namespace RadioControl
         {
             if (currentMode != StringTable.Get(20791))
             {
-                ResetButtonStyles2();
+                ResetBandButtonStyles();
                 band30mButton.ForeColor = activeColor;
                 band30mButton.FlatStyle = FlatStyle.Standard;
                 UpdateLabelTexts();
@@ -433,7 +433,7 @@ namespace RadioControl
         {
             if (currentMode != StringTable.Get(20791))
             {
-                ResetButtonStyles2();
+                ResetBandButtonStyles();
                 band20mButton.ForeColor = activeColor;
                 band20mButton.FlatStyle = FlatStyle.Standard;
                 UpdateLabelTexts();

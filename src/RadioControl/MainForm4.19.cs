@@ -13,7 +13,7 @@ namespace RadioControl
 			{
 				// This must run before the highlight below, because it resets every band button,
 				// this one included, and would otherwise undo it.
-				ResetButtonStyles2();
+				ResetBandButtonStyles();
 
 				this.band17mButton.ForeColor = this.activeColor;
 				this.band17mButton.FlatStyle = FlatStyle.Standard;
@@ -64,7 +64,7 @@ namespace RadioControl
 		{
 			if (currentMode != StringTable.Get(20791))
 			{
-				ResetButtonStyles2();
+				ResetBandButtonStyles();
 
 				this.band15mButton.ForeColor = this.activeColor;
 				this.band15mButton.FlatStyle = FlatStyle.Standard;
@@ -110,7 +110,7 @@ namespace RadioControl
 		{
 			if (currentMode != StringTable.Get(20791))
 			{
-				ResetButtonStyles2();
+				ResetBandButtonStyles();
 
 				this.band12mButton.ForeColor = this.activeColor;
 				this.band12mButton.FlatStyle = FlatStyle.Standard;
@@ -155,7 +155,7 @@ namespace RadioControl
 		{
 			if (currentMode != StringTable.Get(20791))
 			{
-				ResetButtonStyles2();
+				ResetBandButtonStyles();
 
 				this.band10mButton.ForeColor = this.activeColor;
 				this.band10mButton.FlatStyle = FlatStyle.Standard;
@@ -200,7 +200,7 @@ namespace RadioControl
 		{
 			if (currentMode != StringTable.Get(20791))
 			{
-				ResetButtonStyles2();
+				ResetBandButtonStyles();
 
 				this.band6mButton.ForeColor = this.activeColor;
 				this.band6mButton.FlatStyle = FlatStyle.Standard;
@@ -244,7 +244,7 @@ namespace RadioControl
 		{
 			if (currentMode != StringTable.Get(20791))
 			{
-				ResetButtonStyles2();
+				ResetBandButtonStyles();
 
 				this.band4mButton.ForeColor = this.activeColor;
 				this.band4mButton.FlatStyle = FlatStyle.Standard;
@@ -289,7 +289,7 @@ namespace RadioControl
 		{
 			if (currentMode != StringTable.Get(20791))
 			{
-				ResetButtonStyles2();
+				ResetBandButtonStyles();
 
 				this.band2mButton.ForeColor = this.activeColor;
 				this.band2mButton.FlatStyle = FlatStyle.Standard;
@@ -339,7 +339,7 @@ namespace RadioControl
 		/// selected button is then marked with the active colour and Standard style, so at most one
 		/// band looks selected. A new band button must be added here too.
 		/// </summary>
-		void ResetButtonStyles2()
+		void ResetBandButtonStyles()
 		{
 			this.band160mButton.ForeColor = this.inactiveColor;
 			this.band160mButton.FlatStyle = FlatStyle.Popup;

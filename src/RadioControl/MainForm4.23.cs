@@ -344,7 +344,7 @@ namespace RadioControl
         {
             // Styles are reset before usbButton is highlighted, so only that button stays marked
             // active after load.
-            ResetButtonStyles();
+            ResetModeButtonStyles();
             usbButton.ForeColor = activeColor;
             usbButton.FlatStyle = FlatStyle.Standard;
             // Both branches apply the same USB setting. One path goes through WriteSettings with

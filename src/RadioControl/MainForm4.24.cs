@@ -15,7 +15,7 @@ namespace RadioControl
         {
             // Styles are reset before the clicked button is highlighted. Reversing the order would
             // leave no button marked active.
-            ResetButtonStyles();
+            ResetModeButtonStyles();
 
             lsbButton.ForeColor = activeColor;
             lsbButton.FlatStyle = FlatStyle.Standard;
@@ -63,7 +63,7 @@ namespace RadioControl
         /// </summary>
         private void CwButtonClick(object sender, EventArgs e)
         {
-            ResetButtonStyles();
+            ResetModeButtonStyles();
 
             cwButton.ForeColor = activeColor;
             cwButton.FlatStyle = FlatStyle.Standard;
@@ -101,7 +101,7 @@ namespace RadioControl
         /// </summary>
         private void CwrButtonClick(object sender, EventArgs e)
         {
-            ResetButtonStyles();
+            ResetModeButtonStyles();
 
             cwrButton.ForeColor = activeColor;
             cwrButton.FlatStyle = FlatStyle.Standard;
@@ -139,7 +139,7 @@ namespace RadioControl
         /// </summary>
         private void AmButtonClick(object sender, EventArgs e)
         {
-            ResetButtonStyles();
+            ResetModeButtonStyles();
 
             amButton.ForeColor = activeColor;
             amButton.FlatStyle = FlatStyle.Standard;
@@ -175,7 +175,7 @@ namespace RadioControl
             }
 
             // Only AM, FM and digital dim the adjust buttons here. LSB, CW and CW reverse leave
-            // them in whatever state ResetButtonStyles sets.
+            // them in whatever state ResetModeButtonStyles sets.
             buttonAdjustUp.ForeColor = inactiveColor;
             buttonAdjustUp.FlatStyle = FlatStyle.Popup;
 
@@ -188,7 +188,7 @@ namespace RadioControl
         /// </summary>
         private void FmButtonClick(object sender, EventArgs e)
         {
-            ResetButtonStyles();
+            ResetModeButtonStyles();
 
             fmButton.ForeColor = activeColor;
             fmButton.FlatStyle = FlatStyle.Standard;
@@ -235,7 +235,7 @@ namespace RadioControl
         /// </summary>
         private void DigitalButtonClick(object sender, EventArgs e)
         {
-            ResetButtonStyles();
+            ResetModeButtonStyles();
 
             pskrButton.ForeColor = activeColor;
             pskrButton.FlatStyle = FlatStyle.Standard;

@@ -128,7 +128,7 @@ namespace RadioControl {
         /// the active VFO. A50 and A38 restyle the button but send nothing.
         /// </summary>
         private void OnPskButtonClick(object sender, System.EventArgs e) {
-            this.ResetButtonStyles();
+            this.ResetModeButtonStyles();
             pskButton.ForeColor = activeColor;
             pskButton.FlatStyle = FlatStyle.Standard;
 
@@ -201,7 +201,7 @@ namespace RadioControl {
         /// from activeVFO in both cases.
         /// </summary>
         private void OnRttyrButtonClick(object sender, System.EventArgs e) {
-            this.ResetButtonStyles();
+            this.ResetModeButtonStyles();
             rttyrButton.ForeColor = activeColor;
             rttyrButton.FlatStyle = FlatStyle.Standard;
 
@@ -257,7 +257,7 @@ namespace RadioControl {
         /// default filters.
         /// </summary>
         private void OnRttyButtonClick(object sender, System.EventArgs e) {
-            this.ResetButtonStyles();
+            this.ResetModeButtonStyles();
             rttyButton.ForeColor = activeColor;
             rttyButton.FlatStyle = FlatStyle.Standard;
 

@@ -204,7 +204,7 @@ namespace RadioControl
         {
             if (currentMode == "ID-5100_1" || currentMode == "Icom 5100")
             {
-                ResetButtonStyles2();
+                ResetBandButtonStyles();
                 band70cmButton.ForeColor = activeColor;
                 band70cmButton.FlatStyle = FlatStyle.Standard;
                 string frestAsString;
@@ -261,7 +261,7 @@ namespace RadioControl
 
             else if (currentMode == "ID-5100_2")
             {
-                ResetButtonStyles2();
+                ResetBandButtonStyles();
                 band70cmButton.ForeColor = activeColor;
                 band70cmButton.FlatStyle = FlatStyle.Standard;
                 string frestAsString;

@@ -15,7 +15,7 @@ namespace RadioControl
         {
             if (this.currentMode == StringTable.Get(42260) || currentMode2 == StringTable.Get(38262))
             {
-                this.ResetButtonStyles2();
+                this.ResetBandButtonStyles();
                 this.band23cmLowerButton.ForeColor = this.activeColor;
                 this.band23cmLowerButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
 
@@ -76,7 +76,7 @@ namespace RadioControl
             }
             else if (this.currentMode == StringTable.Get(20791))
             {
-                this.ResetButtonStyles2();
+                this.ResetBandButtonStyles();
                 this.band23cmLowerButton.ForeColor = this.activeColor;
                 this.band23cmLowerButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
 
@@ -115,7 +115,7 @@ namespace RadioControl
         {
             if (this.currentMode == StringTable.Get(20791))
             {
-                this.ResetButtonStyles2();
+                this.ResetBandButtonStyles();
                 this.band23cmUpperButton.ForeColor = this.activeColor;
                 this.band23cmUpperButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
 

@@ -75,7 +75,7 @@ namespace RadioControl
             // All mode buttons are cleared first so that at most one ends up highlighted. A mode
             // that matches no branch leaves every mode button inactive, and leaves the adjust and
             // action buttons as they were.
-            ResetButtonStyles();
+            ResetModeButtonStyles();
 
             if (mode == StringTable.Get(7253))
             {
@@ -221,7 +221,7 @@ namespace RadioControl
         /// Only the ten mode buttons are reset here. The adjust buttons and actionButton keep their
         /// state, so each ApplyMode branch has to set them itself.
         /// </summary>
-        private void ResetButtonStyles()
+        private void ResetModeButtonStyles()
         {
             lsbButton.ForeColor = inactiveColor;
             lsbButton.FlatStyle = FlatStyle.Popup;
