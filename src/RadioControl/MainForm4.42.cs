@@ -101,12 +101,12 @@ namespace RadioControl
                 LoadMacros(fileName);
         }
 
-        private void OnPollingDisabled(object sender, EventArgs e)
+        private void StopDraggingOnLostFocus(object sender, EventArgs e)
         {
             isDragging = false;
         }
 
-        private void OnRefreshDisabled(object sender, EventArgs e)
+        private void StopEditingOnLostFocus(object sender, EventArgs e)
         {
             isEditing = false;
         }

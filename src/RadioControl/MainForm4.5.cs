@@ -73,8 +73,8 @@ namespace RadioControl
             this.portIdleTimer3.Elapsed += new ElapsedEventHandler(this.OnAux3Tick);
             this.portIdleTimer4.Elapsed += new ElapsedEventHandler(this.OnAux4Tick);
 
-            this.FrequencyBox.LostFocus += new System.EventHandler(this.OnPollingDisabled);
-            this.frequencyBox.LostFocus += new System.EventHandler(this.OnRefreshDisabled);
+            this.FrequencyBox.LostFocus += new System.EventHandler(this.StopDraggingOnLostFocus);
+            this.frequencyBox.LostFocus += new System.EventHandler(this.StopEditingOnLostFocus);
             pollTimer2 = new System.Timers.Timer(2000d);
             // This one-shot timer fires at most once per Start, 2000 ms after it is started.
             pollTimer2.AutoReset = false;                                   // one time through needed
