@@ -203,21 +203,21 @@ namespace RadioControl
         /// <summary>
         /// Power limits start at 0.0 until loaded, so any use before loading sees zero power.
         /// </summary>
-        private double powerLimit1 = 0.0;
-        private double powerLimit2 = 0.0;
-        private double powerLimit3 = 0.0;
-        private double powerLimit4 = 0.0;
+        private double powerLimit160Level = 0.0;
+        private double powerLimit80Level = 0.0;
+        private double powerLimit60Level = 0.0;
+        private double powerLimit40Level = 0.0;
         private double powerLimit30Level = 0.0;
         private double powerLimit20Level = 0.0;
         private double powerLimit17Level = 0.0;
         private double powerLimit15Level = 0.0;
         private double powerLimit12Level = 0.0;
-        private double powerLimit10 = 0.0;
-        private double powerLimit11 = 0.0;
-        private double powerLimit12 = 0.0;
-        private double powerLimit13 = 0.0;
-        private double powerLimit14 = 0.0;
-        private double powerLimit15 = 0.0;
+        private double powerLimit10Level = 0.0;
+        private double powerLimit6Level = 0.0;
+        private double powerLimit4Level = 0.0;
+        private double powerLimit2Level = 0.0;
+        private double powerLimit70Level = 0.0;
+        private double powerLimit23Level = 0.0;
         private bool suppressSliderEvents = false;
         private bool isEditing = false;
         private bool isConnected = false;

@@ -34,9 +34,9 @@ public partial class MainForm4 : Form, IDocumentModel
 			string ah = bnBand;
 			if (ah == StringTable.GetString(48281))
 			{
-				if (rfPowerSlider.Value > powerLimit1)
+				if (rfPowerSlider.Value > powerLimit160Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit1));
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit160Level));
 				}
 				else
 				{
@@ -45,9 +45,9 @@ public partial class MainForm4 : Form, IDocumentModel
 			}
 			else if (ah == StringTable.GetString(48290))
 			{
-				if (rfPowerSlider.Value > powerLimit2)
+				if (rfPowerSlider.Value > powerLimit80Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit2));
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit80Level));
 				}
 				else
 				{
@@ -56,9 +56,9 @@ public partial class MainForm4 : Form, IDocumentModel
 			}
 			else if (ah == StringTable.GetString(48299))
 			{
-				if (rfPowerSlider.Value > powerLimit3)
+				if (rfPowerSlider.Value > powerLimit60Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit3));
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit60Level));
 				}
 				else
 				{
@@ -67,9 +67,9 @@ public partial class MainForm4 : Form, IDocumentModel
 			}
 			else if (ah == StringTable.GetString(48308))
 			{
-				if (rfPowerSlider.Value > powerLimit4)
+				if (rfPowerSlider.Value > powerLimit40Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit4));
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit40Level));
 				}
 				else
 				{
@@ -135,9 +135,9 @@ public partial class MainForm4 : Form, IDocumentModel
 			}
 			else if (ah == StringTable.GetString(48362))
 			{
-				if (rfPowerSlider.Value > powerLimit10)
+				if (rfPowerSlider.Value > powerLimit10Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit10));
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit10Level));
 				}
 				else
 				{
@@ -146,9 +146,9 @@ public partial class MainForm4 : Form, IDocumentModel
 			}
 			else if (ah == StringTable.GetString(48371))
 			{
-				if (rfPowerSlider.Value > powerLimit11)
+				if (rfPowerSlider.Value > powerLimit6Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit11));
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit6Level));
 				}
 				else
 				{
@@ -157,9 +157,9 @@ public partial class MainForm4 : Form, IDocumentModel
 			}
 			else if (ah == StringTable.GetString(48222))
 			{
-				if (rfPowerSlider.Value > powerLimit12)
+				if (rfPowerSlider.Value > powerLimit4Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit12));
+					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit4Level));
 				}
 				else
 				{

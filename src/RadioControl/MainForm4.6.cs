@@ -8,20 +8,20 @@ namespace RadioControl {
 
         private void LoadPowerLimits()
         {
-            powerLimit1 = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit160);
+            powerLimit160Level = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit160);
             // Convert a percentage to the radio's 0 to 256 scale. Adding 0.5 makes a later
             // truncation round to the nearest step: 50 gives 128.5, 33 gives 84.98, and 100 gives
             // 256.5.
-            powerLimit1 = (powerLimit1 * 0.01 * 256) + 0.5;
+            powerLimit160Level = (powerLimit160Level * 0.01 * 256) + 0.5;
 
-            powerLimit2 = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit80);
-            powerLimit2 = (powerLimit2 * 0.01 * 256) + 0.5;
+            powerLimit80Level = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit80);
+            powerLimit80Level = (powerLimit80Level * 0.01 * 256) + 0.5;
 
-            powerLimit3 = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit60);
-            powerLimit3 = (powerLimit3 * 0.01 * 256) + 0.5;
+            powerLimit60Level = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit60);
+            powerLimit60Level = (powerLimit60Level * 0.01 * 256) + 0.5;
 
-            powerLimit4 = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit40);
-            powerLimit4 = (powerLimit4 * 0.01 * 256) + 0.5;
+            powerLimit40Level = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit40);
+            powerLimit40Level = (powerLimit40Level * 0.01 * 256) + 0.5;
 
             powerLimit30Level = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit30); ;
             powerLimit30Level = (powerLimit30Level * 0.01 * 256) + 0.5;
@@ -38,25 +38,23 @@ namespace RadioControl {
             powerLimit12Level = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit12);
             powerLimit12Level = (powerLimit12Level * 0.01 * 256) + 0.5;
 
-            powerLimit10 = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit10);
-            powerLimit10 = (powerLimit10 * 0.01 * 256) + 0.5;
+            powerLimit10Level = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit10);
+            powerLimit10Level = (powerLimit10Level * 0.01 * 256) + 0.5;
 
-            // From here the field numbers no longer follow the band names. powerLimit11 to
-            // powerLimit15 hold the 6, 4, 2, 70 and 23 settings, in that order.
-            powerLimit11 = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit6);
-            powerLimit11 = (powerLimit11 * 0.01 * 256) + 0.5;
+            powerLimit6Level = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit6);
+            powerLimit6Level = (powerLimit6Level * 0.01 * 256) + 0.5;
 
-            powerLimit12 = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit4);
-            powerLimit12 = (powerLimit12 * 0.01 * 256) + 0.5;
+            powerLimit4Level = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit4);
+            powerLimit4Level = (powerLimit4Level * 0.01 * 256) + 0.5;
 
-            powerLimit13 = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit2);
-            powerLimit13 = (powerLimit13 * 0.01 * 256) + 0.5;
+            powerLimit2Level = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit2);
+            powerLimit2Level = (powerLimit2Level * 0.01 * 256) + 0.5;
 
-            powerLimit14 = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit70);
-            powerLimit14 = (powerLimit14 * 0.01 * 256) + 0.5;
+            powerLimit70Level = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit70);
+            powerLimit70Level = (powerLimit70Level * 0.01 * 256) + 0.5;
 
-        powerLimit15 = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit23);
-            powerLimit15 = (powerLimit15 * 0.01 * 256) + 0.5;
+        powerLimit23Level = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.PowerLimit23);
+            powerLimit23Level = (powerLimit23Level * 0.01 * 256) + 0.5;
 
         }
 

@@ -155,33 +155,33 @@ namespace RadioControl
             // not in this chain, falls through every branch and sends nothing.
             if (band == StringTable.Get(48281))
             {
-                if (rfPower > powerLimit1)
+                if (rfPower > powerLimit160Level)
                 {
                     // Convert.ToInt32 on a double rounds to the nearest integer, with halves going
                     // to the even value. For example, a limit of 47.5 is sent as 48 and 46.5 as
                     // 46. The returned string is not used afterwards.
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit1));
+                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit160Level));
                 }
             }
             else if (band == StringTable.Get(48290))
             {
-                if (rfPower > powerLimit2)
+                if (rfPower > powerLimit80Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit2));
+                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit80Level));
                 }
             }
             else if (band == StringTable.Get(48299))
             {
-                if (rfPower > powerLimit3)
+                if (rfPower > powerLimit60Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit3));
+                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit60Level));
                 }
             }
             else if (band == StringTable.Get(48308))
             {
-                if (rfPower > powerLimit4)
+                if (rfPower > powerLimit40Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit4));
+                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit40Level));
                 }
             }
             else if (band == StringTable.Get(48317))
@@ -223,44 +223,44 @@ namespace RadioControl
             }
             else if (band == StringTable.Get(48362))
             {
-                if (rfPower > powerLimit10)
+                if (rfPower > powerLimit10Level)
                 {
-                    DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit10));
+                    DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit10Level));
                 }
             }
             else if (band == StringTable.Get(48371))
             {
-                if (rfPower > powerLimit11)
+                if (rfPower > powerLimit6Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit11));
+                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit6Level));
                 }
             }
             else if (band == StringTable.Get(48222))
             {
-                if (rfPower > powerLimit12)
+                if (rfPower > powerLimit4Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit12));
+                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit4Level));
                 }
             }
             else if (band == StringTable.Get(46656))
             {
-                if (rfPower > powerLimit13)
+                if (rfPower > powerLimit2Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit13));
+                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit2Level));
                 }
             }
             else if (band == StringTable.Get(46789))
             {
-                if (rfPower > powerLimit14)
+                if (rfPower > powerLimit70Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit14));
+                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit70Level));
                 }
             }
             else if (band == StringTable.Get(46803))
             {
-                if (rfPower > powerLimit15)
+                if (rfPower > powerLimit23Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit15));
+                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit23Level));
                 }
             }
         }
