@@ -283,8 +283,7 @@ namespace RadioControl
         /// </summary>
         private void UpdateK3ScopeMenu(object sender, EventArgs e)
         {
-            String mount = WelveTor.Properties.Settings.Default.K3Scope;
-            if (mount != StringTable.Get(45939)) return;
+            if (WelveTor.Properties.Settings.Default.K3Scope != StringTable.Get(45939)) return;
             scopeMenuItem.Enabled = true;
         }
 
