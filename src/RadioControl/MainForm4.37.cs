@@ -36,10 +36,9 @@ namespace RadioControl
                 WelveTor.Properties.Settings.Default.IncludeCW = false;
                 WelveTor.Properties.Settings.Default.SwitchMeterOnTransmit = false;
 
-                string activeMainMeter = this.activeMeterName;
                 // A name that matches no case changes no panel or menu check. The cleared settings
                 // are still saved.
-                switch (activeMainMeter)
+                switch (this.activeMeterName)
                 {
                     case "ERROR_DEVICE_NOT_CONNECTED":
                         this.modePanel1.BringToFront();
