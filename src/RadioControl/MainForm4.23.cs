@@ -223,40 +223,40 @@ namespace RadioControl
         /// Each step selector sets tuningStep and highlights exactly one of the three step buttons,
         /// so the highlight always shows the active step.
         /// </summary>
-        private void SelectModeOne(object sender, EventArgs e)
+        private void SelectStep1(object sender, EventArgs e)
         {
-            // Mode one uses a step of 1. Modes two and three use DigitCount and HundredStep, which
+            // This selector uses a step of 1. The other two use DigitCount and HundredStep, which
             // are defined elsewhere in the class.
             tuningStep = 1;
-            buttonAutoRun.ForeColor = activeColor;
-            buttonAutoRun.FlatStyle = FlatStyle.Standard;
-            modeTwoButton.ForeColor = inactiveColor;
-            modeTwoButton.FlatStyle = FlatStyle.Popup;
-            modeThreeButton.ForeColor = inactiveColor;
-            modeThreeButton.FlatStyle = FlatStyle.Popup;
+            step1Button.ForeColor = activeColor;
+            step1Button.FlatStyle = FlatStyle.Standard;
+            step10Button.ForeColor = inactiveColor;
+            step10Button.FlatStyle = FlatStyle.Popup;
+            step100Button.ForeColor = inactiveColor;
+            step100Button.FlatStyle = FlatStyle.Popup;
         }
 
-        private void SelectModeTwo(object sender, EventArgs e)
+        private void SelectStep10(object sender, EventArgs e)
         {
             tuningStep = DigitCount;
-            buttonAutoRun.ForeColor = inactiveColor;
-            buttonAutoRun.FlatStyle = FlatStyle.Popup;
-            modeTwoButton.ForeColor = activeColor;
-            modeTwoButton.FlatStyle = FlatStyle.Standard;
-            modeThreeButton.ForeColor = inactiveColor;
-            modeThreeButton.FlatStyle = FlatStyle.Popup;
+            step1Button.ForeColor = inactiveColor;
+            step1Button.FlatStyle = FlatStyle.Popup;
+            step10Button.ForeColor = activeColor;
+            step10Button.FlatStyle = FlatStyle.Standard;
+            step100Button.ForeColor = inactiveColor;
+            step100Button.FlatStyle = FlatStyle.Popup;
         }
 
 
-        private void SelectModeThree(object sender, EventArgs e)
+        private void SelectStep100(object sender, EventArgs e)
         {
             tuningStep = HundredStep;
-            modeThreeButton.ForeColor = activeColor;
-            modeThreeButton.FlatStyle = FlatStyle.Standard;
-            modeTwoButton.ForeColor = inactiveColor;
-            modeTwoButton.FlatStyle = FlatStyle.Popup;
-            buttonAutoRun.ForeColor = inactiveColor;
-            buttonAutoRun.FlatStyle = FlatStyle.Popup;
+            step100Button.ForeColor = activeColor;
+            step100Button.FlatStyle = FlatStyle.Standard;
+            step10Button.ForeColor = inactiveColor;
+            step10Button.FlatStyle = FlatStyle.Popup;
+            step1Button.ForeColor = inactiveColor;
+            step1Button.FlatStyle = FlatStyle.Popup;
         }
 
         private void OnSpareButtonOneClick(object sender, EventArgs e)

@@ -185,7 +185,7 @@ namespace RadioControl {
             FrequencyBox.ForeColor = colors[2];
             frequencyBox.ForeColor = colors[3];
 
-            buttonAutoRun.ForeColor = activeColor;
+            step1Button.ForeColor = activeColor;
 
             // Button colours depend on the mode and skin: one skin value gives black text, any
             // other gives dark grey.

@@ -25,7 +25,7 @@ namespace RadioControl
             colors = ColorPalette.GetColors(this.colorSourceLabel2);
             colors = ColorPalette.GetColors(this.colorSourceLabel3);
             colors = ColorPalette.GetColors(this.colorSourceLabel4);
-            this.buttonAutoRun.ForeColor = this.activeColor;
+            this.step1Button.ForeColor = this.activeColor;
             this.FrequencyBox.LostFocus += new System.EventHandler(this.UpdateArrowButtons);
             this.frequencyBox.LostFocus += new System.EventHandler(this.UpdateSideButtons);
             this.decimalSeparator = Convert.ToString(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);     // this is used when parsing user keyboard input

@@ -21,7 +21,7 @@ namespace RadioControl {
             k3WriteCommand = noCommand;
             k3WriteModeCommand = noCommand;
             splitStatus = StringTable.Get(18625);
-            RefreshAutoButton();
+            RefreshStep1Button();
             string e;
             string[] m;
             if (!string.IsNullOrEmpty(settings.StartupMacro)) {

@@ -245,7 +245,7 @@ namespace RadioControl
             pskrButton.FlatStyle = FlatStyle.Popup;
         }
 
-        public void RefreshAutoButton()
+        public void RefreshStep1Button()
         {
             // This is checked before marshalling, so no Invoke happens when polling is off. The
             // flag is read again only if the call is re-entered on the UI thread.
@@ -256,16 +256,16 @@ namespace RadioControl
             // pass on the calling thread.
             if (InvokeRequired)
             {
-                Invoke((Action)RefreshAutoButton);
+                Invoke((Action)RefreshStep1Button);
                 return;
             }
 
             // A button already showing inactiveColor is left untouched. Any other colour is
             // normalised to activeColor with the standard style.
-            if (buttonAutoRun.ForeColor != inactiveColor)
+            if (step1Button.ForeColor != inactiveColor)
             {
-                buttonAutoRun.ForeColor = activeColor;
-                buttonAutoRun.FlatStyle = FlatStyle.Standard;
+                step1Button.ForeColor = activeColor;
+                step1Button.FlatStyle = FlatStyle.Standard;
             }
 
             // This runs on the UI thread after marshalling, whether or not the button was

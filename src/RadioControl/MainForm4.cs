@@ -663,7 +663,7 @@ DebuggerBrowsableState.Never)]
 
         public System.Windows.Forms.Button Button31;
 
-        public System.Windows.Forms.Button buttonAutoRun;
+        public System.Windows.Forms.Button step1Button;
 
         public System.Windows.Forms.Button Button33;
 
