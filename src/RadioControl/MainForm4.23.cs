@@ -5,7 +5,7 @@ namespace RadioControl
 {
     public partial class MainForm4 : Form, IDocumentModel
     {
-        private void ToggleButtonAState(object sender, EventArgs e)
+        private void ToggleTuner(object sender, EventArgs e)
         {
             // The tuner toggles only outside modes 20791 and 38262. In those two modes a click
             // leaves both the colour and the radio unchanged.
@@ -44,7 +44,7 @@ namespace RadioControl
             }
         }
 
-        private void ToggleButtonBState(object sender, EventArgs e)
+        private void ToggleIp(object sender, EventArgs e)
         {
             if (currentMode != StringTable.Get(42260) && currentMode != StringTable.Get(38262))
             {

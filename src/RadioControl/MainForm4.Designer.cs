@@ -1984,9 +1984,9 @@ namespace RadioControl
             this.rxAnt1Button.Click += new System.EventHandler(this.ToggleSpeech);
             this.PreAmpButton.Click += new System.EventHandler(this.HandleClick);
             this.attenuatorButton.Click += new System.EventHandler(this.HandleButtonClick);
-            this.TunerPrimaryButton.Click += new System.EventHandler(this.ToggleButtonAState);
+            this.TunerPrimaryButton.Click += new System.EventHandler(this.ToggleTuner);
             this.ToggleButton.Click += new System.EventHandler(this.ApplyAlternateButtonStyle);
-            this.IpButton.Click += new System.EventHandler(this.ToggleButtonBState);
+            this.IpButton.Click += new System.EventHandler(this.ToggleIp);
             this.panelVfoA.Click += new System.EventHandler(this.SelectVfoAFromModes);
             this.panelVfoB.Click += new System.EventHandler(this.SelectVfoBFromModes);
             this.menuItemMode.Click += new System.EventHandler(this.RefreshVfoLabelFromMode);
