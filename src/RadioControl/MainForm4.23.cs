@@ -267,7 +267,7 @@ namespace RadioControl
         {
         }
 
-        private void OnSaveOptionCheckedChanged(object sender, EventArgs e)
+        private void OnNoiseReductionCheckedChanged(object sender, EventArgs e)
         {
             // The checkbox state maps directly to the command: checked sends 18632 and unchecked
             // sends 18625. The same pairing is used by the other option checkboxes.
@@ -301,7 +301,7 @@ namespace RadioControl
         {
         }
 
-        private void OnDebugOptionCheckedChanged(object sender, EventArgs e)
+        private void OnMonitorCheckedChanged(object sender, EventArgs e)
         {
             if (MonitorCheckBox.Checked)
             {
@@ -340,10 +340,10 @@ namespace RadioControl
         {
         }
 
-        private void OnFormLoad3(object sender, EventArgs e)
+        private void UsbButtonClick(object sender, EventArgs e)
         {
             // Styles are reset before usbButton is highlighted, so only that button stays marked
-            // active after load.
+            // active after the click.
             ResetModeButtonStyles();
             usbButton.ForeColor = activeColor;
             usbButton.FlatStyle = FlatStyle.Standard;
