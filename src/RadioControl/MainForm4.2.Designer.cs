@@ -7,11 +7,11 @@ namespace RadioControl
 {
     public partial class MainForm4 : Form, IDocumentModel
     {
-        private void HandleKeyFrame(byte[] frame)
+        private void HandleKpodFrame(byte[] frame)
         {
             if (InvokeRequired)
             {
-                Invoke(new Action<byte[]>(HandleKeyFrame), new object[] { frame });
+                Invoke(new Action<byte[]>(HandleKpodFrame), new object[] { frame });
                 return;
             }
 
@@ -117,7 +117,7 @@ namespace RadioControl
             }
         }
 
-        private bool TryConnect()
+        private bool TryConnectRc28()
         {
             try
             {

@@ -23,7 +23,7 @@ namespace RadioControl
 
         private ProcessHost.DeviceInfo[] Devices;
 
-        private ProcessHost activeDevice;
+        private ProcessHost kpodDevice;
 
         #region
 
@@ -412,7 +412,7 @@ namespace RadioControl
         /// packet reception, and starts the polling worker. Returns false when no device is found
         /// or when setup throws.
         /// </summary>
-        private bool TryConnectDevice()
+        private bool TryConnectKpod()
         {
             try
             {
@@ -440,9 +440,9 @@ namespace RadioControl
                 // The handler is attached after the device is opened. The connection flags are set
                 // before the worker starts, because PollDevice exits at once when isWorkerRunning
                 // is false.
-                activeDevice = new ProcessHost(devicePath, true);
+                kpodDevice = new ProcessHost(devicePath, true);
 
-                activeDevice.PacketReceived += OnDataReceived;
+                kpodDevice.PacketReceived += OnDataReceived;
 
                 isConnected = true;
 
@@ -483,7 +483,7 @@ namespace RadioControl
         /// </summary>
         private void OnConnectTimerElapsed(object source, ElapsedEventArgs e)
         {
-            TryConnectDevice();
+            TryConnectKpod();
         }
 
         #region heartbeat
@@ -507,12 +507,12 @@ namespace RadioControl
                         // (report[1] == 0x75), so replies to this request are recognised as key
                         // reports.
                         byte[] request = new byte[] { 0x75, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
-                        activeDevice.Write(request);
+                        kpodDevice.Write(request);
                     }
                 }
                 catch (Exception)
                 {
-                    activeDevice.Close();
+                    kpodDevice.Close();
                     isWorkerRunning = false;
                     Thread.Sleep(200);
                     backgroundWorker.CancelAsync();
@@ -530,7 +530,7 @@ namespace RadioControl
         {
             if (data == null)
             {
-                activeDevice.Close();
+                kpodDevice.Close();
                 isWorkerRunning = false;
                 Thread.Sleep(200);
                 backgroundWorker.CancelAsync();
@@ -539,7 +539,7 @@ namespace RadioControl
             {
                 InvokeFrame(data);
                 HandleKeyReport(data);
-                HandleKeyFrame(data);
+                HandleKpodFrame(data);
             }
         }
 

@@ -105,14 +105,14 @@ namespace RadioControl
             // local variable and not used further.
             if (Settings.Default.EnableKPOD)
             {
-                this.TryConnectDevice();
+                this.TryConnectKpod();
             }
 
             if (Settings.Default.EnableRC28)
             {
                 #region RC-28
 
-                bool rc28_initialized = this.TryConnect();
+                bool rc28_initialized = this.TryConnectRc28();
                 #endregion RC-28
             }
             this.CheckForUpdates();
