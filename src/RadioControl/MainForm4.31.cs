@@ -13,10 +13,10 @@ namespace RadioControl
             #region Variable Declarations
             // The box holds the frequency in dotted groups of three; the separator is removed
             // before parsing, so the digits alone form the value.
-            string e = FrequencyBox.Text;
-            string m = e.Replace(StringTable.GetString(18390), "");
-            double ag = System.Convert.ToDouble(m);
-            string ar;
+            string boxText = FrequencyBox.Text;
+            string digits = boxText.Replace(StringTable.GetString(18390), "");
+            double frequency = System.Convert.ToDouble(digits);
+            string frequencyText;
             #endregion
 
             // Each text length has its own map from caret position to digit weight. Positions that
@@ -29,27 +29,27 @@ namespace RadioControl
                     switch (bandIndex)
                     {
                         case 0:
-                            ag += step * 1000000;
+                            frequency += step * 1000000;
                             break;
                         case 2:
-                            ag += step * 100000;
+                            frequency += step * 100000;
                             break;
                         case 3:
-                            ag += step * 10000;
+                            frequency += step * 10000;
                             break;
                         case 4:
-                            ag += step * 1000;
+                            frequency += step * 1000;
                             break;
                         case 6:
                             // HundredStep and DigitCount are used as the weights of the hundreds
                             // and tens digit in every length; their values are not shown here.
-                            ag += step * HundredStep;
+                            frequency += step * HundredStep;
                             break;
                         case 7:
-                            ag += step * DigitCount;
+                            frequency += step * DigitCount;
                             break;
                         case 8:
-                            ag += step;
+                            frequency += step;
                             break;
                     }
                     break;
@@ -57,28 +57,28 @@ namespace RadioControl
                     switch (bandIndex)
                     {
                         case 0:
-                            ag += step * 10000000;
+                            frequency += step * 10000000;
                             break;
                         case 1:
-                            ag += step * 1000000;
+                            frequency += step * 1000000;
                             break;
                         case 3:
-                            ag += step * 100000;
+                            frequency += step * 100000;
                             break;
                         case 4:
-                            ag += step * 10000;
+                            frequency += step * 10000;
                             break;
                         case 5:
-                            ag += step * 1000;
+                            frequency += step * 1000;
                             break;
                         case 7:
-                            ag += step * HundredStep;
+                            frequency += step * HundredStep;
                             break;
                         case 8:
-                            ag += step * DigitCount;
+                            frequency += step * DigitCount;
                             break;
                         case 9:
-                            ag += step;
+                            frequency += step;
                             break;
                     }
                     break;
@@ -86,31 +86,31 @@ namespace RadioControl
                     switch (bandIndex)
                     {
                         case 0:
-                            ag += step * 100000000;
+                            frequency += step * 100000000;
                             break;
                         case 1:
-                            ag += step * 10000000;
+                            frequency += step * 10000000;
                             break;
                         case 2:
-                            ag += step * 1000000;
+                            frequency += step * 1000000;
                             break;
                         case 4:
-                            ag += step * 100000;
+                            frequency += step * 100000;
                             break;
                         case 5:
-                            ag += step * 10000;
+                            frequency += step * 10000;
                             break;
                         case 6:
-                            ag += step * 1000;
+                            frequency += step * 1000;
                             break;
                         case 8:
-                            ag += step * HundredStep;
+                            frequency += step * HundredStep;
                             break;
                         case 9:
-                            ag += step * DigitCount;
+                            frequency += step * DigitCount;
                             break;
                         case 10:
-                            ag += step;
+                            frequency += step;
                             break;
                     }
                     break;
@@ -118,31 +118,31 @@ namespace RadioControl
                     switch (bandIndex)
                     {
                         case 1:
-                            ag += step * 100000000;
+                            frequency += step * 100000000;
                             break;
                         case 2:
-                            ag += step * 10000000;
+                            frequency += step * 10000000;
                             break;
                         case 3:
-                            ag += step * 1000000;
+                            frequency += step * 1000000;
                             break;
                         case 5:
-                            ag += step * 100000;
+                            frequency += step * 100000;
                             break;
                         case 6:
-                            ag += step * 10000;
+                            frequency += step * 10000;
                             break;
                         case 7:
-                            ag += step * 1000;
+                            frequency += step * 1000;
                             break;
                         case 9:
-                            ag += step * HundredStep;
+                            frequency += step * HundredStep;
                             break;
                         case 10:
-                            ag += step * DigitCount;
+                            frequency += step * DigitCount;
                             break;
                         case 11:
-                            ag += step;
+                            frequency += step;
                             break;
                     }
                     break;
@@ -150,34 +150,34 @@ namespace RadioControl
                     switch (bandIndex)
                     {
                         case 0:
-                            ag += step * 1000000000;
+                            frequency += step * 1000000000;
                             break;
                         case 2:
-                            ag += step * 100000000;
+                            frequency += step * 100000000;
                             break;
                         case 3:
-                            ag += step * 10000000;
+                            frequency += step * 10000000;
                             break;
                         case 4:
-                            ag += step * 1000000;
+                            frequency += step * 1000000;
                             break;
                         case 6:
-                            ag += step * 100000;
+                            frequency += step * 100000;
                             break;
                         case 7:
-                            ag += step * 10000;
+                            frequency += step * 10000;
                             break;
                         case 8:
-                            ag += step * 1000;
+                            frequency += step * 1000;
                             break;
                         case 10:
-                            ag += step * HundredStep;
+                            frequency += step * HundredStep;
                             break;
                         case 11:
-                            ag += step * DigitCount;
+                            frequency += step * DigitCount;
                             break;
                         case 12:
-                            ag += step;
+                            frequency += step;
                             break;
                     }
                     break;
@@ -188,49 +188,49 @@ namespace RadioControl
                             // The L suffix keeps this product in long arithmetic. Without it the
                             // constant does not fit in int and the multiplication has a different
                             // type and range.
-                            ag += step * 10000000000L;
+                            frequency += step * 10000000000L;
                             break;
                         case 1:
-                            ag += step * 1000000000;
+                            frequency += step * 1000000000;
                             break;
                         case 2:
-                            ag += step * 100000000;
+                            frequency += step * 100000000;
                             break;
                         case 3:
                             // In the fourteen-character layout, positions 2 and 3, 6 and 7, and 9
                             // and 10 map to the same weight. This table differs from the evenly
                             // spaced pattern used for the other lengths.
-                            ag += step * 100000000;
+                            frequency += step * 100000000;
                             break;
                         case 4:
-                            ag += step * 10000000;
+                            frequency += step * 10000000;
                             break;
                         case 5:
-                            ag += step * 1000000;
+                            frequency += step * 1000000;
                             break;
                         case 6:
-                            ag += step * 100000;
+                            frequency += step * 100000;
                             break;
                         case 7:
-                            ag += step * 100000;
+                            frequency += step * 100000;
                             break;
                         case 8:
-                            ag += step * 10000;
+                            frequency += step * 10000;
                             break;
                         case 9:
-                            ag += step * 1000;
+                            frequency += step * 1000;
                             break;
                         case 10:
-                            ag += step * 1000;
+                            frequency += step * 1000;
                             break;
                         case 11:
-                            ag += step * HundredStep;
+                            frequency += step * HundredStep;
                             break;
                         case 12:
-                            ag += step * DigitCount;
+                            frequency += step * DigitCount;
                             break;
                         case 13:
-                            ag += step;
+                            frequency += step;
                             break;
                     }
                     break;
@@ -240,40 +240,40 @@ namespace RadioControl
                         case 0:
                             // Fifteen characters hold twelve digits, the most the range check
                             // below allows.
-                            ag += step * 100000000000L;
+                            frequency += step * 100000000000L;
                             break;
                         case 1:
-                            ag += step * 10000000000L;
+                            frequency += step * 10000000000L;
                             break;
                         case 2:
-                            ag += step * 1000000000;
+                            frequency += step * 1000000000;
                             break;
                         case 4:
-                            ag += step * 100000000;
+                            frequency += step * 100000000;
                             break;
                         case 5:
-                            ag += step * 10000000;
+                            frequency += step * 10000000;
                             break;
                         case 6:
-                            ag += step * 1000000;
+                            frequency += step * 1000000;
                             break;
                         case 8:
-                            ag += step * 100000;
+                            frequency += step * 100000;
                             break;
                         case 9:
-                            ag += step * 10000;
+                            frequency += step * 10000;
                             break;
                         case 10:
-                            ag += step * 1000;
+                            frequency += step * 1000;
                             break;
                         case 12:
-                            ag += step * HundredStep;
+                            frequency += step * HundredStep;
                             break;
                         case 13:
-                            ag += step * DigitCount;
+                            frequency += step * DigitCount;
                             break;
                         case 14:
-                            ag += step;
+                            frequency += step;
                             break;
                     }
                     break;
@@ -283,11 +283,11 @@ namespace RadioControl
 
             // Only results above zero and at most twelve digits are sent or shown. Anything else,
             // including a step that goes below zero, leaves the display and the radio unchanged.
-            if ((ag > 0) && (ag <= 999999999999))
+            if ((frequency > 0) && (frequency <= 999999999999))
             {
-                // Converting to Int64 drops any fraction, so ar is a plain digit string, and its
+                // Converting to Int64 drops any fraction, so frequencyText is a plain digit string, and its
                 // length chooses the layout below.
-                ar = System.Convert.ToString(System.Convert.ToInt64(ag));
+                frequencyText = System.Convert.ToString(System.Convert.ToInt64(frequency));
                 // One mode string picks a different write path. In that mode the split case writes
                 // the counter value and the plain case writes the setting. In every other mode
                 // both cases write the counter value.
@@ -298,20 +298,20 @@ namespace RadioControl
                         // Outside the low to high band limits, a split write is skipped. The
                         // display is still updated below, so the box can show a frequency the
                         // radio did not receive.
-                        if ((ag >= lowFrequencyHz) && (ag <= highFrequencyHz))
+                        if ((frequency >= lowFrequencyHz) && (frequency <= highFrequencyHz))
                         {
                             #region Variable Declarations
                             // With split on, the radio receives the shown frequency minus
                             // splitOffset. For example, 14250000 with an offset of 5000 sends
                             // 14245000.
-                            double av = System.Convert.ToDouble(ar) - splitOffset;
-                            string bh = DeviceCommands.WriteCounterValue(System.Convert.ToString(av));
+                            double splitFrequency = System.Convert.ToDouble(frequencyText) - splitOffset;
+                            string bh = DeviceCommands.WriteCounterValue(System.Convert.ToString(splitFrequency));
                             #endregion
                         }
                     }
                     else
                     {
-                        string bi = DeviceCommands.WriteCounterValue(ar);
+                        string bi = DeviceCommands.WriteCounterValue(frequencyText);
                     }
                 }
                 else
@@ -319,41 +319,41 @@ namespace RadioControl
                     if (splitEnabled == true)
                     {
                         #region Variable Declarations
-                        double ax = System.Convert.ToDouble(ar) - splitOffset;
-                        string bl = DeviceCommands.WriteCounterValue(System.Convert.ToString(ax));
+                        double splitFrequency = System.Convert.ToDouble(frequencyText) - splitOffset;
+                        string bl = DeviceCommands.WriteCounterValue(System.Convert.ToString(splitFrequency));
                         #endregion
                     }
                     else
                     {
-                        string bm = DeviceCommands.WriteSetting(ar);
+                        string bm = DeviceCommands.WriteSetting(frequencyText);
                     }
                 }
                 // Lengths below six digits fit no case and leave the old text in place, so what is
                 // shown can differ from what was sent.
-                switch (ar.Length)
+                switch (frequencyText.Length)
                 {
                     case 6:
                         // Six digits get a prefix string before the first group, which keeps the
                         // text length in step with the layouts the table above expects.
-                        FrequencyBox.Text = StringTable.GetString(48407) + ar.Substring(0, 3) + StringTable.GetString(18390) + ar.Substring(3, 3);
+                        FrequencyBox.Text = StringTable.GetString(48407) + frequencyText.Substring(0, 3) + StringTable.GetString(18390) + frequencyText.Substring(3, 3);
                         break;
                     case 7:
-                        FrequencyBox.Text = ar.Substring(0, 1) + StringTable.GetString(18390) + ar.Substring(1, 3) + StringTable.GetString(18390) + ar.Substring(4, 3);
+                        FrequencyBox.Text = frequencyText.Substring(0, 1) + StringTable.GetString(18390) + frequencyText.Substring(1, 3) + StringTable.GetString(18390) + frequencyText.Substring(4, 3);
                         break;
                     case 8:
-                        FrequencyBox.Text = ar.Substring(0, 2) + StringTable.GetString(18390) + ar.Substring(2, 3) + StringTable.GetString(18390) + ar.Substring(5, 3);
+                        FrequencyBox.Text = frequencyText.Substring(0, 2) + StringTable.GetString(18390) + frequencyText.Substring(2, 3) + StringTable.GetString(18390) + frequencyText.Substring(5, 3);
                         break;
                     case 9:
-                        FrequencyBox.Text = ar.Substring(0, 3) + StringTable.GetString(18390) + ar.Substring(3, 3) + StringTable.GetString(18390) + ar.Substring(6, 3);
+                        FrequencyBox.Text = frequencyText.Substring(0, 3) + StringTable.GetString(18390) + frequencyText.Substring(3, 3) + StringTable.GetString(18390) + frequencyText.Substring(6, 3);
                         break;
                     case 10:
-                        FrequencyBox.Text = ar.Substring(0, 1) + StringTable.GetString(18390) + ar.Substring(1, 3) + StringTable.GetString(18390) + ar.Substring(4, 3) + StringTable.GetString(18390) + ar.Substring(7, 3);
+                        FrequencyBox.Text = frequencyText.Substring(0, 1) + StringTable.GetString(18390) + frequencyText.Substring(1, 3) + StringTable.GetString(18390) + frequencyText.Substring(4, 3) + StringTable.GetString(18390) + frequencyText.Substring(7, 3);
                         break;
                     case 11:
-                        FrequencyBox.Text = ar.Substring(0, 2) + StringTable.GetString(18390) + ar.Substring(2, 3) + StringTable.GetString(18390) + ar.Substring(5, 3) + StringTable.GetString(18390) + ar.Substring(8, 3);
+                        FrequencyBox.Text = frequencyText.Substring(0, 2) + StringTable.GetString(18390) + frequencyText.Substring(2, 3) + StringTable.GetString(18390) + frequencyText.Substring(5, 3) + StringTable.GetString(18390) + frequencyText.Substring(8, 3);
                         break;
                     case 12:
-                        FrequencyBox.Text = ar.Substring(0, 3) + StringTable.GetString(18390) + ar.Substring(3, 3) + StringTable.GetString(18390) + ar.Substring(6, 3) + StringTable.GetString(18390) + ar.Substring(9, 3);
+                        FrequencyBox.Text = frequencyText.Substring(0, 3) + StringTable.GetString(18390) + frequencyText.Substring(3, 3) + StringTable.GetString(18390) + frequencyText.Substring(6, 3) + StringTable.GetString(18390) + frequencyText.Substring(9, 3);
                         break;
                 }
                 // The selection is put back on the same index. If the number gained or lost a
