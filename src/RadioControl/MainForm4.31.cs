@@ -399,7 +399,7 @@ namespace RadioControl
         private void HandleKeyDown(object sender, System.Windows.Forms.KeyEventArgs args)
         {
             #region Variable Declarations
-            bool e = false;
+            bool frequencyStepped = false;
 
             #endregion
             // Any exception, for example from a caret on an empty box or a non-digit character, is
@@ -417,9 +417,9 @@ namespace RadioControl
                     caretIndex += 1;
                 }
                 #region Variable Declarations
-                string m = frequencyBox.Text;
-                // Before the switch, ag holds the digit currently under the caret.
-                int ag = System.Convert.ToInt32(frequencyBox.Text.Substring(caretIndex, 1));
+                string currentText = frequencyBox.Text;
+                // Before the switch, digit holds the value under the caret.
+                int digit = System.Convert.ToInt32(frequencyBox.Text.Substring(caretIndex, 1));
 
                 #endregion
                 switch (args.KeyCode)
@@ -427,16 +427,16 @@ namespace RadioControl
                     case System.Windows.Forms.Keys.Down:
                         args.Handled = true;
                         StepFrequency(-1);
-                        // Setting e marks that the frequency was already changed, so the
+                        // Setting frequencyStepped marks that the frequency was already changed, so the
                         // digit-rewrite block below is skipped.
-                        e = true;
+                        frequencyStepped = true;
                         frequencyBox.SelectionStart = caretIndex;
                         frequencyBox.SelectionLength = 1;
                         break;
                     case System.Windows.Forms.Keys.Up:
                         args.Handled = true;
                         StepFrequency(1);
-                        e = true;
+                        frequencyStepped = true;
                         frequencyBox.SelectionStart = caretIndex;
                         frequencyBox.SelectionLength = 1;
                         break;
@@ -470,83 +470,83 @@ namespace RadioControl
                         }
                         return;
                     case System.Windows.Forms.Keys.D1:
-                        ag = 1;
+                        digit = 1;
                         break;
                     case System.Windows.Forms.Keys.D2:
-                        ag = 2;
+                        digit = 2;
                         break;
                     case System.Windows.Forms.Keys.D3:
-                        ag = 3;
+                        digit = 3;
                         break;
                     case System.Windows.Forms.Keys.D4:
-                        ag = 4;
+                        digit = 4;
                         break;
                     case System.Windows.Forms.Keys.D5:
-                        ag = 5;
+                        digit = 5;
                         break;
                     case System.Windows.Forms.Keys.D6:
-                        ag = 6;
+                        digit = 6;
                         break;
                     case System.Windows.Forms.Keys.D7:
-                        ag = 7;
+                        digit = 7;
                         break;
                     case System.Windows.Forms.Keys.D8:
-                        ag = 8;
+                        digit = 8;
                         break;
                     case System.Windows.Forms.Keys.D9:
-                        ag = 9;
+                        digit = 9;
                         break;
                     case System.Windows.Forms.Keys.D0:
-                        ag = 0;
+                        digit = 0;
                         break;
                     // Plus and minus wrap the single digit around, so 9 goes to 0 and 0 goes to 9,
                     // with no carry. The wrap for plus compares against DigitCount.
                     case System.Windows.Forms.Keys.Add:
-                        ag += 1;
-                        if (ag == DigitCount)
+                        digit += 1;
+                        if (digit == DigitCount)
                         {
-                            ag = 0;
+                            digit = 0;
                         }
                         break;
                     case System.Windows.Forms.Keys.Subtract:
-                        if (ag == 0)
+                        if (digit == 0)
                         {
-                            ag = 9;
+                            digit = 9;
                         }
                         else
                         {
-                            ag -= 1;
+                            digit -= 1;
                         }
                         break;
                     case System.Windows.Forms.Keys.NumPad0:
-                        ag = 0;
+                        digit = 0;
                         break;
                     case System.Windows.Forms.Keys.NumPad1:
-                        ag = 1;
+                        digit = 1;
                         break;
                     case System.Windows.Forms.Keys.NumPad2:
-                        ag = 2;
+                        digit = 2;
                         break;
                     case System.Windows.Forms.Keys.NumPad3:
-                        ag = 3;
+                        digit = 3;
                         break;
                     case System.Windows.Forms.Keys.NumPad4:
-                        ag = 4;
+                        digit = 4;
                         break;
                     case System.Windows.Forms.Keys.NumPad5:
-                        ag = 5;
+                        digit = 5;
                         break;
                     case System.Windows.Forms.Keys.NumPad6:
-                        ag = 6;
+                        digit = 6;
                         break;
                     case System.Windows.Forms.Keys.NumPad7:
-                        ag = 7;
+                        digit = 7;
                         break;
                     case System.Windows.Forms.Keys.NumPad8:
-                        ag = 8;
+                        digit = 8;
                         break;
                     case System.Windows.Forms.Keys.NumPad9:
-                        ag = 9;
+                        digit = 9;
                         break;
 
 
@@ -575,18 +575,18 @@ namespace RadioControl
 
                 }
                 #region Variable Declarations
-                string ar;
-                string @as;
-                string at;
+                string boxText;
+                string newText;
+                string newDigits;
 
                 #endregion
-                if (e == false)
+                if (frequencyStepped == false)
                 {
-                    ar = frequencyBox.Text;
+                    boxText = frequencyBox.Text;
                     // This builds the text with the new digit and strips the separators. The
                     // result is not written back to the box or sent to the radio here.
-                    @as = ar.Substring(0, caretIndex) + ag.ToString() + ar.Substring(caretIndex + 1, ar.Length - caretIndex - 1);
-                    at = @as.Replace(StringTable.GetString(18390), "");
+                    newText = boxText.Substring(0, caretIndex) + digit.ToString() + boxText.Substring(caretIndex + 1, boxText.Length - caretIndex - 1);
+                    newDigits = newText.Replace(StringTable.GetString(18390), "");
                     frequencyBox.SelectionStart = caretIndex;
                     frequencyBox.SelectionLength = 1;
                 }
@@ -612,8 +612,8 @@ namespace RadioControl
             // of 120 and 3 lines, this gives 120*3/360 = 1 step per notch. Smaller deltas add up
             // until they make whole steps.
             wheelRemainder += args.Delta * System.Windows.Forms.SystemInformation.MouseWheelScrollLines / 360.0;
-            int e = (int)wheelRemainder;
-            wheelRemainder -= e;
+            int steps = (int)wheelRemainder;
+            wheelRemainder -= steps;
 
             #endregion
             caretIndex = frequencyBox.SelectionStart;
@@ -629,7 +629,7 @@ namespace RadioControl
                 frequencyBox.SelectionStart = caretIndex;
                 frequencyBox.SelectionLength = 1;
             }
-            StepFrequency(e);
+            StepFrequency(steps);
             frequencyBox.SelectionStart = caretIndex;
             frequencyBox.SelectionLength = 1;
         }
@@ -640,12 +640,12 @@ namespace RadioControl
             if ((StepDownButton.ForeColor == activeColor) || (StepUpButton.ForeColor == activeColor))
             {
                 #region Variable Declarations
-                double m = System.Convert.ToDouble(adjustBox.Text);
+                double offset = System.Convert.ToDouble(adjustBox.Text);
                 // Fractional notches add up until they make whole steps, the same as in the
                 // tuning wheel.
                 wheelRemainder += args.Delta * System.Windows.Forms.SystemInformation.MouseWheelScrollLines / 360.0;
-                double ag = (int)wheelRemainder;
-                wheelRemainder -= ag;
+                double steps = (int)wheelRemainder;
+                wheelRemainder -= steps;
 
                 #endregion
                 LastSelectionStart = adjustBox.SelectionStart;
@@ -669,45 +669,45 @@ namespace RadioControl
                 // tenths, index 4 is hundredths, and any other index is thousandths.
                 if (LastSelectionStart == 1)
                 {
-                    m += (ag * 1);
+                    offset += (steps * 1);
                 }
                 else if (LastSelectionStart == 3)
                 {
-                    m += (ag * 0.1);
+                    offset += (steps * 0.1);
                 }
                 else if (LastSelectionStart == 4)
                 {
-                    m += (ag * 0.01);
+                    offset += (steps * 0.01);
                 }
                 else
                 {
-                    m += (ag * 0.001);
+                    offset += (steps * 0.001);
                 }
 
                 // The value is clamped to plus or minus 9.999, so after scaling by 1000 it stays
                 // within four digits.
-                if (m > 9.999)
+                if (offset > 9.999)
                 {
-                    m = 9.999;
+                    offset = 9.999;
                 }
-                else if (m < -9.999)
+                else if (offset < -9.999)
                 {
-                    m = -9.999;
+                    offset = -9.999;
                 }
                 // Positive values get a prefix string, and negative values are padded to five
                 // characters. This keeps the sign in index 0 and the digits at the fixed indices
                 // the step table above depends on.
-                if (m >= 0)
+                if (offset >= 0)
                 {
-                    adjustBox.Text = StringTable.GetString(50534) + m.ToString(StringTable.GetString(51079));
+                    adjustBox.Text = StringTable.GetString(50534) + offset.ToString(StringTable.GetString(51079));
                 }
                 else
                 {
-                    adjustBox.Text = m.ToString(StringTable.GetString(51079)).PadLeft(5, '0');
+                    adjustBox.Text = offset.ToString(StringTable.GetString(51079)).PadLeft(5, '0');
                 }
                 // The radio receives the offset in thousandths. For example, 1.25 is sent as
                 // "1250". Floating-point scaling can add stray fractional digits to that string.
-                DeviceCommands.WriteTag(System.Convert.ToString(m * 1000));
+                DeviceCommands.WriteTag(System.Convert.ToString(offset * 1000));
                 adjustBox.SelectionStart = LastSelectionStart;
                 adjustBox.SelectionLength = 1;
             }
