@@ -31,8 +31,8 @@ public partial class MainForm4 : Form, IDocumentModel
 			}
 			// Each band branch sends the slider value, clamped to that band's limit. A band
 			// matching none of the entries falls through and sends the slider value unclamped.
-			string ah = bnBand;
-			if (ah == StringTable.GetString(48281))
+			string band = bnBand;
+			if (band == StringTable.GetString(48281))
 			{
 				if (rfPowerSlider.Value > powerLimit160Level)
 				{
@@ -43,7 +43,7 @@ public partial class MainForm4 : Form, IDocumentModel
 					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
 				}
 			}
-			else if (ah == StringTable.GetString(48290))
+			else if (band == StringTable.GetString(48290))
 			{
 				if (rfPowerSlider.Value > powerLimit80Level)
 				{
@@ -54,7 +54,7 @@ public partial class MainForm4 : Form, IDocumentModel
 					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
 				}
 			}
-			else if (ah == StringTable.GetString(48299))
+			else if (band == StringTable.GetString(48299))
 			{
 				if (rfPowerSlider.Value > powerLimit60Level)
 				{
@@ -65,7 +65,7 @@ public partial class MainForm4 : Form, IDocumentModel
 					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
 				}
 			}
-			else if (ah == StringTable.GetString(48308))
+			else if (band == StringTable.GetString(48308))
 			{
 				if (rfPowerSlider.Value > powerLimit40Level)
 				{
@@ -76,7 +76,7 @@ public partial class MainForm4 : Form, IDocumentModel
 					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
 				}
 			}
-			else if (ah == StringTable.GetString(48317))
+			else if (band == StringTable.GetString(48317))
 			{
 				if (rfPowerSlider.Value > powerLimit30Level)
 				{
@@ -87,7 +87,7 @@ public partial class MainForm4 : Form, IDocumentModel
 					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
 				}
 			}
-			else if (ah == StringTable.GetString(48326))
+			else if (band == StringTable.GetString(48326))
 			{
 				// This branch compares rfPowerSlider.Value, so the cap here depends on the slider
 				// position.
@@ -100,7 +100,7 @@ public partial class MainForm4 : Form, IDocumentModel
 					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
 				}
 			}
-			else if (ah == StringTable.GetString(48335))
+			else if (band == StringTable.GetString(48335))
 			{
 				if (rfPowerSlider.Value > powerLimit17Level)
 				{
@@ -111,7 +111,7 @@ public partial class MainForm4 : Form, IDocumentModel
 					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
 				}
 			}
-			else if (ah == StringTable.GetString(48344))
+			else if (band == StringTable.GetString(48344))
 			{
 				if (rfPowerSlider.Value > powerLimit15Level)
 				{
@@ -122,7 +122,7 @@ public partial class MainForm4 : Form, IDocumentModel
 					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
 				}
 			}
-			else if (ah == StringTable.GetString(48353))
+			else if (band == StringTable.GetString(48353))
 			{
 				if (rfPowerSlider.Value > powerLimit12Level)
 				{
@@ -133,7 +133,7 @@ public partial class MainForm4 : Form, IDocumentModel
 					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
 				}
 			}
-			else if (ah == StringTable.GetString(48362))
+			else if (band == StringTable.GetString(48362))
 			{
 				if (rfPowerSlider.Value > powerLimit10Level)
 				{
@@ -144,7 +144,7 @@ public partial class MainForm4 : Form, IDocumentModel
 					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
 				}
 			}
-			else if (ah == StringTable.GetString(48371))
+			else if (band == StringTable.GetString(48371))
 			{
 				if (rfPowerSlider.Value > powerLimit6Level)
 				{
@@ -155,7 +155,7 @@ public partial class MainForm4 : Form, IDocumentModel
 					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
 				}
 			}
-			else if (ah == StringTable.GetString(48222))
+			else if (band == StringTable.GetString(48222))
 			{
 				if (rfPowerSlider.Value > powerLimit4Level)
 				{
