@@ -101,8 +101,8 @@ namespace RadioControl
                 // Only the third character of the reply selects the panel. A reply shorter than
                 // three characters throws, and an unmatched character leaves the current panel and
                 // menu checks as they were.
-                string e = reply.Substring(2, 1);
-                if (e == StringTable.Get(39394))
+                string meterCode = reply.Substring(2, 1);
+                if (meterCode == StringTable.Get(39394))
                 {
                     // Each branch brings one panel to the front and checks only its matching menu
                     // item, so exactly one meter item stays checked.
@@ -114,7 +114,7 @@ namespace RadioControl
                     MeterFiveItem.Checked = false;
                     MeterSixItem.Checked = false;
                 }
-                else if (e == StringTable.Get(18471))
+                else if (meterCode == StringTable.Get(18471))
                 {
                     MeterOnePanel.BringToFront();
                     MeterOneItem.Checked = true;
@@ -124,7 +124,7 @@ namespace RadioControl
                     MeterFiveItem.Checked = false;
                     MeterSixItem.Checked = false;
                 }
-                else if (e == StringTable.Get(18448))
+                else if (meterCode == StringTable.Get(18448))
                 {
                     MeterFourPanel.BringToFront();
                     MeterOneItem.Checked = false;
@@ -134,7 +134,7 @@ namespace RadioControl
                     MeterFiveItem.Checked = false;
                     MeterSixItem.Checked = false;
                 }
-                else if (e == StringTable.Get(18474))
+                else if (meterCode == StringTable.Get(18474))
                 {
                     MeterFivePanel.BringToFront();
                     MeterOneItem.Checked = false;
@@ -144,7 +144,7 @@ namespace RadioControl
                     MeterFiveItem.Checked = true;
                     MeterSixItem.Checked = false;
                 }
-                else if (e == StringTable.Get(37895))
+                else if (meterCode == StringTable.Get(37895))
                 {
                     MeterThreePanel.BringToFront();
                     MeterOneItem.Checked = false;
@@ -154,7 +154,7 @@ namespace RadioControl
                     MeterFiveItem.Checked = false;
                     MeterSixItem.Checked = false;
                 }
-                else if (e == StringTable.Get(40033))
+                else if (meterCode == StringTable.Get(40033))
                 {
                     MeterSixPanel.BringToFront();
                     MeterOneItem.Checked = false;
@@ -400,14 +400,14 @@ namespace RadioControl
             }
             else
             {
-                int e = Convert.ToInt32(value);
+                int speed = Convert.ToInt32(value);
                 // Setting the slider before the field and label means a value outside the slider's
                 // range throws here and leaves cwSpeed and the label unchanged.
-                speedSlider.Value = e;
-                cwSpeed = e;
+                speedSlider.Value = speed;
+                cwSpeed = speed;
                 // Integer division maps the raw value to the shown speed, for example 0 shows 6,
                 // 30 shows 11 and 255 shows 48.
-                speedLabel.Text = StringTable.Get(48794) + Convert.ToString((e / 6) + 6);
+                speedLabel.Text = StringTable.Get(48794) + Convert.ToString((speed / 6) + 6);
             }
         }
 
