@@ -90,11 +90,11 @@ namespace RadioControl
             }
         }
 
-        private void ShowPanel(string reply)
+        private void ShowMeterPanel(string reply)
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new Action<string>(ShowPanel), new object[] { reply });
+                this.Invoke(new Action<string>(ShowMeterPanel), new object[] { reply });
             }
             else
             {
