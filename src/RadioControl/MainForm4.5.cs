@@ -1065,12 +1065,12 @@ namespace RadioControl
                     };
                     // The Process object is kept in a field so the launched program can be reached
                     // later. The bool result is not checked.
-                    var bl = this.launch1Process.Start();
+                    this.launch1Process.Start();
                 }
             }
             catch (Exception)
             {
-                DialogResult ci = MessageBox.Show(StringTable.GetString(46001), StringTable.GetString(46066), MessageBoxButtons.OK);
+                MessageBox.Show(StringTable.GetString(46001), StringTable.GetString(46066), MessageBoxButtons.OK);
             }
 
             try
@@ -1089,7 +1089,7 @@ namespace RadioControl
             }
             catch (Exception)
             {
-                DialogResult cj = MessageBox.Show(StringTable.GetString(46075), StringTable.GetString(46066), MessageBoxButtons.OK);
+                MessageBox.Show(StringTable.GetString(46075), StringTable.GetString(46066), MessageBoxButtons.OK);
             }
 
             try
@@ -1104,12 +1104,12 @@ namespace RadioControl
                         }
                     };
 
-                    var bo = this.launch3Process.Start();
+                    this.launch3Process.Start();
                 }
             }
             catch (Exception)
             {
-                DialogResult ck = MessageBox.Show(StringTable.GetString(46140), StringTable.GetString(46066), MessageBoxButtons.OK);
+                MessageBox.Show(StringTable.GetString(46140), StringTable.GetString(46066), MessageBoxButtons.OK);
             }
 
             try
@@ -1124,12 +1124,12 @@ namespace RadioControl
                         }
                     };
 
-                    var bt = this.launch4Process.Start();
+                    this.launch4Process.Start();
                 }
             }
             catch (Exception)
             {
-                DialogResult cl = MessageBox.Show(StringTable.GetString(46205), StringTable.GetString(46066), MessageBoxButtons.OK);
+                MessageBox.Show(StringTable.GetString(46205), StringTable.GetString(46066), MessageBoxButtons.OK);
             }
 
             try
@@ -1144,12 +1144,12 @@ namespace RadioControl
                         }
                     };
 
-                    var bu = this.launch5Process.Start();
+                    this.launch5Process.Start();
                 }
             }
             catch (Exception)
             {
-                DialogResult cm = MessageBox.Show(StringTable.GetString(46270), StringTable.GetString(46066), MessageBoxButtons.OK);
+                MessageBox.Show(StringTable.GetString(46270), StringTable.GetString(46066), MessageBoxButtons.OK);
             }
 
             try
@@ -1164,12 +1164,12 @@ namespace RadioControl
                         }
                     };
 
-                    var bv = this.launch6Process.Start();
+                    this.launch6Process.Start();
                 }
             }
             catch (Exception)
             {
-                DialogResult cn = MessageBox.Show(StringTable.GetString(46335), StringTable.GetString(46066), MessageBoxButtons.OK);
+                MessageBox.Show(StringTable.GetString(46335), StringTable.GetString(46066), MessageBoxButtons.OK);
             }
 
             try
@@ -1184,12 +1184,12 @@ namespace RadioControl
                         }
                     };
 
-                    var bw = this.launch7Process.Start();
+                    this.launch7Process.Start();
                 }
             }
             catch (Exception)
             {
-                DialogResult co = MessageBox.Show(StringTable.GetString(46400), StringTable.GetString(46066), MessageBoxButtons.OK);
+                MessageBox.Show(StringTable.GetString(46400), StringTable.GetString(46066), MessageBoxButtons.OK);
             }
 
             try
@@ -1204,12 +1204,12 @@ namespace RadioControl
                         }
                     };
 
-                    var bx = this.launch8Process.Start();
+                    this.launch8Process.Start();
                 }
             }
             catch (Exception)
             {
-                DialogResult cp = MessageBox.Show(StringTable.GetString(46465), StringTable.GetString(46066), MessageBoxButtons.OK);
+                MessageBox.Show(StringTable.GetString(46465), StringTable.GetString(46066), MessageBoxButtons.OK);
             }
 
             try
@@ -1224,12 +1224,12 @@ namespace RadioControl
                         }
                     };
 
-                    var by = this.launch9Process.Start();
+                    this.launch9Process.Start();
                 }
             }
             catch (Exception)
             {
-                DialogResult cq = MessageBox.Show(StringTable.GetString(46530), StringTable.GetString(46066), MessageBoxButtons.OK);
+                MessageBox.Show(StringTable.GetString(46530), StringTable.GetString(46066), MessageBoxButtons.OK);
             }
         }
     }
