@@ -74,7 +74,6 @@ namespace RadioControl {
 
 		private void CheckForUpdates(){
 
-		string a = "";
 
 		
 		try {
@@ -102,36 +101,36 @@ namespace RadioControl {
 		/// </summary>
 		private void OnRefreshTimerElapsed(object sender, System.Timers.ElapsedEventArgs e){
 
-		string k = "";
-		string p = "";
+		string timeText = "";
+		string dateText = "";
 
 		//--------------------------Current time----------------------
 		DateTime now = System.DateTime.Now;
 
 		// "HH" is the 24-hour clock, so the hour sent is always between 00 and 23. The invariant
 		// culture keeps the ':' separator fixed.
-		k = now.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
+		timeText = now.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
 
 
 		now = System.DateTime.Now;
 
-		p = now.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
+		dateText = now.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
 
 		
 		// The substring offsets depend on the exact "HH:mm" layout: the hour is at index 0 and the
 		// minute at index 3. For example, "09:05" gives 9 and 5.
-		int dig1 = Convert.ToInt32(k.Substring(0,2));
-		int dig2 = Convert.ToInt32(k.Substring(3,2));
+		int dig1 = Convert.ToInt32(timeText.Substring(0,2));
+		int dig2 = Convert.ToInt32(timeText.Substring(3,2));
 
         string a1 =	DeviceCommands.WritePairValues(dig1,dig2);
 
 		//-------------------------Calculate Current Time-----------------------------
 
-		int dig3 = Convert.ToInt32(p.Substring(0,4));
+		int dig3 = Convert.ToInt32(dateText.Substring(0,4));
 		// The invariant culture keeps '/' as a literal separator, so the month always starts at
 		// index 5 and the day at index 8. Another culture could change these offsets.
-		int dig4 = Convert.ToInt32(p.Substring(5,2));
-		int dig5 = Convert.ToInt32(p.Substring(8,2));
+		int dig4 = Convert.ToInt32(dateText.Substring(5,2));
+		int dig5 = Convert.ToInt32(dateText.Substring(8,2));
 		
         string a2 =	DeviceCommands.WriteTripleValues(dig3,dig4,dig5);
 
