@@ -431,10 +431,10 @@ namespace RadioControl
                 // Convert the value to Double
                 double vfoAFrequencyvalue = System.Convert.ToDouble(frequency);
 
-                double f = GetHeight();
-                double g = GetRatio();
+                double lowerEdge = GetHeight();
+                double upperEdge = GetRatio();
 
-                if (vfoAFrequencyvalue >= f && vfoAFrequencyvalue <= g)
+                if (vfoAFrequencyvalue >= lowerEdge && vfoAFrequencyvalue <= upperEdge)
                 {
                     // Subtract the Offset value to calculate the VFO B Frequency
                     vfoAFrequencyvalue = vfoAFrequencyvalue - splitOffset;
@@ -461,10 +461,10 @@ namespace RadioControl
                 // Convert the value to Double
                 double vfoAFrequencyvalue = System.Convert.ToDouble(frequency);
 
-                double f = GetHeight();
-                double g = GetRatio();
+                double lowerEdge = GetHeight();
+                double upperEdge = GetRatio();
 
-                if (vfoAFrequencyvalue >= f && vfoAFrequencyvalue <= g)
+                if (vfoAFrequencyvalue >= lowerEdge && vfoAFrequencyvalue <= upperEdge)
                 {
                     // Subtract the Offset value to calculate the VFO B Frequency
                     vfoAFrequencyvalue = vfoAFrequencyvalue - splitOffset;
