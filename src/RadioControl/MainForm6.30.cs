@@ -42,25 +42,25 @@ namespace RadioControl
                     switch ( digitIndex )
                     {
                         case 0:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229406 );
+                            digitStepName = StringTable.GetMessage ( 229406 );
                             break;
                         case 2:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229429 );
+                            digitStepName = StringTable.GetMessage ( 229429 );
                             break;
                         case 3:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229456 );
+                            digitStepName = StringTable.GetMessage ( 229456 );
                             break;
                         case 4:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 180465 );
+                            digitStepName = StringTable.GetMessage ( 180465 );
                             break;
                         case 6:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229481 );
+                            digitStepName = StringTable.GetMessage ( 229481 );
                             break;
                         case 7:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229500 );
+                            digitStepName = StringTable.GetMessage ( 229500 );
                             break;
                         case 8:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229517 );
+                            digitStepName = StringTable.GetMessage ( 229517 );
                             break;
                     }
                     break;
@@ -68,25 +68,25 @@ namespace RadioControl
                     switch ( digitIndex )
                     {
                         case 0:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229406 );
+                            digitStepName = StringTable.GetMessage ( 229406 );
                             break;
                         case 2:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229429 );
+                            digitStepName = StringTable.GetMessage ( 229429 );
                             break;
                         case 3:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229456 );
+                            digitStepName = StringTable.GetMessage ( 229456 );
                             break;
                         case 4:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 180465 );
+                            digitStepName = StringTable.GetMessage ( 180465 );
                             break;
                         case 6:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229481 );
+                            digitStepName = StringTable.GetMessage ( 229481 );
                             break;
                         case 7:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229500 );
+                            digitStepName = StringTable.GetMessage ( 229500 );
                             break;
                         case 8:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229517 );
+                            digitStepName = StringTable.GetMessage ( 229517 );
                             break;
                     }
                     break;
@@ -94,28 +94,28 @@ namespace RadioControl
                     switch ( digitIndex )
                     {
                         case 0:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229528 );
+                            digitStepName = StringTable.GetMessage ( 229528 );
                             break;
                         case 1:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229406 );
+                            digitStepName = StringTable.GetMessage ( 229406 );
                             break;
                         case 3:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229429 );
+                            digitStepName = StringTable.GetMessage ( 229429 );
                             break;
                         case 4:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229456 );
+                            digitStepName = StringTable.GetMessage ( 229456 );
                             break;
                         case 5:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 180465 );
+                            digitStepName = StringTable.GetMessage ( 180465 );
                             break;
                         case 7:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229481 );
+                            digitStepName = StringTable.GetMessage ( 229481 );
                             break;
                         case 8:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229500 );
+                            digitStepName = StringTable.GetMessage ( 229500 );
                             break;
                         case 9:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229517 );
+                            digitStepName = StringTable.GetMessage ( 229517 );
                             break;
                     }
                     break;
@@ -123,31 +123,31 @@ namespace RadioControl
                     switch ( digitIndex )
                     {
                         case 0:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229553 );
+                            digitStepName = StringTable.GetMessage ( 229553 );
                             break;
                         case 1:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229580 );
+                            digitStepName = StringTable.GetMessage ( 229580 );
                             break;
                         case 2:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229605 );
+                            digitStepName = StringTable.GetMessage ( 229605 );
                             break;
                         case 4:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229429 );
+                            digitStepName = StringTable.GetMessage ( 229429 );
                             break;
                         case 5:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229456 );
+                            digitStepName = StringTable.GetMessage ( 229456 );
                             break;
                         case 6:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229628 );
+                            digitStepName = StringTable.GetMessage ( 229628 );
                             break;
                         case 8:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229481 );
+                            digitStepName = StringTable.GetMessage ( 229481 );
                             break;
                         case 9:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229500 );
+                            digitStepName = StringTable.GetMessage ( 229500 );
                             break;
                         case 10:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229517 );
+                            digitStepName = StringTable.GetMessage ( 229517 );
                             break;
                     }
                     break;
@@ -155,34 +155,34 @@ namespace RadioControl
                     switch ( digitIndex )
                     {
                         case 0:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229651 );
+                            digitStepName = StringTable.GetMessage ( 229651 );
                             break;
                         case 2:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229553 );
+                            digitStepName = StringTable.GetMessage ( 229553 );
                             break;
                         case 3:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229528 );
+                            digitStepName = StringTable.GetMessage ( 229528 );
                             break;
                         case 4:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229406 );
+                            digitStepName = StringTable.GetMessage ( 229406 );
                             break;
                         case 6:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229429 );
+                            digitStepName = StringTable.GetMessage ( 229429 );
                             break;
                         case 7:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229456 );
+                            digitStepName = StringTable.GetMessage ( 229456 );
                             break;
                         case 8:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 180465 );
+                            digitStepName = StringTable.GetMessage ( 180465 );
                             break;
                         case 10:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229481 );
+                            digitStepName = StringTable.GetMessage ( 229481 );
                             break;
                             case 11:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229500 );
+                            digitStepName = StringTable.GetMessage ( 229500 );
                             break;
                         case 12:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229517 );
+                            digitStepName = StringTable.GetMessage ( 229517 );
                             break;
                     }
                     break;
@@ -190,37 +190,37 @@ namespace RadioControl
                     switch ( digitIndex )
                     {
                         case 0:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229674 );
+                            digitStepName = StringTable.GetMessage ( 229674 );
                             break;
                         case 1:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229699 );
+                            digitStepName = StringTable.GetMessage ( 229699 );
                             break;
                         case 3:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229722 );
+                            digitStepName = StringTable.GetMessage ( 229722 );
                             break;
                         case 4:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229528 );
+                            digitStepName = StringTable.GetMessage ( 229528 );
                             break;
                         case 5:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229749 );
+                            digitStepName = StringTable.GetMessage ( 229749 );
                             break;
                         case 7:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229429 );
+                            digitStepName = StringTable.GetMessage ( 229429 );
                             break;
                         case 8:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229456 );
+                            digitStepName = StringTable.GetMessage ( 229456 );
                             break;
                         case 9:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 180465 );
+                            digitStepName = StringTable.GetMessage ( 180465 );
                             break;
                         case 11:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229481 );
+                            digitStepName = StringTable.GetMessage ( 229481 );
                             break;
                         case 12:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229500 );
+                            digitStepName = StringTable.GetMessage ( 229500 );
                             break;
                         case 13:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229768 );
+                            digitStepName = StringTable.GetMessage ( 229768 );
                             break;
                     }
                     break;
@@ -228,31 +228,31 @@ namespace RadioControl
                     switch ( digitIndex )
                     {
                         case 1:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229722 );
+                            digitStepName = StringTable.GetMessage ( 229722 );
                             break;
                         case 2:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229528 );
+                            digitStepName = StringTable.GetMessage ( 229528 );
                             break;
                         case 3:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229406 );
+                            digitStepName = StringTable.GetMessage ( 229406 );
                             break;
                         case 5:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229429 );
+                            digitStepName = StringTable.GetMessage ( 229429 );
                             break;
                         case 6:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229456 );
+                            digitStepName = StringTable.GetMessage ( 229456 );
                             break;
                         case 7:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 180465 );
+                            digitStepName = StringTable.GetMessage ( 180465 );
                             break;
                         case 9:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229481 );
+                            digitStepName = StringTable.GetMessage ( 229481 );
                             break;
                         case 10:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229500 );
+                            digitStepName = StringTable.GetMessage ( 229500 );
                             break;
                         case 11:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229517 );
+                            digitStepName = StringTable.GetMessage ( 229517 );
                             break;
                     }
                     break;
@@ -260,34 +260,34 @@ namespace RadioControl
                     switch ( digitIndex )
                     {
                         case 1:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229699 );
+                            digitStepName = StringTable.GetMessage ( 229699 );
                             break;
                         case 2:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229722 );
+                            digitStepName = StringTable.GetMessage ( 229722 );
                             break;
                         case 3:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229528 );
+                            digitStepName = StringTable.GetMessage ( 229528 );
                             break;
                         case 4:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229749 );
+                            digitStepName = StringTable.GetMessage ( 229749 );
                             break;
                         case 6:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229429 );
+                            digitStepName = StringTable.GetMessage ( 229429 );
                             break;
                         case 7:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229456 );
+                            digitStepName = StringTable.GetMessage ( 229456 );
                             break;
                         case 8:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 180465 );
+                            digitStepName = StringTable.GetMessage ( 180465 );
                             break;
                         case 10:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229481 );
+                            digitStepName = StringTable.GetMessage ( 229481 );
                             break;
                         case 11:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229500 );
+                            digitStepName = StringTable.GetMessage ( 229500 );
                             break;
                         case 12:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229517 );
+                            digitStepName = StringTable.GetMessage ( 229517 );
                             break;
                     }
                     break;
@@ -295,48 +295,48 @@ namespace RadioControl
                     switch ( digitIndex )
                     {
                         case 0:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229781 );
+                            digitStepName = StringTable.GetMessage ( 229781 );
                             break;
                         case 1:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229810 );
+                            digitStepName = StringTable.GetMessage ( 229810 );
                             break;
                         case 2:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229674 );
+                            digitStepName = StringTable.GetMessage ( 229674 );
                             break;
                         case 3:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229699 );
+                            digitStepName = StringTable.GetMessage ( 229699 );
                             break;
                         case 4:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229837 );
+                            digitStepName = StringTable.GetMessage ( 229837 );
                             break;
                         case 5:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229722 );
+                            digitStepName = StringTable.GetMessage ( 229722 );
                             break;
                         case 6:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229528 );
+                            digitStepName = StringTable.GetMessage ( 229528 );
                             break;
                         case 7:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229749 );
+                            digitStepName = StringTable.GetMessage ( 229749 );
                             break;
                         case 8:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229429 );
+                            digitStepName = StringTable.GetMessage ( 229429 );
                             break;
                         case 9:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229456 );
+                            digitStepName = StringTable.GetMessage ( 229456 );
                             break;
                                         // Index 10 here is the same step as index 9 in the
                                         // length-13 table and index 8 in the length-12 table.
                                         case 10:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 180465 );
+                            digitStepName = StringTable.GetMessage ( 180465 );
                             break;
                         case 11:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229481 );
+                            digitStepName = StringTable.GetMessage ( 229481 );
                             break;
                         case 12:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229500 );
+                            digitStepName = StringTable.GetMessage ( 229500 );
                             break;
                         case 13:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229517 );
+                            digitStepName = StringTable.GetMessage ( 229517 );
                             break;
                     }
                     break;
@@ -344,46 +344,46 @@ namespace RadioControl
                     switch ( digitIndex )
                     {
                         case 0:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229810 );
+                            digitStepName = StringTable.GetMessage ( 229810 );
                             break;
                         case 1:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229674 );
+                            digitStepName = StringTable.GetMessage ( 229674 );
                             break;
                         case 2:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229837 );
+                            digitStepName = StringTable.GetMessage ( 229837 );
                             break;
                         case 4:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229722 );
+                            digitStepName = StringTable.GetMessage ( 229722 );
                             break;
                         case 5:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229528 );
+                            digitStepName = StringTable.GetMessage ( 229528 );
                             break;
                         case 6:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229749 );
+                            digitStepName = StringTable.GetMessage ( 229749 );
                             break;
                         case 8:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229429 );
+                            digitStepName = StringTable.GetMessage ( 229429 );
                             break;
                         case 9:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229456 );
+                            digitStepName = StringTable.GetMessage ( 229456 );
                             break;
                         case 10:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 180465 );
+                            digitStepName = StringTable.GetMessage ( 180465 );
                             break;
                         case 12:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229481 );
+                            digitStepName = StringTable.GetMessage ( 229481 );
                             break;
                         case 13:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229500 );
+                            digitStepName = StringTable.GetMessage ( 229500 );
                             break;
                         case 14:
-                            cebefe9fa90a578c0abf61a54e6031b68 = StringTable.GetMessage ( 229517 );
+                            digitStepName = StringTable.GetMessage ( 229517 );
                             break;
                     }
                     break;
             }
             // The result lives in a field rather than a local, so it also outlives this call.
-            return cebefe9fa90a578c0abf61a54e6031b68;
+            return digitStepName;
         }
 
 

@@ -27,6 +27,6 @@ namespace RadioControl
         // Set by ConfirmExit: the radio is turned off on close.
         private bool isExiting;
         // The tuning-step name that DescribeDigit returns.
-        private string cebefe9fa90a578c0abf61a54e6031b68;
+        private string digitStepName;
     }
 }
