@@ -37,7 +37,7 @@ namespace RadioControl
         /// that container does not dispose it.
         /// </summary>
         private ToolTip hoverTips = new ToolTip();
-        private int bandIndex = 1;
+        private int stepMultiplier = 1;
         private int modeIndex = 0;
         private int filterIndex = 0;
         private int cursorPosition = 0;

@@ -298,44 +298,44 @@ namespace RadioControl
 
 
         /// <summary>
-        /// The three band buttons form a radio group. Each handler sets bandIndex and highlights
+        /// The three step buttons form a radio group. Each handler sets stepMultiplier and highlights
         /// exactly one of them, so they must be kept in step when a button is added.
         /// </summary>
-        private void OnBandSelectClick(object sender, System.EventArgs e)
+        private void OnStepOneClick(object sender, System.EventArgs e)
         {
-            // bandIndex takes 1, DigitBase or HighPowerScale, depending on which of the three
+            // stepMultiplier takes 1, DigitBase or HighPowerScale, depending on which of the three
             // handlers ran. None of them sends a command to the radio.
-            bandIndex = 1;
-            buttonTransmit.ForeColor = activeColor;
-            buttonTransmit.FlatStyle = FlatStyle.Standard;
-            cfd06b077687e42ab83af0ba4ddd872b8.ForeColor = inactiveColor;
-            cfd06b077687e42ab83af0ba4ddd872b8.FlatStyle = FlatStyle.Popup;
-            cefbc5583376f3f1d0b9f7a9f788e9e7b.ForeColor = inactiveColor;
-            cefbc5583376f3f1d0b9f7a9f788e9e7b.FlatStyle = FlatStyle.Popup;
+            stepMultiplier = 1;
+            stepOneButton.ForeColor = activeColor;
+            stepOneButton.FlatStyle = FlatStyle.Standard;
+            stepTenButton.ForeColor = inactiveColor;
+            stepTenButton.FlatStyle = FlatStyle.Popup;
+            stepHundredButton.ForeColor = inactiveColor;
+            stepHundredButton.FlatStyle = FlatStyle.Popup;
         }
 
 
-        private void OnModeLsbClick(object sender, System.EventArgs e)
+        private void OnStepTenClick(object sender, System.EventArgs e)
         {
-            bandIndex = DigitBase;
-            buttonTransmit.ForeColor = inactiveColor;
-            buttonTransmit.FlatStyle = FlatStyle.Popup;
-            cfd06b077687e42ab83af0ba4ddd872b8.ForeColor = activeColor;
-            cfd06b077687e42ab83af0ba4ddd872b8.FlatStyle = FlatStyle.Standard;
-            cefbc5583376f3f1d0b9f7a9f788e9e7b.ForeColor = inactiveColor;
-            cefbc5583376f3f1d0b9f7a9f788e9e7b.FlatStyle = FlatStyle.Popup;
+            stepMultiplier = DigitBase;
+            stepOneButton.ForeColor = inactiveColor;
+            stepOneButton.FlatStyle = FlatStyle.Popup;
+            stepTenButton.ForeColor = activeColor;
+            stepTenButton.FlatStyle = FlatStyle.Standard;
+            stepHundredButton.ForeColor = inactiveColor;
+            stepHundredButton.FlatStyle = FlatStyle.Popup;
         }
 
 
-        private void OnModeUsbClick(object sender, System.EventArgs e)
+        private void OnStepHundredClick(object sender, System.EventArgs e)
         {
-            bandIndex = HighPowerScale;
-            cefbc5583376f3f1d0b9f7a9f788e9e7b.ForeColor = activeColor;
-            cefbc5583376f3f1d0b9f7a9f788e9e7b.FlatStyle = FlatStyle.Standard;
-            cfd06b077687e42ab83af0ba4ddd872b8.ForeColor = inactiveColor;
-            cfd06b077687e42ab83af0ba4ddd872b8.FlatStyle = FlatStyle.Popup;
-            buttonTransmit.ForeColor = inactiveColor;
-            buttonTransmit.FlatStyle = FlatStyle.Popup;
+            stepMultiplier = HighPowerScale;
+            stepHundredButton.ForeColor = activeColor;
+            stepHundredButton.FlatStyle = FlatStyle.Standard;
+            stepTenButton.ForeColor = inactiveColor;
+            stepTenButton.FlatStyle = FlatStyle.Popup;
+            stepOneButton.ForeColor = inactiveColor;
+            stepOneButton.FlatStyle = FlatStyle.Popup;
         }
 
         private void OnSpareTwoClick(object sender, System.EventArgs e)

@@ -118,7 +118,7 @@ namespace RadioControl
             
             DisplayBox.ForeColor = powerScaleColors[2];
             frequencyTextBox.ForeColor = powerScaleColors[3];
-            buttonTransmit.ForeColor = activeColor;
+            stepOneButton.ForeColor = activeColor;
             
 
             // Each of these two text boxes has two LostFocus handlers. Another pair is added

@@ -115,9 +115,9 @@ namespace RadioControl
         {
             string currentFrequency = frequencyVFO_A;
             // Each step moves the frequency by the slider's change since the last event times
-            // bandIndex. For example, slider 3, modeIndex 1 and bandIndex 10 add 20 to the
+            // stepMultiplier. For example, slider 3, modeIndex 1 and stepMultiplier 10 add 20 to the
             // frequency.
-            double newFrequency = Convert.ToDouble(currentFrequency) + ((brightnessSlider.Value - modeIndex) * bandIndex);
+            double newFrequency = Convert.ToDouble(currentFrequency) + ((brightnessSlider.Value - modeIndex) * stepMultiplier);
             // At either end of the range the slider snaps back to centre, so the user can keep
             // dragging in the same direction. This event's step has already been computed from the
             // old position.
@@ -318,8 +318,8 @@ namespace RadioControl
             string currentFrequency = frequencyVFO_B;
 
             // This works like VFO A, with filterIndex holding this slider's last position. For
-            // example, slider -2, filterIndex 0 and bandIndex 100 give a step of -200.
-            double newFrequency = Convert.ToDouble(currentFrequency) + ((sliderVfoB.Value - filterIndex) * bandIndex);
+            // example, slider -2, filterIndex 0 and stepMultiplier 100 give a step of -200.
+            double newFrequency = Convert.ToDouble(currentFrequency) + ((sliderVfoB.Value - filterIndex) * stepMultiplier);
 
             // At either end the slider recentres so tuning can continue. The step above has
             // already used the old position.

@@ -406,7 +406,7 @@ namespace RadioControl
         public System.Windows.Forms.Button SaveButton;
         public System.Windows.Forms.TextBox DisplayBox;
         public System.Windows.Forms.Button ToolButton1;
-        public System.Windows.Forms.Button buttonTransmit;
+        public System.Windows.Forms.Button stepOneButton;
         public System.Windows.Forms.Button ToolButton2;
         private System.Windows.Forms.MenuStrip MainMenu;
         private System.Windows.Forms.ToolStripMenuItem menuItem01;

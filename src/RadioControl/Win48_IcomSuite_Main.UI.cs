@@ -142,8 +142,8 @@ namespace RadioControl
             DisplayBox.ForeColor = cZ[2];
             frequencyTextBox.ForeColor = cZ[3];
 
-            // Runs after the palette loads so the transmit button takes the final activeColor.
-            buttonTransmit.ForeColor = activeColor;
+            // Runs after the palette loads so the step-one button takes the final activeColor.
+            stepOneButton.ForeColor = activeColor;
             if (currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393))
             {
                 // The skin named by 53063 gets black for disabled buttons; every other skin gets

@@ -426,7 +426,7 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// modeButton, buttonSideA, buttonLock and buttonTransmit are not reset here. Their state
+        /// modeButton, buttonSideA, buttonLock and stepOneButton are not reset here. Their state
         /// is left to the individual branches in ApplyCommand.
         /// </summary>
         private void ResetButtonStyles()
@@ -474,10 +474,10 @@ namespace RadioControl
 				}
 				// Only applies the active look when the button is not already showing
 				// inactiveColor, so a button that was deliberately dimmed stays dimmed.
-				if (buttonTransmit.ForeColor != inactiveColor)
+				if (stepOneButton.ForeColor != inactiveColor)
 				{
-					buttonTransmit.ForeColor = activeColor;
-					buttonTransmit.FlatStyle = FlatStyle.Standard;
+					stepOneButton.ForeColor = activeColor;
+					stepOneButton.FlatStyle = FlatStyle.Standard;
 				}
 				// Always clears IsSerialMode whenever agcEnabled is true, even if the button
 				// colour was left unchanged.
