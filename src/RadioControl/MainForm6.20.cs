@@ -18,7 +18,7 @@ namespace RadioControl
 		/// StringTable values tested in the same mode block, or the next click falls through to
 		/// that block's final else.
 		/// </summary>
-		void OnActionClick( object sender ,System.EventArgs e )
+		void OnAttenuatorClick( object sender ,System.EventArgs e )
 		{
 			
 			// The mode is compared as a string against StringTable entries, so a mode that matches

@@ -2192,7 +2192,7 @@ namespace RadioControl
             this.menuAudio.Click += new System.EventHandler(this.SelectMeterFive);
             this.menuFilter.Click += new System.EventHandler(this.SelectMeterSix);
             this.menuScanMode.Click += new System.EventHandler(this.SelectMeterSeven);
-            this.attenuatorButton.Click += new System.EventHandler(this.OnActionClick);
+            this.attenuatorButton.Click += new System.EventHandler(this.OnAttenuatorClick);
             this.buttonDataOne.Click += new System.EventHandler(this.OnVfoSwapClick);
             this.buttonDataTwo.Click += new System.EventHandler(this.OnMemoryStatusRequested);
             this.ToolButton1.Click += new System.EventHandler(this.OnSpareTwoClick);
