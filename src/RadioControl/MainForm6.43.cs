@@ -258,8 +258,7 @@ namespace RadioControl
                     currentBand == StringTable.Get(0xA514) ||
                     currentBand == StringTable.Get(0x9576))
                 {
-                    string antenna = Settings.Default.TV2200Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
+                    DeviceCommands.SaveOptions(Settings.Default.TV2200Ant, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
                 else if (Settings.Default.TV2200Output)
                 {
@@ -272,8 +271,7 @@ namespace RadioControl
                     // The rear relay is switched before the CAT antenna command. Both are sent, so
                     // the relay state and the radio's antenna choice are set together.
                     DeviceCommands.WriteTrialState(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
-                    string antenna = Settings.Default.TV2200Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
+                    DeviceCommands.SaveOptions(Settings.Default.TV2200Ant, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
             }
         }
@@ -327,8 +325,7 @@ namespace RadioControl
                     currentBand == StringTable.Get(0xA514) ||
                     currentBand == StringTable.Get(0x9576))
                 {
-                    string antenna = Settings.Default.TV630Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
+                    DeviceCommands.SaveOptions(Settings.Default.TV630Ant, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
                 else if (Settings.Default.TV630Output)
                 {
@@ -337,8 +334,7 @@ namespace RadioControl
                 else
                 {
                     DeviceCommands.WriteTrialState(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
-                    string antenna = Settings.Default.TV630Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
+                    DeviceCommands.SaveOptions(Settings.Default.TV630Ant, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
             }
 
@@ -393,8 +389,7 @@ namespace RadioControl
                     currentBand == StringTable.Get(0xA514) ||
                     currentBand == StringTable.Get(0x9576))
                 {
-                    string antenna = Settings.Default.TV6Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
+                    DeviceCommands.SaveOptions(Settings.Default.TV6Ant, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
                 else if (Settings.Default.TV6Output)
                 {
@@ -403,8 +398,7 @@ namespace RadioControl
                 else
                 {
                     DeviceCommands.WriteTrialState(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
-                    string antenna = Settings.Default.TV6Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
+                    DeviceCommands.SaveOptions(Settings.Default.TV6Ant, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
             }
         }
@@ -458,8 +452,7 @@ namespace RadioControl
                     currentBand == StringTable.Get(0xA514) ||
                     currentBand == StringTable.Get(0x9576))
                 {
-                    string antenna = Settings.Default.TV4Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via Cat
+                    DeviceCommands.SaveOptions(Settings.Default.TV4Ant, StringTable.Get(0x48C1));   // Select The Antenna Jack via Cat
                 }
                 else if (Settings.Default.TV4Output)
                 {
@@ -468,8 +461,7 @@ namespace RadioControl
                 else
                 {
                     DeviceCommands.WriteTrialState(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
-                    string antenna = Settings.Default.TV4Ant;
-                    DeviceCommands.SaveOptions(antenna, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
+                    DeviceCommands.SaveOptions(Settings.Default.TV4Ant, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
 
             }
