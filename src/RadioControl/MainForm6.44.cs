@@ -269,8 +269,7 @@ namespace RadioControl
 				DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
 				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
-					string antenna = Properties.Settings.Default.TV9Ant;
-					DeviceCommands.SaveOptions(antenna, StringTable.GetString(18625));
+					DeviceCommands.SaveOptions(Properties.Settings.Default.TV9Ant, StringTable.GetString(18625));
 				}
 				else if (Properties.Settings.Default.TV9Output)
 				{
