@@ -19,11 +19,9 @@ namespace RadioControl
 		/// </summary>
 		private void OnTv3Click(object sender, EventArgs e)
 		{
-			bool tv3Enabled = Settings.Default.TV3Enabled;
-			if (tv3Enabled)
+			if (Settings.Default.TV3Enabled)
 			{
-				bool speechEnable = Settings.Default.SpeechEnable;
-				if (speechEnable)
+				if (Settings.Default.SpeechEnable)
 				{
 					// Any announcement still playing is stopped first, so quick clicks on
 					// different bands do not queue overlapping speech.
@@ -43,8 +41,7 @@ namespace RadioControl
 				DeviceCommands.WriteCounterValue(Convert.ToString(num));
 				// Only bands 3, 47 and 76 choose between WriteSetting and WriteCounterValue here.
 				// The other bands always use WriteCounterValue.
-				bool alternate = this.alternateMode;
-				if (alternate)
+				if (this.alternateMode)
 				{
 					DeviceCommands.WriteSetting(Convert.ToString(num));
 				}
@@ -68,26 +65,22 @@ namespace RadioControl
 				DeviceCommands.SetCalibrationValue(Convert.ToInt32(this.rfLevel));
 				// When the current band matches one of these five table strings, only the band's
 				// antenna is applied. The output flag is not consulted in that case.
-				bool flag = currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262);
-				if (flag)
+				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
-					string expression = Settings.Default.TV3Ant;
-					DeviceCommands.SaveOptions(expression, StringTable.GetString(18625));
+					DeviceCommands.SaveOptions(Settings.Default.TV3Ant, StringTable.GetString(18625));
 				}
 				else
 				{
 					// The output flag picks between two fixed WriteTrialState strings. The antenna
 					// is stored only when the flag is off.
-					bool tv3Output = Settings.Default.TV3Output;
-					if (tv3Output)
+					if (Settings.Default.TV3Output)
 					{
 						DeviceCommands.WriteTrialState(StringTable.GetString(18632));
 					}
 					else
 					{
 						DeviceCommands.WriteTrialState(StringTable.GetString(18625));
-						string expression = Settings.Default.TV3Ant;
-						DeviceCommands.SaveOptions(expression, StringTable.GetString(18625));
+						DeviceCommands.SaveOptions(Settings.Default.TV3Ant, StringTable.GetString(18625));
 					}
 				}
 			}
@@ -99,11 +92,9 @@ namespace RadioControl
 		/// </summary>
 		private void OnTv47Click(object sender, EventArgs e)
 		{
-			bool tv47Enabled = Settings.Default.TV47Enabled;
-			if (tv47Enabled)
+			if (Settings.Default.TV47Enabled)
 			{
-				bool speechEnable = Settings.Default.SpeechEnable;
-				if (speechEnable)
+				if (Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.GetString(53928));
@@ -115,8 +106,7 @@ namespace RadioControl
 				this.tv47Button.FlatStyle = FlatStyle.Standard;
 				double num = Convert.ToDouble(Settings.Default.TV47RadioKhz) * 1000.0;
 				DeviceCommands.WriteCounterValue(Convert.ToString(num));
-				bool alternate = this.alternateMode;
-				if (alternate)
+				if (this.alternateMode)
 				{
 					DeviceCommands.WriteSetting(Convert.ToString(num));
 				}
@@ -130,24 +120,20 @@ namespace RadioControl
 				this.rfLevel = Convert.ToDouble(Settings.Default.TV47Rf);
 				this.rfLevel = this.rfLevel * 0.01 * 256.0 + 0.5;
 				DeviceCommands.SetCalibrationValue(Convert.ToInt32(this.rfLevel));
-				bool flag = currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262);
-				if (flag)
+				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
-					string expression = Settings.Default.TV47Ant;
-					DeviceCommands.SaveOptions(expression, StringTable.GetString(18625));
+					DeviceCommands.SaveOptions(Settings.Default.TV47Ant, StringTable.GetString(18625));
 				}
 				else
 				{
-					bool tv47Output = Settings.Default.TV47Output;
-					if (tv47Output)
+					if (Settings.Default.TV47Output)
 					{
 						DeviceCommands.WriteTrialState(StringTable.GetString(18632));
 					}
 					else
 					{
 						DeviceCommands.WriteTrialState(StringTable.GetString(18625));
-						string expression = Settings.Default.TV47Ant;
-						DeviceCommands.SaveOptions(expression, StringTable.GetString(18625));
+						DeviceCommands.SaveOptions(Settings.Default.TV47Ant, StringTable.GetString(18625));
 					}
 				}
 			}
@@ -160,11 +146,9 @@ namespace RadioControl
 		/// </summary>
 		private void OnTv76Click(object sender, EventArgs e)
 		{
-			bool tv76Enabled = Settings.Default.TV76Enabled;
-			if (tv76Enabled)
+			if (Settings.Default.TV76Enabled)
 			{
-				bool speechEnable = Settings.Default.SpeechEnable;
-				if (speechEnable)
+				if (Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.GetString(53973));
@@ -181,8 +165,7 @@ namespace RadioControl
 				{
 					double num = Convert.ToDouble(Settings.Default.TV76RadioKhz) * 1000.0;
 					DeviceCommands.WriteCounterValue(Convert.ToString(num));
-					bool alternate = this.alternateMode;
-					if (alternate)
+					if (this.alternateMode)
 					{
 						DeviceCommands.WriteSetting(Convert.ToString(num));
 					}
@@ -196,24 +179,20 @@ namespace RadioControl
 					this.rfLevel = Convert.ToDouble(Settings.Default.TV76Rf);
 					this.rfLevel = this.rfLevel * 0.01 * 256.0 + 0.5;
 					DeviceCommands.SetCalibrationValue(Convert.ToInt32(this.rfLevel));
-					bool flag = currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262);
-					if (flag)
+					if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 					{
-						string expression = Settings.Default.TV76Ant;
-						DeviceCommands.SaveOptions(expression, StringTable.GetString(18625));
+						DeviceCommands.SaveOptions(Settings.Default.TV76Ant, StringTable.GetString(18625));
 					}
 					else
 					{
-						bool tv76Output = Settings.Default.TV76Output;
-						if (tv76Output)
+						if (Settings.Default.TV76Output)
 						{
 							DeviceCommands.WriteTrialState(StringTable.GetString(18632));
 						}
 						else
 						{
 							DeviceCommands.WriteTrialState(StringTable.GetString(18625));
-							string expression = Settings.Default.TV76Ant;
-							DeviceCommands.SaveOptions(expression, StringTable.GetString(18625));
+							DeviceCommands.SaveOptions(Settings.Default.TV76Ant, StringTable.GetString(18625));
 						}
 					}
 				}
@@ -229,11 +208,9 @@ namespace RadioControl
 		/// </summary>
 		private void OnTv24Click(object sender, EventArgs e)
 		{
-			bool tv24Enabled = Settings.Default.TV24Enabled;
-			if (tv24Enabled)
+			if (Settings.Default.TV24Enabled)
 			{
-				bool speechEnable = Settings.Default.SpeechEnable;
-				if (speechEnable)
+				if (Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.GetString(54018));
@@ -243,32 +220,27 @@ namespace RadioControl
 				this.isFlagThirtyOne = true;
 				this.tv24Button.ForeColor = this.activeColor;
 				this.tv24Button.FlatStyle = FlatStyle.Standard;
-				double num = Convert.ToDouble(Settings.Default.TV24RadioKhz) * 1000.0;
-				DeviceCommands.WriteCounterValue(Convert.ToString(num));
+				DeviceCommands.WriteCounterValue(Convert.ToString(Convert.ToDouble(Settings.Default.TV24RadioKhz) * 1000.0));
 				this.offsetHz = (Convert.ToDouble(Settings.Default.TV24Low) - Convert.ToDouble(Settings.Default.TV24RadioKhz)) * 1000.0;
 				this.lowFrequencyHz = Convert.ToDouble(Settings.Default.TV24Low) * 1000.0;
 				this.highFrequencyHz = Convert.ToDouble(Settings.Default.TV24High) * 1000.0;
 				this.rfLevel = Convert.ToDouble(Settings.Default.TV24Rf);
 				this.rfLevel = this.rfLevel * 0.01 * 256.0 + 0.5;
 				DeviceCommands.SetCalibrationValue(Convert.ToInt32(this.rfLevel));
-				bool flag = currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262);
-				if (flag)
+				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
-					string expression = Settings.Default.TV24Ant;
-					DeviceCommands.SaveOptions(expression, StringTable.GetString(18625));
+					DeviceCommands.SaveOptions(Settings.Default.TV24Ant, StringTable.GetString(18625));
 				}
 				else
 				{
-					bool tv24Output = Settings.Default.TV24Output;
-					if (tv24Output)
+					if (Settings.Default.TV24Output)
 					{
 						DeviceCommands.WriteTrialState(StringTable.GetString(18632));
 					}
 					else
 					{
 						DeviceCommands.WriteTrialState(StringTable.GetString(18625));
-						string expression = Settings.Default.TV24Ant;
-						DeviceCommands.SaveOptions(expression, StringTable.GetString(18625));
+						DeviceCommands.SaveOptions(Settings.Default.TV24Ant, StringTable.GetString(18625));
 					}
 				}
 			}
@@ -280,11 +252,9 @@ namespace RadioControl
 		/// </summary>
 		private void OnTv2mmClick(object sender, EventArgs e)
 		{
-			bool tv2mmEnabled = Settings.Default.TV2mmEnabled;
-			if (tv2mmEnabled)
+			if (Settings.Default.TV2mmEnabled)
 			{
-				bool speechEnable = Settings.Default.SpeechEnable;
-				if (speechEnable)
+				if (Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.GetString(54067));
@@ -294,32 +264,27 @@ namespace RadioControl
 				this.isFlagThirtyFour = true;
 				this.tv2mmButton.ForeColor = this.activeColor;
 				this.tv2mmButton.FlatStyle = FlatStyle.Standard;
-				double num = Convert.ToDouble(Settings.Default.TV2mmRadioKhz) * 1000.0;
-				DeviceCommands.WriteCounterValue(Convert.ToString(num));
+				DeviceCommands.WriteCounterValue(Convert.ToString(Convert.ToDouble(Settings.Default.TV2mmRadioKhz) * 1000.0));
 				this.offsetHz = (Convert.ToDouble(Settings.Default.TV2mmLow) - Convert.ToDouble(Settings.Default.TV2mmRadioKhz)) * 1000.0;
 				this.lowFrequencyHz = Convert.ToDouble(Settings.Default.TV2mmLow) * 1000.0;
 				this.highFrequencyHz = Convert.ToDouble(Settings.Default.TV2mmHigh) * 1000.0;
 				this.rfLevel = Convert.ToDouble(Settings.Default.TV2mmRf);
 				this.rfLevel = this.rfLevel * 0.01 * 256.0 + 0.5;
 				DeviceCommands.SetCalibrationValue(Convert.ToInt32(this.rfLevel));
-				bool flag = currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262);
-				if (flag)
+				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
-					string expression = Settings.Default.TV2mmAnt;
-					DeviceCommands.SaveOptions(expression, StringTable.GetString(18625));
+					DeviceCommands.SaveOptions(Settings.Default.TV2mmAnt, StringTable.GetString(18625));
 				}
 				else
 				{
-					bool tv2mmOutput = Settings.Default.TV2mmOutput;
-					if (tv2mmOutput)
+					if (Settings.Default.TV2mmOutput)
 					{
 						DeviceCommands.WriteTrialState(StringTable.GetString(18632));
 					}
 					else
 					{
 						DeviceCommands.WriteTrialState(StringTable.GetString(18625));
-						string expression = Settings.Default.TV2mmAnt;
-						DeviceCommands.SaveOptions(expression, StringTable.GetString(18625));
+						DeviceCommands.SaveOptions(Settings.Default.TV2mmAnt, StringTable.GetString(18625));
 					}
 				}
 			}
@@ -331,11 +296,9 @@ namespace RadioControl
 		/// </summary>
 		private void OnTv1mmClick(object sender, EventArgs e)
 		{
-			bool tv1mmEnabled = Settings.Default.TV1mmEnabled;
-			if (tv1mmEnabled)
+			if (Settings.Default.TV1mmEnabled)
 			{
-				bool speechEnable = Settings.Default.SpeechEnable;
-				if (speechEnable)
+				if (Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.GetString(54112));
@@ -345,32 +308,27 @@ namespace RadioControl
 				this.isFlagThirtyFive = true;
 				this.tv1mmButton.ForeColor = this.activeColor;
 				this.tv1mmButton.FlatStyle = FlatStyle.Standard;
-				double num = Convert.ToDouble(Settings.Default.TV1mmRadioKhz) * 1000.0;
-				DeviceCommands.WriteCounterValue(Convert.ToString(num));
+				DeviceCommands.WriteCounterValue(Convert.ToString(Convert.ToDouble(Settings.Default.TV1mmRadioKhz) * 1000.0));
 				this.offsetHz = (Convert.ToDouble(Settings.Default.TV1mmLow) - Convert.ToDouble(Settings.Default.TV1mmRadioKhz)) * 1000.0;
 				this.lowFrequencyHz = Convert.ToDouble(Settings.Default.TV1mmLow) * 1000.0;
 				this.highFrequencyHz = Convert.ToDouble(Settings.Default.TV1mmHigh) * 1000.0;
 				this.rfLevel = Convert.ToDouble(Settings.Default.TV1mmRf);
 				this.rfLevel = this.rfLevel * 0.01 * 256.0 + 0.5;
 				DeviceCommands.SetCalibrationValue(Convert.ToInt32(this.rfLevel));
-				bool flag = currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262);
-				if (flag)
+				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
-					string expression = Settings.Default.TV1mmAnt;
-					DeviceCommands.SaveOptions(expression, StringTable.GetString(18625));
+					DeviceCommands.SaveOptions(Settings.Default.TV1mmAnt, StringTable.GetString(18625));
 				}
 				else
 				{
-					bool tv1mmOutput = Settings.Default.TV1mmOutput;
-					if (tv1mmOutput)
+					if (Settings.Default.TV1mmOutput)
 					{
 						DeviceCommands.WriteTrialState(StringTable.GetString(18632));
 					}
 					else
 					{
 						DeviceCommands.WriteTrialState(StringTable.GetString(18625));
-						string expression = Settings.Default.TV1mmAnt;
-						DeviceCommands.SaveOptions(expression, StringTable.GetString(18625));
+						DeviceCommands.SaveOptions(Settings.Default.TV1mmAnt, StringTable.GetString(18625));
 					}
 				}
 			}
