@@ -41,8 +41,7 @@ namespace RadioControl
 				// On these bands only the antenna is set, and the output setting is not consulted.
 				if ((currentBand == StringTable.Get(38378)) || (currentBand == StringTable.Get(38393)) || (currentBand == StringTable.Get(20791)) || (currentBand == StringTable.Get(42260)) || (currentBand == StringTable.Get(38262)))
 				{
-					string text = WelveTor.Properties.Settings.Default.TV12mAnt;
-					DeviceCommands.SaveOptions(text, StringTable.Get(18625));
+					DeviceCommands.SaveOptions(WelveTor.Properties.Settings.Default.TV12mAnt, StringTable.Get(18625));
 				}
 				else if (WelveTor.Properties.Settings.Default.TV12mOutput)
 				{
