@@ -24,8 +24,7 @@ namespace RadioControl
 			}
 			// Band names must match these case labels exactly, including spacing and units. A
 			// label written differently falls through the switch and no limit is enforced.
-			string value = bnBand;
-			switch (value)
+			switch (bnBand)
 			{
 			case "1.8 MHz":
 				if (rfPower > bandPowerLimit01)
