@@ -98,8 +98,7 @@ namespace RadioControl
             if (Settings.Default.SpeechEnable)
                 SpeechService.StopSpeaking();
             this.sessionHost.ApplySettings();
-            string k3Scope = Settings.Default.K3Scope;
-            if (k3Scope == StringTable.Get(45939))
+            if (Settings.Default.K3Scope == StringTable.Get(45939))
                 this.scopeMenuItem.Enabled = true;
             if (this.aux1Present)
                 this.auxController1.SetTimerPolling(Settings.Default.Aux1AutoVFOA);
@@ -588,8 +587,7 @@ namespace RadioControl
 
         public void SetOffset(double value)
         {
-            string text = Convert.ToString(value);
-            DeviceCommands.WriteTextValue(text);
+            DeviceCommands.WriteTextValue(Convert.ToString(value));
         }
 
         public string GetCaption()
