@@ -314,8 +314,7 @@ namespace RadioControl
         {
             // The scope item is only ever enabled here, never disabled, so it stays enabled once
             // the setting has matched.
-            string sem = WelveTor.Properties.Settings.Default.K3Scope;
-            if (sem == StringTable.Get(45939))
+            if (WelveTor.Properties.Settings.Default.K3Scope == StringTable.Get(45939))
             {
                 scopeMenuItem.Enabled = true;
             }
