@@ -28,8 +28,7 @@ namespace RadioControl
 
                 if (errorCount == 11) { errorCount = 1; }
 
-                string p = Convert.ToString(errorCount);
-                switch (p)
+                switch (Convert.ToString(errorCount))
                 {
                     case "1":
                         {
@@ -145,8 +144,7 @@ namespace RadioControl
 
                 if (errorCount == 0) { errorCount = DigitBase; }
 
-                string i = Convert.ToString(errorCount);
-                switch (i)
+                switch (Convert.ToString(errorCount))
                 {
                     case "1":
                         {
