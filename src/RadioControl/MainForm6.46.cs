@@ -49,9 +49,8 @@ namespace RadioControl
 				}
 				else
 				{
-					string text2 = DeviceCommands.WriteTrialState(StringTable.Get(18625));
-					string text3 = WelveTor.Properties.Settings.Default.TV12mAnt;
-					string text4 = DeviceCommands.SaveOptions(text3, StringTable.Get(18625));
+					DeviceCommands.WriteTrialState(StringTable.Get(18625));
+					DeviceCommands.SaveOptions(WelveTor.Properties.Settings.Default.TV12mAnt, StringTable.Get(18625));
 				}
 			}
 		}
@@ -338,7 +337,7 @@ namespace RadioControl
 			// before any setting or control is touched.
 			if (InvokeRequired)
 			{
-				object obj = Invoke(new Action<byte[]>(ProcessPacket), packet);
+				Invoke(new Action<byte[]>(ProcessPacket), packet);
 				return;
 			}
 			// Only replies to the polling request sent by ReadDeviceLoop are handled; every other
@@ -354,13 +353,13 @@ namespace RadioControl
 			{
 				try
 				{
-					string text = WelveTor.Properties.Settings.Default.F1Macro;
+					string f1Macro = WelveTor.Properties.Settings.Default.F1Macro;
 					// A macro is passed to SetTitle only when its last character matches the
 					// marker string. An empty macro makes Substring throw, and the empty catch
 					// then skips it silently.
-					if (text.Substring(text.Length - 1, 1) == StringTable.Get(5796))
+					if (f1Macro.Substring(f1Macro.Length - 1, 1) == StringTable.Get(5796))
 					{
-						SetTitle(text);
+						SetTitle(f1Macro);
 					}
 				}
 				catch (Exception)
@@ -373,10 +372,10 @@ namespace RadioControl
 				{
 					try
 					{
-						string text2 = WelveTor.Properties.Settings.Default.F2Macro;
-						if (text2.Substring(text2.Length - 1, 1) == StringTable.Get(5796))
+						string f2Macro = WelveTor.Properties.Settings.Default.F2Macro;
+						if (f2Macro.Substring(f2Macro.Length - 1, 1) == StringTable.Get(5796))
 						{
-							SetTitle(text2);
+							SetTitle(f2Macro);
 						}
 					}
 					catch (Exception)
@@ -387,10 +386,10 @@ namespace RadioControl
 				{
 					try
 					{
-						string text3 = WelveTor.Properties.Settings.Default.F3Macro;
-						if (text3.Substring(text3.Length - 1, 1) == StringTable.Get(5796))
+						string f3Macro = WelveTor.Properties.Settings.Default.F3Macro;
+						if (f3Macro.Substring(f3Macro.Length - 1, 1) == StringTable.Get(5796))
 						{
-							SetTitle(text3);
+							SetTitle(f3Macro);
 						}
 					}
 					catch (Exception)
@@ -401,10 +400,10 @@ namespace RadioControl
 				{
 					try
 					{
-						string text4 = WelveTor.Properties.Settings.Default.F4Macro;
-						if (text4.Substring(text4.Length - 1, 1) == StringTable.Get(5796))
+						string f4Macro = WelveTor.Properties.Settings.Default.F4Macro;
+						if (f4Macro.Substring(f4Macro.Length - 1, 1) == StringTable.Get(5796))
 						{
-							SetTitle(text4);
+							SetTitle(f4Macro);
 						}
 					}
 					catch (Exception)
@@ -415,10 +414,10 @@ namespace RadioControl
 				{
 					try
 					{
-						string text5 = WelveTor.Properties.Settings.Default.F5Macro;
-						if (text5.Substring(text5.Length - 1, 1) == StringTable.Get(5796))
+						string f5Macro = WelveTor.Properties.Settings.Default.F5Macro;
+						if (f5Macro.Substring(f5Macro.Length - 1, 1) == StringTable.Get(5796))
 						{
-							SetTitle(text5);
+							SetTitle(f5Macro);
 						}
 					}
 					catch (Exception)
@@ -429,10 +428,10 @@ namespace RadioControl
 				{
 					try
 					{
-						string text6 = WelveTor.Properties.Settings.Default.F6Macro;
-						if (text6.Substring(text6.Length - 1, 1) == StringTable.Get(5796))
+						string f6Macro = WelveTor.Properties.Settings.Default.F6Macro;
+						if (f6Macro.Substring(f6Macro.Length - 1, 1) == StringTable.Get(5796))
 						{
-							SetTitle(text6);
+							SetTitle(f6Macro);
 						}
 					}
 					catch (Exception)
@@ -443,10 +442,10 @@ namespace RadioControl
 				{
 					try
 					{
-						string text7 = WelveTor.Properties.Settings.Default.F7Macro;
-						if (text7.Substring(text7.Length - 1, 1) == StringTable.Get(5796))
+						string f7Macro = WelveTor.Properties.Settings.Default.F7Macro;
+						if (f7Macro.Substring(f7Macro.Length - 1, 1) == StringTable.Get(5796))
 						{
-							SetTitle(text7);
+							SetTitle(f7Macro);
 						}
 					}
 					catch (Exception)
@@ -457,10 +456,10 @@ namespace RadioControl
 				{
 					try
 					{
-						string text8 = WelveTor.Properties.Settings.Default.F8Macro;
-						if (text8.Substring(text8.Length - 1, 1) == StringTable.Get(5796))
+						string f8Macro = WelveTor.Properties.Settings.Default.F8Macro;
+						if (f8Macro.Substring(f8Macro.Length - 1, 1) == StringTable.Get(5796))
 						{
-							SetTitle(text8);
+							SetTitle(f8Macro);
 						}
 					}
 					catch (Exception)
