@@ -408,21 +408,20 @@ namespace RadioControl
                 }
                 else
                 {
-                    string ak = DeviceCommands.WriteCounterValue(frequency);
+                    DeviceCommands.WriteCounterValue(frequency);
                 }
             }
             else
             {
-                double num1 = Convert.ToDouble(frequency);
-                double num2 = this.GetHeight();
-                double num3 = this.GetRatio();
+                double frequencyHz = Convert.ToDouble(frequency);
+                double lowEdgeHz = this.GetHeight();
+                double highEdgeHz = this.GetRatio();
                 // Non-short-circuit & is used; both comparisons are always evaluated, which is
                 // harmless for doubles.
-                if (!(num1 >= num2 & num1 <= num3))
+                if (!(frequencyHz >= lowEdgeHz & frequencyHz <= highEdgeHz))
                     return;
-                double num4 = num1 - this.offsetHz;
-                string text = Convert.ToString(num4);
-                string str = DeviceCommands.WriteCounterValue(text);
+                double radioFrequencyHz = frequencyHz - this.offsetHz;
+                DeviceCommands.WriteCounterValue(Convert.ToString(radioFrequencyHz));
             }
         }
 
@@ -436,23 +435,22 @@ namespace RadioControl
             {
                 if (this.alternateMode)
                 {
-                    string ak = DeviceCommands.ReadCalibration(frequency);
+                    DeviceCommands.ReadCalibration(frequency);
                 }
                 else
                 {
-                    string al = DeviceCommands.WriteTextValue(frequency);
+                    DeviceCommands.WriteTextValue(frequency);
                 }
             }
             else
             {
-                double num1 = Convert.ToDouble(frequency);
-                double num2 = this.GetHeight();
-                double num3 = this.GetRatio();
-                if (!(num1 >= num2 & num1 <= num3))
+                double frequencyHz = Convert.ToDouble(frequency);
+                double lowEdgeHz = this.GetHeight();
+                double highEdgeHz = this.GetRatio();
+                if (!(frequencyHz >= lowEdgeHz & frequencyHz <= highEdgeHz))
                     return;
-                double num4 = num1 - this.offsetHz;
-                string text = Convert.ToString(num4);
-                string str = DeviceCommands.WriteTextValue(text);
+                double radioFrequencyHz = frequencyHz - this.offsetHz;
+                DeviceCommands.WriteTextValue(Convert.ToString(radioFrequencyHz));
             }
         }
 
