@@ -34,7 +34,7 @@ public static partial class DeviceCommands
     /// <summary>
     /// Returns the OFF, ON or fail text from reply byte 6.
     /// </summary>
-    public static string ReadProductEdition()
+    public static string ReadSquelchStatus()
     {
         lock (syncLock)
         {
@@ -73,7 +73,7 @@ public static partial class DeviceCommands
                     return StringTable.GetString(5825); /* radio fail */
                 }
                 // For this command the flag is in byte 8, two bytes later than in
-                // ReadProductEdition and ReadBetaState.
+                // ReadSquelchStatus and ReadBetaState.
                 switch (lastResponse[8])
                 {
                     case 0: return StringTable.GetString(18625); /* radio OFF */
@@ -167,7 +167,7 @@ public static partial class DeviceCommands
     /// Byte 6 of DataBlock184 picks which band to query: 0 when state equals resource 21223, and 1
     /// for any other text, including null.
     /// </summary>
-    public static string ReadRegionStatus(string state)
+    public static string ReadScopeSpeed(string state)
     {
         lock (syncLock)
         {
@@ -200,10 +200,10 @@ public static partial class DeviceCommands
     }
 
     /// <summary>
-    /// Region settings go out in two bytes of DataBlock185: byte 6 holds the band chosen by state,
-    /// and byte 7 holds the transmit mode chosen by txMode.
+    /// Scope speed goes out in two bytes of DataBlock185: byte 6 holds the band chosen by state,
+    /// and byte 7 holds the speed chosen by txMode.
     /// </summary>
-    public static string WriteRegionStatus(string state, string txMode)
+    public static string WriteScopeSpeed(string state, string txMode)
     {
         if (state == StringTable.GetString(21223))
         {
@@ -248,7 +248,7 @@ public static partial class DeviceCommands
     /// Checks only the success byte of the reply and returns the positive text; no other reply data
     /// is used.
     /// </summary>
-    public static string CheckPremiumEdition()
+    public static string SetSpeechOut()
     {
         lock (syncLock)
         {
@@ -267,7 +267,7 @@ public static partial class DeviceCommands
     }
 
     /// <summary>
-    /// Same reply layout as ReadProductEdition: the flag is in byte 6.
+    /// Same reply layout as ReadSquelchStatus: the flag is in byte 6.
     /// </summary>
     public static string ReadBetaState()
     {
@@ -296,7 +296,7 @@ public static partial class DeviceCommands
     /// Only the exact OFF or ON texts are accepted. Any other value, including null, returns the
     /// fail text before anything is sent or locked.
     /// </summary>
-    public static string WriteTrialState(string value)
+    public static string WriteTransverterOutput(string value)
     {
         if (value == StringTable.GetString(18625))
         {
@@ -329,7 +329,7 @@ public static partial class DeviceCommands
         }
     }
 
-    public static string ReadEnterpriseState()
+    public static string ReadUsbOutSelect()
     {
         lock (syncLock)
         {
@@ -355,10 +355,10 @@ public static partial class DeviceCommands
     }
 
     /// <summary>
-    /// Accepts only the two texts that ReadEnterpriseState returns (75604 for 0, 58734 for 1), so a
+    /// Accepts only the two texts that ReadUsbOutSelect returns (75604 for 0, 58734 for 1), so a
     /// value read back can be written again unchanged.
     /// </summary>
-    public static string WriteEnterpriseState(string value)
+    public static string WriteUsbOutSelect(string value)
     {
         if (value == StringTable.GetString(75604))
         {
@@ -388,9 +388,9 @@ public static partial class DeviceCommands
     }
 
     /// <summary>
-    /// Reads byte 8 and maps it to the same pair of texts as ReadEnterpriseState.
+    /// Reads byte 8 and maps it to the same pair of texts as ReadUsbOutSelect.
     /// </summary>
-    public static string ReadOemState()
+    public static string ReadAccOutSelect()
     {
         lock (syncLock)
         {
@@ -414,9 +414,9 @@ public static partial class DeviceCommands
     }
 
     /// <summary>
-    /// Uses the same pair of texts as ReadOemState, so the values read and written match.
+    /// Uses the same pair of texts as ReadAccOutSelect, so the values read and written match.
     /// </summary>
-    public static string WriteOemState(string value)
+    public static string WriteAccOutSelect(string value)
     {
         if (value == StringTable.GetString(75604))
         {
@@ -507,7 +507,7 @@ public static partial class DeviceCommands
     /// <summary>
     /// Same layout as ReadTrialState, with the flag in byte 8.
     /// </summary>
-    public static string ReadEducationState()
+    public static string ReadUsbAfBeepOutSelect()
     {
         lock (syncLock)
         {

@@ -63,11 +63,11 @@ namespace RadioControl
                     // the band's antenna is chosen after it.
                     if (WelveTor.Properties.Settings.Default.TV630Output)
                     {
-                        DeviceCommands.WriteTrialState(StringTable.Get(18632));
+                        DeviceCommands.WriteTransverterOutput(StringTable.Get(18632));
                     }
                     else
                     {
-                        string outputResult = DeviceCommands.WriteTrialState(StringTable.Get(18625));
+                        string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
                         string antenna = WelveTor.Properties.Settings.Default.TV630Ant;
                         string antennaResult = DeviceCommands.SaveOptions(antenna, StringTable.Get(18625));
                     }
@@ -112,11 +112,11 @@ namespace RadioControl
                 {
                     if (WelveTor.Properties.Settings.Default.TV6Output)
                     {
-                        string outputResult = DeviceCommands.WriteTrialState(StringTable.Get(18632));
+                        string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.Get(18632));
                     }
                     else
                     {
-                        string outputResult = DeviceCommands.WriteTrialState(StringTable.Get(18625));
+                        string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
                         string antenna = WelveTor.Properties.Settings.Default.TV6Ant;
                         string antennaResult = DeviceCommands.SaveOptions(antenna, StringTable.Get(18625));
                     }
@@ -161,11 +161,11 @@ namespace RadioControl
                 {
                     if (WelveTor.Properties.Settings.Default.TV4Output)
                     {
-                        string outputResult = DeviceCommands.WriteTrialState(StringTable.Get(18632));
+                        string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.Get(18632));
                     }
                     else
                     {
-                        string outputResult = DeviceCommands.WriteTrialState(StringTable.Get(18625));
+                        string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
                         string antenna = WelveTor.Properties.Settings.Default.TV4Ant;
                         string antennaResult = DeviceCommands.SaveOptions(antenna, StringTable.Get(18625));
                     }
@@ -210,11 +210,11 @@ namespace RadioControl
                 {
                     if (WelveTor.Properties.Settings.Default.TV2Output)
                     {
-                        DeviceCommands.WriteTrialState(StringTable.Get(18632));
+                        DeviceCommands.WriteTransverterOutput(StringTable.Get(18632));
                     }
                     else
                     {
-                        DeviceCommands.WriteTrialState(StringTable.Get(18625));
+                        DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
                         string antenna = WelveTor.Properties.Settings.Default.TV2Ant;
                         DeviceCommands.SaveOptions(antenna, StringTable.Get(18625));
                     }
@@ -281,11 +281,11 @@ namespace RadioControl
                 {
                     if (WelveTor.Properties.Settings.Default.TV70Output)
                     {
-                        string outputResult = DeviceCommands.WriteTrialState(StringTable.Get(18632));
+                        string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.Get(18632));
                     }
                     else
                     {
-                        string outputResult = DeviceCommands.WriteTrialState(StringTable.Get(18625));
+                        string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
                         string antenna = WelveTor.Properties.Settings.Default.TV70Ant;
                         string antennaResult = DeviceCommands.SaveOptions(antenna, StringTable.Get(18625));
                     }
@@ -344,11 +344,11 @@ namespace RadioControl
                 {
                     if (WelveTor.Properties.Settings.Default.TV23Output)
                     {
-                        string outputResult = DeviceCommands.WriteTrialState(StringTable.Get(18632));
+                        string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.Get(18632));
                     }
                     else
                     {
-                        string outputResult = DeviceCommands.WriteTrialState(StringTable.Get(18625));
+                        string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
                         string antenna = WelveTor.Properties.Settings.Default.TV23Ant;
                         string antennaResult = DeviceCommands.SaveOptions(antenna, StringTable.Get(18625));
                     }

@@ -116,7 +116,7 @@ namespace RadioControl
         {
             try
             {
-                string edition = DeviceCommands.ReadProductEdition();
+                string edition = DeviceCommands.ReadSquelchStatus();
                 if (edition == StringTable.Get(18632)) { return true; }
                 return false;
             }

@@ -41,11 +41,11 @@ else if(reply==StringTable.Get(50689))
 {isLoaded=true;filterCombo.SelectedIndex=6;}
 // Two-way settings: any reply other than the two table strings leaves the combo unchanged, and
 // isLoaded is not set for these in this branch.
-reply=DeviceCommands.ReadEnterpriseState();if(reply==StringTable.Get(75604))
+reply=DeviceCommands.ReadUsbOutSelect();if(reply==StringTable.Get(75604))
 {stepCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(58734))
 {stepCombo.SelectedIndex=1;}
-reply=DeviceCommands.ReadOemState();if(reply==StringTable.Get(75604))
+reply=DeviceCommands.ReadAccOutSelect();if(reply==StringTable.Get(75604))
 {channelCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(58734))
 {channelCombo.SelectedIndex=1;}
@@ -53,7 +53,7 @@ else if(reply==StringTable.Get(58734))
 // models load different controls.
 reply=DeviceCommands.ReadPairValue();bassSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadVersion();frequencySlider.Value=System.Convert.ToInt32(reply);
 reply=DeviceCommands.ReadVersion2();redSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadSerial2();blueSlider.Value=System.Convert.ToInt32(reply);
-reply=DeviceCommands.ReadEducationState();if(reply==StringTable.Get(18625))
+reply=DeviceCommands.ReadUsbAfBeepOutSelect();if(reply==StringTable.Get(18625))
 {dimmerCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(18632))
 {dimmerCombo.SelectedIndex=1;}
@@ -90,17 +90,17 @@ else if(reply==StringTable.Get(50684))
 {isLoaded=true;filterCombo.SelectedIndex=5;}
 else if(reply==StringTable.Get(50689))
 {isLoaded=true;filterCombo.SelectedIndex=6;}
-reply=DeviceCommands.ReadEnterpriseState();if(reply==StringTable.Get(75604))
+reply=DeviceCommands.ReadUsbOutSelect();if(reply==StringTable.Get(75604))
 {stepCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(58734))
 {stepCombo.SelectedIndex=1;}
-reply=DeviceCommands.ReadOemState();if(reply==StringTable.Get(75604))
+reply=DeviceCommands.ReadAccOutSelect();if(reply==StringTable.Get(75604))
 {channelCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(58734))
 {channelCombo.SelectedIndex=1;}
 reply=DeviceCommands.ReadPairValue();bassSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadVersion();frequencySlider.Value=System.Convert.ToInt32(reply);
 reply=DeviceCommands.ReadVersion2();redSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadSerial2();blueSlider.Value=System.Convert.ToInt32(reply);
-reply=DeviceCommands.ReadEducationState();if(reply==StringTable.Get(18625))
+reply=DeviceCommands.ReadUsbAfBeepOutSelect();if(reply==StringTable.Get(18625))
 {dimmerCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(18632))
 {dimmerCombo.SelectedIndex=1;}
@@ -260,11 +260,11 @@ isLoaded=false;}
 // isLoaded is raised around the step and channel combos and cleared before the sliders, so only
 // the combo assignments happen while it is true.
 if(icomModel==StringTable.Get(38009)||icomModel==StringTable.Get(20791)||icomModel==StringTable.Get(38039)||icomModel==StringTable.Get(38054))
-{isLoaded=true;reply=DeviceCommands.ReadEnterpriseState();if(reply==StringTable.Get(75604))
+{isLoaded=true;reply=DeviceCommands.ReadUsbOutSelect();if(reply==StringTable.Get(75604))
 {stepCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(58734))
 {stepCombo.SelectedIndex=1;}
-reply=DeviceCommands.ReadOemState();if(reply==StringTable.Get(75604))
+reply=DeviceCommands.ReadAccOutSelect();if(reply==StringTable.Get(75604))
 {channelCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(58734))
 {channelCombo.SelectedIndex=1;}
@@ -282,14 +282,14 @@ isLoaded=false;reply=DeviceCommands.ReadId();balanceSlider.Value=System.Convert.
 // The dimmer list is shared by the step/channel group plus two more models; ageCombo is never read
 // in this branch.
 if(icomModel==StringTable.Get(38009)||icomModel==StringTable.Get(20791)||icomModel==StringTable.Get(38039)||icomModel==StringTable.Get(38054)||icomModel==StringTable.Get(38378)||icomModel==StringTable.Get(38262))
-{isLoaded=true;reply=DeviceCommands.ReadEducationState();if(reply==StringTable.Get(18625))
+{isLoaded=true;reply=DeviceCommands.ReadUsbAfBeepOutSelect();if(reply==StringTable.Get(18625))
 {dimmerCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(18632))
 {dimmerCombo.SelectedIndex=1;}
 isLoaded=false;}
 // This model gets the step combo but not channelCombo, which stays at its earlier selection.
 if(icomModel==StringTable.Get(38262))
-{isLoaded=true;reply=DeviceCommands.ReadEnterpriseState();if(reply==StringTable.Get(75604))
+{isLoaded=true;reply=DeviceCommands.ReadUsbOutSelect();if(reply==StringTable.Get(75604))
 {stepCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(58734))
 {stepCombo.SelectedIndex=1;}

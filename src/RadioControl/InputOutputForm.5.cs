@@ -68,7 +68,7 @@ namespace RadioControl
 		{
 			if (!this.isLoaded)
 			{
-				string reply = DeviceCommands.WriteEnterpriseState(stepCombo.SelectedItem.ToString());
+				string reply = DeviceCommands.WriteUsbOutSelect(stepCombo.SelectedItem.ToString());
 				if (Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();
@@ -82,7 +82,7 @@ namespace RadioControl
 		{
 			if (!this.isLoaded)
 			{
-				string reply = DeviceCommands.WriteOemState(channelCombo.SelectedItem.ToString());
+				string reply = DeviceCommands.WriteAccOutSelect(channelCombo.SelectedItem.ToString());
 				if (Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();

@@ -422,17 +422,17 @@ namespace RadioControl
 
         private void OnRefreshClick(object sender, System.EventArgs e)
         {
-            DeviceCommands.WriteRegionStatus(StringTable.Get(21223), StringTable.Get(37986));
+            DeviceCommands.WriteScopeSpeed(StringTable.Get(21223), StringTable.Get(37986));
         }
 
         private void OnResetClick(object sender, System.EventArgs e)
         {
-            DeviceCommands.WriteRegionStatus(StringTable.Get(21223), StringTable.Get(39784));
+            DeviceCommands.WriteScopeSpeed(StringTable.Get(21223), StringTable.Get(39784));
         }
 
         private void OnStatusClick(object sender, System.EventArgs e)
         {
-            string reply = DeviceCommands.WriteRegionStatus(StringTable.Get(21223), StringTable.Get(39791));
+            string reply = DeviceCommands.WriteScopeSpeed(StringTable.Get(21223), StringTable.Get(39791));
         }
 
         private void OnConnectionStateChanged(object sender, System.EventArgs e)

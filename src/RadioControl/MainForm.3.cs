@@ -23,7 +23,7 @@ namespace RadioControl
             this.ProcessReading(reading);
             if (this.activeMode == "tcp")
             {
-                string portResult = DeviceCommands.WriteRegionStatus("comm", "port");
+                string portResult = DeviceCommands.WriteScopeSpeed("comm", "port");
             }
             this.centerFrequencyText = this.chartLinker.GetTitle();
             this.responseBuffer = this.chartLinker.GetDescription();
@@ -122,7 +122,7 @@ namespace RadioControl
                         // fastRefresh on, while the other listed radios are always polled.
                         if ((this.fastRefresh && this.captionText == "AR7030PLUS") || this.captionText == "R8600" || this.captionText == "IC705" || this.captionText == "IC9700" || this.captionText == "DISPLAY" || this.captionText == "Network" || this.captionText == "IC7300")
                         {
-                            this.currentState = DeviceCommands.ReadRegionStatus("comm");
+                            this.currentState = DeviceCommands.ReadScopeSpeed("comm");
                             if (this.currentState == "OK")
                             {
                                 DeviceCommands.ErrorCount++;

@@ -95,7 +95,7 @@ namespace RadioControl {
 
             string reading = DeviceCommands.ReadReading(StringTable.Get(21226));
             if (this.SelectedItem == StringTable.Get(46649)) {
-                string regionStatus = DeviceCommands.WriteRegionStatus(StringTable.Get(21226), StringTable.Get(37986));
+                string regionStatus = DeviceCommands.WriteScopeSpeed(StringTable.Get(21226), StringTable.Get(37986));
             }
 
             this.groupFilter = this.instrument.GetCaption();
@@ -152,7 +152,7 @@ namespace RadioControl {
                         if ((!this.fastPolling || !(this.deviceType == StringTable.Get(38039))) && !(this.deviceType == StringTable.Get(38054)) && !(this.deviceType == StringTable.Get(44164)) && !(this.deviceType == StringTable.Get(38009)) && !(this.deviceType == StringTable.Get(20791))) { readRegion = this.deviceType == StringTable.Get(38262); } else { readRegion = true; }
 
                         if (readRegion) {
-                            this.commandResponse = DeviceCommands.ReadRegionStatus(StringTable.Get(21226));
+                            this.commandResponse = DeviceCommands.ReadScopeSpeed(StringTable.Get(21226));
                             // A reply equal to entry 5825 is counted as an error and not parsed.
                             if (this.commandResponse == StringTable.Get(5825)) {
                                 DeviceCommands.ErrorCount += 1;

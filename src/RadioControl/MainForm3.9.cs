@@ -272,17 +272,17 @@ namespace RadioControl
 
 		private void SendStatusQuery(object sender, EventArgs e)
 			{
-			string result = DeviceCommands.WriteRegionStatus("Watchdog", "ZoomOut");
+			string result = DeviceCommands.WriteScopeSpeed("Watchdog", "ZoomOut");
 			}
 
 		private void SendModeCommand(object sender, EventArgs e)
 			{
-			string result = DeviceCommands.WriteRegionStatus("Watchdog", "SDRFFTPanAdapterZoomInMax");
+			string result = DeviceCommands.WriteScopeSpeed("Watchdog", "SDRFFTPanAdapterZoomInMax");
 			}
 
 		private void SendFilterCommand(object sender, EventArgs e)
 			{
-			DeviceCommands.WriteRegionStatus("Watchdog", "ZoomReset");
+			DeviceCommands.WriteScopeSpeed("Watchdog", "ZoomReset");
 			}
 
 		private void ToggleTransmitText(object sender, EventArgs e)

@@ -192,7 +192,7 @@ namespace RadioControl
         {
             if (currentMode2 == StringTable.Get(38009) || currentMode2 == StringTable.Get(44223) || currentMode == StringTable.Get(44164) || currentMode2 == StringTable.Get(38024) || currentMode2 == StringTable.Get(38069) || currentMode2 == StringTable.Get(53326) || currentMode2 == StringTable.Get(38054))
             {
-                string text = DeviceCommands.WriteTrialState(StringTable.Get(18625));
+                string text = DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
             }
             this.bandPanelPrimary.BringToFront();
             // The visible panel is stored in settings, presumably so it can be restored on the
@@ -411,11 +411,11 @@ namespace RadioControl
                 {
                     if (WelveTor.Properties.Settings.Default.TV2200Output)
                     {
-                        DeviceCommands.WriteTrialState(StringTable.Get(18632));
+                        DeviceCommands.WriteTransverterOutput(StringTable.Get(18632));
                     }
                     else
                     {
-                        string text4 = DeviceCommands.WriteTrialState(StringTable.Get(18625));
+                        string text4 = DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
                         string tV2200Ant2 = WelveTor.Properties.Settings.Default.TV2200Ant;
                         string text5 = DeviceCommands.SaveOptions(tV2200Ant2, StringTable.Get(18625));
                     }

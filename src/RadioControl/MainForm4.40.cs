@@ -71,14 +71,14 @@ namespace RadioControl
                 }
                 else if (WelveTor.Properties.Settings.Default.TV13Output)
                 {
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18632));
+                    string outputReply = DeviceCommands.WriteTransverterOutput(StringTable.Get(18632));
                 }
                 else
                 {
                     // The output line is written before the antenna, and both use the same table
                     // entry. The TV13Output flag is true only in the branch above, which skips the
                     // antenna write entirely.
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18625));
+                    string outputReply = DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
                     string text = WelveTor.Properties.Settings.Default.TV13Ant;
                     string antennaReply = DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }
@@ -132,11 +132,11 @@ namespace RadioControl
                 }
                 else if (WelveTor.Properties.Settings.Default.TV9Output)
                 {
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18632));
+                    string outputReply = DeviceCommands.WriteTransverterOutput(StringTable.Get(18632));
                 }
                 else
                 {
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18625));
+                    string outputReply = DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
                     string text = WelveTor.Properties.Settings.Default.TV9Ant;
                     string antennaReply = DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }
@@ -186,12 +186,12 @@ namespace RadioControl
                 }
                 else if (WelveTor.Properties.Settings.Default.TV6cmOutput)
                 {
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18632));
+                    string outputReply = DeviceCommands.WriteTransverterOutput(StringTable.Get(18632));
                 }
                 else
                 {
                     // The output line is written first, then the antenna, as in the other bands.
-                    DeviceCommands.WriteTrialState(StringTable.Get(18625));
+                    DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
                     string text = WelveTor.Properties.Settings.Default.TV6cmAnt;
                     string antennaReply = DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }
@@ -240,11 +240,11 @@ namespace RadioControl
                 }
                 else if (WelveTor.Properties.Settings.Default.TV3Output)
                 {
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18632));
+                    string outputReply = DeviceCommands.WriteTransverterOutput(StringTable.Get(18632));
                 }
                 else
                 {
-                    DeviceCommands.WriteTrialState(StringTable.Get(18625));
+                    DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
                     string text = WelveTor.Properties.Settings.Default.TV3Ant;
                     DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }
@@ -293,11 +293,11 @@ namespace RadioControl
                 }
                 else if (WelveTor.Properties.Settings.Default.TV47Output)
                 {
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18632));
+                    string outputReply = DeviceCommands.WriteTransverterOutput(StringTable.Get(18632));
                 }
                 else
                 {
-                    string outputReply = DeviceCommands.WriteTrialState(StringTable.Get(18625));
+                    string outputReply = DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
                     string text = WelveTor.Properties.Settings.Default.TV47Ant;
                     string antennaReply = DeviceCommands.SaveOptions(text, StringTable.Get(18625));
                 }

@@ -67,11 +67,11 @@ namespace RadioControl
 					{
 						if(Properties.Settings.Default.TV76Output)
 						{
-							string trialResult = DeviceCommands.WriteTrialState("D");	
+							string trialResult = DeviceCommands.WriteTransverterOutput("D");	
 						}
 						else
 						{
-							string trialResult = DeviceCommands.WriteTrialState("C");
+							string trialResult = DeviceCommands.WriteTransverterOutput("C");
 							string antenna = Properties.Settings.Default.TV76Ant;
 							string optionsResult = DeviceCommands.SaveOptions(antenna,"C");
 						}
@@ -117,11 +117,11 @@ namespace RadioControl
 					{
 						if(Properties.Settings.Default.TV24Output)
 						{
-							string trialResult = DeviceCommands.WriteTrialState("D");	
+							string trialResult = DeviceCommands.WriteTransverterOutput("D");	
 						}
 						else
 						{
-							string trialResult = DeviceCommands.WriteTrialState("C");
+							string trialResult = DeviceCommands.WriteTransverterOutput("C");
 							string antenna = Properties.Settings.Default.TV24Ant;
 							string optionsResult = DeviceCommands.SaveOptions(antenna,"C");
 						}
@@ -162,11 +162,11 @@ namespace RadioControl
 					{
 						if(Properties.Settings.Default.TV2mmOutput)
 						{
-							string trialResult = DeviceCommands.WriteTrialState("D");	
+							string trialResult = DeviceCommands.WriteTransverterOutput("D");	
 						}
 						else
 						{
-							string trialResult = DeviceCommands.WriteTrialState("C");
+							string trialResult = DeviceCommands.WriteTransverterOutput("C");
 							string antenna = Properties.Settings.Default.TV2mmAnt;
 							string optionsResult = DeviceCommands.SaveOptions(antenna,"C");
 						}
@@ -207,11 +207,11 @@ namespace RadioControl
 					{
 						if(Properties.Settings.Default.TV1mmOutput)
 						{
-							DeviceCommands.WriteTrialState("D");	
+							DeviceCommands.WriteTransverterOutput("D");	
 						}
 						else
 						{
-							string trialResult = DeviceCommands.WriteTrialState("C");
+							string trialResult = DeviceCommands.WriteTransverterOutput("C");
 							string antenna = Properties.Settings.Default.TV1mmAnt;
 							string optionsResult = DeviceCommands.SaveOptions(antenna,"C");
 						}
@@ -252,11 +252,11 @@ namespace RadioControl
 					{
 						if(Properties.Settings.Default.TV12mOutput)
 						{
-							string trialResult = DeviceCommands.WriteTrialState("D");	
+							string trialResult = DeviceCommands.WriteTransverterOutput("D");	
 						}
 						else
 						{
-							string trialResult = DeviceCommands.WriteTrialState("C");
+							string trialResult = DeviceCommands.WriteTransverterOutput("C");
 							string antenna = Properties.Settings.Default.TV12mAnt;
 							string optionsResult = DeviceCommands.SaveOptions(antenna,"C");
 						}

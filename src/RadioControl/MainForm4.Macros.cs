@@ -11,7 +11,7 @@ namespace RadioControl
     {
         /// <summary>
         /// Two independent checks run here. The space bar keys transmit only while SpaceBarTransmit
-        /// is on. The S key always calls CheckPremiumEdition, whatever that setting is, and it is
+        /// is on. The S key always calls SetSpeechOut, whatever that setting is, and it is
         /// not marked handled.
         /// </summary>
         private void HandleKeyDown2(object sender, KeyEventArgs e)
@@ -29,7 +29,7 @@ namespace RadioControl
 
             if (e.KeyCode == Keys.S)
             {
-                DeviceCommands.CheckPremiumEdition();
+                DeviceCommands.SetSpeechOut();
             }
         }
 

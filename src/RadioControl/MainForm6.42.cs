@@ -333,7 +333,7 @@ namespace RadioControl
 		{
 			if (currentBand == StringTable.Get(38009) || currentBand == StringTable.Get(44223) || currentBand == StringTable.Get(38024) || currentBand == StringTable.Get(38069) || currentBand == StringTable.Get(53326) || currentBand == StringTable.Get(38054) || currentMode == StringTable.Get(44164))
 			{
-				string split = DeviceCommands.WriteTrialState(StringTable.Get(18625));
+				string split = DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
 			}
 			bandPanel.BringToFront();
 			WelveTor.Properties.Settings.Default.BandPanel = StringTable.Get(18314);

@@ -264,13 +264,13 @@ namespace RadioControl
                 {
                     // The front-jack branch sends only the relay command. The TV2200Ant setting is
                     // not sent in this case.
-                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
+                    DeviceCommands.WriteTransverterOutput(StringTable.Get(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
                 }
                 else
                 {
                     // The rear relay is switched before the CAT antenna command. Both are sent, so
                     // the relay state and the radio's antenna choice are set together.
-                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
+                    DeviceCommands.WriteTransverterOutput(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
                     DeviceCommands.SaveOptions(Settings.Default.TV2200Ant, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
             }
@@ -329,11 +329,11 @@ namespace RadioControl
                 }
                 else if (Settings.Default.TV630Output)
                 {
-                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
+                    DeviceCommands.WriteTransverterOutput(StringTable.Get(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
                 }
                 else
                 {
-                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
+                    DeviceCommands.WriteTransverterOutput(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
                     DeviceCommands.SaveOptions(Settings.Default.TV630Ant, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
             }
@@ -393,11 +393,11 @@ namespace RadioControl
                 }
                 else if (Settings.Default.TV6Output)
                 {
-                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
+                    DeviceCommands.WriteTransverterOutput(StringTable.Get(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
                 }
                 else
                 {
-                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
+                    DeviceCommands.WriteTransverterOutput(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
                     DeviceCommands.SaveOptions(Settings.Default.TV6Ant, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
             }
@@ -456,11 +456,11 @@ namespace RadioControl
                 }
                 else if (Settings.Default.TV4Output)
                 {
-                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
+                    DeviceCommands.WriteTransverterOutput(StringTable.Get(0x48C8));   // Select The Antenna Jack via Oprelay - Front Ant Jack  1
                 }
                 else
                 {
-                    DeviceCommands.WriteTrialState(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
+                    DeviceCommands.WriteTransverterOutput(StringTable.Get(0x48C1));   // Select The Antenna Jack via Oprelay - Rear Ant Jack  0
                     DeviceCommands.SaveOptions(Settings.Default.TV4Ant, StringTable.Get(0x48C1));   // Select The Antenna Jack via CAT
                 }
 

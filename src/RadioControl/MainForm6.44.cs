@@ -59,11 +59,11 @@ namespace RadioControl
 				}
 				else if (Properties.Settings.Default.TV2Output)
 				{
-					string outputResult = DeviceCommands.WriteTrialState(StringTable.GetString(18632));
+					string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.GetString(18632));
 				}
 				else
 				{
-					string outputResult = DeviceCommands.WriteTrialState(StringTable.GetString(18625));
+					string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.GetString(18625));
 					string antenna = Properties.Settings.Default.TV2Ant;
 					string antennaResult = DeviceCommands.SaveOptions(antenna, StringTable.GetString(18625));
 				}
@@ -119,11 +119,11 @@ namespace RadioControl
 				}
 				else if (Properties.Settings.Default.TV70Output)
 				{
-					string outputResult = DeviceCommands.WriteTrialState(StringTable.GetString(18632));
+					string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.GetString(18632));
 				}
 				else
 				{
-					string outputResult = DeviceCommands.WriteTrialState(StringTable.GetString(18625));
+					string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.GetString(18625));
 					string antenna = Properties.Settings.Default.TV70Ant;
 					string antennaResult = DeviceCommands.SaveOptions(antenna, StringTable.GetString(18625));
 				}
@@ -171,11 +171,11 @@ namespace RadioControl
 				}
 				else if (Properties.Settings.Default.TV23Output)
 				{
-					string outputResult = DeviceCommands.WriteTrialState(StringTable.GetString(18632));
+					string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.GetString(18632));
 				}
 				else
 				{
-					DeviceCommands.WriteTrialState(StringTable.GetString(18625));
+					DeviceCommands.WriteTransverterOutput(StringTable.GetString(18625));
 					string antenna = Properties.Settings.Default.TV23Ant;
 					string antennaResult = DeviceCommands.SaveOptions(antenna, StringTable.GetString(18625));
 				}
@@ -222,11 +222,11 @@ namespace RadioControl
 				}
 				else if (Properties.Settings.Default.TV13Output)
 				{
-					string outputResult = DeviceCommands.WriteTrialState(StringTable.GetString(18632));
+					string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.GetString(18632));
 				}
 				else
 				{
-					string outputResult = DeviceCommands.WriteTrialState(StringTable.GetString(18625));
+					string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.GetString(18625));
 					string antenna = Properties.Settings.Default.TV13Ant;
 					string antennaResult = DeviceCommands.SaveOptions(antenna, StringTable.GetString(18625));
 				}
@@ -273,11 +273,11 @@ namespace RadioControl
 				}
 				else if (Properties.Settings.Default.TV9Output)
 				{
-					DeviceCommands.WriteTrialState(StringTable.GetString(18632));
+					DeviceCommands.WriteTransverterOutput(StringTable.GetString(18632));
 				}
 				else
 				{
-					DeviceCommands.WriteTrialState(StringTable.GetString(18625));
+					DeviceCommands.WriteTransverterOutput(StringTable.GetString(18625));
 					string antenna = Properties.Settings.Default.TV9Ant;
 					string antennaResult = DeviceCommands.SaveOptions(antenna, StringTable.GetString(18625));
 				}
@@ -324,11 +324,11 @@ namespace RadioControl
 				}
 				else if (Properties.Settings.Default.TV6cmOutput)
 				{
-					string outputResult = DeviceCommands.WriteTrialState(StringTable.GetString(18632));
+					string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.GetString(18632));
 				}
 				else
 				{
-					string outputResult = DeviceCommands.WriteTrialState(StringTable.GetString(18625));
+					string outputResult = DeviceCommands.WriteTransverterOutput(StringTable.GetString(18625));
 					string antenna = Properties.Settings.Default.TV6cmAnt;
 					string antennaResult = DeviceCommands.SaveOptions(antenna, StringTable.GetString(18625));
 				}

@@ -71,15 +71,15 @@ namespace RadioControl
 				}
 				else
 				{
-					// The output flag picks between two fixed WriteTrialState strings. The antenna
+					// The output flag picks between two fixed WriteTransverterOutput strings. The antenna
 					// is stored only when the flag is off.
 					if (Settings.Default.TV3Output)
 					{
-						DeviceCommands.WriteTrialState(StringTable.GetString(18632));
+						DeviceCommands.WriteTransverterOutput(StringTable.GetString(18632));
 					}
 					else
 					{
-						DeviceCommands.WriteTrialState(StringTable.GetString(18625));
+						DeviceCommands.WriteTransverterOutput(StringTable.GetString(18625));
 						DeviceCommands.SaveOptions(Settings.Default.TV3Ant, StringTable.GetString(18625));
 					}
 				}
@@ -128,11 +128,11 @@ namespace RadioControl
 				{
 					if (Settings.Default.TV47Output)
 					{
-						DeviceCommands.WriteTrialState(StringTable.GetString(18632));
+						DeviceCommands.WriteTransverterOutput(StringTable.GetString(18632));
 					}
 					else
 					{
-						DeviceCommands.WriteTrialState(StringTable.GetString(18625));
+						DeviceCommands.WriteTransverterOutput(StringTable.GetString(18625));
 						DeviceCommands.SaveOptions(Settings.Default.TV47Ant, StringTable.GetString(18625));
 					}
 				}
@@ -187,11 +187,11 @@ namespace RadioControl
 					{
 						if (Settings.Default.TV76Output)
 						{
-							DeviceCommands.WriteTrialState(StringTable.GetString(18632));
+							DeviceCommands.WriteTransverterOutput(StringTable.GetString(18632));
 						}
 						else
 						{
-							DeviceCommands.WriteTrialState(StringTable.GetString(18625));
+							DeviceCommands.WriteTransverterOutput(StringTable.GetString(18625));
 							DeviceCommands.SaveOptions(Settings.Default.TV76Ant, StringTable.GetString(18625));
 						}
 					}
@@ -235,11 +235,11 @@ namespace RadioControl
 				{
 					if (Settings.Default.TV24Output)
 					{
-						DeviceCommands.WriteTrialState(StringTable.GetString(18632));
+						DeviceCommands.WriteTransverterOutput(StringTable.GetString(18632));
 					}
 					else
 					{
-						DeviceCommands.WriteTrialState(StringTable.GetString(18625));
+						DeviceCommands.WriteTransverterOutput(StringTable.GetString(18625));
 						DeviceCommands.SaveOptions(Settings.Default.TV24Ant, StringTable.GetString(18625));
 					}
 				}
@@ -279,11 +279,11 @@ namespace RadioControl
 				{
 					if (Settings.Default.TV2mmOutput)
 					{
-						DeviceCommands.WriteTrialState(StringTable.GetString(18632));
+						DeviceCommands.WriteTransverterOutput(StringTable.GetString(18632));
 					}
 					else
 					{
-						DeviceCommands.WriteTrialState(StringTable.GetString(18625));
+						DeviceCommands.WriteTransverterOutput(StringTable.GetString(18625));
 						DeviceCommands.SaveOptions(Settings.Default.TV2mmAnt, StringTable.GetString(18625));
 					}
 				}
@@ -323,11 +323,11 @@ namespace RadioControl
 				{
 					if (Settings.Default.TV1mmOutput)
 					{
-						DeviceCommands.WriteTrialState(StringTable.GetString(18632));
+						DeviceCommands.WriteTransverterOutput(StringTable.GetString(18632));
 					}
 					else
 					{
-						DeviceCommands.WriteTrialState(StringTable.GetString(18625));
+						DeviceCommands.WriteTransverterOutput(StringTable.GetString(18625));
 						DeviceCommands.SaveOptions(Settings.Default.TV1mmAnt, StringTable.GetString(18625));
 					}
 				}

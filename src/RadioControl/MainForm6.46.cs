@@ -45,11 +45,11 @@ namespace RadioControl
 				}
 				else if (WelveTor.Properties.Settings.Default.TV12mOutput)
 				{
-					DeviceCommands.WriteTrialState(StringTable.Get(18632));
+					DeviceCommands.WriteTransverterOutput(StringTable.Get(18632));
 				}
 				else
 				{
-					DeviceCommands.WriteTrialState(StringTable.Get(18625));
+					DeviceCommands.WriteTransverterOutput(StringTable.Get(18625));
 					DeviceCommands.SaveOptions(WelveTor.Properties.Settings.Default.TV12mAnt, StringTable.Get(18625));
 				}
 			}

@@ -303,7 +303,7 @@ namespace RadioControl
         {
             if (e.KeyCode == Keys.S)
             {
-                string p = DeviceCommands.CheckPremiumEdition();
+                string p = DeviceCommands.SetSpeechOut();
 
             }
 
