@@ -105,11 +105,10 @@ namespace RadioControl
 
             string e = "";
             lastCommand = commandName;
-            var m = commandName;
 
             // Cases are tested top to bottom with ordinal string equality, so a name matching two
             // cases only ever gets the first code; a null name matches nothing and returns "".
-            switch (m)
+            switch (commandName)
             {
                 case var command when command == StringTable.Get(38009):
                     e = StringTable.Get(75549);
