@@ -6,7 +6,7 @@ namespace RadioControl {
         /// including null, returns the error text without sending. Note "ON" maps to 0x00 and "OFF"
         /// to 0x01.
         /// </summary>
-        public static string SetPageMode(string state)
+        public static string WriteUsbAfBeepOutSelect(string state)
         {
             if (state == "ON")
             {
@@ -52,7 +52,7 @@ namespace RadioControl {
         /// Returns the decoded number from response bytes 8 and 9 as decimal text, or the error
         /// text.
         /// </summary>
-        public static string ReadVersion2()
+        public static string ReadUsbIfOutLevel()
         {
             string result = "";
             byte[] bcd = new byte[2];
@@ -83,7 +83,7 @@ namespace RadioControl {
 
         }
 
-        public static string WriteCounter(int value)
+        public static string WriteUsbIfOutLevel(int value)
         {
             lock (syncLock)
             {
@@ -116,7 +116,7 @@ namespace RadioControl {
 
         }
 
-        public static string ReadSerial2()
+        public static string ReadAccIfOutLevel()
         {
             string result = "";
             byte[] bcd = new byte[2];
@@ -146,7 +146,7 @@ namespace RadioControl {
             }
         }
 
-        public static string WritePageSetting(int value)
+        public static string WriteAccIfOutLevel(int value)
         {
             lock (syncLock)
             {
@@ -175,7 +175,7 @@ namespace RadioControl {
         }
 
 
-        public static string ReadMode5()
+        public static string ReadAccUsbOutSelect()
         {
             lock (syncLock)
             {
@@ -214,10 +214,10 @@ namespace RadioControl {
         }
 
         /// <summary>
-        /// Accepts only the exact strings that ReadMode5 returns, so a value read can be written
+        /// Accepts only the exact strings that ReadAccUsbOutSelect returns, so a value read can be written
         /// back unchanged.
         /// </summary>
-        public static string SetMode4(string state)
+        public static string WriteAccUsbOutSelect(string state)
         {
             if (state == "SIM OFF")
             {
@@ -348,7 +348,7 @@ namespace RadioControl {
             lock (syncLock)
             {
                 byte[] encoded = EncodeBcd(value);
-                // Same two-byte placement as WriteCounter: encoded[4] at position 9, encoded[3] at
+                // Same two-byte placement as WriteUsbIfOutLevel: encoded[4] at position 9, encoded[3] at
                 // position 8.
                 ClearBuffer[9] = encoded[4];
                 ClearBuffer[8] = encoded[3];
@@ -372,7 +372,7 @@ namespace RadioControl {
             }
         }
 
-        public static string ReadStatus9()
+        public static string ReadSelectedRadio()
         {
             lock (syncLock)
             {
@@ -386,7 +386,7 @@ namespace RadioControl {
                     }
                     else
                     {
-                        // This status sits at byte 6, unlike the byte-8 status of ReadMode5. The
+                        // This status sits at byte 6, unlike the byte-8 status of ReadAccUsbOutSelect. The
                         // calibration methods read the same byte 6 from the same frame.
                         byte status = lastResponse[6];
                         if (status == 0x00)

@@ -52,7 +52,7 @@ else if(reply==StringTable.Get(58734))
 // Same read order as the second model below; changing one block without the other makes the two
 // models load different controls.
 reply=DeviceCommands.ReadPairValue();bassSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadVersion();frequencySlider.Value=System.Convert.ToInt32(reply);
-reply=DeviceCommands.ReadVersion2();redSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadSerial2();blueSlider.Value=System.Convert.ToInt32(reply);
+reply=DeviceCommands.ReadUsbIfOutLevel();redSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadAccIfOutLevel();blueSlider.Value=System.Convert.ToInt32(reply);
 reply=DeviceCommands.ReadUsbAfBeepOutSelect();if(reply==StringTable.Get(18625))
 {dimmerCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(18632))
@@ -99,7 +99,7 @@ reply=DeviceCommands.ReadAccOutSelect();if(reply==StringTable.Get(75604))
 else if(reply==StringTable.Get(58734))
 {channelCombo.SelectedIndex=1;}
 reply=DeviceCommands.ReadPairValue();bassSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadVersion();frequencySlider.Value=System.Convert.ToInt32(reply);
-reply=DeviceCommands.ReadVersion2();redSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadSerial2();blueSlider.Value=System.Convert.ToInt32(reply);
+reply=DeviceCommands.ReadUsbIfOutLevel();redSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadAccIfOutLevel();blueSlider.Value=System.Convert.ToInt32(reply);
 reply=DeviceCommands.ReadUsbAfBeepOutSelect();if(reply==StringTable.Get(18625))
 {dimmerCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(18632))
@@ -150,7 +150,7 @@ reply=DeviceCommands.ReadStatus6();if(reply!=StringTable.Get(5825))
 {bassSlider.Value=System.Convert.ToInt32(reply);}
 reply=DeviceCommands.ReadChannelValue();if(reply!=StringTable.Get(5825))
 {levelSlider6.Value=System.Convert.ToInt32(reply);}
-reply=DeviceCommands.ReadVersion2();if(reply!=StringTable.Get(5825))
+reply=DeviceCommands.ReadUsbIfOutLevel();if(reply!=StringTable.Get(5825))
 {redSlider.Value=System.Convert.ToInt32(reply);}}
 else
 {reply=DeviceCommands.ReadSlotValue();if(reply!=StringTable.Get(5825))
@@ -270,11 +270,11 @@ else if(reply==StringTable.Get(58734))
 {channelCombo.SelectedIndex=1;}
 // redSlider and blueSlider take these replies with no check against StringTable.Get(5825), so that
 // reply throws here and ends the load for this group.
-isLoaded=false;reply=DeviceCommands.ReadVersion2();redSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadSerial2();blueSlider.Value=System.Convert.ToInt32(reply);}
+isLoaded=false;reply=DeviceCommands.ReadUsbIfOutLevel();redSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadAccIfOutLevel();blueSlider.Value=System.Convert.ToInt32(reply);}
 // languageCombo and balanceSlider are read only for these two models; balanceSlider conversion is
 // unguarded like the ones above.
 if(icomModel==StringTable.Get(38378)||icomModel==StringTable.Get(42260))
-{isLoaded=true;reply=DeviceCommands.ReadMode5();if(reply==StringTable.Get(75604))
+{isLoaded=true;reply=DeviceCommands.ReadAccUsbOutSelect();if(reply==StringTable.Get(75604))
 {languageCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(58734))
 {languageCombo.SelectedIndex=1;}

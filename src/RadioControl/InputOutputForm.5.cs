@@ -25,7 +25,7 @@ namespace RadioControl
 
 		private void OnRedSliderScroll(object sender, ScrollEventArgs e)
 		{
-			string reply = DeviceCommands.WriteCounter(redSlider.Value);
+			string reply = DeviceCommands.WriteUsbIfOutLevel(redSlider.Value);
 			int num = Convert.ToInt32((double)redSlider.Value / 255.0 * 100.0);
 			toolTip.SetToolTip(redSlider, num.ToString() + StringTable.Get(128110));
 			if (Settings.Default.SpeechEnable)
@@ -37,7 +37,7 @@ namespace RadioControl
 
 		private void OnBlueSliderScroll(object sender, ScrollEventArgs e)
 		{
-			DeviceCommands.WritePageSetting(blueSlider.Value);
+			DeviceCommands.WriteAccIfOutLevel(blueSlider.Value);
 			int num = Convert.ToInt32((double)blueSlider.Value / 255.0 * 100.0);
 			toolTip.SetToolTip(blueSlider, num.ToString() + StringTable.Get(128110));
 			if (Settings.Default.SpeechEnable)
@@ -53,7 +53,7 @@ namespace RadioControl
 			// spoken, so exactly one change after the flag is set is skipped.
 			if (!this.isLoaded)
 			{
-				string reply = DeviceCommands.SetMode4(languageCombo.SelectedItem.ToString());
+				string reply = DeviceCommands.WriteAccUsbOutSelect(languageCombo.SelectedItem.ToString());
 				if (Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();
@@ -96,7 +96,7 @@ namespace RadioControl
 		{
 			if (!this.isLoaded)
 			{
-				string reply = DeviceCommands.SetPageMode(dimmerCombo.SelectedItem.ToString());
+				string reply = DeviceCommands.WriteUsbAfBeepOutSelect(dimmerCombo.SelectedItem.ToString());
 				if (Settings.Default.SpeechEnable)
 				{
 					SpeechService.StopSpeaking();
