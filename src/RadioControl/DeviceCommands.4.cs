@@ -104,8 +104,8 @@ namespace RadioControl
         }
         #endregion
 
-        #region ReadState
-        public static string ReadState()
+        #region ReadAfc
+        public static string ReadAfc()
         {
             lock (syncLock)
             {
@@ -128,8 +128,8 @@ namespace RadioControl
         }
         #endregion
 
-        #region WriteState
-        public static string WriteState(string state)
+        #region WriteAfc
+        public static string WriteAfc(string state)
         {
             // An unrecognised state returns the error text before anything is sent. Byte 6 of the
             // shared frame is set to the requested on/off code.
@@ -148,10 +148,10 @@ namespace RadioControl
         }
         #endregion
 
-        #region WriteStateSynchronized
-        public static string WriteStateSynchronized(string state)
+        #region WriteSatelliteMode
+        public static string WriteSatelliteMode(string state)
         {
-            // The valid state strings and their byte 6 codes are the same as in WriteState, but
+            // The valid state strings and their byte 6 codes are the same as in WriteAfc, but
             // this method sends a different frame.
             if (state == StringTable.Get(18632)) { DataBlock278[6] = 0x01; } else if (state == StringTable.Get(18625)) { DataBlock278[6] = 0x00; } else return StringTable.Get(5825);
             lock (syncLock)
@@ -168,12 +168,12 @@ namespace RadioControl
         }
         #endregion
 
-        #region ReadDescriptor
+        #region ReadBasicModeFilter
         /// <summary>
         /// Returns a pair: index 0 is the mode text and index 1 is the raw hex of reply byte 6. On
         /// failure, index 0 holds the error text and index 1 stays null.
         /// </summary>
-        public static string[] ReadDescriptor()
+        public static string[] ReadBasicModeFilter()
         {
             lock (syncLock)
             {
@@ -258,8 +258,8 @@ namespace RadioControl
         }
         #endregion
 
-        #region ReadStatus2
-        public static string ReadStatus2()
+        #region ReadSatelliteModeStatus
+        public static string ReadSatelliteModeStatus()
         {
             lock (syncLock)
             {
@@ -268,7 +268,7 @@ namespace RadioControl
                 {
                     lastResponse = ReadResponse(DataBlock277, DataBlockLength268);
                     if (lastResponse[0] == 0) return StringTable.Get(5825);
-                    // Decoded the same way as ReadState, but from a different request frame.
+                    // Decoded the same way as ReadAfc, but from a different request frame.
                     switch (lastResponse[6])
                     {
                         case 0: return StringTable.Get(18625);
@@ -281,8 +281,8 @@ namespace RadioControl
         }
         #endregion
 
-        #region ReadSerialNumber2
-        public static string ReadSerialNumber2()
+        #region ReadBasicVfoFrequency
+        public static string ReadBasicVfoFrequency()
         {
             lock (syncLock)
             {
@@ -309,8 +309,8 @@ namespace RadioControl
         }
         #endregion
 
-        #region WriteSetting
-        public static string WriteSetting(string value)
+        #region WriteBasicVfoFrequency
+        public static string WriteBasicVfoFrequency(string value)
         {
             lock (syncLock)
             {

@@ -245,11 +245,11 @@ namespace RadioControl
                 DeviceCommands.WriteCounterValue(System.Convert.ToString(radioHz));
 
                 // The IF frequency has already been written once above. This branch writes the
-                // same value a second time, through WriteSetting when isAltMode is set and through
+                // same value a second time, through WriteBasicVfoFrequency when isAltMode is set and through
                 // WriteCounterValue otherwise.
                 if (isAltMode)
                 {
-                    DeviceCommands.WriteSetting(System.Convert.ToString(radioHz));
+                    DeviceCommands.WriteBasicVfoFrequency(System.Convert.ToString(radioHz));
                 }
                 else
                 {
@@ -319,7 +319,7 @@ namespace RadioControl
                 // command used depends on isAltMode.
                 if (isAltMode)
                 {
-                    string settingResult = DeviceCommands.WriteSetting(System.Convert.ToString(radioHz));
+                    string settingResult = DeviceCommands.WriteBasicVfoFrequency(System.Convert.ToString(radioHz));
                 }
                 else
                 {

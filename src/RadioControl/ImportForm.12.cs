@@ -124,7 +124,7 @@ namespace RadioControl
                 else if (ActiveMemoryBank == 3)
                     Radio.SendCommand("RIGHT");
 
-                string key = DeviceCommands.WriteStateSynchronized(ActiveMemoryBank == 4 ? "RunMacro_SAVE" : "RunMacro_DELETE");
+                string key = DeviceCommands.WriteSatelliteMode(ActiveMemoryBank == 4 ? "RunMacro_SAVE" : "RunMacro_DELETE");
                 await Task.Delay(100, cancelToken);
             }
             else if (currentMode == "DA19")

@@ -361,12 +361,12 @@ namespace RadioControl
                 {
                     fields[2] = ApplyResultType(rowIndex, DeviceCommands.ReadResultType());
 
-                    string serialNumber = DeviceCommands.ReadSerialNumber2();
+                    string serialNumber = DeviceCommands.ReadBasicVfoFrequency();
                     fields[3] = serialNumber;
                     SetCell(rowIndex, 179324, GroupDigits(serialNumber));
                     // At least two entries are expected, and LoadSettings must return at least two
                     // as well.
-                    string[] descriptor = DeviceCommands.ReadDescriptor();
+                    string[] descriptor = DeviceCommands.ReadBasicModeFilter();
                     fields[4] = descriptor[0];
                     fields[5] = descriptor[1];
                     SetCell(rowIndex, 179355, descriptor[0]);
@@ -396,10 +396,10 @@ namespace RadioControl
 
                     // The second set of reads follows this call; keep it ahead of them.
                     DeviceCommands.VerifySecondaryAccess();
-                    serialNumber = DeviceCommands.ReadSerialNumber2();
+                    serialNumber = DeviceCommands.ReadBasicVfoFrequency();
                     fields[17] = serialNumber;
                     SetCell(rowIndex, 179424, GroupDigits(serialNumber));
-                    descriptor = DeviceCommands.ReadDescriptor();
+                    descriptor = DeviceCommands.ReadBasicModeFilter();
                     fields[18] = descriptor[0];
                     fields[19] = descriptor[1];
                     SetCell(rowIndex, 179455, descriptor[0]);

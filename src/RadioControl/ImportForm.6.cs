@@ -289,11 +289,11 @@ namespace RadioControl
                         // sent.
                         if (ActiveMemoryBank == 4)
                         {
-                            DeviceCommands.WriteStateSynchronized(StringTable.Get(18632));
+                            DeviceCommands.WriteSatelliteMode(StringTable.Get(18632));
                         }
                         else
                         {
-                            DeviceCommands.WriteStateSynchronized(StringTable.Get(18625));
+                            DeviceCommands.WriteSatelliteMode(StringTable.Get(18625));
                         }
                     }
 

@@ -334,7 +334,7 @@ namespace RadioControl
 			// 100 ms pause gives the synchronized write time to settle before the next command.
 			if (currentMode == StringTable.Get(20791))
 			{
-				DeviceCommands.WriteStateSynchronized(StringTable.Get(18625));
+				DeviceCommands.WriteSatelliteMode(StringTable.Get(18625));
 				System.Threading.Thread.Sleep(100);
 				Radio.SetLocation(StringTable.Get(9147));
 
@@ -395,7 +395,7 @@ namespace RadioControl
 		{
 			if (currentMode == StringTable.Get(20791))
 			{
-				string returnString = DeviceCommands.WriteStateSynchronized(StringTable.Get(18625));
+				string returnString = DeviceCommands.WriteSatelliteMode(StringTable.Get(18625));
 				System.Threading.Thread.Sleep(100);
 				Radio.SetLocation(StringTable.Get(51037));
 			}
@@ -440,7 +440,7 @@ namespace RadioControl
 		{
 			if (currentMode == StringTable.Get(20791))
 			{
-				string returnString = DeviceCommands.WriteStateSynchronized(StringTable.Get(18625));
+				string returnString = DeviceCommands.WriteSatelliteMode(StringTable.Get(18625));
 				System.Threading.Thread.Sleep(100);
 				Radio.SetLocation(StringTable.Get(44264));
 			}

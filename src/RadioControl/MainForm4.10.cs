@@ -50,7 +50,7 @@ namespace RadioControl
                         {
                             try
                             {
-                                DeviceCommands.WriteSetting(displayTextF);
+                                DeviceCommands.WriteBasicVfoFrequency(displayTextF);
                                 // The label text chooses the direction of the offset. On a match B
                                 // follows the main frequency; otherwise B moves the opposite way
                                 // by the same amount.
@@ -66,7 +66,7 @@ namespace RadioControl
                                 // switched back afterwards, so that later writes go to the main
                                 // receiver.
                                 DeviceCommands.VerifySecondaryAccess();
-                                DeviceCommands.WriteSetting(vfoBFrequency);
+                                DeviceCommands.WriteBasicVfoFrequency(vfoBFrequency);
                                 DeviceCommands.VerifyDeviceAccess();
                             }
                             catch (Exception)

@@ -628,7 +628,7 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// In SAT mode the transmit frequency goes through WriteSetting rather than the normal
+        /// In SAT mode the transmit frequency goes through WriteBasicVfoFrequency rather than the normal
         /// counter write.
         /// </summary>
         public void SetScale(double frequency)
@@ -640,7 +640,7 @@ namespace RadioControl
 	                        }
 	                        else
 	                        {
-	                            string radioReady = DeviceCommands.WriteSetting(value);
+	                            string radioReady = DeviceCommands.WriteBasicVfoFrequency(value);
 	                        }
         }
 

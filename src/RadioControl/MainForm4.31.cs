@@ -325,7 +325,7 @@ namespace RadioControl
                     }
                     else
                     {
-                        string bm = DeviceCommands.WriteSetting(frequencyText);
+                        string bm = DeviceCommands.WriteBasicVfoFrequency(frequencyText);
                     }
                 }
                 // Lengths below six digits fit no case and leave the old text in place, so what is

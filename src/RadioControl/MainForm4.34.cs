@@ -276,7 +276,7 @@ namespace RadioControl
                 }
                 SaveBandMemory();
                 // This model takes a single setting write, with no main or sub split.
-                string answer = DeviceCommands.WriteSetting(frestAsString);
+                string answer = DeviceCommands.WriteBasicVfoFrequency(frestAsString);
                 captionLabel1.Text = "C";
                 captionLabel2.Text = "2";
                 captionLabel3.Text = "4";

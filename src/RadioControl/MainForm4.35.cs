@@ -95,7 +95,7 @@ namespace RadioControl
 
                 this.SaveBandMemory();
 
-                string resulta = DeviceCommands.WriteSetting(s);
+                string resulta = DeviceCommands.WriteBasicVfoFrequency(s);
 
                 this.captionLabel1.Text = StringTable.Get(44200);
                 this.captionLabel2.Text = StringTable.Get(48395);
@@ -135,7 +135,7 @@ namespace RadioControl
 
                 this.SaveBandMemory();
 
-                string resultb = DeviceCommands.WriteSetting(s);
+                string resultb = DeviceCommands.WriteBasicVfoFrequency(s);
 
                 this.captionLabel1.Text = StringTable.Get(18471);
                 this.captionLabel2.Text = StringTable.Get(40033);

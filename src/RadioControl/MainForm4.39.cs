@@ -57,7 +57,7 @@ namespace RadioControl
                         // the second receiver while it is being switched.
                         pollTimer.Stop();
                         pollTimer.Enabled = false;
-                        DeviceCommands.WriteStateSynchronized(StringTable.Get(18625));
+                        DeviceCommands.WriteSatelliteMode(StringTable.Get(18625));
                         SetOverlayVisible(StringTable.Get(18625));
                         this.splitButton.ForeColor = this.inactiveColor;
                         this.splitButton.FlatStyle = FlatStyle.Popup;
@@ -76,7 +76,7 @@ namespace RadioControl
                         }
                         DeviceCommands.WriteResultType(StringTable.Get(18625));
                         splitStatus = StringTable.Get(18625);
-                        DeviceCommands.WriteStateSynchronized(StringTable.Get(18632));
+                        DeviceCommands.WriteSatelliteMode(StringTable.Get(18632));
                         SetOverlayVisible(StringTable.Get(18632));
                         this.splitButton.ForeColor = activeColor;
                         this.splitButton.FlatStyle = FlatStyle.Standard;
@@ -101,11 +101,11 @@ namespace RadioControl
             {
                 if (repeaterToneButton.ForeColor == inactiveColor)
                 {
-                    string text = DeviceCommands.WriteState(StringTable.Get(18632));
+                    string text = DeviceCommands.WriteAfc(StringTable.Get(18632));
                 }
                 else
                 {
-                    DeviceCommands.WriteState(StringTable.Get(18625));
+                    DeviceCommands.WriteAfc(StringTable.Get(18625));
                 }
             }
         }

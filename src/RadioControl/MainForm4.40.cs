@@ -37,11 +37,11 @@ namespace RadioControl
                 // The IF is written through WriteCounterValue on every call. In the non-alt branch
                 // below it is written a second time, so in that mode the same value is sent twice.
                 string counterReply = DeviceCommands.WriteCounterValue(Convert.ToString(radioHz));
-                // In alt mode the IF also goes through WriteSetting. Otherwise it goes through
+                // In alt mode the IF also goes through WriteBasicVfoFrequency. Otherwise it goes through
                 // WriteCounterValue again.
                 if (isAltMode)
                 {
-                    string frequencyReply = DeviceCommands.WriteSetting(Convert.ToString(radioHz));
+                    string frequencyReply = DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(radioHz));
                 }
                 else
                 {
@@ -111,7 +111,7 @@ namespace RadioControl
                 string counterReply = DeviceCommands.WriteCounterValue(Convert.ToString(radioHz));
                 if (isAltMode)
                 {
-                    string frequencyReply = DeviceCommands.WriteSetting(Convert.ToString(radioHz));
+                    string frequencyReply = DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(radioHz));
                 }
                 else
                 {
@@ -166,7 +166,7 @@ namespace RadioControl
                 string counterReply = DeviceCommands.WriteCounterValue(Convert.ToString(radioHz));
                 if (isAltMode)
                 {
-                    string frequencyReply = DeviceCommands.WriteSetting(Convert.ToString(radioHz));
+                    string frequencyReply = DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(radioHz));
                 }
                 else
                 {
@@ -220,7 +220,7 @@ namespace RadioControl
                 string counterReply = DeviceCommands.WriteCounterValue(Convert.ToString(radioHz));
                 if (isAltMode)
                 {
-                    string frequencyReply = DeviceCommands.WriteSetting(Convert.ToString(radioHz));
+                    string frequencyReply = DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(radioHz));
                 }
                 else
                 {
@@ -273,7 +273,7 @@ namespace RadioControl
                 string counterReply = DeviceCommands.WriteCounterValue(Convert.ToString(radioHz));
                 if (isAltMode)
                 {
-                    string frequencyReply = DeviceCommands.WriteSetting(Convert.ToString(radioHz));
+                    string frequencyReply = DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(radioHz));
                 }
                 else
                 {

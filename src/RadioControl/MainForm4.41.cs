@@ -38,7 +38,7 @@ namespace RadioControl
 					string counterResult = DeviceCommands.WriteCounterValue(Convert.ToString(radioHz));				
 					if(isAltMode) 
 					{
-						string settingResult = DeviceCommands.WriteSetting(Convert.ToString(radioHz));
+						string settingResult = DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(radioHz));
 					}
 					else
 					{

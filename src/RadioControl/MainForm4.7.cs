@@ -67,11 +67,11 @@ namespace RadioControl {
                 vfoBButton.FlatStyle = FlatStyle.Standard;
                 activeVFO = vfoA;
                 DeviceCommands.CheckConnection();
-                vfoAFrequency = DeviceCommands.ReadSerialNumber2();
+                vfoAFrequency = DeviceCommands.ReadBasicVfoFrequency();
                 SaveBandMemory();
                 isVfoBActive = false;
-                DeviceCommands.WriteStateSynchronized(StringTable.Get(18625));
-                e = DeviceCommands.ReadStatus2();
+                DeviceCommands.WriteSatelliteMode(StringTable.Get(18625));
+                e = DeviceCommands.ReadSatelliteModeStatus();
                 pollTimer.Interval = pollIntervalMs;
                 // The timer runs only if the status reply equals this value and auto polling is
                 // checked. Any other reply, including a missing one, stops the timer.
@@ -912,7 +912,7 @@ namespace RadioControl {
                         // The repeater tone button is read only in these two modes. Its reply is
                         // not counted when missing.
                         if (Mode == StringTable.Get(8370) || Mode == StringTable.Get(21357)) {
-                            e = DeviceCommands.ReadState();
+                            e = DeviceCommands.ReadAfc();
                             if (e != noReply) {
                                 UpdateRepeaterToneButton(e);
                             }

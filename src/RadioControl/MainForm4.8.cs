@@ -48,12 +48,12 @@ namespace RadioControl
         {
             // The status is pushed to the UI before any reads, so the split button, overlay and
             // satStatus reflect this round even if a later read fails.
-            string status = DeviceCommands.ReadStatus2();
+            string status = DeviceCommands.ReadSatelliteModeStatus();
             UpdateConnectionStatus(status);
             if (status == StringTable.Get(18625))
             {
                 this.connectButton.Text = StringTable.Get(45923);
-                string reading = DeviceCommands.ReadSerialNumber2();
+                string reading = DeviceCommands.ReadBasicVfoFrequency();
                 System.Threading.Thread.Sleep(5);
                 if (reading != StringTable.Get(5825))
                 {
@@ -164,7 +164,7 @@ namespace RadioControl
                 if (!isAltMode)
                 {
                     DeviceCommands.VerifyDeviceAccess();
-                    this.lastReading = DeviceCommands.ReadSerialNumber2();
+                    this.lastReading = DeviceCommands.ReadBasicVfoFrequency();
                     System.Threading.Thread.Sleep(5);
                     if (this.lastReading != StringTable.Get(5825))
                     {
@@ -182,7 +182,7 @@ namespace RadioControl
                         }
                     }
                     DeviceCommands.VerifySecondaryAccess();
-                    this.lastReading = DeviceCommands.ReadSerialNumber2();
+                    this.lastReading = DeviceCommands.ReadBasicVfoFrequency();
                     System.Threading.Thread.Sleep(5);
                     if (this.lastReading != StringTable.Get(5825))
                     {
@@ -219,7 +219,7 @@ namespace RadioControl
                         pollTimer.Start();
                     }
                 }
-                string frequency = DeviceCommands.ReadSerialNumber2();
+                string frequency = DeviceCommands.ReadBasicVfoFrequency();
                 System.Threading.Thread.Sleep(5);
                 if (frequency != StringTable.Get(5825))
                 {
@@ -236,7 +236,7 @@ namespace RadioControl
                         ShowErrorAndClose("");
                     }
                 }
-                string[] fields = DeviceCommands.ReadDescriptor();
+                string[] fields = DeviceCommands.ReadBasicModeFilter();
                 System.Threading.Thread.Sleep(5);
                 if (fields[0] != StringTable.Get(5825))
                 {

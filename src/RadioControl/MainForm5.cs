@@ -168,7 +168,7 @@ namespace RadioControl
 
             if (_icomModel == StringTable.Get(20791))
             {
-                string useCatWhenSR = DeviceCommands.WriteStateSynchronized("use_cat_when_sr");
+                string useCatWhenSR = DeviceCommands.WriteSatelliteMode("use_cat_when_sr");
             }
 
             // HistorySnapshot is a static copy that other windows can read. It is replaced by a

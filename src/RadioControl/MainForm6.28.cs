@@ -404,7 +404,7 @@ namespace RadioControl
             {
                 if (this.alternateMode)
                 {
-                    DeviceCommands.WriteSetting(frequency);
+                    DeviceCommands.WriteBasicVfoFrequency(frequency);
                 }
                 else
                 {
@@ -579,7 +579,7 @@ namespace RadioControl
             }
             else
             {
-                string al = DeviceCommands.WriteSetting(text);
+                string al = DeviceCommands.WriteBasicVfoFrequency(text);
             }
         }
 

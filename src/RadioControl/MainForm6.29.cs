@@ -556,7 +556,7 @@ namespace RadioControl
 					}
 					else
 					{
-						DeviceCommands.WriteSetting(text6);
+						DeviceCommands.WriteBasicVfoFrequency(text6);
 					}
 					// Restores the one-character selection at the edited digit after the write.
 					DisplayBox.SelectionStart = cursorPosition;

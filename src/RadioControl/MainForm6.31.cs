@@ -284,7 +284,7 @@ namespace RadioControl
 				// The branches differ only in one mode compared by string. Outside that mode, an
 				// offset frequency is sent only inside lowFrequencyHz..highFrequencyHz, and
 				// nothing is sent otherwise. In that mode the offset is applied without a range
-				// check, and without an offset WriteSetting is used instead of WriteCounterValue.
+				// check, and without an offset WriteBasicVfoFrequency is used instead of WriteCounterValue.
 				if (currentMode != StringTable.Get(20791))
 				{
 					if (offsetEnabled)
@@ -311,7 +311,7 @@ namespace RadioControl
 					}
 					else
 					{
-						string reply = DeviceCommands.WriteSetting(frequencyText);
+						string reply = DeviceCommands.WriteBasicVfoFrequency(frequencyText);
 					}
 				}
 				// Regroups digits in threes from the right. For example, 8 digits 14074000 become

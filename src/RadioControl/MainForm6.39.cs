@@ -91,7 +91,7 @@ namespace RadioControl
                 btnBand70cm.ForeColor = activeColor;
                 btnBand70cm.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
 
-                // This path does a single WriteSetting instead of the VFO-specific pair of writes
+                // This path does a single WriteBasicVfoFrequency instead of the VFO-specific pair of writes
                 // used above.
                 string dualSetting;
                 if (initialLoadA)
@@ -105,7 +105,7 @@ namespace RadioControl
                 }
 
                 SaveBandState();
-                DeviceCommands.WriteSetting(dualSetting);
+                DeviceCommands.WriteBasicVfoFrequency(dualSetting);
 
                 // Both label rows are filled here as well, with 5 to 8 mirroring 1 to 4.
                 infoLabel1.Text = StringTable.Get(18440);
@@ -207,7 +207,7 @@ namespace RadioControl
                 }
 
                 SaveBandState();
-                DeviceCommands.WriteSetting(dualSetting);
+                DeviceCommands.WriteBasicVfoFrequency(dualSetting);
 
                 infoLabel1.Text = StringTable.Get(44200);
                 infoLabel2.Text = StringTable.Get(48395);
@@ -251,7 +251,7 @@ namespace RadioControl
                 }
 
                 SaveBandState();
-                DeviceCommands.WriteSetting(dualSetting);
+                DeviceCommands.WriteBasicVfoFrequency(dualSetting);
 
                 infoLabel1.Text = StringTable.Get(18471);
                 infoLabel2.Text = StringTable.Get(40033);

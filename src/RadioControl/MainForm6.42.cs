@@ -210,7 +210,7 @@ namespace RadioControl
 					// second VFO after the mode has changed.
 					pollTimer.Stop();
 					pollTimer.Enabled = false;
-					string split = DeviceCommands.WriteStateSynchronized(StringTable.Get(18625));
+					string split = DeviceCommands.WriteSatelliteMode(StringTable.Get(18625));
 					SetOverlayVisible(StringTable.Get(18625));
 					satButton.ForeColor = inactiveColor;
 					satButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
@@ -229,7 +229,7 @@ namespace RadioControl
 					}
 					DeviceCommands.WriteResultType(StringTable.Get(18625));
 					splitStatus = StringTable.Get(18625);
-					string split = DeviceCommands.WriteStateSynchronized(StringTable.Get(18632));
+					string split = DeviceCommands.WriteSatelliteMode(StringTable.Get(18632));
 					SetOverlayVisible(StringTable.Get(18632));
 					satButton.ForeColor = activeColor;
 					satButton.FlatStyle = FlatStyle.Standard;
@@ -251,11 +251,11 @@ namespace RadioControl
 		{
 			if (connectButton.ForeColor == inactiveColor)
 			{
-				string sub = DeviceCommands.WriteState(StringTable.Get(18632));
+				string sub = DeviceCommands.WriteAfc(StringTable.Get(18632));
 			}
 			else
 			{
-				string sub = DeviceCommands.WriteState(StringTable.Get(18625));
+				string sub = DeviceCommands.WriteAfc(StringTable.Get(18625));
 			}
 		}
 

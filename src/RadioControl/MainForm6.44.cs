@@ -8,7 +8,7 @@ namespace RadioControl
 	{
 		/// <summary>
 		/// Selects the TV2 transverter band. Nothing happens unless TV2Enabled is set. In
-		/// alternateMode the frequency is also sent through WriteSetting, as in the other band
+		/// alternateMode the frequency is also sent through WriteBasicVfoFrequency, as in the other band
 		/// handlers.
 		/// </summary>
 		private void OnTv2Clicked(object sender, EventArgs e)
@@ -34,7 +34,7 @@ namespace RadioControl
 				string frequencyResult = DeviceCommands.WriteCounterValue(Convert.ToString(frequencyHz));
 				if (alternateMode)
 				{
-					string settingResult = DeviceCommands.WriteSetting(Convert.ToString(frequencyHz));
+					string settingResult = DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(frequencyHz));
 				}
 				// Offset is the band's low edge minus the radio IF, both in kHz, scaled to Hz.
 				// Example: low 144000 kHz and IF 28000 kHz give an offset of 116000000 Hz.
@@ -93,11 +93,11 @@ namespace RadioControl
 				// so that write always happens. In the non-alternate case it is then sent a second
 				// time.
 				string frequencyResult = DeviceCommands.WriteCounterValue(Convert.ToString(frequencyHz));
-				// In alternateMode the frequency also goes through WriteSetting after the counter
+				// In alternateMode the frequency also goes through WriteBasicVfoFrequency after the counter
 				// write.
 				if (alternateMode)
 				{
-					string settingResult = DeviceCommands.WriteSetting(Convert.ToString(frequencyHz));
+					string settingResult = DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(frequencyHz));
 				}
 				else
 				{
@@ -152,7 +152,7 @@ namespace RadioControl
 				string frequencyResult = DeviceCommands.WriteCounterValue(Convert.ToString(frequencyHz));
 				if (alternateMode)
 				{
-					string settingResult = DeviceCommands.WriteSetting(Convert.ToString(frequencyHz));
+					string settingResult = DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(frequencyHz));
 				}
 				else
 				{
@@ -203,7 +203,7 @@ namespace RadioControl
 				string frequencyResult = DeviceCommands.WriteCounterValue(Convert.ToString(frequencyHz));
 				if (alternateMode)
 				{
-					string settingResult = DeviceCommands.WriteSetting(Convert.ToString(frequencyHz));
+					string settingResult = DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(frequencyHz));
 				}
 				else
 				{
@@ -255,7 +255,7 @@ namespace RadioControl
 				string frequencyResult = DeviceCommands.WriteCounterValue(Convert.ToString(frequencyHz));
 				if (alternateMode)
 				{
-					DeviceCommands.WriteSetting(Convert.ToString(frequencyHz));
+					DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(frequencyHz));
 				}
 				else
 				{
@@ -305,7 +305,7 @@ namespace RadioControl
 				string frequencyResult = DeviceCommands.WriteCounterValue(Convert.ToString(frequencyHz));
 				if (alternateMode)
 				{
-					string settingResult = DeviceCommands.WriteSetting(Convert.ToString(frequencyHz));
+					string settingResult = DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(frequencyHz));
 				}
 				else
 				{

@@ -39,11 +39,11 @@ namespace RadioControl
 				this.tv3Button.FlatStyle = FlatStyle.Standard;
 				double num = Convert.ToDouble(Settings.Default.TV3RadioKhz) * 1000.0;
 				DeviceCommands.WriteCounterValue(Convert.ToString(num));
-				// Only bands 3, 47 and 76 choose between WriteSetting and WriteCounterValue here.
+				// Only bands 3, 47 and 76 choose between WriteBasicVfoFrequency and WriteCounterValue here.
 				// The other bands always use WriteCounterValue.
 				if (this.alternateMode)
 				{
-					DeviceCommands.WriteSetting(Convert.ToString(num));
+					DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(num));
 				}
 				else
 				{
@@ -108,7 +108,7 @@ namespace RadioControl
 				DeviceCommands.WriteCounterValue(Convert.ToString(num));
 				if (this.alternateMode)
 				{
-					DeviceCommands.WriteSetting(Convert.ToString(num));
+					DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(num));
 				}
 				else
 				{
@@ -167,7 +167,7 @@ namespace RadioControl
 					DeviceCommands.WriteCounterValue(Convert.ToString(num));
 					if (this.alternateMode)
 					{
-						DeviceCommands.WriteSetting(Convert.ToString(num));
+						DeviceCommands.WriteBasicVfoFrequency(Convert.ToString(num));
 					}
 					else
 					{

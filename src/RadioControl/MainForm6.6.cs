@@ -230,17 +230,17 @@ namespace RadioControl
                 vfoBButton.FlatStyle = FlatStyle.Standard;
                 activeVFO = StringTable.Get(21223);
                 DeviceCommands.CheckConnection();
-                // This startup path reads the frequency through ReadSerialNumber2 with no VFO
+                // This startup path reads the frequency through ReadBasicVfoFrequency with no VFO
                 // argument. The other path uses ReadSerialNumber with a VFO argument.
-                vfoAFrequency = DeviceCommands.ReadSerialNumber2();
+                vfoAFrequency = DeviceCommands.ReadBasicVfoFrequency();
                 // SaveBandState runs after the first frequency read, so the saved band state
                 // reflects the value just read.
                 SaveBandState();
                 isEntry15Enabled = false;
-                // The synchronized state write is issued before ReadStatus2. The reply compared at
+                // The synchronized state write is issued before ReadSatelliteModeStatus. The reply compared at
                 // line 195 therefore reflects the state after this write.
-                DeviceCommands.WriteStateSynchronized(StringTable.Get(18625));
-                commandStr = DeviceCommands.ReadStatus2();
+                DeviceCommands.WriteSatelliteMode(StringTable.Get(18625));
+                commandStr = DeviceCommands.ReadSatelliteModeStatus();
 
                 // sync set-up
                 if (commandStr == StringTable.Get(18632))
@@ -2211,7 +2211,7 @@ namespace RadioControl
                             // values.
                             if ((Mode == StringTable.Get(8370)) || (Mode == StringTable.Get(21357)))
                             {
-                                commandStr = DeviceCommands.ReadState();
+                                commandStr = DeviceCommands.ReadAfc();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;

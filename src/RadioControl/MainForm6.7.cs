@@ -14,7 +14,7 @@ namespace RadioControl
         /// </summary>
         private void PollRigState()
         {
-            string running = DeviceCommands.ReadStatus2();
+            string running = DeviceCommands.ReadSatelliteModeStatus();
             UpdateSatStatus(running);
 
             // This branch runs when the status reply is exactly "none". The same value already
@@ -23,7 +23,7 @@ namespace RadioControl
             if (running == "none")
             {
                 statusButton.Text = "Stop";
-                string response = DeviceCommands.ReadSerialNumber2();
+                string response = DeviceCommands.ReadBasicVfoFrequency();
                 // This 1 ms pause is unconditional, unlike the 5 ms pauses further down, which
                 // apply only when connectionType is "fx".
                 Thread.Sleep(1);
@@ -125,11 +125,11 @@ namespace RadioControl
             {
                 if (!alternateMode)
                 {
-                    // These access switches bracket the reads. ReadSerialNumber2 returns VFO A
+                    // These access switches bracket the reads. ReadBasicVfoFrequency returns VFO A
                     // after VerifyDeviceAccess and VFO B after VerifySecondaryAccess, and the
                     // final VerifyDeviceAccess switches back before the reads below.
                     string response = DeviceCommands.VerifyDeviceAccess();
-                    StatusText = DeviceCommands.ReadSerialNumber2();
+                    StatusText = DeviceCommands.ReadBasicVfoFrequency();
                     if (connectionType == "fx") Thread.Sleep(5);
                     if (StatusText != "<none>")
                     {
@@ -146,7 +146,7 @@ namespace RadioControl
                         }
                     }
                     response = DeviceCommands.VerifySecondaryAccess();
-                    StatusText = DeviceCommands.ReadSerialNumber2();
+                    StatusText = DeviceCommands.ReadBasicVfoFrequency();
                     if (connectionType == "fx") Thread.Sleep(5);
                     if (StatusText != "<none>")
                     {
@@ -182,7 +182,7 @@ namespace RadioControl
                 }
                 // VFO A is read again on every call in this branch, including right after the
                 // refresh above.
-                string responseInData = DeviceCommands.ReadSerialNumber2();
+                string responseInData = DeviceCommands.ReadBasicVfoFrequency();
                 if (connectionType == "fx") Thread.Sleep(5);
 
                 if (responseInData != "<none>")
@@ -199,7 +199,7 @@ namespace RadioControl
                         ShowConnectionError("");
                     }
                 }
-                string[] stringArray = DeviceCommands.ReadDescriptor();
+                string[] stringArray = DeviceCommands.ReadBasicModeFilter();
                 if (connectionType == "fx") Thread.Sleep(5);
 
                 if (stringArray[0] != "<none>")

@@ -61,7 +61,7 @@ namespace RadioControl
                     {
                         try
                         {
-                            string writeResult = DeviceCommands.WriteSetting(newFrequency);
+                            string writeResult = DeviceCommands.WriteBasicVfoFrequency(newFrequency);
 
                             // In USB the second frequency follows the main step, and in any other
                             // mode it moves the opposite way. From 7074000 to 7075000 with
@@ -81,7 +81,7 @@ namespace RadioControl
                             // VerifyDeviceAccess. Their results are not checked. Any exception
                             // skips the rest of the block but still lets the display update below.
                             string vfoA = DeviceCommands.VerifySecondaryAccess();
-                            string vfoBResult = DeviceCommands.WriteSetting(vfoBFrequency);
+                            string vfoBResult = DeviceCommands.WriteBasicVfoFrequency(vfoBFrequency);
 
                             DeviceCommands.VerifyDeviceAccess();
 

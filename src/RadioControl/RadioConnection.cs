@@ -208,7 +208,7 @@ namespace RadioControl
             }
             else
             {
-                ret = DeviceCommands.ReadSerialNumber2();
+                ret = DeviceCommands.ReadBasicVfoFrequency();
             }
 
             // On success the radio is reset and the transmit timeout applied; on failure it tries
@@ -290,7 +290,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    ret = DeviceCommands.ReadSerialNumber2();
+                    ret = DeviceCommands.ReadBasicVfoFrequency();
                 }
 
                 if (ret != StringTable.Get(5825))

@@ -451,7 +451,7 @@ namespace RadioControl
 							message1 = message1.Substring(0, length);
 							if (radioModel == StringTable.Get(20791))
 							{
-								DeviceCommands.WriteSetting(message1);
+								DeviceCommands.WriteBasicVfoFrequency(message1);
 							}
 							else
 							{
@@ -915,7 +915,7 @@ namespace RadioControl
 						string message1 = message.Remove(0, 21);
 						if (radioModel == StringTable.Get(20791))
 						{
-							DeviceCommands.WriteSetting(message1);
+							DeviceCommands.WriteBasicVfoFrequency(message1);
 						}
 						else
 						{
