@@ -7,7 +7,7 @@ namespace RadioControl {
         /// 5825, anything else gives 5820. Send is outside the try, so its exceptions reach the
         /// caller.
         /// </summary>
-        public static string VerifyDeviceAccess() {
+        public static string WriteMainBand() {
             lock (syncLock) {
                 Send(DataBlock272, 0, DataBlock272.Length);
                 try {
@@ -25,7 +25,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string VerifySecondaryAccess() {
+        public static string WriteSubBand() {
             lock (syncLock) {
                 Send(DataBlock273, 0, DataBlock273.Length);
                 try {
@@ -41,7 +41,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string VerifyTertiaryAccess() {
+        public static string ExchangeMainSub() {
             lock (syncLock) {
                 Send(DataBlock274, 0, DataBlock274.Length);
                 try {
@@ -56,7 +56,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string ReadLicenseKey() {
+        public static string ReadDvrxMessage() {
             lock (syncLock) {
                 Send(DataBlock265, 0, DataBlock265.Length);
                 try {
@@ -76,7 +76,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string ReadGuid() {
+        public static string ReadDvrxCallsigns() {
             lock (syncLock) {
                 Send(DataBlock266, 0, DataBlock266.Length);
                 try {
@@ -93,7 +93,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string WriteIdentityFields(string firstField, string secondField, string thirdField) {
+        public static string WriteYourCallsign(string firstField, string secondField, string thirdField) {
             // The three fields are copied into the shared frame before the lock is taken, so two
             // concurrent callers can overwrite each other's bytes. Each field must encode to at
             // least 8 ASCII bytes or Array.Copy throws, and this throw happens outside the try, so
@@ -120,7 +120,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string ReadStatusCode2() {
+        public static string ReadDigitalCodeSquelch() {
             lock (syncLock) {
                 Send(DataBlock252, 0, DataBlock252.Length);
                 try {
@@ -141,7 +141,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string ReadModeName2() {
+        public static string ReadDigitalSquelch() {
             lock (syncLock) {
                 Send(DataBlock253, 0, DataBlock253.Length);
                 try {
@@ -166,7 +166,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string ReadHexId() {
+        public static string ReadDtcsPolarity() {
             lock (syncLock) {
                 Send(DataBlock254, 0, DataBlock254.Length);
                 try {
@@ -187,7 +187,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string ReadNumericCode() {
+        public static string ReadDuplexOffset() {
             lock (syncLock) {
                 Send(DataBlock255, 0, DataBlock255.Length);
                 try {
@@ -198,7 +198,7 @@ namespace RadioControl {
                     if (lastCommand == StringTable.GetString(20791) || lastCommand == StringTable.GetString(38262)) {
                         // In hex text each response byte takes three characters, so start 15 is
                         // byte 5 and start 24 is byte 8; these match the two layouts that
-                        // WriteCounterValue2 fills at bytes 5-7 or 8-10.
+                        // WriteDuplexOffset fills at bytes 5-7 or 8-10.
                         hex = hex.Substring(15, 8);
                     } else {
                         hex = hex.Substring(24, 8);
@@ -224,7 +224,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string WriteCounterValue2(string value) {
+        public static string WriteDuplexOffset(string value) {
             // Coding and frame building happen inside the lock because DataBlock256 is shared;
             // editing it outside could mix bytes with another caller's send.
             lock (syncLock) {
@@ -237,7 +237,7 @@ namespace RadioControl {
                     bcd = EncodeBcd(frequency);
                     // The digit bytes go at 5-7 when lastCommand equals resource 20791 and at 8-10
                     // otherwise, reversed from the encoder's order (bcd[3] first). The offset must
-                    // agree with what ReadNumericCode reads for the same lastCommand.
+                    // agree with what ReadDuplexOffset reads for the same lastCommand.
                     if (lastCommand != StringTable.GetString(20791)) {
                         DataBlock256[8] = bcd[3];
                         DataBlock256[9] = bcd[2];
@@ -267,7 +267,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static byte[] ReadRawBlock() {
+        public static byte[] ReadDvTxCs() {
             lock (syncLock) {
                 Send(DataBlock257, 0, DataBlock257.Length);
                 try {
@@ -284,7 +284,7 @@ namespace RadioControl {
 
             }
         }
-        public static string ReadProductName() {
+        public static string ReadMyCall() {
             lock (syncLock) {
                 Send(DataBlock267, 0, DataBlock267.Length);
 
@@ -300,7 +300,7 @@ namespace RadioControl {
             }
 
         }
-        public static string WriteProductName(string productName) {
+        public static string WriteMyCall(string productName) {
             byte[] nameBytes = System.Text.Encoding.ASCII.GetBytes(productName);
             // The name must give at least 12 ASCII bytes; a shorter one makes Array.Copy throw
             // before the lock, outside the try. The copy also runs unlocked on the shared frame.
@@ -321,7 +321,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string ReadDescription() {
+        public static string ReadMyTxMessage() {
             lock (syncLock) {
                 Send(DataBlock269, 0, DataBlock269.Length);
 
@@ -336,7 +336,7 @@ namespace RadioControl {
 
             }
         }
-        public static string WriteDescription(string description) {
+        public static string WriteMyTxMessage(string description) {
             byte[] descriptionBytes = System.Text.Encoding.ASCII.GetBytes(description);
             // The description must give at least 20 ASCII bytes or Array.Copy throws outside the
             // try; it is copied into the shared frame before locking.
@@ -356,7 +356,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string CheckIntegrity() {
+        public static string WriteCourseProgrammedScanStart() {
             lock (syncLock) {
                 Send(DataBlock299, 0, DataBlock299.Length);
 
@@ -373,7 +373,7 @@ namespace RadioControl {
 
             }
         }
-        public static string VerifyLicenseState() {
+        public static string WriteFineProgrammedScanStart() {
             lock (syncLock) {
                 Send(DataBlock300, 0, DataBlock300.Length);
                 try {
@@ -387,7 +387,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string CheckActivation2() {
+        public static string WriteCourseFrequencyScanStart() {
             lock (syncLock) {
                 Send(DataBlock305, 0, DataBlock305.Length);
                 try {
@@ -401,7 +401,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string CheckRegistration() {
+        public static string WriteFineFrequencyScanStart() {
             lock (syncLock) {
                 Send(DataBlock306, 0, DataBlock306.Length);
                 try {
@@ -415,7 +415,7 @@ namespace RadioControl {
                 }
             }
         }
-        public static string WriteCommandCode(string code) {
+        public static string WriteFrequencyScanSpan(string code) {
             lock (syncLock) {
                 // 160 is sent when the code matches none of the resource strings below; when a
                 // string matches more than one, the later test wins.

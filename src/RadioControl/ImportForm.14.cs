@@ -95,7 +95,7 @@ namespace RadioControl
                 return "";
             if (setResultType)
                 DeviceCommands.WriteResultType(StringTable.Get(18625));
-            return Convert.ToString(DeviceCommands.ReadRawBlock());
+            return Convert.ToString(DeviceCommands.ReadDvTxCs());
         }
 
         /// <summary>

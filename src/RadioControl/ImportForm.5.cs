@@ -294,13 +294,13 @@ namespace RadioControl
                     // and becomes part of the field.
                     string modePrefix = "";
                     fields[7] = ReadExtendedStatus(rowIndex, ref modePrefix);
-                    fields[8] = DeviceCommands.ReadModeName2();
+                    fields[8] = DeviceCommands.ReadDigitalSquelch();
                     fields[9] = DeviceCommands.ReadDeviceId();
                     SetCell(rowIndex, 179547, fields[9]);
                     fields[10] = DeviceCommands.ReadDeviceIdLocked();
-                    fields[11] = DeviceCommands.ReadHexId();
-                    fields[12] = DeviceCommands.ReadStatusCode2();
-                    fields[13] = DeviceCommands.ReadNumericCode();
+                    fields[11] = DeviceCommands.ReadDtcsPolarity();
+                    fields[12] = DeviceCommands.ReadDigitalCodeSquelch();
+                    fields[13] = DeviceCommands.ReadDuplexOffset();
                     // Fills fields 14 to 16. The second receiver uses 28 to 30, and field 31 holds
                     // the name, which is why the array has 32 entries.
                     FillStoredBlock(fields, 14, rowIndex);
@@ -320,13 +320,13 @@ namespace RadioControl
                         SetOptionCell(rowIndex, 179501, settings[1]);
 
                         fields[21] = ReadExtendedStatus(rowIndex, ref modePrefix);
-                        fields[22] = DeviceCommands.ReadModeName2();
+                        fields[22] = DeviceCommands.ReadDigitalSquelch();
                         fields[23] = DeviceCommands.ReadDeviceId();
                         SetCell(rowIndex, 179547, fields[9]);
                         fields[24] = DeviceCommands.ReadDeviceIdLocked();
-                        fields[25] = DeviceCommands.ReadHexId();
-                        fields[26] = DeviceCommands.ReadStatusCode2();
-                        fields[27] = DeviceCommands.ReadNumericCode();
+                        fields[25] = DeviceCommands.ReadDtcsPolarity();
+                        fields[26] = DeviceCommands.ReadDigitalCodeSquelch();
+                        fields[27] = DeviceCommands.ReadDuplexOffset();
                         FillStoredBlock(fields, 28, rowIndex);
                     }
 
@@ -385,17 +385,17 @@ namespace RadioControl
                     // The first receiver's status field carries a fixed leading code before the
                     // status code, as does fields[21] below.
                     fields[7] = StringTable.Get(39394) + ApplyStatusCell(rowIndex, status, checkedStatus, licenseStatus);
-                    fields[8] = DeviceCommands.ReadModeName2();
+                    fields[8] = DeviceCommands.ReadDigitalSquelch();
                     fields[9] = DeviceCommands.ReadDeviceId();
                     SetCell(rowIndex, 179547, fields[9]);
                     fields[10] = DeviceCommands.ReadDeviceIdLocked();
-                    fields[11] = DeviceCommands.ReadHexId();
-                    fields[12] = DeviceCommands.ReadStatusCode2();
-                    fields[13] = DeviceCommands.ReadNumericCode();
+                    fields[11] = DeviceCommands.ReadDtcsPolarity();
+                    fields[12] = DeviceCommands.ReadDigitalCodeSquelch();
+                    fields[13] = DeviceCommands.ReadDuplexOffset();
                     FillStoredBlock(fields, 14, rowIndex);
 
                     // The second set of reads follows this call; keep it ahead of them.
-                    DeviceCommands.VerifySecondaryAccess();
+                    DeviceCommands.WriteSubBand();
                     serialNumber = DeviceCommands.ReadBasicVfoFrequency();
                     fields[17] = serialNumber;
                     SetCell(rowIndex, 179424, GroupDigits(serialNumber));
@@ -418,18 +418,18 @@ namespace RadioControl
                     }
 
                     // This call comes before the second receiver's status reads.
-                    DeviceCommands.VerifyDeviceAccess();
+                    DeviceCommands.WriteMainBand();
                     status = DeviceCommands.ReadStatus();
                     checkedStatus = DeviceCommands.ReadStatusChecked();
                     licenseStatus = DeviceCommands.ReadLicenseStatus();
                     fields[21] = StringTable.Get(39394) + ApplyStatusCell(rowIndex, status, checkedStatus, licenseStatus);
-                    fields[22] = DeviceCommands.ReadModeName2();
+                    fields[22] = DeviceCommands.ReadDigitalSquelch();
                     fields[23] = DeviceCommands.ReadDeviceId();
                     SetCell(rowIndex, 179547, fields[9]);
                     fields[24] = DeviceCommands.ReadDeviceIdLocked();
-                    fields[25] = DeviceCommands.ReadHexId();
-                    fields[26] = DeviceCommands.ReadStatusCode2();
-                    fields[27] = DeviceCommands.ReadNumericCode();
+                    fields[25] = DeviceCommands.ReadDtcsPolarity();
+                    fields[26] = DeviceCommands.ReadDigitalCodeSquelch();
+                    fields[27] = DeviceCommands.ReadDuplexOffset();
                     FillStoredBlock(fields, 28, rowIndex);
 
                     string name = Convert.ToString(resultTable.Rows[rowIndex][StringTable.Get(141594)]);
@@ -662,7 +662,7 @@ namespace RadioControl
             // DBNull into "", so a never-filled cell also takes the read-from-radio branch.
             if (GetCell(rowIndex, 179713) == "")
             {
-                byte[] block = DeviceCommands.ReadRawBlock();
+                byte[] block = DeviceCommands.ReadDvTxCs();
                 // ASCII decoding yields one character per byte, so the 24 bytes after the first 6
                 // become exactly three 8-character fields. A block shorter than 30 bytes throws,
                 // and the caller's catch logs the error without sending anything.

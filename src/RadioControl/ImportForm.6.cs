@@ -312,7 +312,7 @@ namespace RadioControl
                     if (DadosOk == StringTable.Get(21357))
                     {
                         DeviceCommands.WriteResultType(StringTable.Get(18625));
-                        DeviceCommands.ReadRawBlock();
+                        DeviceCommands.ReadDvTxCs();
                     }
                 }
             }
@@ -340,7 +340,7 @@ namespace RadioControl
                     if (DadosOk == StringTable.Get(21357))
                     {
                         DeviceCommands.WriteResultType(StringTable.Get(18625));
-                        DeviceCommands.ReadRawBlock();
+                        DeviceCommands.ReadDvTxCs();
                     }
 
                     f_canal = Convert.ToString(resultTable.Rows[index][StringTable.Get(179424)]);

@@ -38,7 +38,7 @@ namespace RadioControl
 
         private void ReadCurrentValue(object sender, EventArgs e)
         {
-            string value = DeviceCommands.CheckIntegrity();
+            string value = DeviceCommands.WriteCourseProgrammedScanStart();
         }
 
         private void ShowExtendedColumns(object sender, EventArgs e)

@@ -144,12 +144,12 @@ namespace RadioControl
                     filter_str = StringTable.Get(39394);
                 }
                 packet[7] = mode_str + filter_str;
-                packet[8] = DeviceCommands.ReadModeName2();
+                packet[8] = DeviceCommands.ReadDigitalSquelch();
                 packet[9] = DeviceCommands.ReadDeviceId();
                 resultTable.Rows[i]["Filter Number"] = packet[9];
                 packet[10] = DeviceCommands.ReadDeviceIdLocked();
-                packet[11] = DeviceCommands.ReadHexId();
-                packet[12] = DeviceCommands.ReadStatusCode2();
+                packet[11] = DeviceCommands.ReadDtcsPolarity();
+                packet[12] = DeviceCommands.ReadDigitalCodeSquelch();
 
                 // The imported value is scaled by 1000, so 0.6 becomes "600". The same string is
                 // reused for slot 27.
@@ -236,12 +236,12 @@ namespace RadioControl
                     filter_str = StringTable.Get(39394);
                 }
                 packet[21] = mode_str + filter_str;
-                packet[22] = DeviceCommands.ReadModeName2();
+                packet[22] = DeviceCommands.ReadDigitalSquelch();
                 packet[23] = DeviceCommands.ReadDeviceId();
                 resultTable.Rows[i]["Filter Number"] = packet[9];
                 packet[24] = DeviceCommands.ReadDeviceIdLocked();
-                packet[25] = DeviceCommands.ReadHexId();
-                packet[26] = DeviceCommands.ReadStatusCode2();
+                packet[25] = DeviceCommands.ReadDtcsPolarity();
+                packet[26] = DeviceCommands.ReadDigitalCodeSquelch();
 
                 packet[27] = val4;
                 packet[28] = "20";

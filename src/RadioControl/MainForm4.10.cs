@@ -65,9 +65,9 @@ namespace RadioControl
                                 // B is written between these two access calls, and access is
                                 // switched back afterwards, so that later writes go to the main
                                 // receiver.
-                                DeviceCommands.VerifySecondaryAccess();
+                                DeviceCommands.WriteSubBand();
                                 DeviceCommands.WriteBasicVfoFrequency(vfoBFrequency);
-                                DeviceCommands.VerifyDeviceAccess();
+                                DeviceCommands.WriteMainBand();
                             }
                             catch (Exception)
                             {

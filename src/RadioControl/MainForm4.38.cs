@@ -410,13 +410,13 @@ public partial class MainForm4 : Form, IDocumentModel
 
 	private void ShowSystemInfo(object sender, EventArgs e)
 	{
-		DeviceCommands.VerifyTertiaryAccess();
-		DeviceCommands.VerifyDeviceAccess();
+		DeviceCommands.ExchangeMainSub();
+		DeviceCommands.WriteMainBand();
 	}
 
 	private void RefreshSystemInfo(object sender, EventArgs e)
 	{
-		DeviceCommands.VerifyTertiaryAccess();
-		DeviceCommands.VerifyDeviceAccess();
+		DeviceCommands.ExchangeMainSub();
+		DeviceCommands.WriteMainBand();
 	}
 }

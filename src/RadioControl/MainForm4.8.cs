@@ -163,7 +163,7 @@ namespace RadioControl
                 // single reads return VFO A.
                 if (!isAltMode)
                 {
-                    DeviceCommands.VerifyDeviceAccess();
+                    DeviceCommands.WriteMainBand();
                     this.lastReading = DeviceCommands.ReadBasicVfoFrequency();
                     System.Threading.Thread.Sleep(5);
                     if (this.lastReading != StringTable.Get(5825))
@@ -181,7 +181,7 @@ namespace RadioControl
                             ShowErrorAndClose("");
                         }
                     }
-                    DeviceCommands.VerifySecondaryAccess();
+                    DeviceCommands.WriteSubBand();
                     this.lastReading = DeviceCommands.ReadBasicVfoFrequency();
                     System.Threading.Thread.Sleep(5);
                     if (this.lastReading != StringTable.Get(5825))
@@ -201,7 +201,7 @@ namespace RadioControl
                     }
                     // This restores the VFO A selection. Without it, the frequency read further
                     // down would return VFO B and overwrite VFO A with it.
-                    DeviceCommands.VerifyDeviceAccess();
+                    DeviceCommands.WriteMainBand();
                 }
                 isAltMode = true;
                 // The timer is only started if it is stopped, so repeated rounds in this branch do

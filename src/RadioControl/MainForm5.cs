@@ -190,9 +190,9 @@ namespace RadioControl
 
             btnSaveButtons.FlatStyle = FlatStyle.System;
             setChixters(false);
-            string TXFcall = DeviceCommands.ReadProductName();
+            string TXFcall = DeviceCommands.ReadMyCall();
             myCallTB.Text = TXFcall;
-            string TXFrepCall = DeviceCommands.ReadDescription();
+            string TXFrepCall = DeviceCommands.ReadMyTxMessage();
             rptCallTB.Text = TXFrepCall;
 
 
@@ -340,16 +340,16 @@ namespace RadioControl
         {
             // Timer for receiving the last received rig frequency for the registration
 
-            string receivedFrequency = DeviceCommands.ReadLicenseKey();
+            string receivedFrequency = DeviceCommands.ReadDvrxMessage();
             if (receivedFrequency != "ERROR") { SetIcomFreqAndCallsign(receivedFrequency); }
             // Short pause so the two reads do not hit the device back to back.
             System.Threading.Thread.Sleep(100);
-            string freqCallSign = DeviceCommands.ReadGuid();
+            string freqCallSign = DeviceCommands.ReadDvrxCallsigns();
             if (freqCallSign != "ERROR") { SetReadBaseParameter(freqCallSign); }
 
             SetReceivedFrequency("");
 
-            // The call is the first 8 characters of the ReadGuid reply. A reply shorter than 8
+            // The call is the first 8 characters of the ReadDvrxCallsigns reply. A reply shorter than 8
             // characters would throw in Substring.
             if (freqCallSign == null || freqCallSign == "ERROR") return;
             string mycall = freqCallSign.Substring(0, 8);
@@ -449,7 +449,7 @@ namespace RadioControl
             }
         }
         /// <summary>
-        /// Splits the ReadLicenseKey reply by fixed offsets. Characters 0–19 are shown as my call,
+        /// Splits the ReadDvrxMessage reply by fixed offsets. Characters 0–19 are shown as my call,
         /// 20–27 as the frequency, and 28–31 as the repeater call. The reply must be at least 32
         /// characters long.
         /// </summary>
@@ -468,7 +468,7 @@ namespace RadioControl
             }
         }
         /// <summary>
-        /// Splits the ReadGuid reply into five fixed 8- or 4-character fields, at offsets 0, 8, 12,
+        /// Splits the ReadDvrxCallsigns reply into five fixed 8- or 4-character fields, at offsets 0, 8, 12,
         /// 20 and 28. The reply must be at least 36 characters long.
         /// </summary>
         private void SetReadBaseParameter(string parameters)
@@ -601,10 +601,10 @@ namespace RadioControl
             if (status != "ERROR") { parametersSent = true; }
             status = DeviceCommands.WriteMode2(TXFshiftComboBox.Text);
             if (status != "ERROR") { parametersSent = true; }
-            status = DeviceCommands.WriteCounterValue2(TXFmarkIcomDR.Text);
+            status = DeviceCommands.WriteDuplexOffset(TXFmarkIcomDR.Text);
             if (status != "ERROR") { parametersSent = true; }
             // Call, tone and TX level are padded to 8 characters to fill fixed-width fields.
-            status = DeviceCommands.WriteIdentityFields((TXFmyCallTextBox.Text.PadRight(8, ' ')), (TXFtoneFreqTextBox.Text.PadRight(8, ' ')), (TXFtxLevel.Text.PadRight(8, ' ')));
+            status = DeviceCommands.WriteYourCallsign((TXFmyCallTextBox.Text.PadRight(8, ' ')), (TXFtoneFreqTextBox.Text.PadRight(8, ' ')), (TXFtxLevel.Text.PadRight(8, ' ')));
             if (status != "ERROR") { parametersSent = true; }
             if (parametersSent)
             {
@@ -898,9 +898,9 @@ namespace RadioControl
         private void button1_Click_2(object sender, EventArgs e)
         {
             string data = rptCallTB.Text.PadRight(20, ' ');
-            string retVal = DeviceCommands.WriteDescription(data);
+            string retVal = DeviceCommands.WriteMyTxMessage(data);
             data = myCallTB.Text.PadRight(12, ' ');
-            retVal = DeviceCommands.WriteProductName(data);
+            retVal = DeviceCommands.WriteMyCall(data);
         }
 
         private void label13_Click(object sender, EventArgs e)

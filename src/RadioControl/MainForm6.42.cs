@@ -179,14 +179,14 @@ namespace RadioControl
 
 		private void RefreshRadioStatus(object sender, EventArgs e)
 		{
-			DeviceCommands.VerifyTertiaryAccess();
-			string currentMode = DeviceCommands.VerifyDeviceAccess();
+			DeviceCommands.ExchangeMainSub();
+			string currentMode = DeviceCommands.WriteMainBand();
 		}
 
 		private void SyncRadioStatus(object sender, EventArgs e)
 		{
-			DeviceCommands.VerifyTertiaryAccess();
-			string currentMode = DeviceCommands.VerifyDeviceAccess();
+			DeviceCommands.ExchangeMainSub();
+			string currentMode = DeviceCommands.WriteMainBand();
 		}
 
 		private void TogglePrimary(object sender, EventArgs e)

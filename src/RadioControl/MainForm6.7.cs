@@ -126,9 +126,9 @@ namespace RadioControl
                 if (!alternateMode)
                 {
                     // These access switches bracket the reads. ReadBasicVfoFrequency returns VFO A
-                    // after VerifyDeviceAccess and VFO B after VerifySecondaryAccess, and the
-                    // final VerifyDeviceAccess switches back before the reads below.
-                    string response = DeviceCommands.VerifyDeviceAccess();
+                    // after WriteMainBand and VFO B after WriteSubBand, and the
+                    // final WriteMainBand switches back before the reads below.
+                    string response = DeviceCommands.WriteMainBand();
                     StatusText = DeviceCommands.ReadBasicVfoFrequency();
                     if (connectionType == "fx") Thread.Sleep(5);
                     if (StatusText != "<none>")
@@ -145,7 +145,7 @@ namespace RadioControl
                             ShowConnectionError("");
                         }
                     }
-                    response = DeviceCommands.VerifySecondaryAccess();
+                    response = DeviceCommands.WriteSubBand();
                     StatusText = DeviceCommands.ReadBasicVfoFrequency();
                     if (connectionType == "fx") Thread.Sleep(5);
                     if (StatusText != "<none>")
@@ -162,7 +162,7 @@ namespace RadioControl
                             ShowConnectionError("");
                         }
                     }
-                    response = DeviceCommands.VerifyDeviceAccess();
+                    response = DeviceCommands.WriteMainBand();
                 }
                 // Setting this flag means the next call skips the two-VFO refresh above until the
                 // first branch clears it.

@@ -77,13 +77,13 @@ namespace RadioControl
                             }
 
                             // These three calls run in a fixed order after the main write:
-                            // VerifySecondaryAccess, then writing vfoBFrequency, then
-                            // VerifyDeviceAccess. Their results are not checked. Any exception
+                            // WriteSubBand, then writing vfoBFrequency, then
+                            // WriteMainBand. Their results are not checked. Any exception
                             // skips the rest of the block but still lets the display update below.
-                            string vfoA = DeviceCommands.VerifySecondaryAccess();
+                            string vfoA = DeviceCommands.WriteSubBand();
                             string vfoBResult = DeviceCommands.WriteBasicVfoFrequency(vfoBFrequency);
 
-                            DeviceCommands.VerifyDeviceAccess();
+                            DeviceCommands.WriteMainBand();
 
                         }
                         catch (Exception)

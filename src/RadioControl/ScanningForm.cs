@@ -76,7 +76,7 @@ namespace RadioControl {
             // off. Colours are set in Shown, so clicks before then compare against default
             // colours.
             if (upperTopButton.ForeColor == secondaryColour) { // If I am already enabled, turn me off
-                string result = DeviceCommands.CheckActivation2();
+                string result = DeviceCommands.WriteCourseFrequencyScanStart();
                 upperTopButton.ForeColor = primaryColour;
                 upperTopButton.FlatStyle = FlatStyle.Standard;
                 // Turning the top button off forces the bottom one on, so the pair never ends with
@@ -96,7 +96,7 @@ namespace RadioControl {
             if (middleRightButton.ForeColor == primaryColour) { return; }
             // Mirror of the top button: switching this one off switches the top one on.
             if (upperBottomButton.ForeColor == secondaryColour) { // If I am already enabled, turn me off
-                string result = DeviceCommands.CheckRegistration();
+                string result = DeviceCommands.WriteFineFrequencyScanStart();
                 upperBottomButton.ForeColor = primaryColour;
                 upperBottomButton.FlatStyle = FlatStyle.Standard;
                 upperTopButton.ForeColor = secondaryColour;
@@ -114,7 +114,7 @@ namespace RadioControl {
             // Same pairing as the upper buttons: switching this one off switches its right-hand
             // partner on.
             if (middleLeftButton.ForeColor == secondaryColour) { // If I am already enabled, turn me off
-                string result = DeviceCommands.CheckIntegrity();
+                string result = DeviceCommands.WriteCourseProgrammedScanStart();
                 middleLeftButton.ForeColor = primaryColour;
                 middleLeftButton.FlatStyle = FlatStyle.Standard;
                 middleRightButton.ForeColor = secondaryColour;
@@ -130,7 +130,7 @@ namespace RadioControl {
             if (upperTopButton.ForeColor == primaryColour) { return; }
             if (upperBottomButton.ForeColor == primaryColour) { return; }
             if (middleRightButton.ForeColor == secondaryColour) { // If I am already enabled, turn me off
-                string result = DeviceCommands.VerifyLicenseState();
+                string result = DeviceCommands.WriteFineProgrammedScanStart();
                 middleRightButton.ForeColor = primaryColour;
                 middleRightButton.FlatStyle = FlatStyle.Standard;
                 middleLeftButton.ForeColor = secondaryColour;
@@ -178,25 +178,25 @@ namespace RadioControl {
         private void scanModeButton_Click(Object sender, EventArgs e) {
             string currentText = scanModeButton.Text;
             if (currentText == StringTable.Get(77777)) {
-                DeviceCommands.WriteCommandCode(StringTable.Get(18448));
+                DeviceCommands.WriteFrequencyScanSpan(StringTable.Get(18448));
                 scanModeButton.Text = StringTable.Get(77887);
             } else if (currentText == StringTable.Get(77887)) {
-                string result = DeviceCommands.WriteCommandCode(StringTable.Get(18474));
+                string result = DeviceCommands.WriteFrequencyScanSpan(StringTable.Get(18474));
                 scanModeButton.Text = StringTable.Get(154845);
             } else if (currentText == StringTable.Get(154845)) {
-                string result = DeviceCommands.WriteCommandCode(StringTable.Get(37895));
+                string result = DeviceCommands.WriteFrequencyScanSpan(StringTable.Get(37895));
                 scanModeButton.Text = StringTable.Get(154858);
             } else if (currentText == StringTable.Get(154858)) {
-                string result = DeviceCommands.WriteCommandCode(StringTable.Get(40033));
+                string result = DeviceCommands.WriteFrequencyScanSpan(StringTable.Get(40033));
                 scanModeButton.Text = StringTable.Get(154871);
             } else if (currentText == StringTable.Get(154871)) {
-                string result = DeviceCommands.WriteCommandCode(StringTable.Get(18445));
+                string result = DeviceCommands.WriteFrequencyScanSpan(StringTable.Get(18445));
                 scanModeButton.Text = StringTable.Get(154886);
             } else if (currentText == StringTable.Get(154886)) {
-                string result = DeviceCommands.WriteCommandCode(StringTable.Get(62621));
+                string result = DeviceCommands.WriteFrequencyScanSpan(StringTable.Get(62621));
                 scanModeButton.Text = StringTable.Get(154901);
             } else if (currentText == StringTable.Get(154901)) {
-                DeviceCommands.WriteCommandCode(StringTable.Get(18471));
+                DeviceCommands.WriteFrequencyScanSpan(StringTable.Get(18471));
                 scanModeButton.Text = StringTable.Get(77777);
             }
         }
