@@ -4,7 +4,7 @@ namespace RadioControl
 {
 	public static partial class DeviceCommands
 	{
-		public static string SendNumericCommand(int value)
+		public static string WriteAccBModLevel(int value)
 		{
 			lock (syncLock)
 			{
@@ -34,7 +34,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string ReadStoredValue()
+		public static string ReadSpdifModLevel()
 		{
 			string result = "";
 			byte[] array = new byte[2];
@@ -62,7 +62,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string SendNumericCommandAlt(int value)
+		public static string WriteSpdifModLevel(int value)
 		{
 			lock (syncLock)
 			{
@@ -86,7 +86,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string QueryFlagState()
+		public static string ReadActiveVfo()
 		{
 			lock (syncLock)
 			{
@@ -118,7 +118,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string CheckConnection()
+		public static string WriteVfoA()
 		{
 			lock (syncLock)
 			{
@@ -141,7 +141,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string VerifyLinkStatus()
+		public static string WriteVfoB()
 		{
 			lock (syncLock)
 			{
@@ -162,7 +162,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string QueryModeState()
+		public static string ReadDualWatch()
 		{
 			lock (syncLock)
 			{
@@ -192,7 +192,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string SetBinaryOption(string option)
+		public static string WriteActiveVfo(string option)
 		{
 			lock (syncLock)
 			{
@@ -259,7 +259,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string SetPolarityOption(string option)
+		public static string WriteDualWatch(string option)
 		{
 			lock (syncLock)
 			{
@@ -317,7 +317,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string ResetDevice()
+		public static string WriteVfoMode()
 		{
 			lock (syncLock)
 			{
@@ -338,7 +338,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string StartDevice()
+		public static string WriteMemoryMode()
 		{
 			lock (syncLock)
 			{
@@ -492,12 +492,12 @@ namespace RadioControl
 						{
 							return StringTable.GetString(5825);
 						}
-						// The derived value is written through WriteTextValue only in debug mode;
+						// The derived value is written through WriteVfoBFrequency only in debug mode;
 						// its nested lock is re-entrant on the same thread, and its result text is
 						// discarded.
 						if (isDebugMode)
 						{
-							WriteTextValue(s);
+							WriteVfoBFrequency(s);
 						}
 						return StringTable.GetString(5820);
 					}
@@ -543,7 +543,7 @@ namespace RadioControl
 						}
 						if (isDebugMode)
 						{
-							WriteTextValue(s);
+							WriteVfoBFrequency(s);
 						}
 						return StringTable.GetString(5820);
 					}
@@ -559,7 +559,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string WriteTextValue(string value)
+		public static string WriteVfoBFrequency(string value)
 		{
 			lock (syncLock)
 			{

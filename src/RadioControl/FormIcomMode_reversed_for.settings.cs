@@ -331,11 +331,11 @@ namespace RadioControl
                             // For example, with a display of 7074000 and splitOffset 2000, this
                             // writes 7072000.
                             double newVfoBFrequency = Convert.ToDouble(tmpSting1) - splitOffset;
-                            DeviceCommands.WriteTextValue(Convert.ToString(newVfoBFrequency));
+                            DeviceCommands.WriteVfoBFrequency(Convert.ToString(newVfoBFrequency));
                         }
                     }
                     else
-                        DeviceCommands.WriteTextValue(tmpSting1);
+                        DeviceCommands.WriteVfoBFrequency(tmpSting1);
                 }
                 else
                 {
@@ -398,13 +398,13 @@ namespace RadioControl
             // change. The write order must stay mode first, then frequency.
             if (splitStatus == StringTable.Get(18632))
             {
-                String newFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 String newFrequency = DeviceCommands.ReadStatusCode();
                 String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                String newVfoBFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
 
@@ -420,13 +420,13 @@ namespace RadioControl
 
             if (splitStatus == StringTable.Get(18632))
             {
-                String newFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 String newFrequency = DeviceCommands.ReadStatusCode();
                 String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                String newVfoBFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
 
@@ -442,13 +442,13 @@ namespace RadioControl
 
             if (splitStatus == StringTable.Get(18632))
             {
-                String newFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 String newFrequency = DeviceCommands.ReadStatusCode();
                 String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                String newVfoBFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
         private void UpTenKilohertz(Object sender, EventArgs e)
@@ -464,13 +464,13 @@ namespace RadioControl
 
             if (splitStatus == StringTable.Get(18632))
             {
-                String newFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 String newFrequency = DeviceCommands.ReadStatusCode();
                 String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                String newVfoBFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
 
@@ -488,13 +488,13 @@ namespace RadioControl
 
             if (splitStatus == StringTable.Get(18632))
             {
-                String newFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 String newFrequency = DeviceCommands.ReadStatusCode();
                 String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                String newVfoBFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
         private void DownThreeKilohertz(Object sender, EventArgs e)
@@ -511,13 +511,13 @@ namespace RadioControl
 
             if (splitStatus == StringTable.Get(18632))
             {
-                String newFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 String newFrequency = DeviceCommands.ReadStatusCode();
                 String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                String newVfoBFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
 
@@ -535,13 +535,13 @@ namespace RadioControl
 
             if (splitStatus == StringTable.Get(18632))
             {
-                String newFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 String newFrequency = DeviceCommands.ReadStatusCode();
                 String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                String newVfoBFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
 
@@ -559,13 +559,13 @@ namespace RadioControl
 
             if (splitStatus == StringTable.Get(18632))
             {
-                String newFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 String newFrequency = DeviceCommands.ReadStatusCode();
                 String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                String newVfoBFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
         /// <summary>

@@ -77,7 +77,7 @@ namespace RadioControl
         {
             System.Data.DataRow row = resultTable.Rows[index];
             ReadPrimaryCode(index, false);
-            DeviceCommands.WriteTextValue(Convert.ToString(row[StringTable.Get(179424)]).Replace(StringTable.Get(18390), ""));
+            DeviceCommands.WriteVfoBFrequency(Convert.ToString(row[StringTable.Get(179424)]).Replace(StringTable.Get(18390), ""));
             string dadosOk = Convert.ToString(row[StringTable.Get(179455)]);
             DeviceCommands.WriteSettings(StringTable.Get(21226), dadosOk, TranslateDirection(Convert.ToString(row[StringTable.Get(179501)])), TranslateMode(Convert.ToString(row[StringTable.Get(179476)])));
             DeviceCommands.WriteResultType(Convert.ToString(row[StringTable.Get(37998)]) == StringTable.Get(18632) ? StringTable.Get(18632) : StringTable.Get(18625));

@@ -170,7 +170,7 @@ namespace RadioControl
 
                         f_canal = Convert.ToString(resultTable.Rows[index][StringTable.Get(179424)]);
                         f_canal = f_canal.Replace(StringTable.Get(18390), "");
-                        DeviceCommands.WriteTextValue(f_canal);
+                        DeviceCommands.WriteVfoBFrequency(f_canal);
 
                         DadosOk = Convert.ToString(resultTable.Rows[index][StringTable.Get(179455)]);
                         canal = Convert.ToString(resultTable.Rows[index][StringTable.Get(179476)]);
@@ -345,7 +345,7 @@ namespace RadioControl
 
                     f_canal = Convert.ToString(resultTable.Rows[index][StringTable.Get(179424)]);
                     f_canal = f_canal.Replace(StringTable.Get(18390), "");
-                    DeviceCommands.WriteTextValue(f_canal);
+                    DeviceCommands.WriteVfoBFrequency(f_canal);
 
                     // From here the branch writes only the second settings block, using the second
                     // group of columns.

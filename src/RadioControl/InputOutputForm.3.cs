@@ -114,7 +114,7 @@ public partial class InputOutputForm : Form
 	private void OnLevelSlider4Scroll(object sender, ScrollEventArgs e)
 	{
 		// Sends the raw slider value, the same as the other level handlers.
-		DeviceCommands.SendNumericCommand(levelSlider4.Value);
+		DeviceCommands.WriteAccBModLevel(levelSlider4.Value);
 		int percent = Convert.ToInt32((double)levelSlider4.Value / 255.0 * 100.0);
 		toolTip.SetToolTip(levelSlider4, Convert.ToString(percent) + StringTable.GetString(128110));
 		if (WelveTor.Properties.Settings.Default.SpeechEnable)
@@ -150,7 +150,7 @@ public partial class InputOutputForm : Form
 
 	private void OnLevelSlider8Scroll(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.SendNumericCommandAlt(levelSlider8.Value);
+		DeviceCommands.WriteSpdifModLevel(levelSlider8.Value);
 		int percent = Convert.ToInt32((double)levelSlider8.Value / 255.0 * 100.0);
 		toolTip.SetToolTip(levelSlider8, Convert.ToString(percent) + StringTable.GetString(128110));
 		if (WelveTor.Properties.Settings.Default.SpeechEnable)

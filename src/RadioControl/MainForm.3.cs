@@ -363,7 +363,7 @@ namespace RadioControl
             if (DialogResult.Yes == MessageBox.Show(this, text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {
                 DeviceCommands.ErrorCount = 0;
-                string resetResult = DeviceCommands.ResetDevice();
+                string resetResult = DeviceCommands.WriteVfoMode();
                 return;
             }
             Environment.Exit(0);

@@ -165,7 +165,7 @@ namespace RadioControl
 				double f = centerFrequency * 1000;
 				double e = f - refreshInterval;
 				string m = Convert.ToString(e);
-				string result = DeviceCommands.WriteTextValue(m);
+				string result = DeviceCommands.WriteVfoBFrequency(m);
 				return true;
 				}
 
@@ -177,7 +177,7 @@ namespace RadioControl
 				// Same as F9 but adds the step. With the numbers above it writes "14174".
 				double e = f + refreshInterval;
 				string m = Convert.ToString(e);
-				string result = DeviceCommands.WriteTextValue(m);
+				string result = DeviceCommands.WriteVfoBFrequency(m);
 				return true;
 				}
 			

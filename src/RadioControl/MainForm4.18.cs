@@ -243,7 +243,7 @@ namespace RadioControl
                     newFrequency = frequency160m;
                 SaveBandMemory();
                 // The frequency goes out through WriteCounterValue for the VFO named by
-                // StringTable.Get(21223), and through WriteTextValue for the other VFO. The mode
+                // StringTable.Get(21223), and through WriteVfoBFrequency for the other VFO. The mode
                 // settings are sent afterwards, with the matching VFO name.
                 if (activeVFO == StringTable.Get(21223))
                 {
@@ -252,7 +252,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DeviceCommands.WriteTextValue(newFrequency);
+                    DeviceCommands.WriteVfoBFrequency(newFrequency);
                     String response = DeviceCommands.WriteSettings(StringTable.Get(21226), mode160m, dataMode160m, filter160m);
                 }
             }
@@ -284,7 +284,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    String frequencyResponse = DeviceCommands.WriteTextValue(newFrequency);
+                    String frequencyResponse = DeviceCommands.WriteVfoBFrequency(newFrequency);
                     String modeResponse = DeviceCommands.WriteSettings(StringTable.Get(21226), mode80m, dataMode80m, filter80m);
                 }
             }
@@ -419,7 +419,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DeviceCommands.WriteTextValue(newFrequency);
+                    DeviceCommands.WriteVfoBFrequency(newFrequency);
                     String response = DeviceCommands.WriteSettings(StringTable.Get(21226), mode40m, dataMode40m, filter40m);
                 }
             }
@@ -455,7 +455,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    String frequencyResponse = DeviceCommands.WriteTextValue(newFrequency);
+                    String frequencyResponse = DeviceCommands.WriteVfoBFrequency(newFrequency);
                     String modeResponse = DeviceCommands.WriteSettings(StringTable.Get(21226), mode30m, dataMode30m, filter30m);
                 }
             }

@@ -52,7 +52,7 @@ namespace RadioControl
 				}
 				else
 				{
-					value = DeviceCommands.WriteTextValue(value);			
+					value = DeviceCommands.WriteVfoBFrequency(value);			
 
 					DeviceCommands.WriteSettings(StringTable.Get(21226), mode20m, dataMode20m, filter20m);
 				}
@@ -98,7 +98,7 @@ namespace RadioControl
 				else
 				{
 
-					string textResult = DeviceCommands.WriteTextValue(value);
+					string textResult = DeviceCommands.WriteVfoBFrequency(value);
 
 					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode17m, dataMode17m, filter17m);
 				}
@@ -142,7 +142,7 @@ namespace RadioControl
 				}
 				else
 				{
-					string textResult = DeviceCommands.WriteTextValue(value);
+					string textResult = DeviceCommands.WriteVfoBFrequency(value);
 
 					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode15m, dataMode15m, filter15m);
 				}
@@ -188,7 +188,7 @@ namespace RadioControl
 				}
 				else
 				{
-					string textResult = DeviceCommands.WriteTextValue(value);
+					string textResult = DeviceCommands.WriteVfoBFrequency(value);
 
 					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode12m, dataMode12m, filter12m);
 				}
@@ -232,7 +232,7 @@ namespace RadioControl
 				}
 				else
 				{
-					string textResult = DeviceCommands.WriteTextValue(value);
+					string textResult = DeviceCommands.WriteVfoBFrequency(value);
 
 					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode10m, dataMode10m, filter10m);
 				}
@@ -276,7 +276,7 @@ namespace RadioControl
 				}
 				else
 				{
-					string textResult = DeviceCommands.WriteTextValue(value);
+					string textResult = DeviceCommands.WriteVfoBFrequency(value);
 
 					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode6m, dataMode6m, filter6m);
 				}
@@ -313,7 +313,7 @@ namespace RadioControl
 					}
 					else
 					{
-						DeviceCommands.WriteTextValue(defaultFrequency);
+						DeviceCommands.WriteVfoBFrequency(defaultFrequency);
 					}
 					resetPending4m = false;
 				}
@@ -326,7 +326,7 @@ namespace RadioControl
 					}
 					else
 					{
-						string textResult = DeviceCommands.WriteTextValue(frequency4m);
+						string textResult = DeviceCommands.WriteVfoBFrequency(frequency4m);
 						string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode4m, dataMode4m, filter4m);
 					}
 				}

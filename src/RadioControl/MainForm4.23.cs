@@ -66,12 +66,12 @@ namespace RadioControl
         {
             if (currentMode != StringTable.Get(20791))
             {
-                // For the listed modes no SetBinaryOption is sent. Only activeVFO and the button
-                // styles change, after a CheckConnection call.
+                // For the listed modes no WriteActiveVfo is sent. Only activeVFO and the button
+                // styles change, after a WriteVfoA call.
                 if (!(currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393) || currentMode == StringTable.Get(38024) || currentMode == StringTable.Get(42260) || currentMode == StringTable.Get(38262)))
                 {
                     activeVFO = StringTable.Get(21223);
-                    string optionResult = DeviceCommands.SetBinaryOption(StringTable.Get(21223));
+                    string optionResult = DeviceCommands.WriteActiveVfo(StringTable.Get(21223));
                     connectButton.ForeColor = inactiveColor;
                     connectButton.FlatStyle = FlatStyle.Popup;
                     vfoBButton.ForeColor = activeColor;
@@ -80,7 +80,7 @@ namespace RadioControl
                 else
                 {
                     activeVFO = StringTable.Get(21223);
-                    string connectionResult = DeviceCommands.CheckConnection();
+                    string connectionResult = DeviceCommands.WriteVfoA();
                     vfoBButton.ForeColor = activeColor;
                     vfoBButton.FlatStyle = FlatStyle.Standard;
                     connectButton.ForeColor = inactiveColor;
@@ -89,7 +89,7 @@ namespace RadioControl
             }
             else
             {
-                string connectionResult = DeviceCommands.CheckConnection();
+                string connectionResult = DeviceCommands.WriteVfoA();
                 connectButton.ForeColor = inactiveColor;
                 connectButton.FlatStyle = FlatStyle.Popup;
                 vfoBButton.ForeColor = activeColor;
@@ -106,7 +106,7 @@ namespace RadioControl
                 if (!(currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393) || currentMode == StringTable.Get(38024) || currentMode == StringTable.Get(42260)) && currentMode != StringTable.Get(38262))
                 {
                     activeVFO = StringTable.Get(21226);
-                    string optionResult = DeviceCommands.SetBinaryOption(StringTable.Get(21226));
+                    string optionResult = DeviceCommands.WriteActiveVfo(StringTable.Get(21226));
                     connectButton.ForeColor = activeColor;
                     connectButton.FlatStyle = FlatStyle.Standard;
                     vfoBButton.ForeColor = inactiveColor;
@@ -115,7 +115,7 @@ namespace RadioControl
                 else if (currentMode == StringTable.Get(38262) || currentMode == StringTable.Get(42260))
                 {
                     activeVFO = StringTable.Get(21226);
-                    string optionResult = DeviceCommands.SetBinaryOption(StringTable.Get(21226));
+                    string optionResult = DeviceCommands.WriteActiveVfo(StringTable.Get(21226));
                     connectButton.ForeColor = activeColor;
                     connectButton.FlatStyle = FlatStyle.Standard;
                     vfoBButton.ForeColor = inactiveColor;
@@ -133,7 +133,7 @@ namespace RadioControl
             }
             else if (!isAltMode)
             {
-                string linkResult = DeviceCommands.VerifyLinkStatus();
+                string linkResult = DeviceCommands.WriteVfoB();
                 connectButton.ForeColor = activeColor;
                 connectButton.FlatStyle = FlatStyle.Standard;
                 vfoBButton.ForeColor = inactiveColor;
@@ -151,11 +151,11 @@ namespace RadioControl
             }
             else if (dualWatchButton.ForeColor == activeColor)
             {
-                string polarityResult = DeviceCommands.SetPolarityOption(StringTable.Get(18625));
+                string polarityResult = DeviceCommands.WriteDualWatch(StringTable.Get(18625));
             }
             else
             {
-                DeviceCommands.SetPolarityOption(StringTable.Get(18632));
+                DeviceCommands.WriteDualWatch(StringTable.Get(18632));
             }
         }
         private void SwapVfoButtonStyles(object sender, EventArgs e)

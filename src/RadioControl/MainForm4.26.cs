@@ -224,7 +224,7 @@ namespace RadioControl
 
             if (WelveTor.Properties.Settings.Default.RestoreMemoryMode)
             {
-                string startResult = DeviceCommands.StartDevice();
+                string startResult = DeviceCommands.WriteMemoryMode();
             }
 
             // Settings are saved once here, before the slower link teardown, and again at the end,

@@ -552,7 +552,7 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Same split rule as SetName, but the result goes through WriteTextValue; out-of-range
+		/// Same split rule as SetName, but the result goes through WriteVfoBFrequency; out-of-range
 		/// values are dropped when split is on.
 		/// </summary>
 		public void SetComment(string frequency)
@@ -566,14 +566,14 @@ namespace RadioControl
 					// Adjust displayed frequency to be center frequency
 					freq = freq - splitOffset;
 					// Apply adjusted frequency value to radio
-					DeviceCommands.WriteTextValue(System.Convert.ToString(freq));
+					DeviceCommands.WriteVfoBFrequency(System.Convert.ToString(freq));
 				}
 			}
 
 			else
 			{
 				// Pass unmodified frequency value to radio
-				DeviceCommands.WriteTextValue(frequency);
+				DeviceCommands.WriteVfoBFrequency(frequency);
 
 			}
 		}

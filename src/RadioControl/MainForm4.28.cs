@@ -199,7 +199,7 @@ namespace RadioControl
 					}
 					else if (prefix == StringTable.Get(50359))
 					{
-						DeviceCommands.WriteTextValue(command.Substring(2, command.Length - 2));
+						DeviceCommands.WriteVfoBFrequency(command.Substring(2, command.Length - 2));
 					}
 					else if (prefix == StringTable.Get(50364))
 					{
@@ -218,7 +218,7 @@ namespace RadioControl
 						{
 							vfoBValue = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
 							int newValue = System.Convert.ToInt32(vfoBValue) + offset;
-							DeviceCommands.WriteTextValue(System.Convert.ToString(newValue));
+							DeviceCommands.WriteVfoBFrequency(System.Convert.ToString(newValue));
 						}
 					}
 					else if (prefix == StringTable.Get(50369))
@@ -237,7 +237,7 @@ namespace RadioControl
 						{
 							vfoBValue = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
 							int newValue = System.Convert.ToInt32(vfoBValue) - offset;
-							DeviceCommands.WriteTextValue(System.Convert.ToString(newValue));
+							DeviceCommands.WriteVfoBFrequency(System.Convert.ToString(newValue));
 						}
 					}
 					else if (prefix == StringTable.Get(50374))
@@ -261,14 +261,14 @@ namespace RadioControl
 					{
 						if (command.Substring(3, 1) == StringTable.Get(21223))
 						{
-							DeviceCommands.SetBinaryOption(StringTable.Get(21223));
+							DeviceCommands.WriteActiveVfo(StringTable.Get(21223));
 							// activeVFO decides which VFO the mode, data and filter commands
 							// address from here on.
 							activeVFO = StringTable.Get(21223);
 						}
 						else
 						{
-							DeviceCommands.SetBinaryOption(StringTable.Get(21226));
+							DeviceCommands.WriteActiveVfo(StringTable.Get(21226));
 							activeVFO = StringTable.Get(21226);
 						}
 					}
@@ -467,11 +467,11 @@ namespace RadioControl
 						string state = command.Substring(2, 1);
 						if (state == StringTable.Get(39394))
 						{
-							DeviceCommands.SetPolarityOption(StringTable.Get(18625));
+							DeviceCommands.WriteDualWatch(StringTable.Get(18625));
 						}
 						else
 						{
-							DeviceCommands.SetPolarityOption(StringTable.Get(18632));
+							DeviceCommands.WriteDualWatch(StringTable.Get(18632));
 						}
 					}
 					else if (prefix == StringTable.Get(50454))

@@ -445,7 +445,7 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Mirrors SetCategory, but writes through WriteTextValue instead of WriteCounterValue. The
+        /// Mirrors SetCategory, but writes through WriteVfoBFrequency instead of WriteCounterValue. The
         /// same inclusive range check applies, and an out-of-range split value is dropped silently.
         /// </summary>
         public void SetSource(string frequency)
@@ -454,7 +454,7 @@ namespace RadioControl
             if (splitEnabled == false)
             {
 
-                DeviceCommands.WriteTextValue(frequency);
+                DeviceCommands.WriteVfoBFrequency(frequency);
             }
             else
             {
@@ -469,7 +469,7 @@ namespace RadioControl
                     // Subtract the Offset value to calculate the VFO B Frequency
                     vfoAFrequencyvalue = vfoAFrequencyvalue - splitOffset;
 
-                    string radioReady = DeviceCommands.WriteTextValue(System.Convert.ToString(vfoAFrequencyvalue));
+                    string radioReady = DeviceCommands.WriteVfoBFrequency(System.Convert.ToString(vfoAFrequencyvalue));
                 }
             }
 
@@ -648,7 +648,7 @@ namespace RadioControl
         {
 	        string value = System.Convert.ToString(frequency);
                             //Update Receive Frequency Value
-                            string radioReady = DeviceCommands.WriteTextValue(value);
+                            string radioReady = DeviceCommands.WriteVfoBFrequency(value);
         }
 
         public string GetCaption()
@@ -768,7 +768,7 @@ namespace RadioControl
                             // Convert back to a string
                             frequency = System.Convert.ToString(newRxValue);
                             // Prepare and send FCD Packet and ready the radio
-                            string radioReady = DeviceCommands.WriteTextValue(frequency);
+                            string radioReady = DeviceCommands.WriteVfoBFrequency(frequency);
 
                             if (state != null)
                             {
@@ -778,7 +778,7 @@ namespace RadioControl
                         else
                         {
                             // Prepare and send FCD Packet and ready the radio
-                            string radioReady = DeviceCommands.WriteTextValue(frequency);
+                            string radioReady = DeviceCommands.WriteVfoBFrequency(frequency);
 
                             if (state != null)
                             {

@@ -252,7 +252,7 @@ namespace RadioControl {
             // Convert.ToString is used so the setting turns into a string for WriteCounterValue
             // whatever its stored type.
             string channel = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel1);
-            string response = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channel) : DeviceCommands.WriteTextValue(channel);
+            string response = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channel) : DeviceCommands.WriteVfoBFrequency(channel);
 
             if (activeVFO == StringTable.Get(21223)) {
 
@@ -283,7 +283,7 @@ namespace RadioControl {
         /// </summary>
         private void ApplyChannel2(object sender , System.EventArgs e) {
             string channel = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel2);
-            string response = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channel) : DeviceCommands.WriteTextValue(channel);
+            string response = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channel) : DeviceCommands.WriteVfoBFrequency(channel);
             if (activeVFO == StringTable.Get(21223)) { 
             if(vfoA_USB_Filter == null) {
                 vfoA_USB_Filter = StringTable.Get(37679);

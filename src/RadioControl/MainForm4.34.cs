@@ -230,7 +230,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    var answer = DeviceCommands.WriteTextValue(frestAsString);
+                    var answer = DeviceCommands.WriteVfoBFrequency(frestAsString);
                     var value13 = DeviceCommands.WriteSettings("Sub", mode2m, dataMode2m, filter2m);
                 }
                 // Captions are set only for these two models. Any other value of currentMode2

@@ -45,7 +45,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    string abeamvVFO_B = DeviceCommands.WriteTextValue(s);
+                    string abeamvVFO_B = DeviceCommands.WriteVfoBFrequency(s);
                     string resultVFOB = DeviceCommands.WriteSettings(StringTable.Get(21226), this.mode70cm, this.dataMode70cm, this.filter70cm);
                 }
 

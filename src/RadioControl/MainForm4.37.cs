@@ -268,7 +268,7 @@ namespace RadioControl
                 // display is updated.
                 if (num + this.splitOffset >= this.lowFrequencyHz && num + this.splitOffset <= this.highFrequencyHz)
                 {
-                    str = DeviceCommands.WriteTextValue(text);
+                    str = DeviceCommands.WriteVfoBFrequency(text);
                     double num2 = Convert.ToDouble(text) + this.splitOffset;
                     text = Convert.ToString(num2);
                 }
@@ -279,7 +279,7 @@ namespace RadioControl
             }
             else
             {
-                str = DeviceCommands.WriteTextValue(text);
+                str = DeviceCommands.WriteVfoBFrequency(text);
             }
             switch (text.Length)
             {

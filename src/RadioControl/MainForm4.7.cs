@@ -31,16 +31,16 @@ namespace RadioControl {
             // VFO B where the mode or device supports it. It then always reselects VFO A before
             // polling starts.
             if (currentMode != StringTable.Get(20791)) {
-                // In these modes VFO A is selected directly with SetBinaryOption. The connection
+                // In these modes VFO A is selected directly with WriteActiveVfo. The connection
                 // check and SetActiveVfo step of the other branch are skipped.
                 bool selectVfoOnly = currentMode == StringTable.Get(44223) || currentMode == StringTable.Get(38009) || currentMode == StringTable.Get(38039) || currentMode == StringTable.Get(38054) || currentMode == StringTable.Get(44164) || currentMode == StringTable.Get(38069);
                 if (selectVfoOnly) {
                     activeVFO = vfoA;
-                    DeviceCommands.SetBinaryOption(vfoA);
+                    DeviceCommands.WriteActiveVfo(vfoA);
                     LoadVfoASettings();
                 } else {
                     activeVFO = vfoA;
-                    DeviceCommands.CheckConnection();
+                    DeviceCommands.WriteVfoA();
                     SetActiveVfo(vfoA);
                     LoadVfoASettings();
                     if (currentMode == StringTable.Get(38262) || currentMode == StringTable.Get(42260)) {
@@ -59,14 +59,14 @@ namespace RadioControl {
                 // Reset to VFO A after any VFO B load, so later ReadSettings(activeVFO) calls in
                 // the loop query VFO A.
                 activeVFO = vfoA;
-                DeviceCommands.SetBinaryOption(vfoA);
+                DeviceCommands.WriteActiveVfo(vfoA);
                 vfoAFrequency = DeviceCommands.ReadSerialNumber(vfoA);
                 isVfoBActive = false;
             } else {
                 vfoBButton.ForeColor = activeColor;
                 vfoBButton.FlatStyle = FlatStyle.Standard;
                 activeVFO = vfoA;
-                DeviceCommands.CheckConnection();
+                DeviceCommands.WriteVfoA();
                 vfoAFrequency = DeviceCommands.ReadBasicVfoFrequency();
                 SaveBandMemory();
                 isVfoBActive = false;
@@ -263,10 +263,10 @@ namespace RadioControl {
                             frequencyVFO_A = e;
                             vfoAFrequency = e;
                         }
-                        // QueryFlagState is not sent in these modes. There the active VFO display
+                        // ReadActiveVfo is not sent in these modes. There the active VFO display
                         // is left as set at startup.
                         if (currentMode != StringTable.Get(38378) && currentMode != StringTable.Get(38393) && currentMode != StringTable.Get(38024) && currentMode != StringTable.Get(42260) && currentMode != StringTable.Get(20791) && currentMode != StringTable.Get(38262)) {
-                            e = DeviceCommands.QueryFlagState();
+                            e = DeviceCommands.ReadActiveVfo();
                             Thread.Sleep(5);
                             if (IsAnswered(e)) {
                                 SetActiveVfo(e);
@@ -322,12 +322,12 @@ namespace RadioControl {
                                 CountPollFailure();
                             }
                             if (currentMode != StringTable.Get(38024) && currentMode != StringTable.Get(38262)) {
-                                e = DeviceCommands.QueryFlagState();
+                                e = DeviceCommands.ReadActiveVfo();
                                 Thread.Sleep(5);
                                 if (IsAnswered(e)) {
                                     SetActiveVfo(e);
                                 }
-                                e = DeviceCommands.QueryModeState();
+                                e = DeviceCommands.ReadDualWatch();
                                 Thread.Sleep(5);
                                 if (IsAnswered(e)) {
                                     UpdateDualWatchStatus(e);
@@ -668,7 +668,7 @@ namespace RadioControl {
                     try {
                         RefreshTransceiverStatus();
                         PollRadio();
-                        e = DeviceCommands.QueryModeState();
+                        e = DeviceCommands.ReadDualWatch();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             UpdateDualWatchStatus(e);
@@ -1054,7 +1054,7 @@ namespace RadioControl {
         private void LoadVfoBSettings() {
             string noReply = StringTable.Get(5825);
             activeVFO = StringTable.Get(21226);
-            DeviceCommands.SetBinaryOption(StringTable.Get(21226));
+            DeviceCommands.WriteActiveVfo(StringTable.Get(21226));
             string[] response = DeviceCommands.ReadSettings(activeVFO);
             if (response[0] != noReply) {
                 HandleRigModeResponse(response);

@@ -8,7 +8,7 @@ namespace RadioControl
         private void ApplyChannel3(object sender, EventArgs e)
         {
             string newChannel = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel3);
-            string text = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteTextValue(newChannel);
+            string text = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteVfoBFrequency(newChannel);
             if (activeVFO == StringTable.GetString(21223))
             {
                 if (vfoA_USB_Filter == null)
@@ -43,7 +43,7 @@ namespace RadioControl
         private void ApplyChannel4(object sender, EventArgs e)
         {
             string newChannel = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel4);
-            string text = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteTextValue(newChannel);
+            string text = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteVfoBFrequency(newChannel);
             if (activeVFO == StringTable.GetString(21223))
             {
                 if (vfoA_USB_Filter == null)
@@ -78,7 +78,7 @@ namespace RadioControl
         private void ApplyChannel5(object sender, EventArgs e)
         {
             string newChannel = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel5);
-            string frequencyReply = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteTextValue(newChannel);
+            string frequencyReply = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteVfoBFrequency(newChannel);
             if (activeVFO == StringTable.GetString(21223))
             {
                 if (vfoA_USB_Filter == null)
@@ -113,7 +113,7 @@ namespace RadioControl
         private void ApplyChannel6(object sender, EventArgs e)
         {
             string newChannel = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel6);
-            string text = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteTextValue(newChannel);
+            string text = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteVfoBFrequency(newChannel);
             if (activeVFO == StringTable.GetString(21223))
             {
                 if (vfoA_CW_Filter == null)
@@ -148,7 +148,7 @@ namespace RadioControl
         private void ApplyChannel7(object sender, EventArgs e)
         {
             string newChannel = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel7);
-            string text = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteTextValue(newChannel);
+            string text = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteVfoBFrequency(newChannel);
             if (activeVFO == StringTable.GetString(21223))
             {
                 if (vfoA_CW_Filter == null)
@@ -183,7 +183,7 @@ namespace RadioControl
         private void ApplyChannel8(object sender, EventArgs e)
         {
             string newChannel = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel8);
-            string text = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteTextValue(newChannel);
+            string text = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteVfoBFrequency(newChannel);
             if (activeVFO == StringTable.GetString(21223))
             {
                 if (vfoA_CW_Filter == null)
@@ -218,7 +218,7 @@ namespace RadioControl
         private void ApplyChannel9(object sender, EventArgs e)
         {
             string newChannel = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel9);
-            string text = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteTextValue(newChannel);
+            string text = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteVfoBFrequency(newChannel);
             if (activeVFO == StringTable.GetString(21223))
             {
                 if (vfoA_CW_Filter == null)
@@ -253,7 +253,7 @@ namespace RadioControl
         private void ApplyChannel10(object sender, EventArgs e)
         {
             string newChannel = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel10);
-            string text = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteTextValue(newChannel);
+            string text = activeVFO == StringTable.GetString(21223) ? DeviceCommands.WriteCounterValue(newChannel) : DeviceCommands.WriteVfoBFrequency(newChannel);
             if (activeVFO == StringTable.GetString(21223))
             {
                 if (vfoA_CW_Filter == null)

@@ -594,7 +594,7 @@ namespace RadioControl
                 {
                 checkrxdouble = Convert.ToDouble(TXFshiftTextBox.Text, CultureInfo.InvariantCulture) * 1000000;
                 checkrxstring = Convert.ToString(checkrxdouble);
-                status = DeviceCommands.WriteTextValue(checkrxstring);
+                status = DeviceCommands.WriteVfoBFrequency(checkrxstring);
                 if (status != "ERROR") { parametersSent = true; }
             }
             status = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(21357), StringTable.Get(21362), StringTable.Get(21367));

@@ -276,7 +276,7 @@ namespace RadioControl
 				}
 				else
 				{
-					string reply = DeviceCommands.WriteTextValue(frequency);
+					string reply = DeviceCommands.WriteVfoBFrequency(frequency);
 					string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21226), entry01Alpha, entry01Beta, entry01Gamma);
 				}
 			}
@@ -315,7 +315,7 @@ namespace RadioControl
 				}
 				else
 				{
-					string reply = DeviceCommands.WriteTextValue(frequency);
+					string reply = DeviceCommands.WriteVfoBFrequency(frequency);
 					DeviceCommands.WriteSettings(StringTable.GetString(21226), entry02Alpha, entry02Beta, entry02Gamma);
 				}
 			}
@@ -453,7 +453,7 @@ namespace RadioControl
 				}
 				else
 				{
-					string reply = DeviceCommands.WriteTextValue(frequency);
+					string reply = DeviceCommands.WriteVfoBFrequency(frequency);
 					DeviceCommands.WriteSettings(StringTable.GetString(21226), entry04Alpha, entry04Beta, entry04Gamma);
 				}
 			}

@@ -50,7 +50,7 @@ namespace RadioControl
                 SaveBandState();
                 // activeVFO selects the receiver side: a match writes the frequency with
                 // WriteCounterValue and the settings under key 21223, and any other value,
-                // including null, takes the else path with WriteTextValue and key 21226.
+                // including null, takes the else path with WriteVfoBFrequency and key 21226.
                 if (activeVFO == StringTable.Get(21223))
                 {
                     DeviceCommands.WriteCounterValue(frequency);
@@ -58,7 +58,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DeviceCommands.WriteTextValue(frequency);
+                    DeviceCommands.WriteVfoBFrequency(frequency);
                     DeviceCommands.WriteSettings(StringTable.Get(21226), entry05Alpha, entry05Beta, entry05Gamma);
                 }
             }
@@ -96,7 +96,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DeviceCommands.WriteTextValue(frequency);
+                    DeviceCommands.WriteVfoBFrequency(frequency);
                     DeviceCommands.WriteSettings(StringTable.Get(21226), entry06Alpha, entry06Beta, entry06Gamma);
                 }
             }
@@ -134,7 +134,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DeviceCommands.WriteTextValue(frequency);
+                    DeviceCommands.WriteVfoBFrequency(frequency);
                     DeviceCommands.WriteSettings(StringTable.Get(21226), entry07Alpha, entry07Beta, entry07Gamma);
                 }
             }
@@ -172,7 +172,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DeviceCommands.WriteTextValue(frequency);
+                    DeviceCommands.WriteVfoBFrequency(frequency);
                     DeviceCommands.WriteSettings(StringTable.Get(21226), entry08Alpha, entry08Beta, entry08Gamma);
                 }
             }
@@ -210,7 +210,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DeviceCommands.WriteTextValue(frequency);
+                    DeviceCommands.WriteVfoBFrequency(frequency);
                     DeviceCommands.WriteSettings(StringTable.Get(21226), entry09Alpha, entry09Beta, entry09Gamma);
                 }
             }
@@ -248,7 +248,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DeviceCommands.WriteTextValue(frequency);
+                    DeviceCommands.WriteVfoBFrequency(frequency);
                     DeviceCommands.WriteSettings(StringTable.Get(21226), entry10Alpha, entry10Beta, entry10Gamma);
                 }
             }
@@ -286,7 +286,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DeviceCommands.WriteTextValue(frequency);
+                    DeviceCommands.WriteVfoBFrequency(frequency);
                     DeviceCommands.WriteSettings(StringTable.Get(21226), entry11Alpha, entry11Beta, entry11Gamma);
                 }
             }
@@ -319,7 +319,7 @@ namespace RadioControl
                     if (activeVFO == StringTable.Get(21223))
                         DeviceCommands.WriteCounterValue(defaultFrequency);
                     else
-                        DeviceCommands.WriteTextValue(defaultFrequency);
+                        DeviceCommands.WriteVfoBFrequency(defaultFrequency);
                     isEntry11Enabled = false;
                 }
                 else
@@ -331,7 +331,7 @@ namespace RadioControl
                     }
                     else
                     {
-                        DeviceCommands.WriteTextValue(entry12);
+                        DeviceCommands.WriteVfoBFrequency(entry12);
                         DeviceCommands.WriteSettings(StringTable.Get(21226), entry12Alpha, entry12Beta, entry12Gamma);
                     }
                 }

@@ -111,12 +111,12 @@ namespace RadioControl
         {
             if (currentMode != StringTable.Get(20791))
             {
-                // The listed modes take the second branch, which calls CheckConnection instead of
-                // SetBinaryOption. activeVFO is set to the same value in either branch.
+                // The listed modes take the second branch, which calls WriteVfoA instead of
+                // WriteActiveVfo. activeVFO is set to the same value in either branch.
                 if (currentMode != StringTable.Get(38378) && currentMode != StringTable.Get(38393) && currentMode != StringTable.Get(38024) && currentMode != StringTable.Get(42260) && currentMode != StringTable.Get(38262))
                 {
                     activeVFO = StringTable.Get(21223);
-                    DeviceCommands.SetBinaryOption(StringTable.Get(21223));
+                    DeviceCommands.WriteActiveVfo(StringTable.Get(21223));
                     statusButton.ForeColor = inactiveColor;
                     statusButton.FlatStyle = FlatStyle.Popup;
                     vfoBButton.ForeColor = activeColor;
@@ -126,7 +126,7 @@ namespace RadioControl
                 else
                 {
                     activeVFO = StringTable.Get(21223);
-                    string toggleText = DeviceCommands.CheckConnection();
+                    string toggleText = DeviceCommands.WriteVfoA();
                     vfoBButton.ForeColor = activeColor;
                     vfoBButton.FlatStyle = FlatStyle.Standard;
                     statusButton.ForeColor = inactiveColor;
@@ -137,7 +137,7 @@ namespace RadioControl
             {
                 // In the first-checked mode activeVFO is left unchanged; only the command and the
                 // colors are applied.
-                DeviceCommands.CheckConnection();
+                DeviceCommands.WriteVfoA();
                 statusButton.ForeColor = inactiveColor;
                 statusButton.FlatStyle = FlatStyle.Popup;
                 vfoBButton.ForeColor = activeColor;
@@ -157,7 +157,7 @@ namespace RadioControl
                 if (currentMode != StringTable.Get(38378) && currentMode != StringTable.Get(38393) && currentMode != StringTable.Get(38024) && currentMode != StringTable.Get(42260) && currentMode != StringTable.Get(38262))
                 {
                     activeVFO = StringTable.Get(21226);
-                    string toggleText = DeviceCommands.SetBinaryOption(StringTable.Get(21226));
+                    string toggleText = DeviceCommands.WriteActiveVfo(StringTable.Get(21226));
                     statusButton.ForeColor = activeColor;
                     statusButton.FlatStyle = FlatStyle.Standard;
                     vfoBButton.ForeColor = inactiveColor;
@@ -183,7 +183,7 @@ namespace RadioControl
                 else
                 {
                     activeVFO = StringTable.Get(21226);
-                    DeviceCommands.SetBinaryOption(StringTable.Get(21226));
+                    DeviceCommands.WriteActiveVfo(StringTable.Get(21226));
                     statusButton.ForeColor = activeColor;
                     statusButton.FlatStyle = FlatStyle.Standard;
                     vfoBButton.ForeColor = inactiveColor;
@@ -195,7 +195,7 @@ namespace RadioControl
             {
                 if (alternateMode == false)
                 {
-                    string toggleText = DeviceCommands.VerifyLinkStatus();
+                    string toggleText = DeviceCommands.WriteVfoB();
 
                     statusButton.ForeColor = activeColor;
                     statusButton.FlatStyle = FlatStyle.Standard;
@@ -219,11 +219,11 @@ namespace RadioControl
             // other toggles use for switching off. This color is read but never changed here.
             if (dualWatchButton.ForeColor == activeColor)
             {
-                string toggleText = DeviceCommands.SetPolarityOption(StringTable.Get(18625));
+                string toggleText = DeviceCommands.WriteDualWatch(StringTable.Get(18625));
             }
             else
             {
-                string toggleText = DeviceCommands.SetPolarityOption(StringTable.Get(18632));
+                string toggleText = DeviceCommands.WriteDualWatch(StringTable.Get(18632));
             }
         }
 

@@ -137,7 +137,7 @@ namespace RadioControl
 
             if (WelveTor.Properties.Settings.Default.RestoreMemoryMode)
             {
-                string rigO = DeviceCommands.StartDevice();
+                string rigO = DeviceCommands.WriteMemoryMode();
             }
             // Settings are saved here, before any window or link is closed. If a later step
             // throws, the tracking and spectrum choices are still kept. A second Save at the end

@@ -288,12 +288,12 @@ namespace RadioControl
                     // The same offset is subtracted here as in SetName, so both write paths send
                     // the same shifted value.
                     frequency = frequency - offsetHz;
-                    string result = DeviceCommands.WriteTextValue(Convert.ToString(frequency));
+                    string result = DeviceCommands.WriteVfoBFrequency(Convert.ToString(frequency));
                 }
             }
             else
             {
-                string result = DeviceCommands.WriteTextValue(value);
+                string result = DeviceCommands.WriteVfoBFrequency(value);
             }
         }
         public void OnKeypadInput(string value)

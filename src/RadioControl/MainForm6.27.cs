@@ -178,7 +178,7 @@ namespace RadioControl
                     }
                     else if (cmd == StringTable.Get(50359))
                     {
-                        string blank = DeviceCommands.WriteTextValue(split_command.Substring(2, split_command.Length - 2));
+                        string blank = DeviceCommands.WriteVfoBFrequency(split_command.Substring(2, split_command.Length - 2));
                     }
                     else if (cmd == StringTable.Get(50364))
                     {
@@ -199,7 +199,7 @@ namespace RadioControl
                         {
                             aVFOfreq = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
                             int frequency = Convert.ToInt32(aVFOfreq) + offset;
-                            string blank = DeviceCommands.WriteTextValue(Convert.ToString(frequency));
+                            string blank = DeviceCommands.WriteVfoBFrequency(Convert.ToString(frequency));
                         }
                     }
                     else if (cmd == StringTable.Get(50369))
@@ -219,7 +219,7 @@ namespace RadioControl
                         {
                             aVFOfreq = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
                             int frequency = Convert.ToInt32(aVFOfreq) - offset;
-                            string blank = DeviceCommands.WriteTextValue(Convert.ToString(frequency));
+                            string blank = DeviceCommands.WriteVfoBFrequency(Convert.ToString(frequency));
                         }
                     }
                     else if (cmd == StringTable.Get(50374))
@@ -247,14 +247,14 @@ namespace RadioControl
                         // commands. Any letter other than the matched one selects the other VFO.
                         if (split_command.Substring(3, 1) == StringTable.Get(21223))
                         {
-                            DeviceCommands.SetBinaryOption(StringTable.Get(21223));
+                            DeviceCommands.WriteActiveVfo(StringTable.Get(21223));
                             // activeVFO is updated here. The mode, data-mode and filter commands
                             // rely on it to pick which VFO they write.
                             activeVFO = StringTable.Get(21223);
                         }
                         else
                         {
-                            DeviceCommands.SetBinaryOption(StringTable.Get(21226));
+                            DeviceCommands.WriteActiveVfo(StringTable.Get(21226));
                             activeVFO = StringTable.Get(21226);
                         }
                     }
@@ -447,11 +447,11 @@ namespace RadioControl
                         string moder = split_command.Substring(2, 1);
                         if (moder == StringTable.Get(39394))
                         {
-                            string blank = DeviceCommands.SetPolarityOption(StringTable.Get(18625));
+                            string blank = DeviceCommands.WriteDualWatch(StringTable.Get(18625));
                         }
                         else
                         {
-                            DeviceCommands.SetPolarityOption(StringTable.Get(18632));
+                            DeviceCommands.WriteDualWatch(StringTable.Get(18632));
                         }
                     }
                     else if (cmd == StringTable.Get(50454))

@@ -439,7 +439,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DeviceCommands.WriteTextValue(frequency);
+                    DeviceCommands.WriteVfoBFrequency(frequency);
                 }
             }
             else
@@ -450,7 +450,7 @@ namespace RadioControl
                 if (!(frequencyHz >= lowEdgeHz & frequencyHz <= highEdgeHz))
                     return;
                 double radioFrequencyHz = frequencyHz - this.offsetHz;
-                DeviceCommands.WriteTextValue(Convert.ToString(radioFrequencyHz));
+                DeviceCommands.WriteVfoBFrequency(Convert.ToString(radioFrequencyHz));
             }
         }
 
@@ -585,7 +585,7 @@ namespace RadioControl
 
         public void SetOffset(double value)
         {
-            DeviceCommands.WriteTextValue(Convert.ToString(value));
+            DeviceCommands.WriteVfoBFrequency(Convert.ToString(value));
         }
 
         public string GetCaption()
@@ -689,13 +689,13 @@ namespace RadioControl
                 {
                     double num3 = num1 - this.offsetHz;
                     frequency = Convert.ToString(num3);
-                    string str = DeviceCommands.WriteTextValue(frequency);
+                    string str = DeviceCommands.WriteVfoBFrequency(frequency);
                     if (this.stateChangedHandler != null)
                         this.stateChangedHandler(this, new KeyValueEventArgs(key, value));
                 }
                 else
                 {
-                    string str = DeviceCommands.WriteTextValue(frequency);
+                    string str = DeviceCommands.WriteVfoBFrequency(frequency);
                     if (this.stateChangedHandler == null)
                         return;
                     this.stateChangedHandler(this, new KeyValueEventArgs(key, value));

@@ -234,12 +234,12 @@ namespace RadioControl
                         {
                             // Example: 14,200,000 with an offsetHz of 600 sends 14,199,400.
                             double shifted = Convert.ToDouble(frequencyText) - offsetHz;
-                            string reply = DeviceCommands.WriteTextValue(Convert.ToString(shifted));
+                            string reply = DeviceCommands.WriteVfoBFrequency(Convert.ToString(shifted));
                         }
                     }
                     else
                     {
-                        string reply = DeviceCommands.WriteTextValue(frequencyText);
+                        string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
                     }
                 }
                 else
@@ -321,7 +321,7 @@ namespace RadioControl
             // If the split status already has this value, only the frequency is written.
             if (splitStatus == StringTable.Get(18632))
             {
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
@@ -330,7 +330,7 @@ namespace RadioControl
                 // change.
                 string status = DeviceCommands.ReadStatusCode();
                 string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
         /// <summary>
@@ -348,13 +348,13 @@ namespace RadioControl
             string frequencyText = Convert.ToString(frequency);
             if (splitStatus == StringTable.Get(18632))
             {
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 string status = DeviceCommands.ReadStatusCode();
                 string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
 
         }
@@ -373,13 +373,13 @@ namespace RadioControl
             string frequencyText = Convert.ToString(frequency);
             if (splitStatus == StringTable.Get(18632))
             {
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 string status = DeviceCommands.ReadStatusCode();
                 string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
 
 
@@ -399,13 +399,13 @@ namespace RadioControl
             string frequencyText = Convert.ToString(frequency);
             if (splitStatus == StringTable.Get(18632))
             {
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 string status = DeviceCommands.ReadStatusCode();
                 string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
 
         }
@@ -425,13 +425,13 @@ namespace RadioControl
             string frequencyText = Convert.ToString(frequency);
             if (splitStatus == StringTable.Get(18632))
             {
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 string status = DeviceCommands.ReadStatusCode();
                 string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
         /// <summary>
@@ -449,13 +449,13 @@ namespace RadioControl
             string frequencyText = Convert.ToString(frequency);
             if (splitStatus == StringTable.Get(18632))
             {
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 string status = DeviceCommands.ReadStatusCode();
                 string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
         /// <summary>
@@ -473,13 +473,13 @@ namespace RadioControl
             string frequencyText = Convert.ToString(frequency);
             if (splitStatus == StringTable.Get(18632))
             {
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 string status = DeviceCommands.ReadStatusCode();
                 string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
         /// <summary>
@@ -497,13 +497,13 @@ namespace RadioControl
             string frequencyText = Convert.ToString(frequency);
             if (splitStatus == StringTable.Get(18632))
             {
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
             else
             {
                 string status = DeviceCommands.ReadStatusCode();
                 string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
-                string reply = DeviceCommands.WriteTextValue(frequencyText);
+                string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
 
         }

@@ -255,7 +255,7 @@ namespace RadioControl
             // Convert.ToString turns the stored setting into the text form that WriteCounterValue
             // takes. A null setting becomes an empty string.
             string channel = Convert.ToString(Settings.Default.NewChannel1);
-            string channelReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channel) : DeviceCommands.WriteTextValue(channel);
+            string channelReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channel) : DeviceCommands.WriteVfoBFrequency(channel);
             // Only an exact match on this value counts as VFO A. Any other value, including null,
             // falls through to VFO B.
             if (activeVFO == StringTable.Get(21223))
@@ -294,7 +294,7 @@ namespace RadioControl
         private void ApplyChannel2(object sender, EventArgs e)
         {
             string channel = Convert.ToString(Settings.Default.NewChannel2);
-            string channelReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channel) : DeviceCommands.WriteTextValue(channel);
+            string channelReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channel) : DeviceCommands.WriteVfoBFrequency(channel);
             if (activeVFO == StringTable.Get(21223))
             {
                 if (vfoA_USB_Filter == null)

@@ -21,7 +21,7 @@ namespace RadioControl
             string channelValue = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel3);
             // The channel is written before the filter, so the filter command acts on the recalled
             // channel. The reply is not checked, and the filter is set even if this write fails.
-            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteTextValue(channelValue);
+            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteVfoBFrequency(channelValue);
 
             // Any activeVFO value other than the one compared here, including null, takes the else
             // branch, so the second VFO is the fallback target.
@@ -59,7 +59,7 @@ namespace RadioControl
         private void ApplyChannel4(object sender, EventArgs e)
         {
             string channelValue = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel4);
-            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteTextValue(channelValue);
+            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteVfoBFrequency(channelValue);
 
             if (activeVFO == StringTable.Get(21223))
             {
@@ -87,7 +87,7 @@ namespace RadioControl
         private void ApplyChannel5(object sender, EventArgs e)
         {
             string channelValue = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel5);
-            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteTextValue(channelValue);
+            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteVfoBFrequency(channelValue);
 
             if (activeVFO == StringTable.Get(21223))
             {
@@ -115,7 +115,7 @@ namespace RadioControl
         private void ApplyChannel6(object sender, EventArgs e)
         {
             string channelValue = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel6);
-            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteTextValue(channelValue);
+            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteVfoBFrequency(channelValue);
 
             // This is the Morse path. It reads and fills the CW filter fields with the same
             // default that the voice path uses, and the voice filter fields are left alone.
@@ -147,7 +147,7 @@ namespace RadioControl
         private void ApplyChannel7(object sender, EventArgs e)
         {
             string channelValue = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel7);
-            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteTextValue(channelValue);
+            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteVfoBFrequency(channelValue);
 
             if (activeVFO == StringTable.Get(21223))
             {
@@ -175,7 +175,7 @@ namespace RadioControl
         private void ApplyChannel8(object sender, EventArgs e)
         {
             string channelValue = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel8);
-            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteTextValue(channelValue);
+            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteVfoBFrequency(channelValue);
 
             if (activeVFO == StringTable.Get(21223))
             {
@@ -203,7 +203,7 @@ namespace RadioControl
         private void ApplyChannel9(object sender, EventArgs e)
         {
             string channelValue = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel9);
-            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteTextValue(channelValue);
+            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteVfoBFrequency(channelValue);
 
             if (activeVFO == StringTable.Get(21223))
             {
@@ -231,7 +231,7 @@ namespace RadioControl
         private void ApplyChannel10(object sender, EventArgs e)
         {
             string channelValue = Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel10);
-            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteTextValue(channelValue);
+            string counterReply = activeVFO == StringTable.Get(21223) ? DeviceCommands.WriteCounterValue(channelValue) : DeviceCommands.WriteVfoBFrequency(channelValue);
 
             if (activeVFO == StringTable.Get(21223))
             {

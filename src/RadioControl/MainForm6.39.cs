@@ -55,7 +55,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    string response = DeviceCommands.WriteTextValue(bandSetting);
+                    string response = DeviceCommands.WriteVfoBFrequency(bandSetting);
                     command = DeviceCommands.WriteSettings(StringTable.Get(21226), bindingKeyA, bindingKeyB, bindingKeyC);
                 }
 
@@ -160,7 +160,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    string response = DeviceCommands.WriteTextValue(bandSetting);
+                    string response = DeviceCommands.WriteVfoBFrequency(bandSetting);
                     command = DeviceCommands.WriteSettings(StringTable.Get(21226), bindingKeyD, bindingKeyE, bindingKeyF);
                 }
 

@@ -340,7 +340,7 @@ namespace RadioControl
                 // display update.
                 if (newFrequency + offsetHz >= lowFrequencyHz && newFrequency + offsetHz <= highFrequencyHz)
                 {
-                    currentFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                    currentFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
 
                     double offsetFrequency = Convert.ToDouble(frequencyText) + offsetHz;
                     frequencyText = Convert.ToString(offsetFrequency);
@@ -352,7 +352,7 @@ namespace RadioControl
             }
             else
             {
-                currentFrequency = DeviceCommands.WriteTextValue(frequencyText);
+                currentFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
 
             if (Properties.Settings.Default.SpeechEnable)

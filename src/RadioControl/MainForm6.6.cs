@@ -41,15 +41,15 @@ namespace RadioControl
             // else branch, which also decides whether pollTimer runs.
             if (currentMode != StringTable.Get(20791))
             {
-                // The modes listed here select VFO StringTable.Get(21223) through SetBinaryOption.
-                // Every other mode goes to the else branch, which first calls CheckConnection and
+                // The modes listed here select VFO StringTable.Get(21223) through WriteActiveVfo.
+                // Every other mode goes to the else branch, which first calls WriteVfoA and
                 // then selects the VFO through SetActiveVfo.
                 if ((currentMode == StringTable.Get(44223)) || (currentMode == StringTable.Get(38009)) || (currentMode == StringTable.Get(38039)) || (currentMode == StringTable.Get(38054)) || (currentMode == StringTable.Get(38069)) || (currentMode == StringTable.Get(44164)))
                 {
                     // activeVFO is assigned before ReadSettings so that the settings read and the
                     // VFO selection sent to the radio refer to the same VFO.
                     activeVFO = StringTable.Get(21223);
-                    DeviceCommands.SetBinaryOption(StringTable.Get(21223));
+                    DeviceCommands.WriteActiveVfo(StringTable.Get(21223));
                     statusflag = DeviceCommands.ReadSettings(activeVFO);
                     // ApplyRadioStatus runs only when the first element is not the failure marker,
                     // so a failed read leaves the displayed settings as they were.
@@ -94,9 +94,9 @@ namespace RadioControl
                 else
                 {
                     activeVFO = StringTable.Get(21223);
-                    // CheckConnection is called before the VFO is selected on this path only. The
-                    // SetBinaryOption path above does not call it.
-                    DeviceCommands.CheckConnection();
+                    // WriteVfoA is called before the VFO is selected on this path only. The
+                    // WriteActiveVfo path above does not call it.
+                    DeviceCommands.WriteVfoA();
                     SetActiveVfo(StringTable.Get(21223));
                     statusflag = DeviceCommands.ReadSettings(activeVFO);
                     if (statusflag[0] != StringTable.Get(5825)) ApplyRadioStatus(statusflag);
@@ -134,7 +134,7 @@ namespace RadioControl
                     if ((currentMode == StringTable.Get(38262)) || (currentMode == StringTable.Get(42260)))
                     {
                         activeVFO = StringTable.Get(21226);
-                        DeviceCommands.SetBinaryOption(StringTable.Get(21226));
+                        DeviceCommands.WriteActiveVfo(StringTable.Get(21226));
                         statusflag = DeviceCommands.ReadSettings(activeVFO);
                         if (statusflag[0] != StringTable.Get(5825)) ApplyRadioStatus(statusflag);
 
@@ -177,7 +177,7 @@ namespace RadioControl
                 if (DeviceCommands.IsEnabled)
                 {
                     activeVFO = StringTable.Get(21226);
-                    DeviceCommands.SetBinaryOption(StringTable.Get(21226));
+                    DeviceCommands.WriteActiveVfo(StringTable.Get(21226));
                     statusflag = DeviceCommands.ReadSettings(activeVFO);
                     if (statusflag[0] != StringTable.Get(5825)) ApplyRadioStatus(statusflag);
 
@@ -217,7 +217,7 @@ namespace RadioControl
                 // StringTable.Get(21223) selected and current before polling starts. The loop
                 // reads ReadSettings(activeVFO) and assumes that VFO.
                 activeVFO = StringTable.Get(21223);
-                DeviceCommands.SetBinaryOption(StringTable.Get(21223));
+                DeviceCommands.WriteActiveVfo(StringTable.Get(21223));
                 // vfoAFrequency is taken here without a failure check. If the read fails, the
                 // failure marker itself is stored until the loop's first successful frequency read
                 // overwrites it.
@@ -229,7 +229,7 @@ namespace RadioControl
                 vfoBButton.ForeColor = activeColor;
                 vfoBButton.FlatStyle = FlatStyle.Standard;
                 activeVFO = StringTable.Get(21223);
-                DeviceCommands.CheckConnection();
+                DeviceCommands.WriteVfoA();
                 // This startup path reads the frequency through ReadBasicVfoFrequency with no VFO
                 // argument. The other path uses ReadSerialNumber with a VFO argument.
                 vfoAFrequency = DeviceCommands.ReadBasicVfoFrequency();
@@ -630,7 +630,7 @@ namespace RadioControl
                             // startup.
                             if ((currentMode != StringTable.Get(38378)) && (currentMode != StringTable.Get(38393)) && (currentMode != StringTable.Get(38024)) && (currentMode != StringTable.Get(42260)) && (currentMode != StringTable.Get(20791)) && (currentMode != StringTable.Get(38262)))
                             {
-                                commandStr = DeviceCommands.QueryFlagState();
+                                commandStr = DeviceCommands.ReadActiveVfo();
                                 if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                 if (commandStr != StringTable.Get(5825))
                                 {
@@ -795,7 +795,7 @@ namespace RadioControl
 
                                 if ((currentMode != StringTable.Get(38024)) && (currentMode != StringTable.Get(38262)))
                                 {
-                                    commandStr = DeviceCommands.QueryFlagState();
+                                    commandStr = DeviceCommands.ReadActiveVfo();
                                     if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                     if (commandStr != StringTable.Get(5825))
                                     {
@@ -804,7 +804,7 @@ namespace RadioControl
                                     }
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                                    commandStr = DeviceCommands.QueryModeState();
+                                    commandStr = DeviceCommands.ReadDualWatch();
                                     if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                     if (commandStr != StringTable.Get(5825))
                                     {
@@ -1617,7 +1617,7 @@ namespace RadioControl
 
                             PollRigState();
 
-                            commandStr = DeviceCommands.QueryModeState();
+                            commandStr = DeviceCommands.ReadDualWatch();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {

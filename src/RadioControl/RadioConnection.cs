@@ -215,7 +215,7 @@ namespace RadioControl
             // once more after a pause and a preamble at 115200.
             if (ret != StringTable.Get(5825))
             {
-                string reset = DeviceCommands.ResetDevice();
+                string reset = DeviceCommands.WriteVfoMode();
                 DeviceCommands.ResetStreamState();
 
                 if (radio_model != "IC-7300" && radio_model != "IC-7300MK2" && radio_model != "IC-7610" && radio_model != "IC-7100")
@@ -295,7 +295,7 @@ namespace RadioControl
 
                 if (ret != StringTable.Get(5825))
                 {
-                    string reset = DeviceCommands.ResetDevice();
+                    string reset = DeviceCommands.WriteVfoMode();
                     return StringTable.Get(5820);
                 }
 
