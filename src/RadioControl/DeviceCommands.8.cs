@@ -10,7 +10,7 @@ namespace RadioControl
         //Public methods
 
 
-        public static string ReadSerialNumber3()
+        public static string ReadTransmitFrequency()
         {
             // All commands share syncLock so that one command's send and the read of its reply are
             // never interleaved with another command's frames on the link.
@@ -57,7 +57,7 @@ namespace RadioControl
             }
         }
 
-        public static string ReadStatus10()
+        public static string ReadPowerOn()
         {
             lock (syncLock)
             {
@@ -183,7 +183,7 @@ namespace RadioControl
         }
 
 
-        public static string ReadChannelState()
+        public static string ReadTransceiveStatus()
         {
             lock (syncLock)
             {
@@ -218,7 +218,7 @@ namespace RadioControl
         }
 
 
-        public static string WriteChannelState(string state)
+        public static string WriteTransceiveStatus(string state)
         {
 
             // Byte 8 of the shared ChannelWriteFrame is written before syncLock is taken. An
@@ -258,7 +258,7 @@ namespace RadioControl
         }
 
 
-        public static string ReadRelayState()
+        public static string ReadTransceiverStatus()
         {
             lock (syncLock)
             {
@@ -292,7 +292,7 @@ namespace RadioControl
         }
 
 
-        public static string WriteRelayState(string state)
+        public static string WriteTransceiverStatus(string state)
         {
 
             if (state == StringTable.Get(18922))
@@ -305,7 +305,7 @@ namespace RadioControl
                 }
 
                 // Byte 6 of DataBlock064 carries the requested relay state: 0 for 18922 and 1 for
-                // 18840. These match the values ReadRelayState decodes.
+                // 18840. These match the values ReadTransceiverStatus decodes.
                 DataBlock064[6] = 0;
             }
             else if (state == StringTable.Get(18840))
@@ -351,7 +351,7 @@ namespace RadioControl
         /// <summary>
         /// The module argument is not used. The same DataBlock045 frame is always sent.
         /// </summary>
-        public static string ReadModuleVersion(string module)
+        public static string ReadSMeterVfoA(string module)
         {
             lock (syncLock)
             {
@@ -385,7 +385,7 @@ namespace RadioControl
         }
 
 
-        public static string ReadBootVersion()
+        public static string ReadPoMeterReading()
         {
             lock (syncLock)
             {
@@ -415,7 +415,7 @@ namespace RadioControl
         }
 
 
-        public static string ReadHardwareVersion()
+        public static string ReadSwrMeterReading()
         {
             lock (syncLock)
             {
@@ -444,7 +444,7 @@ namespace RadioControl
         }
 
 
-        public static string ReadProtocolVersion()
+        public static string ReadAlcMeterReading()
         {
             lock (syncLock)
             {
@@ -474,7 +474,7 @@ namespace RadioControl
         }
 
 
-        public static string ReadCalibrationVersion()
+        public static string ReadCompMeterReading()
         {
             lock (syncLock)
             {
@@ -504,7 +504,7 @@ namespace RadioControl
         }
 
 
-        public static string ReadSensorVersion()
+        public static string ReadVddMeterReading()
         {
             lock (syncLock)
             {
@@ -534,7 +534,7 @@ namespace RadioControl
         }
 
 
-        public static string ReadConfigVersion()
+        public static string ReadIdMeterReading()
         {
             lock (syncLock)
             {

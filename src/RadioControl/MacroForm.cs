@@ -965,7 +965,7 @@ namespace RadioControl
         {
             if (e.KeyCode == System.Windows.Forms.Keys.Space)
             {
-                DeviceCommands.WriteRelayState(StringTable.GetString(18840));
+                DeviceCommands.WriteTransceiverStatus(StringTable.GetString(18840));
                 // Marking the event handled stops it from reaching the focused control's own
                 // KeyDown processing. Only the press is marked; the release below is not.
                 e.Handled = true;
@@ -979,7 +979,7 @@ namespace RadioControl
         {            
             if (e.KeyCode == System.Windows.Forms.Keys.Space)
             {
-                string pttResult = DeviceCommands.WriteRelayState(StringTable.GetString(18922));                
+                string pttResult = DeviceCommands.WriteTransceiverStatus(StringTable.GetString(18922));                
             }            
         }
         /// <summary>

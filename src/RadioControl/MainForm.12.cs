@@ -396,7 +396,7 @@ namespace RadioControl
             {
                 if (e.KeyCode == System.Windows.Forms.Keys.Space)
                 {
-                    DeviceCommands.WriteRelayState(StringTable.Get(18840));
+                    DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
                 }
             }
         }
@@ -407,7 +407,7 @@ namespace RadioControl
             {
                 if (e.KeyCode == System.Windows.Forms.Keys.Space)
                 {
-                    DeviceCommands.WriteRelayState(StringTable.Get(18922));
+                    DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
                 }
             }
         }

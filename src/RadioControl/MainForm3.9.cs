@@ -249,7 +249,7 @@ namespace RadioControl
 				{
 				if(e.KeyCode == Keys.Space)
 					{
-					string result = DeviceCommands.WriteRelayState("SendPTTON");
+					string result = DeviceCommands.WriteTransceiverStatus("SendPTTON");
 					// Marking the key handled stops the space from reaching the focused control
 					// while transmitting.
 					e.Handled = true;
@@ -265,7 +265,7 @@ namespace RadioControl
 					{
 					// Release is not marked handled. Turning transmit off here depends on the same
 					// setting that turned it on.
-					DeviceCommands.WriteRelayState("SendPTTOFF");
+					DeviceCommands.WriteTransceiverStatus("SendPTTOFF");
 					}
 				}
 			}

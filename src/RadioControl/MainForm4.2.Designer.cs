@@ -176,7 +176,7 @@ namespace RadioControl
             }
             else if (frame[6] == 6)
             {
-                DeviceCommands.WriteRelayState(StringTable.Get(18840));
+                DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
                 rc28Device.Write(new byte[] { 1, 6, 0, 0, 0, 0, 0, 0 });
             }
             else if (frame[6] == 5)
@@ -209,7 +209,7 @@ namespace RadioControl
             }
             else
             {
-                DeviceCommands.WriteRelayState(StringTable.Get(18922));
+                DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
                 rc28Device.Write(new byte[] { 1, 7, 0, 0, 0, 0, 0, 0 });
             }
         }

@@ -568,7 +568,7 @@ namespace RadioControl
 							// captured when it was turned on. The relay write comes first.
 							if (tuneActive)
 							{
-								DeviceCommands.WriteRelayState(StringTable.Get(18922));
+								DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
 								tuneActive = false;
 								DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(savedRfPower));
 								if (splitButton2.ForeColor == activeColor)
@@ -598,7 +598,7 @@ namespace RadioControl
 									powerText = System.Convert.ToString(System.Convert.ToInt32(power));
 									DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(powerText));
 									DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7260), StringTable.Get(21362), StringTable.Get(21367));
-									DeviceCommands.WriteRelayState(StringTable.Get(18840));
+									DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
 									tuneActive = true;
 								}
 								else
@@ -614,7 +614,7 @@ namespace RadioControl
 									powerText = System.Convert.ToString(System.Convert.ToInt32(power));
 									DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(powerText));
 									DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7260), StringTable.Get(21362), StringTable.Get(21367));
-									DeviceCommands.WriteRelayState(StringTable.Get(18840));
+									DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
 									tuneActive = true;
 								}
 							}
@@ -667,22 +667,22 @@ namespace RadioControl
 					}
 					else if (prefix == StringTable.Get(18922))
 					{
-						DeviceCommands.WriteRelayState(StringTable.Get(18922));
+						DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
 					}
 					else if (prefix == StringTable.Get(18840))
 					{
-						DeviceCommands.WriteRelayState(StringTable.Get(18840));
+						DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
 					}
 					else if (prefix == StringTable.Get(50514))
 					{
 						double state = System.Convert.ToDouble(command.Substring(2, command.Length - 2));
 						if (state == 0)
 						{
-							DeviceCommands.WriteChannelState(StringTable.Get(18625));
+							DeviceCommands.WriteTransceiveStatus(StringTable.Get(18625));
 						}
 						else
 						{
-							DeviceCommands.WriteChannelState(StringTable.Get(18632));
+							DeviceCommands.WriteTransceiveStatus(StringTable.Get(18632));
 						}
 					}
 					else if (prefix == StringTable.Get(50519))
@@ -810,7 +810,7 @@ namespace RadioControl
 				// Any parse or range failure in any command ends up here. The remaining commands
 				// are skipped, and the relay write with tuneActive cleared returns the tune state
 				// to off, putting back the saved power, mode and filter if tune was on.
-				DeviceCommands.WriteRelayState(StringTable.Get(18922));
+				DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
 				if (tuneActive)
 				{
 					DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(savedRfPower));

@@ -83,13 +83,13 @@ namespace RadioControl
             {
                 lockButton.ForeColor = activeColor;
                 lockButton.FlatStyle = FlatStyle.Standard;
-                var answer = DeviceCommands.WriteRelayState("1");
+                var answer = DeviceCommands.WriteTransceiverStatus("1");
             }
             else
             {
                 lockButton.ForeColor = inactiveColor;
                 lockButton.FlatStyle = FlatStyle.Popup;
-                var answer = DeviceCommands.WriteRelayState("0");
+                var answer = DeviceCommands.WriteTransceiverStatus("0");
             }
         }
         private void OnToggleMouseDown(object sender, MouseEventArgs e)

@@ -191,7 +191,7 @@ namespace RadioControl {
                             vfoBFrequency = e;
                         }
                         RefreshMeterValue();
-                        e = DeviceCommands.ReadSerialNumber3();
+                        e = DeviceCommands.ReadTransmitFrequency();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             transmitFrequency = e;
@@ -241,7 +241,7 @@ namespace RadioControl {
                         } else {
                             SetFilterBandwidth("");
                         }
-                        e = DeviceCommands.ReadModuleVersion(vfoA);
+                        e = DeviceCommands.ReadSMeterVfoA(vfoA);
                         // A missing meter reply is counted as a failure only on a UDP connection.
                         // On other connections it is ignored.
                         if (e != noReply) {
@@ -680,7 +680,7 @@ namespace RadioControl {
                         if (e != noReply) {
                             SetOverflowStatus(e);
                         }
-                        e = DeviceCommands.ReadSerialNumber3();
+                        e = DeviceCommands.ReadTransmitFrequency();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             transmitFrequency = e;
@@ -710,7 +710,7 @@ namespace RadioControl {
                         } else {
                             SetFilterBandwidth("");
                         }
-                        e = DeviceCommands.ReadModuleVersion(vfoA);
+                        e = DeviceCommands.ReadSMeterVfoA(vfoA);
                         if (e != noReply) {
                             SetMeterValue(e);
                         } else if (DeviceCommands.IsUdp) {
@@ -990,7 +990,7 @@ namespace RadioControl {
         /// as one failure.
         /// </summary>
         private void RefreshTransceiverStatus() {
-            string reply = DeviceCommands.ReadRelayState();
+            string reply = DeviceCommands.ReadTransceiverStatus();
             Thread.Sleep(5);
             if (IsAnswered(reply)) {
                 UpdateTransceiverStatus(reply);
@@ -1001,7 +1001,7 @@ namespace RadioControl {
         /// Always reads the meter for VFO A, whatever activeVFO holds.
         /// </summary>
         private void RefreshMeterValue() {
-            string reply = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+            string reply = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
             Thread.Sleep(5);
             if (IsAnswered(reply)) {
                 SetMeterValue(reply);
@@ -1078,7 +1078,7 @@ namespace RadioControl {
             string meter = activeMeter;
             string reply;
             if (meter == StringTable.Get(44727)) {
-                reply = DeviceCommands.ReadBootVersion();
+                reply = DeviceCommands.ReadPoMeterReading();
                 if (IsAnswered(reply)) {
                     SetSignalMeters(reply);
                     // Convert.ToInt32 throws FormatException on a non-numeric reply. The exception
@@ -1087,28 +1087,28 @@ namespace RadioControl {
                     powerMeter = Convert.ToInt32(reply);
                 }
             } else if (meter == StringTable.Get(44732)) {
-                reply = DeviceCommands.ReadProtocolVersion();
+                reply = DeviceCommands.ReadAlcMeterReading();
                 if (IsAnswered(reply)) {
                     SetProgressBarValue(reply);
                 }
             } else if (meter == StringTable.Get(44746)) {
-                reply = DeviceCommands.ReadHardwareVersion();
+                reply = DeviceCommands.ReadSwrMeterReading();
                 if (IsAnswered(reply)) {
                     SetSignalStrength(reply);
                 }
             } else if (meter == StringTable.Get(44753)) {
-                reply = DeviceCommands.ReadCalibrationVersion();
+                reply = DeviceCommands.ReadCompMeterReading();
                 if (IsAnswered(reply)) {
                     SetLevelBarValue(reply);
                 }
             } else if (meter == StringTable.Get(44739)) {
-                reply = DeviceCommands.ReadSensorVersion();
+                reply = DeviceCommands.ReadVddMeterReading();
                 if (IsAnswered(reply)) {
                     SetModeOffsetBar(reply);
                     vddMeter = Convert.ToInt32(reply);
                 }
             } else if (meter == StringTable.Get(44762)) {
-                reply = DeviceCommands.ReadConfigVersion();
+                reply = DeviceCommands.ReadIdMeterReading();
                 if (IsAnswered(reply)) {
                     SetMeterBar(reply);
                     idMeter = Convert.ToInt32(reply);

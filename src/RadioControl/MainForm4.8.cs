@@ -474,7 +474,7 @@ namespace RadioControl
             string meterName = activeMeterName;
             if (meterName == StringTable.Get(44780))
             {
-                reading = DeviceCommands.ReadBootVersion();
+                reading = DeviceCommands.ReadPoMeterReading();
                 if (reading != StringTable.Get(5825))
                 {
                     this.SetGaugeValue(reading);
@@ -493,7 +493,7 @@ namespace RadioControl
             }
             else if (meterName == StringTable.Get(44732))
             {
-                reading = DeviceCommands.ReadProtocolVersion();
+                reading = DeviceCommands.ReadAlcMeterReading();
                 if (reading != StringTable.Get(5825))
                 {
                     this.SetAngularGaugeValue(reading);
@@ -509,7 +509,7 @@ namespace RadioControl
             }
             else if (meterName == StringTable.Get(44746))
             {
-                reading = DeviceCommands.ReadHardwareVersion();
+                reading = DeviceCommands.ReadSwrMeterReading();
                 if (reading != StringTable.Get(5825))
                 {
                     this.SetSignalGauge(reading);
@@ -525,7 +525,7 @@ namespace RadioControl
             }
             else if (meterName == StringTable.Get(44753))
             {
-                reading = DeviceCommands.ReadCalibrationVersion();
+                reading = DeviceCommands.ReadCompMeterReading();
                 if (reading != StringTable.Get(5825))
                 {
                     this.SetLevelGaugeValue(reading);
@@ -541,7 +541,7 @@ namespace RadioControl
             }
             else if (meterName == StringTable.Get(44739))
             {
-                reading = DeviceCommands.ReadSensorVersion();
+                reading = DeviceCommands.ReadVddMeterReading();
                 if (reading != StringTable.Get(5825))
                 {
                     this.SetModeOffsetGauge(reading);
@@ -558,7 +558,7 @@ namespace RadioControl
             }
             else if (meterName == StringTable.Get(44762))
             {
-                reading = DeviceCommands.ReadConfigVersion();
+                reading = DeviceCommands.ReadIdMeterReading();
                 if (reading != StringTable.Get(5825))
                 {
                     this.SetMeterGauge(reading);

@@ -20,7 +20,7 @@ namespace RadioControl
             {
                 if (e.KeyCode == Keys.Space)
                 {
-                    DeviceCommands.WriteRelayState(StringTable.Get(18840));
+                    DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
                     // The space key is marked handled so the focused control does not also act on
                     // it, for example by clicking a focused macro button.
                     e.Handled = true;
@@ -45,7 +45,7 @@ namespace RadioControl
                 if (e.KeyCode == Keys.Space)
                 {
                     // The returned text is not used. Only the relay write matters.
-                    string Text1 = DeviceCommands.WriteRelayState(StringTable.Get(18922));
+                    string Text1 = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
                 }
             }
         }

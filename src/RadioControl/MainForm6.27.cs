@@ -550,7 +550,7 @@ namespace RadioControl
                             if (isStatusShown)
                             {
                                 // restore the saved power, mode and filter
-                                DeviceCommands.WriteRelayState(StringTable.Get(18922));
+                                DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
                                 isStatusShown = false;
                                 string blank = DeviceCommands.SetCalibrationValue(Convert.ToInt32(entry16));
                                 // The restore target is chosen from the split button's colour at
@@ -593,7 +593,7 @@ namespace RadioControl
                                     DeviceCommands.SetCalibrationValue(hzb);
                                     DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7260),
                                         StringTable.Get(21362), StringTable.Get(21367));
-                                    string blank = DeviceCommands.WriteRelayState(StringTable.Get(18840));
+                                    string blank = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
                                     // The flag is set only after all writes succeed. An exception
                                     // earlier falls into the catch, which clears it.
                                     isStatusShown = true;
@@ -616,7 +616,7 @@ namespace RadioControl
                                     string blank = DeviceCommands.SetCalibrationValue(hzb);
                                     DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7260),
                                         StringTable.Get(21362), StringTable.Get(21367));
-                                    blank = DeviceCommands.WriteRelayState(StringTable.Get(18840));
+                                    blank = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
                                     isStatusShown = true;
                                 }
                             }
@@ -665,22 +665,22 @@ namespace RadioControl
                     }
                     else if (cmd == StringTable.Get(18922))
                     {
-                        DeviceCommands.WriteRelayState(StringTable.Get(18922));
+                        DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
                     }
                     else if (cmd == StringTable.Get(18840))
                     {
-                        string blank = DeviceCommands.WriteRelayState(StringTable.Get(18840));
+                        string blank = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
                     }
                     else if (cmd == StringTable.Get(50514))
                     {
                         double RX = Convert.ToDouble(split_command.Substring(2, split_command.Length - 2));
                         if (RX == 0)
                         {
-                            DeviceCommands.WriteChannelState(StringTable.Get(18625));
+                            DeviceCommands.WriteTransceiveStatus(StringTable.Get(18625));
                         }
                         else
                         {
-                            DeviceCommands.WriteChannelState(StringTable.Get(18632));
+                            DeviceCommands.WriteTransceiveStatus(StringTable.Get(18632));
                         }
                     }
                     else if (cmd == StringTable.Get(50519))
@@ -837,7 +837,7 @@ namespace RadioControl
                 // The failure path always writes the same relay state that the restore branch
                 // writes, so a failed command never leaves the temporary level and settings
                 // applied.
-                string blank = DeviceCommands.WriteRelayState(StringTable.Get(18922));
+                string blank = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
                 if (isStatusShown)
                 {
                     // put back the saved power, mode and filter

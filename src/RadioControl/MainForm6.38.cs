@@ -179,7 +179,7 @@ namespace RadioControl
 
                 // Both branches send the same "Refresh" command; only the colour, style and spoken
                 // text differ between them.
-                string redBtn = DeviceCommands.WriteRelayState("Refresh");
+                string redBtn = DeviceCommands.WriteTransceiverStatus("Refresh");
 
                 if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                 {
@@ -191,7 +191,7 @@ namespace RadioControl
             {
                 this.buttonRefresh.ForeColor = this.inactiveColor;
                 this.buttonRefresh.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-                string refreshBtn = DeviceCommands.WriteRelayState("Refresh");
+                string refreshBtn = DeviceCommands.WriteTransceiverStatus("Refresh");
               
                 if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                 {

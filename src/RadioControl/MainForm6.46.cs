@@ -151,7 +151,7 @@ namespace RadioControl
 			// pressed on one of them still toggles that box.
 			if (WelveTor.Properties.Settings.Default.SpaceBarTransmit && e.KeyCode == Keys.Space && !checkBoxChannelA.Focused && !autoNotchCheckBox.Focused && !checkBoxChannelC.Focused && !checkBoxChannelF.Focused && !muteCheckBox.Focused && !checkBoxChannelD.Focused && !checkBoxChannelE.Focused && !checkBoxChannelJ.Focused && !checkApfTypeA.Focused && !checkApfTypeB.Focused && !checkApfOn.Focused)
 			{
-				string relayResponse = DeviceCommands.WriteRelayState(StringTable.Get(18840));
+				string relayResponse = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
 				e.Handled = true;
 			}
 			// Runs for every key, including a space that has already keyed the transmitter.
@@ -164,7 +164,7 @@ namespace RadioControl
 			// because a check box had focus.
 			if (WelveTor.Properties.Settings.Default.SpaceBarTransmit && e.KeyCode == Keys.Space)
 			{
-				string relayResponse = DeviceCommands.WriteRelayState(StringTable.Get(18922));
+				string relayResponse = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
 			}
 		}
 

@@ -234,7 +234,7 @@ namespace RadioControl
             // reply to the device with 0x06 or 0x07. Codes 0x05 and 0x03 run the F1 or F2 macro.
             if (bytes[6] == 0x06)
             {
-                string relayState = DeviceCommands.WriteRelayState(StringTable.Get(18840));
+                string relayState = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
                 byte[] command = new byte[8] { 0x01, 0x06, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
                 AuxiliaryDevice.SendCommand(command);
             }
@@ -275,7 +275,7 @@ namespace RadioControl
             }
             else
             {
-                DeviceCommands.WriteRelayState(StringTable.Get(18922));
+                DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
                 byte[] command = new byte[8] { 0x01, 0x07, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
                 AuxiliaryDevice.SendCommand(command);
             }

@@ -273,7 +273,7 @@ namespace RadioControl
                     {
                         // Marking the key handled and returning here means a transmit press never
                         // reaches the shortcut handling below.
-                        DeviceCommands.WriteRelayState(StringTable.GetString(18840));
+                        DeviceCommands.WriteTransceiverStatus(StringTable.GetString(18840));
                         e.Handled = true;
                         return;
                     }
@@ -314,7 +314,7 @@ namespace RadioControl
                 // sideband or mode. Below 48 is upper sideband, 48 to 79 is lower, 80 to 119 is
                 // CW, and anything higher is FM. For example, 60 is spoken as "Lower Side Band".
                 // Convert.ToInt32 throws if the reply is not numeric.
-                int p = Convert.ToInt32(DeviceCommands.ReadHardwareVersion());
+                int p = Convert.ToInt32(DeviceCommands.ReadSwrMeterReading());
 
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {

@@ -389,7 +389,7 @@ namespace RadioControl
                             // ShowConnectionError is called and is called again on each further
                             // failure. For example, eight failures in a row followed by a success
                             // stay silent and reset the count to 0.
-                            commandStr = DeviceCommands.ReadRelayState();
+                            commandStr = DeviceCommands.ReadTransceiverStatus();
                             // The 5 ms pause applies only when connectionType equals
                             // StringTable.Get(148182). Other connection types send the next query
                             // immediately.
@@ -430,7 +430,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -439,7 +439,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadSerialNumber3();
+                            commandStr = DeviceCommands.ReadTransmitFrequency();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -518,7 +518,7 @@ namespace RadioControl
                                 UpdateFilterBandwidth("");
                             }
 
-                            commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                             if (commandStr != StringTable.Get(5825))
                             {
                                 DeviceCommands.ErrorCount = 0;
@@ -530,7 +530,7 @@ namespace RadioControl
                             string display = activeMeter;
                             if (display == StringTable.Get(44727))
                             {
-                                commandStr = DeviceCommands.ReadBootVersion();
+                                commandStr = DeviceCommands.ReadPoMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -545,7 +545,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44732))
                             {
-                                commandStr = DeviceCommands.ReadProtocolVersion();
+                                commandStr = DeviceCommands.ReadAlcMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -555,7 +555,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44746))
                             {
-                                commandStr = DeviceCommands.ReadHardwareVersion();
+                                commandStr = DeviceCommands.ReadSwrMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -565,7 +565,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44753))
                             {
-                                commandStr = DeviceCommands.ReadCalibrationVersion();
+                                commandStr = DeviceCommands.ReadCompMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -575,7 +575,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44739))
                             {
-                                commandStr = DeviceCommands.ReadSensorVersion();
+                                commandStr = DeviceCommands.ReadVddMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -586,7 +586,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44762))
                             {
-                                commandStr = DeviceCommands.ReadConfigVersion();
+                                commandStr = DeviceCommands.ReadIdMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -606,7 +606,7 @@ namespace RadioControl
 
                             // A failed relay-state read here leaves ErrorCount unchanged, as do
                             // the other relay-state reads later in this sweep.
-                            commandStr = DeviceCommands.ReadRelayState();
+                            commandStr = DeviceCommands.ReadTransceiverStatus();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -703,7 +703,7 @@ namespace RadioControl
                             display = activeMeter;
                             if (display == StringTable.Get(44727))
                             {
-                                commandStr = DeviceCommands.ReadBootVersion();
+                                commandStr = DeviceCommands.ReadPoMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -714,7 +714,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44732))
                             {
-                                commandStr = DeviceCommands.ReadProtocolVersion();
+                                commandStr = DeviceCommands.ReadAlcMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -724,7 +724,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44746))
                             {
-                                commandStr = DeviceCommands.ReadHardwareVersion();
+                                commandStr = DeviceCommands.ReadSwrMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -734,7 +734,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44753))
                             {
-                                commandStr = DeviceCommands.ReadCalibrationVersion();
+                                commandStr = DeviceCommands.ReadCompMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -744,7 +744,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44739))
                             {
-                                commandStr = DeviceCommands.ReadSensorVersion();
+                                commandStr = DeviceCommands.ReadVddMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -755,7 +755,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44762))
                             {
-                                commandStr = DeviceCommands.ReadConfigVersion();
+                                commandStr = DeviceCommands.ReadIdMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -814,7 +814,7 @@ namespace RadioControl
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
                                 }
 
-                                commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                                commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                                 if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                 if (commandStr != StringTable.Get(5825))
                                 {
@@ -853,7 +853,7 @@ namespace RadioControl
                                     }
                                 }
 
-                                commandStr = DeviceCommands.ReadRelayState();
+                                commandStr = DeviceCommands.ReadTransceiverStatus();
                                 if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                 if (commandStr != StringTable.Get(5825))
                                 {
@@ -987,7 +987,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1061,7 +1061,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadRelayState();
+                            commandStr = DeviceCommands.ReadTransceiverStatus();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1095,7 +1095,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1205,7 +1205,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1245,7 +1245,7 @@ namespace RadioControl
                                 else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
                             }
 
-                            commandStr = DeviceCommands.ReadRelayState();
+                            commandStr = DeviceCommands.ReadTransceiverStatus();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1342,7 +1342,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1514,7 +1514,7 @@ namespace RadioControl
                                 UpdateFilterBandwidth("");
                             }
 
-                            commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1606,7 +1606,7 @@ namespace RadioControl
                         PollRigState();
                         try
                         {
-                            commandStr = DeviceCommands.ReadRelayState();
+                            commandStr = DeviceCommands.ReadTransceiverStatus();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1634,7 +1634,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadSerialNumber3();
+                            commandStr = DeviceCommands.ReadTransmitFrequency();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1686,7 +1686,7 @@ namespace RadioControl
                                 UpdateFilterBandwidth("");
                             }
 
-                            commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                             if (commandStr != StringTable.Get(5825))
                             {
                                 DeviceCommands.ErrorCount = 0;
@@ -1698,7 +1698,7 @@ namespace RadioControl
                             string display = activeMeter;
                             if (display == StringTable.Get(44727))
                             {
-                                commandStr = DeviceCommands.ReadBootVersion();
+                                commandStr = DeviceCommands.ReadPoMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -1709,7 +1709,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44732))
                             {
-                                commandStr = DeviceCommands.ReadProtocolVersion();
+                                commandStr = DeviceCommands.ReadAlcMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -1719,7 +1719,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44746))
                             {
-                                commandStr = DeviceCommands.ReadHardwareVersion();
+                                commandStr = DeviceCommands.ReadSwrMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -1729,7 +1729,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44753))
                             {
-                                commandStr = DeviceCommands.ReadCalibrationVersion();
+                                commandStr = DeviceCommands.ReadCompMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -1739,7 +1739,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44739))
                             {
-                                commandStr = DeviceCommands.ReadSensorVersion();
+                                commandStr = DeviceCommands.ReadVddMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -1750,7 +1750,7 @@ namespace RadioControl
                             }
                             else if (display == StringTable.Get(44762))
                             {
-                                commandStr = DeviceCommands.ReadConfigVersion();
+                                commandStr = DeviceCommands.ReadIdMeterReading();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -1776,7 +1776,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1871,7 +1871,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1936,7 +1936,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -2012,7 +2012,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -2173,7 +2173,7 @@ namespace RadioControl
 
                             PollRigState();
 
-                            commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -2298,7 +2298,7 @@ namespace RadioControl
                                 }
                             }
 
-                            commandStr = DeviceCommands.ReadModuleVersion(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadSMeterVfoA(StringTable.Get(21223));
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {

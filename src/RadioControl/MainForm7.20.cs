@@ -278,7 +278,7 @@ namespace RadioControl
                 // stops the space from also acting on the focused control.
                 if (Properties.Settings.Default.SpaceBarTransmit)
                 {
-                    string response = DeviceCommands.WriteRelayState(StringTable.Get(18840));   //PTT - On
+                    string response = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));   //PTT - On
                     e.Handled = true;
                 }
             }
@@ -388,7 +388,7 @@ namespace RadioControl
             {
                 if (e.KeyCode == Keys.Space)
                 {
-                    string response = DeviceCommands.WriteRelayState(StringTable.Get(18922));   //PTT - Off
+                    string response = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));   //PTT - Off
                 }
             }
         }
@@ -400,7 +400,7 @@ namespace RadioControl
         {
             if (e.KeyCode == Keys.Space)
             {
-                string response = DeviceCommands.WriteRelayState(StringTable.Get(18922));   //PTT - Off
+                string response = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));   //PTT - Off
             }
         }
 
@@ -413,7 +413,7 @@ namespace RadioControl
             {
                 if (e.KeyCode == Keys.Space)
                 {
-                    string response = DeviceCommands.WriteRelayState(StringTable.Get(18840));   //PTT - On
+                    string response = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));   //PTT - On
                     e.Handled = true;
                 }
             }

@@ -687,18 +687,18 @@ namespace RadioControl
 						{
 							if (radioStatus.GetNoiseLevel() == StringTable.Get(18840))
 							{
-								DeviceCommands.WriteRelayState(StringTable.Get(18922));
+								DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
 								SendUnicodeFrame(StringTable.Get(5820), writer);
 							}
 							else
 							{
-								DeviceCommands.WriteRelayState(StringTable.Get(18840));
+								DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
 								SendUnicodeFrame(StringTable.Get(5820), writer);
 							}
 						}
 						else if (message.Contains(StringTable.Get(39974)))
 						{
-							DeviceCommands.WriteRelayState(StringTable.Get(18922));
+							DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
 							SendUnicodeFrame(StringTable.Get(5820), writer);
 						}
 						else
@@ -1053,17 +1053,17 @@ namespace RadioControl
 					{
 						if (radioStatus.GetNoiseLevel() == StringTable.Get(18840))
 						{
-							DeviceCommands.WriteRelayState(StringTable.Get(18922));
+							DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
 						}
 						else
 						{
-							DeviceCommands.WriteRelayState(StringTable.Get(18840));
+							DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
 						}
 						Acknowledge(StringTable.Get(5820));
 					}
 					else if (message.Contains(StringTable.Get(39974)))
 					{
-						DeviceCommands.WriteRelayState(StringTable.Get(18922));
+						DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
 						Acknowledge(StringTable.Get(5820));
 					}
 					else

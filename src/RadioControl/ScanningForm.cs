@@ -205,7 +205,7 @@ namespace RadioControl {
             // Space keys a relay: one state on press, the other on release. KeyPreview is set in
             // InitializeComponent so the form sees the key even when a button has focus.
             if (e.KeyCode == Keys.Space) {
-            string result = DeviceCommands.WriteRelayState(StringTable.Get(18840));
+            string result = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
                 // Marking it handled keeps a focused button from also treating the space as a
                 // click.
                 e.Handled = true;
@@ -216,7 +216,7 @@ namespace RadioControl {
             // Key repeat raises KeyDown many times while held, but KeyUp fires once, so the
             // release state is sent once.
             if (e.KeyCode == Keys.Space) {
-            string result = DeviceCommands.WriteRelayState(StringTable.Get(18922));
+            string result = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
             }
         }
 

@@ -210,7 +210,7 @@ namespace RadioControl {
                 }
             }
             else if (e.KeyCode == Keys.Space && WelveTor.Properties.Settings.Default.SpaceBarTransmit) {
-                DeviceCommands.WriteRelayState(StringTable.Get(18840));
+                DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
                 e.Handled = true;
             }
         }
@@ -285,19 +285,19 @@ namespace RadioControl {
             // the same state on any space release, whatever the setting.
             if (!WelveTor.Properties.Settings.Default.SpaceBarTransmit || e.KeyCode != Keys.Space)
                 return;
-            DeviceCommands.WriteRelayState(StringTable.Get(18922));
+            DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
         }
 
         private void OnSpaceKeyUp(object sender, KeyEventArgs e) {
             if (e.KeyCode != Keys.Space)
                 return;
-            DeviceCommands.WriteRelayState(StringTable.Get(18922));
+            DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
         }
 
         private void OnSpaceBarTransmit(object sender, KeyEventArgs e) {
             if (!WelveTor.Properties.Settings.Default.SpaceBarTransmit || e.KeyCode != Keys.Space)
                 return;
-            DeviceCommands.WriteRelayState(StringTable.Get(18840));
+            DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
             e.Handled = true;
         }
 

@@ -494,7 +494,7 @@ namespace RadioControl
             {
                 // Space sends the abort command directly through DeviceCommands rather than
                 // through the session.
-                DeviceCommands.WriteRelayState("ABORT;");
+                DeviceCommands.WriteTransceiverStatus("ABORT;");
                 // Marking the key handled keeps the space from also reaching the focused control,
                 // so it does not also trigger a grid or button action. The function-key branches
                 // leave Handled false.

@@ -540,7 +540,7 @@ namespace RadioControl
 			// Only Space sends the relay command. Other keys fall through without being handled.
 			if (e.KeyCode == Keys.Space)
 			{
-				string text = DeviceCommands.WriteRelayState(StringTable.GetMessage(18922));
+				string text = DeviceCommands.WriteTransceiverStatus(StringTable.GetMessage(18922));
 			}
 		}
 	}

@@ -26,7 +26,7 @@ namespace RadioControl
             // limit.
             if (meter == "0x11")
             {
-                reading = DeviceCommands.ReadBootVersion();
+                reading = DeviceCommands.ReadPoMeterReading();
                 if (reading != StringTable.Get(5825))
                 {
                     DeviceCommands.ErrorCount = 0;
@@ -50,7 +50,7 @@ namespace RadioControl
             }
             else if (meter == StringTable.Get(44732))
             {
-                reading = DeviceCommands.ReadProtocolVersion();
+                reading = DeviceCommands.ReadAlcMeterReading();
                 if (reading != StringTable.Get(5825))
                 {
                     DeviceCommands.ErrorCount = 0;
@@ -69,7 +69,7 @@ namespace RadioControl
             }
             else if (meter == StringTable.Get(44746))
             {
-                reading = DeviceCommands.ReadHardwareVersion();
+                reading = DeviceCommands.ReadSwrMeterReading();
                 if (reading != StringTable.Get(5825))
                 {
                     DeviceCommands.ErrorCount = 0;
@@ -86,7 +86,7 @@ namespace RadioControl
             }
             else if (meter == StringTable.Get(44753))
             {
-                reading = DeviceCommands.ReadCalibrationVersion();
+                reading = DeviceCommands.ReadCompMeterReading();
                 if (reading != StringTable.Get(5825))
                 {
                     DeviceCommands.ErrorCount = 0;
@@ -103,7 +103,7 @@ namespace RadioControl
             }
             else if (meter == "0x15")
             {
-                reading = DeviceCommands.ReadSensorVersion();
+                reading = DeviceCommands.ReadVddMeterReading();
                 if (reading != StringTable.Get(5825))
                 {
                     DeviceCommands.ErrorCount = 0;
@@ -123,7 +123,7 @@ namespace RadioControl
             }
             else if (meter == "0x16")
             {
-                reading = DeviceCommands.ReadConfigVersion();
+                reading = DeviceCommands.ReadIdMeterReading();
                 if (reading != StringTable.Get(5825))
                 {
                     DeviceCommands.ErrorCount = 0;
