@@ -329,7 +329,7 @@ namespace RadioControl
         /// against the 21362 string while the second uses 18625, so the two inputs do not accept
         /// the same text for zero. Unmatched text keeps the previous byte.
         /// </summary>
-        public static string StoreSettings(string firstSetting, string secondSetting)
+        public static string WriteDataModeFilter(string firstSetting, string secondSetting)
         {
             lock (syncLock)
             {
@@ -391,7 +391,7 @@ namespace RadioControl
         /// Returns {option name, on/off text} from bytes 5 and 6. Any byte-5 value above 2 maps to
         /// the 37895 text, and any nonzero byte 6 maps to the 18632 text.
         /// </summary>
-        public static string[] ReadStatus7()
+        public static string[] ReadAntenna()
         {
             byte value = 0;
             string[] result = new string[2];

@@ -103,7 +103,7 @@ namespace RadioControl {
             }
             else if (currentMode == "A50")
             {
-                // A50 uses a two-state toggle driven by StoreSettings instead of per-VFO
+                // A50 uses a two-state toggle driven by WriteDataModeFilter instead of per-VFO
                 // WriteSettings; any label other than "SCAN" falls to the else branch, so it
                 // always returns to "SCAN".
                 if (dataModeButton.Text == "SCAN")
@@ -111,11 +111,11 @@ namespace RadioControl {
                     dataModeButton.Text = "SCAN OFF";
                     dataModeButton.ForeColor = activeColor;
                     dataModeButton.FlatStyle = FlatStyle.Standard;
-                    string result = DeviceCommands.StoreSettings("FL0", "FL0");
+                    string result = DeviceCommands.WriteDataModeFilter("FL0", "FL0");
                 }
                 else
                 {
-                    string result = DeviceCommands.StoreSettings("FL1", "FL1");
+                    string result = DeviceCommands.WriteDataModeFilter("FL1", "FL1");
                     dataModeButton.Text = "SCAN";
                     dataModeButton.ForeColor = inactiveColor;
                     dataModeButton.FlatStyle = FlatStyle.Popup;

@@ -314,7 +314,7 @@ namespace RadioControl {
                             }
                             // The antenna status reply is an array. As with ReadSettings, only
                             // element 0 is tested against the no-reply marker.
-                            m = DeviceCommands.ReadStatus7();
+                            m = DeviceCommands.ReadAntenna();
                             Thread.Sleep(5);
                             if (m[0] != noReply) {
                                 UpdateAntennaStatus(m);

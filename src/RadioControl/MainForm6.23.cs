@@ -205,13 +205,13 @@ StringTable.Get(48479);
 button4.ForeColor=
 activeColor;
 button4.FlatStyle=FlatStyle.Standard;
-DeviceCommands.StoreSettings(StringTable.Get(21367),
+DeviceCommands.WriteDataModeFilter(StringTable.Get(21367),
 StringTable.Get(21367));
 if(WelveTor.Properties.Settings.Default.SpeechEnable){SpeechService.StopSpeaking();
 SpeechService.Speak(StringTable.Get(228320));}
 }
 else{
-string response=DeviceCommands.StoreSettings(
+string response=DeviceCommands.WriteDataModeFilter(
 StringTable.Get(21362),
 StringTable.Get(18625));
 button4.Text=

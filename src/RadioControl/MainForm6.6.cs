@@ -26,7 +26,7 @@ namespace RadioControl
             splitStatus = StringTable.Get(18625);
             UpdateMainButton();
             string commandStr;
-            // This three-element array is replaced by the arrays that ReadSettings and ReadStatus7
+            // This three-element array is replaced by the arrays that ReadSettings and ReadAntenna
             // return. Only element 0 is ever checked for the failure marker.
             string[] statusflag = new string[3];
             // The startup macro is used only to set the title, and only when the setting is
@@ -783,9 +783,9 @@ namespace RadioControl
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
                                 }
 
-                                statusflag = DeviceCommands.ReadStatus7();
+                                statusflag = DeviceCommands.ReadAntenna();
                                 if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
-                                // ReadStatus7 returns an array, and only element 0 is compared. As
+                                // ReadAntenna returns an array, and only element 0 is compared. As
                                 // with line 369, a success here does not clear ErrorCount.
                                 if (statusflag[0] != StringTable.Get(5825))
                                 {
