@@ -53,7 +53,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string ReadTemperatureCode()
+        public static string ReadAttenuator()
         {
             byte[] array = new byte[1];
             object obj = syncLock;
@@ -81,7 +81,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string WriteChannel(string channel)
+        public static string WriteAttenuator(string channel)
         {
             // The text compared here (resource 18625) is the same one that stands for the 0 state
             // in the other methods.
@@ -166,7 +166,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string WriteModeName(string mode)
+        public static string WritePreamp(string mode)
         {
             // The mode text is matched to the same 0 to 3 values that ReadModeName decodes, so
             // both methods must change together. Text that matches none of them returns the error
@@ -253,7 +253,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string WriteOutputState(string state)
+        public static string WriteAutoNotch(string state)
         {
             // The on/off texts 18625 and 18632 must match those returned by ReadOutputState, so a
             // read result can be written straight back.
@@ -294,7 +294,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string ReadLockState()
+        public static string ReadManualNotch()
         {
             object obj = syncLock;
             string result;
@@ -326,7 +326,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string WriteLockState(string state)
+        public static string WriteManualNotch(string state)
         {
             if (state == StringTable.GetString(18625))
             {
@@ -365,7 +365,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string ReadSpeedMode()
+        public static string ReadManualNotchWidth()
         {
             object obj = syncLock;
             string result;
@@ -403,9 +403,9 @@ namespace RadioControl
             return result;
         }
 
-        public static string WriteSpeedMode(string mode)
+        public static string WriteManualNotchWidth(string mode)
         {
-            // The order of these checks sets the 0 to 2 code, which must match ReadSpeedMode.
+            // The order of these checks sets the 0 to 2 code, which must match ReadManualNotchWidth.
             if (mode == StringTable.GetString(42901))
             {
                 DataBlock132[6] = 0;
@@ -486,7 +486,7 @@ namespace RadioControl
         /// Checks whether a device answers at the given address. Only a reply with a nonzero byte 0
         /// counts as an answer.
         /// </summary>
-        public static string ProbeDevice(int address)
+        public static string WriteManualNotchLevel(int address)
         {
             object obj = syncLock;
             string result;
@@ -494,7 +494,7 @@ namespace RadioControl
             {
                 string text = "";
                 // Elements [3] and [4] of the EncodeBcd result go to bytes 7 and 6 of the block.
-                // Unlike WriteChannel, this encoding happens inside the lock, so two probes cannot
+                // Unlike WriteAttenuator, this encoding happens inside the lock, so two probes cannot
                 // interleave their writes to DataBlock130.
                 byte[] array = EncodeBcd(address);
                 DataBlock130[7] = array[4];
@@ -552,7 +552,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string WriteAutoMode(string state)
+        public static string WriteOverflowStatus(string state)
         {
             // Anything other than the two state texts, including null, returns the error text
             // without touching the device.
@@ -625,7 +625,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string WriteBeepState(string state)
+        public static string WriteDialLock(string state)
         {
             // Byte 6 of the preset block holds the requested state. It stays set until the next
             // call changes it.

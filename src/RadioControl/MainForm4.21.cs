@@ -24,16 +24,16 @@ namespace RadioControl {
                     if (DeviceCommands.ReadTrialState() == StringTable.Get(18632)) {
                         if (PreAmpButton.Text == StringTable.Get(48803)) {
                             PreAmpButton.Text = StringTable.Get(48810);
-                            DeviceCommands.WriteModeName(StringTable.Get(18471));
+                            DeviceCommands.WritePreamp(StringTable.Get(18471));
                         } else if (PreAmpButton.Text == StringTable.Get(48810)) {
                             PreAmpButton.Text = StringTable.Get(48819);
-                            DeviceCommands.WriteModeName(StringTable.Get(18448));
+                            DeviceCommands.WritePreamp(StringTable.Get(18448));
                         } else if (PreAmpButton.Text == StringTable.Get(48819)) {
                             PreAmpButton.Text = StringTable.Get(48828);
-                            DeviceCommands.WriteModeName(StringTable.Get(18474));
+                            DeviceCommands.WritePreamp(StringTable.Get(18474));
                         } else {
                             PreAmpButton.Text = StringTable.Get(48803);
-                            DeviceCommands.WriteModeName(StringTable.Get(18625));
+                            DeviceCommands.WritePreamp(StringTable.Get(18625));
                         }
                     } else {
                         // A caption left at the second or third level matches neither test here,
@@ -41,10 +41,10 @@ namespace RadioControl {
                         // mode changes.
                         if (PreAmpButton.Text == StringTable.Get(48803)) {
                             PreAmpButton.Text = StringTable.Get(48810);
-                            DeviceCommands.WriteModeName(StringTable.Get(18471));
+                            DeviceCommands.WritePreamp(StringTable.Get(18471));
                         } else if (PreAmpButton.Text == StringTable.Get(48810)) {
                             PreAmpButton.Text = StringTable.Get(48803);
-                            DeviceCommands.WriteModeName(StringTable.Get(18625));
+                            DeviceCommands.WritePreamp(StringTable.Get(18625));
                         }
                     }
                 } else if (band23cmLowerButton.ForeColor == activeColor) {
@@ -53,24 +53,24 @@ namespace RadioControl {
                     if (DeviceCommands.ReadSubscriptionState() == StringTable.Get(18632)) {
                         if (PreAmpButton.Text == StringTable.Get(48803)) {
                             PreAmpButton.Text = StringTable.Get(48810);
-                            DeviceCommands.WriteModeName(StringTable.Get(18471));
+                            DeviceCommands.WritePreamp(StringTable.Get(18471));
                         } else if (PreAmpButton.Text == StringTable.Get(48810)) {
                             PreAmpButton.Text = StringTable.Get(48819);
-                            DeviceCommands.WriteModeName(StringTable.Get(18448));
+                            DeviceCommands.WritePreamp(StringTable.Get(18448));
                         } else if (PreAmpButton.Text == StringTable.Get(48819)) {
                             PreAmpButton.Text = StringTable.Get(48828);
-                            DeviceCommands.WriteModeName(StringTable.Get(18474));
+                            DeviceCommands.WritePreamp(StringTable.Get(18474));
                         } else {
                             PreAmpButton.Text = StringTable.Get(48803);
-                            DeviceCommands.WriteModeName(StringTable.Get(18625));
+                            DeviceCommands.WritePreamp(StringTable.Get(18625));
                         }
                     } else {
                         if (PreAmpButton.Text == StringTable.Get(48803)) {
                             PreAmpButton.Text = StringTable.Get(48810);
-                            DeviceCommands.WriteModeName(StringTable.Get(18471));
+                            DeviceCommands.WritePreamp(StringTable.Get(18471));
                         } else if (PreAmpButton.Text == StringTable.Get(48810)) {
                             PreAmpButton.Text = StringTable.Get(48803);
-                            DeviceCommands.WriteModeName(StringTable.Get(18625));
+                            DeviceCommands.WritePreamp(StringTable.Get(18625));
                         }
                     }
                 } else if (band23cmUpperButton.ForeColor == activeColor) {
@@ -78,57 +78,57 @@ namespace RadioControl {
                     if (DeviceCommands.ReadSupportState() == StringTable.Get(18632)) {
                         if (PreAmpButton.Text == StringTable.Get(48803)) {
                             PreAmpButton.Text = StringTable.Get(48810);
-                            DeviceCommands.WriteModeName(StringTable.Get(18471));
+                            DeviceCommands.WritePreamp(StringTable.Get(18471));
                         } else if (PreAmpButton.Text == StringTable.Get(48810)) {
                             PreAmpButton.Text = StringTable.Get(48819);
-                            DeviceCommands.WriteModeName(StringTable.Get(18448));
+                            DeviceCommands.WritePreamp(StringTable.Get(18448));
                         } else if (PreAmpButton.Text == StringTable.Get(48819)) {
                             PreAmpButton.Text = StringTable.Get(48828);
-                            DeviceCommands.WriteModeName(StringTable.Get(18474));
+                            DeviceCommands.WritePreamp(StringTable.Get(18474));
                         } else {
                             PreAmpButton.Text = StringTable.Get(48803);
-                            DeviceCommands.WriteModeName(StringTable.Get(18625));
+                            DeviceCommands.WritePreamp(StringTable.Get(18625));
                         }
                     } else {
                         if (PreAmpButton.Text == StringTable.Get(48803)) {
                             PreAmpButton.Text = StringTable.Get(48810);
-                            DeviceCommands.WriteModeName(StringTable.Get(18471));
+                            DeviceCommands.WritePreamp(StringTable.Get(18471));
                         } else if (PreAmpButton.Text == StringTable.Get(48810)) {
                             PreAmpButton.Text = StringTable.Get(48803);
-                            DeviceCommands.WriteModeName(StringTable.Get(18625));
+                            DeviceCommands.WritePreamp(StringTable.Get(18625));
                         }
                     }
                 }
             } else if (currentMode2 != StringTable.Get(42260) && currentMode2 != StringTable.Get(38262)) {
                 if (PreAmpButton.Text == StringTable.Get(48803)) {
                     PreAmpButton.Text = StringTable.Get(48810);
-                    DeviceCommands.WriteModeName(StringTable.Get(18471));
+                    DeviceCommands.WritePreamp(StringTable.Get(18471));
                 } else if (PreAmpButton.Text == StringTable.Get(48810)) {
                     PreAmpButton.Text = StringTable.Get(48819);
-                    DeviceCommands.WriteModeName(StringTable.Get(18448));
+                    DeviceCommands.WritePreamp(StringTable.Get(18448));
                 } else {
                     PreAmpButton.Text = StringTable.Get(48803);
-                    DeviceCommands.WriteModeName(StringTable.Get(18625));
+                    DeviceCommands.WritePreamp(StringTable.Get(18625));
                 }
             } else {
                 // The two excluded modes share the off, first, second cycle, but the second level
                 // is skipped on the bands listed below.
                 if (PreAmpButton.Text == StringTable.Get(48803)) {
                     PreAmpButton.Text = StringTable.Get(48810);
-                    DeviceCommands.WriteModeName(StringTable.Get(18471));
+                    DeviceCommands.WritePreamp(StringTable.Get(18471));
                 } else if (PreAmpButton.Text == StringTable.Get(48810)) {
                     // On these three bands the step after the first level goes straight back to
                     // off.
                     if (bnBand == StringTable.Get(46656) || bnBand == StringTable.Get(46789) || bnBand == StringTable.Get(48222)) {
                         PreAmpButton.Text = StringTable.Get(48803);
-                        DeviceCommands.WriteModeName(StringTable.Get(18625));
+                        DeviceCommands.WritePreamp(StringTable.Get(18625));
                     } else {
                         PreAmpButton.Text = StringTable.Get(48819);
-                        DeviceCommands.WriteModeName(StringTable.Get(18448));
+                        DeviceCommands.WritePreamp(StringTable.Get(18448));
                     }
                 } else {
                     PreAmpButton.Text = StringTable.Get(48803);
-                    DeviceCommands.WriteModeName(StringTable.Get(18625));
+                    DeviceCommands.WritePreamp(StringTable.Get(18625));
                 }
             }
         }

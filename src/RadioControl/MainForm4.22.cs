@@ -18,27 +18,27 @@ namespace RadioControl {
         if (attenuatorButton.Text == StringTable.Get(48658)) {
           attenuatorButton.Text =
             StringTable.Get(49076);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18474));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18474));
         } else if (attenuatorButton.Text == StringTable.Get(49076)) {
           attenuatorButton.Text =
             StringTable.Get(49087);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18445));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18445));
         } else if (attenuatorButton.Text == StringTable.Get(49087)) {
           attenuatorButton.Text =
             StringTable.Get(49101);
-          DeviceCommands.WriteChannel(StringTable.Get(49098));
+          DeviceCommands.WriteAttenuator(StringTable.Get(49098));
         } else if (attenuatorButton.Text == StringTable.Get(49087)) {
           attenuatorButton.Text =
             StringTable.Get(49101);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(39394));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(39394));
         } else if (attenuatorButton.Text == StringTable.Get(49101)) {
           attenuatorButton.Text =
             StringTable.Get(48658);
-          DeviceCommands.WriteChannel(StringTable.Get(39394));
+          DeviceCommands.WriteAttenuator(StringTable.Get(39394));
         } else {
           attenuatorButton.Text =
             StringTable.Get(48658);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(39394));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(39394));
         }
       } else if (
         currentMode ==
@@ -50,11 +50,11 @@ namespace RadioControl {
         if (attenuatorButton.Text == StringTable.Get(48658)) {
           attenuatorButton.Text =
             StringTable.Get(49112);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18420));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18420));
         } else {
           attenuatorButton.Text =
             StringTable.Get(48658);
-          DeviceCommands.WriteChannel(StringTable.Get(39394));
+          DeviceCommands.WriteAttenuator(StringTable.Get(39394));
         }
       } else if (currentMode ==
                    StringTable.Get(38039) ||
@@ -65,15 +65,15 @@ namespace RadioControl {
         if (attenuatorButton.Text == StringTable.Get(48658)) {
           attenuatorButton.Text =
             StringTable.Get(49125);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18440));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18440));
         } else if (attenuatorButton.Text == StringTable.Get(49125)) {
           attenuatorButton.Text =
             StringTable.Get(49112);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18420));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18420));
         } else {
           attenuatorButton.Text =
             StringTable.Get(48658);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(39394));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(39394));
         }
       } else if (currentMode ==
                    StringTable.Get(44223) ||
@@ -84,19 +84,19 @@ namespace RadioControl {
         if (attenuatorButton.Text == StringTable.Get(48658)) {
           attenuatorButton.Text =
             StringTable.Get(49087);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18445));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18445));
         } else if (attenuatorButton.Text == StringTable.Get(49087)) {
           attenuatorButton.Text =
             StringTable.Get(49138);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18435));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18435));
         } else if (attenuatorButton.Text == StringTable.Get(49138)) {
           attenuatorButton.Text =
             StringTable.Get(49151);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(49164));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(49164));
         } else {
           attenuatorButton.Text =
             StringTable.Get(48658);
-          DeviceCommands.WriteChannel(StringTable.Get(39394));
+          DeviceCommands.WriteAttenuator(StringTable.Get(39394));
         }
       } else if (currentMode ==
                  StringTable.Get(42260)) {
@@ -105,33 +105,33 @@ namespace RadioControl {
         if (attenuatorButton.Text == StringTable.Get(48658)) {
           attenuatorButton.Text =
             StringTable.Get(49138);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18435));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18435));
         } else {
           attenuatorButton.Text =
             StringTable.Get(48658);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(39394));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(39394));
         }
       } else if (currentMode ==
                  StringTable.Get(38262)) {
         if (attenuatorButton.Text == StringTable.Get(48658)) {
           attenuatorButton.Text =
             StringTable.Get(49112);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18420));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18420));
         } else {
           attenuatorButton.Text =
             StringTable.Get(48658);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(39394));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(39394));
         }
       } else if (currentMode ==
                  StringTable.Get(20791)) {
         if (attenuatorButton.Text == StringTable.Get(48658)) {
           attenuatorButton.Text =
             StringTable.Get(49125);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18440));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18440));
         } else {
           attenuatorButton.Text =
             StringTable.Get(48658);
-          DeviceCommands.WriteChannel(StringTable.Get(39394));
+          DeviceCommands.WriteAttenuator(StringTable.Get(39394));
         }
       } else if (currentMode ==
                  StringTable.Get(38069)) {
@@ -140,35 +140,35 @@ namespace RadioControl {
         if (attenuatorButton.Text == StringTable.Get(48658)) {
           attenuatorButton.Text =
             StringTable.Get(49076);
-          DeviceCommands.WriteChannel(StringTable.Get(18474));
+          DeviceCommands.WriteAttenuator(StringTable.Get(18474));
         } else if (attenuatorButton.Text == StringTable.Get(49076)) {
           attenuatorButton.Text =
             StringTable.Get(49087);
-          DeviceCommands.WriteChannel(StringTable.Get(18445));
+          DeviceCommands.WriteAttenuator(StringTable.Get(18445));
         } else if (attenuatorButton.Text == StringTable.Get(49087)) {
           attenuatorButton.Text =
             StringTable.Get(49101);
-          DeviceCommands.WriteChannel(StringTable.Get(49098));
+          DeviceCommands.WriteAttenuator(StringTable.Get(49098));
         } else if (attenuatorButton.Text == StringTable.Get(49087)) {
           attenuatorButton.Text =
             StringTable.Get(49101);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(49098));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(49098));
         } else if (attenuatorButton.Text == StringTable.Get(49101)) {
           attenuatorButton.Text =
             StringTable.Get(49138);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18435));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18435));
         } else if (attenuatorButton.Text == StringTable.Get(49138)) {
           attenuatorButton.Text =
             StringTable.Get(49151);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(49164));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(49164));
         } else if (attenuatorButton.Text == StringTable.Get(49151)) {
           attenuatorButton.Text =
             StringTable.Get(49169);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(49182));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(49182));
         } else {
           attenuatorButton.Text =
             StringTable.Get(48658);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(39394));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(39394));
         }
       } else if (currentMode ==
                  StringTable.Get(44164)) {
@@ -177,7 +177,7 @@ namespace RadioControl {
         if (attenuatorButton.Text == StringTable.Get(48658)) {
           attenuatorButton.Text =
             StringTable.Get(49076);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18474));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18474));
           // The setting is read on every click, so turning speech on or off takes effect at the
           // next step without a restart.
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
@@ -189,7 +189,7 @@ namespace RadioControl {
         } else if (attenuatorButton.Text == StringTable.Get(49076)) {
           attenuatorButton.Text =
             StringTable.Get(49087);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18445));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18445));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
             SpeechService.Speak(StringTable.Get(49236));
@@ -197,7 +197,7 @@ namespace RadioControl {
         } else if (attenuatorButton.Text == StringTable.Get(49087)) {
           attenuatorButton.Text =
             StringTable.Get(49101);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(49098));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(49098));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
             SpeechService.Speak(StringTable.Get(49285));
@@ -205,7 +205,7 @@ namespace RadioControl {
         } else if (attenuatorButton.Text == StringTable.Get(49101)) {
           attenuatorButton.Text =
             StringTable.Get(49138);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18435));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18435));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
             SpeechService.Speak(StringTable.Get(49334));
@@ -215,7 +215,7 @@ namespace RadioControl {
           // the other models step across directly.
           attenuatorButton.Text =
             StringTable.Get(49385);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(18430));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(18430));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
             SpeechService.Speak(StringTable.Get(49398));
@@ -223,7 +223,7 @@ namespace RadioControl {
         } else if (attenuatorButton.Text == StringTable.Get(49385)) {
           attenuatorButton.Text =
             StringTable.Get(49151);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(49164));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(49164));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
             SpeechService.Speak(StringTable.Get(49449));
@@ -231,7 +231,7 @@ namespace RadioControl {
         } else if (attenuatorButton.Text == StringTable.Get(49151)) {
           attenuatorButton.Text =
             StringTable.Get(49169);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(49182));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(49182));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
             SpeechService.Speak(StringTable.Get(49500));
@@ -241,7 +241,7 @@ namespace RadioControl {
           // sequence.
           attenuatorButton.Text =
             StringTable.Get(49551);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(49564));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(49564));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
             SpeechService.Speak(StringTable.Get(49569));
@@ -249,7 +249,7 @@ namespace RadioControl {
         } else if (attenuatorButton.Text == StringTable.Get(49551)) {
           attenuatorButton.Text =
             StringTable.Get(49620);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(49633));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(49633));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
             SpeechService.Speak(StringTable.Get(49638));
@@ -257,7 +257,7 @@ namespace RadioControl {
         } else if (attenuatorButton.Text == StringTable.Get(49620)) {
           attenuatorButton.Text =
             StringTable.Get(49689);
-          var reply = DeviceCommands.WriteChannel(
+          var reply = DeviceCommands.WriteAttenuator(
           StringTable.Get(18415));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
@@ -266,7 +266,7 @@ namespace RadioControl {
         } else if (attenuatorButton.Text == StringTable.Get(49689)) {
           attenuatorButton.Text =
             StringTable.Get(49753);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(49766));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(49766));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
             SpeechService.Speak(StringTable.Get(49771));
@@ -274,7 +274,7 @@ namespace RadioControl {
         } else if (attenuatorButton.Text == StringTable.Get(49753)) {
           attenuatorButton.Text =
             StringTable.Get(49822);
-          var reply = DeviceCommands.WriteChannel(
+          var reply = DeviceCommands.WriteAttenuator(
           StringTable.Get(44208));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
@@ -283,7 +283,7 @@ namespace RadioControl {
         } else if (attenuatorButton.Text == StringTable.Get(49822)) {
           attenuatorButton.Text =
             StringTable.Get(49886);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(49899));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(49899));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
             SpeechService.Speak(StringTable.Get(49904));
@@ -291,7 +291,7 @@ namespace RadioControl {
         } else if (attenuatorButton.Text == StringTable.Get(49886)) {
           attenuatorButton.Text =
             StringTable.Get(49955);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(49968));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(49968));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
             SpeechService.Speak(StringTable.Get(49973));
@@ -299,7 +299,7 @@ namespace RadioControl {
         } else if (attenuatorButton.Text == StringTable.Get(49955)) {
           attenuatorButton.Text =
             StringTable.Get(50024);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(50037));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(50037));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
             SpeechService.Speak(StringTable.Get(50042));
@@ -307,7 +307,7 @@ namespace RadioControl {
         } else {
           attenuatorButton.Text =
             StringTable.Get(48658);
-          var reply = DeviceCommands.WriteChannel(StringTable.Get(39394));
+          var reply = DeviceCommands.WriteAttenuator(StringTable.Get(39394));
           if (WelveTor.Properties.Settings.Default.SpeechEnable) {
             SpeechService.StopSpeaking();
             SpeechService.Speak(StringTable.Get(50093));

@@ -19,17 +19,17 @@ namespace RadioControl
                 if (autoNotchCheckBox.Checked &&
                             autoNotchCheckBox.Text == "No Notches")
                 {
-                    string outputResult = DeviceCommands.WriteOutputState(
+                    string outputResult = DeviceCommands.WriteAutoNotch(
                                                             StringTable.Get(18632));
                     autoNotch = StringTable.Get(18632);
                 }
                 else if (autoNotchCheckBox.Text == "No Notches")
                 {
-                    string outputResult = DeviceCommands.WriteOutputState(
+                    string outputResult = DeviceCommands.WriteAutoNotch(
                                                             StringTable.Get(18625));
-                    DeviceCommands.WriteLockState(
+                    DeviceCommands.WriteManualNotch(
                                                         StringTable.Get(18632));
-                    string speedResult = DeviceCommands.WriteSpeedMode(
+                    string speedResult = DeviceCommands.WriteManualNotchWidth(
                                            StringTable.Get(42901));
                     // The box is already unchecked here, so this does not raise the handler
                     // again.
@@ -37,28 +37,28 @@ namespace RadioControl
                 }
                 else if (autoNotchCheckBox.Text == "Auto Notch")
                 {
-                    string outputResult = DeviceCommands.WriteOutputState(
+                    string outputResult = DeviceCommands.WriteAutoNotch(
                                                             StringTable.Get(18625));
-                    string lockResult = DeviceCommands.WriteLockState(
+                    string lockResult = DeviceCommands.WriteManualNotch(
                                                             StringTable.Get(18632));
-                    string speedResult = DeviceCommands.WriteSpeedMode(
+                    string speedResult = DeviceCommands.WriteManualNotchWidth(
                                            StringTable.Get(39784));
                     autoNotchCheckBox.Checked = true;
                 }
                 else if (autoNotchCheckBox.Text == "Auto Notch 1")
                 {
-                    string outputResult = DeviceCommands.WriteOutputState(
+                    string outputResult = DeviceCommands.WriteAutoNotch(
                                                             StringTable.Get(18625));
-                    string lockResult = DeviceCommands.WriteLockState(
+                    string lockResult = DeviceCommands.WriteManualNotch(
                                                             StringTable.Get(18632));
-                    string speedResult = DeviceCommands.WriteSpeedMode(
+                    string speedResult = DeviceCommands.WriteManualNotchWidth(
                                            StringTable.Get(42910));
                     autoNotchCheckBox.Checked = true;
                 }
                 else if (autoNotchCheckBox.Checked &&
                                 autoNotchCheckBox.Text == "Notch Off")
                 {
-                    string lockResult = DeviceCommands.WriteLockState(
+                    string lockResult = DeviceCommands.WriteManualNotch(
                                                             StringTable.Get(18632));
                     // Both "Notch Off" branches reset the caption to "No Notches", so the next
                     // round starts over at the top of the cycle.
@@ -67,7 +67,7 @@ namespace RadioControl
                 }
                 else if (autoNotchCheckBox.Text == "Notch Off")
                 {
-                    string lockResult = DeviceCommands.WriteLockState(
+                    string lockResult = DeviceCommands.WriteManualNotch(
                                                             StringTable.Get(18625));
                     autoNotchCheckBox.Text = "No Notches";
                     autoNotchCheckBox.Checked = false;

@@ -191,7 +191,7 @@ namespace RadioControl
 					}
 					else if (prefix == StringTable.Get(50349))
 					{
-						DeviceCommands.WriteChannel(command.Substring(2, command.Length - 2));
+						DeviceCommands.WriteAttenuator(command.Substring(2, command.Length - 2));
 					}
 					else if (prefix == StringTable.Get(50354))
 					{
@@ -298,36 +298,36 @@ namespace RadioControl
 					{
 						if (command.Substring(2, 1) == StringTable.Get(39394))
 						{
-							DeviceCommands.WriteOutputState(StringTable.Get(18625));
+							DeviceCommands.WriteAutoNotch(StringTable.Get(18625));
 						}
 						else if (command.Substring(2, 1) == StringTable.Get(18471))
 						{
-							DeviceCommands.WriteOutputState(StringTable.Get(18632));
+							DeviceCommands.WriteAutoNotch(StringTable.Get(18632));
 						}
 						else if (command.Substring(2, 1) == StringTable.Get(48219))
 						{
-							DeviceCommands.WriteOutputState(StringTable.Get(18625));
-							DeviceCommands.WriteLockState(StringTable.Get(18632));
-							DeviceCommands.WriteSpeedMode(StringTable.Get(42901));
+							DeviceCommands.WriteAutoNotch(StringTable.Get(18625));
+							DeviceCommands.WriteManualNotch(StringTable.Get(18632));
+							DeviceCommands.WriteManualNotchWidth(StringTable.Get(42901));
 						}
 						else if (command.Substring(2, 1) == StringTable.Get(50570))
 						{
-							DeviceCommands.WriteOutputState(StringTable.Get(18625));
-							DeviceCommands.WriteLockState(StringTable.Get(18632));
-							DeviceCommands.WriteSpeedMode(StringTable.Get(39784));
+							DeviceCommands.WriteAutoNotch(StringTable.Get(18625));
+							DeviceCommands.WriteManualNotch(StringTable.Get(18632));
+							DeviceCommands.WriteManualNotchWidth(StringTable.Get(39784));
 						}
 						else if (command.Substring(2, 1) == StringTable.Get(50573))
 						{
-							DeviceCommands.WriteOutputState(StringTable.Get(18625));
-							DeviceCommands.WriteLockState(StringTable.Get(18632));
-							DeviceCommands.WriteSpeedMode(StringTable.Get(42910));
+							DeviceCommands.WriteAutoNotch(StringTable.Get(18625));
+							DeviceCommands.WriteManualNotch(StringTable.Get(18632));
+							DeviceCommands.WriteManualNotchWidth(StringTable.Get(42910));
 						}
 					}
 					else if (prefix == StringTable.Get(50399))
 					{
 						string valueText = command.Substring(2, command.Length - 2);
 
-						DeviceCommands.ProbeDevice(System.Convert.ToInt32(valueText));
+						DeviceCommands.WriteManualNotchLevel(System.Convert.ToInt32(valueText));
 					}
 					else if (prefix == StringTable.Get(50404))
 					{
@@ -397,19 +397,19 @@ namespace RadioControl
 						string selection = command.Substring(2, 1);
 						if (selection == StringTable.Get(39394))
 						{
-							DeviceCommands.WriteModeName(StringTable.Get(18625));
+							DeviceCommands.WritePreamp(StringTable.Get(18625));
 						}
 						else if (selection == StringTable.Get(18471))
 						{
-							DeviceCommands.WriteModeName(StringTable.Get(18471));
+							DeviceCommands.WritePreamp(StringTable.Get(18471));
 						}
 						else if (selection == StringTable.Get(18448))
 						{
-							DeviceCommands.WriteModeName(StringTable.Get(18448));
+							DeviceCommands.WritePreamp(StringTable.Get(18448));
 						}
 						else if (selection == StringTable.Get(18474))
 						{
-							DeviceCommands.WriteModeName(StringTable.Get(18474));
+							DeviceCommands.WritePreamp(StringTable.Get(18474));
 						}
 					}
 					else if (prefix == StringTable.Get(50424))

@@ -54,14 +54,14 @@ namespace RadioControl
         }
         private void OnBandwidthClosing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            bandwidthComboBox.Text = DeviceCommands.ReadTemperatureCode() + "Hz";
+            bandwidthComboBox.Text = DeviceCommands.ReadAttenuator() + "Hz";
         }
         private void OnFilterChanged(object sender, EventArgs e)
         {
             // "All" maps to channel "0" and is sent as is, since it has no space to cut at.
             if (bandwidthComboBox.Text == "All")
             {
-                var answer = DeviceCommands.WriteChannel("0");
+                var answer = DeviceCommands.WriteAttenuator("0");
             }
             else
             {
@@ -72,7 +72,7 @@ namespace RadioControl
                 if (space < 0)
                     return;
                 fn = fn.Substring(0, space);
-                var answer = DeviceCommands.WriteChannel(fn);
+                var answer = DeviceCommands.WriteAttenuator(fn);
             }
         }
         private void OnLockToggled(object sender, EventArgs e)

@@ -341,7 +341,7 @@ public partial class MainForm4 : Form, IDocumentModel
 
 	private void OnAgcTrackScroll(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.ProbeDevice(manualNotchLevelSlider.Value);
+		DeviceCommands.WriteManualNotchLevel(manualNotchLevelSlider.Value);
 	}
 
 	private void OnTuneTrackScroll(object sender, ScrollEventArgs e)

@@ -578,7 +578,7 @@ namespace RadioControl {
                         if (autoNotch == StringTable.Get(18625)) {
                             PollManualNotch();
                         }
-                        e = DeviceCommands.ReadTemperatureCode();
+                        e = DeviceCommands.ReadAttenuator();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             UpdateAttenuator(e);
@@ -888,7 +888,7 @@ namespace RadioControl {
                                 PollManualNotch();
                             }
                         }
-                        e = DeviceCommands.ReadTemperatureCode();
+                        e = DeviceCommands.ReadAttenuator();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             UpdateAttenuator(e);
@@ -1120,13 +1120,13 @@ namespace RadioControl {
             string noReply = StringTable.Get(5825);
             // manualNotchStatus is stored even when the reply is the no-reply marker. The missing
             // reply is also counted through CountPollFailure.
-            string reply = DeviceCommands.ReadLockState();
+            string reply = DeviceCommands.ReadManualNotch();
             manualNotchStatus = reply;
             if (reply != noReply) {
                 // When manual notch reads as this value, width and level are queried. Otherwise,
                 // the auto notch and manual width displays are both set to the other state value.
                 if (reply == StringTable.Get(18632)) {
-                    reply = DeviceCommands.ReadSpeedMode();
+                    reply = DeviceCommands.ReadManualNotchWidth();
                     Thread.Sleep(5);
                     if (reply != noReply) {
                         SetManualNotchWidth(reply);

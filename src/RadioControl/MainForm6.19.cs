@@ -42,7 +42,7 @@ namespace RadioControl
                         if (actionButton.Text == StringTable.Get(48803))
                         {
                             actionButton.Text = StringTable.Get(48810);
-                            var response = DeviceCommands.WriteModeName(StringTable.Get(18471));
+                            var response = DeviceCommands.WritePreamp(StringTable.Get(18471));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -56,7 +56,7 @@ namespace RadioControl
                         else if (actionButton.Text == StringTable.Get(48810))
                         {
                             actionButton.Text = StringTable.Get(48819);
-                            var response = DeviceCommands.WriteModeName(StringTable.Get(18448));
+                            var response = DeviceCommands.WritePreamp(StringTable.Get(18448));
 
                             // Speech
 
@@ -72,7 +72,7 @@ namespace RadioControl
                         else if (actionButton.Text == StringTable.Get(48819))
                         {
                             actionButton.Text = StringTable.Get(48828);
-                            var response = DeviceCommands.WriteModeName(StringTable.Get(18474));
+                            var response = DeviceCommands.WritePreamp(StringTable.Get(18474));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -86,7 +86,7 @@ namespace RadioControl
                             // Any label other than the first three, including 48828, wraps the
                             // cycle back to 48803.
                             actionButton.Text = StringTable.Get(48803);
-                            var response = DeviceCommands.WriteModeName(StringTable.Get(18625));
+                            var response = DeviceCommands.WritePreamp(StringTable.Get(18625));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -104,7 +104,7 @@ namespace RadioControl
                         if (actionButton.Text == StringTable.Get(48803))
                         {
                             actionButton.Text = StringTable.Get(48810);
-                            var response = DeviceCommands.WriteModeName(StringTable.Get(18471));
+                            var response = DeviceCommands.WritePreamp(StringTable.Get(18471));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -116,7 +116,7 @@ namespace RadioControl
                         else if (actionButton.Text == StringTable.Get(48810))
                         {
                             actionButton.Text = StringTable.Get(48803);
-                            var response = DeviceCommands.WriteModeName(StringTable.Get(18625));
+                            var response = DeviceCommands.WritePreamp(StringTable.Get(18625));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -136,7 +136,7 @@ namespace RadioControl
                         if (actionButton.Text == StringTable.Get(48803))
                         {
                             actionButton.Text = StringTable.Get(48810);
-                            var response = DeviceCommands.WriteModeName(StringTable.Get(18471));
+                            var response = DeviceCommands.WritePreamp(StringTable.Get(18471));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -148,7 +148,7 @@ namespace RadioControl
                         else if (actionButton.Text == StringTable.Get(48810))
                         {
                             actionButton.Text = StringTable.Get(48819);
-                            var response = DeviceCommands.WriteModeName(StringTable.Get(18448));
+                            var response = DeviceCommands.WritePreamp(StringTable.Get(18448));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -160,7 +160,7 @@ namespace RadioControl
                         else if (actionButton.Text == StringTable.Get(48819))
                         {
                             actionButton.Text = StringTable.Get(48828);
-                            var response = DeviceCommands.WriteModeName(StringTable.Get(18474));
+                            var response = DeviceCommands.WritePreamp(StringTable.Get(18474));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -172,7 +172,7 @@ namespace RadioControl
                         else
                         {
                             actionButton.Text = StringTable.Get(48803);
-                            var response = DeviceCommands.WriteModeName(StringTable.Get(18625));
+                            var response = DeviceCommands.WritePreamp(StringTable.Get(18625));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -187,7 +187,7 @@ namespace RadioControl
                         if (actionButton.Text == StringTable.Get(48803))
                         {
                             actionButton.Text = StringTable.Get(48810);
-                            var response = DeviceCommands.WriteModeName(StringTable.Get(18471));
+                            var response = DeviceCommands.WritePreamp(StringTable.Get(18471));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -199,7 +199,7 @@ namespace RadioControl
                         else if (actionButton.Text == StringTable.Get(48810))
                         {
                             actionButton.Text = StringTable.Get(48803);
-                            var response = DeviceCommands.WriteModeName(StringTable.Get(18625));
+                            var response = DeviceCommands.WritePreamp(StringTable.Get(18625));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -213,13 +213,13 @@ namespace RadioControl
                 else if (btnBand23cm.ForeColor == activeColor)
                 {
                     // Same cycles again, driven by a third device read. Here the return value of
-                    // WriteModeName is discarded.
+                    // WritePreamp is discarded.
                     if (DeviceCommands.ReadSupportState() == StringTable.Get(18632))
                     {
                         if (actionButton.Text == StringTable.Get(48803))
                         {
                             actionButton.Text = StringTable.Get(48810);
-                            DeviceCommands.WriteModeName(StringTable.Get(18471));
+                            DeviceCommands.WritePreamp(StringTable.Get(18471));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -231,7 +231,7 @@ namespace RadioControl
                         else if (actionButton.Text == StringTable.Get(48810))
                         {
                             actionButton.Text = StringTable.Get(48819);
-                            DeviceCommands.WriteModeName(StringTable.Get(18448));
+                            DeviceCommands.WritePreamp(StringTable.Get(18448));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -244,7 +244,7 @@ namespace RadioControl
                         else if (actionButton.Text == StringTable.Get(48819))
                         {
                             actionButton.Text = StringTable.Get(48828);
-                            DeviceCommands.WriteModeName(StringTable.Get(18474));
+                            DeviceCommands.WritePreamp(StringTable.Get(18474));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -256,7 +256,7 @@ namespace RadioControl
                         else
                         {
                             actionButton.Text = StringTable.Get(48803);
-                            DeviceCommands.WriteModeName(StringTable.Get(18625));
+                            DeviceCommands.WritePreamp(StringTable.Get(18625));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -271,7 +271,7 @@ namespace RadioControl
                         if (actionButton.Text == StringTable.Get(48803))
                         {
                             actionButton.Text = StringTable.Get(48810);
-                            DeviceCommands.WriteModeName(StringTable.Get(18471));
+                            DeviceCommands.WritePreamp(StringTable.Get(18471));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -283,7 +283,7 @@ namespace RadioControl
                         else if (actionButton.Text == StringTable.Get(48810))
                         {
                             actionButton.Text = StringTable.Get(48803);
-                            DeviceCommands.WriteModeName(StringTable.Get(18625));
+                            DeviceCommands.WritePreamp(StringTable.Get(18625));
 
                             // Speech
                             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -305,7 +305,7 @@ namespace RadioControl
                 if (actionButton.Text == StringTable.Get(48803))
                 {
                     actionButton.Text = StringTable.Get(48810);
-                    var response = DeviceCommands.WriteModeName(StringTable.Get(18471));
+                    var response = DeviceCommands.WritePreamp(StringTable.Get(18471));
 
                     // Speech
                     if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -317,7 +317,7 @@ namespace RadioControl
                 else if (actionButton.Text == StringTable.Get(48810))
                 {
                     actionButton.Text = StringTable.Get(48819);
-                    var response = DeviceCommands.WriteModeName(StringTable.Get(18448));
+                    var response = DeviceCommands.WritePreamp(StringTable.Get(18448));
 
 
                     // Speech
@@ -332,7 +332,7 @@ namespace RadioControl
                 else
                 {
                     actionButton.Text = StringTable.Get(48803);
-                    var response = DeviceCommands.WriteModeName(StringTable.Get(18625));
+                    var response = DeviceCommands.WritePreamp(StringTable.Get(18625));
 
                     // Speech
                     if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -350,7 +350,7 @@ namespace RadioControl
                 if (actionButton.Text == StringTable.Get(48803))
                 {
                     actionButton.Text = StringTable.Get(48810);
-                    var response = DeviceCommands.WriteModeName(StringTable.Get(18471));
+                    var response = DeviceCommands.WritePreamp(StringTable.Get(18471));
 
                     // Speech
                     if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -369,7 +369,7 @@ namespace RadioControl
                     {
                         actionButton.Text = StringTable.Get(48803);
                         var response =
-                            DeviceCommands.WriteModeName(
+                            DeviceCommands.WritePreamp(
                                 StringTable.Get(18625));
 
                         // Speech
@@ -382,7 +382,7 @@ namespace RadioControl
                     else
                     {
                         actionButton.Text = StringTable.Get(48819);
-                        var response = DeviceCommands.WriteModeName(StringTable.Get(18448));
+                        var response = DeviceCommands.WritePreamp(StringTable.Get(18448));
 
                         // Speech
                         if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
@@ -397,7 +397,7 @@ namespace RadioControl
                     // Reached from 48819 or from any unrecognised label, and always resets to
                     // 48803 with mode name 18625.
                     actionButton.Text = StringTable.Get(48803);
-                    var response = DeviceCommands.WriteModeName(StringTable.Get(18625));
+                    var response = DeviceCommands.WritePreamp(StringTable.Get(18625));
 
                     // Speech
 

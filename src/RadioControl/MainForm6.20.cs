@@ -36,8 +36,8 @@ namespace RadioControl
 				
 					
 					// The label changes before the command is written, so the button shows the new
-					// setting even if WriteChannel fails.
-					DeviceCommands.WriteChannel( StringTable.Get( 18474 ) );
+					// setting even if WriteAttenuator fails.
+					DeviceCommands.WriteAttenuator( StringTable.Get( 18474 ) );
 					// Whether to announce is read from the saved settings on every click, so
 					// turning speech on or off takes effect on the next click without restarting.
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
@@ -56,7 +56,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49087 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18445 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18445 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49236 ) );
@@ -70,7 +70,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49101 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 49098 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 49098 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49285 ) );
@@ -84,7 +84,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49101 );
 				
 					
-					DeviceCommands.WriteChannel( StringTable.Get( 39394 ) );
+					DeviceCommands.WriteAttenuator( StringTable.Get( 39394 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 50093 ) );
@@ -100,7 +100,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 48658 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 39394 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 39394 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 50093 ) );
@@ -117,7 +117,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 48658 );
 				
 					
-					DeviceCommands.WriteChannel( StringTable.Get( 39394 ) );
+					DeviceCommands.WriteAttenuator( StringTable.Get( 39394 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 50093 ) );
@@ -137,7 +137,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49112 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18420 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18420 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 227508 ) );
@@ -152,7 +152,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 48658 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 39394 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 39394 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 50093 ) );
@@ -172,7 +172,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49125 );
 				
 					
-					DeviceCommands.WriteChannel( StringTable.Get( 18440 ) );
+					DeviceCommands.WriteAttenuator( StringTable.Get( 18440 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 227559 ) );
@@ -186,7 +186,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49112 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18420 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18420 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 227508 ) );
@@ -201,7 +201,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 48658 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 39394 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 39394 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 50093 ) );
@@ -222,7 +222,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49087 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18445 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18445 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49236 ) );
@@ -236,7 +236,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49138 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18435 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18435 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49334 ) );
@@ -250,7 +250,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49151 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 49164 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 49164 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49449 ) );
@@ -265,7 +265,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 48658 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 39394 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 39394 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 50093 ) );
@@ -283,7 +283,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49138 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18435 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18435 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49334 ) );
@@ -296,7 +296,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 48658 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 39394 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 39394 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 50093 ) );
@@ -315,7 +315,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49112 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18420 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18420 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 227508 ) );
@@ -328,7 +328,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 48658 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 39394 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 39394 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 50093 ) );
@@ -346,7 +346,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49125 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18440 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18440 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 227559 ) );
@@ -359,7 +359,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 48658 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 39394 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 39394 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 50093 ) );
@@ -378,7 +378,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49076 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18474 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18474 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49187 ) );
@@ -392,7 +392,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49087 );
 				
 					
-					DeviceCommands.WriteChannel( StringTable.Get( 18445 ) );
+					DeviceCommands.WriteAttenuator( StringTable.Get( 18445 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49236 ) );
@@ -406,7 +406,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49101 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 49098 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 49098 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49285 ) );
@@ -420,7 +420,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49101 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 49098 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 49098 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49285 ) );
@@ -434,7 +434,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49138 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18435 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18435 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49334 ) );
@@ -448,7 +448,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49151 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 49164 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 49164 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49449 ) );
@@ -464,7 +464,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49169 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 49182 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 49182 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49500 ) );
@@ -477,7 +477,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 48658 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 39394 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 39394 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 50093 ) );
@@ -497,7 +497,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49076 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18474 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18474 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49187 ) );
@@ -511,7 +511,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49087 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18445 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18445 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49236 ) );
@@ -525,7 +525,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49101 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 49098 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 49098 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49285 ) );
@@ -539,7 +539,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49138 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18435 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18435 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49334 ) );
@@ -556,7 +556,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49385 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18430 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18430 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49398 ) );
@@ -570,7 +570,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49151 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 49164 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 49164 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49449 ) );
@@ -584,7 +584,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49169 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 49182 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 49182 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49500 ) );
@@ -598,7 +598,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49551 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 49564 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 49564 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49569 ) );
@@ -612,7 +612,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49620 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 49633 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 49633 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49638 ) );
@@ -626,7 +626,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49689 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 18415 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 18415 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49702 ) );
@@ -640,7 +640,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49753 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 49766 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 49766 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49771 ) );
@@ -654,7 +654,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49822 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 44208 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 44208 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49835 ) );
@@ -668,7 +668,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49886 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 49899 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 49899 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49904 ) );
@@ -682,7 +682,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 49955 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 49968 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 49968 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 49973 ) );
@@ -698,7 +698,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 50024 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 50037 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 50037 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 50042 ) );
@@ -711,7 +711,7 @@ namespace RadioControl
 					attenuatorButton.Text = StringTable.Get( 48658 );
 				
 					
-					string reply= DeviceCommands.WriteChannel( StringTable.Get( 39394 ) );
+					string reply= DeviceCommands.WriteAttenuator( StringTable.Get( 39394 ) );
 					if( WelveTor.Properties.Settings.Default.SpeechEnable ) {
 						SpeechService.StopSpeaking();
 						SpeechService.Speak( StringTable.Get( 50093 ) );

@@ -283,7 +283,7 @@ namespace RadioControl
                 // turning it off.
                 if (this.autoNotchCheckBox.Checked && this.autoNotchCheckBox.Text == StringTable.Get( 48698))
                 {
-                    string response = DeviceCommands.WriteOutputState(StringTable.Get( 18632));
+                    string response = DeviceCommands.WriteAutoNotch(StringTable.Get( 18632));
                     MainForm6.autoNotch = StringTable.Get( 18632);
                     if (WelveTor.Properties.Settings.Default.SpeechEnable)
                     {
@@ -294,11 +294,11 @@ namespace RadioControl
                 else
                     if (this.autoNotchCheckBox.Text == StringTable.Get( 48698))
                     {
-                        string response = DeviceCommands.WriteOutputState(StringTable.Get( 18625));
-                        string response2 = DeviceCommands.WriteLockState(StringTable.Get( 18632));
+                        string response = DeviceCommands.WriteAutoNotch(StringTable.Get( 18625));
+                        string response2 = DeviceCommands.WriteManualNotch(StringTable.Get( 18632));
                         // These three branches send the same output and lock commands and differ
                         // only in the speed value: 42901, 39784 or 42910.
-                        DeviceCommands.WriteSpeedMode(StringTable.Get( 42901));
+                        DeviceCommands.WriteManualNotchWidth(StringTable.Get( 42901));
                         // In Windows Forms, setting Checked to a new value raises CheckedChanged
                         // again. The box is already unchecked here, so this call does not
                         // re-enter the handler.
@@ -312,9 +312,9 @@ namespace RadioControl
                     else
                         if (this.autoNotchCheckBox.Text == StringTable.Get( 48723))
                         {
-                            string response = DeviceCommands.WriteOutputState(StringTable.Get( 18625));
-                            string response2 = DeviceCommands.WriteLockState(StringTable.Get( 18632));
-                            string response3 = DeviceCommands.WriteSpeedMode(StringTable.Get( 39784));
+                            string response = DeviceCommands.WriteAutoNotch(StringTable.Get( 18625));
+                            string response2 = DeviceCommands.WriteManualNotch(StringTable.Get( 18632));
+                            string response3 = DeviceCommands.WriteManualNotchWidth(StringTable.Get( 39784));
                             this.autoNotchCheckBox.Checked = true;
                             if (WelveTor.Properties.Settings.Default.SpeechEnable)
                             {
@@ -325,9 +325,9 @@ namespace RadioControl
                         else
                             if (this.autoNotchCheckBox.Text == StringTable.Get( 48748))
                             {
-                                string response = DeviceCommands.WriteOutputState(StringTable.Get( 18625));
-                                string response2 = DeviceCommands.WriteLockState(StringTable.Get( 18632));
-                                string response3 = DeviceCommands.WriteSpeedMode(StringTable.Get( 42910));
+                                string response = DeviceCommands.WriteAutoNotch(StringTable.Get( 18625));
+                                string response2 = DeviceCommands.WriteManualNotch(StringTable.Get( 18632));
+                                string response3 = DeviceCommands.WriteManualNotchWidth(StringTable.Get( 42910));
                                 this.autoNotchCheckBox.Checked = true;
                                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                                 {
@@ -338,7 +338,7 @@ namespace RadioControl
                             else
                                 if (this.autoNotchCheckBox.Checked && this.autoNotchCheckBox.Text == StringTable.Get( 48771))
                                 {
-                                    string response2 = DeviceCommands.WriteLockState(StringTable.Get( 18632));
+                                    string response2 = DeviceCommands.WriteManualNotch(StringTable.Get( 18632));
                                     this.autoNotchCheckBox.Text = StringTable.Get( 48698);
                                     // Clearing Checked here also raises CheckedChanged again. It
                                     // re-enters with text 48698 and the box unchecked, so it
@@ -348,7 +348,7 @@ namespace RadioControl
                                 else
                                     if (this.autoNotchCheckBox.Text == StringTable.Get( 48771))
                                     {
-                                        string response2 = DeviceCommands.WriteLockState(StringTable.Get( 18625));
+                                        string response2 = DeviceCommands.WriteManualNotch(StringTable.Get( 18625));
                                         this.autoNotchCheckBox.Text = StringTable.Get( 48698);
                                         this.autoNotchCheckBox.Checked = false;
                                         if (WelveTor.Properties.Settings.Default.SpeechEnable)

@@ -170,7 +170,7 @@ namespace RadioControl
                     }
                     else if (cmd == StringTable.Get(50349))
                     {
-                        string blank = DeviceCommands.WriteChannel(split_command.Substring(2, split_command.Length - 2));
+                        string blank = DeviceCommands.WriteAttenuator(split_command.Substring(2, split_command.Length - 2));
                     }
                     else if (cmd == StringTable.Get(50354))
                     {
@@ -286,35 +286,35 @@ namespace RadioControl
                         // also set a lock state and a speed.
                         if (split_command.Substring(2, 1) == StringTable.Get(39394))
                         {
-                            DeviceCommands.WriteOutputState(StringTable.Get(18625));
+                            DeviceCommands.WriteAutoNotch(StringTable.Get(18625));
                         }
                         else if (split_command.Substring(2, 1) == StringTable.Get(18471))
                         {
-                            DeviceCommands.WriteOutputState(StringTable.Get(18632));
+                            DeviceCommands.WriteAutoNotch(StringTable.Get(18632));
                         }
                         else if (split_command.Substring(2, 1) == StringTable.Get(48219))
                         {
-                            DeviceCommands.WriteOutputState(StringTable.Get(18625));
-                            DeviceCommands.WriteLockState(StringTable.Get(18632));
-                            DeviceCommands.WriteSpeedMode(StringTable.Get(42901));
+                            DeviceCommands.WriteAutoNotch(StringTable.Get(18625));
+                            DeviceCommands.WriteManualNotch(StringTable.Get(18632));
+                            DeviceCommands.WriteManualNotchWidth(StringTable.Get(42901));
                         }
                         else if (split_command.Substring(2, 1) == StringTable.Get(50570))
                         {
-                            DeviceCommands.WriteOutputState(StringTable.Get(18625));
-                            DeviceCommands.WriteLockState(StringTable.Get(18632));
-                            DeviceCommands.WriteSpeedMode(StringTable.Get(39784));
+                            DeviceCommands.WriteAutoNotch(StringTable.Get(18625));
+                            DeviceCommands.WriteManualNotch(StringTable.Get(18632));
+                            DeviceCommands.WriteManualNotchWidth(StringTable.Get(39784));
                         }
                         else if (split_command.Substring(2, 1) == StringTable.Get(50573))
                         {
-                            DeviceCommands.WriteOutputState(StringTable.Get(18625));
-                            DeviceCommands.WriteLockState(StringTable.Get(18632));
-                            DeviceCommands.WriteSpeedMode(StringTable.Get(42910));
+                            DeviceCommands.WriteAutoNotch(StringTable.Get(18625));
+                            DeviceCommands.WriteManualNotch(StringTable.Get(18632));
+                            DeviceCommands.WriteManualNotchWidth(StringTable.Get(42910));
                         }
                     }
                     else if (cmd == StringTable.Get(50399))
                     {
                         string str = split_command.Substring(2, split_command.Length - 2);
-                        string blank = DeviceCommands.ProbeDevice(Convert.ToInt32(str));
+                        string blank = DeviceCommands.WriteManualNotchLevel(Convert.ToInt32(str));
                     }
                     else if (cmd == StringTable.Get(50404))
                     {
@@ -381,19 +381,19 @@ namespace RadioControl
                         string selection = split_command.Substring(2, 1);
                         if (selection == StringTable.Get(39394))
                         {
-                            DeviceCommands.WriteModeName(StringTable.Get(18625));
+                            DeviceCommands.WritePreamp(StringTable.Get(18625));
                         }
                         else if (selection == StringTable.Get(18471))
                         {
-                            DeviceCommands.WriteModeName(StringTable.Get(18471));
+                            DeviceCommands.WritePreamp(StringTable.Get(18471));
                         }
                         else if (selection == StringTable.Get(18448))
                         {
-                            string blank = DeviceCommands.WriteModeName(StringTable.Get(18448));
+                            string blank = DeviceCommands.WritePreamp(StringTable.Get(18448));
                         }
                         else if (selection == StringTable.Get(18474))
                         {
-                            string blank = DeviceCommands.WriteModeName(StringTable.Get(18474));
+                            string blank = DeviceCommands.WritePreamp(StringTable.Get(18474));
                         }
                     }
                     else if (cmd == StringTable.Get(50424))

@@ -143,7 +143,7 @@ namespace RadioControl
         private void RefreshStatusText(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Not wrapped in try, so a failing read escapes this validating handler.
-            this.statusCombo.Text = DeviceCommands.ReadTemperatureCode() + " Gain";
+            this.statusCombo.Text = DeviceCommands.ReadAttenuator() + " Gain";
         }
 
         private void ApplyStatusFilter(object sender, System.EventArgs e)
@@ -152,7 +152,7 @@ namespace RadioControl
             // space, so "12 Gain" sends "12".
             if (this.statusCombo.Text == "RADIO")
             {
-                string test = DeviceCommands.WriteChannel("19");
+                string test = DeviceCommands.WriteAttenuator("19");
 
             }
             else
@@ -164,7 +164,7 @@ namespace RadioControl
                 {
                     test1 = test1.Substring(0, space);
                 }
-                string test = DeviceCommands.WriteChannel(test1);
+                string test = DeviceCommands.WriteAttenuator(test1);
             }
         }
 

@@ -88,7 +88,7 @@ namespace RadioControl
 
 		private void OnGainScroll(object sender, ScrollEventArgs e)
 		{
-			DeviceCommands.ProbeDevice(gainSlider.Value);
+			DeviceCommands.WriteManualNotchLevel(gainSlider.Value);
 			// Announced raw: the spoken value is the slider position itself, not rescaled to a
 			// display range as the level, noise blanker and brightness handlers do.
 			if (WelveTor.Properties.Settings.Default.SpeechEnable == true)

@@ -1276,7 +1276,7 @@ namespace RadioControl
                             // for auto NOTCH selection
                             if (autoNotch == StringTable.Get(18625))
                             {
-                                commandStr = DeviceCommands.ReadLockState();
+                                commandStr = DeviceCommands.ReadManualNotch();
                                 manualNotchStatus = commandStr;
                                 if (commandStr != StringTable.Get(5825))
                                 {
@@ -1286,7 +1286,7 @@ namespace RadioControl
                                     // and notch width to StringTable.Get(18625).
                                     if (commandStr == StringTable.Get(18632))
                                     {
-                                        commandStr = DeviceCommands.ReadSpeedMode();
+                                        commandStr = DeviceCommands.ReadManualNotchWidth();
                                         Thread.Sleep(1);
                                         if (commandStr != StringTable.Get(5825))
                                         {
@@ -1313,7 +1313,7 @@ namespace RadioControl
                                 else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
                             }
 
-                            commandStr = DeviceCommands.ReadTemperatureCode();
+                            commandStr = DeviceCommands.ReadAttenuator();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -2120,14 +2120,14 @@ namespace RadioControl
                                 // for auto NOTCH selection
                                 if (autoNotch == StringTable.Get(18625))
                                 {
-                                    commandStr = DeviceCommands.ReadLockState();
+                                    commandStr = DeviceCommands.ReadManualNotch();
                                     manualNotchStatus = commandStr;
                                     if (commandStr != StringTable.Get(5825))
                                     {
                                         DeviceCommands.ErrorCount = 0;
                                         if (commandStr == StringTable.Get(18632))
                                         {
-                                            commandStr = DeviceCommands.ReadSpeedMode();
+                                            commandStr = DeviceCommands.ReadManualNotchWidth();
                                             Thread.Sleep(1);
                                             if (commandStr != StringTable.Get(5825))
                                             {
@@ -2153,7 +2153,7 @@ namespace RadioControl
                                 }
                             }
 
-                            commandStr = DeviceCommands.ReadTemperatureCode();
+                            commandStr = DeviceCommands.ReadAttenuator();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {

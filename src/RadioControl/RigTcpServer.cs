@@ -627,15 +627,15 @@ namespace RadioControl
 						{
 							if (message.Contains(StringTable.Get(39733)))
 							{
-								DeviceCommands.WriteModeName(StringTable.Get(18471));
+								DeviceCommands.WritePreamp(StringTable.Get(18471));
 							}
 							else if (message.Contains(StringTable.Get(39742)))
 							{
-								DeviceCommands.WriteModeName(StringTable.Get(18448));
+								DeviceCommands.WritePreamp(StringTable.Get(18448));
 							}
 							else
 							{
-								DeviceCommands.WriteModeName(StringTable.Get(18625));
+								DeviceCommands.WritePreamp(StringTable.Get(18625));
 							}
 							SendUnicodeFrame(StringTable.Get(5820), writer);
 						}
