@@ -9,7 +9,7 @@ namespace RadioControl
         /// becomes 0 and 18632 becomes 1. Any other text returns the failure string 5825 without
         /// sending anything.
         /// </summary>
-        public static string SetPowerState(string state)
+        public static string WriteNoiseReduction(string state)
         {
             if (state == StringTable.Get(18625))
             {
@@ -51,7 +51,7 @@ namespace RadioControl
         /// Returns the counter as decimal text decoded from two BCD bytes, or the failure string
         /// 5825.
         /// </summary>
-        public static string GetCounterValue()
+        public static string ReadNoiseReductionLevel()
         {
             string result = "";
             byte[] bcd = new byte[2];
@@ -83,7 +83,7 @@ namespace RadioControl
         /// Returns an empty string on success and 5825 on failure, unlike the state setters, which
         /// return 5820 on success.
         /// </summary>
-        public static string SetCounterValue(int value)
+        public static string WriteNoiseReductionLevel(int value)
         {
             lock (syncLock)
             {
@@ -112,10 +112,10 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Reply byte 6 maps back to the same strings SetPowerState accepts: 0 gives 18625 and 1
+        /// Reply byte 6 maps back to the same strings WriteNoiseReduction accepts: 0 gives 18625 and 1
         /// gives 18632. Any other byte value gives 5825.
         /// </summary>
-        public static string GetPowerState()
+        public static string ReadNoiseBlanker()
         {
             lock(syncLock)
             {
@@ -145,9 +145,9 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Uses the same string-to-byte mapping as SetPowerState, but writes it into the LED frame.
+        /// Uses the same string-to-byte mapping as WriteNoiseReduction, but writes it into the LED frame.
         /// </summary>
-        public static string SetLedState(string state)
+        public static string WriteNoiseBlanker(string state)
         {
             if (state == StringTable.Get(18625))
             {
@@ -177,7 +177,7 @@ namespace RadioControl
             }
         }
 
-        public static string GetTemperature()
+        public static string ReadNoiseBlankerLevel()
         {
             string result = "";
             byte[] bcd = new byte[2];
@@ -207,7 +207,7 @@ namespace RadioControl
         /// Sets the temperature limit. The reply is checked only for acceptance, and no value is
         /// read back.
         /// </summary>
-        public static string SetTemperatureLimit(int value)
+        public static string WriteNoiseBlankerLevel(int value)
         {
             lock(syncLock)
             {
@@ -232,7 +232,7 @@ namespace RadioControl
             }
         }
 
-        public static string GetFanSpeed()
+        public static string ReadNoiseDepthLevel()
         {
             string result = "";
             byte[] bcd = new byte[2];
@@ -260,7 +260,7 @@ namespace RadioControl
             }
         }
 
-        public static string SetFanSpeed(int value)
+        public static string WriteNoiseDepthLevel(int value)
         {
             lock(syncLock)
             {
@@ -286,7 +286,7 @@ namespace RadioControl
             }
         }
 
-        public static string GetVoltage()
+        public static string ReadNoiseWidthLevel()
         {
             string result = "";
             byte[] bcd = new byte[2];
@@ -301,7 +301,7 @@ namespace RadioControl
                         return StringTable.Get(5825);
                     }
                     // The voltage occupies reply bytes 8 and 9, not 6 and 7 like the other
-                    // two-byte readings. SetVoltage writes to the same offsets.
+                    // two-byte readings. WriteNoiseWidthLevel writes to the same offsets.
                     bcd[1] = lastResponse[9];
                     bcd[0] = lastResponse[8];
                     result = Convert.ToString(DecodeBcd(bcd));
@@ -314,7 +314,7 @@ namespace RadioControl
             }
         }
 
-        public static string SetVoltage(int value)
+        public static string WriteNoiseWidthLevel(int value)
         {
             lock(syncLock)
             {
@@ -381,7 +381,7 @@ namespace RadioControl
         /// Uses the inverse of the GetMode mapping. Text that matches none of the three modes
         /// returns 5825 before the lock is taken.
         /// </summary>
-        public static string SetMode3(string mode)
+        public static string WriteAgc(string mode)
         {
             if (mode == StringTable.Get(37986))
             {
@@ -419,7 +419,7 @@ namespace RadioControl
         /// 99 is the sentinel for both a rejected reply and an exception. It occupies the same
         /// return range as a decoded one-byte status.
         /// </summary>
-        public static int GetStatusCode()
+        public static int ReadAgcTc()
         {
             byte[] bcd = new byte[1];
             lock(syncLock)
@@ -443,7 +443,7 @@ namespace RadioControl
             }
         }
 
-        public static string SetCommandCode(int code)
+        public static string WriteAgcTc(int code)
         {
             lock(syncLock)
             {
@@ -527,7 +527,7 @@ namespace RadioControl
             }
         }
 
-        public static string GetCalibrationValue()
+        public static string ReadRfPower()
         {
             string result = "";
             byte[] bcd = new byte[2];
@@ -553,7 +553,7 @@ namespace RadioControl
             }
         }
         
-        public static string SetCalibrationValue(int value)
+        public static string WriteRfPower(int value)
         {
             lock(syncLock)
             {
@@ -608,7 +608,7 @@ namespace RadioControl
         /// <summary>
         /// The serial number travels as two BCD bytes, so only its low digits survive encoding.
         /// </summary>
-        public static string SetSerialNumber(int value)
+        public static string WriteDriveGain(int value)
         {
             lock(syncLock)
             {

@@ -44,7 +44,7 @@ namespace RadioControl
                 highFrequencyHz = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.TV630High) * 1000d;
                 rfLevel = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.TV630Rf);
                 rfLevel = rfLevel * 0.01 * 256d + 0.5;
-                string rfResult = DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(rfLevel));
+                string rfResult = DeviceCommands.WriteRfPower(System.Convert.ToInt32(rfLevel));
 
                 // For these five modes only the antenna is selected and no output command is sent.
                 // The same mode list is repeated in every band handler, so a change to it has to
@@ -101,7 +101,7 @@ namespace RadioControl
                 highFrequencyHz = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.TV6High) * 1000d;
                 rfLevel = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.TV6Rf);
                 rfLevel = rfLevel * 0.01 * 256d + 0.5;
-                string rfResult = DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(rfLevel));
+                string rfResult = DeviceCommands.WriteRfPower(System.Convert.ToInt32(rfLevel));
 
                 if (currentMode2 == StringTable.Get(38378) || currentMode2 == StringTable.Get(38393) || (currentMode2 == StringTable.Get(20791) || currentMode2 == StringTable.Get(42260) || currentMode2 == StringTable.Get(38262)))
                 {
@@ -150,7 +150,7 @@ namespace RadioControl
                 highFrequencyHz = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.TV4High) * 1000d;
                 rfLevel = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.TV4Rf);
                 rfLevel = rfLevel * 0.01 * 256d + 0.5;
-                string rfResult = DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(rfLevel));
+                string rfResult = DeviceCommands.WriteRfPower(System.Convert.ToInt32(rfLevel));
 
                 if (currentMode2 == StringTable.Get(38378) || currentMode2 == StringTable.Get(38393) || currentMode2 == StringTable.Get(20791) || currentMode2 == StringTable.Get(42260) || currentMode2 == StringTable.Get(38262))
                 {
@@ -199,7 +199,7 @@ namespace RadioControl
                 highFrequencyHz = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.TV2High) * 1000d;
                 rfLevel = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.TV2Rf);
                 rfLevel = rfLevel * 0.01 * 256d + 0.5;
-                string rfResult = DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(rfLevel));
+                string rfResult = DeviceCommands.WriteRfPower(System.Convert.ToInt32(rfLevel));
 
                 if (currentMode2 == StringTable.Get(38378) || currentMode2 == StringTable.Get(38393) || currentMode2 == StringTable.Get(20791) || currentMode2 == StringTable.Get(42260) || currentMode2 == StringTable.Get(38262))
                 {
@@ -267,7 +267,7 @@ namespace RadioControl
                 // the conversion. Convert.ToInt32 rounds to nearest with ties to even, so 50 %
                 // gives 128.5, which becomes 128, and 100 % gives 256.5, which becomes 256.
                 rfLevel = rfLevel * 0.01 * 256d + 0.5;
-                DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(rfLevel));
+                DeviceCommands.WriteRfPower(System.Convert.ToInt32(rfLevel));
 
                 // For the modes in this list only the antenna is selected, and the transverter
                 // output command is never sent. For every other mode the TV70Output setting picks
@@ -331,7 +331,7 @@ namespace RadioControl
                 highFrequencyHz = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.TV23High) * 1000d;
                 rfLevel = System.Convert.ToDouble(WelveTor.Properties.Settings.Default.TV23Rf);
                 rfLevel = rfLevel * 0.01 * 256d + 0.5;
-                string rfResult = DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(rfLevel));
+                string rfResult = DeviceCommands.WriteRfPower(System.Convert.ToInt32(rfLevel));
 
                 // For the listed modes only the antenna is selected. Any other mode goes on to the
                 // output choice below.

@@ -456,7 +456,7 @@ namespace RadioControl
                 {
                     if (power > rfLevel)
                     {
-                        string s = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+                        string s = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
                         power = Convert.ToInt32(rfLevel);
                     }
                 }

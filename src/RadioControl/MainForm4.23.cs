@@ -273,11 +273,11 @@ namespace RadioControl
             // sends 18625. The same pairing is used by the other option checkboxes.
             if (noiseReductionCheckBox.Checked)
             {
-                string powerOnResult = DeviceCommands.SetPowerState(StringTable.Get(18632));
+                string powerOnResult = DeviceCommands.WriteNoiseReduction(StringTable.Get(18632));
             }
             else
             {
-                string powerOffResult = DeviceCommands.SetPowerState(StringTable.Get(18625));
+                string powerOffResult = DeviceCommands.WriteNoiseReduction(StringTable.Get(18625));
             }
         }
 
@@ -285,11 +285,11 @@ namespace RadioControl
         {
             if (logOptionCheckBox.Checked)
             {
-                DeviceCommands.SetLedState(StringTable.Get(18632));
+                DeviceCommands.WriteNoiseBlanker(StringTable.Get(18632));
             }
             else
             {
-                string ledOffResult = DeviceCommands.SetLedState(StringTable.Get(18625));
+                string ledOffResult = DeviceCommands.WriteNoiseBlanker(StringTable.Get(18625));
             }
         }
 

@@ -315,17 +315,17 @@ namespace RadioControl {
             if (agcButton.Text == "Dump Off")
             {
                 agcButton.Text = "Dump On";
-                string result = DeviceCommands.SetMode3("CA1");
+                string result = DeviceCommands.WriteAgc("CA1");
             }
             else if (agcButton.Text == "Dump On")
             {
                 agcButton.Text = "Manual";
-                string result = DeviceCommands.SetMode3("CA2");
+                string result = DeviceCommands.WriteAgc("CA2");
             }
             else
             {
                 agcButton.Text = "Dump Off";
-                string result = DeviceCommands.SetMode3("CA0");
+                string result = DeviceCommands.WriteAgc("CA0");
             }
         }
     }

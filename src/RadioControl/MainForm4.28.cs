@@ -287,11 +287,11 @@ namespace RadioControl
 					{
 						if (command.Substring(2, 1) == StringTable.Get(39394))
 						{
-							DeviceCommands.SetLedState(StringTable.Get(18625));
+							DeviceCommands.WriteNoiseBlanker(StringTable.Get(18625));
 						}
 						else
 						{
-							DeviceCommands.SetLedState(StringTable.Get(18632));
+							DeviceCommands.WriteNoiseBlanker(StringTable.Get(18632));
 						}
 					}
 					else if (prefix == StringTable.Get(50394))
@@ -333,11 +333,11 @@ namespace RadioControl
 					{
 						if (command.Substring(2, 1) == StringTable.Get(39394))
 						{
-							DeviceCommands.SetPowerState(StringTable.Get(18625));
+							DeviceCommands.WriteNoiseReduction(StringTable.Get(18625));
 						}
 						else
 						{
-							DeviceCommands.SetPowerState(StringTable.Get(18632));
+							DeviceCommands.WriteNoiseReduction(StringTable.Get(18632));
 						}
 					}
 					else if (prefix == StringTable.Get(50409))
@@ -425,7 +425,7 @@ namespace RadioControl
 						// The round trip through a string adds nothing to the value; it is the
 						// same integer as Convert.ToInt32(percent).
 						percentText = System.Convert.ToString(System.Convert.ToInt32(percent));
-						DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(percentText));
+						DeviceCommands.WriteRfPower(System.Convert.ToInt32(percentText));
 					}
 					else if (prefix == StringTable.Get(50429))
 					{
@@ -532,15 +532,15 @@ namespace RadioControl
 						string selection = command.Substring(3, 1);
 						if (selection == StringTable.Get(50673))
 						{
-							DeviceCommands.SetMode3(StringTable.Get(37986));
+							DeviceCommands.WriteAgc(StringTable.Get(37986));
 						}
 						else if (selection == StringTable.Get(50570))
 						{
-							DeviceCommands.SetMode3(StringTable.Get(39784));
+							DeviceCommands.WriteAgc(StringTable.Get(39784));
 						}
 						else if (selection == StringTable.Get(50676))
 						{
-							DeviceCommands.SetMode3(StringTable.Get(39791));
+							DeviceCommands.WriteAgc(StringTable.Get(39791));
 						}
 						else
 						{
@@ -549,12 +549,12 @@ namespace RadioControl
 							if (command.Length == 4)
 							{
 								short code = System.Convert.ToInt16(command.Substring(3, 1));
-								DeviceCommands.SetCommandCode(code);
+								DeviceCommands.WriteAgcTc(code);
 							}
 							else
 							{
 								short code = System.Convert.ToInt16(command.Substring(3, 2));
-								DeviceCommands.SetCommandCode(code);
+								DeviceCommands.WriteAgcTc(code);
 							}
 						}
 					}
@@ -570,7 +570,7 @@ namespace RadioControl
 							{
 								DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
 								tuneActive = false;
-								DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(savedRfPower));
+								DeviceCommands.WriteRfPower(System.Convert.ToInt32(savedRfPower));
 								if (splitButton2.ForeColor == activeColor)
 								{
 									DeviceCommands.WriteSettings(StringTable.Get(21226), savedMode, savedDataMode, savedFilter);
@@ -596,7 +596,7 @@ namespace RadioControl
 									double power = System.Convert.ToDouble(powerText);
 									power = 2.55 * power;
 									powerText = System.Convert.ToString(System.Convert.ToInt32(power));
-									DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(powerText));
+									DeviceCommands.WriteRfPower(System.Convert.ToInt32(powerText));
 									DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7260), StringTable.Get(21362), StringTable.Get(21367));
 									DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
 									tuneActive = true;
@@ -612,7 +612,7 @@ namespace RadioControl
 									double power = System.Convert.ToDouble(powerText);
 									power = 2.55 * power;
 									powerText = System.Convert.ToString(System.Convert.ToInt32(power));
-									DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(powerText));
+									DeviceCommands.WriteRfPower(System.Convert.ToInt32(powerText));
 									DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7260), StringTable.Get(21362), StringTable.Get(21367));
 									DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
 									tuneActive = true;
@@ -813,7 +813,7 @@ namespace RadioControl
 				DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
 				if (tuneActive)
 				{
-					DeviceCommands.SetCalibrationValue(System.Convert.ToInt32(savedRfPower));
+					DeviceCommands.WriteRfPower(System.Convert.ToInt32(savedRfPower));
 					if (splitButton2.ForeColor == activeColor)
 					{
 						DeviceCommands.WriteSettings(StringTable.Get(21226), savedMode, savedDataMode, savedFilter);

@@ -13,11 +13,11 @@ public partial class MainForm4 : Form, IDocumentModel
 		{
 			if (rfPowerSlider.Value > rfLevel)
 			{
-				DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+				DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 			}
 			else
 			{
-				DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 			}
 		}
 		else
@@ -36,55 +36,55 @@ public partial class MainForm4 : Form, IDocumentModel
 			{
 				if (rfPowerSlider.Value > powerLimit160Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit160Level));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit160Level));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 			}
 			else if (band == StringTable.GetString(48290))
 			{
 				if (rfPowerSlider.Value > powerLimit80Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit80Level));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit80Level));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 			}
 			else if (band == StringTable.GetString(48299))
 			{
 				if (rfPowerSlider.Value > powerLimit60Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit60Level));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit60Level));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 			}
 			else if (band == StringTable.GetString(48308))
 			{
 				if (rfPowerSlider.Value > powerLimit40Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit40Level));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit40Level));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 			}
 			else if (band == StringTable.GetString(48317))
 			{
 				if (rfPowerSlider.Value > powerLimit30Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit30Level));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit30Level));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 			}
 			else if (band == StringTable.GetString(48326))
@@ -93,82 +93,82 @@ public partial class MainForm4 : Form, IDocumentModel
 				// position.
 				if (rfPowerSlider.Value > powerLimit20Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit20Level));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit20Level));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 			}
 			else if (band == StringTable.GetString(48335))
 			{
 				if (rfPowerSlider.Value > powerLimit17Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit17Level));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit17Level));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 			}
 			else if (band == StringTable.GetString(48344))
 			{
 				if (rfPowerSlider.Value > powerLimit15Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit15Level));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit15Level));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 			}
 			else if (band == StringTable.GetString(48353))
 			{
 				if (rfPowerSlider.Value > powerLimit12Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit12Level));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit12Level));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 			}
 			else if (band == StringTable.GetString(48362))
 			{
 				if (rfPowerSlider.Value > powerLimit10Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit10Level));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit10Level));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 			}
 			else if (band == StringTable.GetString(48371))
 			{
 				if (rfPowerSlider.Value > powerLimit6Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit6Level));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit6Level));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 			}
 			else if (band == StringTable.GetString(48222))
 			{
 				if (rfPowerSlider.Value > powerLimit4Level)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit4Level));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit4Level));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 			}
 			else
 			{
-				DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 			}
 		}
 		// The tooltip scale depends on mode: these four modes map 0..255 to 0..200, the rest to
@@ -271,7 +271,7 @@ public partial class MainForm4 : Form, IDocumentModel
 		// bnBand, and any other band sends nothing while the tooltip still updates.
 		if (currentMode != StringTable.GetString(20791))
 		{
-			DeviceCommands.SetFanSpeed(NoiseBlankerDepthSlider.Value);
+			DeviceCommands.WriteNoiseDepthLevel(NoiseBlankerDepthSlider.Value);
 		}
 		else if (bnBand == StringTable.GetString(46656))
 		{
@@ -296,7 +296,7 @@ public partial class MainForm4 : Form, IDocumentModel
 		// WriteDeviceValue instead of WriteProfileValue.
 		if (currentMode != StringTable.GetString(20791))
 		{
-			DeviceCommands.SetVoltage(NoiseBlankerWidthSlider.Value);
+			DeviceCommands.WriteNoiseWidthLevel(NoiseBlankerWidthSlider.Value);
 		}
 		else if (bnBand == StringTable.GetString(46656))
 		{
@@ -317,7 +317,7 @@ public partial class MainForm4 : Form, IDocumentModel
 
 	private void OnChannelTrackScroll(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.SetTemperatureLimit(Convert.ToInt32(NoiseBlankerSlider.Value));
+		DeviceCommands.WriteNoiseBlankerLevel(Convert.ToInt32(NoiseBlankerSlider.Value));
 		int num = NoiseBlankerSlider.Value * HundredStep / 255;
 		sliderToolTip.SetToolTip(NoiseBlankerSlider, Convert.ToString(num));
 	}
@@ -333,7 +333,7 @@ public partial class MainForm4 : Form, IDocumentModel
 
 	private void OnMicTrackScroll(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.SetCounterValue(NoiseReductionSlider.Value);
+		DeviceCommands.WriteNoiseReductionLevel(NoiseReductionSlider.Value);
 		// The tooltip maps 0..255 onto 0..15; for example, 128 gives 7.
 		int num = NoiseReductionSlider.Value * 15 / 255;
 		sliderToolTip.SetToolTip(NoiseReductionSlider, Convert.ToString(num));

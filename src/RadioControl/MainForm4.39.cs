@@ -398,7 +398,7 @@ namespace RadioControl
                 // 0.01 × 256 + 0.5 = 128.5, and 100 percent gives 256.5, so the sent value can
                 // reach 256 rather than stopping at 255.
                 this.rfLevel = this.rfLevel * 0.01 * 256.0 + 0.5;
-                string text2 = DeviceCommands.SetCalibrationValue(Convert.ToInt32(this.rfLevel));
+                string text2 = DeviceCommands.WriteRfPower(Convert.ToInt32(this.rfLevel));
                 // For the listed modes the band's antenna is always applied. In other modes the
                 // output setting decides: when it is on only the trial state is written, and the
                 // antenna is applied only when output is off.

@@ -60,7 +60,7 @@ namespace RadioControl
                 // gives 50 * 0.01 * 256 + 0.5 = 128.5. Convert.ToInt32 rounds halves to even, so
                 // that becomes 128, and 100 becomes 256.
                 rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
-                string rfReply = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+                string rfReply = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
                 // In these five modes only the antenna is selected, and the output line is left as
                 // it was. In every other mode the band's Output flag chooses between the two
                 // output-line values.
@@ -124,7 +124,7 @@ namespace RadioControl
                 // Same percent-to-256 mapping as TV13: for example, 25 becomes 64.5, which rounds
                 // to 64.
                 rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
-                DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+                DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
                 if ((currentMode2 == StringTable.Get(38378)) || (currentMode2 == StringTable.Get(38393)) || (currentMode2 == StringTable.Get(20791)) || (currentMode2 == StringTable.Get(42260)) || (currentMode2 == StringTable.Get(38262)))
                 {
                     string text = WelveTor.Properties.Settings.Default.TV9Ant;
@@ -178,7 +178,7 @@ namespace RadioControl
                 rfLevel = Convert.ToDouble(WelveTor.Properties.Settings.Default.TV6cmRf);
                 // For example, RF 75 becomes 192.5, which rounds to even 192.
                 rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
-                string rfReply = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+                string rfReply = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
                 if ((currentMode2 == StringTable.Get(38378)) || (currentMode2 == StringTable.Get(38393)) || (currentMode2 == StringTable.Get(20791)) || (currentMode2 == StringTable.Get(42260)) || (currentMode2 == StringTable.Get(38262)))
                 {
                     string text = WelveTor.Properties.Settings.Default.TV6cmAnt;
@@ -232,7 +232,7 @@ namespace RadioControl
                 highFrequencyHz = Convert.ToDouble(WelveTor.Properties.Settings.Default.TV3High) * 1000.0;
                 rfLevel = Convert.ToDouble(WelveTor.Properties.Settings.Default.TV3Rf);
                 rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
-                string rfReply = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+                string rfReply = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
                 if ((currentMode2 == StringTable.Get(38378)) || (currentMode2 == StringTable.Get(38393)) || (currentMode2 == StringTable.Get(20791)) || (currentMode2 == StringTable.Get(42260)) || (currentMode2 == StringTable.Get(38262)))
                 {
                     string text = WelveTor.Properties.Settings.Default.TV3Ant;
@@ -285,7 +285,7 @@ namespace RadioControl
                 rfLevel = Convert.ToDouble(WelveTor.Properties.Settings.Default.TV47Rf);
                 // For example, RF 10 becomes 26.1, which rounds to 26.
                 rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
-                string rfReply = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+                string rfReply = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
                 if ((currentMode2 == StringTable.Get(38378)) || (currentMode2 == StringTable.Get(38393)) || (currentMode2 == StringTable.Get(20791)) || (currentMode2 == StringTable.Get(42260)) || (currentMode2 == StringTable.Get(38262)))
                 {
                     string text = WelveTor.Properties.Settings.Default.TV47Ant;

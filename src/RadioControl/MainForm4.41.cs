@@ -55,7 +55,7 @@ namespace RadioControl
 					// whole step. Convert.ToInt32 rounds halves to even, so 50 % gives 128.5 and
 					// is sent as 128, while 100 % gives 256.5 and is sent as 256.
 					rfLevel = rfLevel*0.01*256.0+0.5;
-					string calibrationResult = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+					string calibrationResult = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 					// These models take only the antenna choice. The other models first pick an
 					// output state, and they set the antenna only when the separate output is off.
 					if(currentMode2 == "TX780" || currentMode2 == "TX7800" || currentMode2 == "TX78HD" || currentMode2 == "TX7000" || currentMode2 == "MODEL5")
@@ -107,7 +107,7 @@ namespace RadioControl
 					highFrequencyHz = Convert.ToDouble(Properties.Settings.Default.TV24High)*1000;					
 					rfLevel = Convert.ToDouble(Properties.Settings.Default.TV24Rf);
 					rfLevel = rfLevel*0.01*256.0+0.5;
-					string calibrationResult = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+					string calibrationResult = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 					if(currentMode2 == "TX780" || currentMode2 == "TX7800" || currentMode2 == "TX78HD" || currentMode2 == "TX7000" || currentMode2 == "MODEL5")
 					{
 						string antenna = Properties.Settings.Default.TV24Ant;
@@ -152,7 +152,7 @@ namespace RadioControl
 					highFrequencyHz = Convert.ToDouble(Properties.Settings.Default.TV2mmHigh)*1000;					
 					rfLevel = Convert.ToDouble(Properties.Settings.Default.TV2mmRf);
 					rfLevel = rfLevel*0.01*256.0+0.5;
-					string calibrationResult = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+					string calibrationResult = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 					if(currentMode2 == "TX780" || currentMode2 == "TX7800" || currentMode2 == "TX78HD" || currentMode2 == "TX7000" || currentMode2 == "MODEL5")
 					{
 						string antenna = Properties.Settings.Default.TV2mmAnt;
@@ -197,7 +197,7 @@ namespace RadioControl
 					highFrequencyHz = Convert.ToDouble(Properties.Settings.Default.TV1mmHigh)*1000;					
 					rfLevel = Convert.ToDouble(Properties.Settings.Default.TV1mmRf);
 					rfLevel = rfLevel*0.01*256.0+0.5;
-					string calibrationResult = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+					string calibrationResult = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 					if(currentMode2 == "TX780" || currentMode2 == "TX7800" || currentMode2 == "TX78HD" || currentMode2 == "TX7000" || currentMode2 == "MODEL5")
 					{
 						string antenna = Properties.Settings.Default.TV1mmAnt;
@@ -242,7 +242,7 @@ namespace RadioControl
 					highFrequencyHz = Convert.ToDouble(Properties.Settings.Default.TV12mHigh)*1000;					
 					rfLevel = Convert.ToDouble(Properties.Settings.Default.TV12mRf);
 					rfLevel = rfLevel*0.01*256.0+0.5;
-					string calibrationResult = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+					string calibrationResult = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 					if(currentMode2 == "TX780" || currentMode2 == "TX7800" || currentMode2 == "TX78HD" || currentMode2 == "TX7000" || currentMode2 == "MODEL5")
 					{
 						string antenna = Properties.Settings.Default.TV12mAnt;

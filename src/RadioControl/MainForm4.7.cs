@@ -410,7 +410,7 @@ namespace RadioControl {
                         // agcTimeConstant is refreshed only in modes that have filters. In the
                         // other modes it keeps its last value.
                         if (ModeHasFilters()) {
-                            agcTimeConstant = DeviceCommands.GetStatusCode();
+                            agcTimeConstant = DeviceCommands.ReadAgcTc();
                             Thread.Sleep(5);
                         }
                         e = DeviceCommands.GetMode();
@@ -422,13 +422,13 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             SetNoiseReduction(e);
                         }
-                        e = DeviceCommands.GetPowerState();
+                        e = DeviceCommands.ReadNoiseBlanker();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetNoiseBlankerChecked(e);
                         }
                         RefreshMeterValue();
-                        e = DeviceCommands.GetCalibrationValue();
+                        e = DeviceCommands.ReadRfPower();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetRfPower(e);
@@ -546,12 +546,12 @@ namespace RadioControl {
                             UpdateFrequency(e);
                         }
                         RefreshMeterValue();
-                        e = DeviceCommands.GetCounterValue();
+                        e = DeviceCommands.ReadNoiseReductionLevel();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetNoiseReductionLevel(e);
                         }
-                        e = DeviceCommands.GetTemperature();
+                        e = DeviceCommands.ReadNoiseBlankerLevel();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetNoiseBlankerLevel(e);
@@ -705,7 +705,7 @@ namespace RadioControl {
                                     SetFilterType(e);
                                 }
                             }
-                            agcTimeConstant = DeviceCommands.GetStatusCode();
+                            agcTimeConstant = DeviceCommands.ReadAgcTc();
                             Thread.Sleep(5);
                         } else {
                             SetFilterBandwidth("");
@@ -755,12 +755,12 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             SetNoiseReduction(e);
                         }
-                        e = DeviceCommands.GetPowerState();
+                        e = DeviceCommands.ReadNoiseBlanker();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetNoiseBlankerChecked(e);
                         }
-                        e = DeviceCommands.GetCalibrationValue();
+                        e = DeviceCommands.ReadRfPower();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetRfPower(e);
@@ -846,12 +846,12 @@ namespace RadioControl {
                         }
                         RefreshMeterValue();
                         PollRadio();
-                        e = DeviceCommands.GetCounterValue();
+                        e = DeviceCommands.ReadNoiseReductionLevel();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetNoiseReductionLevel(e);
                         }
-                        e = DeviceCommands.GetTemperature();
+                        e = DeviceCommands.ReadNoiseBlankerLevel();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetNoiseBlankerLevel(e);

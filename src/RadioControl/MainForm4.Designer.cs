@@ -306,7 +306,7 @@ namespace RadioControl
         {
             try
             {
-                int num = DeviceCommands.GetStatusCode();
+                int num = DeviceCommands.ReadAgcTc();
                 filterComboBox.Items.Clear();
                 string text = Mode;
                 if (text == StringTable.GetString(7439)
@@ -360,7 +360,7 @@ namespace RadioControl
 
         private void OnFilterSelectionChanged(object sender, EventArgs e)
         {
-            string text = DeviceCommands.SetCommandCode(filterComboBox.SelectedIndex);
+            string text = DeviceCommands.WriteAgcTc(filterComboBox.SelectedIndex);
         }
     }
 

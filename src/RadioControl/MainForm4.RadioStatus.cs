@@ -160,56 +160,56 @@ namespace RadioControl
                     // Convert.ToInt32 on a double rounds to the nearest integer, with halves going
                     // to the even value. For example, a limit of 47.5 is sent as 48 and 46.5 as
                     // 46. The returned string is not used afterwards.
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit160Level));
+                    string pwrLimit = DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit160Level));
                 }
             }
             else if (band == StringTable.Get(48290))
             {
                 if (rfPower > powerLimit80Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit80Level));
+                    string pwrLimit = DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit80Level));
                 }
             }
             else if (band == StringTable.Get(48299))
             {
                 if (rfPower > powerLimit60Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit60Level));
+                    string pwrLimit = DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit60Level));
                 }
             }
             else if (band == StringTable.Get(48308))
             {
                 if (rfPower > powerLimit40Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit40Level));
+                    string pwrLimit = DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit40Level));
                 }
             }
             else if (band == StringTable.Get(48317))
             {
                 if (rfPower > powerLimit30Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit30Level));
+                    string pwrLimit = DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit30Level));
                 }
             }
             else if (band == StringTable.Get(48326))
             {
                 if (rfPower > powerLimit20Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit20Level));
+                    string pwrLimit = DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit20Level));
                 }
             }
             else if (band == StringTable.Get(48335))
             {
                 if (rfPower > powerLimit17Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit17Level));
+                    string pwrLimit = DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit17Level));
                 }
             }
             else if (band == StringTable.Get(48344))
             {
                 if (rfPower > powerLimit15Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit15Level));
+                    string pwrLimit = DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit15Level));
                 }
             }
             else if (band == StringTable.Get(48353))
@@ -218,49 +218,49 @@ namespace RadioControl
                 {
                     // Unlike most branches, this one discards the return value directly, but the
                     // command that is sent is the same.
-                    DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit12Level));
+                    DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit12Level));
                 }
             }
             else if (band == StringTable.Get(48362))
             {
                 if (rfPower > powerLimit10Level)
                 {
-                    DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit10Level));
+                    DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit10Level));
                 }
             }
             else if (band == StringTable.Get(48371))
             {
                 if (rfPower > powerLimit6Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit6Level));
+                    string pwrLimit = DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit6Level));
                 }
             }
             else if (band == StringTable.Get(48222))
             {
                 if (rfPower > powerLimit4Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit4Level));
+                    string pwrLimit = DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit4Level));
                 }
             }
             else if (band == StringTable.Get(46656))
             {
                 if (rfPower > powerLimit2Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit2Level));
+                    string pwrLimit = DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit2Level));
                 }
             }
             else if (band == StringTable.Get(46789))
             {
                 if (rfPower > powerLimit70Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit70Level));
+                    string pwrLimit = DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit70Level));
                 }
             }
             else if (band == StringTable.Get(46803))
             {
                 if (rfPower > powerLimit23Level)
                 {
-                    string pwrLimit = DeviceCommands.SetCalibrationValue(Convert.ToInt32(powerLimit23Level));
+                    string pwrLimit = DeviceCommands.WriteRfPower(Convert.ToInt32(powerLimit23Level));
                 }
             }
         }

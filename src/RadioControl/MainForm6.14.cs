@@ -442,7 +442,7 @@ namespace RadioControl
                 {
                     if (power > rfLevel)
                     {
-                        string calibrationCommand = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+                        string calibrationCommand = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
                         power = Convert.ToInt32(rfLevel);
                     }
                 }

@@ -31,91 +31,91 @@ namespace RadioControl
 				{
 					// The limit is rounded to an int when sent. Convert.ToInt32 rounds to even on
 					// a tie, so a limit of 2.5 is sent as 2 and 3.5 as 4.
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit01));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit01));
 				}
 				return;
 			case "3.5 MHz":
 				if (rfPower > bandPowerLimit02)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit02));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit02));
 				}
 				return;
 			case "5 MHz":
 				if (rfPower > bandPowerLimit03)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit03));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit03));
 				}
 				return;
 			case "7 MHz":
 				if (rfPower > bandPowerLimit04)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit04));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit04));
 				}
 				return;
 			case "10 MHz":
 				if (rfPower > bandPowerLimit05)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit05));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit05));
 				}
 				return;
 			case "14 MHz":
 				if (rfPower > bandPowerLimit06)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit06));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit06));
 				}
 				return;
 			case "18 MHz":
 				if (rfPower > bandPowerLimit07)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit07));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit07));
 				}
 				return;
 			case "21 MHz":
 				if (rfPower > bandPowerLimit08)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit08));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit08));
 				}
 				return;
 			case "24 MHz":
 				if (rfPower > bandPowerLimit09)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit09));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit09));
 				}
 				return;
 			case "28 MHz":
 				if (rfPower > bandPowerLimit10)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit10));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit10));
 				}
 				return;
 			case "50 MHz":
 				if (rfPower > bandPowerLimit11)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit11));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit11));
 				}
 				return;
 			case "70 MHz":
 				if (rfPower > bandPowerLimit12)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit12));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit12));
 				}
 				return;
 			case "144 MHz":
 				if (rfPower > bandPowerLimit13)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit13));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit13));
 				}
 				return;
 			case "430 MHz":
 				if (rfPower > bandPowerLimit14)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit14));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit14));
 				}
 				return;
 			case "1.2 GHz":
 				if (rfPower > bandPowerLimit15)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit15));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit15));
 				}
 				return;
 			}

@@ -348,7 +348,7 @@ namespace RadioControl
         {
             if (checkBoxChannelC.Checked)
             {
-                string toggleText = DeviceCommands.SetPowerState(StringTable.Get(18632));
+                string toggleText = DeviceCommands.WriteNoiseReduction(StringTable.Get(18632));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
@@ -357,7 +357,7 @@ namespace RadioControl
             }
             else
             {
-                string toggleText = DeviceCommands.SetPowerState(StringTable.Get(18625));
+                string toggleText = DeviceCommands.WriteNoiseReduction(StringTable.Get(18625));
 
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
@@ -373,7 +373,7 @@ namespace RadioControl
             // change made in code also reaches the radio.
             if (checkBoxChannelA.Checked)
             {
-                string toggleText = DeviceCommands.SetLedState(StringTable.Get(18632));
+                string toggleText = DeviceCommands.WriteNoiseBlanker(StringTable.Get(18632));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
@@ -382,7 +382,7 @@ namespace RadioControl
             }
             else
             {
-                DeviceCommands.SetLedState(StringTable.Get(18625));
+                DeviceCommands.WriteNoiseBlanker(StringTable.Get(18625));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
@@ -401,7 +401,7 @@ namespace RadioControl
         private void OnLogCheckedChanged(object sender, System.EventArgs e)
         {
             // WritePowerState follows checkBoxChannelD.Checked. This is a separate command from
-            // the SetPowerState sent by OnSpeechCheckedChanged.
+            // the WriteNoiseReduction sent by OnSpeechCheckedChanged.
             if (checkBoxChannelD.Checked)
             {
                 DeviceCommands.WritePowerState(StringTable.Get(18632));

@@ -235,7 +235,7 @@ namespace RadioControl
                 // The text changes before the command is sent, so the label shows the new state
                 // even if the command does not succeed.
                 this.agcButton.Text = StringTable.Get( 48676);
-                string response = DeviceCommands.SetMode3(StringTable.Get( 39784));
+                string response = DeviceCommands.WriteAgc(StringTable.Get( 39784));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
@@ -246,7 +246,7 @@ namespace RadioControl
             if (this.agcButton.Text == StringTable.Get( 48676))
             {
                 this.agcButton.Text = StringTable.Get( 48687);
-                string response = DeviceCommands.SetMode3(StringTable.Get( 39791));
+                string response = DeviceCommands.WriteAgc(StringTable.Get( 39791));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
@@ -257,7 +257,7 @@ namespace RadioControl
             else
             {
                 this.agcButton.Text = StringTable.Get( 48665);
-                string response = DeviceCommands.SetMode3(StringTable.Get( 37986));
+                string response = DeviceCommands.WriteAgc(StringTable.Get( 37986));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();

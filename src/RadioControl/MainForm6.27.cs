@@ -273,11 +273,11 @@ namespace RadioControl
                     {
                         if (split_command.Substring(2, 1) == StringTable.Get(39394))
                         {
-                            DeviceCommands.SetLedState(StringTable.Get(18625));
+                            DeviceCommands.WriteNoiseBlanker(StringTable.Get(18625));
                         }
                         else
                         {
-                            string blank = DeviceCommands.SetLedState(StringTable.Get(18632));
+                            string blank = DeviceCommands.WriteNoiseBlanker(StringTable.Get(18632));
                         }
                     }
                     else if (cmd == StringTable.Get(50394))
@@ -320,11 +320,11 @@ namespace RadioControl
                     {
                         if (split_command.Substring(2, 1) == StringTable.Get(39394))
                         {
-                            string blank = DeviceCommands.SetPowerState(StringTable.Get(18625));
+                            string blank = DeviceCommands.WriteNoiseReduction(StringTable.Get(18625));
                         }
                         else
                         {
-                            string blank = DeviceCommands.SetPowerState(StringTable.Get(18632));
+                            string blank = DeviceCommands.WriteNoiseReduction(StringTable.Get(18632));
                         }
                     }
                     else if (cmd == StringTable.Get(50409))
@@ -405,7 +405,7 @@ namespace RadioControl
                         double hld = Convert.ToDouble(tempLevel);
                         hld = 2.55 * hld;
                         tempLevel = Convert.ToString(Convert.ToInt32(hld));
-                        string blank = DeviceCommands.SetCalibrationValue(Convert.ToInt32(tempLevel));
+                        string blank = DeviceCommands.WriteRfPower(Convert.ToInt32(tempLevel));
                     }
                     else if (cmd == StringTable.Get(50429))
                     {
@@ -512,15 +512,15 @@ namespace RadioControl
                         string option = split_command.Substring(3, 1);
                         if (option == StringTable.Get(50673))
                         {
-                            string blank = DeviceCommands.SetMode3(StringTable.Get(37986));
+                            string blank = DeviceCommands.WriteAgc(StringTable.Get(37986));
                         }
                         else if (option == StringTable.Get(50570))
                         {
-                            DeviceCommands.SetMode3(StringTable.Get(39784));
+                            DeviceCommands.WriteAgc(StringTable.Get(39784));
                         }
                         else if (option == StringTable.Get(50676))
                         {
-                            DeviceCommands.SetMode3(StringTable.Get(39791));
+                            DeviceCommands.WriteAgc(StringTable.Get(39791));
                         }
                         else
                         {
@@ -529,12 +529,12 @@ namespace RadioControl
                             if (split_command.Length == 4)
                             {
                                 short code = Convert.ToInt16(split_command.Substring(3, 1));
-                                string blank = DeviceCommands.SetCommandCode(code);
+                                string blank = DeviceCommands.WriteAgcTc(code);
                             }
                             else
                             {
                                 short code = Convert.ToInt16(split_command.Substring(3, 2));
-                                DeviceCommands.SetCommandCode(code);
+                                DeviceCommands.WriteAgcTc(code);
                             }
                         }
                     }
@@ -552,7 +552,7 @@ namespace RadioControl
                                 // restore the saved power, mode and filter
                                 DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
                                 isStatusShown = false;
-                                string blank = DeviceCommands.SetCalibrationValue(Convert.ToInt32(entry16));
+                                string blank = DeviceCommands.WriteRfPower(Convert.ToInt32(entry16));
                                 // The restore target is chosen from the split button's colour at
                                 // restore time, not at save time. Changing split between the two
                                 // calls restores onto the other VFO.
@@ -590,7 +590,7 @@ namespace RadioControl
                                     tempLevel = Convert.ToString(Convert.ToInt32(hld));
                                     int hzb = Convert.ToInt32(tempLevel);
 
-                                    DeviceCommands.SetCalibrationValue(hzb);
+                                    DeviceCommands.WriteRfPower(hzb);
                                     DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7260),
                                         StringTable.Get(21362), StringTable.Get(21367));
                                     string blank = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
@@ -613,7 +613,7 @@ namespace RadioControl
                                     tempLevel = Convert.ToString(Convert.ToInt32(hld));
                                     int hzb = Convert.ToInt32(tempLevel);
 
-                                    string blank = DeviceCommands.SetCalibrationValue(hzb);
+                                    string blank = DeviceCommands.WriteRfPower(hzb);
                                     DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7260),
                                         StringTable.Get(21362), StringTable.Get(21367));
                                     blank = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
@@ -841,7 +841,7 @@ namespace RadioControl
                 if (isStatusShown)
                 {
                     // put back the saved power, mode and filter
-                    blank = DeviceCommands.SetCalibrationValue(Convert.ToInt32(entry16));
+                    blank = DeviceCommands.WriteRfPower(Convert.ToInt32(entry16));
                     if (splitButton.ForeColor == activeColor)
                     {
                         blank = DeviceCommands.WriteSettings(

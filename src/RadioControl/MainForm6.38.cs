@@ -14,7 +14,7 @@ namespace RadioControl
         {
             try
             {
-                int ifShared = DeviceCommands.GetStatusCode();
+                int ifShared = DeviceCommands.ReadAgcTc();
 
                 this.channelCombo.Items.Clear(); //ComboBox
                 String rigType = Mode;
@@ -80,7 +80,7 @@ namespace RadioControl
         {
             // Sends the raw position in the list, not the label, so the index must line up with
             // the item order built for the current model.
-            string shared = DeviceCommands.SetCommandCode(channelCombo.SelectedIndex);
+            string shared = DeviceCommands.WriteAgcTc(channelCombo.SelectedIndex);
         }
 
         private void OnFrequencyChanged(object sender, System.EventArgs e)

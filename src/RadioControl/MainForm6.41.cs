@@ -18,11 +18,11 @@ public partial class MainForm6 : Form, IDocumentModel
 		{
 			if (rfPowerSlider.Value > rfLevel)
 			{
-				string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+				string text = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 			}
 			else
 			{
-				string text = DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				string text = DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 			}
 		}
 		else
@@ -40,56 +40,56 @@ public partial class MainForm6 : Form, IDocumentModel
 			switch (bnBand)
 			{
 			default:
-				DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+				DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				break;
 			case "40m":
 				if (rfPowerSlider.Value > bandPowerLimit01)
 				{
-					string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit01));
+					string text = DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit01));
 				}
 				else
 				{
-					string text = DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					string text = DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			case "30m":
 				if (rfPowerSlider.Value > bandPowerLimit02)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit02));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit02));
 				}
 				else
 				{
-					string text = DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					string text = DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			case "20m":
 				if (rfPowerSlider.Value > bandPowerLimit03)
 				{
-					string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit03));
+					string text = DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit03));
 				}
 				else
 				{
-					string text = DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					string text = DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			case "17m":
 				if (rfPowerSlider.Value > bandPowerLimit04)
 				{
-					string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit04));
+					string text = DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit04));
 				}
 				else
 				{
-					string text = DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					string text = DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			case "15m":
 				if (rfPowerSlider.Value > bandPowerLimit05)
 				{
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit05));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit05));
 				}
 				else
 				{
-					string text = DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					string text = DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			case "12m":
@@ -97,101 +97,101 @@ public partial class MainForm6 : Form, IDocumentModel
 				// other bands.
 				if (rfPowerSlider.Value > bandPowerLimit06)
 				{
-					string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit06));
+					string text = DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit06));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			case "10m":
 				if (rfPowerSlider.Value > bandPowerLimit07)
 				{
-					string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit07));
+					string text = DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit07));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			case "6m":
 				if (rfPowerSlider.Value > bandPowerLimit08)
 				{
-					string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit08));
+					string text = DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit08));
 				}
 				else
 				{
-					string text = DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					string text = DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			case "4m":
 				if (rfPowerSlider.Value > bandPowerLimit09)
 				{
-					string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit09));
+					string text = DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit09));
 				}
 				else
 				{
-					string text = DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					string text = DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			case "2m":
 				if (rfPowerSlider.Value > bandPowerLimit10)
 				{
-					string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit10));
+					string text = DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit10));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			case "FM":
 				if (rfPowerSlider.Value > bandPowerLimit11)
 				{
-					string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit11));
+					string text = DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit11));
 				}
 				else
 				{
-					string text = DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					string text = DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			case "Air":
 				if (rfPowerSlider.Value > bandPowerLimit12)
 				{
-					string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit12));
+					string text = DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit12));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			case "160m":
 				if (rfPowerSlider.Value > bandPowerLimit13)
 				{
-					string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit13));
+					string text = DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit13));
 				}
 				else
 				{
-					string text = DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					string text = DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			case "80m":
 				if (rfPowerSlider.Value > bandPowerLimit14)
 				{
-					string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit14));
+					string text = DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit14));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			case "60m":
 				if (rfPowerSlider.Value > bandPowerLimit15)
 				{
-					string text = DeviceCommands.SetCalibrationValue(Convert.ToInt32(bandPowerLimit15));
+					string text = DeviceCommands.WriteRfPower(Convert.ToInt32(bandPowerLimit15));
 				}
 				else
 				{
-					DeviceCommands.SetCalibrationValue(rfPowerSlider.Value);
+					DeviceCommands.WriteRfPower(rfPowerSlider.Value);
 				}
 				break;
 			}
@@ -363,7 +363,7 @@ public partial class MainForm6 : Form, IDocumentModel
 		// 160m, 80m and 60m write a per-band profile value, and any other band sends nothing.
 		if (currentMode != "dv_test")
 		{
-			DeviceCommands.SetFanSpeed(noiseBlankerDepthSlider.Value);
+			DeviceCommands.WriteNoiseDepthLevel(noiseBlankerDepthSlider.Value);
 		}
 		else
 		{

@@ -13,7 +13,7 @@ namespace RadioControl
 			// still update.
 			if (currentMode != StringTable.Get(20791))
 			{
-				string bnBandOut = DeviceCommands.SetVoltage(levelSlider.Value);
+				string bnBandOut = DeviceCommands.WriteNoiseWidthLevel(levelSlider.Value);
 			}
 			else
 			{
@@ -45,7 +45,7 @@ namespace RadioControl
 
 		private void OnVolumeScroll(object sender, ScrollEventArgs e)
 		{
-			DeviceCommands.SetTemperatureLimit(Convert.ToInt32(noiseBlankerLevelSlider.Value));
+			DeviceCommands.WriteNoiseBlankerLevel(Convert.ToInt32(noiseBlankerLevelSlider.Value));
 			// Scales the 0..255 slider by HighPowerScale with truncating integer division, so 255
 			// shows HighPowerScale and small positions can show 0.
 			int valueInd = ((noiseBlankerLevelSlider.Value) * HighPowerScale / 255);
@@ -74,7 +74,7 @@ namespace RadioControl
 
 		private void OnBrightnessScroll(object sender, ScrollEventArgs e)
 		{
-			DeviceCommands.SetCounterValue(brightnessSlider2.Value);
+			DeviceCommands.WriteNoiseReductionLevel(brightnessSlider2.Value);
 			// Maps 0..255 onto 0..15 with truncation: 17 is the first position to show 1, and 255
 			// shows 15.
 			int valueInd = ((brightnessSlider2.Value) * 15 / 255);

@@ -249,7 +249,7 @@ namespace RadioControl
                 rfLevel = (rfLevel * 0.01 * 256) + 0.5;
                 // The power level is sent after retuning. Values outside 0 to 100 in the setting
                 // produce levels outside 0 to 256.
-                DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+                DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 
                 // 2200 Output Use Front Ant Jack
                 if (currentBand == StringTable.Get(0x95EA) ||
@@ -316,7 +316,7 @@ namespace RadioControl
                 // This uses the same percent to 0 to 256 scaling as the 2200 band. For example, 50
                 // percent becomes 128.
                 rfLevel = (rfLevel * 0.01 * 256) + 0.5;
-                DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+                DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 
                 // 630 Output Use Front Ant Jack
                 if (currentBand == StringTable.Get(0x95EA) ||
@@ -380,7 +380,7 @@ namespace RadioControl
                 // 64.5, which becomes 64.
                 rfLevel = (rfLevel * 0.01 * 256) + 0.5;
 
-                DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+                DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 
                 // 6 Meter Output Use Front Ant Jack
                 if (currentBand == StringTable.Get(0x95EA) ||
@@ -443,7 +443,7 @@ namespace RadioControl
                 rfLevel = Convert.ToDouble(Settings.Default.TV4Rf);
                 // This uses the same percent to 0 to 256 scaling as the other bands.
                 rfLevel = (rfLevel * 0.01 * 256) + 0.5;
-                DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+                DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 
                 // 4 Meter Output Use Front Ant Jack
                 if (currentBand == StringTable.Get(0x95EA) ||

@@ -49,7 +49,7 @@ namespace RadioControl
 				// Convert.ToInt32 rounds halves to even, so 128.5 becomes 128 and 256.5 becomes
 				// 256.
 				rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
-				string rfResult = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+				string rfResult = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 				// When the current band matches one of these five names, only the antenna is set,
 				// and the band's Output flag is ignored.
 				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
@@ -111,7 +111,7 @@ namespace RadioControl
 				rfLevel = Convert.ToDouble(Properties.Settings.Default.TV70Rf);
 				// Same percent-to-256 scaling as in the TV2 handler.
 				rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
-				string rfResult = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+				string rfResult = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
 					string antenna = Properties.Settings.Default.TV70Ant;
@@ -163,7 +163,7 @@ namespace RadioControl
 				highFrequencyHz = Convert.ToDouble(Properties.Settings.Default.TV23High) * 1000.0;
 				rfLevel = Convert.ToDouble(Properties.Settings.Default.TV23Rf);
 				rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
-				string rfResult = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+				string rfResult = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
 					string antenna = Properties.Settings.Default.TV23Ant;
@@ -214,7 +214,7 @@ namespace RadioControl
 				highFrequencyHz = Convert.ToDouble(Properties.Settings.Default.TV13High) * 1000.0;
 				rfLevel = Convert.ToDouble(Properties.Settings.Default.TV13Rf);
 				rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
-				DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+				DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
 					string antenna = Properties.Settings.Default.TV13Ant;
@@ -266,7 +266,7 @@ namespace RadioControl
 				highFrequencyHz = Convert.ToDouble(Properties.Settings.Default.TV9High) * 1000.0;
 				rfLevel = Convert.ToDouble(Properties.Settings.Default.TV9Rf);
 				rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
-				DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+				DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
 					DeviceCommands.SaveOptions(Properties.Settings.Default.TV9Ant, StringTable.GetString(18625));
@@ -316,7 +316,7 @@ namespace RadioControl
 				highFrequencyHz = Convert.ToDouble(Properties.Settings.Default.TV6cmHigh) * 1000.0;
 				rfLevel = Convert.ToDouble(Properties.Settings.Default.TV6cmRf);
 				rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
-				string rfResult = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+				string rfResult = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
 					string antenna = Properties.Settings.Default.TV6cmAnt;

@@ -62,7 +62,7 @@ namespace RadioControl
 				// 50 × 0.01 × 256 + 0.5 = 128.5, and Convert.ToInt32 rounds half to even, so 128
 				// is sent. 100 gives 256.5, which becomes 256.
 				this.rfLevel = this.rfLevel * 0.01 * 256.0 + 0.5;
-				DeviceCommands.SetCalibrationValue(Convert.ToInt32(this.rfLevel));
+				DeviceCommands.WriteRfPower(Convert.ToInt32(this.rfLevel));
 				// When the current band matches one of these five table strings, only the band's
 				// antenna is applied. The output flag is not consulted in that case.
 				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
@@ -119,7 +119,7 @@ namespace RadioControl
 				this.highFrequencyHz = Convert.ToDouble(Settings.Default.TV47High) * 1000.0;
 				this.rfLevel = Convert.ToDouble(Settings.Default.TV47Rf);
 				this.rfLevel = this.rfLevel * 0.01 * 256.0 + 0.5;
-				DeviceCommands.SetCalibrationValue(Convert.ToInt32(this.rfLevel));
+				DeviceCommands.WriteRfPower(Convert.ToInt32(this.rfLevel));
 				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
 					DeviceCommands.SaveOptions(Settings.Default.TV47Ant, StringTable.GetString(18625));
@@ -178,7 +178,7 @@ namespace RadioControl
 					this.highFrequencyHz = Convert.ToDouble(Settings.Default.TV76High) * 1000.0;
 					this.rfLevel = Convert.ToDouble(Settings.Default.TV76Rf);
 					this.rfLevel = this.rfLevel * 0.01 * 256.0 + 0.5;
-					DeviceCommands.SetCalibrationValue(Convert.ToInt32(this.rfLevel));
+					DeviceCommands.WriteRfPower(Convert.ToInt32(this.rfLevel));
 					if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 					{
 						DeviceCommands.SaveOptions(Settings.Default.TV76Ant, StringTable.GetString(18625));
@@ -226,7 +226,7 @@ namespace RadioControl
 				this.highFrequencyHz = Convert.ToDouble(Settings.Default.TV24High) * 1000.0;
 				this.rfLevel = Convert.ToDouble(Settings.Default.TV24Rf);
 				this.rfLevel = this.rfLevel * 0.01 * 256.0 + 0.5;
-				DeviceCommands.SetCalibrationValue(Convert.ToInt32(this.rfLevel));
+				DeviceCommands.WriteRfPower(Convert.ToInt32(this.rfLevel));
 				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
 					DeviceCommands.SaveOptions(Settings.Default.TV24Ant, StringTable.GetString(18625));
@@ -270,7 +270,7 @@ namespace RadioControl
 				this.highFrequencyHz = Convert.ToDouble(Settings.Default.TV2mmHigh) * 1000.0;
 				this.rfLevel = Convert.ToDouble(Settings.Default.TV2mmRf);
 				this.rfLevel = this.rfLevel * 0.01 * 256.0 + 0.5;
-				DeviceCommands.SetCalibrationValue(Convert.ToInt32(this.rfLevel));
+				DeviceCommands.WriteRfPower(Convert.ToInt32(this.rfLevel));
 				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
 					DeviceCommands.SaveOptions(Settings.Default.TV2mmAnt, StringTable.GetString(18625));
@@ -314,7 +314,7 @@ namespace RadioControl
 				this.highFrequencyHz = Convert.ToDouble(Settings.Default.TV1mmHigh) * 1000.0;
 				this.rfLevel = Convert.ToDouble(Settings.Default.TV1mmRf);
 				this.rfLevel = this.rfLevel * 0.01 * 256.0 + 0.5;
-				DeviceCommands.SetCalibrationValue(Convert.ToInt32(this.rfLevel));
+				DeviceCommands.WriteRfPower(Convert.ToInt32(this.rfLevel));
 				if (currentBand == StringTable.GetString(38378) || currentBand == StringTable.GetString(38393) || currentBand == StringTable.GetString(20791) || currentBand == StringTable.GetString(42260) || currentBand == StringTable.GetString(38262))
 				{
 					DeviceCommands.SaveOptions(Settings.Default.TV1mmAnt, StringTable.GetString(18625));

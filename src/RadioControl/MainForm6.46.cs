@@ -37,7 +37,7 @@ namespace RadioControl
 				// adding 0.5; for example, 50 percent gives 128.5, which Convert.ToInt32 rounds to
 				// 128.
 				rfLevel = rfLevel * 0.01 * 256.0 + 0.5;
-				string calibrationResponse = DeviceCommands.SetCalibrationValue(Convert.ToInt32(rfLevel));
+				string calibrationResponse = DeviceCommands.WriteRfPower(Convert.ToInt32(rfLevel));
 				// On these bands only the antenna is set, and the output setting is not consulted.
 				if ((currentBand == StringTable.Get(38378)) || (currentBand == StringTable.Get(38393)) || (currentBand == StringTable.Get(20791)) || (currentBand == StringTable.Get(42260)) || (currentBand == StringTable.Get(38262)))
 				{

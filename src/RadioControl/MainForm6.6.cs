@@ -957,7 +957,7 @@ namespace RadioControl
                             // the failure marker.
                             if ((Mode != StringTable.Get(8370)) && (Mode != StringTable.Get(21357)) && (Mode != StringTable.Get(42783)))
                             {
-                                agcTimeConstant = DeviceCommands.GetStatusCode();
+                                agcTimeConstant = DeviceCommands.ReadAgcTc();
                                 if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             }
 
@@ -978,7 +978,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.GetPowerState();
+                            commandStr = DeviceCommands.ReadNoiseBlanker();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -996,7 +996,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.GetCalibrationValue();
+                            commandStr = DeviceCommands.ReadRfPower();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1214,7 +1214,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.GetCounterValue();
+                            commandStr = DeviceCommands.ReadNoiseReductionLevel();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1223,7 +1223,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.GetTemperature();
+                            commandStr = DeviceCommands.ReadNoiseBlankerLevel();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1678,7 +1678,7 @@ namespace RadioControl
                                     }
                                 }
 
-                                agcTimeConstant = DeviceCommands.GetStatusCode();
+                                agcTimeConstant = DeviceCommands.ReadAgcTc();
                                 Thread.Sleep(1);
                             }
                             else
@@ -1837,7 +1837,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.GetPowerState();
+                            commandStr = DeviceCommands.ReadNoiseBlanker();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1846,7 +1846,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.GetCalibrationValue();
+                            commandStr = DeviceCommands.ReadRfPower();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -2023,7 +2023,7 @@ namespace RadioControl
 
                             PollRigState();
 
-                            commandStr = DeviceCommands.GetCounterValue();
+                            commandStr = DeviceCommands.ReadNoiseReductionLevel();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -2032,7 +2032,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.GetTemperature();
+                            commandStr = DeviceCommands.ReadNoiseBlankerLevel();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {

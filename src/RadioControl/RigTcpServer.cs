@@ -643,15 +643,15 @@ namespace RadioControl
 						{
 							if (message.Contains(StringTable.Get(37986)))
 							{
-								DeviceCommands.SetMode3(StringTable.Get(37986));
+								DeviceCommands.WriteAgc(StringTable.Get(37986));
 							}
 							else if (message.Contains(StringTable.Get(39784)))
 							{
-								DeviceCommands.SetMode3(StringTable.Get(39784));
+								DeviceCommands.WriteAgc(StringTable.Get(39784));
 							}
 							else if (message.Contains(StringTable.Get(39791)))
 							{
-								DeviceCommands.SetMode3(StringTable.Get(39791));
+								DeviceCommands.WriteAgc(StringTable.Get(39791));
 							}
 							SendUnicodeFrame(StringTable.Get(5820), writer);
 						}
