@@ -5,7 +5,7 @@ namespace RadioControl
 {
 	public static partial class DeviceCommands
 	{
-		public static string ReadStatus4()
+		public static string ReadMicGain()
 		{
 			string text = "";
 			byte[] array = new byte[2];
@@ -41,7 +41,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string WriteLevel2(int value)
+		public static string WriteMicGain(int value)
 		{
 			lock (syncLock)
 			{
@@ -61,8 +61,8 @@ namespace RadioControl
 					lastResponse = ReadResponse(DataBlock086, DataBlockLength077);
 					if (lastResponse[0] != 0)
 					{
-						// On success this write returns an empty string, unlike WriteThreshold and
-						// WriteGain, which return status text 5820.
+						// On success this write returns an empty string, unlike WriteVoxLevel and
+						// WriteAntiVoxLevel, which return status text 5820.
 						return result;
 					}
 				}
@@ -74,7 +74,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string ReadTemperature()
+		public static string ReadMonitorLevel()
 		{
 			string text = "";
 			byte[] array = new byte[2];
@@ -100,7 +100,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string WriteLevelLocked(int value)
+		public static string WriteMonitorLevel(int value)
 		{
 			object obj = syncLock;
 			bool lockTaken = false;
@@ -168,7 +168,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string WritePowerState(string state)
+		public static string WriteMonitorStatus(string state)
 		{
 			// The state text must match one of the two resource strings exactly; anything else
 			// returns 5825 before any command is sent.
@@ -207,7 +207,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string ReadCounter2()
+		public static string ReadCompressionLevel()
 		{
 			string text = "";
 			byte[] array = new byte[2];
@@ -233,7 +233,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string WriteOffset(int value)
+		public static string WriteCompressionLevel(int value)
 		{
 			lock (syncLock)
 			{
@@ -287,7 +287,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string WriteAlarmState(string state)
+		public static string WriteCompressionStatus(string state)
 		{
 			if (state == StringTable.Get(18625))
 			{
@@ -349,7 +349,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string WriteRelayState2(string state)
+		public static string WriteVoxStatus(string state)
 		{
 			if (state == StringTable.Get(18625))
 			{
@@ -382,7 +382,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string ReadThreshold()
+		public static string ReadVoxLevel()
 		{
 			string text = "";
 			byte[] array = new byte[2];
@@ -408,7 +408,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string WriteThreshold(int value)
+		public static string WriteVoxLevel(int value)
 		{
 			lock (syncLock)
 			{
@@ -432,7 +432,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string ReadGain()
+		public static string ReadAntiVoxLevel()
 		{
 			string text = "";
 			byte[] array = new byte[2];
@@ -458,7 +458,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string WriteGain(int value)
+		public static string WriteAntiVoxLevel(int value)
 		{
 			lock (syncLock)
 			{
@@ -482,7 +482,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string ReadMode4()
+		public static string ReadVoxVoiceDelay()
 		{
 			string text = "";
 			byte[] array = new byte[2];
@@ -528,7 +528,7 @@ namespace RadioControl
 		{
 			lock (syncLock)
 			{
-				// The text is matched against the same four strings ReadMode4 returns, so a value
+				// The text is matched against the same four strings ReadVoxVoiceDelay returns, so a value
 				// read there can be written back unchanged.
 				if (value == StringTable.Get(18625))
 				{
@@ -565,7 +565,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string ReadModeCode()
+		public static string ReadVoxDelay()
 		{
 			object obj = syncLock;
 			string result;
@@ -604,7 +604,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string WriteModeCode(int value)
+		public static string WriteVoxDelay(int value)
 		{
 			lock (syncLock)
 			{

@@ -305,11 +305,11 @@ namespace RadioControl
         {
             if (MonitorCheckBox.Checked)
             {
-                DeviceCommands.WritePowerState(StringTable.Get(18632));
+                DeviceCommands.WriteMonitorStatus(StringTable.Get(18632));
             }
             else
             {
-                string powerStateOffResult = DeviceCommands.WritePowerState(StringTable.Get(18625));
+                string powerStateOffResult = DeviceCommands.WriteMonitorStatus(StringTable.Get(18625));
             }
         }
 
@@ -317,7 +317,7 @@ namespace RadioControl
         {
             // The value sent is CompressionSlider's current Value, not the combo selection. That
             // value is passed as-is with no range check here.
-            string offsetResult = DeviceCommands.WriteOffset(CompressionSlider.Value);
+            string offsetResult = DeviceCommands.WriteCompressionLevel(CompressionSlider.Value);
         }
 
         private void OnSpareButtonFiveClick(object sender, EventArgs e)

@@ -94,14 +94,14 @@ namespace RadioControl
             {
                 VoxButton.ForeColor = inactiveColor;
                 VoxButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-                string relayResult = DeviceCommands.WriteRelayState2(
+                string relayResult = DeviceCommands.WriteVoxStatus(
                                             StringTable.Get(18625));
             }
             else
             {
                 VoxButton.ForeColor = activeColor;
                 VoxButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
-                string relayResult = DeviceCommands.WriteRelayState2(
+                string relayResult = DeviceCommands.WriteVoxStatus(
                                             StringTable.Get(18632));
             }
         }

@@ -94,16 +94,16 @@ namespace RadioControl
 						// the state.
 						if (level > 0)
 						{
-							DeviceCommands.WritePowerState(StringTable.Get(18632));
+							DeviceCommands.WriteMonitorStatus(StringTable.Get(18632));
 						}
 						else
 						{
-							DeviceCommands.WritePowerState(StringTable.Get(18625));
+							DeviceCommands.WriteMonitorStatus(StringTable.Get(18625));
 						}
 
 						if (level >= 0 && level <= 255)
 						{
-							DeviceCommands.WriteLevelLocked(level);
+							DeviceCommands.WriteMonitorLevel(level);
 						}
 					}
 					else if (prefix == StringTable.Get(50319))
@@ -140,7 +140,7 @@ namespace RadioControl
 						}
 						else
 						{
-							DeviceCommands.WriteLevel2(count);
+							DeviceCommands.WriteMicGain(count);
 						}
 					}
 					else if (prefix == StringTable.Get(50334))
@@ -434,24 +434,24 @@ namespace RadioControl
 						// truncated to an integer by rounding before it is written.
 						if (offsetValue == 0)
 						{
-							DeviceCommands.WriteAlarmState(StringTable.Get(18625));
+							DeviceCommands.WriteCompressionStatus(StringTable.Get(18625));
 						}
 						else
 						{
-							DeviceCommands.WriteAlarmState(StringTable.Get(18632));
+							DeviceCommands.WriteCompressionStatus(StringTable.Get(18632));
 						}
-						DeviceCommands.WriteOffset(System.Convert.ToInt32(offsetValue));
+						DeviceCommands.WriteCompressionLevel(System.Convert.ToInt32(offsetValue));
 					}
 					else if (prefix == StringTable.Get(50434))
 					{
 						string state = command.Substring(2, 1);
 						if (state == StringTable.Get(39394))
 						{
-							DeviceCommands.WriteRelayState2(StringTable.Get(18625));
+							DeviceCommands.WriteVoxStatus(StringTable.Get(18625));
 						}
 						else
 						{
-							DeviceCommands.WriteRelayState2(StringTable.Get(18632));
+							DeviceCommands.WriteVoxStatus(StringTable.Get(18632));
 						}
 					}
 					else if (prefix == StringTable.Get(50439))

@@ -481,11 +481,11 @@ namespace RadioControl
             // already set.
             if (CompressionCheckBox.Checked)
             {
-                string result = DeviceCommands.WriteAlarmState(StringTable.Get(18632));
+                string result = DeviceCommands.WriteCompressionStatus(StringTable.Get(18632));
             }
             else
             {
-                DeviceCommands.WriteAlarmState(StringTable.Get(18625));
+                DeviceCommands.WriteCompressionStatus(StringTable.Get(18625));
             }
         }
     }

@@ -197,7 +197,7 @@ public partial class MainForm4 : Form, IDocumentModel
 		}
 		else
 		{
-			DeviceCommands.WriteLevel2(modeLevelSlider.Value);
+			DeviceCommands.WriteMicGain(modeLevelSlider.Value);
 		}
 		int num = modeLevelSlider.Value * HundredStep / 255;
 		sliderToolTip.SetToolTip(modeLevelSlider, Convert.ToString(num));
@@ -205,14 +205,14 @@ public partial class MainForm4 : Form, IDocumentModel
 
 	private void OnVolumeTrackScroll(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.WriteLevelLocked(MonitorSlider.Value);
+		DeviceCommands.WriteMonitorLevel(MonitorSlider.Value);
 		int num = MonitorSlider.Value * HundredStep / 255;
 		sliderToolTip.SetToolTip(MonitorSlider, Convert.ToString(num));
 	}
 
 	private void OnSquelchTrackScroll(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.WriteOffset(CompressionSlider.Value);
+		DeviceCommands.WriteCompressionLevel(CompressionSlider.Value);
 		// Scaled by DigitCount rather than HundredStep, so this tooltip's range differs from the
 		// other level sliders.
 		int num = CompressionSlider.Value * DigitCount / 255;
@@ -221,21 +221,21 @@ public partial class MainForm4 : Form, IDocumentModel
 
 	private void OnBassTrackScroll(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.WriteThreshold(VoxGainSlider.Value);
+		DeviceCommands.WriteVoxLevel(VoxGainSlider.Value);
 		int num = VoxGainSlider.Value * HundredStep / 255;
 		sliderToolTip.SetToolTip(VoxGainSlider, Convert.ToString(num));
 	}
 
 	private void OnTrebleTrackScroll(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.WriteGain(antivoxGainSlider.Value);
+		DeviceCommands.WriteAntiVoxLevel(antivoxGainSlider.Value);
 		int num = antivoxGainSlider.Value * HundredStep / 255;
 		sliderToolTip.SetToolTip(antivoxGainSlider, Convert.ToString(num));
 	}
 
 	private void OnGainTrackScroll(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.WriteModeCode(voxDelaySlider.Value);
+		DeviceCommands.WriteVoxDelay(voxDelaySlider.Value);
 		// The tooltip shows the raw value divided by ten, e.g. 25 shows 2.5.
 		double num = (double)voxDelaySlider.Value / 10.0;
 		sliderToolTip.SetToolTip(voxDelaySlider, Convert.ToString(num));

@@ -438,19 +438,19 @@ namespace RadioControl {
                         if (Mode == StringTable.Get(7230) || Mode == StringTable.Get(11235)) {
                             e = DeviceCommands.ReadCount();
                         } else {
-                            e = DeviceCommands.ReadStatus4();
+                            e = DeviceCommands.ReadMicGain();
                         }
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetMicGain(e);
                         }
                         RefreshTransceiverStatus();
-                        e = DeviceCommands.ReadTemperature();
+                        e = DeviceCommands.ReadMonitorLevel();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetMonitorLevel(e);
                         }
-                        e = DeviceCommands.ReadCounter2();
+                        e = DeviceCommands.ReadCompressionLevel();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetCompressionLevel(e);
@@ -461,12 +461,12 @@ namespace RadioControl {
                             frequencyVFO_A = e;
                             vfoAFrequency = e;
                         }
-                        e = DeviceCommands.ReadThreshold();
+                        e = DeviceCommands.ReadVoxLevel();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetVoxGain(e);
                         }
-                        e = DeviceCommands.ReadGain();
+                        e = DeviceCommands.ReadAntiVoxLevel();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetAntivoxGain(e);
@@ -474,12 +474,12 @@ namespace RadioControl {
                         // This reply is compared to the marker directly, so here it adds nothing
                         // to the failure count. In the other branch the same query goes through
                         // IsAnswered.
-                        e = DeviceCommands.ReadMode4();
+                        e = DeviceCommands.ReadVoxVoiceDelay();
                         Thread.Sleep(5);
                         if (e != noReply) {
                             SetVoxVoiceDelay(e);
                         }
-                        e = DeviceCommands.ReadModeCode();
+                        e = DeviceCommands.ReadVoxDelay();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetVoxDelay(e);
@@ -768,40 +768,40 @@ namespace RadioControl {
                         if (Mode == StringTable.Get(7230) || Mode == StringTable.Get(11235)) {
                             e = DeviceCommands.ReadCount();
                         } else {
-                            e = DeviceCommands.ReadStatus4();
+                            e = DeviceCommands.ReadMicGain();
                         }
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetMicGain(e);
                         }
                         RefreshMeterValue();
-                        e = DeviceCommands.ReadTemperature();
+                        e = DeviceCommands.ReadMonitorLevel();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetMonitorLevel(e);
                         }
-                        e = DeviceCommands.ReadCounter2();
+                        e = DeviceCommands.ReadCompressionLevel();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetCompressionLevel(e);
                         }
                         PollRadio();
-                        e = DeviceCommands.ReadThreshold();
+                        e = DeviceCommands.ReadVoxLevel();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetVoxGain(e);
                         }
-                        e = DeviceCommands.ReadGain();
+                        e = DeviceCommands.ReadAntiVoxLevel();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetAntivoxGain(e);
                         }
-                        e = DeviceCommands.ReadMode4();
+                        e = DeviceCommands.ReadVoxVoiceDelay();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetVoxVoiceDelay(e);
                         }
-                        e = DeviceCommands.ReadModeCode();
+                        e = DeviceCommands.ReadVoxDelay();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetVoxDelay(e);

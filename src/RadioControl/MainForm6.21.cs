@@ -400,11 +400,11 @@ namespace RadioControl
 
         private void OnLogCheckedChanged(object sender, System.EventArgs e)
         {
-            // WritePowerState follows checkBoxChannelD.Checked. This is a separate command from
+            // WriteMonitorStatus follows checkBoxChannelD.Checked. This is a separate command from
             // the WriteNoiseReduction sent by OnSpeechCheckedChanged.
             if (checkBoxChannelD.Checked)
             {
-                DeviceCommands.WritePowerState(StringTable.Get(18632));
+                DeviceCommands.WriteMonitorStatus(StringTable.Get(18632));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
@@ -413,7 +413,7 @@ namespace RadioControl
             }
             else
             {
-                string toggleText = DeviceCommands.WritePowerState(StringTable.Get(18625));
+                string toggleText = DeviceCommands.WriteMonitorStatus(StringTable.Get(18625));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
@@ -427,11 +427,11 @@ namespace RadioControl
 
         /// <summary>
         /// Every change of the slider value is sent unfiltered, so dragging it sends one
-        /// WriteOffset per step. The range is whatever the slider's Minimum and Maximum allow.
+        /// WriteCompressionLevel per step. The range is whatever the slider's Minimum and Maximum allow.
         /// </summary>
         private void OnVolumeValueChanged(object sender, System.EventArgs e)
         {
-            DeviceCommands.WriteOffset(compressionLevelSlider.Value);
+            DeviceCommands.WriteCompressionLevel(compressionLevelSlider.Value);
         }
 
     }

@@ -386,7 +386,7 @@ namespace RadioControl
                 notchToggleButton.FlatStyle = FlatStyle.Popup;
                 // Value 18625 is sent when turning the notch off and 18632 when turning it on. The
                 // auto-notch handler above uses the same pair of values.
-                string response = DeviceCommands.WriteRelayState2(StringTable.Get( 18625));
+                string response = DeviceCommands.WriteVoxStatus(StringTable.Get( 18625));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
@@ -397,7 +397,7 @@ namespace RadioControl
             {
                 notchToggleButton.ForeColor = activeColor;
                 notchToggleButton.FlatStyle = FlatStyle.Standard;
-                string response = DeviceCommands.WriteRelayState2(StringTable.Get( 18632));
+                string response = DeviceCommands.WriteVoxStatus(StringTable.Get( 18632));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();

@@ -95,15 +95,15 @@ namespace RadioControl
                         int num = Convert.ToInt32(md);
                         if (num > 0)
                         {
-                            DeviceCommands.WritePowerState(StringTable.Get(18632));
+                            DeviceCommands.WriteMonitorStatus(StringTable.Get(18632));
                         }
                         else
                         {
-                            string blank = DeviceCommands.WritePowerState(StringTable.Get(18625));
+                            string blank = DeviceCommands.WriteMonitorStatus(StringTable.Get(18625));
                         }
                         if ((num >= 0) && (num <= 255))
                         {
-                            DeviceCommands.WriteLevelLocked(num);
+                            DeviceCommands.WriteMonitorLevel(num);
                         }
                     }
                     else if (cmd == StringTable.Get(50329))
@@ -115,7 +115,7 @@ namespace RadioControl
                             DeviceCommands.WriteCount(value);
                         else
                         {
-                            string blank = DeviceCommands.WriteLevel2(value);
+                            string blank = DeviceCommands.WriteMicGain(value);
                         }
                     }
                     else if (cmd == StringTable.Get(50334))
@@ -414,24 +414,24 @@ namespace RadioControl
                         double RX = Convert.ToDouble(split_command.Substring(2, split_command.Length - 2));
                         if (RX == 0)
                         {
-                            string blank = DeviceCommands.WriteAlarmState(StringTable.Get(18625));
+                            string blank = DeviceCommands.WriteCompressionStatus(StringTable.Get(18625));
                         }
                         else
                         {
-                            string blank = DeviceCommands.WriteAlarmState(StringTable.Get(18632));
+                            string blank = DeviceCommands.WriteCompressionStatus(StringTable.Get(18632));
                         }
-                        DeviceCommands.WriteOffset(Convert.ToInt32(RX));
+                        DeviceCommands.WriteCompressionLevel(Convert.ToInt32(RX));
                     }
                     else if (cmd == StringTable.Get(50434))
                     {
                         string moder = split_command.Substring(2, 1);
                         if (moder == StringTable.Get(39394))
                         {
-                            string blank = DeviceCommands.WriteRelayState2(StringTable.Get(18625));
+                            string blank = DeviceCommands.WriteVoxStatus(StringTable.Get(18625));
                         }
                         else
                         {
-                            string blank = DeviceCommands.WriteRelayState2(StringTable.Get(18632));
+                            string blank = DeviceCommands.WriteVoxStatus(StringTable.Get(18632));
                         }
                     }
                     else if (cmd == StringTable.Get(50439))

@@ -26,7 +26,7 @@ namespace RadioControl
         {
             if (checkBoxChannelE.Checked == true)
             {
-                string hex = DeviceCommands.WriteAlarmState(StringTable.Get(18632));
+                string hex = DeviceCommands.WriteCompressionStatus(StringTable.Get(18632));
 
                 if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                 {
@@ -39,7 +39,7 @@ namespace RadioControl
             }
             else
             {
-                string hex = DeviceCommands.WriteAlarmState(StringTable.Get(18625));
+                string hex = DeviceCommands.WriteCompressionStatus(StringTable.Get(18625));
 
                 if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                 {

@@ -241,7 +241,7 @@ public partial class MainForm6 : Form, IDocumentModel
 		}
 		else
 		{
-			string text = DeviceCommands.WriteLevel2(volumeSlider.Value);
+			string text = DeviceCommands.WriteMicGain(volumeSlider.Value);
 			if (Settings.Default.SpeechEnable)
 			{
 				SpeechService.StopSpeaking();
@@ -255,7 +255,7 @@ public partial class MainForm6 : Form, IDocumentModel
 	}
 	private void OnGainScrolled(object sender, ScrollEventArgs e)
 	{
-		string text = DeviceCommands.WriteLevelLocked(monitorLevelSlider.Value);
+		string text = DeviceCommands.WriteMonitorLevel(monitorLevelSlider.Value);
 		int num = monitorLevelSlider.Value * HighPowerScale / 255;
 		hoverTips.SetToolTip(monitorLevelSlider, Convert.ToString(num));
 		if (Settings.Default.SpeechEnable)
@@ -266,7 +266,7 @@ public partial class MainForm6 : Form, IDocumentModel
 	}
 	private void OnFilterScrolled(object sender, ScrollEventArgs e)
 	{
-		string text = DeviceCommands.WriteOffset(compressionLevelSlider.Value);
+		string text = DeviceCommands.WriteCompressionLevel(compressionLevelSlider.Value);
 		// This slider scales by DigitBase rather than HighPowerScale, so its displayed range
 		// differs from the other level sliders.
 		int num = compressionLevelSlider.Value * DigitBase / 255;
@@ -279,7 +279,7 @@ public partial class MainForm6 : Form, IDocumentModel
 	}
 	private void OnSquelchScrolled(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.WriteThreshold(voxGainSlider.Value);
+		DeviceCommands.WriteVoxLevel(voxGainSlider.Value);
 		int num = voxGainSlider.Value * HighPowerScale / 255;
 		hoverTips.SetToolTip(voxGainSlider, Convert.ToString(num));
 		if (Settings.Default.SpeechEnable)
@@ -290,7 +290,7 @@ public partial class MainForm6 : Form, IDocumentModel
 	}
 	private void OnNoiseScrolled(object sender, ScrollEventArgs e)
 	{
-		string text = DeviceCommands.WriteGain(antivoxGainSlider.Value);
+		string text = DeviceCommands.WriteAntiVoxLevel(antivoxGainSlider.Value);
 		int num = antivoxGainSlider.Value * HighPowerScale / 255;
 		hoverTips.SetToolTip(antivoxGainSlider, Convert.ToString(num));
 		if (Settings.Default.SpeechEnable)
@@ -301,7 +301,7 @@ public partial class MainForm6 : Form, IDocumentModel
 	}
 	private void OnTimeConstantScrolled(object sender, ScrollEventArgs e)
 	{
-		string text = DeviceCommands.WriteModeCode(voxDelaySlider.Value);
+		string text = DeviceCommands.WriteVoxDelay(voxDelaySlider.Value);
 		// The value is shown in tenths, e.g. 35 shows as 3.5. Convert.ToString uses the current
 		// culture's decimal separator.
 		double value = voxDelaySlider.Value / 10.0;

@@ -1006,7 +1006,7 @@ namespace RadioControl
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
                             // For the two Mode values tested here, mic gain comes from ReadCount.
-                            // All other modes use ReadStatus4. The shared check that follows
+                            // All other modes use ReadMicGain. The shared check that follows
                             // applies to both.
                             if ((Mode == StringTable.Get(7230)) || (Mode == StringTable.Get(11235)))
                             {
@@ -1014,7 +1014,7 @@ namespace RadioControl
                             }
                             else
                             {
-                                commandStr = DeviceCommands.ReadStatus4();
+                                commandStr = DeviceCommands.ReadMicGain();
                             }
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
@@ -1024,7 +1024,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadTemperature();
+                            commandStr = DeviceCommands.ReadMonitorLevel();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1033,7 +1033,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadCounter2();
+                            commandStr = DeviceCommands.ReadCompressionLevel();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1052,7 +1052,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadThreshold();
+                            commandStr = DeviceCommands.ReadVoxLevel();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1069,7 +1069,7 @@ namespace RadioControl
                                 SetTransceiverStatus(commandStr);
                             }
 
-                            commandStr = DeviceCommands.ReadGain();
+                            commandStr = DeviceCommands.ReadAntiVoxLevel();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1078,7 +1078,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadMode4();
+                            commandStr = DeviceCommands.ReadVoxVoiceDelay();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1086,7 +1086,7 @@ namespace RadioControl
                                 SetVoxVoiceDelay(commandStr);
                             }
 
-                            commandStr = DeviceCommands.ReadModeCode();
+                            commandStr = DeviceCommands.ReadVoxDelay();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1861,7 +1861,7 @@ namespace RadioControl
                             }
                             else
                             {
-                                commandStr = DeviceCommands.ReadStatus4();
+                                commandStr = DeviceCommands.ReadMicGain();
                             }
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
@@ -1880,7 +1880,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadTemperature();
+                            commandStr = DeviceCommands.ReadMonitorLevel();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1889,7 +1889,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadCounter2();
+                            commandStr = DeviceCommands.ReadCompressionLevel();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1900,7 +1900,7 @@ namespace RadioControl
 
                             PollRigState();
 
-                            commandStr = DeviceCommands.ReadThreshold();
+                            commandStr = DeviceCommands.ReadVoxLevel();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1909,7 +1909,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadGain();
+                            commandStr = DeviceCommands.ReadAntiVoxLevel();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1918,7 +1918,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadMode4();
+                            commandStr = DeviceCommands.ReadVoxVoiceDelay();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1927,7 +1927,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadModeCode();
+                            commandStr = DeviceCommands.ReadVoxDelay();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
