@@ -9,7 +9,7 @@ namespace RadioControl
         /// there is no reply or the value is unknown. The lock keeps one request and reply exchange
         /// from interleaving with another.
         /// </summary>
-        public static string ReadStatus3()
+        public static string ReadDigiSel()
         {
             lock (syncLock)
             {
@@ -51,7 +51,7 @@ namespace RadioControl
             }
         }
 
-        public static string SetStatus(string value)
+        public static string WriteDigiSel(string value)
         {
             // The choice is written into the frame before the lock is taken. DataBlock150 is
             // shared state, so a concurrent call for the same setting can change byte 6 before
@@ -88,7 +88,7 @@ namespace RadioControl
             }
         }
 
-        public static string ReadCode()
+        public static string ReadDigiSelLevel()
         {
             var result = "";
             var digits = new byte[2];
@@ -120,7 +120,7 @@ namespace RadioControl
             }
         }
 
-        public static string ApplyCode(int value)
+        public static string WriteDigiSelLevel(int value)
         {
             lock (syncLock)
             {
@@ -199,7 +199,7 @@ namespace RadioControl
         /// Writes the three-way setting. The chosen value is placed in byte 6 of the frame, in the
         /// same encoding ReadKind reads.
         /// </summary>
-        public static string SetKind(string value)
+        public static string WriteTunerStatus(string value)
         {
             if (value == StringTable.Get(18625))
             {
@@ -238,9 +238,9 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// This reads the code the same way as ReadCode, using a different frame.
+        /// This reads the code the same way as ReadDigiSelLevel, using a different frame.
         /// </summary>
-        public static string ReadAlternateCode()
+        public static string ReadRfGain()
         {
             var result = "";
             var digits = new byte[2];
@@ -271,10 +271,10 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// This writes the code the same way as ApplyCode, so the same four-digit limit and
+        /// This writes the code the same way as WriteDigiSelLevel, so the same four-digit limit and
         /// empty-on-success result apply.
         /// </summary>
-        public static string ApplyAlternateCode(int value)
+        public static string WriteRfGain(int value)
         {
             lock (syncLock)
             {
@@ -302,7 +302,7 @@ namespace RadioControl
             }
         }
 
-        public static string ReadLockedCode()
+        public static string ReadSquelch()
         {
             var result = "";
             var digits = new byte[2];
@@ -333,9 +333,9 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// This is the same as ApplyCode, with DataBlock043 as the frame.
+        /// This is the same as WriteDigiSelLevel, with DataBlock043 as the frame.
         /// </summary>
-        public static string ApplyLockedCode(int value)
+        public static string WriteSquelch(int value)
         {
             lock (syncLock)
             {
@@ -431,7 +431,7 @@ namespace RadioControl
             }
         }
 
-        public static string ReadTier()
+        public static string ReadRitStatus()
         {
             lock (syncLock)
             {
@@ -465,7 +465,7 @@ namespace RadioControl
             }
         }
 
-        public static string SetTier(string value)
+        public static string WriteRitStatus(string value)
         {
             if (value == StringTable.Get(18625))
             {
@@ -499,7 +499,7 @@ namespace RadioControl
             }
         }
 
-        public static string ReadMode6()
+        public static string ReadXitStatus()
         {
             lock (syncLock)
             {
@@ -533,7 +533,7 @@ namespace RadioControl
             }
         }
 
-        public static string SetMode2(string value)
+        public static string WriteXitStatus(string value)
         {
             if (value == StringTable.Get(18625))
             {
@@ -595,7 +595,7 @@ namespace RadioControl
                     // The two digit pairs are swapped, so byte 7 comes first and byte 6 second.
                     // With the example "12-34-01" the digits become "3412".
                     result = hex.Substring(3, 2) + hex.Substring(0, 2);
-                    // The third pair is byte 8, the sign flag that WriteTag fills in
+                    // The third pair is byte 8, the sign flag that WriteItFrequency fills in
                     // DataBlock122[8].
                     var sign = hex.Substring(6, 2);
 
@@ -621,7 +621,7 @@ namespace RadioControl
         /// returns the success or failure text. The send sits inside the try here, so transport
         /// errors also become failure text.
         /// </summary>
-        public static string WriteTag(string value)
+        public static string WriteItFrequency(string value)
         {
             lock (syncLock)
             {
@@ -648,7 +648,7 @@ namespace RadioControl
                     // is sent.
                     var number = Convert.ToInt32(value);
                     bcd = EncodeBcd(number);
-                    // Byte order here is the reverse of ApplyCode, with bcd[4] going to byte 6 and
+                    // Byte order here is the reverse of WriteDigiSelLevel, with bcd[4] going to byte 6 and
                     // bcd[3] to byte 7. ReadTag reads the value back in that order by putting byte
                     // 7's digits first.
                     DataBlock122[6] = bcd[4];

@@ -73,7 +73,7 @@ namespace RadioControl
                 if (StepDownButton.ForeColor == activeColor || StepUpButton.ForeColor == activeColor)
                 {
                     double current = Convert.ToDouble(DeviceCommands.ReadTag());
-                    DeviceCommands.WriteTag(Convert.ToString(current + steps));
+                    DeviceCommands.WriteItFrequency(Convert.ToString(current + steps));
                 }
             }
         }

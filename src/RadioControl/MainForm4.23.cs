@@ -18,13 +18,13 @@ namespace RadioControl
                 {
                     TunerPrimaryButton.ForeColor = activeColor;
                     TunerPrimaryButton.FlatStyle = FlatStyle.Standard;
-                    string kindOnResult = DeviceCommands.SetKind(StringTable.Get(18632));
+                    string kindOnResult = DeviceCommands.WriteTunerStatus(StringTable.Get(18632));
                 }
                 else
                 {
                     TunerPrimaryButton.ForeColor = inactiveColor;
                     TunerPrimaryButton.FlatStyle = FlatStyle.Popup;
-                    string kindOffResult = DeviceCommands.SetKind(StringTable.Get(18625));
+                    string kindOffResult = DeviceCommands.WriteTunerStatus(StringTable.Get(18625));
                 }
             }
         }
@@ -39,7 +39,7 @@ namespace RadioControl
                 {
                     ToggleButton.ForeColor = activeColor;
                     ToggleButton.FlatStyle = FlatStyle.Standard;
-                    string kindResult = DeviceCommands.SetKind(StringTable.Get(48837));
+                    string kindResult = DeviceCommands.WriteTunerStatus(StringTable.Get(48837));
                 }
             }
         }

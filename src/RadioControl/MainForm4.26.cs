@@ -138,12 +138,12 @@ namespace RadioControl
             // change the color itself.
             if (StepDownButton.ForeColor == inactiveColor)
             {
-                string tierResult = DeviceCommands.SetTier(
+                string tierResult = DeviceCommands.WriteRitStatus(
                                             StringTable.Get(18632));
             }
             else
             {
-                string tierResult = DeviceCommands.SetTier(
+                string tierResult = DeviceCommands.WriteRitStatus(
                                             StringTable.Get(18625));
             }
         }
@@ -157,12 +157,12 @@ namespace RadioControl
             {
                 if (StepUpButton.ForeColor == inactiveColor)
                 {
-                    string modeResult = DeviceCommands.SetMode2(
+                    string modeResult = DeviceCommands.WriteXitStatus(
                                             StringTable.Get(18632));
                 }
                 else
                 {
-                    string modeResult = DeviceCommands.SetMode2(
+                    string modeResult = DeviceCommands.WriteXitStatus(
                                             StringTable.Get(18625));
                 }
             }

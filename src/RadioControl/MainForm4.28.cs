@@ -171,12 +171,12 @@ namespace RadioControl
 						// the code. Negative values or values above 255 do nothing.
 						if (code > 0 && code <= 255)
 						{
-							DeviceCommands.SetStatus(StringTable.Get(18632));
-							DeviceCommands.ApplyCode(code);
+							DeviceCommands.WriteDigiSel(StringTable.Get(18632));
+							DeviceCommands.WriteDigiSelLevel(code);
 						}
 						else if (code == 0)
 						{
-							DeviceCommands.SetStatus(StringTable.Get(18625));
+							DeviceCommands.WriteDigiSel(StringTable.Get(18625));
 						}
 					}
 					else if (prefix == StringTable.Get(50344))
@@ -186,7 +186,7 @@ namespace RadioControl
 
 						if (code >= 0 && code <= 255)
 						{
-							DeviceCommands.ApplyAlternateCode(code);
+							DeviceCommands.WriteRfGain(code);
 						}
 					}
 					else if (prefix == StringTable.Get(50349))
@@ -780,26 +780,26 @@ namespace RadioControl
 								string argument = command.Substring(2, command.Length - 2);
 								if (argument == StringTable.Get(18625))
 								{
-									DeviceCommands.SetTier(StringTable.Get(18625));
+									DeviceCommands.WriteRitStatus(StringTable.Get(18625));
 								}
 								else
 								{
-									DeviceCommands.SetTier(StringTable.Get(18632));
+									DeviceCommands.WriteRitStatus(StringTable.Get(18632));
 								}
-								DeviceCommands.WriteTag(argument);
+								DeviceCommands.WriteItFrequency(argument);
 							}
 							else if (vfoAMode == StringTable.Get(50709))
 							{
 								string argument = command.Substring(2, command.Length - 2);
 								if (argument == StringTable.Get(18625))
 								{
-									DeviceCommands.SetMode2(StringTable.Get(18625));
+									DeviceCommands.WriteXitStatus(StringTable.Get(18625));
 								}
 								else
 								{
-									DeviceCommands.SetMode2(StringTable.Get(18632));
+									DeviceCommands.WriteXitStatus(StringTable.Get(18632));
 								}
-								DeviceCommands.WriteTag(argument);
+								DeviceCommands.WriteItFrequency(argument);
 							}
 						}
 					}

@@ -707,7 +707,7 @@ namespace RadioControl
                 }
                 // The radio receives the offset in thousandths. For example, 1.25 is sent as
                 // "1250". Floating-point scaling can add stray fractional digits to that string.
-                DeviceCommands.WriteTag(System.Convert.ToString(offset * 1000));
+                DeviceCommands.WriteItFrequency(System.Convert.ToString(offset * 1000));
                 adjustBox.SelectionStart = LastSelectionStart;
                 adjustBox.SelectionLength = 1;
             }

@@ -217,7 +217,7 @@ namespace RadioControl
             string text = "";
             int num = 0;
             num = this.sliderHigh.Value;
-            text = DeviceCommands.ApplyAlternateCode(num);
+            text = DeviceCommands.WriteRfGain(num);
             sliderToolTip.SetToolTip(this.sliderHigh, Convert.ToString(this.sliderHigh.Value));
         }
 
@@ -226,7 +226,7 @@ namespace RadioControl
             string text = "";
             int num = 0;
             num = this.sliderLow.Value;
-            text = DeviceCommands.ApplyLockedCode(num);
+            text = DeviceCommands.WriteSquelch(num);
             sliderToolTip.SetToolTip(this.sliderLow, Convert.ToString(this.sliderLow.Value));
         }
 
@@ -239,7 +239,7 @@ namespace RadioControl
                 // colour. The tag is read back and applied to VFO B either way.
                 if (this.StepDownButton.ForeColor == this.activeColor || this.StepUpButton.ForeColor == this.activeColor)
                 {
-                    DeviceCommands.WriteTag(Convert.ToString(this.frequencySlider.Value));
+                    DeviceCommands.WriteItFrequency(Convert.ToString(this.frequencySlider.Value));
                 }
                 string tag = DeviceCommands.ReadTag();
                 SetVfoBFrequency(tag);

@@ -327,7 +327,7 @@ public partial class MainForm4 : Form, IDocumentModel
 		// Nothing is sent in that mode, and this handler never sets a tooltip.
 		if (currentMode != StringTable.GetString(20791))
 		{
-			DeviceCommands.ApplyCode(noiseSlider.Value);
+			DeviceCommands.WriteDigiSelLevel(noiseSlider.Value);
 		}
 	}
 

@@ -369,7 +369,7 @@ namespace RadioControl
                     {
                         // The write result is not checked. The frequency read back from the
                         // device, not the slider value, is what goes to VFO B.
-                        string downWriteResult = DeviceCommands.WriteTag(Convert.ToString(frequencySlider.Value));
+                        string downWriteResult = DeviceCommands.WriteItFrequency(Convert.ToString(frequencySlider.Value));
                         string downFrequency = DeviceCommands.ReadTag();
                         SetVfoBFrequency(downFrequency);
                     }
@@ -379,7 +379,7 @@ namespace RadioControl
                     frequencySlider.Value = Math.Min(frequencySlider.Maximum, frequencySlider.Value + 1);
                     if (this.StepDownButton.ForeColor == this.activeColor || this.StepUpButton.ForeColor == this.activeColor)
                     {
-                        string upWriteResult = DeviceCommands.WriteTag(Convert.ToString(frequencySlider.Value));
+                        string upWriteResult = DeviceCommands.WriteItFrequency(Convert.ToString(frequencySlider.Value));
                         string upFrequency = DeviceCommands.ReadTag();
                         SetVfoBFrequency(upFrequency);
                     }
@@ -389,7 +389,7 @@ namespace RadioControl
                     frequencySlider.Value = Math.Max(frequencySlider.Minimum, frequencySlider.Value - 1);
                     if (this.StepDownButton.ForeColor == this.activeColor || this.StepUpButton.ForeColor == this.activeColor)
                     {
-                        string leftWriteResult = DeviceCommands.WriteTag(Convert.ToString(frequencySlider.Value));
+                        string leftWriteResult = DeviceCommands.WriteItFrequency(Convert.ToString(frequencySlider.Value));
                         string leftFrequency = DeviceCommands.ReadTag();
                         SetVfoBFrequency(leftFrequency);
                     }
@@ -399,7 +399,7 @@ namespace RadioControl
                     frequencySlider.Value = Math.Min(frequencySlider.Maximum, frequencySlider.Value + 1);
                     if (this.StepDownButton.ForeColor == this.activeColor || this.StepUpButton.ForeColor == this.activeColor)
                     {
-                        string rightWriteResult = DeviceCommands.WriteTag(Convert.ToString(frequencySlider.Value));
+                        string rightWriteResult = DeviceCommands.WriteItFrequency(Convert.ToString(frequencySlider.Value));
                         string rightFrequency = DeviceCommands.ReadTag();
                         SetVfoBFrequency(rightFrequency);
                     }

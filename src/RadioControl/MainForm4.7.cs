@@ -343,12 +343,12 @@ namespace RadioControl {
                             // list. Their replies are tested against the marker directly, so a
                             // missing reply is not counted.
                             if (currentMode != StringTable.Get(42260) && currentMode != StringTable.Get(20791) && currentMode != StringTable.Get(38378) && currentMode != StringTable.Get(38393) && currentMode != StringTable.Get(44223) && currentMode != StringTable.Get(38262)) {
-                                e = DeviceCommands.ReadStatus3();
+                                e = DeviceCommands.ReadDigiSel();
                                 Thread.Sleep(5);
                                 if (e != noReply) {
                                     SetDigiSelChecked(e);
                                 }
-                                e = DeviceCommands.ReadCode();
+                                e = DeviceCommands.ReadDigiSelLevel();
                                 Thread.Sleep(5);
                                 if (e != noReply) {
                                     SetDigiSelLevel(e);
@@ -391,7 +391,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             SetPreAmpStatus(e);
                         }
-                        e = DeviceCommands.ReadAlternateCode();
+                        e = DeviceCommands.ReadRfGain();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetRfGain(e);
@@ -402,7 +402,7 @@ namespace RadioControl {
                                 SetOverflowStatus(e);
                             }
                         }
-                        e = DeviceCommands.ReadLockedCode();
+                        e = DeviceCommands.ReadSquelch();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetSquelchLevel(e);
@@ -583,7 +583,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             UpdateAttenuator(e);
                         }
-                        e = DeviceCommands.ReadTier();
+                        e = DeviceCommands.ReadRitStatus();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             UpdateRitButton(e);
@@ -602,7 +602,7 @@ namespace RadioControl {
                         // This check tests currentMode2, not currentMode. The XIT query therefore
                         // follows the same mode variable that selects the branch.
                         if (currentMode2 != StringTable.Get(42260) && currentMode2 != StringTable.Get(20791) && currentMode2 != StringTable.Get(38262)) {
-                            e = DeviceCommands.ReadMode6();
+                            e = DeviceCommands.ReadXitStatus();
                             Thread.Sleep(5);
                             if (IsAnswered(e)) {
                                 UpdateXitButton(e);
@@ -736,12 +736,12 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             SetPreAmpStatus(e);
                         }
-                        e = DeviceCommands.ReadAlternateCode();
+                        e = DeviceCommands.ReadRfGain();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetRfGain(e);
                         }
-                        e = DeviceCommands.ReadLockedCode();
+                        e = DeviceCommands.ReadSquelch();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetSquelchLevel(e);
@@ -893,7 +893,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             UpdateAttenuator(e);
                         }
-                        e = DeviceCommands.ReadTier();
+                        e = DeviceCommands.ReadRitStatus();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             UpdateRitButton(e);

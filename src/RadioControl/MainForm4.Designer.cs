@@ -291,12 +291,12 @@ namespace RadioControl
             {
                 if (speechCheckBox.Checked)
                 {
-                    string text = DeviceCommands.SetStatus(
+                    string text = DeviceCommands.WriteDigiSel(
                         StringTable.GetString(18632));
                 }
                 else
                 {
-                    string text2 = DeviceCommands.SetStatus(
+                    string text2 = DeviceCommands.WriteDigiSel(
                         StringTable.GetString(18625));
                 }
             }

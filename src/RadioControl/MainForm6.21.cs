@@ -20,7 +20,7 @@ namespace RadioControl
                 {
                     SaveButton.ForeColor = activeColor;
                     SaveButton.FlatStyle = FlatStyle.Standard;
-                    string toggleText = DeviceCommands.SetKind(StringTable.Get(18632));
+                    string toggleText = DeviceCommands.WriteTunerStatus(StringTable.Get(18632));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable)
                     {
                         // Any speech already in progress is stopped first, so quick repeated
@@ -33,7 +33,7 @@ namespace RadioControl
                 {
                     SaveButton.ForeColor = inactiveColor;
                     SaveButton.FlatStyle = FlatStyle.Popup;
-                    string toggleText = DeviceCommands.SetKind(StringTable.Get(18625));
+                    string toggleText = DeviceCommands.WriteTunerStatus(StringTable.Get(18625));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable)
                     {
                         SpeechService.StopSpeaking();
@@ -54,7 +54,7 @@ namespace RadioControl
                 {
                     ActionButton.ForeColor = activeColor;
                     ActionButton.FlatStyle = FlatStyle.Standard;
-                    string toggleText = DeviceCommands.SetKind(StringTable.Get(48837));
+                    string toggleText = DeviceCommands.WriteTunerStatus(StringTable.Get(48837));
                 }
                 // The announcement is made whenever the mode check passes, even when SaveButton is
                 // inactive and no command was sent.

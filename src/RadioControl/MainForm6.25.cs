@@ -46,7 +46,7 @@ namespace RadioControl
         {
             if (buttonSendText.ForeColor == inactiveColor)
             {
-                string speak = DeviceCommands.SetTier(StringTable.Get(18632));
+                string speak = DeviceCommands.WriteRitStatus(StringTable.Get(18632));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
@@ -55,7 +55,7 @@ namespace RadioControl
             }
             else
             {
-                string speak = DeviceCommands.SetTier(StringTable.Get(18625));
+                string speak = DeviceCommands.WriteRitStatus(StringTable.Get(18625));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
@@ -70,7 +70,7 @@ namespace RadioControl
             {
                 if (buttonSendCw.ForeColor == inactiveColor)
                 {
-                    string speak = DeviceCommands.SetMode2(StringTable.Get(18632));
+                    string speak = DeviceCommands.WriteXitStatus(StringTable.Get(18632));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable)
                     {
                         SpeechService.StopSpeaking();
@@ -79,7 +79,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    string speak = DeviceCommands.SetMode2(StringTable.Get(18625));
+                    string speak = DeviceCommands.WriteXitStatus(StringTable.Get(18625));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable)
                     {
                         SpeechService.StopSpeaking();

@@ -149,12 +149,12 @@ namespace RadioControl
                         // it off, and negative or larger codes do nothing.
                         if ((code > 0) && (code <= 255))
                         {
-                            DeviceCommands.SetStatus(StringTable.Get(18632));
-                            string blank = DeviceCommands.ApplyCode(code);
+                            DeviceCommands.WriteDigiSel(StringTable.Get(18632));
+                            string blank = DeviceCommands.WriteDigiSelLevel(code);
                         }
                         else if (code == 0)
                         {
-                            string blank = DeviceCommands.SetStatus(StringTable.Get(18625));
+                            string blank = DeviceCommands.WriteDigiSel(StringTable.Get(18625));
                         }
                     }
                     else if (cmd == StringTable.Get(50344))
@@ -165,7 +165,7 @@ namespace RadioControl
                         // code.
                         if ((code >= 0) && (code <= 255))
                         {
-                            DeviceCommands.ApplyAlternateCode(code);
+                            DeviceCommands.WriteRfGain(code);
                         }
                     }
                     else if (cmd == StringTable.Get(50349))
@@ -784,26 +784,26 @@ namespace RadioControl
                         // cases.
                         if (value == StringTable.Get(18625))
                         {
-                            string blank = DeviceCommands.SetTier(StringTable.Get(18625));
+                            string blank = DeviceCommands.WriteRitStatus(StringTable.Get(18625));
                         }
                         else
                         {
-                            string blank = DeviceCommands.SetTier(StringTable.Get(18632));
+                            string blank = DeviceCommands.WriteRitStatus(StringTable.Get(18632));
                         }
-                        DeviceCommands.WriteTag(value);
+                        DeviceCommands.WriteItFrequency(value);
                     }
                     else if (cmd == StringTable.Get(50709))
                     {
                         string value = split_command.Substring(2, split_command.Length - 2);
                         if (value == StringTable.Get(18625))
                         {
-                            string blank = DeviceCommands.SetMode2(StringTable.Get(18625));
+                            string blank = DeviceCommands.WriteXitStatus(StringTable.Get(18625));
                         }
                         else
                         {
-                            DeviceCommands.SetMode2(StringTable.Get(18632));
+                            DeviceCommands.WriteXitStatus(StringTable.Get(18632));
                         }
-                        string tag = DeviceCommands.WriteTag(value);
+                        string tag = DeviceCommands.WriteItFrequency(value);
                     }
                     else if (cmd == StringTable.Get(50319))
                     {

@@ -677,7 +677,7 @@ namespace RadioControl
 					SearchBox.Text = correction.ToString(StringTable.Get(51079)).PadLeft(5, '0');
 				}
 				// Sent in thousandths: 1.234 is sent as 1234 and -0.5 as -500.
-				string reply = DeviceCommands.WriteTag(Convert.ToString(correction * 1000));
+				string reply = DeviceCommands.WriteItFrequency(Convert.ToString(correction * 1000));
 				SearchBox.SelectionStart = caretPosition;
 				SearchBox.SelectionLength = 1;
 			}

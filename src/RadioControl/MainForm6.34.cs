@@ -57,7 +57,7 @@ namespace RadioControl
         {
             if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
             {
-                DeviceCommands.WriteTag(StringTable.Get(39394));
+                DeviceCommands.WriteItFrequency(StringTable.Get(39394));
             }
 
             if (WelveTor.Properties.Settings.Default.SpeechEnable == true)

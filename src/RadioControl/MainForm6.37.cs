@@ -272,7 +272,7 @@ namespace RadioControl
                 {
                     // The status reply is not checked, so the phrase is spoken even if the radio
                     // rejects the command.
-                    string statusReply = DeviceCommands.SetStatus(StringTable.Get(18632));
+                    string statusReply = DeviceCommands.WriteDigiSel(StringTable.Get(18632));
 
                     if (WelveTor.Properties.Settings.Default.SpeechEnable)
                     {
@@ -282,7 +282,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    string statusReply = DeviceCommands.SetStatus(StringTable.Get(18625));
+                    string statusReply = DeviceCommands.WriteDigiSel(StringTable.Get(18625));
 
                     if (WelveTor.Properties.Settings.Default.SpeechEnable)
                     {

@@ -241,7 +241,7 @@ namespace RadioControl
         /// </summary>
         private void OnMicGainScroll(object sender, ScrollEventArgs e)
         {
-            var result = DeviceCommands.ApplyAlternateCode(sliderMicGain.Value);
+            var result = DeviceCommands.WriteRfGain(sliderMicGain.Value);
 
             /* tooltip for number value */
             hoverTips.SetToolTip(sliderMicGain,
@@ -260,7 +260,7 @@ namespace RadioControl
         /// </summary>
         private void OnSquelchScroll(object sender, ScrollEventArgs e)
         {
-            var result = DeviceCommands.ApplyLockedCode(sliderSquelch.Value);
+            var result = DeviceCommands.WriteSquelch(sliderSquelch.Value);
 
             /* tooltip for number value */
             hoverTips.SetToolTip(sliderSquelch,
@@ -283,7 +283,7 @@ namespace RadioControl
             {
                 if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
                 {
-                    var writeResult = DeviceCommands.WriteTag(Convert.ToString(VolumeSlider.Value));
+                    var writeResult = DeviceCommands.WriteItFrequency(Convert.ToString(VolumeSlider.Value));
                     var tagResponse = DeviceCommands.ReadTag();
 
                     UpdateItFrequency(tagResponse);

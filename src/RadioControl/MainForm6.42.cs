@@ -63,7 +63,7 @@ namespace RadioControl
 			// never sets a tooltip.
 			if (currentMode != StringTable.Get(20791))
 			{
-				string micLevel = DeviceCommands.ApplyCode(offsetSlider.Value);
+				string micLevel = DeviceCommands.WriteDigiSelLevel(offsetSlider.Value);
 				if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
 				{
 					SpeechService.StopSpeaking();

@@ -193,7 +193,7 @@ namespace RadioControl
 				// by the button color.
 				if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
 				{
-					DeviceCommands.WriteTag(Convert.ToString(VolumeSlider.Value));
+					DeviceCommands.WriteItFrequency(Convert.ToString(VolumeSlider.Value));
 					string tag = DeviceCommands.ReadTag();
 					UpdateItFrequency(tag);
 				}
@@ -203,7 +203,7 @@ namespace RadioControl
 				VolumeSlider.Value = Math.Min(VolumeSlider.Maximum, VolumeSlider.Value + 1);
 				if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
 				{
-					string writeResponse = DeviceCommands.WriteTag(Convert.ToString(VolumeSlider.Value));
+					string writeResponse = DeviceCommands.WriteItFrequency(Convert.ToString(VolumeSlider.Value));
 					string tag2 = DeviceCommands.ReadTag();
 					UpdateItFrequency(tag2);
 				}
@@ -213,7 +213,7 @@ namespace RadioControl
 				VolumeSlider.Value = Math.Max(VolumeSlider.Minimum, VolumeSlider.Value - 1);
 				if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
 				{
-					DeviceCommands.WriteTag(Convert.ToString(VolumeSlider.Value));
+					DeviceCommands.WriteItFrequency(Convert.ToString(VolumeSlider.Value));
 					string tag3 = DeviceCommands.ReadTag();
 					UpdateItFrequency(tag3);
 				}
@@ -223,7 +223,7 @@ namespace RadioControl
 				VolumeSlider.Value = Math.Min(VolumeSlider.Maximum, VolumeSlider.Value + 1);
 				if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
 				{
-					string writeResponse2 = DeviceCommands.WriteTag(Convert.ToString(VolumeSlider.Value));
+					string writeResponse2 = DeviceCommands.WriteItFrequency(Convert.ToString(VolumeSlider.Value));
 					string tag4 = DeviceCommands.ReadTag();
 					UpdateItFrequency(tag4);
 				}

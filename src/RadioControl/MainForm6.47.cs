@@ -143,11 +143,11 @@ namespace RadioControl
 
                         if (afGainVal + wheelValue >= 0)
                         {
-                            string afGainStateAfterChange = DeviceCommands.WriteTag(Convert.ToString(afGainVal + wheelValue));
+                            string afGainStateAfterChange = DeviceCommands.WriteItFrequency(Convert.ToString(afGainVal + wheelValue));
                         }
                         else
                         {
-                            DeviceCommands.WriteTag(Convert.ToString(afGainVal + wheelValue));
+                            DeviceCommands.WriteItFrequency(Convert.ToString(afGainVal + wheelValue));
                         }
                     }
                 }

@@ -836,7 +836,7 @@ namespace RadioControl
                                 // change ErrorCount.
                                 if ((currentMode != StringTable.Get(42260)) && (currentMode != StringTable.Get(20791)) && (currentMode != StringTable.Get(38378)) && (currentMode != StringTable.Get(38393)) && (currentMode != StringTable.Get(44223)) && (currentMode != StringTable.Get(38262)))
                                 {
-                                    commandStr = DeviceCommands.ReadStatus3();
+                                    commandStr = DeviceCommands.ReadDigiSel();
                                     if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                     if (commandStr != StringTable.Get(5825))
                                     {
@@ -844,7 +844,7 @@ namespace RadioControl
                                         SetDigiSelected(commandStr);
                                     }
 
-                                    commandStr = DeviceCommands.ReadCode();
+                                    commandStr = DeviceCommands.ReadDigiSelLevel();
                                     if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                     if (commandStr != StringTable.Get(5825))
                                     {
@@ -924,7 +924,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadAlternateCode();
+                            commandStr = DeviceCommands.ReadRfGain();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -944,7 +944,7 @@ namespace RadioControl
                                 else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
                             }
 
-                            commandStr = DeviceCommands.ReadLockedCode();
+                            commandStr = DeviceCommands.ReadSquelch();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1322,7 +1322,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadTier();
+                            commandStr = DeviceCommands.ReadRitStatus();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1361,7 +1361,7 @@ namespace RadioControl
                             // only the StringTable.Get(42260) test can skip the read.
                             if ((currentBand != StringTable.Get(42260)) && (currentBand != StringTable.Get(20791)))
                             {
-                                commandStr = DeviceCommands.ReadMode6();
+                                commandStr = DeviceCommands.ReadXitStatus();
                                 Thread.Sleep(1);
                                 if (commandStr != StringTable.Get(5825))
                                 {
@@ -1802,7 +1802,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadAlternateCode();
+                            commandStr = DeviceCommands.ReadRfGain();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1811,7 +1811,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadLockedCode();
+                            commandStr = DeviceCommands.ReadSquelch();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -2162,7 +2162,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadTier();
+                            commandStr = DeviceCommands.ReadRitStatus();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
