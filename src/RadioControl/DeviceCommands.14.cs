@@ -6,7 +6,7 @@ namespace RadioControl
 {
     public static partial class DeviceCommands
     {
-        public static String ReadProbeStatus() {
+        public static String WriteSwapVfo() {
             // The lock keeps each send and its reply paired, and also guards the shared
             // lastResponse field.
             lock (syncLock) {
@@ -23,14 +23,14 @@ namespace RadioControl
                         return StringTable.GetString(5820);
                     }
                 } catch (System.Exception e) {
-                    // Only this command and ReadStatusCode return label 75663 on an exception. All
+                    // Only this command and WriteCopyVfo return label 75663 on an exception. All
                     // the others return the same failure label they use for a rejected reply.
                     return StringTable.GetString(75663);
                 }
             }
         }
 
-        public static String ReadStatusCode() {
+        public static String WriteCopyVfo() {
             lock (syncLock) {
                 Send(DataBlock112, 0, DataBlock112.Length);
                 try {
@@ -48,7 +48,7 @@ namespace RadioControl
 
         /// <summary>
         /// A rejected reply and an exception both return the failure label here, unlike
-        /// ReadProbeStatus.
+        /// WriteSwapVfo.
         /// </summary>
         public static String ReadResultType() {
             lock (syncLock) {
@@ -85,7 +85,7 @@ namespace RadioControl
         /// Any other text returns the failure label before anything is sent. This means 0x11 and
         /// 0x12 can be read but never written.
         /// </summary>
-        public static String WriteResultType(string value) {
+        public static String WriteSplit(string value) {
             if (value == StringTable.GetString(18625)) {
                 // The command byte is patched in the shared static frame, so the value stays in
                 // DataBlock114 until the next write overwrites it.
@@ -111,7 +111,7 @@ namespace RadioControl
             }
         }
 
-        public static String ReadCheckValue() {
+        public static String ReadIfFilterWidth() {
             byte[] pno_kai = new byte[2];
             // This initial text is never returned, because every path below returns something
             // else.
@@ -140,7 +140,7 @@ namespace RadioControl
             }
         }
 
-        public static String ReadSegment(int value) {
+        public static String WriteIfFilterWidth(int value) {
             lock (syncLock) {
                 String ret = "";
 
@@ -165,7 +165,7 @@ namespace RadioControl
             }
         }
 
-        public static String ReadPowerMode() {
+        public static String ReadIfFilterType() {
             lock (syncLock) {
                 Send(DataBlock135, 0, DataBlock135.Length);
                 try {
@@ -174,7 +174,7 @@ namespace RadioControl
                         return StringTable.GetString(5825);
                     } else {
                         // Reply byte 6 carries the power mode. 0x00 and 0x01 map to the two labels
-                        // that WritePowerMode accepts, and anything else is treated as a failure.
+                        // that WriteIfFilterType accepts, and anything else is treated as a failure.
                         if (lastResponse[6] == 0x00) {
                             return StringTable.GetString(43125);
                         } else if (lastResponse[6] == 0x01) {
@@ -189,7 +189,7 @@ namespace RadioControl
             }
         }
 
-        public static String WritePowerMode(String value) {
+        public static String WriteIfFilterType(String value) {
             // The label text chooses the frame byte. It must match StringTable.GetString exactly,
             // including language, so a different wording is rejected without sending.
             if (value == StringTable.GetString(43125)) {
@@ -224,7 +224,7 @@ namespace RadioControl
                         return StringTable.GetString(5825);
                     } else {
                         // The link state has three values, 0x00 to 0x02, and they match the three
-                        // labels that WriteLinkState accepts.
+                        // labels that WriteTxBw accepts.
                         if (lastResponse[6] == 0x00) {
                             return StringTable.GetString(42901);
                         } else if (lastResponse[6] == 0x01) {
@@ -241,7 +241,7 @@ namespace RadioControl
             }
         }
 
-        public static String WriteLinkState(String value) {
+        public static String WriteTxBw(String value) {
             // The checks are in the same order as the read mapping, so reading a state and writing
             // it back reproduces the same byte.
             if (value == StringTable.GetString(42901)) {
@@ -269,7 +269,7 @@ namespace RadioControl
             }
         }
 
-        public static String ReadMode() {
+        public static String ReadTwinPeak() {
             lock (syncLock) {
                 Send(DataBlock153, 0, DataBlock153.Length);
                 try {
@@ -277,7 +277,7 @@ namespace RadioControl
                     if (lastResponse[0] == 0x00) {
                         return StringTable.GetString(5825);
                     } else {
-                        // ReadMode reuses the labels of ReadResultType, but reads index 6 of a
+                        // ReadTwinPeak reuses the labels of ReadResultType, but reads index 6 of a
                         // different reply.
                         if (lastResponse[6] == 0x00) {
                             return StringTable.GetString(18625);
@@ -294,9 +294,9 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// This method writes the value that ReadMode reads back, using the same two labels.
+        /// This method writes the value that ReadTwinPeak reads back, using the same two labels.
         /// </summary>
-        public static String WriteMode5(String value) {
+        public static String WriteTwinPeak(String value) {
             if (value == StringTable.GetString(18625)) {
                 DataBlock154[6] = 0x00;
             } else if (value == StringTable.GetString(18632)) {
@@ -320,7 +320,7 @@ namespace RadioControl
             }
         }
 
-        public static String ReadCounter() {
+        public static String ReadCwSpeed() {
             String ret = "";
             // A fresh two-byte buffer is used on each call, so no decoded bytes carry over between
             // calls.
@@ -346,7 +346,7 @@ namespace RadioControl
             }
         }
 
-        public static String ReadSegmentA(int value) {
+        public static String WriteCwSpeed(int value) {
             lock (syncLock) {
                 String ret = "";
 
@@ -370,7 +370,7 @@ namespace RadioControl
             }
         }
 
-        public static String ReadCounterB() {
+        public static String ReadCwPitch() {
             String ret = "";
             byte[] pno_kai = new byte[2];
             lock (syncLock) {
@@ -392,7 +392,7 @@ namespace RadioControl
             }
         }
 
-        public static String ReadSegmentB(int value) {
+        public static String WriteCwPitch(int value) {
             lock (syncLock) {
                 String ret = "";
 
@@ -414,7 +414,7 @@ namespace RadioControl
             }
         }
 
-        public static String ReadFlagState() {
+        public static String ReadKeyerType() {
             String ret = "";
             byte[] pno_kai = new byte[2];
             lock (syncLock) {
@@ -442,13 +442,13 @@ namespace RadioControl
             }
         }
 
-        public static String WriteFlagState(String value) {
+        public static String WriteKeyerType(String value) {
             lock (syncLock) {
                 // Unlike the other writes, this label check runs inside the lock. An unknown label
                 // still returns before sending.
                 if (value == StringTable.GetString(53042)) {
                     // The flag byte is at frame index 8, which matches the reply index that
-                    // ReadFlagState reads.
+                    // ReadKeyerType reads.
                     DataBlock219[8] = 0x00;
                 } else if (value == StringTable.GetString(53049)) {
                     DataBlock219[8] = 0x01;

@@ -402,8 +402,8 @@ namespace RadioControl
             }
             else
             {
-                String newFrequency = DeviceCommands.ReadStatusCode();
-                String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                String newFrequency = DeviceCommands.WriteCopyVfo();
+                String newFrequencyB = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
@@ -424,8 +424,8 @@ namespace RadioControl
             }
             else
             {
-                String newFrequency = DeviceCommands.ReadStatusCode();
-                String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                String newFrequency = DeviceCommands.WriteCopyVfo();
+                String newFrequencyB = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
@@ -446,8 +446,8 @@ namespace RadioControl
             }
             else
             {
-                String newFrequency = DeviceCommands.ReadStatusCode();
-                String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                String newFrequency = DeviceCommands.WriteCopyVfo();
+                String newFrequencyB = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
@@ -468,8 +468,8 @@ namespace RadioControl
             }
             else
             {
-                String newFrequency = DeviceCommands.ReadStatusCode();
-                String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                String newFrequency = DeviceCommands.WriteCopyVfo();
+                String newFrequencyB = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
@@ -492,8 +492,8 @@ namespace RadioControl
             }
             else
             {
-                String newFrequency = DeviceCommands.ReadStatusCode();
-                String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                String newFrequency = DeviceCommands.WriteCopyVfo();
+                String newFrequencyB = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
@@ -515,8 +515,8 @@ namespace RadioControl
             }
             else
             {
-                String newFrequency = DeviceCommands.ReadStatusCode();
-                String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                String newFrequency = DeviceCommands.WriteCopyVfo();
+                String newFrequencyB = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
@@ -539,8 +539,8 @@ namespace RadioControl
             }
             else
             {
-                String newFrequency = DeviceCommands.ReadStatusCode();
-                String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                String newFrequency = DeviceCommands.WriteCopyVfo();
+                String newFrequencyB = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
@@ -563,8 +563,8 @@ namespace RadioControl
             }
             else
             {
-                String newFrequency = DeviceCommands.ReadStatusCode();
-                String newFrequencyB = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                String newFrequency = DeviceCommands.WriteCopyVfo();
+                String newFrequencyB = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 String newVfoBFrequency = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }

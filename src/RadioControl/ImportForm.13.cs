@@ -45,7 +45,7 @@ namespace RadioControl
                 if (retryCount >= 0 && retryCount < resultTable.Rows.Count && 
                     Convert.ToString(resultTable.Rows[retryCount]["Nature"]) == "APRS")
                 {
-                    DeviceCommands.WriteResultType("1600");
+                    DeviceCommands.WriteSplit("1600");
                 }
             }
 

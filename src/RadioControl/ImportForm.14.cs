@@ -80,7 +80,7 @@ namespace RadioControl
             DeviceCommands.WriteVfoBFrequency(Convert.ToString(row[StringTable.Get(179424)]).Replace(StringTable.Get(18390), ""));
             string dadosOk = Convert.ToString(row[StringTable.Get(179455)]);
             DeviceCommands.WriteSettings(StringTable.Get(21226), dadosOk, TranslateDirection(Convert.ToString(row[StringTable.Get(179501)])), TranslateMode(Convert.ToString(row[StringTable.Get(179476)])));
-            DeviceCommands.WriteResultType(Convert.ToString(row[StringTable.Get(37998)]) == StringTable.Get(18632) ? StringTable.Get(18632) : StringTable.Get(18625));
+            DeviceCommands.WriteSplit(Convert.ToString(row[StringTable.Get(37998)]) == StringTable.Get(18632) ? StringTable.Get(18632) : StringTable.Get(18625));
             if (Convert.ToString(row[StringTable.Get(179355)]) == StringTable.Get(8370))
                 ApplyRowSettings(row);
         }
@@ -94,7 +94,7 @@ namespace RadioControl
             if (Convert.ToString(resultTable.Rows[index][StringTable.Get(179355)]) != StringTable.Get(21357))
                 return "";
             if (setResultType)
-                DeviceCommands.WriteResultType(StringTable.Get(18625));
+                DeviceCommands.WriteSplit(StringTable.Get(18625));
             return Convert.ToString(DeviceCommands.ReadDvTxCs());
         }
 

@@ -214,11 +214,11 @@ namespace RadioControl
                         // value, including empty, selects the second.
                         if (det_canal == StringTable.Get(18632))
                         {
-                            DeviceCommands.WriteResultType(StringTable.Get(18632));
+                            DeviceCommands.WriteSplit(StringTable.Get(18632));
                         }
                         else
                         {
-                            DeviceCommands.WriteResultType(StringTable.Get(18625));
+                            DeviceCommands.WriteSplit(StringTable.Get(18625));
                         }
 
                         if (Convert.ToString(resultTable.Rows[index][StringTable.Get(179355)]) == StringTable.Get(8370))
@@ -311,7 +311,7 @@ namespace RadioControl
                     // the selection is left without further writes.
                     if (DadosOk == StringTable.Get(21357))
                     {
-                        DeviceCommands.WriteResultType(StringTable.Get(18625));
+                        DeviceCommands.WriteSplit(StringTable.Get(18625));
                         DeviceCommands.ReadDvTxCs();
                     }
                 }
@@ -339,7 +339,7 @@ namespace RadioControl
                     DadosOk = Convert.ToString(resultTable.Rows[index][StringTable.Get(179355)]);
                     if (DadosOk == StringTable.Get(21357))
                     {
-                        DeviceCommands.WriteResultType(StringTable.Get(18625));
+                        DeviceCommands.WriteSplit(StringTable.Get(18625));
                         DeviceCommands.ReadDvTxCs();
                     }
 

@@ -124,7 +124,7 @@ namespace RadioControl
                 else if (connectButton.ForeColor != activeColor)
                 {
                     activeVFO = StringTable.Get(21223);
-                    string probeResult = DeviceCommands.ReadProbeStatus();
+                    string probeResult = DeviceCommands.WriteSwapVfo();
                     connectButton.ForeColor = activeColor;
                     connectButton.FlatStyle = FlatStyle.Standard;
                     vfoBButton.ForeColor = inactiveColor;
@@ -162,8 +162,8 @@ namespace RadioControl
         {
             if (currentMode != StringTable.Get(20791))
             {
-                string probeResult = DeviceCommands.ReadProbeStatus();
-                // ReadProbeStatus runs for every mode except 20791, but the two buttons swap
+                string probeResult = DeviceCommands.WriteSwapVfo();
+                // WriteSwapVfo runs for every mode except 20791, but the two buttons swap
                 // styles only for 38378 and 38393. In other modes the styles stay as they are.
                 if (currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393))
                 {
@@ -185,19 +185,19 @@ namespace RadioControl
             }
             else
             {
-                string probeResult = DeviceCommands.ReadProbeStatus();
+                string probeResult = DeviceCommands.WriteSwapVfo();
                 isAltMode = false;
             }
         }
 
         private void LogCurrentStatus(object sender, EventArgs e)
         {
-            string statusCode = DeviceCommands.ReadStatusCode();
+            string statusCode = DeviceCommands.WriteCopyVfo();
             // The status code is read once for every mode, and read a second time for all modes
             // except 42260.
             if (currentMode != StringTable.Get(42260))
             {
-                string repeatedStatusCode = DeviceCommands.ReadStatusCode();
+                string repeatedStatusCode = DeviceCommands.WriteCopyVfo();
             }
         }
 
@@ -209,13 +209,13 @@ namespace RadioControl
             {
                 splitButton2.ForeColor = activeColor;
                 splitButton2.FlatStyle = FlatStyle.Standard;
-                DeviceCommands.WriteResultType(StringTable.Get(18632));
+                DeviceCommands.WriteSplit(StringTable.Get(18632));
             }
             else
             {
                 splitButton2.ForeColor = inactiveColor;
                 splitButton2.FlatStyle = FlatStyle.Popup;
-                string resultTypeResult = DeviceCommands.WriteResultType(StringTable.Get(18625));
+                string resultTypeResult = DeviceCommands.WriteSplit(StringTable.Get(18625));
             }
         }
 

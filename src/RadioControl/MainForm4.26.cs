@@ -114,19 +114,19 @@ namespace RadioControl
             if (BandwidthButton.Text == "Quiet Enabled")
             {
                 BandwidthButton.Text = "Quiet Mute";
-                string linkResult = DeviceCommands.WriteLinkState(
+                string linkResult = DeviceCommands.WriteTxBw(
                                             StringTable.Get(39784));
             }
             else if (BandwidthButton.Text == "Quiet Mute")
             {
                 BandwidthButton.Text = "Quiet Silence";
-                string linkResult = DeviceCommands.WriteLinkState(
+                string linkResult = DeviceCommands.WriteTxBw(
                                             StringTable.Get(42910));
             }
             else
             {
                 BandwidthButton.Text = "Quiet Enabled";
-                string linkResult = DeviceCommands.WriteLinkState(
+                string linkResult = DeviceCommands.WriteTxBw(
                                             StringTable.Get(42901));
             }
         }

@@ -276,11 +276,11 @@ namespace RadioControl
 					{
 						if (command.Substring(2, 1) == StringTable.Get(39394))
 						{
-							DeviceCommands.WriteResultType(StringTable.Get(18625));
+							DeviceCommands.WriteSplit(StringTable.Get(18625));
 						}
 						else
 						{
-							DeviceCommands.WriteResultType(StringTable.Get(18632));
+							DeviceCommands.WriteSplit(StringTable.Get(18632));
 						}
 					}
 					else if (prefix == StringTable.Get(50389))
@@ -456,11 +456,11 @@ namespace RadioControl
 					}
 					else if (prefix == StringTable.Get(50439))
 					{
-						DeviceCommands.ReadProbeStatus();
+						DeviceCommands.WriteSwapVfo();
 					}
 					else if (prefix == StringTable.Get(50444))
 					{
-						DeviceCommands.ReadStatusCode();
+						DeviceCommands.WriteCopyVfo();
 					}
 					else if (prefix == StringTable.Get(50449))
 					{
@@ -497,14 +497,14 @@ namespace RadioControl
 
 						// The segment is parsed as a 16-bit value, so values beyond the Int16
 						// range throw and end the macro.
-						DeviceCommands.ReadSegment(System.Convert.ToInt16(segmentText));
+						DeviceCommands.WriteIfFilterWidth(System.Convert.ToInt16(segmentText));
 					}
 					else if (prefix == StringTable.Get(50464))
 					{
 						string segmentText = command.Substring(2, command.Length - 2);
 
 						int segment = System.Convert.ToInt32(segmentText);
-						DeviceCommands.ReadSegmentA(segment);
+						DeviceCommands.WriteCwSpeed(segment);
 					}
 					else if (prefix == StringTable.Get(50469))
 					{
@@ -512,7 +512,7 @@ namespace RadioControl
 						// five characters long.
 						string flags = command.Substring(2, 3);
 
-						DeviceCommands.WriteFlagState(flags);
+						DeviceCommands.WriteKeyerType(flags);
 					}
 					else if (prefix == StringTable.Get(50474))
 					{
@@ -706,15 +706,15 @@ namespace RadioControl
 					{
 						if (command.Substring(3, 1) == StringTable.Get(48219))
 						{
-							DeviceCommands.WriteLinkState(StringTable.Get(42901));
+							DeviceCommands.WriteTxBw(StringTable.Get(42901));
 						}
 						else if (command.Substring(3, 1) == StringTable.Get(50570))
 						{
-							DeviceCommands.WriteLinkState(StringTable.Get(39784));
+							DeviceCommands.WriteTxBw(StringTable.Get(39784));
 						}
 						else if (command.Substring(3, 1) == StringTable.Get(50573))
 						{
-							DeviceCommands.WriteLinkState(StringTable.Get(42910));
+							DeviceCommands.WriteTxBw(StringTable.Get(42910));
 						}
 					}
 					else if (prefix == StringTable.Get(50529))

@@ -137,7 +137,7 @@ namespace RadioControl
                 double tmp = System.Convert.ToDouble(ifBandwidth);
                 if (tmp >= 600)
                 {
-                    var answer = DeviceCommands.ReadSegment(bandwidthSlider.Value);
+                    var answer = DeviceCommands.WriteIfFilterWidth(bandwidthSlider.Value);
                 }
                 else
                 {
@@ -157,46 +157,46 @@ namespace RadioControl
                 case "AM":
                 case "C-AM":
                     if (filter == "1")
-                        DeviceCommands.ReadSegment(34);
+                        DeviceCommands.WriteIfFilterWidth(34);
                     else if (filter == "2")
-                        DeviceCommands.ReadSegment(28);
+                        DeviceCommands.WriteIfFilterWidth(28);
                     else if (filter == "3")
-                        DeviceCommands.ReadSegment(22);
+                        DeviceCommands.WriteIfFilterWidth(22);
                     break;
                 case "W-FM":
                 case "N-FM":
                     if (filter == "1")
-                        DeviceCommands.ReadSegment(16);
+                        DeviceCommands.WriteIfFilterWidth(16);
                     else if (filter == "2")
-                        DeviceCommands.ReadSegment(9);
+                        DeviceCommands.WriteIfFilterWidth(9);
                     else if (filter == "3")
-                        DeviceCommands.ReadSegment(4);
+                        DeviceCommands.WriteIfFilterWidth(4);
                     break;
                 case "LSB":
                 case "ECSS-L":
                     if (filter == "1")
-                        DeviceCommands.ReadSegment(28);
+                        DeviceCommands.WriteIfFilterWidth(28);
                     else if (filter == "2")
-                        DeviceCommands.ReadSegment(9);
+                        DeviceCommands.WriteIfFilterWidth(9);
                     else if (filter == "3")
-                        DeviceCommands.ReadSegment(4);
+                        DeviceCommands.WriteIfFilterWidth(4);
                     break;
                 case "RTTY":
                 case "CW-R":
                     if (filter == "1")
-                        DeviceCommands.ReadSegment(16);
+                        DeviceCommands.WriteIfFilterWidth(16);
                     else if (filter == "2")
-                        DeviceCommands.ReadSegment(9);
+                        DeviceCommands.WriteIfFilterWidth(9);
                     else if (filter == "3")
-                        DeviceCommands.ReadSegment(4);
+                        DeviceCommands.WriteIfFilterWidth(4);
                     break;
                 case "R-Audio":
                     if (filter == "1")
-                        DeviceCommands.ReadSegment(44);
+                        DeviceCommands.WriteIfFilterWidth(44);
                     else if (filter == "2")
-                        DeviceCommands.ReadSegment(29);
+                        DeviceCommands.WriteIfFilterWidth(29);
                     else if (filter == "3")
-                        DeviceCommands.ReadSegment(14);
+                        DeviceCommands.WriteIfFilterWidth(14);
                     break;
             }
         }

@@ -164,19 +164,19 @@ namespace RadioControl
             {
                 // The radio is sent the next state first, and the caption is then changed to
                 // match.
-                DeviceCommands.WriteFlagState(StringTable.Get(53049));
+                DeviceCommands.WriteKeyerType(StringTable.Get(53049));
 
                 this.statusCheckBox.Text = StringTable.Get(53049);
             }
             else if (this.statusCheckBox.Text == StringTable.Get(53049))
             {
-                string flagResult = DeviceCommands.WriteFlagState(StringTable.Get(53056));
+                string flagResult = DeviceCommands.WriteKeyerType(StringTable.Get(53056));
 
                 this.statusCheckBox.Text = StringTable.Get(53056);
             }
             else if (this.statusCheckBox.Text == StringTable.Get(53056))
             {
-                DeviceCommands.WriteFlagState(StringTable.Get(53042));
+                DeviceCommands.WriteKeyerType(StringTable.Get(53042));
 
                 this.statusCheckBox.Text = StringTable.Get(53042);
             }

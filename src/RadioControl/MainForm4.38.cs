@@ -243,7 +243,7 @@ public partial class MainForm4 : Form, IDocumentModel
 
 	private void OnBrightnessTrackScroll(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.ReadSegmentB(pitchSlider.Value);
+		DeviceCommands.WriteCwPitch(pitchSlider.Value);
 		// The tooltip maps 0..255 onto 300..900; for example, 128 gives 128*600/255 = 301, plus
 		// 300, which is 601.
 		int num = pitchSlider.Value * 600 / 255 + 300;
@@ -252,7 +252,7 @@ public partial class MainForm4 : Form, IDocumentModel
 
 	private void OnFilterTrackScroll(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.ReadSegmentA(speedSlider.Value);
+		DeviceCommands.WriteCwSpeed(speedSlider.Value);
 	}
 
 	private void OnContrastTrackScroll(object sender, ScrollEventArgs e)
@@ -363,7 +363,7 @@ public partial class MainForm4 : Form, IDocumentModel
 
 	private void OnRangeTrackScroll(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.ReadSegment(bandwidthSlider.Value);
+		DeviceCommands.WriteIfFilterWidth(bandwidthSlider.Value);
 	}
 
 	private void ToggleToolWindow(object sender, EventArgs e)

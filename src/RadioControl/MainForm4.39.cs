@@ -74,7 +74,7 @@ namespace RadioControl
                             this.ParentForm.Close();
                             this.consoleMenuItem.Checked = false;
                         }
-                        DeviceCommands.WriteResultType(StringTable.Get(18625));
+                        DeviceCommands.WriteSplit(StringTable.Get(18625));
                         splitStatus = StringTable.Get(18625);
                         DeviceCommands.WriteSatelliteMode(StringTable.Get(18632));
                         SetOverlayVisible(StringTable.Get(18632));

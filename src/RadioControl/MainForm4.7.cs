@@ -224,7 +224,7 @@ namespace RadioControl {
                             CountPollFailure();
                         }
                         if (ModeHasFilters()) {
-                            e = DeviceCommands.ReadCheckValue();
+                            e = DeviceCommands.ReadIfFilterWidth();
                             Thread.Sleep(5);
                             if (e != noReply) {
                                 ApplyIfBandwidth(e);
@@ -232,7 +232,7 @@ namespace RadioControl {
                             // Filter type is only read in modes outside this list. In the listed
                             // modes the last filter type shown stays on screen.
                             if (Mode != StringTable.Get(8365) && Mode != StringTable.Get(7260) && Mode != StringTable.Get(11244)) {
-                                e = DeviceCommands.ReadPowerMode();
+                                e = DeviceCommands.ReadIfFilterType();
                                 Thread.Sleep(5);
                                 if (e != noReply) {
                                     SetFilterType(e);
@@ -489,11 +489,11 @@ namespace RadioControl {
                         if (transceiverStatus == StringTable.Get(18840)) {
                             ReadMeter();
                         }
-                        e = DeviceCommands.ReadCounter();
+                        e = DeviceCommands.ReadCwSpeed();
                         if (IsAnswered(e)) {
                             SetCwSpeed(e);
                         }
-                        e = DeviceCommands.ReadCounterB();
+                        e = DeviceCommands.ReadCwPitch();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetCwPitch(e);
@@ -613,7 +613,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             SetVfoBFrequency(e);
                         }
-                        e = DeviceCommands.ReadFlagState();
+                        e = DeviceCommands.ReadKeyerType();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetStatusText(e);
@@ -627,7 +627,7 @@ namespace RadioControl {
                         }
                         RefreshMeterValue();
                         if (modeVFO_A == StringTable.Get(7260) || modeVFO_A == StringTable.Get(11244)) {
-                            e = DeviceCommands.ReadMode();
+                            e = DeviceCommands.ReadTwinPeak();
                             Thread.Sleep(5);
                             if (e != noReply) {
                                 UpdateTwinPeakStatus(e);
@@ -693,13 +693,13 @@ namespace RadioControl {
                         // This branch uses a two-mode check inline rather than ModeHasFilters. It
                         // also reads agcTimeConstant inside the same block.
                         if (Mode != StringTable.Get(8370) && Mode != StringTable.Get(21357)) {
-                            e = DeviceCommands.ReadCheckValue();
+                            e = DeviceCommands.ReadIfFilterWidth();
                             Thread.Sleep(5);
                             if (e != noReply) {
                                 ApplyIfBandwidth(e);
                             }
                             if (Mode != StringTable.Get(8365) && Mode != StringTable.Get(7260) && Mode != StringTable.Get(11244)) {
-                                e = DeviceCommands.ReadPowerMode();
+                                e = DeviceCommands.ReadIfFilterType();
                                 Thread.Sleep(5);
                                 if (e != noReply) {
                                     SetFilterType(e);
@@ -810,11 +810,11 @@ namespace RadioControl {
                         if (transceiverStatus == StringTable.Get(18840)) {
                             ReadMeter();
                         }
-                        e = DeviceCommands.ReadCounter();
+                        e = DeviceCommands.ReadCwSpeed();
                         if (IsAnswered(e)) {
                             SetCwSpeed(e);
                         }
-                        e = DeviceCommands.ReadCounterB();
+                        e = DeviceCommands.ReadCwPitch();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetCwPitch(e);
@@ -925,7 +925,7 @@ namespace RadioControl {
                             SetFilterBandwidth("");
                         }
                         if (modeVFO_A == StringTable.Get(7260) || modeVFO_A == StringTable.Get(11244)) {
-                            e = DeviceCommands.ReadMode();
+                            e = DeviceCommands.ReadTwinPeak();
                             Thread.Sleep(5);
                             if (e != noReply) {
                                 UpdateTwinPeakStatus(e);
@@ -1038,7 +1038,7 @@ namespace RadioControl {
             // opposite order and reads the bandwidth even in modes without filters.
             if (ModeHasFilters()) {
                 PollPassband();
-                string reply = DeviceCommands.ReadCheckValue();
+                string reply = DeviceCommands.ReadIfFilterWidth();
                 if (reply != noReply) {
                     ApplyIfBandwidth(reply);
                 }
@@ -1059,7 +1059,7 @@ namespace RadioControl {
             if (response[0] != noReply) {
                 HandleRigModeResponse(response);
             }
-            string reply = DeviceCommands.ReadCheckValue();
+            string reply = DeviceCommands.ReadIfFilterWidth();
             if (reply != noReply) {
                 ApplyIfBandwidth(reply);
             }

@@ -122,7 +122,7 @@ namespace RadioControl
                 // read but no filter read.
                 if (Mode != StringTable.Get(8370) && Mode != StringTable.Get(21357))
                 {
-                    string response = DeviceCommands.ReadCheckValue();
+                    string response = DeviceCommands.ReadIfFilterWidth();
                     System.Threading.Thread.Sleep(5);
                     if (response != StringTable.Get(5825))
                     {
@@ -130,7 +130,7 @@ namespace RadioControl
                     }
                     if (Mode != StringTable.Get(8365) && Mode != StringTable.Get(7260) && Mode != StringTable.Get(11244))
                     {
-                        response = DeviceCommands.ReadPowerMode();
+                        response = DeviceCommands.ReadIfFilterType();
                         System.Threading.Thread.Sleep(5);
                         if (response != StringTable.Get(5825))
                         {

@@ -166,13 +166,13 @@ namespace RadioControl
                 else if (currentMode != StringTable.Get(38262) && currentMode != StringTable.Get(42260))
                 {
                     // When statusButton already shows as active, this branch does nothing, so a
-                    // repeated check sends no second ReadProbeStatus.
+                    // repeated check sends no second WriteSwapVfo.
                     if (statusButton.ForeColor != activeColor)
                     {
                         // This branch stores the same activeVFO value that OnVfoAChecked stores,
                         // not the one set by the other branches of this method.
                         activeVFO = StringTable.Get(21223);
-                        string toggleText = DeviceCommands.ReadProbeStatus();
+                        string toggleText = DeviceCommands.WriteSwapVfo();
 
                         statusButton.ForeColor = activeColor;
                         statusButton.FlatStyle = FlatStyle.Standard;
@@ -229,14 +229,14 @@ namespace RadioControl
 
 
         /// <summary>
-        /// ReadProbeStatus is sent in every mode except the first-checked one. The VFO highlight is
+        /// WriteSwapVfo is sent in every mode except the first-checked one. The VFO highlight is
         /// swapped only in the two listed modes; other modes keep their colors.
         /// </summary>
         private void OnVfoSwapClick(object sender, System.EventArgs e)
         {
             if (currentMode != StringTable.Get(20791))
             {
-                string toggleText = DeviceCommands.ReadProbeStatus();
+                string toggleText = DeviceCommands.WriteSwapVfo();
                 if (currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393))
                 {
                     if (vfoBButton.ForeColor == activeColor)
@@ -258,7 +258,7 @@ namespace RadioControl
             }
             else
             {
-                string toggleText = DeviceCommands.ReadProbeStatus();
+                string toggleText = DeviceCommands.WriteSwapVfo();
                 // Clearing alternateMode makes the next OnVfoBChecked in this mode update the
                 // display again.
                 alternateMode = false;
@@ -270,10 +270,10 @@ namespace RadioControl
         {
             // The status code is read once in every mode, and a second time unless currentMode is
             // the one tested below. Both results are discarded.
-            string internalFunction = DeviceCommands.ReadStatusCode();
+            string internalFunction = DeviceCommands.WriteCopyVfo();
             if (currentMode != StringTable.Get(42260))
             {
-                string internalFunction2 = DeviceCommands.ReadStatusCode();
+                string internalFunction2 = DeviceCommands.WriteCopyVfo();
             }
         }
 
@@ -286,13 +286,13 @@ namespace RadioControl
             {
                 splitButton.ForeColor = activeColor;
                 splitButton.FlatStyle = FlatStyle.Standard;
-                string toggleText = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                string toggleText = DeviceCommands.WriteSplit(StringTable.Get(18632));
             }
             else
             {
                 splitButton.ForeColor = inactiveColor;
                 splitButton.FlatStyle = FlatStyle.Popup;
-                string toggleText = DeviceCommands.WriteResultType(StringTable.Get(18625));
+                string toggleText = DeviceCommands.WriteSplit(StringTable.Get(18625));
             }
         }
 

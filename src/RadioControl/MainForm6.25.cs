@@ -13,7 +13,7 @@ namespace RadioControl
             if (bandwidthButton.Text == StringTable.Get(42935))
             {
                 bandwidthButton.Text = StringTable.Get(42946);
-                string speak = DeviceCommands.WriteLinkState(StringTable.Get(39784));
+                string speak = DeviceCommands.WriteTxBw(StringTable.Get(39784));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
@@ -23,7 +23,7 @@ namespace RadioControl
             else if (bandwidthButton.Text == StringTable.Get(42946))
             {
                 bandwidthButton.Text = StringTable.Get(48850);
-                string speak = DeviceCommands.WriteLinkState(StringTable.Get(42910));
+                string speak = DeviceCommands.WriteTxBw(StringTable.Get(42910));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
@@ -33,7 +33,7 @@ namespace RadioControl
             else
             {
                 bandwidthButton.Text = StringTable.Get(42935);
-                DeviceCommands.WriteLinkState(StringTable.Get(42901));
+                DeviceCommands.WriteTxBw(StringTable.Get(42901));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();

@@ -262,11 +262,11 @@ namespace RadioControl
                     {
                         if (split_command.Substring(2, 1) == StringTable.Get(39394))
                         {
-                            string blank = DeviceCommands.WriteResultType(StringTable.Get(18625));
+                            string blank = DeviceCommands.WriteSplit(StringTable.Get(18625));
                         }
                         else
                         {
-                            string blank = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                            string blank = DeviceCommands.WriteSplit(StringTable.Get(18632));
                         }
                     }
                     else if (cmd == StringTable.Get(50389))
@@ -436,11 +436,11 @@ namespace RadioControl
                     }
                     else if (cmd == StringTable.Get(50439))
                     {
-                        string blank = DeviceCommands.ReadProbeStatus();
+                        string blank = DeviceCommands.WriteSwapVfo();
                     }
                     else if (cmd == StringTable.Get(50444))
                     {
-                        DeviceCommands.ReadStatusCode();
+                        DeviceCommands.WriteCopyVfo();
                     }
                     else if (cmd == StringTable.Get(50449))
                     {
@@ -477,20 +477,20 @@ namespace RadioControl
                         string str = split_command.Substring(2, split_command.Length - 2);
                         // The value must fit in Int16, from -32768 to 32767. A larger number
                         // throws and ends the run.
-                        DeviceCommands.ReadSegment(Convert.ToInt16(str));
+                        DeviceCommands.WriteIfFilterWidth(Convert.ToInt16(str));
                     }
                     else if (cmd == StringTable.Get(50464))
                     {
                         string str = split_command.Substring(2, split_command.Length - 2);
                         int segment = Convert.ToInt32(str);
-                        string blank = DeviceCommands.ReadSegmentA(segment);
+                        string blank = DeviceCommands.WriteCwSpeed(segment);
                     }
                     else if (cmd == StringTable.Get(50469))
                     {
                         // Exactly three characters after the command code are required. A shorter
                         // command throws, and extra characters are ignored.
                         string flags = split_command.Substring(2, 3);
-                        string blank = DeviceCommands.WriteFlagState(flags);
+                        string blank = DeviceCommands.WriteKeyerType(flags);
                     }
                     else if (cmd == StringTable.Get(50474))
                     {
@@ -705,15 +705,15 @@ namespace RadioControl
                         // listed send nothing.
                         if (split_command.Substring(3, 1) == StringTable.Get(48219))
                         {
-                            string blank = DeviceCommands.WriteLinkState(StringTable.Get(42901));
+                            string blank = DeviceCommands.WriteTxBw(StringTable.Get(42901));
                         }
                         else if (split_command.Substring(3, 1) == StringTable.Get(50570))
                         {
-                            DeviceCommands.WriteLinkState(StringTable.Get(39784));
+                            DeviceCommands.WriteTxBw(StringTable.Get(39784));
                         }
                         else if (split_command.Substring(3, 1) == StringTable.Get(50573))
                         {
-                            DeviceCommands.WriteLinkState(StringTable.Get(42910));
+                            DeviceCommands.WriteTxBw(StringTable.Get(42910));
                         }
                     }
                     else if (cmd == StringTable.Get(50529))

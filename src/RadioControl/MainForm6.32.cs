@@ -328,8 +328,8 @@ namespace RadioControl
                 // Otherwise it reads the status, then writes the result type, then writes the
                 // frequency. The frequency must be written last so it applies after the type
                 // change.
-                string status = DeviceCommands.ReadStatusCode();
-                string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                string status = DeviceCommands.WriteCopyVfo();
+                string typeReply = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
@@ -352,8 +352,8 @@ namespace RadioControl
             }
             else
             {
-                string status = DeviceCommands.ReadStatusCode();
-                string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                string status = DeviceCommands.WriteCopyVfo();
+                string typeReply = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
 
@@ -377,8 +377,8 @@ namespace RadioControl
             }
             else
             {
-                string status = DeviceCommands.ReadStatusCode();
-                string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                string status = DeviceCommands.WriteCopyVfo();
+                string typeReply = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
 
@@ -403,8 +403,8 @@ namespace RadioControl
             }
             else
             {
-                string status = DeviceCommands.ReadStatusCode();
-                string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                string status = DeviceCommands.WriteCopyVfo();
+                string typeReply = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
 
@@ -429,8 +429,8 @@ namespace RadioControl
             }
             else
             {
-                string status = DeviceCommands.ReadStatusCode();
-                string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                string status = DeviceCommands.WriteCopyVfo();
+                string typeReply = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
@@ -453,8 +453,8 @@ namespace RadioControl
             }
             else
             {
-                string status = DeviceCommands.ReadStatusCode();
-                string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                string status = DeviceCommands.WriteCopyVfo();
+                string typeReply = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
@@ -477,8 +477,8 @@ namespace RadioControl
             }
             else
             {
-                string status = DeviceCommands.ReadStatusCode();
-                string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                string status = DeviceCommands.WriteCopyVfo();
+                string typeReply = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
         }
@@ -501,8 +501,8 @@ namespace RadioControl
             }
             else
             {
-                string status = DeviceCommands.ReadStatusCode();
-                string typeReply = DeviceCommands.WriteResultType(StringTable.Get(18632));
+                string status = DeviceCommands.WriteCopyVfo();
+                string typeReply = DeviceCommands.WriteSplit(StringTable.Get(18632));
                 string reply = DeviceCommands.WriteVfoBFrequency(frequencyText);
             }
 

@@ -236,7 +236,7 @@ namespace RadioControl
         /// <summary>
         /// Steps checkApfOn through a fixed cycle of values, and only when VFO A is in one of the
         /// two listed mode pairs. The first pair cycles through four values using WriteEdition. The
-        /// second pair flips between two values using WriteMode5. If the button text matches no
+        /// second pair flips between two values using WriteTwinPeak. If the button text matches no
         /// value in the current cycle, nothing is sent or spoken.
         /// </summary>
         private void OnModeCycleClick(object sender, EventArgs e)
@@ -292,7 +292,7 @@ namespace RadioControl
                 if (checkApfOn.Text == StringTable.Get(18625))
                 {
                     checkApfOn.Text = StringTable.Get(18632);
-                    string hex = DeviceCommands.WriteMode5(StringTable.Get(18632));
+                    string hex = DeviceCommands.WriteTwinPeak(StringTable.Get(18632));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                     {
                         SpeechService.StopSpeaking();
@@ -302,7 +302,7 @@ namespace RadioControl
                 else if (checkApfOn.Text == StringTable.Get(18632))
                 {
                     checkApfOn.Text = StringTable.Get(18625);
-                    DeviceCommands.WriteMode5(StringTable.Get(18625));
+                    DeviceCommands.WriteTwinPeak(StringTable.Get(18625));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                     {
                         SpeechService.StopSpeaking();

@@ -276,7 +276,7 @@ namespace RadioControl
                 double bandwidth = Convert.ToDouble(ifBandwidth);
                 if (bandwidth >= 600)
                 {
-                    string k = DeviceCommands.ReadSegment(bandwidthSlider.Value);
+                    string k = DeviceCommands.WriteIfFilterWidth(bandwidthSlider.Value);
                 }
                 else
                 {
@@ -302,30 +302,30 @@ namespace RadioControl
                 case "7610":
                     if (filter == "Wide")
                     {
-                        string dd = DeviceCommands.ReadSegment(34);
+                        string dd = DeviceCommands.WriteIfFilterWidth(34);
                     }
                     else if (filter == "Normal")
                     {
-                        string dd = DeviceCommands.ReadSegment(28);
+                        string dd = DeviceCommands.WriteIfFilterWidth(28);
                     }
                     else if (filter == "Narrow")
                     {
-                        string dd = DeviceCommands.ReadSegment(22);
+                        string dd = DeviceCommands.WriteIfFilterWidth(22);
                     }
                     break;
                 case "FTDX10":
                 case "FTDX101-D":
                     if (filter == "Wide")
                     {
-                        string dd = DeviceCommands.ReadSegment(16);
+                        string dd = DeviceCommands.WriteIfFilterWidth(16);
                     }
                     else if (filter == "Normal")
                     {
-                        string dd = DeviceCommands.ReadSegment(9);
+                        string dd = DeviceCommands.WriteIfFilterWidth(9);
                     }
                     else if (filter == "Narrow")
                     {
-                        string dd = DeviceCommands.ReadSegment(4);
+                        string dd = DeviceCommands.WriteIfFilterWidth(4);
                     }
                     break;
                 // These share Normal 9 and Narrow 4 with the FTDX10 group but use 28 for Wide.
@@ -333,44 +333,44 @@ namespace RadioControl
                 case "7800":
                     if (filter == "Wide")
                     {
-                        string dd = DeviceCommands.ReadSegment(28);
+                        string dd = DeviceCommands.WriteIfFilterWidth(28);
                     }
                     else if (filter == "Normal")
                     {
-                        string dd = DeviceCommands.ReadSegment(9);
+                        string dd = DeviceCommands.WriteIfFilterWidth(9);
                     }
                     else if (filter == "Narrow")
                     {
-                        string dd = DeviceCommands.ReadSegment(4);
+                        string dd = DeviceCommands.WriteIfFilterWidth(4);
                     }
                     break;
                 case "7300":
                 case "7100":
                     if (filter == "Wide")
                     {
-                        string dd = DeviceCommands.ReadSegment(16);
+                        string dd = DeviceCommands.WriteIfFilterWidth(16);
                     }
                     else if (filter == "Normal")
                     {
-                        string dd = DeviceCommands.ReadSegment(9);
+                        string dd = DeviceCommands.WriteIfFilterWidth(9);
                     }
                     else if (filter == "Narrow")
                     {
-                        string dd = DeviceCommands.ReadSegment(4);
+                        string dd = DeviceCommands.WriteIfFilterWidth(4);
                     }
                     break;
                 case "F6200":
                     if (filter == "Wide")
                     {
-                        string dd = DeviceCommands.ReadSegment(44);
+                        string dd = DeviceCommands.WriteIfFilterWidth(44);
                     }
                     else if (filter == "Normal")
                     {
-                        string dd = DeviceCommands.ReadSegment(29);
+                        string dd = DeviceCommands.WriteIfFilterWidth(29);
                     }
                     else if (filter == "Narrow")
                     {
-                        string dd = DeviceCommands.ReadSegment(14);
+                        string dd = DeviceCommands.WriteIfFilterWidth(14);
                     }
                     break;
             }

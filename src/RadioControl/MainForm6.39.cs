@@ -277,7 +277,7 @@ namespace RadioControl
             // let one click run through the whole cycle.
             if (checkBoxChannelJ.Text == StringTable.Get(53042))
             {
-                DeviceCommands.WriteFlagState(StringTable.Get(53049));
+                DeviceCommands.WriteKeyerType(StringTable.Get(53049));
                 checkBoxChannelJ.Text = StringTable.Get(53049);
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
@@ -287,7 +287,7 @@ namespace RadioControl
             }
             else if (checkBoxChannelJ.Text == StringTable.Get(53049))
             {
-                DeviceCommands.WriteFlagState(StringTable.Get(53056));
+                DeviceCommands.WriteKeyerType(StringTable.Get(53056));
                 checkBoxChannelJ.Text = StringTable.Get(53056);
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
@@ -297,7 +297,7 @@ namespace RadioControl
             }
             else if (checkBoxChannelJ.Text == StringTable.Get(53056))
             {
-                DeviceCommands.WriteFlagState(StringTable.Get(53042));
+                DeviceCommands.WriteKeyerType(StringTable.Get(53042));
                 checkBoxChannelJ.Text = StringTable.Get(53042);
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {

@@ -314,7 +314,7 @@ public partial class MainForm6 : Form, IDocumentModel
 	}
 	private void OnFrequencyScrolled(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.ReadSegmentB(cwPitchSlider.Value);
+		DeviceCommands.WriteCwPitch(cwPitchSlider.Value);
 		// Maps 0..255 onto 300..900 Hz, e.g. 128 * 600 / 255 + 300 = 601.
 		int num = cwPitchSlider.Value * 600 / 255 + 300;
 		hoverTips.SetToolTip(cwPitchSlider, Convert.ToString(num));
@@ -329,7 +329,7 @@ public partial class MainForm6 : Form, IDocumentModel
 	/// </summary>
 	private void OnSpeedScrolled(object sender, ScrollEventArgs e)
 	{
-		string text = DeviceCommands.ReadSegmentA(cwSpeedSlider.Value);
+		string text = DeviceCommands.WriteCwSpeed(cwSpeedSlider.Value);
 		if (Settings.Default.SpeechEnable)
 		{
 			SpeechService.StopSpeaking();

@@ -126,7 +126,7 @@ namespace RadioControl
 
 		private void OnContrastScroll(object sender, ScrollEventArgs e)
 		{
-			DeviceCommands.ReadSegment(bandwidthSlider.Value);
+			DeviceCommands.WriteIfFilterWidth(bandwidthSlider.Value);
 			if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
 			{
 				SpeechService.StopSpeaking();
@@ -227,7 +227,7 @@ namespace RadioControl
 						secondaryForm.Close();
 						secondaryFormMenuItem.Checked = false;
 					}
-					DeviceCommands.WriteResultType(StringTable.Get(18625));
+					DeviceCommands.WriteSplit(StringTable.Get(18625));
 					splitStatus = StringTable.Get(18625);
 					string split = DeviceCommands.WriteSatelliteMode(StringTable.Get(18632));
 					SetOverlayVisible(StringTable.Get(18632));

@@ -77,7 +77,7 @@ namespace RadioControl
                             UpdateDspShift(commandStr);
                         }
 
-                        commandStr = DeviceCommands.ReadCheckValue();
+                        commandStr = DeviceCommands.ReadIfFilterWidth();
                         if (commandStr != StringTable.Get(5825))
                         {
                             DeviceCommands.ErrorCount = 0;
@@ -117,7 +117,7 @@ namespace RadioControl
                             UpdateDspShift(commandStr);
                         }
 
-                        commandStr = DeviceCommands.ReadCheckValue();
+                        commandStr = DeviceCommands.ReadIfFilterWidth();
                         if (commandStr != StringTable.Get(5825))
                         {
                             DeviceCommands.ErrorCount = 0;
@@ -141,7 +141,7 @@ namespace RadioControl
                         // On this path the bandwidth is read before the Mode test rather than
                         // inside it. So the bandwidth read also runs for the three Mode values
                         // that skip pitch and DSP shift.
-                        commandStr = DeviceCommands.ReadCheckValue();
+                        commandStr = DeviceCommands.ReadIfFilterWidth();
                         if (commandStr != StringTable.Get(5825))
                         {
                             DeviceCommands.ErrorCount = 0;
@@ -181,7 +181,7 @@ namespace RadioControl
                     statusflag = DeviceCommands.ReadSettings(activeVFO);
                     if (statusflag[0] != StringTable.Get(5825)) ApplyRadioStatus(statusflag);
 
-                    commandStr = DeviceCommands.ReadCheckValue();
+                    commandStr = DeviceCommands.ReadIfFilterWidth();
                     if (commandStr != StringTable.Get(5825))
                     {
                         DeviceCommands.ErrorCount = 0;
@@ -491,7 +491,7 @@ namespace RadioControl
 
                             if ((Mode != StringTable.Get(8370)) && (Mode != StringTable.Get(21357)) && (Mode != StringTable.Get(42783)))
                             {
-                                commandStr = DeviceCommands.ReadCheckValue();
+                                commandStr = DeviceCommands.ReadIfFilterWidth();
                                 if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                 if (commandStr != StringTable.Get(5825))
                                 {
@@ -504,7 +504,7 @@ namespace RadioControl
                                 // bandwidth read above do not change ErrorCount.
                                 if ((Mode != StringTable.Get(8365)) && (Mode != StringTable.Get(7260)) && (Mode != StringTable.Get(11244)))
                                 {
-                                    commandStr = DeviceCommands.ReadPowerMode();
+                                    commandStr = DeviceCommands.ReadIfFilterType();
                                     if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                     if (commandStr != StringTable.Get(5825))
                                     {
@@ -1109,7 +1109,7 @@ namespace RadioControl
                                 PollRadio();
                             }
 
-                            commandStr = DeviceCommands.ReadCounter();
+                            commandStr = DeviceCommands.ReadCwSpeed();
                             if (commandStr != StringTable.Get(5825))
                             {
                                 DeviceCommands.ErrorCount = 0;
@@ -1117,7 +1117,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadCounterB();
+                            commandStr = DeviceCommands.ReadCwPitch();
                             // This pause is 50 ms, far longer than the others in the sweep, and it
                             // applies on every connection type.
                             Thread.Sleep(50);
@@ -1380,7 +1380,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadFlagState();
+                            commandStr = DeviceCommands.ReadKeyerType();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1527,7 +1527,7 @@ namespace RadioControl
                             // values.
                             if ((modeVFO_A == StringTable.Get(7260)) || (modeVFO_A == StringTable.Get(11244)))
                             {
-                                commandStr = DeviceCommands.ReadMode();
+                                commandStr = DeviceCommands.ReadTwinPeak();
                                 Thread.Sleep(1);
                                 if (commandStr != StringTable.Get(5825))
                                 {
@@ -1659,7 +1659,7 @@ namespace RadioControl
                             // reads here, but skips pitch and DSP shift at line 2085.
                             if ((Mode != StringTable.Get(8370)) && (Mode != StringTable.Get(21357)))
                             {
-                                commandStr = DeviceCommands.ReadCheckValue();
+                                commandStr = DeviceCommands.ReadIfFilterWidth();
                                 Thread.Sleep(1);
                                 if (commandStr != StringTable.Get(5825))
                                 {
@@ -1669,7 +1669,7 @@ namespace RadioControl
 
                                 if ((Mode != StringTable.Get(8365)) && (Mode != StringTable.Get(7260)) && (Mode != StringTable.Get(11244)))
                                 {
-                                    commandStr = DeviceCommands.ReadPowerMode();
+                                    commandStr = DeviceCommands.ReadIfFilterType();
                                     Thread.Sleep(1);
                                     if (commandStr != StringTable.Get(5825))
                                     {
@@ -1950,7 +1950,7 @@ namespace RadioControl
                                 PollRadio();
                             }
 
-                            commandStr = DeviceCommands.ReadCounter();
+                            commandStr = DeviceCommands.ReadCwSpeed();
                             if (commandStr != StringTable.Get(5825))
                             {
                                 DeviceCommands.ErrorCount = 0;
@@ -1958,7 +1958,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadCounterB();
+                            commandStr = DeviceCommands.ReadCwPitch();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -2330,7 +2330,7 @@ namespace RadioControl
 
                             if ((modeVFO_A == StringTable.Get(7260)) || (modeVFO_A == StringTable.Get(11244)))
                             {
-                                commandStr = DeviceCommands.ReadMode();
+                                commandStr = DeviceCommands.ReadTwinPeak();
                                 Thread.Sleep(1);
                                 if (commandStr != StringTable.Get(5825))
                                 {

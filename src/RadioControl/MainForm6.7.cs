@@ -87,7 +87,7 @@ namespace RadioControl
                 // skipped when Mode is "05", "08" or empty.
                 if (Mode != "70" && Mode != "15")
                 {
-                    string response_AN = DeviceCommands.ReadCheckValue();
+                    string response_AN = DeviceCommands.ReadIfFilterWidth();
                     if (connectionType == "fx") Thread.Sleep(5);
                     if (response_AN != "<none>")
                     {
@@ -96,7 +96,7 @@ namespace RadioControl
                     }
                     if (Mode != "05" && Mode != "08" && Mode != "")
                     {
-                        response_AN = DeviceCommands.ReadPowerMode();
+                        response_AN = DeviceCommands.ReadIfFilterType();
                         if (connectionType == "fx") Thread.Sleep(5);
                         if (response_AN != "<none>")
                         {

@@ -323,11 +323,11 @@ namespace RadioControl
 
                  modeLabel.Text = "Pitch: " + Convert.ToString((brightnessSlider.Value) / 6 + 6);
 
-                 String pan0 = DeviceCommands.ReadSegmentA(brightnessSlider.Value);
+                 String pan0 = DeviceCommands.WriteCwSpeed(brightnessSlider.Value);
             }
             else
             {
-                 String pan0 = DeviceCommands.ReadSegmentA(brightnessSlider.Value);
+                 String pan0 = DeviceCommands.WriteCwSpeed(brightnessSlider.Value);
                  this.helpToolTip.SetToolTip(this.brightnessSlider, Convert.ToString((brightnessSlider.Value)/6 + 6));
                }
             if (WelveTor.Properties.Settings.Default.SpeechEnable)

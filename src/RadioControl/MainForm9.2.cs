@@ -417,8 +417,8 @@ namespace RadioControl
                                             {
                                                 string setspeed = StringTable.GetString(169023) + Convert.ToString(temp);
                                                 this.SetStatusText(setspeed);
-                                                string segment = DeviceCommands.ReadSegmentA(Convert.ToInt32((temp - 6) * 6));
-                                                string counter = DeviceCommands.ReadCounter();
+                                                string segment = DeviceCommands.WriteCwSpeed(Convert.ToInt32((temp - 6) * 6));
+                                                string counter = DeviceCommands.ReadCwSpeed();
 
                                             }
                                         }
@@ -481,8 +481,8 @@ namespace RadioControl
                                     {
                                         string setspeed = StringTable.GetString(169023) + Convert.ToString(temp);
                                         this.SetStatusText(setspeed);
-                                        string segment = DeviceCommands.ReadSegmentA(Convert.ToInt32((temp - 6) * 6));
-                                        string counter = DeviceCommands.ReadCounter();
+                                        string segment = DeviceCommands.WriteCwSpeed(Convert.ToInt32((temp - 6) * 6));
+                                        string counter = DeviceCommands.ReadCwSpeed();
                                     }
                                 }
                                 
@@ -498,7 +498,7 @@ namespace RadioControl
                                         {
                                             string setspeed = StringTable.GetString(169023) + Convert.ToString(temp);
                                             this.SetStatusText(setspeed);
-                                            string segment = DeviceCommands.ReadSegmentA(Convert.ToInt32((temp - 6) * 6));
+                                            string segment = DeviceCommands.WriteCwSpeed(Convert.ToInt32((temp - 6) * 6));
                                         }
                                     }
 

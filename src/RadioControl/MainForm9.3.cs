@@ -39,7 +39,7 @@ namespace RadioControl
                         // Maps the speed back onto the slider scale, the inverse of Value / 6 + 6.
                         // For example, 22 gives (22 - 6) * 6 = 96. A speed below 6 gives a
                         // negative argument.
-                        string s = DeviceCommands.ReadSegmentA(Convert.ToInt32((result - 6) * 6));
+                        string s = DeviceCommands.WriteCwSpeed(Convert.ToInt32((result - 6) * 6));
                     }
                     modeLabel.Text = StringTable.Get(169056);
                     statusLabel.Visible = true;
@@ -59,7 +59,7 @@ namespace RadioControl
                         commandToSend = StringTable.Get(169023) + Convert.ToString(result);
                         SetStatusText(commandToSend);
 
-                        string s0 = DeviceCommands.ReadSegmentA(Convert.ToInt32((result - 6) * 6));
+                        string s0 = DeviceCommands.WriteCwSpeed(Convert.ToInt32((result - 6) * 6));
                     }
                     modeLabel.Text = StringTable.Get(169056);
                     statusLabel.Visible = true;
@@ -77,7 +77,7 @@ namespace RadioControl
                     brightnessSlider.Enabled = true;
                     // The raw slider value, not the converted speed, is what goes to the device
                     // here.
-                    DeviceCommands.ReadSegmentA(brightnessSlider.Value);
+                    DeviceCommands.WriteCwSpeed(brightnessSlider.Value);
                     brightnessSlider.Enabled = true;
                 }
             }
@@ -89,7 +89,7 @@ namespace RadioControl
                 modeLabel.Text = StringTable.Get(169089) + Convert.ToString(brightnessSlider.Value / 6 + 6);
                 brightnessSlider.Enabled = true;
                 statusLabel.Visible = false;
-                DeviceCommands.ReadSegmentA(brightnessSlider.Value);
+                DeviceCommands.WriteCwSpeed(brightnessSlider.Value);
 
             }
         }

@@ -663,11 +663,11 @@ namespace RadioControl
 						{
 							if (message.Contains(StringTable.Get(18625)))
 							{
-								DeviceCommands.WriteResultType(StringTable.Get(18625));
+								DeviceCommands.WriteSplit(StringTable.Get(18625));
 							}
 							else if (message.Contains(StringTable.Get(18632)))
 							{
-								DeviceCommands.WriteResultType(StringTable.Get(18632));
+								DeviceCommands.WriteSplit(StringTable.Get(18632));
 							}
 							SendUnicodeFrame(StringTable.Get(5820), writer);
 						}
