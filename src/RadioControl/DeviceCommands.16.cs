@@ -10,7 +10,7 @@ namespace RadioControl
         /// address. The block is then sent and one reply is read while holding syncLock, so no
         /// other command on the shared link can slip in between.
         /// </summary>
-        public static String ExecuteCommand(String CIVADDR, String Cmd)
+        public static String WriteScopeSpan(String CIVADDR, String Cmd)
         {
             lock (syncLock)
             {
@@ -106,7 +106,7 @@ namespace RadioControl
             }
         }
 
-        public static String ReadReading(String CIVADDR)
+        public static String ReadScopeReferenceLevel(String CIVADDR)
         {
             lock (syncLock)
             {
@@ -156,7 +156,7 @@ namespace RadioControl
             }
         }
 
-        public static String WriteValue(String CIVADDR, String MODE)
+        public static String WriteScopeReferenceLevel(String CIVADDR, String MODE)
         {
             lock (syncLock)
             {
@@ -249,7 +249,7 @@ namespace RadioControl
             }
         }
 
-        public static String StartSession()
+        public static String WriteScopeOn()
         {
             // The session flag is set before the start packet goes out. A failed start still
             // leaves IsActive true.
@@ -277,7 +277,7 @@ namespace RadioControl
             }
         }
 
-        public static String SetSendMode(String cmd)
+        public static String WriteScopeSingleDualOutput(String cmd)
         {
             if (cmd == StringTable.Get(50676))
             {
@@ -307,7 +307,7 @@ namespace RadioControl
             }
         }
 
-        public static String QueryMode(String cmd)
+        public static String WriteScopeMainSub(String cmd)
         {
             // When lastCommand equals this string, nothing is sent, and the method returns the
             // success string without touching the radio.
@@ -343,7 +343,7 @@ namespace RadioControl
             return (StringTable.Get(5820));
         }
 
-        public static String SetChannel(String CIVADDR, String Cmd)
+        public static String WriteScopeCenterFixedMode(String CIVADDR, String Cmd)
         {
             if (CIVADDR == StringTable.Get(21223))
             {
@@ -480,7 +480,7 @@ namespace RadioControl
         /// This sends DataBlock183 unchanged. It has no parameters and writes nothing into the
         /// buffer first.
         /// </summary>
-        public static String ResetDevice2()
+        public static String WriteScopeCarrier()
         {
             lock (syncLock)
             {

@@ -198,8 +198,8 @@ namespace RadioControl
                 DeviceCommands.SetEnabled(StringTable.Get(18625));
                 if (chartLinker.IsValid())
                 {
-                    DeviceCommands.SetSendMode(StringTable.Get(50676));
-                    DeviceCommands.QueryMode(StringTable.Get(50676));
+                    DeviceCommands.WriteScopeSingleDualOutput(StringTable.Get(50676));
+                    DeviceCommands.WriteScopeMainSub(StringTable.Get(50676));
                 }
             }
             else if ((captionText == StringTable.Get(38378)) || (captionText == StringTable.Get(38393)) || (captionText == StringTable.Get(20791)) || (captionText == StringTable.Get(38262)))

@@ -204,49 +204,49 @@ namespace RadioControl {
         /// </summary>
         private void SendRegistryCommandA(object sender, EventArgs e) {
             if (autoMode == true) {
-                DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(75676));
+                DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(75676));
                 isReconnecting = false;
             }
         }
 
         private void SendRegistryCommandB(object sender, EventArgs e) {
             if (autoMode == true) {
-                DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(75683));
+                DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(75683));
             }
         }
         private void SendRegistryCommandC(object sender, EventArgs e) {
             if (autoMode == true) {
-                DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(44179));
+                DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(44179));
             }
         }
 
         private void SendRegistryCommandD(object sender, EventArgs e) {
             if (autoMode == true) {
-                DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(48269));
+                DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(48269));
             }
         }
 
         private void SendRegistryCommandE(object sender, EventArgs e) {
             if (autoMode == true) {
-                DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(48380));
+                DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(48380));
             }
         }
 
         private void SendRegistryCommandF(object sender, EventArgs e) {
             if (autoMode == true) {
-                DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(18440));
+                DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(18440));
             }
         }
 
         private void SendRegistryCommandG(object sender, EventArgs e) {
             if (autoMode == true) {
-                DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(40033));
+                DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(40033));
             }
         }
 
         private void SendRegistryCommandH(object sender, EventArgs e) {
             if (autoMode == true) {
-                DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(75690));
+                DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(75690));
             }
         }
 
@@ -260,37 +260,37 @@ namespace RadioControl {
         private void ApplySpanChange(object sender, EventArgs e) {
             if (autoMode == true && activeMode != StringTable.Get(46649)) {
                 if (Bandwidth == 2500) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(40033));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(40033));
                 } else if (Bandwidth == 5000) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(18440));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(18440));
                 } else if (Bandwidth == 10000) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(48380));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(48380));
                 } else if (Bandwidth == 25000) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(48269));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(48269));
                 } else if (Bandwidth == 50000) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(44179));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(44179));
                 } else if (Bandwidth == 100000.0) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(75683));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(75683));
                 } else if (Bandwidth == 250000.0) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(75676));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(75676));
                 }
             } else {
                 if (Bandwidth == 2.5) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(75690));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(75690));
                 } else if (Bandwidth == 5) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(40033));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(40033));
                 } else if (Bandwidth == 10) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(18440));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(18440));
                 } else if (Bandwidth == 20) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(48380));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(48380));
                 } else if (Bandwidth == 50) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(48269));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(48269));
                 } else if (Bandwidth == 100) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(44179));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(44179));
                 } else if (Bandwidth == 200) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(75683));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(75683));
                 } else if (Bandwidth == 500) {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(75676));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(75676));
                 }
             }
         }

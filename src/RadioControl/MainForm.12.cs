@@ -24,69 +24,69 @@ namespace RadioControl
                 // command is sent.
                 if (Bandwidth == 5000)
                 {
-                    string reply = DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(75690));
+                    string reply = DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(75690));
                 }
                 else if (Bandwidth == 10000)
                 {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(40033));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(40033));
                 }
                 else if (Bandwidth == 25000)
                 {
-                    string reply = DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(18440));
+                    string reply = DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(18440));
                 }
                 else if (Bandwidth == 50000)
                 {
-                    string reply = DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(48380));
+                    string reply = DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(48380));
                 }
                 else if (Bandwidth == 100000)
                 {
-                    string reply = DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(48269));
+                    string reply = DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(48269));
                 }
                 else if (Bandwidth == 250000)
                 {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(44179));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(44179));
                 }
                 else if (Bandwidth == 500000)
                 {
-                    string reply = DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(75683));
+                    string reply = DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(75683));
                 }
             }
             else
             {
                 if (Bandwidth == 10)
                 {
-                    DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(75690));
+                    DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(75690));
                 }
                 else if (Bandwidth == 20)
                 {
-                    string reply = DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(40033));
+                    string reply = DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(40033));
                 }
                 else if (Bandwidth == 50)
                 {
-                    string reply = DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(18440));
+                    string reply = DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(18440));
                 }
                 else if (Bandwidth == 100)
                 {
-                    string reply = DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(48380));
+                    string reply = DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(48380));
                 }
                 else if (Bandwidth == 200)
                 {
-                    string reply = DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(48269));
+                    string reply = DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(48269));
                 }
                 else if (Bandwidth == 500)
                 {
-                    string reply = DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(44179));
+                    string reply = DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(44179));
                 }
                 else if (Bandwidth == 1000)
                 {
-                    string reply = DeviceCommands.ExecuteCommand(StringTable.Get(21223), StringTable.Get(75683));
+                    string reply = DeviceCommands.WriteScopeSpan(StringTable.Get(21223), StringTable.Get(75683));
                 }
             }
         }
 
         private void OnStopClick(object sender, System.EventArgs e)
         {
-            DeviceCommands.SetChannel(StringTable.Get(21223), StringTable.Get(50546));
+            DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21223), StringTable.Get(50546));
         }
 
         private void OnStartClick(object sender, System.EventArgs e)
@@ -94,7 +94,7 @@ namespace RadioControl
             // Start is ignored while boundsEnabled is set; Stop has no such check.
             if (!boundsEnabled)
             {
-                string reply = DeviceCommands.SetChannel(StringTable.Get(21223), StringTable.Get(50559));
+                string reply = DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21223), StringTable.Get(50559));
             }
         }
 
@@ -372,17 +372,17 @@ namespace RadioControl
             // Slider value is halved and scaled by 100; a slider value of 3 sends 150.
             double level = colorSlider.Value / 2.0 * 100.0;
             string levelText = System.Convert.ToString(level);
-            string reply = DeviceCommands.WriteValue(StringTable.Get(21223), levelText);
+            string reply = DeviceCommands.WriteScopeReferenceLevel(StringTable.Get(21223), levelText);
         }
 
         private void OnQueryClick(object sender, System.EventArgs e)
         {
-            string reply = DeviceCommands.QueryMode(StringTable.Get(50570));
+            string reply = DeviceCommands.WriteScopeMainSub(StringTable.Get(50570));
         }
 
         private void OnQueryAltClick(object sender, System.EventArgs e)
         {
-            string reply = DeviceCommands.QueryMode(StringTable.Get(50676));
+            string reply = DeviceCommands.WriteScopeMainSub(StringTable.Get(50676));
         }
 
         /// <summary>
@@ -416,7 +416,7 @@ namespace RadioControl
         {
             if (!boundsEnabled)
             {
-                DeviceCommands.SetChannel(StringTable.Get(21223), StringTable.Get(77016));
+                DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21223), StringTable.Get(77016));
             }
         }
 
@@ -443,22 +443,22 @@ namespace RadioControl
             {
                 if (connectButton2.ForeColor == popupButtonColor)
                 {
-                    string reply = DeviceCommands.SetChannel(StringTable.Get(21223), StringTable.Get(75697));
+                    string reply = DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21223), StringTable.Get(75697));
                 }
                 else
                 {
-                    string reply = DeviceCommands.SetChannel(StringTable.Get(21223), StringTable.Get(50546));
+                    string reply = DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21223), StringTable.Get(50546));
                 }
             }
             else
             {
                 if (connectButton2.ForeColor == standardButtonColor)
                 {
-                    string reply = DeviceCommands.SetChannel(StringTable.Get(21223), StringTable.Get(50559));
+                    string reply = DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21223), StringTable.Get(50559));
                 }
                 else
                 {
-                    string reply = DeviceCommands.SetChannel(StringTable.Get(21223), StringTable.Get(75712));
+                    string reply = DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21223), StringTable.Get(75712));
                 }
             }
         }

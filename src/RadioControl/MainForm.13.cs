@@ -25,7 +25,7 @@ public partial class MainForm : global::System.Windows.Forms.Form
 		{
 			try
 			{
-				string sessionResult = DeviceCommands.StartSession();
+				string sessionResult = DeviceCommands.WriteScopeOn();
 				// Waits 100 ms after opening the session before sending the next command to the
 				// radio.
 				global::System.Threading.Thread.Sleep(100);
@@ -36,12 +36,12 @@ public partial class MainForm : global::System.Windows.Forms.Form
 				{
 					if (IncludeDetails)
 					{
-						_ = DeviceCommands.SetSendMode(StringTable.Get(76051));
-						_ = DeviceCommands.QueryMode(StringTable.Get(50570));
+						_ = DeviceCommands.WriteScopeSingleDualOutput(StringTable.Get(76051));
+						_ = DeviceCommands.WriteScopeMainSub(StringTable.Get(50570));
 					}
 					else
 					{
-						_ = DeviceCommands.QueryMode(StringTable.Get(50570));
+						_ = DeviceCommands.WriteScopeMainSub(StringTable.Get(50570));
 					}
 				}
 				FileLogger.Log(StringTable.Get(282758));

@@ -19,7 +19,7 @@ namespace RadioControl
             {
                 Thread.Sleep(200);
             }
-            string reading = DeviceCommands.ReadReading("comm");
+            string reading = DeviceCommands.ReadScopeReferenceLevel("comm");
             this.ProcessReading(reading);
             if (this.activeMode == "tcp")
             {
@@ -106,7 +106,7 @@ namespace RadioControl
                     // twelve while the cheaper chartLinker checks run on every pass.
                     if (this.retryCount == 0)
                     {
-                        this.filePath = DeviceCommands.ReadReading("comm");
+                        this.filePath = DeviceCommands.ReadScopeReferenceLevel("comm");
                         // A bare "OK" reply carries no data and counts as an I/O error;
                         // ShowRestartPrompt sets ErrorCount back to 0.
                         if (this.filePath == "OK")

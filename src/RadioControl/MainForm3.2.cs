@@ -93,7 +93,7 @@ namespace RadioControl {
             // Spins with no sleep until the instrument reports enabled.
             while (!this.instrument.IsEnabled()) { }
 
-            string reading = DeviceCommands.ReadReading(StringTable.Get(21226));
+            string reading = DeviceCommands.ReadScopeReferenceLevel(StringTable.Get(21226));
             if (this.SelectedItem == StringTable.Get(46649)) {
                 string regionStatus = DeviceCommands.WriteScopeSpeed(StringTable.Get(21226), StringTable.Get(37986));
             }
@@ -142,7 +142,7 @@ namespace RadioControl {
                     // non-zero, it counts up and wraps back to 0 after passing 10, so reads resume
                     // on the following pass.
                     if (this.eventCounter == 0) {
-                        this.pollResponse = DeviceCommands.ReadReading(StringTable.Get(21226));
+                        this.pollResponse = DeviceCommands.ReadScopeReferenceLevel(StringTable.Get(21226));
                         this.ProcessReading(this.pollResponse);
                         this.UpdateSourceButton(StringTable.Get(76092));
                         bool readRegion;

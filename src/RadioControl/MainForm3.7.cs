@@ -277,13 +277,13 @@ namespace RadioControl
             DeviceCommands.SetEnabled(StringTable.Get(18625));
             if (instrument.IsActive())
             {
-                DeviceCommands.SetSendMode(StringTable.Get(50676));
-                DeviceCommands.QueryMode(StringTable.Get(50570));
+                DeviceCommands.WriteScopeSingleDualOutput(StringTable.Get(50676));
+                DeviceCommands.WriteScopeMainSub(StringTable.Get(50570));
             }
 
             else
             {
-                DeviceCommands.SetSendMode(StringTable.Get(50676));
+                DeviceCommands.WriteScopeSingleDualOutput(StringTable.Get(50676));
             }
 
             if (SelectedItem ==

@@ -37,56 +37,56 @@ namespace RadioControl
         /// </summary>
         private void HandleSetupAction(object sender, EventArgs e)
         {
-            String reply = DeviceCommands.ExecuteCommand(
+            String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(75676));
         }
         
         private void ReadStatusOne(object sender, EventArgs e)
         {
-            String reply = DeviceCommands.ExecuteCommand(
+            String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(75683));
         }
         
         private void ApplyPresetOne(object sender, EventArgs e)
         {
-            String reply = DeviceCommands.ExecuteCommand(
+            String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(44179));
         }
         
         private void ReadStatusTwo(object sender, EventArgs e)
         {
-            String reply = DeviceCommands.ExecuteCommand(
+            String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(48269));
         }
         
         private void ReadStatusThree(object sender, EventArgs e)
         {
-            String reply = DeviceCommands.ExecuteCommand(
+            String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(48380));
         }
         
         private void ReadStatusFour(object sender, EventArgs e)
         {
-            String reply = DeviceCommands.ExecuteCommand(
+            String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(18440));
         }
         
         private void ReadStatusFive(object sender, EventArgs e)
         {
-            String reply = DeviceCommands.ExecuteCommand(
+            String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(40033));
         }
         
         private void ReadStatusSix(object sender, EventArgs e)
         {
-            String reply = DeviceCommands.ExecuteCommand(
+            String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(75690));
         }
@@ -102,7 +102,7 @@ namespace RadioControl
             // sent whatever the bandwidth, and the bandwidth table below is skipped.
             if (isBusy == true && SelectedItem != StringTable.Get(46649))
             {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(40033));
                 return;
@@ -113,7 +113,7 @@ namespace RadioControl
             // groups in step when changing a mapping.
             if (Bandwidth == 5000.0)
             {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(18440));
                 return;
@@ -121,7 +121,7 @@ namespace RadioControl
             
             if (Bandwidth == 10000.0)
             {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(48380));
                 return;
@@ -129,7 +129,7 @@ namespace RadioControl
             
             if (Bandwidth == 25000.0)
             {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(48269));
                 return;
@@ -137,7 +137,7 @@ namespace RadioControl
             
 		    if (Bandwidth == 50000.0)
 		    {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(44179));
                 return;
@@ -145,7 +145,7 @@ namespace RadioControl
 		    
 		    if (Bandwidth == 100000.0)
 		    {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(75683));
                 return;
@@ -153,7 +153,7 @@ namespace RadioControl
 		    
 		    if (Bandwidth == 250000.0)
 		    {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(75676));
                 return;
@@ -163,7 +163,7 @@ namespace RadioControl
 		    // 2.4999 does not match and no command is sent.
 		    if (Bandwidth == 2.5)
 		    {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(75690));
                 return;
@@ -171,7 +171,7 @@ namespace RadioControl
 		    
 		    if (Bandwidth == 5.0)
 		    {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(40033));
                 return;
@@ -179,7 +179,7 @@ namespace RadioControl
 		    
             if (Bandwidth == 10.0)
 		    {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(18440));
                 return;
@@ -187,7 +187,7 @@ namespace RadioControl
 		    
 		    if (Bandwidth == 20.0)
 		    {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(48380));
                 return;
@@ -195,7 +195,7 @@ namespace RadioControl
 		    
 		    if (Bandwidth == 50.0)
 		    {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(48269));
                 return;
@@ -203,7 +203,7 @@ namespace RadioControl
 		    
             if (Bandwidth == 100.0)
 		    {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(44179));
                 return;
@@ -211,7 +211,7 @@ namespace RadioControl
 		    
 		    if (Bandwidth == 200.0)
 		    {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(75683));
                 return;
@@ -219,7 +219,7 @@ namespace RadioControl
 		    
 		    if (Bandwidth == 500.0)
 		    {
-                String reply = DeviceCommands.ExecuteCommand(
+                String reply = DeviceCommands.WriteScopeSpan(
                 StringTable.Get(21226),
                 StringTable.Get(75676));
                 return;
@@ -238,7 +238,7 @@ namespace RadioControl
             {
                 if (Bandwidth == 5000.0)
                 {
-                    String reply = DeviceCommands.ExecuteCommand(
+                    String reply = DeviceCommands.WriteScopeSpan(
                     StringTable.Get(21226),
                     StringTable.Get(75690));
                     return;
@@ -246,7 +246,7 @@ namespace RadioControl
 
 		        if (Bandwidth == 10000.0)
 		        {
-                    String reply = DeviceCommands.ExecuteCommand(
+                    String reply = DeviceCommands.WriteScopeSpan(
                     StringTable.Get(21226),
                     StringTable.Get(40033));
                     return;
@@ -254,7 +254,7 @@ namespace RadioControl
 		        
 		        if (Bandwidth == 25000.0)
 		        {
-                    String reply = DeviceCommands.ExecuteCommand(
+                    String reply = DeviceCommands.WriteScopeSpan(
                     StringTable.Get(21226),
                     StringTable.Get(18440));
                     return;
@@ -262,7 +262,7 @@ namespace RadioControl
 		        
 		        if (Bandwidth == 50000.0)
 		        {
-                    String reply = DeviceCommands.ExecuteCommand(
+                    String reply = DeviceCommands.WriteScopeSpan(
                     StringTable.Get(21226),
                     StringTable.Get(48380));
                     return;
@@ -270,7 +270,7 @@ namespace RadioControl
 		        
 		        if (Bandwidth == 100000.0)
 		        {
-                    String reply = DeviceCommands.ExecuteCommand(
+                    String reply = DeviceCommands.WriteScopeSpan(
                     StringTable.Get(21226),
                     StringTable.Get(48269));
                     return;
@@ -278,7 +278,7 @@ namespace RadioControl
 		        
 		        if (Bandwidth == 250000.0)
 		        {
-                    String reply = DeviceCommands.ExecuteCommand(
+                    String reply = DeviceCommands.WriteScopeSpan(
                     StringTable.Get(21226),
                     StringTable.Get(44179));
                     return;
@@ -288,7 +288,7 @@ namespace RadioControl
                 // handler.
                 if (Bandwidth == 500000.0)
                 {
-                    String reply = DeviceCommands.ExecuteCommand(
+                    String reply = DeviceCommands.WriteScopeSpan(
                     StringTable.Get(21226),
                     StringTable.Get(75683));
                     return;
@@ -299,7 +299,7 @@ namespace RadioControl
             {
                 if (Bandwidth == 10.0)
                 {
-                    String reply = DeviceCommands.ExecuteCommand(
+                    String reply = DeviceCommands.WriteScopeSpan(
                     StringTable.Get(21226),
                     StringTable.Get(75690));
                     return;
@@ -307,7 +307,7 @@ namespace RadioControl
 
                 if (Bandwidth == 20.0)
                 {
-                    String reply = DeviceCommands.ExecuteCommand(
+                    String reply = DeviceCommands.WriteScopeSpan(
                     StringTable.Get(21226),
                     StringTable.Get(40033));
                     return;
@@ -315,7 +315,7 @@ namespace RadioControl
 
                 if (Bandwidth == 50.0)
                 {
-                    String reply = DeviceCommands.ExecuteCommand(
+                    String reply = DeviceCommands.WriteScopeSpan(
                     StringTable.Get(21226),
                     StringTable.Get(18440));
                     return;
@@ -323,7 +323,7 @@ namespace RadioControl
 
                 if (Bandwidth == 100.0)
                 {
-                    String reply = DeviceCommands.ExecuteCommand(
+                    String reply = DeviceCommands.WriteScopeSpan(
                     StringTable.Get(21226),
                     StringTable.Get(48380));
                     return;
@@ -331,7 +331,7 @@ namespace RadioControl
 
                 if (Bandwidth == 200.0)
                 {
-                    String reply = DeviceCommands.ExecuteCommand(
+                    String reply = DeviceCommands.WriteScopeSpan(
                     StringTable.Get(21226),
                     StringTable.Get(48269));
                     return;
@@ -339,7 +339,7 @@ namespace RadioControl
 
                 if (Bandwidth == 500.0)
                 {
-                    String reply = DeviceCommands.ExecuteCommand(
+                    String reply = DeviceCommands.WriteScopeSpan(
                     StringTable.Get(21226),
                     StringTable.Get(44179));
                     return;
@@ -348,7 +348,7 @@ namespace RadioControl
 		        // 1000 likewise appears only in this handler.
 		        if (Bandwidth == 1000.0)
 		        {
-                    String reply = DeviceCommands.ExecuteCommand(
+                    String reply = DeviceCommands.WriteScopeSpan(
                     StringTable.Get(21226),
                     StringTable.Get(75683));
 		            return;
@@ -358,7 +358,7 @@ namespace RadioControl
 
         private void ReadCalibration(object sender, EventArgs e)
         {
-            String reply = DeviceCommands.SetChannel(
+            String reply = DeviceCommands.WriteScopeCenterFixedMode(
                 StringTable.Get(21226),
                 StringTable.Get(50546));
         }
@@ -370,7 +370,7 @@ namespace RadioControl
         {
             if (isPaused == false)
             {
-                String reply = DeviceCommands.SetChannel(
+                String reply = DeviceCommands.WriteScopeCenterFixedMode(
                 StringTable.Get(21226),
                 StringTable.Get(50559));
             }

@@ -240,7 +240,7 @@ namespace RadioControl
 			// double, so odd values are not truncated.
 			double f = intensitySlider.Value / 2d * 100d;
 			string m = Convert.ToString(f);
-			string result = DeviceCommands.WriteValue("Watchdog", m);
+			string result = DeviceCommands.WriteScopeReferenceLevel("Watchdog", m);
 			}
 
 		private void SpaceBarKeyDown(object sender, KeyEventArgs e)
@@ -293,22 +293,22 @@ namespace RadioControl
 				{
 				if(StepButton.ForeColor == InactiveColor)
 					{
-					string result = DeviceCommands.SetChannel("Watchdog", "PipeBCSendOFF");
+					string result = DeviceCommands.WriteScopeCenterFixedMode("Watchdog", "PipeBCSendOFF");
 					}
 				else
 					{
-					string result = DeviceCommands.SetChannel("Watchdog", "PipeBCSendON");
+					string result = DeviceCommands.WriteScopeCenterFixedMode("Watchdog", "PipeBCSendON");
 					}
 				}
 			else
 				{
 				if(StepButton.ForeColor == ActiveColor)
 					{
-					string result = DeviceCommands.SetChannel("Watchdog", "PipeFCSendOFF");
+					string result = DeviceCommands.WriteScopeCenterFixedMode("Watchdog", "PipeFCSendOFF");
 					}
 				else
 					{
-					string result = DeviceCommands.SetChannel("Watchdog", "PipeFCSendON");
+					string result = DeviceCommands.WriteScopeCenterFixedMode("Watchdog", "PipeFCSendON");
 					}
 				}
 			}

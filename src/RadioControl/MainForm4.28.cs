@@ -110,22 +110,22 @@ namespace RadioControl
 					{
 						if (command.Substring(2, 1) == StringTable.Get(21223))
 						{
-							DeviceCommands.SetChannel(StringTable.Get(21223), StringTable.Get(50546));
+							DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21223), StringTable.Get(50546));
 						}
 						else
 						{
-							DeviceCommands.SetChannel(StringTable.Get(21226), StringTable.Get(50546));
+							DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21226), StringTable.Get(50546));
 						}
 					}
 					else if (prefix == StringTable.Get(50324))
 					{
 						if (command.Substring(2, 1) == StringTable.Get(21223))
 						{
-							DeviceCommands.SetChannel(StringTable.Get(21223), StringTable.Get(50559));
+							DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21223), StringTable.Get(50559));
 						}
 						else
 						{
-							DeviceCommands.SetChannel(StringTable.Get(21226), StringTable.Get(50559));
+							DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21226), StringTable.Get(50559));
 						}
 					}
 					else if (prefix == StringTable.Get(50329))
@@ -692,11 +692,11 @@ namespace RadioControl
 
 						if (vfo == StringTable.Get(21223))
 						{
-							DeviceCommands.SetChannel(StringTable.Get(21223), StringTable.Get(50559));
+							DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21223), StringTable.Get(50559));
 						}
 						else
 						{
-							DeviceCommands.SetChannel(StringTable.Get(21226), StringTable.Get(50559));
+							DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21226), StringTable.Get(50559));
 						}
 						// The channel is set for the chosen VFO before its address, which is one
 						// character at index 3.

@@ -691,11 +691,11 @@ namespace RadioControl
                         // The raw characters are still passed to SetAddress unchanged.
                         if (moder == StringTable.Get(21223))
                         {
-                            DeviceCommands.SetChannel(StringTable.Get(21223), StringTable.Get(50559));
+                            DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21223), StringTable.Get(50559));
                         }
                         else
                         {
-                            DeviceCommands.SetChannel(StringTable.Get(21226), StringTable.Get(50559));
+                            DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21226), StringTable.Get(50559));
                         }
                         DeviceCommands.SetAddress(moder, fn_mode);
                     }
@@ -811,22 +811,22 @@ namespace RadioControl
                         // VFO.
                         if (split_command.Substring(2, 1) == StringTable.Get(21223))
                         {
-                            string blank = DeviceCommands.SetChannel(StringTable.Get(21223), StringTable.Get(50546));
+                            string blank = DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21223), StringTable.Get(50546));
                         }
                         else
                         {
-                            DeviceCommands.SetChannel(StringTable.Get(21226), StringTable.Get(50546));
+                            DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21226), StringTable.Get(50546));
                         }
                     }
                     else if (cmd == StringTable.Get(50324))
                     {
                         if (split_command.Substring(2, 1) == StringTable.Get(21223))
                         {
-                            string blank = DeviceCommands.SetChannel(StringTable.Get(21223), StringTable.Get(50559));
+                            string blank = DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21223), StringTable.Get(50559));
                         }
                         else
                         {
-                            DeviceCommands.SetChannel(StringTable.Get(21226), StringTable.Get(50559));
+                            DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21226), StringTable.Get(50559));
                         }
                     }
                 }

@@ -25,18 +25,18 @@ public partial class MainForm3 : Form
 		{
 			try
 			{
-				string sessionResult = DeviceCommands.StartSession();
+				string sessionResult = DeviceCommands.WriteScopeOn();
 				// Gives the session a short pause before the enable command is sent.
 				Thread.Sleep(100);
 				string enableResult = DeviceCommands.SetEnabled(StringTable.Get(18632));
 				// Only one of the two modes is set per call, chosen by UseSecondary.
 				if (UseSecondary)
 				{
-					_ = DeviceCommands.SetSendMode(StringTable.Get(76051));
+					_ = DeviceCommands.WriteScopeSingleDualOutput(StringTable.Get(76051));
 				}
 				else
 				{
-					_ = DeviceCommands.QueryMode(StringTable.Get(50676));
+					_ = DeviceCommands.WriteScopeMainSub(StringTable.Get(50676));
 				}
 				FileLogger.Log(StringTable.Get(282898));
 			}
