@@ -172,7 +172,7 @@ namespace RadioControl
             }
         }
 
-        public static string SetChannelStatus(string value)
+        public static string SendVoice(string value)
         {
             DataBlock189[6] = Convert.ToByte(value);
 
@@ -195,7 +195,7 @@ namespace RadioControl
             }
         }
 
-        public static string GetMode2()
+        public static string ReadKeyerNumberStyle()
         {
             string result = "";
             lock (syncLock)
@@ -210,7 +210,7 @@ namespace RadioControl
                     }
 
                     // The mode number sits at reply byte 8; values 0 to 3 map to the names handled
-                    // by SetMode5, and any other value gives "000".
+                    // by WriteKeyerNumberStyle, and any other value gives "000".
                     int modeNo = Convert.ToInt32(lastResponse[8]);
                     result = Convert.ToString(modeNo);
 
@@ -239,7 +239,7 @@ namespace RadioControl
             }
         }
 
-        public static string SetMode5(string radio_modeset)
+        public static string WriteKeyerNumberStyle(string radio_modeset)
         {
             lock (syncLock)
             {
@@ -311,7 +311,7 @@ namespace RadioControl
             }
         }
 
-        public static string SelectChannel(string gain)
+        public static string WriteKeyerCountTrigger(string gain)
         {
             DataBlock212[8] = Convert.ToByte(Convert.ToInt32(gain));
 
@@ -371,7 +371,7 @@ namespace RadioControl
                 byte[] channelByte = EncodeBcd(channel);
 
                 // Index 4 goes to the higher frame offset and index 3 to the lower one;
-                // SetThreshold places these two the other way round.
+                // WriteMemoryChannel places these two the other way round.
                 DataBlock214[9] = channelByte[4];
                 DataBlock214[8] = channelByte[3];
 
@@ -392,7 +392,7 @@ namespace RadioControl
             }
         }
 
-        public static byte[] ReadSensorData(string receivedatafrequency)
+        public static byte[] ReadFrequencyMemory(string receivedatafrequency)
         {
             int modeNo = Convert.ToInt32(receivedatafrequency);
             // The result always has 34 bytes. Byte 0 set to 0x00 means no answer, and 0xFF means a
@@ -443,7 +443,7 @@ namespace RadioControl
         }
 
 
-        public static string SetLimit(string receivedatafrequency)
+        public static string ReadMemory(string receivedatafrequency)
         {
             int modeNo = Convert.ToInt32(receivedatafrequency);
             byte[] modeByte = EncodeBcd(modeNo);
@@ -494,7 +494,7 @@ namespace RadioControl
             }
         }
 
-        public static string SetThreshold(int statint)
+        public static string WriteMemoryChannel(int statint)
         {
             byte[] statByteHex = new byte[2];
             // The 2-byte array is replaced by EncodeBcd's result; indexes 3 and 4 mean that result
@@ -502,7 +502,7 @@ namespace RadioControl
             statByteHex= EncodeBcd(Convert.ToInt32(statint));
 
             // This puts index 3 at offset 5 and index 4 at offset 6, which is the reverse of the
-            // byte order used in SetLimit.
+            // byte order used in ReadMemory.
             DataBlock260[5] = statByteHex[3];
             DataBlock260[6] = statByteHex[4];
 

@@ -29,7 +29,7 @@ namespace RadioControl
             }
             else
             {
-                string thresholdReply = DeviceCommands.SetThreshold(pageId);
+                string thresholdReply = DeviceCommands.WriteMemoryChannel(pageId);
                 await Task.Delay(100, cancellationToken);
 
                 string resetReply = DeviceCommands.Reset();

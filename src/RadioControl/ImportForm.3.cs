@@ -42,7 +42,7 @@ namespace RadioControl
 
                     try
                     {
-                        memarray = DeviceCommands.ReadSensorData(m);
+                        memarray = DeviceCommands.ReadFrequencyMemory(m);
 
                         // A null response, one shorter than 33 bytes, or a first byte of 0 or 255
                         // counts as empty, and the row keeps only its channel numbers. 33 bytes

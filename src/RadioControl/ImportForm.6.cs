@@ -299,7 +299,7 @@ namespace RadioControl
 
                     // Order is bank, then channel, then Reset. The channel is selected inside the
                     // bank set just before it.
-                    DeviceCommands.SetThreshold(channel);
+                    DeviceCommands.WriteMemoryChannel(channel);
                     Thread.Sleep(100);
                     DeviceCommands.Reset();
                     Thread.Sleep(100);
@@ -327,7 +327,7 @@ namespace RadioControl
                     Thread.Sleep(100);
 
                     int channel = Convert.ToInt32(MemoryGrid.Rows[MemoryGrid.CurrentRow.Index].Cells[StringTable.Get(180274)].Value.ToString());
-                    DeviceCommands.SetThreshold(channel);
+                    DeviceCommands.WriteMemoryChannel(channel);
                     Thread.Sleep(100);
                     DeviceCommands.Reset();
                     Thread.Sleep(100);
@@ -416,7 +416,7 @@ namespace RadioControl
                 int channel = Convert.ToInt32(MemoryGrid.Rows[MemoryGrid.CurrentRow.Index].Cells[StringTable.Get(180274)].Value.ToString());
                 DeviceCommands.SetLevel(ActiveMemoryBank);
                 Thread.Sleep(100);
-                DeviceCommands.SetThreshold(channel);
+                DeviceCommands.WriteMemoryChannel(channel);
                 Thread.Sleep(100);
                 DeviceCommands.Reset();
                 Thread.Sleep(100);

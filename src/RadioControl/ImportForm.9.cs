@@ -268,7 +268,7 @@ namespace RadioControl
                 // reset. Each step waits 100 ms before the next command.
                 string data = DeviceCommands.SetLevel(ActiveMemoryBank);
                 Thread.Sleep(100);
-                data = DeviceCommands.SetThreshold(mem_chan_send);
+                data = DeviceCommands.WriteMemoryChannel(mem_chan_send);
                 Thread.Sleep(100);
                 data = DeviceCommands.Reset();
                 Thread.Sleep(100);

@@ -156,7 +156,7 @@ namespace RadioControl
 				// keeps the designer defaults with the controls enabled.
 				if((WelveTor.Properties.Settings.Default.IcomModel == StringTable.Get(38009)) || (WelveTor.Properties.Settings.Default.IcomModel == StringTable.Get(44223)) || (WelveTor.Properties.Settings.Default.IcomModel == StringTable.Get(38039)) || (WelveTor.Properties.Settings.Default.IcomModel == StringTable.Get(38054)) || (WelveTor.Properties.Settings.Default.IcomModel == StringTable.Get(38024)))
 				{
-					memory = DeviceCommands.GetMode2();
+					memory = DeviceCommands.ReadKeyerNumberStyle();
 					
 					// This reply value means there is no usable setting, and the control keeps its
 					// default.
@@ -507,7 +507,7 @@ namespace RadioControl
 			private void numberStyleComboBox_SelectedIndexChanged(object sender, EventArgs e)
 			{
 			    string selection = numberStyleComboBox.Text;
-				string result = DeviceCommands.SetMode5(selection);
+				string result = DeviceCommands.WriteKeyerNumberStyle(selection);
 			}
 			
 			private void countUpComboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -515,7 +515,7 @@ namespace RadioControl
 				// Leading 'M' characters are removed, so "M3" is sent as "3".
 				string output = countUpComboBox.Text.TrimStart('M');
 				
-				DeviceCommands.SelectChannel(output);
+				DeviceCommands.WriteKeyerCountTrigger(output);
 			}
 			
 			private void presentNumberUpDown_ValueChanged(object sender, EventArgs e)

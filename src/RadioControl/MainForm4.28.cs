@@ -744,14 +744,14 @@ namespace RadioControl
 								if (isRunning)
 								{
 									isRunning = false;
-									DeviceCommands.SetChannelStatus(StringTable.Get(21362));
+									DeviceCommands.SendVoice(StringTable.Get(21362));
 									pollTimer2.Stop();
 								}
 								else
 								{
 									pollTimer2.Start();
 									isRunning = true;
-									DeviceCommands.SetChannelStatus(scanCode);
+									DeviceCommands.SendVoice(scanCode);
 								}
 							}
 							else if (vfoAMode == StringTable.Get(7230))

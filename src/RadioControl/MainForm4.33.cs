@@ -6,7 +6,7 @@ namespace RadioControl {
 
         /// <summary>
         /// Toggles sending for VFO A's mode. The first four mode strings go through
-        /// SetChannelStatus, while the mode string 7230 goes through SendInChunks. Any other mode
+        /// SendVoice, while the mode string 7230 goes through SendInChunks. Any other mode
         /// leaves isRunning and the timer unchanged.
         /// </summary>
         private void ToggleSendA(object sender , System.EventArgs e) {
@@ -16,7 +16,7 @@ namespace RadioControl {
                 // the B button started.
                 if(isRunning) {
                     isRunning = false;
-                    DeviceCommands.SetChannelStatus(StringTable.Get(21362));
+                    DeviceCommands.SendVoice(StringTable.Get(21362));
                     pollTimer2.Stop();
                 }
                 else {
@@ -24,7 +24,7 @@ namespace RadioControl {
                     // It is only ever running while isRunning is true.
                     pollTimer2.Start();
                     isRunning = true;
-                    string response = DeviceCommands.SetChannelStatus(StringTable.Get(50694));
+                    string response = DeviceCommands.SendVoice(StringTable.Get(50694));
                 }
             } else if(modeVFO_A == StringTable.Get(7230)) {
                 if(isRunning) { // button off 
@@ -53,13 +53,13 @@ namespace RadioControl {
                 modeVFO_A == StringTable.Get(8365) || modeVFO_A == StringTable.Get(8370)) {
                 if(isRunning) { // button off
                     isRunning = false;
-                    string response = DeviceCommands.SetChannelStatus(StringTable.Get(21362));
+                    string response = DeviceCommands.SendVoice(StringTable.Get(21362));
                     pollTimer2.Stop();
                 }
                 else { // button on
                     pollTimer2.Start();
                     isRunning = true;
-                    string startResponse = DeviceCommands.SetChannelStatus(StringTable.Get(50699));
+                    string startResponse = DeviceCommands.SendVoice(StringTable.Get(50699));
                 }
             } else if(modeVFO_A == StringTable.Get(7230)) {
                 if(isRunning) { // button off 

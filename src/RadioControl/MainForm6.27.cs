@@ -743,14 +743,14 @@ namespace RadioControl
                                 if (isInitialized)
                                 {
                                     isInitialized = false;
-                                    string blank = DeviceCommands.SetChannelStatus(StringTable.Get(21362));
+                                    string blank = DeviceCommands.SendVoice(StringTable.Get(21362));
                                     repeatTimer.Stop();
                                 }
                                 else
                                 {
                                     repeatTimer.Start();
                                     isInitialized = true;
-                                    string blank = DeviceCommands.SetChannelStatus(code);
+                                    string blank = DeviceCommands.SendVoice(code);
                                 }
                             }
                             else if (currentMode == StringTable.Get(7230))

@@ -339,7 +339,7 @@ namespace RadioControl
                 if (isInitialized == true)
                 {
                     isInitialized = false;
-                    DeviceCommands.SetChannelStatus(StringTable.Get(21362));
+                    DeviceCommands.SendVoice(StringTable.Get(21362));
                     repeatTimer.Stop();
                 }
                 else
@@ -348,7 +348,7 @@ namespace RadioControl
                     // the flag, so a later click starts the repeat again rather than stopping it.
                     repeatTimer.Start();
                     isInitialized = true;
-                    DeviceCommands.SetChannelStatus(StringTable.Get(21367));
+                    DeviceCommands.SendVoice(StringTable.Get(21367));
                 }
             }
             else if (mode == StringTable.Get(7230))
@@ -393,14 +393,14 @@ namespace RadioControl
                 if (isInitialized == true)
                 {
                     isInitialized = false;
-                    string hex = DeviceCommands.SetChannelStatus(StringTable.Get(21362));
+                    string hex = DeviceCommands.SendVoice(StringTable.Get(21362));
                     repeatTimer.Stop();
                 }
                 else
                 {
                     repeatTimer.Start();
                     isInitialized = true;
-                    DeviceCommands.SetChannelStatus(StringTable.Get(37679));
+                    DeviceCommands.SendVoice(StringTable.Get(37679));
                 }
             }
             else if (mode == StringTable.Get(7230))
@@ -439,14 +439,14 @@ namespace RadioControl
                 if (isInitialized == true)
                 {
                     isInitialized = false;
-                    DeviceCommands.SetChannelStatus(StringTable.Get(21362));
+                    DeviceCommands.SendVoice(StringTable.Get(21362));
                     repeatTimer.Stop();
                 }
                 else
                 {
                     repeatTimer.Start();
                     isInitialized = true;
-                    string hex = DeviceCommands.SetChannelStatus(StringTable.Get(39598));
+                    string hex = DeviceCommands.SendVoice(StringTable.Get(39598));
                 }
             }
             else if (mode == StringTable.Get(7230))

@@ -51,7 +51,7 @@ namespace RadioControl
                 if (isInitialized == true)
                 {
                     isInitialized = false;
-                    String BeepIcom = DeviceCommands.SetChannelStatus(StringTable.Get(21362));
+                    String BeepIcom = DeviceCommands.SendVoice(StringTable.Get(21362));
                     repeatTimer.Stop();
                 }
                 else
@@ -60,7 +60,7 @@ namespace RadioControl
                     // call throws.
                     repeatTimer.Start();
                     isInitialized = true;
-                    String BeepIcom = DeviceCommands.SetChannelStatus(StringTable.Get(50679));
+                    String BeepIcom = DeviceCommands.SendVoice(StringTable.Get(50679));
                 }
             }
             else if (mode == StringTable.Get(7230))
@@ -101,14 +101,14 @@ namespace RadioControl
                 if (isInitialized == true)
                 {
                     isInitialized = false;
-                    DeviceCommands.SetChannelStatus(StringTable.Get(21362));
+                    DeviceCommands.SendVoice(StringTable.Get(21362));
                     repeatTimer.Stop();
                 }
                 else
                 {
                     repeatTimer.Start();
                     isInitialized = true;
-                    String BeepIcom = DeviceCommands.SetChannelStatus(StringTable.Get(50684));
+                    String BeepIcom = DeviceCommands.SendVoice(StringTable.Get(50684));
                 }
             }
             else if (mode == StringTable.Get(7230))
@@ -145,14 +145,14 @@ namespace RadioControl
                 if (isInitialized == true)
                 {
                     isInitialized = false;
-                    String BeepIcom = DeviceCommands.SetChannelStatus(StringTable.Get(21362));
+                    String BeepIcom = DeviceCommands.SendVoice(StringTable.Get(21362));
                     repeatTimer.Stop();
                 }
                 else
                 {
                     repeatTimer.Start();
                     isInitialized = true;
-                    String BeepIcom = DeviceCommands.SetChannelStatus(StringTable.Get(50689));
+                    String BeepIcom = DeviceCommands.SendVoice(StringTable.Get(50689));
                 }
             }
             else if (mode == StringTable.Get(7230))
@@ -189,14 +189,14 @@ namespace RadioControl
                 if (isInitialized == true)
                 {
                     isInitialized = false;
-                    String BeepIcom = DeviceCommands.SetChannelStatus(StringTable.Get(21362));
+                    String BeepIcom = DeviceCommands.SendVoice(StringTable.Get(21362));
                     repeatTimer.Stop();
                 }
                 else
                 {
                     repeatTimer.Start();
                     isInitialized = true;
-                    String BeepIcom = DeviceCommands.SetChannelStatus(StringTable.Get(50694));
+                    String BeepIcom = DeviceCommands.SendVoice(StringTable.Get(50694));
                 }
             }
             else if (mode == StringTable.Get(7230))
@@ -233,14 +233,14 @@ namespace RadioControl
                 if (isInitialized == true)
                 {
                     isInitialized = false;
-                    DeviceCommands.SetChannelStatus(StringTable.Get(21362));
+                    DeviceCommands.SendVoice(StringTable.Get(21362));
                     repeatTimer.Stop();
                 }
                 else
                 {
                     repeatTimer.Start();
                     isInitialized = true;
-                    DeviceCommands.SetChannelStatus(StringTable.Get(50699));
+                    DeviceCommands.SendVoice(StringTable.Get(50699));
                 }
             }
             else if (mode == StringTable.Get(7230))
