@@ -38,7 +38,7 @@ namespace RadioControl
         /// <summary>
         /// The modulation input with data off, as its two-digit code ("00", "01" ...).
         /// </summary>
-        public static string ReadMode2()
+        public static string ReadDataOffModInput()
         {
             lock (syncLock)
             {
@@ -53,7 +53,7 @@ namespace RadioControl
             }
         }
 
-        public static string WriteMode3(string code)
+        public static string WriteDataOffModInput(string code)
         {
             lock (syncLock)
             {
@@ -72,7 +72,7 @@ namespace RadioControl
         /// <summary>
         /// Duplex (0F 10 simplex, 0F 11 and 0F 12 the two shifts) as the button texts name it.
         /// </summary>
-        public static string ReadMode3()
+        public static string ReadDuplexStatus()
         {
             lock (syncLock)
             {

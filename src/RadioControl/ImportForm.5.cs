@@ -646,7 +646,7 @@ namespace RadioControl
 
         private string ReadExtendedStatus(int rowIndex, ref string modePrefix)
         {
-            string mode = DeviceCommands.ReadMode3();
+            string mode = DeviceCommands.ReadDuplexStatus();
             string status = DeviceCommands.ReadStatus();
             string checkedStatus = DeviceCommands.ReadStatusChecked();
             string licenseStatus = DeviceCommands.ReadLicenseStatus();

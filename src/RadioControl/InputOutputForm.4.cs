@@ -11,7 +11,7 @@ private void LoadControlValues()
 // value outside a slider's Minimum..Maximum throws out of this method and leaves later controls
 // unset.
 string reply;if(icomModel==StringTable.Get(38393))
-{reply=DeviceCommands.ReadSlotValue();gainSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadChannelValue();levelSlider6.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadMode2();if(reply==StringTable.Get(21362))
+{reply=DeviceCommands.ReadSlotValue();gainSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadChannelValue();levelSlider6.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadDataOffModInput();if(reply==StringTable.Get(21362))
 {isLoaded=true;firstVoiceCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(21367))
 {isLoaded=true;firstVoiceCombo.SelectedIndex=1;}
@@ -62,7 +62,7 @@ reply=DeviceCommands.ReadKioskState();if(reply==StringTable.Get(18625))
 else if(reply==StringTable.Get(18632))
 {ageCombo.SelectedIndex=1;}}
 else if(icomModel==StringTable.Get(44164))
-{reply=DeviceCommands.ReadSlotValue();gainSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadChannelValue();levelSlider6.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadMode2();if(reply==StringTable.Get(21362))
+{reply=DeviceCommands.ReadSlotValue();gainSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadChannelValue();levelSlider6.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadDataOffModInput();if(reply==StringTable.Get(21362))
 {isLoaded=true;firstVoiceCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(21367))
 {isLoaded=true;firstVoiceCombo.SelectedIndex=1;}
@@ -161,7 +161,7 @@ reply=DeviceCommands.ReadChannelValue();if(reply!=StringTable.Get(5825))
 {levelSlider6.Value=System.Convert.ToInt32(reply);}}
 // Reply strings map to list positions in order, so firstVoiceCombo must hold at least 11 items; an
 // unmatched reply leaves the current selection alone.
-reply=DeviceCommands.ReadMode2();if(reply==StringTable.Get(21362))
+reply=DeviceCommands.ReadDataOffModInput();if(reply==StringTable.Get(21362))
 {isLoaded=true;firstVoiceCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(21367))
 {isLoaded=true;firstVoiceCombo.SelectedIndex=1;}

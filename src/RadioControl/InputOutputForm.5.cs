@@ -165,7 +165,7 @@ namespace RadioControl
 			if (!this.isLoaded)
 			{
 				string value = firstVoiceCombo.SelectedIndex.ToString().PadLeft(2, '0');
-				string reply = DeviceCommands.WriteMode3(value);
+				string reply = DeviceCommands.WriteDataOffModInput(value);
 			}
 		}
 

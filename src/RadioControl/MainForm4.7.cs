@@ -1151,7 +1151,7 @@ namespace RadioControl {
         /// </summary>
         private void PollMicButton() {
             if (MicButtonQueried()) {
-                string reply = DeviceCommands.ReadMode3();
+                string reply = DeviceCommands.ReadDuplexStatus();
                 Thread.Sleep(5);
                 if (reply != StringTable.Get(5825)) {
                     UpdateMicButton(reply);
@@ -1190,7 +1190,7 @@ namespace RadioControl {
                                     ApplyTqslState(reply);
                                 }
                                 if (MicButtonQueried()) {
-                                    reply = DeviceCommands.ReadMode3();
+                                    reply = DeviceCommands.ReadDuplexStatus();
                                     Thread.Sleep(5);
                                     if (reply != noReply) {
                                         UpdateMicButton(reply);

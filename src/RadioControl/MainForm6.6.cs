@@ -1391,10 +1391,10 @@ namespace RadioControl
 
                             // The repeater button is read for two modes in all cases, and for mode
                             // StringTable.Get(20791) only when alternateMode is off. The same
-                            // three-way test is repeated wherever ReadMode3 is called below.
+                            // three-way test is repeated wherever ReadDuplexStatus is called below.
                             if ((currentMode == StringTable.Get(42260)) || ((currentMode == StringTable.Get(20791)) && !alternateMode) || (currentMode == StringTable.Get(38262)))
                             {
-                                commandStr = DeviceCommands.ReadMode3();
+                                commandStr = DeviceCommands.ReadDuplexStatus();
                                 Thread.Sleep(1);
                                 if (commandStr != StringTable.Get(5825))
                                 {
@@ -1429,7 +1429,7 @@ namespace RadioControl
                                         ToggleRepeaterToneButton(commandStr);
                                         if ((currentMode == StringTable.Get(42260)) || ((currentMode == StringTable.Get(20791)) && !alternateMode) || (currentMode == StringTable.Get(38262)))
                                         {
-                                            commandStr = DeviceCommands.ReadMode3();
+                                            commandStr = DeviceCommands.ReadDuplexStatus();
                                             Thread.Sleep(1);
                                             if (commandStr != StringTable.Get(5825))
                                             {
@@ -1450,7 +1450,7 @@ namespace RadioControl
                                                 ToggleTqslButton(commandStr);
                                                 if ((currentMode == StringTable.Get(42260)) || ((currentMode == StringTable.Get(20791)) && !alternateMode) || (currentMode == StringTable.Get(38262)))
                                                 {
-                                                    commandStr = DeviceCommands.ReadMode3();
+                                                    commandStr = DeviceCommands.ReadDuplexStatus();
                                                     Thread.Sleep(1);
                                                     if (commandStr != StringTable.Get(5825))
                                                     {
@@ -1471,7 +1471,7 @@ namespace RadioControl
 
                                                 if ((currentMode == StringTable.Get(42260)) || ((currentMode == StringTable.Get(20791)) && !alternateMode) || (currentMode == StringTable.Get(38262)))
                                                 {
-                                                    commandStr = DeviceCommands.ReadMode3();
+                                                    commandStr = DeviceCommands.ReadDuplexStatus();
                                                     Thread.Sleep(1);
                                                     if (commandStr != StringTable.Get(5825))
                                                     {
@@ -1480,7 +1480,7 @@ namespace RadioControl
                                                     }
                                                     else
                                                     {
-                                                        // Only here does a failed ReadMode3 reset the
+                                                        // Only here does a failed ReadDuplexStatus reset the
                                                         // repeater button to StringTable.Get(18625).
                                                         // Everywhere else, a failure leaves the button
                                                         // unchanged.
@@ -2198,7 +2198,7 @@ namespace RadioControl
 
                             if ((currentMode == StringTable.Get(42260)) || ((currentMode == StringTable.Get(20791)) && !alternateMode) || (currentMode == StringTable.Get(38262)))
                             {
-                                commandStr = DeviceCommands.ReadMode3();
+                                commandStr = DeviceCommands.ReadDuplexStatus();
                                 Thread.Sleep(1);
                                 if (commandStr != StringTable.Get(5825))
                                 {
@@ -2238,7 +2238,7 @@ namespace RadioControl
                                         ToggleRepeaterToneButton(commandStr);
                                         if ((currentMode == StringTable.Get(42260)) || ((currentMode == StringTable.Get(20791)) && !alternateMode) || (currentMode == StringTable.Get(38262)))
                                         {
-                                            commandStr = DeviceCommands.ReadMode3();
+                                            commandStr = DeviceCommands.ReadDuplexStatus();
                                             Thread.Sleep(1);
                                             if (commandStr != StringTable.Get(5825))
                                             {
@@ -2259,7 +2259,7 @@ namespace RadioControl
                                                 ToggleTqslButton(commandStr);
                                                 if ((currentMode == StringTable.Get(42260)) || ((currentMode == StringTable.Get(20791)) && !alternateMode) || (currentMode == StringTable.Get(38262)))
                                                 {
-                                                    commandStr = DeviceCommands.ReadMode3();
+                                                    commandStr = DeviceCommands.ReadDuplexStatus();
                                                     Thread.Sleep(1);
                                                     if (commandStr != StringTable.Get(5825))
                                                     {
@@ -2280,7 +2280,7 @@ namespace RadioControl
 
                                                 if ((currentMode == StringTable.Get(42260)) || ((currentMode == StringTable.Get(20791)) && !alternateMode) || (currentMode == StringTable.Get(38262)))
                                                 {
-                                                    commandStr = DeviceCommands.ReadMode3();
+                                                    commandStr = DeviceCommands.ReadDuplexStatus();
                                                     Thread.Sleep(1);
                                                     if (commandStr != StringTable.Get(5825))
                                                     {
