@@ -123,7 +123,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string ReadModeName()
+        public static string ReadPreamp()
         {
             byte[] array = new byte[1];
             object obj = syncLock;
@@ -168,7 +168,7 @@ namespace RadioControl
 
         public static string WritePreamp(string mode)
         {
-            // The mode text is matched to the same 0 to 3 values that ReadModeName decodes, so
+            // The mode text is matched to the same 0 to 3 values that ReadPreamp decodes, so
             // both methods must change together. Text that matches none of them returns the error
             // text before anything is sent.
             if (mode == StringTable.GetString(18625))
@@ -220,7 +220,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string ReadOutputState()
+        public static string ReadAutoNotch()
         {
             object obj = syncLock;
             string result;
@@ -255,7 +255,7 @@ namespace RadioControl
 
         public static string WriteAutoNotch(string state)
         {
-            // The on/off texts 18625 and 18632 must match those returned by ReadOutputState, so a
+            // The on/off texts 18625 and 18632 must match those returned by ReadAutoNotch, so a
             // read result can be written straight back.
             if (state == StringTable.GetString(18625))
             {
@@ -520,7 +520,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string ReadAutoMode()
+        public static string ReadOverflowStatus()
         {
             object obj = syncLock;
             string result;
@@ -593,7 +593,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string ReadBeepState()
+        public static string ReadDialLock()
         {
             object obj = syncLock;
             string result;
@@ -666,7 +666,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string ReadDisplayState()
+        public static string ReadNoiseReduction()
         {
             object obj = syncLock;
             string result;

@@ -258,7 +258,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string ReadAlarmState()
+		public static string ReadCompressionStatus()
 		{
 			lock (syncLock)
 			{
@@ -320,7 +320,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string ReadRelayState2()
+		public static string ReadVoxStatus()
 		{
 			lock (syncLock)
 			{

@@ -156,7 +156,7 @@ namespace RadioControl
         /// <summary>
         /// Reads a three-way setting, with 0, 1 and 2 in byte 6 mapped to three option texts.
         /// </summary>
-        public static string ReadKind()
+        public static string ReadTunerStatus()
         {
             lock (syncLock)
             {
@@ -197,7 +197,7 @@ namespace RadioControl
 
         /// <summary>
         /// Writes the three-way setting. The chosen value is placed in byte 6 of the frame, in the
-        /// same encoding ReadKind reads.
+        /// same encoding ReadTunerStatus reads.
         /// </summary>
         public static string WriteTunerStatus(string value)
         {
@@ -363,7 +363,7 @@ namespace RadioControl
             }
         }
 
-        public static string ReadLevel()
+        public static string ReadIpStatus()
         {
             lock (syncLock)
             {
@@ -571,7 +571,7 @@ namespace RadioControl
         /// Builds a signed four-digit text from reply bytes 6, 7 and 8. The result is the sign
         /// prefix followed by the digits.
         /// </summary>
-        public static string ReadTag()
+        public static string ReadItFrequency()
         {
             lock (syncLock)
             {
@@ -629,7 +629,7 @@ namespace RadioControl
                 {
                     // Contains matches the marker anywhere in the text, but only the first
                     // character is removed. The marker is expected as a leading prefix, which is
-                    // the form ReadTag returns.
+                    // the form ReadItFrequency returns.
                     if (value.Contains(StringTable.Get(37948)))
                     {
                         // Byte 8 carries the sign, 1 when the marker is present and 0 otherwise.
@@ -649,7 +649,7 @@ namespace RadioControl
                     var number = Convert.ToInt32(value);
                     bcd = EncodeBcd(number);
                     // Byte order here is the reverse of WriteDigiSelLevel, with bcd[4] going to byte 6 and
-                    // bcd[3] to byte 7. ReadTag reads the value back in that order by putting byte
+                    // bcd[3] to byte 7. ReadItFrequency reads the value back in that order by putting byte
                     // 7's digits first.
                     DataBlock122[6] = bcd[4];
                     DataBlock122[7] = bcd[3];

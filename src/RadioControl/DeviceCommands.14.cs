@@ -50,7 +50,7 @@ namespace RadioControl
         /// A rejected reply and an exception both return the failure label here, unlike
         /// WriteSwapVfo.
         /// </summary>
-        public static String ReadResultType() {
+        public static String ReadSplit() {
             lock (syncLock) {
                 Send(DataBlock113, 0, DataBlock113.Length);
                 try {
@@ -81,7 +81,7 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Only the two labels that ReadResultType also returns for 0x00 and 0x01 can be written.
+        /// Only the two labels that ReadSplit also returns for 0x00 and 0x01 can be written.
         /// Any other text returns the failure label before anything is sent. This means 0x11 and
         /// 0x12 can be read but never written.
         /// </summary>
@@ -215,7 +215,7 @@ namespace RadioControl
             }
         }
 
-        public static String ReadLinkState() {
+        public static String ReadTxBw() {
             lock (syncLock) {
                 Send(DataBlock245, 0, DataBlock245.Length);
                 try {
@@ -277,7 +277,7 @@ namespace RadioControl
                     if (lastResponse[0] == 0x00) {
                         return StringTable.GetString(5825);
                     } else {
-                        // ReadTwinPeak reuses the labels of ReadResultType, but reads index 6 of a
+                        // ReadTwinPeak reuses the labels of ReadSplit, but reads index 6 of a
                         // different reply.
                         if (lastResponse[6] == 0x00) {
                             return StringTable.GetString(18625);

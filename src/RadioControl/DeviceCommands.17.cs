@@ -66,7 +66,7 @@ namespace RadioControl
             }
         }
 
-        public static string ReadFirmwareVersion(string value)
+        public static string ReadKeyerMemory(string value)
         {
             DataBlock186[6] = Convert.ToByte(value);
 

@@ -9,7 +9,7 @@ namespace RadioControl
         /// receiver text other than the 21223 string selects the second receiver. On a failed read
         /// or exception, element 0 holds the 5825 failure text and elements 1 and 2 stay null.
         /// </summary>
-        public static string[] ReadSettings(string receiver)
+        public static string[] ReadModeFilter(string receiver)
         {
             // Holds syncLock across send and read so another command cannot interleave on the link
             // or overwrite the shared DataBlock buffers and lastResponse.
@@ -129,7 +129,7 @@ namespace RadioControl
         /// success or the 5825 text on failure. Unmatched mode or data-mode text leaves bytes 6 or
         /// 7 holding whatever the previous call wrote, since the buffer is shared.
         /// </summary>
-        public static string WriteSettings(string receiver, string mode, string dataMode, string filter)
+        public static string WriteModeFilter(string receiver, string mode, string dataMode, string filter)
         {
             lock (syncLock)
             {
@@ -142,7 +142,7 @@ namespace RadioControl
                     DataBlock029[5] = 1;
                 }
 
-                // The byte values follow the same order as the names decoded in ReadSettings, but
+                // The byte values follow the same order as the names decoded in ReadModeFilter, but
                 // not as a contiguous range: after 8 the sequence jumps to 17, 18, 19, 23 and 34.
                 string modeName = mode;
                 if (modeName == StringTable.GetString(7205))
@@ -401,7 +401,7 @@ namespace RadioControl
                 try
                 {
                     lastResponse = ReadResponse(DataBlock033, DataBlockLength029);
-                    // As in ReadSettings, the failure text set here is replaced by the decoded
+                    // As in ReadModeFilter, the failure text set here is replaced by the decoded
                     // option below.
                     if (lastResponse[0] == 0)
                     {

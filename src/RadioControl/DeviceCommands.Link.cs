@@ -131,7 +131,7 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// The radio's mode code for a mode name, from the same table that ReadSettings reads
+        /// The radio's mode code for a mode name, from the same table that ReadModeFilter reads
         /// codes back with; an unknown name or code gives 0.
         /// </summary>
         public static byte MapNameToCode(string name)

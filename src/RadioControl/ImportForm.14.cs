@@ -65,7 +65,7 @@ namespace RadioControl
             System.Data.DataRow row = resultTable.Rows[index];
             DeviceCommands.WriteCounterValue(Convert.ToString(row[StringTable.Get(179324)]).Replace(StringTable.Get(18390), ""));
             string dadosOk = Convert.ToString(row[StringTable.Get(179355)]);
-            DeviceCommands.WriteSettings(StringTable.Get(21223), dadosOk, TranslateDirection(Convert.ToString(row[StringTable.Get(179376)])), TranslateMode(Convert.ToString(row[StringTable.Get(179399)])));
+            DeviceCommands.WriteModeFilter(StringTable.Get(21223), dadosOk, TranslateDirection(Convert.ToString(row[StringTable.Get(179376)])), TranslateMode(Convert.ToString(row[StringTable.Get(179399)])));
             if (applyStatus && dadosOk == StringTable.Get(8370))
                 ApplyRowSettings(row);
         }
@@ -79,7 +79,7 @@ namespace RadioControl
             ReadPrimaryCode(index, false);
             DeviceCommands.WriteVfoBFrequency(Convert.ToString(row[StringTable.Get(179424)]).Replace(StringTable.Get(18390), ""));
             string dadosOk = Convert.ToString(row[StringTable.Get(179455)]);
-            DeviceCommands.WriteSettings(StringTable.Get(21226), dadosOk, TranslateDirection(Convert.ToString(row[StringTable.Get(179501)])), TranslateMode(Convert.ToString(row[StringTable.Get(179476)])));
+            DeviceCommands.WriteModeFilter(StringTable.Get(21226), dadosOk, TranslateDirection(Convert.ToString(row[StringTable.Get(179501)])), TranslateMode(Convert.ToString(row[StringTable.Get(179476)])));
             DeviceCommands.WriteSplit(Convert.ToString(row[StringTable.Get(37998)]) == StringTable.Get(18632) ? StringTable.Get(18632) : StringTable.Get(18625));
             if (Convert.ToString(row[StringTable.Get(179355)]) == StringTable.Get(8370))
                 ApplyRowSettings(row);

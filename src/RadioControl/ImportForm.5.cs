@@ -90,7 +90,7 @@ namespace RadioControl
 
                     // At least three entries are expected: kind, option code and setting code, in
                     // that order.
-                    string[] settings = DeviceCommands.ReadSettings(StringTable.Get(21223));
+                    string[] settings = DeviceCommands.ReadModeFilter(StringTable.Get(21223));
                     fields[3] = settings[0];
                     string settingKind = fields[3];
                     fields[4] = settings[2];
@@ -158,13 +158,13 @@ namespace RadioControl
                 {
                     // This call also writes the result-type cell as a side effect, so it runs
                     // before any other cell of the row is touched.
-                    fields[17] = ApplyResultType(rowIndex, DeviceCommands.ReadResultType());
+                    fields[17] = ApplyResultType(rowIndex, DeviceCommands.ReadSplit());
                     fields[1] = StringTable.Get(39394);
 
                     string serialNumber = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
                     fields[2] = serialNumber;
                     SetCell(rowIndex, 179324, GroupDigits(serialNumber));
-                    string[] settings = DeviceCommands.ReadSettings(StringTable.Get(21223));
+                    string[] settings = DeviceCommands.ReadModeFilter(StringTable.Get(21223));
                     fields[3] = settings[0];
                     string settingKind = settings[0];
                     fields[4] = settings[2];
@@ -197,7 +197,7 @@ namespace RadioControl
                     serialNumber = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
                     fields[8] = serialNumber;
                     SetCell(rowIndex, 179424, GroupDigits(serialNumber));
-                    settings = DeviceCommands.ReadSettings(StringTable.Get(21226));
+                    settings = DeviceCommands.ReadModeFilter(StringTable.Get(21226));
                     fields[9] = settings[0];
                     settingKind = fields[9];
                     fields[10] = settings[2];
@@ -272,12 +272,12 @@ namespace RadioControl
                 {
                     // In the bank layout, the result code takes field 2, which holds the clear
                     // marker on the clear path.
-                    fields[2] = ApplyResultType(rowIndex, DeviceCommands.ReadResultType());
+                    fields[2] = ApplyResultType(rowIndex, DeviceCommands.ReadSplit());
 
                     string serialNumber = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
                     fields[3] = serialNumber;
                     SetCell(rowIndex, 179324, GroupDigits(serialNumber));
-                    string[] settings = DeviceCommands.ReadSettings(StringTable.Get(21223));
+                    string[] settings = DeviceCommands.ReadModeFilter(StringTable.Get(21223));
                     fields[4] = settings[0];
                     fields[5] = settings[2];
                     fields[6] = settings[1];
@@ -310,7 +310,7 @@ namespace RadioControl
                         serialNumber = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
                         fields[17] = serialNumber;
                         SetCell(rowIndex, 179424, GroupDigits(serialNumber));
-                        settings = DeviceCommands.ReadSettings(StringTable.Get(21226));
+                        settings = DeviceCommands.ReadModeFilter(StringTable.Get(21226));
                         fields[18] = settings[0];
                         fields[20] = settings[1];
                         fields[19] = settings[2];
@@ -359,7 +359,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    fields[2] = ApplyResultType(rowIndex, DeviceCommands.ReadResultType());
+                    fields[2] = ApplyResultType(rowIndex, DeviceCommands.ReadSplit());
 
                     string serialNumber = DeviceCommands.ReadBasicVfoFrequency();
                     fields[3] = serialNumber;

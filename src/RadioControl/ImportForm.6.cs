@@ -38,7 +38,7 @@ namespace RadioControl
                         canal = Convert.ToString(resultTable.Rows[index][StringTable.Get(179399)]);
 
                         // Maps the stored value in this column to the code the radio expects. A
-                        // value that matches none of the three cases is passed to WriteSettings
+                        // value that matches none of the three cases is passed to WriteModeFilter
                         // unchanged.
                         if (canal == StringTable.Get(180114))
                         {
@@ -77,7 +77,7 @@ namespace RadioControl
                         // Settings must go out after the counter value and before the conditional
                         // status writes below. Those writes depend on DadosOk, which is read from
                         // the same row here.
-                        DeviceCommands.WriteSettings(StringTable.Get(21223), DadosOk, det_canal, canal);
+                        DeviceCommands.WriteModeFilter(StringTable.Get(21223), DadosOk, det_canal, canal);
 
                         // The status and serial writes happen only when DadosOk equals this one
                         // value. For any other value the radio keeps whatever status it already
@@ -166,7 +166,7 @@ namespace RadioControl
                         // This model takes two blocks of settings. The first is tagged with one
                         // key, and the second block (from 143) uses a different key and different
                         // columns.
-                        DeviceCommands.WriteSettings(StringTable.Get(21223), DadosOk, det_canal, canal);
+                        DeviceCommands.WriteModeFilter(StringTable.Get(21223), DadosOk, det_canal, canal);
 
                         f_canal = Convert.ToString(resultTable.Rows[index][StringTable.Get(179424)]);
                         f_canal = f_canal.Replace(StringTable.Get(18390), "");
@@ -207,7 +207,7 @@ namespace RadioControl
                             det_canal = StringTable.Get(39598);
                         }
 
-                        DeviceCommands.WriteSettings(StringTable.Get(21226), DadosOk, det_canal, canal);
+                        DeviceCommands.WriteModeFilter(StringTable.Get(21226), DadosOk, det_canal, canal);
 
                         det_canal = Convert.ToString(resultTable.Rows[index][StringTable.Get(37998)]);
                         // Only an exact match selects the first result type. Every other stored
@@ -384,7 +384,7 @@ namespace RadioControl
                         det_canal = StringTable.Get(39598);
                     }
 
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), DadosOk, det_canal, canal);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), DadosOk, det_canal, canal);
 
                     if (Convert.ToString(resultTable.Rows[index][StringTable.Get(179355)]) == StringTable.Get(8370))
                     {

@@ -26,7 +26,7 @@ namespace RadioControl
                 packet[1] = memory_chan;
 
                 //Extract the tune steps and determine what we need to write
-                string tune_steps_mode = DeviceCommands.ReadResultType();
+                string tune_steps_mode = DeviceCommands.ReadSplit();
 
                 // Any tune-step reading other than the two known ones falls back to the same code
                 // and text as "21.0 Hz".

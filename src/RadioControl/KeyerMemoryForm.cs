@@ -65,7 +65,7 @@ namespace RadioControl
 				// load all of the keyer memory text
 				//-----------------------------------------------
 				string key = (StringTable.Get(18471)); // get keyer memory 1 information
-				string memory = DeviceCommands.ReadFirmwareVersion(key);
+				string memory = DeviceCommands.ReadKeyerMemory(key);
 				
 				// Trailing spaces come from the fixed-width padding used when storing. Only the
 				// end is trimmed, so leading spaces stay part of the text.
@@ -79,7 +79,7 @@ namespace RadioControl
 				    savedMemory1 = memory;
 				}
 				key = (StringTable.Get(18448)); // get keyer memory 2 information
-				memory = DeviceCommands.ReadFirmwareVersion(key);
+				memory = DeviceCommands.ReadKeyerMemory(key);
 				
 				memory = memory.TrimEnd(' ');
 				
@@ -89,7 +89,7 @@ namespace RadioControl
 				    savedMemory2 = memory;
 				}
 				key = (StringTable.Get(18474)); // get keyer memory 3 information
-				memory = DeviceCommands.ReadFirmwareVersion(key);
+				memory = DeviceCommands.ReadKeyerMemory(key);
 				
 				memory = memory.TrimEnd(' ');
 				
@@ -99,7 +99,7 @@ namespace RadioControl
 				    savedMemory3 = memory;
 				}
 				key = (StringTable.Get(37895)); // get keyer memory 4 information
-				memory = DeviceCommands.ReadFirmwareVersion(key);
+				memory = DeviceCommands.ReadKeyerMemory(key);
 				
 				memory = memory.TrimEnd(' ');
 				
@@ -109,7 +109,7 @@ namespace RadioControl
 				    savedMemory4 = memory;
 				}
 				key = (StringTable.Get(40033)); // get keyer memory 5 information
-				memory = DeviceCommands.ReadFirmwareVersion(key);
+				memory = DeviceCommands.ReadKeyerMemory(key);
 				
 				memory = memory.TrimEnd(' ');
 				
@@ -119,7 +119,7 @@ namespace RadioControl
 				    savedMemory5 = memory;
 				}
 				key = (StringTable.Get(18445)); // get keyer memory 6 information
-				memory = DeviceCommands.ReadFirmwareVersion(key);
+				memory = DeviceCommands.ReadKeyerMemory(key);
 				
 				memory = memory.TrimEnd(' ');
 				
@@ -129,7 +129,7 @@ namespace RadioControl
 				    savedMemory6 = memory;
 				}
 				key = (StringTable.Get(62621)); // get keyer memory 7 information
-				memory = DeviceCommands.ReadFirmwareVersion(key);
+				memory = DeviceCommands.ReadKeyerMemory(key);
 				
 				memory = memory.TrimEnd(' ');
 				
@@ -139,7 +139,7 @@ namespace RadioControl
 				    savedMemory7 = memory;
 				}
 				key = (StringTable.Get(44200)); // get keyer memory 8 information
-				memory = DeviceCommands.ReadFirmwareVersion(key);
+				memory = DeviceCommands.ReadKeyerMemory(key);
 				
 				memory = memory.TrimEnd(' ');
 				

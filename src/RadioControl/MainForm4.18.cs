@@ -248,12 +248,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
-                    String response = DeviceCommands.WriteSettings(StringTable.Get(21223), mode160m, dataMode160m, filter160m);
+                    String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), mode160m, dataMode160m, filter160m);
                 }
                 else
                 {
                     DeviceCommands.WriteVfoBFrequency(newFrequency);
-                    String response = DeviceCommands.WriteSettings(StringTable.Get(21226), mode160m, dataMode160m, filter160m);
+                    String response = DeviceCommands.WriteModeFilter(StringTable.Get(21226), mode160m, dataMode160m, filter160m);
                 }
             }
         }
@@ -280,12 +280,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
-                    String response = DeviceCommands.WriteSettings(StringTable.Get(21223), mode80m, dataMode80m, filter80m);
+                    String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), mode80m, dataMode80m, filter80m);
                 }
                 else
                 {
                     String frequencyResponse = DeviceCommands.WriteVfoBFrequency(newFrequency);
-                    String modeResponse = DeviceCommands.WriteSettings(StringTable.Get(21226), mode80m, dataMode80m, filter80m);
+                    String modeResponse = DeviceCommands.WriteModeFilter(StringTable.Get(21226), mode80m, dataMode80m, filter80m);
                 }
             }
         }
@@ -320,61 +320,61 @@ namespace RadioControl
                     {
                         newFrequency = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel1);
                         String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
-                        String response = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7439), dataMode60m, filter60m);
+                        String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7439), dataMode60m, filter60m);
                     }
                     else if (WelveTor.Properties.Settings.Default.Default60MChannel == 2)
                     {
                         newFrequency = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel2);
                         String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
-                        String response = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7439), dataMode60m, filter60m);
+                        String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7439), dataMode60m, filter60m);
                     }
                     else if (WelveTor.Properties.Settings.Default.Default60MChannel == 3)
                     {
                         newFrequency = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel3);
                         String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
-                        String response = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7439), dataMode60m, filter60m);
+                        String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7439), dataMode60m, filter60m);
                     }
                     else if (WelveTor.Properties.Settings.Default.Default60MChannel == 4)
                     {
                         newFrequency = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel4);
                         String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
-                        String response = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7439), dataMode60m, filter60m);
+                        String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7439), dataMode60m, filter60m);
                     }
                     else if (WelveTor.Properties.Settings.Default.Default60MChannel == 5)
                     {
                         newFrequency = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel5);
                         String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
-                        String response = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7439), dataMode60m, filter60m);
+                        String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7439), dataMode60m, filter60m);
                     }
                     else if (WelveTor.Properties.Settings.Default.Default60MChannel == 6)
                     {
                         newFrequency = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel6);
                         String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
-                        String response = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7230), dataMode60m, filter60m);
+                        String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7230), dataMode60m, filter60m);
                     }
                     else if (WelveTor.Properties.Settings.Default.Default60MChannel == 7)
                     {
                         newFrequency = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel7);
                         String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
-                        String response = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7230), dataMode60m, filter60m);
+                        String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7230), dataMode60m, filter60m);
                     }
                     else if (WelveTor.Properties.Settings.Default.Default60MChannel == 8)
                     {
                         newFrequency = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel8);
                         String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
-                        String response = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7230), dataMode60m, filter60m);
+                        String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7230), dataMode60m, filter60m);
                     }
                     else if (WelveTor.Properties.Settings.Default.Default60MChannel == 9)
                     {
                         newFrequency = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel9);
                         String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
-                        String response = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7230), dataMode60m, filter60m);
+                        String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7230), dataMode60m, filter60m);
                     }
                     else if (WelveTor.Properties.Settings.Default.Default60MChannel == DigitCount)
                     {
                         newFrequency = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel10);
                         String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
-                        String response = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7230), dataMode60m, filter60m);
+                        String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7230), dataMode60m, filter60m);
                     }
                 }
                 else
@@ -382,7 +382,7 @@ namespace RadioControl
                     // Without a pending reset, the 60 m memory just saved or held from earlier is
                     // sent, always through WriteCounterValue.
                     String frequencyResponse = DeviceCommands.WriteCounterValue(frequency60m);
-                    String response = DeviceCommands.WriteSettings(StringTable.Get(21223), mode60m, dataMode60m, filter60m);
+                    String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), mode60m, dataMode60m, filter60m);
                 }
             }
         }
@@ -415,12 +415,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     DeviceCommands.WriteCounterValue(newFrequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21223), mode40m, dataMode40m, filter40m);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21223), mode40m, dataMode40m, filter40m);
                 }
                 else
                 {
                     DeviceCommands.WriteVfoBFrequency(newFrequency);
-                    String response = DeviceCommands.WriteSettings(StringTable.Get(21226), mode40m, dataMode40m, filter40m);
+                    String response = DeviceCommands.WriteModeFilter(StringTable.Get(21226), mode40m, dataMode40m, filter40m);
                 }
             }
         }
@@ -451,12 +451,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
-                    String response = DeviceCommands.WriteSettings(StringTable.Get(21223), mode30m, dataMode30m, filter30m);
+                    String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), mode30m, dataMode30m, filter30m);
                 }
                 else
                 {
                     String frequencyResponse = DeviceCommands.WriteVfoBFrequency(newFrequency);
-                    String modeResponse = DeviceCommands.WriteSettings(StringTable.Get(21226), mode30m, dataMode30m, filter30m);
+                    String modeResponse = DeviceCommands.WriteModeFilter(StringTable.Get(21226), mode30m, dataMode30m, filter30m);
                 }
             }
         }

@@ -48,13 +48,13 @@ namespace RadioControl
 				{
 					DeviceCommands.WriteCounterValue(value);
 
-					DeviceCommands.WriteSettings(StringTable.Get(21223), mode20m, dataMode20m, filter20m);
+					DeviceCommands.WriteModeFilter(StringTable.Get(21223), mode20m, dataMode20m, filter20m);
 				}
 				else
 				{
 					value = DeviceCommands.WriteVfoBFrequency(value);			
 
-					DeviceCommands.WriteSettings(StringTable.Get(21226), mode20m, dataMode20m, filter20m);
+					DeviceCommands.WriteModeFilter(StringTable.Get(21226), mode20m, dataMode20m, filter20m);
 				}
 			}
 
@@ -92,7 +92,7 @@ namespace RadioControl
 				{
 					string counterResult = DeviceCommands.WriteCounterValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), mode17m, dataMode17m, filter17m);
+					string settingsResult = DeviceCommands.WriteModeFilter(StringTable.Get(21223), mode17m, dataMode17m, filter17m);
 
 				}
 				else
@@ -100,7 +100,7 @@ namespace RadioControl
 
 					string textResult = DeviceCommands.WriteVfoBFrequency(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode17m, dataMode17m, filter17m);
+					string settingsResult = DeviceCommands.WriteModeFilter(StringTable.Get(21226), mode17m, dataMode17m, filter17m);
 				}
 			}
 
@@ -138,13 +138,13 @@ namespace RadioControl
 				{
 					DeviceCommands.WriteCounterValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), mode15m, dataMode15m, filter15m);
+					string settingsResult = DeviceCommands.WriteModeFilter(StringTable.Get(21223), mode15m, dataMode15m, filter15m);
 				}
 				else
 				{
 					string textResult = DeviceCommands.WriteVfoBFrequency(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode15m, dataMode15m, filter15m);
+					string settingsResult = DeviceCommands.WriteModeFilter(StringTable.Get(21226), mode15m, dataMode15m, filter15m);
 				}
 			}
 
@@ -183,14 +183,14 @@ namespace RadioControl
 				{
 					string counterResult = DeviceCommands.WriteCounterValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), mode12m, dataMode12m, filter12m);
+					string settingsResult = DeviceCommands.WriteModeFilter(StringTable.Get(21223), mode12m, dataMode12m, filter12m);
 					
 				}
 				else
 				{
 					string textResult = DeviceCommands.WriteVfoBFrequency(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode12m, dataMode12m, filter12m);
+					string settingsResult = DeviceCommands.WriteModeFilter(StringTable.Get(21226), mode12m, dataMode12m, filter12m);
 				}
 			}
 
@@ -228,13 +228,13 @@ namespace RadioControl
 				{
 					string counterResult = DeviceCommands.WriteCounterValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), mode10m, dataMode10m, filter10m);
+					string settingsResult = DeviceCommands.WriteModeFilter(StringTable.Get(21223), mode10m, dataMode10m, filter10m);
 				}
 				else
 				{
 					string textResult = DeviceCommands.WriteVfoBFrequency(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode10m, dataMode10m, filter10m);
+					string settingsResult = DeviceCommands.WriteModeFilter(StringTable.Get(21226), mode10m, dataMode10m, filter10m);
 				}
 			}
 
@@ -272,13 +272,13 @@ namespace RadioControl
 				{
 					DeviceCommands.WriteCounterValue(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), mode6m, dataMode6m, filter6m);
+					string settingsResult = DeviceCommands.WriteModeFilter(StringTable.Get(21223), mode6m, dataMode6m, filter6m);
 				}
 				else
 				{
 					string textResult = DeviceCommands.WriteVfoBFrequency(value);
 
-					string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode6m, dataMode6m, filter6m);
+					string settingsResult = DeviceCommands.WriteModeFilter(StringTable.Get(21226), mode6m, dataMode6m, filter6m);
 				}
 			}
 
@@ -322,12 +322,12 @@ namespace RadioControl
 					if (activeVFO == StringTable.Get(21223))
 					{
 						string counterResult = DeviceCommands.WriteCounterValue(frequency4m);
-						string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21223), mode4m, dataMode4m, filter4m);
+						string settingsResult = DeviceCommands.WriteModeFilter(StringTable.Get(21223), mode4m, dataMode4m, filter4m);
 					}
 					else
 					{
 						string textResult = DeviceCommands.WriteVfoBFrequency(frequency4m);
-						string settingsResult = DeviceCommands.WriteSettings(StringTable.Get(21226), mode4m, dataMode4m, filter4m);
+						string settingsResult = DeviceCommands.WriteModeFilter(StringTable.Get(21226), mode4m, dataMode4m, filter4m);
 					}
 				}
 			}

@@ -72,7 +72,7 @@ namespace RadioControl
             {
                 if (StepDownButton.ForeColor == activeColor || StepUpButton.ForeColor == activeColor)
                 {
-                    double current = Convert.ToDouble(DeviceCommands.ReadTag());
+                    double current = Convert.ToDouble(DeviceCommands.ReadItFrequency());
                     DeviceCommands.WriteItFrequency(Convert.ToString(current + steps));
                 }
             }

@@ -347,7 +347,7 @@ namespace RadioControl
             ResetModeButtonStyles();
             usbButton.ForeColor = activeColor;
             usbButton.FlatStyle = FlatStyle.Standard;
-            // Both branches apply the same USB setting. One path goes through WriteSettings with
+            // Both branches apply the same USB setting. One path goes through WriteModeFilter with
             // the VFO named explicitly, and the other path, for StringTable.Get(20791), goes
             // through WriteMode, which takes no VFO argument.
             if (currentMode != StringTable.Get(20791))
@@ -361,7 +361,7 @@ namespace RadioControl
                     {
                         vfoA_USB_Filter = StringTable.Get(37679);
                     }
-                    string settingsAResult = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7439), StringTable.Get(21362), vfoA_USB_Filter);
+                    string settingsAResult = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7439), StringTable.Get(21362), vfoA_USB_Filter);
                 }
                 else
                 {
@@ -372,7 +372,7 @@ namespace RadioControl
                     {
                         vfoB_USB_Filter = StringTable.Get(37679);
                     }
-                    string settingsBResult = DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
+                    string settingsBResult = DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
                 }
             }
             else

@@ -20,13 +20,13 @@ namespace RadioControl
             lsbButton.ForeColor = activeColor;
             lsbButton.FlatStyle = FlatStyle.Standard;
 
-            // Any currentMode other than this one entry takes the four-argument WriteSettings
+            // Any currentMode other than this one entry takes the four-argument WriteModeFilter
             // path: target VFO, mode, a fixed third argument, and filter. Only a match takes the
             // two-argument WriteMode path, which the description gives to the generic radio type.
             if (currentMode != StringTable.Get(20791))
             {
                 // Only an exact match with this entry counts as VFO A. Every other activeVFO
-                // value, including null, falls to the VFO B branch. The first WriteSettings
+                // value, including null, falls to the VFO B branch. The first WriteModeFilter
                 // argument is the same entry used in the comparison.
                 if (activeVFO == StringTable.Get(21223))
                 {
@@ -34,12 +34,12 @@ namespace RadioControl
                     // before sending. Later clicks then reuse it, so the field is never null once
                     // this handler has run for that VFO.
                     if (vfoA_LSB_Filter == null) vfoA_LSB_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7205), StringTable.Get(21362), vfoA_LSB_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7205), StringTable.Get(21362), vfoA_LSB_Filter);
                 }
                 else
                 {
                     if (vfoB_LSB_Filter == null) vfoB_LSB_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7205), StringTable.Get(21362), vfoB_LSB_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7205), StringTable.Get(21362), vfoB_LSB_Filter);
                 }
             }
             else
@@ -73,12 +73,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     if (vfoA_CW_Filter == null) vfoA_CW_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7230), StringTable.Get(21362), vfoA_CW_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7230), StringTable.Get(21362), vfoA_CW_Filter);
                 }
                 else
                 {
                     if (vfoB_CW_Filter == null) vfoB_CW_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7230), StringTable.Get(21362), vfoB_CW_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7230), StringTable.Get(21362), vfoB_CW_Filter);
                 }
             }
             else
@@ -111,12 +111,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     if (vfoA_CWR_Filter == null) vfoA_CWR_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(11235), StringTable.Get(21362), vfoA_CWR_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(11235), StringTable.Get(21362), vfoA_CWR_Filter);
                 }
                 else
                 {
                     if (vfoB_CWR_Filter == null) vfoB_CWR_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(11235), StringTable.Get(21362), vfoB_CWR_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(11235), StringTable.Get(21362), vfoB_CWR_Filter);
                 }
             }
             else
@@ -148,16 +148,16 @@ namespace RadioControl
             {
                 if (activeVFO == StringTable.Get(21223))
                 {
-                    // On the WriteSettings path an unset AM filter takes this default entry, while
+                    // On the WriteModeFilter path an unset AM filter takes this default entry, while
                     // the WriteMode path below uses a different entry. Whichever path runs first
                     // fixes the stored value for both.
                     if (vfoA_AM_Filter == null) vfoA_AM_Filter = StringTable.Get(21367);
-                    DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(8365), StringTable.Get(21362), vfoA_AM_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(8365), StringTable.Get(21362), vfoA_AM_Filter);
                 }
                 else
                 {
                     if (vfoB_AM_Filter == null) vfoB_AM_Filter = StringTable.Get(21367);
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(8365), StringTable.Get(21362), vfoB_AM_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(8365), StringTable.Get(21362), vfoB_AM_Filter);
                 }
             }
             else
@@ -200,12 +200,12 @@ namespace RadioControl
                     // As with AM, the default filter entry depends on which command path first
                     // fills the field.
                     if (vfoA_FM_Filter == null) vfoA_FM_Filter = StringTable.Get(21367);
-                    DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(8370), StringTable.Get(21362), vfoA_FM_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(8370), StringTable.Get(21362), vfoA_FM_Filter);
                 }
                 else
                 {
                     if (vfoB_FM_Filter == null) vfoB_FM_Filter = StringTable.Get(21367);
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(8370), StringTable.Get(21362), vfoB_FM_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(8370), StringTable.Get(21362), vfoB_FM_Filter);
                 }
             }
             else
@@ -248,11 +248,11 @@ namespace RadioControl
                     if (activeVFO == StringTable.Get(21223))
                     {
                         if (vfoA_PSKR_Filter == null) vfoA_PSKR_Filter = StringTable.Get(21367);
-                        DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(21357), StringTable.Get(21362), vfoA_PSKR_Filter);
+                        DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(21357), StringTable.Get(21362), vfoA_PSKR_Filter);
                         return;
                     }
                     if (vfoB_PSKR_Filter == null) vfoB_PSKR_Filter = StringTable.Get(21367);
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(21357), StringTable.Get(21362), vfoB_PSKR_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(21357), StringTable.Get(21362), vfoB_PSKR_Filter);
                     return;
                 }
                 // These currentMode checks run in order and each sends one command and returns.
@@ -263,11 +263,11 @@ namespace RadioControl
                     if (activeVFO == StringTable.Get(21223))
                     {
                         if (vfoA_PSK_Filter == null) vfoA_PSK_Filter = StringTable.Get(21367);
-                        DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(21357), StringTable.Get(21362), vfoA_PSK_Filter);
+                        DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(21357), StringTable.Get(21362), vfoA_PSK_Filter);
                         return;
                     }
                     if (vfoB_PSK_Filter == null) vfoB_PSK_Filter = StringTable.Get(21367);
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(21357), StringTable.Get(21362), vfoB_PSK_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(21357), StringTable.Get(21362), vfoB_PSK_Filter);
                     return;
                 }
                 // When currentMode equals either of these two entries, no command is sent at all.
@@ -277,12 +277,12 @@ namespace RadioControl
                     if (activeVFO == StringTable.Get(21223))
                     {
                         if (vfoA_PSKR_Filter == null) vfoA_PSKR_Filter = StringTable.Get(37679);
-                        DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(11257), StringTable.Get(21362), vfoA_PSKR_Filter);
+                        DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(11257), StringTable.Get(21362), vfoA_PSKR_Filter);
                     }
                     else
                     {
                         if (vfoB_PSKR_Filter == null) vfoB_PSKR_Filter = StringTable.Get(37679);
-                        DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(11257), StringTable.Get(21362), vfoB_PSKR_Filter);
+                        DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(11257), StringTable.Get(21362), vfoB_PSKR_Filter);
                     }
                 }
             }

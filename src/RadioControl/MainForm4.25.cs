@@ -22,11 +22,11 @@ namespace RadioControl {
                         dataModeButton.ForeColor = activeColor;
                         if (activeVFO == "VFOA")
                         {
-                            DeviceCommands.WriteSettings("VFOA", modeVFO_A, "FL7", filter);
+                            DeviceCommands.WriteModeFilter("VFOA", modeVFO_A, "FL7", filter);
                         }
                         else
                         {
-                            DeviceCommands.WriteSettings("VFOB", modeVFO_B, "FL7", filter);
+                            DeviceCommands.WriteModeFilter("VFOB", modeVFO_B, "FL7", filter);
                         }
                     }
                     else if (dataModeButton.Text == "SCAN OFF")
@@ -35,11 +35,11 @@ namespace RadioControl {
                         dataModeButton.ForeColor = activeColor;
                         if (activeVFO == "VFOA")
                         {
-                            DeviceCommands.WriteSettings("VFOA", modeVFO_A, "FL0", filter);
+                            DeviceCommands.WriteModeFilter("VFOA", modeVFO_A, "FL0", filter);
                         }
                         else
                         {
-                            DeviceCommands.WriteSettings("VFOB", modeVFO_B, "FL0", filter);
+                            DeviceCommands.WriteModeFilter("VFOB", modeVFO_B, "FL0", filter);
                         }
                     }
                     else if (dataModeButton.Text == "WRITE OFF")
@@ -48,11 +48,11 @@ namespace RadioControl {
                         dataModeButton.ForeColor = activeColor;
                         if (activeVFO == "VFOA")
                         {
-                            DeviceCommands.WriteSettings("VFOA", modeVFO_A, "FL1", filter);
+                            DeviceCommands.WriteModeFilter("VFOA", modeVFO_A, "FL1", filter);
                         }
                         else
                         {
-                            DeviceCommands.WriteSettings("VFOB", modeVFO_B, "FL1", filter);
+                            DeviceCommands.WriteModeFilter("VFOB", modeVFO_B, "FL1", filter);
                         }
                     }
                     else if (dataModeButton.Text == "WRITE SCAN")
@@ -63,11 +63,11 @@ namespace RadioControl {
                         dataModeButton.ForeColor = inactiveColor;
                         if (activeVFO == "VFOA")
                         {
-                            DeviceCommands.WriteSettings("VFOA", modeVFO_A, "FL", filter);
+                            DeviceCommands.WriteModeFilter("VFOA", modeVFO_A, "FL", filter);
                         }
                         else
                         {
-                            DeviceCommands.WriteSettings("VFOB", modeVFO_B, "FL", filter);
+                            DeviceCommands.WriteModeFilter("VFOB", modeVFO_B, "FL", filter);
                         }
                     }
                 }
@@ -79,11 +79,11 @@ namespace RadioControl {
                         dataModeButton.ForeColor = activeColor;
                         if (activeVFO == "VFOA")
                         {
-                            DeviceCommands.WriteSettings("VFOA", modeVFO_A, "FL7", filter);
+                            DeviceCommands.WriteModeFilter("VFOA", modeVFO_A, "FL7", filter);
                         }
                         else
                         {
-                            DeviceCommands.WriteSettings("VFOB", modeVFO_B, "FL7", filter);
+                            DeviceCommands.WriteModeFilter("VFOB", modeVFO_B, "FL7", filter);
                         }
                     }
                     else if (dataModeButton.Text == "SCAN OFF")
@@ -92,11 +92,11 @@ namespace RadioControl {
                         dataModeButton.ForeColor = inactiveColor;
                         if (activeVFO == "VFOA")
                         {
-                            DeviceCommands.WriteSettings("VFOA", modeVFO_A, "FL", filter);
+                            DeviceCommands.WriteModeFilter("VFOA", modeVFO_A, "FL", filter);
                         }
                         else
                         {
-                            DeviceCommands.WriteSettings("VFOB", modeVFO_B, "FL", filter);
+                            DeviceCommands.WriteModeFilter("VFOB", modeVFO_B, "FL", filter);
                         }
                     }
                 }
@@ -104,7 +104,7 @@ namespace RadioControl {
             else if (currentMode == "A50")
             {
                 // A50 uses a two-state toggle driven by WriteDataModeFilter instead of per-VFO
-                // WriteSettings; any label other than "SCAN" falls to the else branch, so it
+                // WriteModeFilter; any label other than "SCAN" falls to the else branch, so it
                 // always returns to "SCAN".
                 if (dataModeButton.Text == "SCAN")
                 {
@@ -144,7 +144,7 @@ namespace RadioControl {
                     {
                         vfoA_PSK_Filter = "FL3";
                     }
-                    string result = DeviceCommands.WriteSettings("VFOA", "CI_V", "FL7", vfoA_PSK_Filter);
+                    string result = DeviceCommands.WriteModeFilter("VFOA", "CI_V", "FL7", vfoA_PSK_Filter);
                 }
                 else if (currentMode == "A36") {
                     if (activeVFO == "VFOA")
@@ -153,14 +153,14 @@ namespace RadioControl {
                         {
                             vfoA_PSK_Filter = "FL3";
                         }
-                        string result = DeviceCommands.WriteSettings("VFOA", "CI_V", "FL7", vfoA_PSK_Filter);
+                        string result = DeviceCommands.WriteModeFilter("VFOA", "CI_V", "FL7", vfoA_PSK_Filter);
                     }
                     else {
                         if (vfoB_PSK_Filter == null)
                         {
                             vfoB_PSK_Filter = "FL3";
                         }
-                        string result = DeviceCommands.WriteSettings("VFOB", "CI_V", "FL7", vfoB_PSK_Filter);
+                        string result = DeviceCommands.WriteModeFilter("VFOB", "CI_V", "FL7", vfoB_PSK_Filter);
                     }
                 }
                 else
@@ -174,7 +174,7 @@ namespace RadioControl {
                             {
                                 vfoA_PSK_Filter = "FL1";
                             }
-                            string result = DeviceCommands.WriteSettings("VFOA", "", "FL7", vfoA_PSK_Filter);
+                            string result = DeviceCommands.WriteModeFilter("VFOA", "", "FL7", vfoA_PSK_Filter);
                         }
                         else
                         {
@@ -182,7 +182,7 @@ namespace RadioControl {
                             {
                                 vfoB_PSK_Filter = "FL1";
                             }
-                            string result = DeviceCommands.WriteSettings("VFOB", "", "FL7", vfoB_PSK_Filter);
+                            string result = DeviceCommands.WriteModeFilter("VFOB", "", "FL7", vfoB_PSK_Filter);
 
                         }
                     }
@@ -197,7 +197,7 @@ namespace RadioControl {
 
         /// <summary>
         /// Reverse RTTY uses "FLR", and plain RTTY uses "FLN". A50 goes through WriteMode without a
-        /// VFO name, and other models use WriteSettings with the VFO. The filter field is chosen
+        /// VFO name, and other models use WriteModeFilter with the VFO. The filter field is chosen
         /// from activeVFO in both cases.
         /// </summary>
         private void OnRttyrButtonClick(object sender, System.EventArgs e) {
@@ -213,7 +213,7 @@ namespace RadioControl {
                     {
                         vfoA_RTTYR_Filter = "FL1";
                     }
-                    string result = DeviceCommands.WriteSettings("VFOA", "FLR", "FL7", vfoA_RTTYR_Filter);
+                    string result = DeviceCommands.WriteModeFilter("VFOA", "FLR", "FL7", vfoA_RTTYR_Filter);
                 }
                 else
                 {
@@ -221,7 +221,7 @@ namespace RadioControl {
                     {
                         vfoB_RTTYR_Filter = "FL1";
                     }
-                    string result = DeviceCommands.WriteSettings("VFOB", "FLR", "FL7", vfoB_RTTYR_Filter);
+                    string result = DeviceCommands.WriteModeFilter("VFOB", "FLR", "FL7", vfoB_RTTYR_Filter);
                 }
             }
             else
@@ -269,7 +269,7 @@ namespace RadioControl {
                     {
                         vfoA_RTTY_Filter = "FL1";
                     }
-                    string result = DeviceCommands.WriteSettings("VFOA", "FLN", "FL7", vfoA_RTTY_Filter);
+                    string result = DeviceCommands.WriteModeFilter("VFOA", "FLN", "FL7", vfoA_RTTY_Filter);
                 }
                 else
                 {
@@ -277,7 +277,7 @@ namespace RadioControl {
                     {
                         vfoB_RTTY_Filter = "FL1";
                     }
-                    string result = DeviceCommands.WriteSettings("VFOB", "FLN", "FL7", vfoB_RTTY_Filter);
+                    string result = DeviceCommands.WriteModeFilter("VFOB", "FLN", "FL7", vfoB_RTTY_Filter);
                 }
             }
             else

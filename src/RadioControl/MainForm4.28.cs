@@ -249,12 +249,12 @@ namespace RadioControl
 							// The mode is stored per VFO, and the current data mode and filter are
 							// sent with it so those settings are kept.
 							modeVFO_A = newMode;
-							DeviceCommands.WriteSettings(StringTable.Get(21223), modeVFO_A, dataModeMode, filter);
+							DeviceCommands.WriteModeFilter(StringTable.Get(21223), modeVFO_A, dataModeMode, filter);
 						}
 						else
 						{
 							modeVFO_B = newMode;
-							DeviceCommands.WriteSettings(StringTable.Get(21226), modeVFO_B, dataModeMode, filter);
+							DeviceCommands.WriteModeFilter(StringTable.Get(21226), modeVFO_B, dataModeMode, filter);
 						}
 					}
 					else if (prefix == StringTable.Get(50379))
@@ -348,13 +348,13 @@ namespace RadioControl
 							// four characters long. The new data mode is stored only after the
 							// write, and later mode and filter commands reuse it.
 							string newDataMode = command.Substring(2, 2);
-							DeviceCommands.WriteSettings(StringTable.Get(21223), modeVFO_A, newDataMode, filter);
+							DeviceCommands.WriteModeFilter(StringTable.Get(21223), modeVFO_A, newDataMode, filter);
 							dataModeMode = newDataMode;
 						}
 						else
 						{
 							string newDataMode = command.Substring(2, 2);
-							DeviceCommands.WriteSettings(StringTable.Get(21226), modeVFO_B, newDataMode, filter);
+							DeviceCommands.WriteModeFilter(StringTable.Get(21226), modeVFO_B, newDataMode, filter);
 							dataModeMode = newDataMode;
 						}
 					}
@@ -481,13 +481,13 @@ namespace RadioControl
 							// The new filter goes to the radio and is then kept in the filter
 							// field, so later mode or data commands send it.
 							string newFilter = command.Substring(2, 2);
-							DeviceCommands.WriteSettings(StringTable.Get(21223), modeVFO_A, dataModeMode, newFilter);
+							DeviceCommands.WriteModeFilter(StringTable.Get(21223), modeVFO_A, dataModeMode, newFilter);
 							filter = newFilter;
 						}
 						else
 						{
 							string newFilter = command.Substring(2, 2);
-							DeviceCommands.WriteSettings(StringTable.Get(21226), modeVFO_B, dataModeMode, newFilter);
+							DeviceCommands.WriteModeFilter(StringTable.Get(21226), modeVFO_B, dataModeMode, newFilter);
 							filter = newFilter;
 						}
 					}
@@ -573,11 +573,11 @@ namespace RadioControl
 								DeviceCommands.WriteRfPower(System.Convert.ToInt32(savedRfPower));
 								if (splitButton2.ForeColor == activeColor)
 								{
-									DeviceCommands.WriteSettings(StringTable.Get(21226), savedMode, savedDataMode, savedFilter);
+									DeviceCommands.WriteModeFilter(StringTable.Get(21226), savedMode, savedDataMode, savedFilter);
 								}
 								else
 								{
-									DeviceCommands.WriteSettings(StringTable.Get(21223), savedMode, savedDataMode, savedFilter);
+									DeviceCommands.WriteModeFilter(StringTable.Get(21223), savedMode, savedDataMode, savedFilter);
 								}
 							}
 							else
@@ -597,7 +597,7 @@ namespace RadioControl
 									power = 2.55 * power;
 									powerText = System.Convert.ToString(System.Convert.ToInt32(power));
 									DeviceCommands.WriteRfPower(System.Convert.ToInt32(powerText));
-									DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7260), StringTable.Get(21362), StringTable.Get(21367));
+									DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7260), StringTable.Get(21362), StringTable.Get(21367));
 									DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
 									tuneActive = true;
 								}
@@ -613,7 +613,7 @@ namespace RadioControl
 									power = 2.55 * power;
 									powerText = System.Convert.ToString(System.Convert.ToInt32(power));
 									DeviceCommands.WriteRfPower(System.Convert.ToInt32(powerText));
-									DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7260), StringTable.Get(21362), StringTable.Get(21367));
+									DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7260), StringTable.Get(21362), StringTable.Get(21367));
 									DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
 									tuneActive = true;
 								}
@@ -766,7 +766,7 @@ namespace RadioControl
 								{
 									pollTimer2.Start();
 									isRunning = true;
-									string firmware = DeviceCommands.ReadFirmwareVersion(scanCode);
+									string firmware = DeviceCommands.ReadKeyerMemory(scanCode);
 									// Trailing whitespace is removed before the reply is sent in
 									// chunks.
 									string trimmed = firmware.TrimEnd();
@@ -816,11 +816,11 @@ namespace RadioControl
 					DeviceCommands.WriteRfPower(System.Convert.ToInt32(savedRfPower));
 					if (splitButton2.ForeColor == activeColor)
 					{
-						DeviceCommands.WriteSettings(StringTable.Get(21226), savedMode, savedDataMode, savedFilter);
+						DeviceCommands.WriteModeFilter(StringTable.Get(21226), savedMode, savedDataMode, savedFilter);
 					}
 					else
 					{
-						DeviceCommands.WriteSettings(StringTable.Get(21223), savedMode, savedDataMode, savedFilter);
+						DeviceCommands.WriteModeFilter(StringTable.Get(21223), savedMode, savedDataMode, savedFilter);
 					}
 				}
 				tuneActive = false;

@@ -263,7 +263,7 @@ namespace RadioControl
 
         /// <summary>
         /// CW is skipped entirely, so no filter write is sent for it. A VFO with no filter yet
-        /// recorded is defaulted before the write, so WriteSettings never receives null. Any VFO
+        /// recorded is defaulted before the write, so WriteModeFilter never receives null. Any VFO
         /// other than A is treated as B.
         /// </summary>
         public void SetPath(string modeName)
@@ -277,7 +277,7 @@ namespace RadioControl
 				        vfoA_USB_Filter = StringTable.Get(37679); //0
 			        }
 
-			        string radioReady = DeviceCommands.WriteSettings(StringTable.Get(21223), modeName, StringTable.Get(21362), vfoA_USB_Filter); //VFOA
+			        string radioReady = DeviceCommands.WriteModeFilter(StringTable.Get(21223), modeName, StringTable.Get(21362), vfoA_USB_Filter); //VFOA
 		        }
 		        else
 		        {
@@ -286,7 +286,7 @@ namespace RadioControl
 				        vfoB_USB_Filter =StringTable.Get(37679);
 			        }
 
-			        string radioReady = DeviceCommands.WriteSettings(StringTable.Get(21226), modeName, StringTable.Get(21362), vfoB_USB_Filter);
+			        string radioReady = DeviceCommands.WriteModeFilter(StringTable.Get(21226), modeName, StringTable.Get(21362), vfoB_USB_Filter);
 		        }
 	        }
         }
@@ -300,11 +300,11 @@ namespace RadioControl
         {
             if (dataMode == StringTable.Get(18632))//FT8
 	                {
-                        string statusReturned = DeviceCommands.WriteSettings(StringTable.Get(21223), modeName, StringTable.Get(21367), vfoA_USB_Filter);//VFOA //2
+                        string statusReturned = DeviceCommands.WriteModeFilter(StringTable.Get(21223), modeName, StringTable.Get(21367), vfoA_USB_Filter);//VFOA //2
                     }
                     else
                     {
-                        string radioReady = DeviceCommands.WriteSettings(StringTable.Get(21223), modeName, StringTable.Get(21362), vfoA_USB_Filter);//VFOA
+                        string radioReady = DeviceCommands.WriteModeFilter(StringTable.Get(21223), modeName, StringTable.Get(21362), vfoA_USB_Filter);//VFOA
                     }
         }
 

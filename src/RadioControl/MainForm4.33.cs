@@ -37,7 +37,7 @@ namespace RadioControl {
                     isRunning = true;
                     // Only the text from this call is trimmed before chunking. Trailing whitespace
                     // would otherwise use up the 30-character chunk space.
-                    string message = DeviceCommands.ReadFirmwareVersion(StringTable.Get(50694));
+                    string message = DeviceCommands.ReadKeyerMemory(StringTable.Get(50694));
                     string trimmed = message.TrimEnd();
                     SendInChunks(trimmed);
                 }
@@ -70,7 +70,7 @@ namespace RadioControl {
                 else { // button on 
                     pollTimer2.Start();
                     isRunning = true;
-                    string message = DeviceCommands.ReadFirmwareVersion(StringTable.Get(50699));
+                    string message = DeviceCommands.ReadKeyerMemory(StringTable.Get(50699));
                     string trimmed = message.TrimEnd();
                     SendInChunks(trimmed);
                 }
@@ -264,7 +264,7 @@ namespace RadioControl {
             }
             // This writes after WriteCounterValue, so these VFO settings reach the device after
             // the channel value.
-            DeviceCommands.WriteSettings(StringTable.Get(21223) , StringTable.Get(7439) , StringTable.Get(21362) , vfoA_USB_Filter);
+            DeviceCommands.WriteModeFilter(StringTable.Get(21223) , StringTable.Get(7439) , StringTable.Get(21362) , vfoA_USB_Filter);
         }
             else
             {
@@ -272,7 +272,7 @@ namespace RadioControl {
                 {
                     vfoB_USB_Filter = StringTable.Get(37679);
                 }
-                DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
+                DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
 
             }
 
@@ -289,7 +289,7 @@ namespace RadioControl {
                 vfoA_USB_Filter = StringTable.Get(37679);
             }
 
-            DeviceCommands.WriteSettings(StringTable.Get(21223) , StringTable.Get(7439) , StringTable.Get(21362) , vfoA_USB_Filter);
+            DeviceCommands.WriteModeFilter(StringTable.Get(21223) , StringTable.Get(7439) , StringTable.Get(21362) , vfoA_USB_Filter);
         }
         else
             {
@@ -297,7 +297,7 @@ namespace RadioControl {
                 {
                     vfoB_USB_Filter = StringTable.Get(37679);
                 }
-                DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
+                DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
 
             }
         }

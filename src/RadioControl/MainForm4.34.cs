@@ -226,12 +226,12 @@ namespace RadioControl
                 if (activeVFO == "Main")
                 {
                     var answer = DeviceCommands.WriteCounterValue(frestAsString);
-                    var value13 = DeviceCommands.WriteSettings("Main", mode2m, dataMode2m, filter2m);
+                    var value13 = DeviceCommands.WriteModeFilter("Main", mode2m, dataMode2m, filter2m);
                 }
                 else
                 {
                     var answer = DeviceCommands.WriteVfoBFrequency(frestAsString);
-                    var value13 = DeviceCommands.WriteSettings("Sub", mode2m, dataMode2m, filter2m);
+                    var value13 = DeviceCommands.WriteModeFilter("Sub", mode2m, dataMode2m, filter2m);
                 }
                 // Captions are set only for these two models. Any other value of currentMode2
                 // leaves the labels as they were.

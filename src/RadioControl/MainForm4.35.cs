@@ -41,12 +41,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     string beamVFO_A = DeviceCommands.WriteCounterValue(s);
-                    string resultVFOA = DeviceCommands.WriteSettings(StringTable.Get(21223), this.mode70cm, this.dataMode70cm, this.filter70cm);
+                    string resultVFOA = DeviceCommands.WriteModeFilter(StringTable.Get(21223), this.mode70cm, this.dataMode70cm, this.filter70cm);
                 }
                 else
                 {
                     string abeamvVFO_B = DeviceCommands.WriteVfoBFrequency(s);
-                    string resultVFOB = DeviceCommands.WriteSettings(StringTable.Get(21226), this.mode70cm, this.dataMode70cm, this.filter70cm);
+                    string resultVFOB = DeviceCommands.WriteModeFilter(StringTable.Get(21226), this.mode70cm, this.dataMode70cm, this.filter70cm);
                 }
 
                 // The caption row and the left-hand labels always get the same texts, so they stay

@@ -241,7 +241,7 @@ namespace RadioControl
                 {
                     DeviceCommands.WriteItFrequency(Convert.ToString(this.frequencySlider.Value));
                 }
-                string tag = DeviceCommands.ReadTag();
+                string tag = DeviceCommands.ReadItFrequency();
                 SetVfoBFrequency(tag);
             }
             this.isKeyHandling = false;

@@ -370,7 +370,7 @@ namespace RadioControl
                         // The write result is not checked. The frequency read back from the
                         // device, not the slider value, is what goes to VFO B.
                         string downWriteResult = DeviceCommands.WriteItFrequency(Convert.ToString(frequencySlider.Value));
-                        string downFrequency = DeviceCommands.ReadTag();
+                        string downFrequency = DeviceCommands.ReadItFrequency();
                         SetVfoBFrequency(downFrequency);
                     }
                     break;
@@ -380,7 +380,7 @@ namespace RadioControl
                     if (this.StepDownButton.ForeColor == this.activeColor || this.StepUpButton.ForeColor == this.activeColor)
                     {
                         string upWriteResult = DeviceCommands.WriteItFrequency(Convert.ToString(frequencySlider.Value));
-                        string upFrequency = DeviceCommands.ReadTag();
+                        string upFrequency = DeviceCommands.ReadItFrequency();
                         SetVfoBFrequency(upFrequency);
                     }
                     break;
@@ -390,7 +390,7 @@ namespace RadioControl
                     if (this.StepDownButton.ForeColor == this.activeColor || this.StepUpButton.ForeColor == this.activeColor)
                     {
                         string leftWriteResult = DeviceCommands.WriteItFrequency(Convert.ToString(frequencySlider.Value));
-                        string leftFrequency = DeviceCommands.ReadTag();
+                        string leftFrequency = DeviceCommands.ReadItFrequency();
                         SetVfoBFrequency(leftFrequency);
                     }
                     break;
@@ -400,7 +400,7 @@ namespace RadioControl
                     if (this.StepDownButton.ForeColor == this.activeColor || this.StepUpButton.ForeColor == this.activeColor)
                     {
                         string rightWriteResult = DeviceCommands.WriteItFrequency(Convert.ToString(frequencySlider.Value));
-                        string rightFrequency = DeviceCommands.ReadTag();
+                        string rightFrequency = DeviceCommands.ReadItFrequency();
                         SetVfoBFrequency(rightFrequency);
                     }
                     break;

@@ -56,7 +56,7 @@ namespace RadioControl {
                 }
                 vfoBButton.ForeColor = activeColor;
                 vfoBButton.FlatStyle = FlatStyle.Standard;
-                // Reset to VFO A after any VFO B load, so later ReadSettings(activeVFO) calls in
+                // Reset to VFO A after any VFO B load, so later ReadModeFilter(activeVFO) calls in
                 // the loop query VFO A.
                 activeVFO = vfoA;
                 DeviceCommands.WriteActiveVfo(vfoA);
@@ -213,9 +213,9 @@ namespace RadioControl {
                                 SetVolume(e);
                             }
                         }
-                        m = DeviceCommands.ReadSettings(activeVFO);
+                        m = DeviceCommands.ReadModeFilter(activeVFO);
                         Thread.Sleep(5);
-                        // ReadSettings returns an array, and only its first element is checked for
+                        // ReadModeFilter returns an array, and only its first element is checked for
                         // the no-reply marker. A missing reply adds to the failure count through
                         // CountPollFailure.
                         if (m[0] != noReply) {
@@ -273,7 +273,7 @@ namespace RadioControl {
                             }
                         }
                         if (currentMode == StringTable.Get(38262)) {
-                            e = DeviceCommands.ReadAutoMode();
+                            e = DeviceCommands.ReadOverflowStatus();
                             if (IsAnswered(e)) {
                                 SetOverflowStatus(e);
                             }
@@ -307,12 +307,12 @@ namespace RadioControl {
                         bool hasAntennaQuery = currentMode == StringTable.Get(38009) || currentMode == StringTable.Get(44223) || currentMode == StringTable.Get(38039) || currentMode == StringTable.Get(38054) || currentMode == StringTable.Get(44164) || currentMode == StringTable.Get(38024) || currentMode == StringTable.Get(38069);
                         if (hasAntennaQuery) {
                             if (currentMode != StringTable.Get(38039) && currentMode != StringTable.Get(38054) && currentMode != StringTable.Get(44223) && currentMode != StringTable.Get(38024) && currentMode != StringTable.Get(38069)) {
-                                e = DeviceCommands.ReadAutoMode();
+                                e = DeviceCommands.ReadOverflowStatus();
                                 if (IsAnswered(e)) {
                                     SetOverflowStatus(e);
                                 }
                             }
-                            // The antenna status reply is an array. As with ReadSettings, only
+                            // The antenna status reply is an array. As with ReadModeFilter, only
                             // element 0 is tested against the no-reply marker.
                             m = DeviceCommands.ReadAntenna();
                             Thread.Sleep(5);
@@ -381,12 +381,12 @@ namespace RadioControl {
                             }
                         }
                         PollSelectedMeter();
-                        e = DeviceCommands.ReadBeepState();
+                        e = DeviceCommands.ReadDialLock();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetDialLock(e);
                         }
-                        e = DeviceCommands.ReadModeName();
+                        e = DeviceCommands.ReadPreamp();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetPreAmpStatus(e);
@@ -397,7 +397,7 @@ namespace RadioControl {
                             SetRfGain(e);
                         }
                         if (currentMode == StringTable.Get(38262)) {
-                            e = DeviceCommands.ReadAutoMode();
+                            e = DeviceCommands.ReadOverflowStatus();
                             if (IsAnswered(e)) {
                                 SetOverflowStatus(e);
                             }
@@ -417,7 +417,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             UpdateAgcButton(e);
                         }
-                        e = DeviceCommands.ReadDisplayState();
+                        e = DeviceCommands.ReadNoiseReduction();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetNoiseReduction(e);
@@ -508,17 +508,17 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             SetMonitorStatus(e);
                         }
-                        e = DeviceCommands.ReadAlarmState();
+                        e = DeviceCommands.ReadCompressionStatus();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetCompressionStatus(e);
                         }
-                        e = DeviceCommands.ReadRelayState2();
+                        e = DeviceCommands.ReadVoxStatus();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetVoxStatus(e);
                         }
-                        e = DeviceCommands.ReadLinkState();
+                        e = DeviceCommands.ReadTxBw();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetTxBandwidth(e);
@@ -527,7 +527,7 @@ namespace RadioControl {
                         // The tuner query is skipped for this mode. The tuner display then keeps
                         // its last value.
                         if (currentMode != StringTable.Get(38262)) {
-                            e = DeviceCommands.ReadKind();
+                            e = DeviceCommands.ReadTunerStatus();
                             Thread.Sleep(5);
                             if (e != noReply) {
                                 SetTunerStatus(e);
@@ -557,18 +557,18 @@ namespace RadioControl {
                             SetNoiseBlankerLevel(e);
                         }
                         if (currentMode != StringTable.Get(38039) && currentMode != StringTable.Get(38054) && currentMode != StringTable.Get(44223) && currentMode != StringTable.Get(44164) && currentMode != StringTable.Get(42260) && currentMode != StringTable.Get(38024) && currentMode != StringTable.Get(38069) && currentMode != StringTable.Get(38262)) {
-                            e = DeviceCommands.ReadLevel();
+                            e = DeviceCommands.ReadIpStatus();
                             Thread.Sleep(5);
                             if (IsAnswered(e)) {
                                 SetIpStatus(e);
                             }
                         }
-                        e = DeviceCommands.ReadResultType();
+                        e = DeviceCommands.ReadSplit();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetSplit(e);
                         }
-                        e = DeviceCommands.ReadOutputState();
+                        e = DeviceCommands.ReadAutoNotch();
                         Thread.Sleep(5);
                         if (e != noReply) {
                             SetAutoNotch(e);
@@ -608,7 +608,7 @@ namespace RadioControl {
                                 UpdateXitButton(e);
                             }
                         }
-                        e = DeviceCommands.ReadTag();
+                        e = DeviceCommands.ReadItFrequency();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetVfoBFrequency(e);
@@ -673,7 +673,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             UpdateDualWatchStatus(e);
                         }
-                        e = DeviceCommands.ReadAutoMode();
+                        e = DeviceCommands.ReadOverflowStatus();
                         // The overflow reply is tested against the marker directly here, so a
                         // missing reply is not counted. Later in this branch the same query goes
                         // through IsAnswered.
@@ -721,17 +721,17 @@ namespace RadioControl {
                             ReadMeter();
                         }
                         PollRadio();
-                        e = DeviceCommands.ReadBeepState();
+                        e = DeviceCommands.ReadDialLock();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetDialLock(e);
                         }
                         RefreshMeterValue();
-                        e = DeviceCommands.ReadAutoMode();
+                        e = DeviceCommands.ReadOverflowStatus();
                         if (IsAnswered(e)) {
                             SetOverflowStatus(e);
                         }
-                        e = DeviceCommands.ReadModeName();
+                        e = DeviceCommands.ReadPreamp();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetPreAmpStatus(e);
@@ -750,7 +750,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             UpdateAgcButton(e);
                         }
-                        e = DeviceCommands.ReadDisplayState();
+                        e = DeviceCommands.ReadNoiseReduction();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetNoiseReduction(e);
@@ -829,17 +829,17 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             SetMonitorStatus(e);
                         }
-                        e = DeviceCommands.ReadAlarmState();
+                        e = DeviceCommands.ReadCompressionStatus();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetCompressionStatus(e);
                         }
-                        e = DeviceCommands.ReadRelayState2();
+                        e = DeviceCommands.ReadVoxStatus();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetVoxStatus(e);
                         }
-                        e = DeviceCommands.ReadLinkState();
+                        e = DeviceCommands.ReadTxBw();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetTxBandwidth(e);
@@ -866,12 +866,12 @@ namespace RadioControl {
                         } else if (bnBand == StringTable.Get(46803)) {
                             PollNoiseBlankerBand(StringTable.Get(46812));
                         }
-                        e = DeviceCommands.ReadLevel();
+                        e = DeviceCommands.ReadIpStatus();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetIpStatus(e);
                         }
-                        e = DeviceCommands.ReadResultType();
+                        e = DeviceCommands.ReadSplit();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetSplit(e);
@@ -879,7 +879,7 @@ namespace RadioControl {
                         // Auto and manual notch are skipped in the same two modes that have no
                         // filter queries in this branch.
                         if (Mode != StringTable.Get(8370) && Mode != StringTable.Get(21357)) {
-                            e = DeviceCommands.ReadOutputState();
+                            e = DeviceCommands.ReadAutoNotch();
                             Thread.Sleep(5);
                             if (e != noReply) {
                                 SetAutoNotch(e);
@@ -903,7 +903,7 @@ namespace RadioControl {
                         if (transceiverStatus == StringTable.Get(18840)) {
                             ReadMeter();
                         }
-                        e = DeviceCommands.ReadTag();
+                        e = DeviceCommands.ReadItFrequency();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetVfoBFrequency(e);
@@ -1030,7 +1030,7 @@ namespace RadioControl {
         /// </summary>
         private void LoadVfoASettings() {
             string noReply = StringTable.Get(5825);
-            string[] response = DeviceCommands.ReadSettings(activeVFO);
+            string[] response = DeviceCommands.ReadModeFilter(activeVFO);
             if (response[0] != noReply) {
                 HandleRigModeResponse(response);
             }
@@ -1055,7 +1055,7 @@ namespace RadioControl {
             string noReply = StringTable.Get(5825);
             activeVFO = StringTable.Get(21226);
             DeviceCommands.WriteActiveVfo(StringTable.Get(21226));
-            string[] response = DeviceCommands.ReadSettings(activeVFO);
+            string[] response = DeviceCommands.ReadModeFilter(activeVFO);
             if (response[0] != noReply) {
                 HandleRigModeResponse(response);
             }

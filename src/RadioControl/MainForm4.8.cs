@@ -93,7 +93,7 @@ namespace RadioControl
                         ShowErrorAndClose("");
                     }
                 }
-                string[] fields = DeviceCommands.ReadSettings(StringTable.Get(21223));
+                string[] fields = DeviceCommands.ReadModeFilter(StringTable.Get(21223));
                 System.Threading.Thread.Sleep(5);
                 if (fields[0] != StringTable.Get(5825))
                 {
@@ -107,7 +107,7 @@ namespace RadioControl
                         ShowErrorAndClose("");
                     }
                 }
-                fields = DeviceCommands.ReadSettings(StringTable.Get(21226));
+                fields = DeviceCommands.ReadModeFilter(StringTable.Get(21226));
                 System.Threading.Thread.Sleep(5);
                 // A failed VFO B mode read is ignored here and does not add to ErrorCount, unlike
                 // the other reads in this branch.

@@ -15,7 +15,7 @@ namespace RadioControl
                 {
                     vfoA_USB_Filter = StringTable.GetString(37679);
                 }
-                string text2 = DeviceCommands.WriteSettings(
+                string text2 = DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21223),
                     StringTable.GetString(7439),
                     StringTable.GetString(21362),
@@ -27,7 +27,7 @@ namespace RadioControl
                 {
                     vfoB_USB_Filter = StringTable.GetString(37679);
                 }
-                DeviceCommands.WriteSettings(
+                DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21226),
                     StringTable.GetString(7439),
                     StringTable.GetString(21362),
@@ -50,7 +50,7 @@ namespace RadioControl
                 {
                     vfoA_USB_Filter = StringTable.GetString(37679);
                 }
-                string text2 = DeviceCommands.WriteSettings(
+                string text2 = DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21223),
                     StringTable.GetString(7439),
                     StringTable.GetString(21362),
@@ -62,7 +62,7 @@ namespace RadioControl
                 {
                     vfoB_USB_Filter = StringTable.GetString(37679);
                 }
-                string text3 = DeviceCommands.WriteSettings(
+                string text3 = DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21226),
                     StringTable.GetString(7439),
                     StringTable.GetString(21362),
@@ -85,7 +85,7 @@ namespace RadioControl
                 {
                     vfoA_USB_Filter = StringTable.GetString(37679);
                 }
-                string text = DeviceCommands.WriteSettings(
+                string text = DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21223),
                     StringTable.GetString(7439),
                     StringTable.GetString(21362),
@@ -97,7 +97,7 @@ namespace RadioControl
                 {
                     vfoB_USB_Filter = StringTable.GetString(37679);
                 }
-                string text2 = DeviceCommands.WriteSettings(
+                string text2 = DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21226),
                     StringTable.GetString(7439),
                     StringTable.GetString(21362),
@@ -120,7 +120,7 @@ namespace RadioControl
                 {
                     vfoA_CW_Filter = StringTable.GetString(37679);
                 }
-                string text2 = DeviceCommands.WriteSettings(
+                string text2 = DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21223),
                     StringTable.GetString(7230),
                     StringTable.GetString(21362),
@@ -132,7 +132,7 @@ namespace RadioControl
                 {
                     vfoB_CW_Filter = StringTable.GetString(37679);
                 }
-                string text3 = DeviceCommands.WriteSettings(
+                string text3 = DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21226),
                     StringTable.GetString(7230),
                     StringTable.GetString(21362),
@@ -155,7 +155,7 @@ namespace RadioControl
                 {
                     vfoA_CW_Filter = StringTable.GetString(37679);
                 }
-                string text2 = DeviceCommands.WriteSettings(
+                string text2 = DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21223),
                     StringTable.GetString(7230),
                     StringTable.GetString(21362),
@@ -167,7 +167,7 @@ namespace RadioControl
                 {
                     vfoB_CW_Filter = StringTable.GetString(37679);
                 }
-                DeviceCommands.WriteSettings(
+                DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21226),
                     StringTable.GetString(7230),
                     StringTable.GetString(21362),
@@ -190,7 +190,7 @@ namespace RadioControl
                 {
                     vfoA_CW_Filter = StringTable.GetString(37679);
                 }
-                DeviceCommands.WriteSettings(
+                DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21223),
                     StringTable.GetString(7230),
                     StringTable.GetString(21362),
@@ -202,7 +202,7 @@ namespace RadioControl
                 {
                     vfoB_CW_Filter = StringTable.GetString(37679);
                 }
-                string text2 = DeviceCommands.WriteSettings(
+                string text2 = DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21226),
                     StringTable.GetString(7230),
                     StringTable.GetString(21362),
@@ -225,7 +225,7 @@ namespace RadioControl
                 {
                     vfoA_CW_Filter = StringTable.GetString(37679);
                 }
-                string text2 = DeviceCommands.WriteSettings(
+                string text2 = DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21223),
                     StringTable.GetString(7230),
                     StringTable.GetString(21362),
@@ -237,7 +237,7 @@ namespace RadioControl
                 {
                     vfoB_CW_Filter = StringTable.GetString(37679);
                 }
-                DeviceCommands.WriteSettings(
+                DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21226),
                     StringTable.GetString(7230),
                     StringTable.GetString(21362),
@@ -260,7 +260,7 @@ namespace RadioControl
                 {
                     vfoA_CW_Filter = StringTable.GetString(37679);
                 }
-                string text2 = DeviceCommands.WriteSettings(
+                string text2 = DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21223),
                     StringTable.GetString(7230),
                     StringTable.GetString(21362),
@@ -272,7 +272,7 @@ namespace RadioControl
                 {
                     vfoB_CW_Filter = StringTable.GetString(37679);
                 }
-                DeviceCommands.WriteSettings(
+                DeviceCommands.WriteModeFilter(
                     StringTable.GetString(21226),
                     StringTable.GetString(7230),
                     StringTable.GetString(21362),

@@ -597,7 +597,7 @@ namespace RadioControl
                 status = DeviceCommands.WriteVfoBFrequency(checkrxstring);
                 if (status != "ERROR") { parametersSent = true; }
             }
-            status = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(21357), StringTable.Get(21362), StringTable.Get(21367));
+            status = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(21357), StringTable.Get(21362), StringTable.Get(21367));
             if (status != "ERROR") { parametersSent = true; }
             status = DeviceCommands.WriteMode2(TXFshiftComboBox.Text);
             if (status != "ERROR") { parametersSent = true; }

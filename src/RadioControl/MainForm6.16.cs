@@ -268,16 +268,16 @@ namespace RadioControl
 				}
 				SaveBandState();
 				// The receiver string picks both the frequency write call and the receiver named
-				// in WriteSettings. The two must stay paired.
+				// in WriteModeFilter. The two must stay paired.
 				if (activeVFO == StringTable.GetString(21223))
 				{
 					DeviceCommands.WriteCounterValue(frequency);
-					string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21223), entry01Alpha, entry01Beta, entry01Gamma);
+					string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21223), entry01Alpha, entry01Beta, entry01Gamma);
 				}
 				else
 				{
 					string reply = DeviceCommands.WriteVfoBFrequency(frequency);
-					string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21226), entry01Alpha, entry01Beta, entry01Gamma);
+					string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21226), entry01Alpha, entry01Beta, entry01Gamma);
 				}
 			}
 		}
@@ -311,12 +311,12 @@ namespace RadioControl
 				if (activeVFO == StringTable.GetString(21223))
 				{
 					string reply = DeviceCommands.WriteCounterValue(frequency);
-					string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21223), entry02Alpha, entry02Beta, entry02Gamma);
+					string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21223), entry02Alpha, entry02Beta, entry02Gamma);
 				}
 				else
 				{
 					string reply = DeviceCommands.WriteVfoBFrequency(frequency);
-					DeviceCommands.WriteSettings(StringTable.GetString(21226), entry02Alpha, entry02Beta, entry02Gamma);
+					DeviceCommands.WriteModeFilter(StringTable.GetString(21226), entry02Alpha, entry02Beta, entry02Gamma);
 				}
 			}
 		}
@@ -353,61 +353,61 @@ namespace RadioControl
 						// Filter and data mode still come from the saved 60 m entry.
 						frequency = Convert.ToString(Settings.Default.NewChannel1);
 						string reply = DeviceCommands.WriteCounterValue(frequency);
-						string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(7439), entry03Beta, entry03Gamma);
+						string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(7439), entry03Beta, entry03Gamma);
 					}
 					else if (Settings.Default.Default60MChannel == 2)
 					{
 						frequency = Convert.ToString(Settings.Default.NewChannel2);
 						string reply = DeviceCommands.WriteCounterValue(frequency);
-						string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(7439), entry03Beta, entry03Gamma);
+						string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(7439), entry03Beta, entry03Gamma);
 					}
 					else if (Settings.Default.Default60MChannel == 3)
 					{
 						frequency = Convert.ToString(Settings.Default.NewChannel3);
 						string reply = DeviceCommands.WriteCounterValue(frequency);
-						string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(7439), entry03Beta, entry03Gamma);
+						string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(7439), entry03Beta, entry03Gamma);
 					}
 					else if (Settings.Default.Default60MChannel == 4)
 					{
 						frequency = Convert.ToString(Settings.Default.NewChannel4);
 						string reply = DeviceCommands.WriteCounterValue(frequency);
-						string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(7439), entry03Beta, entry03Gamma);
+						string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(7439), entry03Beta, entry03Gamma);
 					}
 					else if (Settings.Default.Default60MChannel == 5)
 					{
 						frequency = Convert.ToString(Settings.Default.NewChannel5);
 						string reply = DeviceCommands.WriteCounterValue(frequency);
-						string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(7439), entry03Beta, entry03Gamma);
+						string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(7439), entry03Beta, entry03Gamma);
 					}
 					else if (Settings.Default.Default60MChannel == 6)
 					{
 						frequency = Convert.ToString(Settings.Default.NewChannel6);
 						string reply = DeviceCommands.WriteCounterValue(frequency);
-						string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(7230), entry03Beta, entry03Gamma);
+						string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(7230), entry03Beta, entry03Gamma);
 					}
 					else if (Settings.Default.Default60MChannel == 7)
 					{
 						frequency = Convert.ToString(Settings.Default.NewChannel7);
 						string reply = DeviceCommands.WriteCounterValue(frequency);
-						string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(7230), entry03Beta, entry03Gamma);
+						string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(7230), entry03Beta, entry03Gamma);
 					}
 					else if (Settings.Default.Default60MChannel == 8)
 					{
 						frequency = Convert.ToString(Settings.Default.NewChannel8);
 						string reply = DeviceCommands.WriteCounterValue(frequency);
-						string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(7230), entry03Beta, entry03Gamma);
+						string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(7230), entry03Beta, entry03Gamma);
 					}
 					else if (Settings.Default.Default60MChannel == 9)
 					{
 						frequency = Convert.ToString(Settings.Default.NewChannel9);
 						string reply = DeviceCommands.WriteCounterValue(frequency);
-						string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(7230), entry03Beta, entry03Gamma);
+						string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(7230), entry03Beta, entry03Gamma);
 					}
 					else if (Settings.Default.Default60MChannel == DigitBase)
 					{
 						frequency = Convert.ToString(Settings.Default.NewChannel10);
 						string reply = DeviceCommands.WriteCounterValue(frequency);
-						string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(7230), entry03Beta, entry03Gamma);
+						string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(7230), entry03Beta, entry03Gamma);
 					}
 				}
 				else
@@ -415,7 +415,7 @@ namespace RadioControl
 					// After the first visit, the last saved 60 m frequency and settings are
 					// restored.
 					string reply = DeviceCommands.WriteCounterValue(entry03);
-					string modeReply = DeviceCommands.WriteSettings(StringTable.GetString(21223), entry03Alpha, entry03Beta, entry03Gamma);
+					string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21223), entry03Alpha, entry03Beta, entry03Gamma);
 				}
 			}
 		}
@@ -449,12 +449,12 @@ namespace RadioControl
 				if (activeVFO == StringTable.GetString(21223))
 				{
 					string reply = DeviceCommands.WriteCounterValue(frequency);
-					DeviceCommands.WriteSettings(StringTable.GetString(21223), entry04Alpha, entry04Beta, entry04Gamma);
+					DeviceCommands.WriteModeFilter(StringTable.GetString(21223), entry04Alpha, entry04Beta, entry04Gamma);
 				}
 				else
 				{
 					string reply = DeviceCommands.WriteVfoBFrequency(frequency);
-					DeviceCommands.WriteSettings(StringTable.GetString(21226), entry04Alpha, entry04Beta, entry04Gamma);
+					DeviceCommands.WriteModeFilter(StringTable.GetString(21226), entry04Alpha, entry04Beta, entry04Gamma);
 				}
 			}
 		}

@@ -54,12 +54,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     DeviceCommands.WriteCounterValue(frequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21223), entry05Alpha, entry05Beta, entry05Gamma);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21223), entry05Alpha, entry05Beta, entry05Gamma);
                 }
                 else
                 {
                     DeviceCommands.WriteVfoBFrequency(frequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), entry05Alpha, entry05Beta, entry05Gamma);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), entry05Alpha, entry05Beta, entry05Gamma);
                 }
             }
         }
@@ -92,12 +92,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     DeviceCommands.WriteCounterValue(frequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21223), entry06Alpha, entry06Beta, entry06Gamma);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21223), entry06Alpha, entry06Beta, entry06Gamma);
                 }
                 else
                 {
                     DeviceCommands.WriteVfoBFrequency(frequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), entry06Alpha, entry06Beta, entry06Gamma);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), entry06Alpha, entry06Beta, entry06Gamma);
                 }
             }
         }
@@ -130,12 +130,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     DeviceCommands.WriteCounterValue(frequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21223), entry07Alpha, entry07Beta, entry07Gamma);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21223), entry07Alpha, entry07Beta, entry07Gamma);
                 }
                 else
                 {
                     DeviceCommands.WriteVfoBFrequency(frequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), entry07Alpha, entry07Beta, entry07Gamma);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), entry07Alpha, entry07Beta, entry07Gamma);
                 }
             }
         }
@@ -168,12 +168,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     DeviceCommands.WriteCounterValue(frequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21223), entry08Alpha, entry08Beta, entry08Gamma);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21223), entry08Alpha, entry08Beta, entry08Gamma);
                 }
                 else
                 {
                     DeviceCommands.WriteVfoBFrequency(frequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), entry08Alpha, entry08Beta, entry08Gamma);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), entry08Alpha, entry08Beta, entry08Gamma);
                 }
             }
         }
@@ -206,12 +206,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     DeviceCommands.WriteCounterValue(frequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21223), entry09Alpha, entry09Beta, entry09Gamma);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21223), entry09Alpha, entry09Beta, entry09Gamma);
                 }
                 else
                 {
                     DeviceCommands.WriteVfoBFrequency(frequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), entry09Alpha, entry09Beta, entry09Gamma);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), entry09Alpha, entry09Beta, entry09Gamma);
                 }
             }
         }
@@ -244,12 +244,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     DeviceCommands.WriteCounterValue(frequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21223), entry10Alpha, entry10Beta, entry10Gamma);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21223), entry10Alpha, entry10Beta, entry10Gamma);
                 }
                 else
                 {
                     DeviceCommands.WriteVfoBFrequency(frequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), entry10Alpha, entry10Beta, entry10Gamma);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), entry10Alpha, entry10Beta, entry10Gamma);
                 }
             }
         }
@@ -282,12 +282,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     DeviceCommands.WriteCounterValue(frequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21223), entry11Alpha, entry11Beta, entry11Gamma);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21223), entry11Alpha, entry11Beta, entry11Gamma);
                 }
                 else
                 {
                     DeviceCommands.WriteVfoBFrequency(frequency);
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), entry11Alpha, entry11Beta, entry11Gamma);
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), entry11Alpha, entry11Beta, entry11Gamma);
                 }
             }
         }
@@ -327,12 +327,12 @@ namespace RadioControl
                     if (activeVFO == StringTable.Get(21223))
                     {
                         DeviceCommands.WriteCounterValue(entry12);
-                        DeviceCommands.WriteSettings(StringTable.Get(21223), entry12Alpha, entry12Beta, entry12Gamma);
+                        DeviceCommands.WriteModeFilter(StringTable.Get(21223), entry12Alpha, entry12Beta, entry12Gamma);
                     }
                     else
                     {
                         DeviceCommands.WriteVfoBFrequency(entry12);
-                        DeviceCommands.WriteSettings(StringTable.Get(21226), entry12Alpha, entry12Beta, entry12Gamma);
+                        DeviceCommands.WriteModeFilter(StringTable.Get(21226), entry12Alpha, entry12Beta, entry12Gamma);
                     }
                 }
             }

@@ -58,7 +58,7 @@ namespace RadioControl
             usbButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
 
             // This test chooses the command. Outside the mode named by this string, all four
-            // settings go through WriteSettings. In that mode, only mode and filter go out through
+            // settings go through WriteModeFilter. In that mode, only mode and filter go out through
             // WriteMode.
             if (currentMode != StringTable.GetString(20791))
             {
@@ -75,7 +75,7 @@ namespace RadioControl
                      }
                     // The first argument names the channel that is written. It has to match the
                     // stored filter that is passed, or one channel's filter reaches the other.
-                    DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(7439), StringTable.GetString(21362), vfoA_USB_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(7439), StringTable.GetString(21362), vfoA_USB_Filter);
                  }
                 else
                 {
@@ -85,7 +85,7 @@ namespace RadioControl
                      {
                         vfoB_USB_Filter = StringTable.GetString(37679);
                     }
-                    DeviceCommands.WriteSettings(StringTable.GetString(21226), StringTable.GetString(7439), StringTable.GetString(21362), vfoB_USB_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.GetString(21226), StringTable.GetString(7439), StringTable.GetString(21362), vfoB_USB_Filter);
                 }
             }
             else
@@ -136,7 +136,7 @@ namespace RadioControl
                      {
                         vfoA_LSB_Filter = StringTable.GetString(37679);
                      }
-                    DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(7205), StringTable.GetString(21362), vfoA_LSB_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(7205), StringTable.GetString(21362), vfoA_LSB_Filter);
                  }
                 else
                 {
@@ -144,7 +144,7 @@ namespace RadioControl
                      {
                         vfoB_LSB_Filter = StringTable.GetString(37679);
                     }
-                    DeviceCommands.WriteSettings(StringTable.GetString(21226), StringTable.GetString(7205), StringTable.GetString(21362), vfoB_LSB_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.GetString(21226), StringTable.GetString(7205), StringTable.GetString(21362), vfoB_LSB_Filter);
                 }
             }
             else
@@ -194,7 +194,7 @@ namespace RadioControl
                      {
                         vfoA_CW_Filter = StringTable.GetString(37679);
                      }
-                    DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(7230), StringTable.GetString(21362), vfoA_CW_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(7230), StringTable.GetString(21362), vfoA_CW_Filter);
                  }
                 else
                 {
@@ -202,7 +202,7 @@ namespace RadioControl
                      {
                         vfoB_CW_Filter = StringTable.GetString(37679);
                     }
-                    DeviceCommands.WriteSettings(StringTable.GetString(21226), StringTable.GetString(7230), StringTable.GetString(21362), vfoB_CW_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.GetString(21226), StringTable.GetString(7230), StringTable.GetString(21362), vfoB_CW_Filter);
                 }
             }
             else
@@ -253,7 +253,7 @@ namespace RadioControl
                      {
                         vfoA_CWR_Filter = StringTable.GetString(37679);
                      }
-                    DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(11235), StringTable.GetString(21362), vfoA_CWR_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(11235), StringTable.GetString(21362), vfoA_CWR_Filter);
                  }
                 else
                 {
@@ -261,7 +261,7 @@ namespace RadioControl
                      {
                         vfoB_CWR_Filter = StringTable.GetString(37679);
                     }
-                    DeviceCommands.WriteSettings(StringTable.GetString(21226), StringTable.GetString(11235), StringTable.GetString(21362), vfoB_CWR_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.GetString(21226), StringTable.GetString(11235), StringTable.GetString(21362), vfoB_CWR_Filter);
                 }
             }
             else
@@ -315,7 +315,7 @@ namespace RadioControl
                         // value kept in vfoA_AM_Filter from then on.
                         vfoA_AM_Filter = StringTable.GetString(21367);
                      }
-                    DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(8365), StringTable.GetString(21362), vfoA_AM_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(8365), StringTable.GetString(21362), vfoA_AM_Filter);
                  }
                 else
                 {
@@ -323,7 +323,7 @@ namespace RadioControl
                      {
                         vfoB_AM_Filter = StringTable.GetString(21367);
                     }
-                    DeviceCommands.WriteSettings(StringTable.GetString(21226), StringTable.GetString(8365), StringTable.GetString(21362), vfoB_AM_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.GetString(21226), StringTable.GetString(8365), StringTable.GetString(21362), vfoB_AM_Filter);
                 }
             }
             else
@@ -385,7 +385,7 @@ namespace RadioControl
                             // later presses.
                             vfoA_FM_Filter = StringTable.GetString(21367);
                          }
-                        DeviceCommands.WriteSettings(StringTable.GetString(21223), StringTable.GetString(8370), StringTable.GetString(21362), vfoA_FM_Filter);
+                        DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(8370), StringTable.GetString(21362), vfoA_FM_Filter);
                      }
                     else
                     {
@@ -393,7 +393,7 @@ namespace RadioControl
                          {
                             vfoB_FM_Filter = StringTable.GetString(21367);
                         }
-                        DeviceCommands.WriteSettings(StringTable.GetString(21226), StringTable.GetString(8370), StringTable.GetString(21362), vfoB_FM_Filter);
+                        DeviceCommands.WriteModeFilter(StringTable.GetString(21226), StringTable.GetString(8370), StringTable.GetString(21362), vfoB_FM_Filter);
                     }
                 }
                 else

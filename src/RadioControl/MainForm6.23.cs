@@ -20,18 +20,18 @@ activeColor;
 buttonAux.FlatStyle=FlatStyle.Standard;
 string mode;
 // Only the mode compared here goes to the radio through WriteMode. Every other mode uses
-// WriteSettings, which takes a VFO selector.
+// WriteModeFilter, which takes a VFO selector.
 if((mode=currentMode)!=StringTable.Get(20791)){
 if(mode==StringTable.Get(42260)){
 // A null filter field gets a default that stays in the field, so later calls send the same value
 // unless it is changed elsewhere.
 if(activeVFO==StringTable.Get(21223)){
 if(vfoA_PSKR_Filter==null){vfoA_PSKR_Filter=StringTable.Get(21367);}
-string response=DeviceCommands.WriteSettings(StringTable.Get(21223),StringTable.Get(21357),
+string response=DeviceCommands.WriteModeFilter(StringTable.Get(21223),StringTable.Get(21357),
 StringTable.Get(21362),vfoA_PSKR_Filter);
 }else{
 if(vfoB_PSKR_Filter==null){vfoB_PSKR_Filter=StringTable.Get(21367);}
-string response=DeviceCommands.WriteSettings(StringTable.Get(21226),StringTable.Get(21357),
+string response=DeviceCommands.WriteModeFilter(StringTable.Get(21226),StringTable.Get(21357),
 StringTable.Get(21362),vfoB_PSKR_Filter);
 }
 // This return and the ones below skip the styling of buttonSideA and buttonLock at the end of the
@@ -40,13 +40,13 @@ return;
 }else if(mode==StringTable.Get(38262)){
 if(activeVFO==StringTable.Get(21223)){
 if(vfoA_PSK_Filter==null){vfoA_PSK_Filter=StringTable.Get(21367);}
-string response=DeviceCommands.WriteSettings(StringTable.Get(21223),StringTable.Get(21357),
+string response=DeviceCommands.WriteModeFilter(StringTable.Get(21223),StringTable.Get(21357),
 StringTable.Get(21362),vfoA_PSK_Filter);
 return;
 }else{if(vfoB_PSK_Filter==null){vfoB_PSK_Filter=
 StringTable.Get(21367);
 }
-string response=DeviceCommands.WriteSettings(StringTable.Get(21226),StringTable.Get(21357),
+string response=DeviceCommands.WriteModeFilter(StringTable.Get(21226),StringTable.Get(21357),
 StringTable.Get(21362),vfoB_PSK_Filter);
 return;
 }}else if(mode!=StringTable.Get(38378)&&
@@ -54,13 +54,13 @@ mode!=StringTable.Get(38393)){
 if(activeVFO==StringTable.Get(21223)){
 // This default differs from the one used in the branches above for the same field.
 if(vfoA_PSKR_Filter==null){vfoA_PSKR_Filter=StringTable.Get(37679);}
-string response=DeviceCommands.WriteSettings(StringTable.Get(21223),StringTable.Get(11257),
+string response=DeviceCommands.WriteModeFilter(StringTable.Get(21223),StringTable.Get(11257),
 StringTable.Get(21362),vfoA_PSKR_Filter);
 }else{
 if(vfoB_PSKR_Filter==null){vfoB_PSKR_Filter=
 StringTable.Get(37679);
 }
-string response=DeviceCommands.WriteSettings(StringTable.Get(21226),StringTable.Get(11257),
+string response=DeviceCommands.WriteModeFilter(StringTable.Get(21226),StringTable.Get(11257),
 StringTable.Get(21362),vfoB_PSKR_Filter);
 }}
 }else{
@@ -100,8 +100,8 @@ button4.Text=StringTable.Get(48479);
 button4.ForeColor=
 activeColor;
 if(activeVFO==StringTable.Get(21223)){
-string response=DeviceCommands.WriteSettings(StringTable.Get(21223),modeVFO_A,
-StringTable.Get(21367),filter);}else{string response=DeviceCommands.WriteSettings(
+string response=DeviceCommands.WriteModeFilter(StringTable.Get(21223),modeVFO_A,
+StringTable.Get(21367),filter);}else{string response=DeviceCommands.WriteModeFilter(
 StringTable.Get(21226),modeVFO_B,
 StringTable.Get(21367),filter);}
 if(WelveTor.Properties.Settings.Default.SpeechEnable){SpeechService.StopSpeaking();
@@ -113,8 +113,8 @@ button4.Text=StringTable.Get(48492);
 button4.ForeColor=
 activeColor;
 if(activeVFO==StringTable.Get(21223)){
-string response=DeviceCommands.WriteSettings(StringTable.Get(21223),modeVFO_A,
-StringTable.Get(37679),filter);}else{string response=DeviceCommands.WriteSettings(
+string response=DeviceCommands.WriteModeFilter(StringTable.Get(21223),modeVFO_A,
+StringTable.Get(37679),filter);}else{string response=DeviceCommands.WriteModeFilter(
 StringTable.Get(21226),modeVFO_B,
 StringTable.Get(37679),filter);}
 if(WelveTor.Properties.Settings.Default.SpeechEnable){SpeechService.StopSpeaking();
@@ -126,8 +126,8 @@ button4.Text=StringTable.Get(48505);
 button4.ForeColor=
 activeColor;
 if(activeVFO==StringTable.Get(21223)){
-string response=DeviceCommands.WriteSettings(StringTable.Get(21223),modeVFO_A,
-StringTable.Get(39598),filter);}else{DeviceCommands.WriteSettings(
+string response=DeviceCommands.WriteModeFilter(StringTable.Get(21223),modeVFO_A,
+StringTable.Get(39598),filter);}else{DeviceCommands.WriteModeFilter(
 StringTable.Get(21226),modeVFO_B,
 StringTable.Get(39598),filter);}
 if(WelveTor.Properties.Settings.Default.SpeechEnable){SpeechService.StopSpeaking();
@@ -140,9 +140,9 @@ button4.Text=StringTable.Get(8375);
 button4.ForeColor=
 inactiveColor;
 if(activeVFO==StringTable.Get(21223)){
-string response=DeviceCommands.WriteSettings(StringTable.Get(21223),modeVFO_A,
+string response=DeviceCommands.WriteModeFilter(StringTable.Get(21223),modeVFO_A,
 StringTable.Get(21362),filter);
-}else{DeviceCommands.WriteSettings(
+}else{DeviceCommands.WriteModeFilter(
 StringTable.Get(21226),modeVFO_B,
 StringTable.Get(21362),filter);}
 if(WelveTor.Properties.Settings.Default.SpeechEnable){SpeechService.StopSpeaking();
@@ -164,10 +164,10 @@ button4.ForeColor=
 activeColor;
 if(activeVFO==
 StringTable.Get(21223)){
-string response=DeviceCommands.WriteSettings(StringTable.Get(21223),
+string response=DeviceCommands.WriteModeFilter(StringTable.Get(21223),
 modeVFO_A,
 StringTable.Get(21367),filter);
-}else{DeviceCommands.WriteSettings(
+}else{DeviceCommands.WriteModeFilter(
 StringTable.Get(21226),
 modeVFO_B,
 StringTable.Get(21367),filter);
@@ -182,10 +182,10 @@ StringTable.Get(8375);
 button4.ForeColor=
 inactiveColor;
 if(activeVFO==StringTable.Get(21223)){
-string response=DeviceCommands.WriteSettings(
+string response=DeviceCommands.WriteModeFilter(
 StringTable.Get(21223),
 modeVFO_A,
-StringTable.Get(21362),filter);}else{DeviceCommands.WriteSettings(
+StringTable.Get(21362),filter);}else{DeviceCommands.WriteModeFilter(
 StringTable.Get(21226),modeVFO_B,
 StringTable.Get(21362),filter);}
 if(WelveTor.Properties.Settings.Default.SpeechEnable){SpeechService.StopSpeaking();

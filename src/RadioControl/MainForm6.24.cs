@@ -30,7 +30,7 @@ namespace RadioControl
             ResetButtonStyles();
             buttonMode.ForeColor = activeColor;
             buttonMode.FlatStyle = FlatStyle.Standard;
-            // Each mode below picks a different second argument for WriteSettings. Only the mode
+            // Each mode below picks a different second argument for WriteModeFilter. Only the mode
             // at 38262 and the fallback branch follow activeVFO. The first two branches always
             // write to the 21223 side with the A filter.
                 if (this.currentMode == StringTable.Get( 42260))
@@ -42,7 +42,7 @@ namespace RadioControl
                     {
                         MainForm6.vfoA_PSK_Filter = StringTable.Get( 21367);
                     }
-                    DeviceCommands.WriteSettings(StringTable.Get( 21223), StringTable.Get( 42783), StringTable.Get( 21362), MainForm6.vfoA_PSK_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get( 21223), StringTable.Get( 42783), StringTable.Get( 21362), MainForm6.vfoA_PSK_Filter);
                 }
                 else if (this.currentMode == StringTable.Get( 20791))
                 {
@@ -50,7 +50,7 @@ namespace RadioControl
                     {
                         MainForm6.vfoA_PSK_Filter = StringTable.Get( 21367);
                     }
-                    DeviceCommands.WriteSettings(StringTable.Get( 21223), StringTable.Get( 44273), StringTable.Get( 21362), MainForm6.vfoA_PSK_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get( 21223), StringTable.Get( 44273), StringTable.Get( 21362), MainForm6.vfoA_PSK_Filter);
                 }
                 else if (this.currentMode == StringTable.Get( 38262))
                 {
@@ -60,7 +60,7 @@ namespace RadioControl
                         {
                             MainForm6.vfoA_PSK_Filter = StringTable.Get( 21367);
                         }
-                        DeviceCommands.WriteSettings(StringTable.Get( 21223), StringTable.Get( 42783), StringTable.Get( 21362), MainForm6.vfoA_PSK_Filter);
+                        DeviceCommands.WriteModeFilter(StringTable.Get( 21223), StringTable.Get( 42783), StringTable.Get( 21362), MainForm6.vfoA_PSK_Filter);
                     }
                     else
                     {
@@ -68,7 +68,7 @@ namespace RadioControl
                         {
                             MainForm6.vfoB_PSK_Filter = StringTable.Get( 21367);
                         }
-                        DeviceCommands.WriteSettings(StringTable.Get( 21226), StringTable.Get( 42783), StringTable.Get( 21362), MainForm6.vfoB_PSK_Filter);
+                        DeviceCommands.WriteModeFilter(StringTable.Get( 21226), StringTable.Get( 42783), StringTable.Get( 21362), MainForm6.vfoB_PSK_Filter);
                     }
                 }
                 else
@@ -85,7 +85,7 @@ namespace RadioControl
                                 // the branches above.
                                 MainForm6.vfoA_PSK_Filter = StringTable.Get( 37679);
                             }
-                            DeviceCommands.WriteSettings(StringTable.Get( 21223), StringTable.Get( 7253), StringTable.Get( 21362), MainForm6.vfoA_PSK_Filter);
+                            DeviceCommands.WriteModeFilter(StringTable.Get( 21223), StringTable.Get( 7253), StringTable.Get( 21362), MainForm6.vfoA_PSK_Filter);
                         }
                         else
                         {
@@ -93,7 +93,7 @@ namespace RadioControl
                             {
                                 MainForm6.vfoB_PSK_Filter = StringTable.Get( 37679);
                             }
-                            DeviceCommands.WriteSettings(StringTable.Get( 21226), StringTable.Get( 7253), StringTable.Get( 21362), MainForm6.vfoB_PSK_Filter);
+                            DeviceCommands.WriteModeFilter(StringTable.Get( 21226), StringTable.Get( 7253), StringTable.Get( 21362), MainForm6.vfoB_PSK_Filter);
                         }
                     }
                     // Runs for every mode that reaches the final else, whether or not a command
@@ -120,7 +120,7 @@ namespace RadioControl
             buttonAgc.ForeColor = activeColor;
             buttonAgc.FlatStyle = FlatStyle.Standard;
             // Outside the 20791 mode, the channel, the mode and the filter go out through
-            // WriteSettings. In that mode, WriteMode sends only the mode and the filter, with no
+            // WriteModeFilter. In that mode, WriteMode sends only the mode and the filter, with no
             // channel argument.
             if (this.currentMode != StringTable.Get( 20791))
             {
@@ -130,7 +130,7 @@ namespace RadioControl
                     {
                         MainForm6.vfoA_RTTYR_Filter = StringTable.Get( 37679);
                     }
-                    DeviceCommands.WriteSettings(StringTable.Get( 21223), StringTable.Get( 11244), StringTable.Get( 21362), MainForm6.vfoA_RTTYR_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get( 21223), StringTable.Get( 11244), StringTable.Get( 21362), MainForm6.vfoA_RTTYR_Filter);
                 }
                 else
                 {
@@ -138,7 +138,7 @@ namespace RadioControl
                     {
                         MainForm6.vfoB_RTTYR_Filter = StringTable.Get( 37679);
                     }
-                    DeviceCommands.WriteSettings(StringTable.Get( 21226), StringTable.Get( 11244), StringTable.Get( 21362), MainForm6.vfoB_RTTYR_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get( 21226), StringTable.Get( 11244), StringTable.Get( 21362), MainForm6.vfoB_RTTYR_Filter);
                 }
             }
             else
@@ -188,7 +188,7 @@ namespace RadioControl
                     {
                         MainForm6.vfoA_RTTY_Filter = StringTable.Get( 37679);
                     }
-                    DeviceCommands.WriteSettings(StringTable.Get( 21223), StringTable.Get( 7260), StringTable.Get( 21362), MainForm6.vfoA_RTTY_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get( 21223), StringTable.Get( 7260), StringTable.Get( 21362), MainForm6.vfoA_RTTY_Filter);
                 }
                 else
                 {
@@ -196,7 +196,7 @@ namespace RadioControl
                     {
                         MainForm6.vfoB_RTTY_Filter = StringTable.Get( 37679);
                     }
-                    DeviceCommands.WriteSettings(StringTable.Get( 21226), StringTable.Get( 7260), StringTable.Get( 21362), MainForm6.vfoB_RTTY_Filter);
+                    DeviceCommands.WriteModeFilter(StringTable.Get( 21226), StringTable.Get( 7260), StringTable.Get( 21362), MainForm6.vfoB_RTTY_Filter);
                 }
             }
             else

@@ -231,13 +231,13 @@ namespace RadioControl
                             // Later data-mode and filter commands reuse it, along with the current
                             // data mode and filter.
                             string newMode = split_command.Substring(2, split_command.Length - 2);
-                            string blank = DeviceCommands.WriteSettings(StringTable.Get(21223), newMode, dataModeMode, filter);
+                            string blank = DeviceCommands.WriteModeFilter(StringTable.Get(21223), newMode, dataModeMode, filter);
                             modeVFO_A = newMode;
                         }
                         else
                         {
                             string newMode = split_command.Substring(2, split_command.Length - 2);
-                            string blank = DeviceCommands.WriteSettings(StringTable.Get(21226), newMode, dataModeMode, filter);
+                            string blank = DeviceCommands.WriteModeFilter(StringTable.Get(21226), newMode, dataModeMode, filter);
                             modeVFO_B = newMode;
                         }
                     }
@@ -335,7 +335,7 @@ namespace RadioControl
                             // Exactly two characters are taken, so the command needs at least four
                             // characters. Extra characters are ignored.
                             string dataMode = split_command.Substring(2, 2);
-                            DeviceCommands.WriteSettings(StringTable.Get(21223), modeVFO_A, dataMode, filter);
+                            DeviceCommands.WriteModeFilter(StringTable.Get(21223), modeVFO_A, dataMode, filter);
                             // dataModeMode is shared by both VFOs, so changing it on one affects
                             // later writes to the other.
                             dataModeMode = dataMode;
@@ -343,7 +343,7 @@ namespace RadioControl
                         else
                         {
                             string dataMode = split_command.Substring(2, 2);
-                            string blank = DeviceCommands.WriteSettings(StringTable.Get(21226), modeVFO_B, dataMode, filter);
+                            string blank = DeviceCommands.WriteModeFilter(StringTable.Get(21226), modeVFO_B, dataMode, filter);
                             dataModeMode = dataMode;
                         }
                     }
@@ -462,13 +462,13 @@ namespace RadioControl
                             // The filter value is sent and then stored in filter, so later mode or
                             // data-mode writes send it.
                             string filterValue = split_command.Substring(2, 2);
-                            string blank = DeviceCommands.WriteSettings(StringTable.Get(21223), modeVFO_A, dataModeMode, filterValue);
+                            string blank = DeviceCommands.WriteModeFilter(StringTable.Get(21223), modeVFO_A, dataModeMode, filterValue);
                             filter = filterValue;
                         }
                         else
                         {
                             string filterValue = split_command.Substring(2, 2);
-                            DeviceCommands.WriteSettings(StringTable.Get(21226), modeVFO_B, dataModeMode, filterValue);
+                            DeviceCommands.WriteModeFilter(StringTable.Get(21226), modeVFO_B, dataModeMode, filterValue);
                             filter = filterValue;
                         }
                     }
@@ -558,13 +558,13 @@ namespace RadioControl
                                 // calls restores onto the other VFO.
                                 if (splitButton.ForeColor == activeColor)
                                 {
-                                    string blah = DeviceCommands.WriteSettings(
+                                    string blah = DeviceCommands.WriteModeFilter(
                                         StringTable.Get(21226), entry16Alpha,
                                         entry16Gamma, entry16Beta);
                                 }
                                 else
                                 {
-                                    DeviceCommands.WriteSettings(
+                                    DeviceCommands.WriteModeFilter(
                                         StringTable.Get(21223), entry16Alpha,
                                         entry16Gamma, entry16Beta);
                                 }
@@ -591,7 +591,7 @@ namespace RadioControl
                                     int hzb = Convert.ToInt32(tempLevel);
 
                                     DeviceCommands.WriteRfPower(hzb);
-                                    DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7260),
+                                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7260),
                                         StringTable.Get(21362), StringTable.Get(21367));
                                     string blank = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
                                     // The flag is set only after all writes succeed. An exception
@@ -614,7 +614,7 @@ namespace RadioControl
                                     int hzb = Convert.ToInt32(tempLevel);
 
                                     string blank = DeviceCommands.WriteRfPower(hzb);
-                                    DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7260),
+                                    DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7260),
                                         StringTable.Get(21362), StringTable.Get(21367));
                                     blank = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
                                     isStatusShown = true;
@@ -767,7 +767,7 @@ namespace RadioControl
                                     isInitialized = true;
                                     // A null reply makes TrimEnd throw, which ends the run through
                                     // the catch after the timer has already started.
-                                    string reply = DeviceCommands.ReadFirmwareVersion(code);
+                                    string reply = DeviceCommands.ReadKeyerMemory(code);
                                     string text = reply.TrimEnd();
                                     // Trailing whitespace is removed from the reply before it is
                                     // spoken, so it is not read aloud.
@@ -844,13 +844,13 @@ namespace RadioControl
                     blank = DeviceCommands.WriteRfPower(Convert.ToInt32(entry16));
                     if (splitButton.ForeColor == activeColor)
                     {
-                        blank = DeviceCommands.WriteSettings(
+                        blank = DeviceCommands.WriteModeFilter(
                             StringTable.Get(21226), entry16Alpha,
                             entry16Gamma, entry16Beta);
                     }
                     else
                     {
-                        blank = DeviceCommands.WriteSettings(
+                        blank = DeviceCommands.WriteModeFilter(
                             StringTable.Get(21223), entry16Alpha,
                             entry16Gamma, entry16Beta);
                     }

@@ -298,13 +298,13 @@ namespace RadioControl
             {
                 if (vfoA_USB_Filter == null)
                     vfoA_USB_Filter = StringTable.Get(37679);
-                string n = DeviceCommands.WriteSettings(StringTable.Get(21223), value, StringTable.Get(21362), vfoA_USB_Filter);
+                string n = DeviceCommands.WriteModeFilter(StringTable.Get(21223), value, StringTable.Get(21362), vfoA_USB_Filter);
             }
             else
             {
                 if (vfoB_USB_Filter == null)
                     vfoB_USB_Filter = StringTable.Get(37679);
-                string n = DeviceCommands.WriteSettings(StringTable.Get(21226), value, StringTable.Get(21362), vfoB_USB_Filter);
+                string n = DeviceCommands.WriteModeFilter(StringTable.Get(21226), value, StringTable.Get(21362), vfoB_USB_Filter);
             }
         }
 
@@ -317,11 +317,11 @@ namespace RadioControl
         {
             if (kind == StringTable.Get(18632))
             {
-                string am = DeviceCommands.WriteSettings(StringTable.Get(21223), value, StringTable.Get(21367), vfoA_USB_Filter);
+                string am = DeviceCommands.WriteModeFilter(StringTable.Get(21223), value, StringTable.Get(21367), vfoA_USB_Filter);
             }
             else
             {
-                string ar = DeviceCommands.WriteSettings(StringTable.Get(21223), value, StringTable.Get(21362), vfoA_USB_Filter);
+                string ar = DeviceCommands.WriteModeFilter(StringTable.Get(21223), value, StringTable.Get(21362), vfoA_USB_Filter);
             }
         }
 

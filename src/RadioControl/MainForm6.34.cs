@@ -84,11 +84,11 @@ namespace RadioControl
                 // branch.
                 if (activeVFO == StringTable.Get(21223))
                 {
-                    string hex = DeviceCommands.WriteSettings(StringTable.Get(21223), modeVFO_A, dataModeMode, StringTable.Get(21367));
+                    string hex = DeviceCommands.WriteModeFilter(StringTable.Get(21223), modeVFO_A, dataModeMode, StringTable.Get(21367));
                 }
                 else
                 {
-                    string hex = DeviceCommands.WriteSettings(StringTable.Get(21226), modeVFO_B, dataModeMode, StringTable.Get(21367));
+                    string hex = DeviceCommands.WriteModeFilter(StringTable.Get(21226), modeVFO_B, dataModeMode, StringTable.Get(21367));
                 }
             }
             else
@@ -111,11 +111,11 @@ namespace RadioControl
             {
                 if (activeVFO == StringTable.Get(21223))
                 {
-                    string hex = DeviceCommands.WriteSettings(StringTable.Get(21223), modeVFO_A, dataModeMode, StringTable.Get(37679));
+                    string hex = DeviceCommands.WriteModeFilter(StringTable.Get(21223), modeVFO_A, dataModeMode, StringTable.Get(37679));
                 }
                 else
                 {
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), modeVFO_B, dataModeMode, StringTable.Get(37679));
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), modeVFO_B, dataModeMode, StringTable.Get(37679));
                 }
             }
             else
@@ -138,11 +138,11 @@ namespace RadioControl
             {
                 if (activeVFO == StringTable.Get(21223))
                 {
-                    string hex = DeviceCommands.WriteSettings(StringTable.Get(21223), modeVFO_A, dataModeMode, StringTable.Get(39598));
+                    string hex = DeviceCommands.WriteModeFilter(StringTable.Get(21223), modeVFO_A, dataModeMode, StringTable.Get(39598));
                 }
                 else
                 {
-                    DeviceCommands.WriteSettings(StringTable.Get(21226), modeVFO_B, dataModeMode, StringTable.Get(39598));
+                    DeviceCommands.WriteModeFilter(StringTable.Get(21226), modeVFO_B, dataModeMode, StringTable.Get(39598));
                 }
             }
             else
@@ -368,7 +368,7 @@ namespace RadioControl
                     // The reply is trimmed only at the end before it is spoken, so trailing
                     // whitespace is not passed to SpeakInChunks. The code has no null check, so a
                     // null reply would throw here.
-                    string reply = DeviceCommands.ReadFirmwareVersion(StringTable.Get(21367));
+                    string reply = DeviceCommands.ReadKeyerMemory(StringTable.Get(21367));
                     string trimmed = reply.TrimEnd();
                     SpeakInChunks(trimmed);
                 }
@@ -415,7 +415,7 @@ namespace RadioControl
                 {
                     repeatTimer.Start();
                     isInitialized = true;
-                    string reply = DeviceCommands.ReadFirmwareVersion(StringTable.Get(37679));
+                    string reply = DeviceCommands.ReadKeyerMemory(StringTable.Get(37679));
                     string trimmed = reply.TrimEnd();
                     SpeakInChunks(trimmed);
                 }
@@ -461,7 +461,7 @@ namespace RadioControl
                 {
                     repeatTimer.Start();
                     isInitialized = true;
-                    string reply = DeviceCommands.ReadFirmwareVersion(StringTable.Get(39598));
+                    string reply = DeviceCommands.ReadKeyerMemory(StringTable.Get(39598));
                     string trimmed = reply.TrimEnd();
                     SpeakInChunks(trimmed);
                 }

@@ -79,7 +79,7 @@ namespace RadioControl
                     isInitialized = true;
                     // Trailing whitespace is trimmed before chunking, so padding does not produce
                     // extra pieces.
-                    VFOs = DeviceCommands.ReadFirmwareVersion(StringTable.Get(50679)); VFOsTrimmed = VFOs.TrimEnd();
+                    VFOs = DeviceCommands.ReadKeyerMemory(StringTable.Get(50679)); VFOsTrimmed = VFOs.TrimEnd();
                     SpeakInChunks(VFOsTrimmed);
                 }
             }
@@ -123,7 +123,7 @@ namespace RadioControl
                 {
                     repeatTimer.Start();
                     isInitialized = true;
-                    VFOs = DeviceCommands.ReadFirmwareVersion(StringTable.Get(50684)); VFOsTrimmed = VFOs.TrimEnd();
+                    VFOs = DeviceCommands.ReadKeyerMemory(StringTable.Get(50684)); VFOsTrimmed = VFOs.TrimEnd();
                     SpeakInChunks(VFOsTrimmed);
                 }
             }
@@ -167,7 +167,7 @@ namespace RadioControl
                 {
                     repeatTimer.Start();
                     isInitialized = true;
-                    VFOs = DeviceCommands.ReadFirmwareVersion(StringTable.Get(50689)); VFOsTrimmed = VFOs.TrimEnd();
+                    VFOs = DeviceCommands.ReadKeyerMemory(StringTable.Get(50689)); VFOsTrimmed = VFOs.TrimEnd();
                     SpeakInChunks(VFOsTrimmed);
                 }
             }
@@ -211,7 +211,7 @@ namespace RadioControl
                 {
                     repeatTimer.Start();
                     isInitialized = true;
-                    VFOs = DeviceCommands.ReadFirmwareVersion(StringTable.Get(50694)); VFOsTrimmed = VFOs.TrimEnd();
+                    VFOs = DeviceCommands.ReadKeyerMemory(StringTable.Get(50694)); VFOsTrimmed = VFOs.TrimEnd();
                     SpeakInChunks(VFOsTrimmed);
                 }
             }
@@ -255,7 +255,7 @@ namespace RadioControl
                 {
                     repeatTimer.Start();
                     isInitialized = true;
-                    VFOs = DeviceCommands.ReadFirmwareVersion(StringTable.Get(50699)); VFOsTrimmed = VFOs.TrimEnd();
+                    VFOs = DeviceCommands.ReadKeyerMemory(StringTable.Get(50699)); VFOsTrimmed = VFOs.TrimEnd();
                     SpeakInChunks(VFOsTrimmed);
                 }
             }

@@ -268,7 +268,7 @@ namespace RadioControl
                 }
                 // The VFO name and the filter are the only arguments that differ between the two
                 // branches. The two middle arguments are the same for both VFOs.
-                string reply = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7439), StringTable.Get(21362), vfoA_USB_Filter);
+                string reply = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7439), StringTable.Get(21362), vfoA_USB_Filter);
             }
             else
             {
@@ -276,7 +276,7 @@ namespace RadioControl
                 {
                     vfoB_USB_Filter = StringTable.Get(37679);
                 }
-                string reply = DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
+                string reply = DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
             }
             // The announcement comes after both writes, so it plays even if the device replies are
             // not what was expected. The replies are never checked.
@@ -301,7 +301,7 @@ namespace RadioControl
                 {
                     vfoA_USB_Filter = StringTable.Get(37679);
                 }
-                string reply = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7439), StringTable.Get(21362), vfoA_USB_Filter);
+                string reply = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7439), StringTable.Get(21362), vfoA_USB_Filter);
             }
             else
             {
@@ -309,7 +309,7 @@ namespace RadioControl
                 {
                     vfoB_USB_Filter = StringTable.Get(37679);
                 }
-                string reply = DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
+                string reply = DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
             }
             if (Settings.Default.SpeechEnable)
             {

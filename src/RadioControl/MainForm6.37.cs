@@ -33,9 +33,9 @@ namespace RadioControl
                 {
                     vfoA_USB_Filter = StringTable.Get(37679);
                 }
-                // The first WriteSettings argument names the VFO that is written. It must match
+                // The first WriteModeFilter argument names the VFO that is written. It must match
                 // the branch taken, or the filter lands on the other VFO.
-                string settingsReply = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7439), StringTable.Get(21362), vfoA_USB_Filter);
+                string settingsReply = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7439), StringTable.Get(21362), vfoA_USB_Filter);
             }
             else
             {
@@ -43,7 +43,7 @@ namespace RadioControl
                 {
                     vfoB_USB_Filter = StringTable.Get(37679);
                 }
-                DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
+                DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
             }
             // Speech is checked on each press, so changing the setting takes effect without a
             // restart.
@@ -67,7 +67,7 @@ namespace RadioControl
                 {
                     vfoA_USB_Filter = StringTable.Get(37679);
                 }
-                string settingsReply = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7439), StringTable.Get(21362), vfoA_USB_Filter);
+                string settingsReply = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7439), StringTable.Get(21362), vfoA_USB_Filter);
             }
             else
             {
@@ -75,7 +75,7 @@ namespace RadioControl
                 {
                     vfoB_USB_Filter = StringTable.Get(37679);
                 }
-                string settingsReply = DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
+                string settingsReply = DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
             }
             if (WelveTor.Properties.Settings.Default.SpeechEnable)
             {
@@ -95,7 +95,7 @@ namespace RadioControl
                 {
                     vfoA_USB_Filter = StringTable.Get(37679);
                 }
-                DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7439), StringTable.Get(21362), vfoA_USB_Filter);
+                DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7439), StringTable.Get(21362), vfoA_USB_Filter);
             }
             else
             {
@@ -103,7 +103,7 @@ namespace RadioControl
                 {
                     vfoB_USB_Filter = StringTable.Get(37679);
                 }
-                string settingsReply = DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
+                string settingsReply = DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7439), StringTable.Get(21362), vfoB_USB_Filter);
             }
             if (WelveTor.Properties.Settings.Default.SpeechEnable)
             {
@@ -127,7 +127,7 @@ namespace RadioControl
                 }
                 // The second argument here is the Morse mode key instead of the voice key. The
                 // other keys match the voice handlers.
-                DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7230), StringTable.Get(21362), vfoA_CW_Filter);
+                DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7230), StringTable.Get(21362), vfoA_CW_Filter);
             }
             else
             {
@@ -135,7 +135,7 @@ namespace RadioControl
                 {
                     vfoB_CW_Filter = StringTable.Get(37679);
                 }
-                DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7230), StringTable.Get(21362), vfoB_CW_Filter);
+                DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7230), StringTable.Get(21362), vfoB_CW_Filter);
             }
             if (WelveTor.Properties.Settings.Default.SpeechEnable)
             {
@@ -155,7 +155,7 @@ namespace RadioControl
                 {
                     vfoA_CW_Filter = StringTable.Get(37679);
                 }
-                string settingsReply = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7230), StringTable.Get(21362), vfoA_CW_Filter);
+                string settingsReply = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7230), StringTable.Get(21362), vfoA_CW_Filter);
             }
             else
             {
@@ -163,7 +163,7 @@ namespace RadioControl
                 {
                     vfoB_CW_Filter = StringTable.Get(37679);
                 }
-                DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7230), StringTable.Get(21362), vfoB_CW_Filter);
+                DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7230), StringTable.Get(21362), vfoB_CW_Filter);
             }
             if (WelveTor.Properties.Settings.Default.SpeechEnable)
             {
@@ -183,7 +183,7 @@ namespace RadioControl
                 {
                     vfoA_CW_Filter = StringTable.Get(37679);
                 }
-                string settingsReply = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7230), StringTable.Get(21362), vfoA_CW_Filter);
+                string settingsReply = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7230), StringTable.Get(21362), vfoA_CW_Filter);
             }
             else
             {
@@ -191,7 +191,7 @@ namespace RadioControl
                 {
                     vfoB_CW_Filter = StringTable.Get(37679);
                 }
-                string settingsReply = DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7230), StringTable.Get(21362), vfoB_CW_Filter);
+                string settingsReply = DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7230), StringTable.Get(21362), vfoB_CW_Filter);
             }
             if (WelveTor.Properties.Settings.Default.SpeechEnable)
             {
@@ -211,7 +211,7 @@ namespace RadioControl
                 {
                     vfoA_CW_Filter = StringTable.Get(37679);
                 }
-                string settingsReply = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7230), StringTable.Get(21362), vfoA_CW_Filter);
+                string settingsReply = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7230), StringTable.Get(21362), vfoA_CW_Filter);
             }
             else
             {
@@ -219,7 +219,7 @@ namespace RadioControl
                 {
                     vfoB_CW_Filter = StringTable.Get(37679);
                 }
-                DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7230), StringTable.Get(21362), vfoB_CW_Filter);
+                DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7230), StringTable.Get(21362), vfoB_CW_Filter);
             }
             if (WelveTor.Properties.Settings.Default.SpeechEnable)
             {
@@ -239,7 +239,7 @@ namespace RadioControl
                 {
                     vfoA_CW_Filter = StringTable.Get(37679);
                 }
-                string settingsReply = DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7230), StringTable.Get(21362), vfoA_CW_Filter);
+                string settingsReply = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7230), StringTable.Get(21362), vfoA_CW_Filter);
             }
             else
             {
@@ -247,7 +247,7 @@ namespace RadioControl
                 {
                     vfoB_CW_Filter = StringTable.Get(37679);
                 }
-                string settingsReply = DeviceCommands.WriteSettings(StringTable.Get(21226), StringTable.Get(7230), StringTable.Get(21362), vfoB_CW_Filter);
+                string settingsReply = DeviceCommands.WriteModeFilter(StringTable.Get(21226), StringTable.Get(7230), StringTable.Get(21362), vfoB_CW_Filter);
             }
             if (WelveTor.Properties.Settings.Default.SpeechEnable)
             {

@@ -51,12 +51,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     string response = DeviceCommands.WriteCounterValue(bandSetting);
-                    command = DeviceCommands.WriteSettings(StringTable.Get(21223), bindingKeyA, bindingKeyB, bindingKeyC);
+                    command = DeviceCommands.WriteModeFilter(StringTable.Get(21223), bindingKeyA, bindingKeyB, bindingKeyC);
                 }
                 else
                 {
                     string response = DeviceCommands.WriteVfoBFrequency(bandSetting);
-                    command = DeviceCommands.WriteSettings(StringTable.Get(21226), bindingKeyA, bindingKeyB, bindingKeyC);
+                    command = DeviceCommands.WriteModeFilter(StringTable.Get(21226), bindingKeyA, bindingKeyB, bindingKeyC);
                 }
 
                 // Labels 5 to 8 repeat labels 1 to 4, so both rows of function keys always show
@@ -156,12 +156,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     string response = DeviceCommands.WriteCounterValue(bandSetting);
-                    command = DeviceCommands.WriteSettings(StringTable.Get(21223), bindingKeyD, bindingKeyE, bindingKeyF);
+                    command = DeviceCommands.WriteModeFilter(StringTable.Get(21223), bindingKeyD, bindingKeyE, bindingKeyF);
                 }
                 else
                 {
                     string response = DeviceCommands.WriteVfoBFrequency(bandSetting);
-                    command = DeviceCommands.WriteSettings(StringTable.Get(21226), bindingKeyD, bindingKeyE, bindingKeyF);
+                    command = DeviceCommands.WriteModeFilter(StringTable.Get(21226), bindingKeyD, bindingKeyE, bindingKeyF);
                 }
 
                 // Any band other than this value gets the second label set. Unlike the first

@@ -284,7 +284,7 @@ namespace RadioControl
                 if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
                 {
                     var writeResult = DeviceCommands.WriteItFrequency(Convert.ToString(VolumeSlider.Value));
-                    var tagResponse = DeviceCommands.ReadTag();
+                    var tagResponse = DeviceCommands.ReadItFrequency();
 
                     UpdateItFrequency(tagResponse);
 

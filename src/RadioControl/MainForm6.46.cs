@@ -194,7 +194,7 @@ namespace RadioControl
 				if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
 				{
 					DeviceCommands.WriteItFrequency(Convert.ToString(VolumeSlider.Value));
-					string tag = DeviceCommands.ReadTag();
+					string tag = DeviceCommands.ReadItFrequency();
 					UpdateItFrequency(tag);
 				}
 				break;
@@ -204,7 +204,7 @@ namespace RadioControl
 				if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
 				{
 					string writeResponse = DeviceCommands.WriteItFrequency(Convert.ToString(VolumeSlider.Value));
-					string tag2 = DeviceCommands.ReadTag();
+					string tag2 = DeviceCommands.ReadItFrequency();
 					UpdateItFrequency(tag2);
 				}
 				break;
@@ -214,7 +214,7 @@ namespace RadioControl
 				if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
 				{
 					DeviceCommands.WriteItFrequency(Convert.ToString(VolumeSlider.Value));
-					string tag3 = DeviceCommands.ReadTag();
+					string tag3 = DeviceCommands.ReadItFrequency();
 					UpdateItFrequency(tag3);
 				}
 				break;
@@ -224,7 +224,7 @@ namespace RadioControl
 				if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
 				{
 					string writeResponse2 = DeviceCommands.WriteItFrequency(Convert.ToString(VolumeSlider.Value));
-					string tag4 = DeviceCommands.ReadTag();
+					string tag4 = DeviceCommands.ReadItFrequency();
 					UpdateItFrequency(tag4);
 				}
 				break;

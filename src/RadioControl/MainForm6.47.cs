@@ -138,7 +138,7 @@ namespace RadioControl
                     // active colour, and it moves by the wheel count.
                     if (buttonSendText.ForeColor == activeColor || buttonSendCw.ForeColor == activeColor)
                     {
-                        string afGainState = DeviceCommands.ReadTag();
+                        string afGainState = DeviceCommands.ReadItFrequency();
                         double afGainVal = Convert.ToDouble(afGainState);
 
                         if (afGainVal + wheelValue >= 0)

@@ -26,7 +26,7 @@ namespace RadioControl
             splitStatus = StringTable.Get(18625);
             UpdateMainButton();
             string commandStr;
-            // This three-element array is replaced by the arrays that ReadSettings and ReadAntenna
+            // This three-element array is replaced by the arrays that ReadModeFilter and ReadAntenna
             // return. Only element 0 is ever checked for the failure marker.
             string[] statusflag = new string[3];
             // The startup macro is used only to set the title, and only when the setting is
@@ -46,11 +46,11 @@ namespace RadioControl
                 // then selects the VFO through SetActiveVfo.
                 if ((currentMode == StringTable.Get(44223)) || (currentMode == StringTable.Get(38009)) || (currentMode == StringTable.Get(38039)) || (currentMode == StringTable.Get(38054)) || (currentMode == StringTable.Get(38069)) || (currentMode == StringTable.Get(44164)))
                 {
-                    // activeVFO is assigned before ReadSettings so that the settings read and the
+                    // activeVFO is assigned before ReadModeFilter so that the settings read and the
                     // VFO selection sent to the radio refer to the same VFO.
                     activeVFO = StringTable.Get(21223);
                     DeviceCommands.WriteActiveVfo(StringTable.Get(21223));
-                    statusflag = DeviceCommands.ReadSettings(activeVFO);
+                    statusflag = DeviceCommands.ReadModeFilter(activeVFO);
                     // ApplyRadioStatus runs only when the first element is not the failure marker,
                     // so a failed read leaves the displayed settings as they were.
                     if (statusflag[0] != StringTable.Get(5825)) ApplyRadioStatus(statusflag);
@@ -98,7 +98,7 @@ namespace RadioControl
                     // WriteActiveVfo path above does not call it.
                     DeviceCommands.WriteVfoA();
                     SetActiveVfo(StringTable.Get(21223));
-                    statusflag = DeviceCommands.ReadSettings(activeVFO);
+                    statusflag = DeviceCommands.ReadModeFilter(activeVFO);
                     if (statusflag[0] != StringTable.Get(5825)) ApplyRadioStatus(statusflag);
 
                     if ((Mode != StringTable.Get(8370)) && (Mode != StringTable.Get(21357)) && (Mode != StringTable.Get(42783)))
@@ -135,7 +135,7 @@ namespace RadioControl
                     {
                         activeVFO = StringTable.Get(21226);
                         DeviceCommands.WriteActiveVfo(StringTable.Get(21226));
-                        statusflag = DeviceCommands.ReadSettings(activeVFO);
+                        statusflag = DeviceCommands.ReadModeFilter(activeVFO);
                         if (statusflag[0] != StringTable.Get(5825)) ApplyRadioStatus(statusflag);
 
                         // On this path the bandwidth is read before the Mode test rather than
@@ -178,7 +178,7 @@ namespace RadioControl
                 {
                     activeVFO = StringTable.Get(21226);
                     DeviceCommands.WriteActiveVfo(StringTable.Get(21226));
-                    statusflag = DeviceCommands.ReadSettings(activeVFO);
+                    statusflag = DeviceCommands.ReadModeFilter(activeVFO);
                     if (statusflag[0] != StringTable.Get(5825)) ApplyRadioStatus(statusflag);
 
                     commandStr = DeviceCommands.ReadIfFilterWidth();
@@ -215,7 +215,7 @@ namespace RadioControl
                 vfoBButton.FlatStyle = FlatStyle.Standard;
                 // This step must stay after all per-VFO reads above. It leaves VFO
                 // StringTable.Get(21223) selected and current before polling starts. The loop
-                // reads ReadSettings(activeVFO) and assumes that VFO.
+                // reads ReadModeFilter(activeVFO) and assumes that VFO.
                 activeVFO = StringTable.Get(21223);
                 DeviceCommands.WriteActiveVfo(StringTable.Get(21223));
                 // vfoAFrequency is taken here without a failure check. If the read fails, the
@@ -478,7 +478,7 @@ namespace RadioControl
 
                             // activeVFO at this point is whichever VFO startup or SetActiveVfo
                             // last set. This read does not change it.
-                            statusflag = DeviceCommands.ReadSettings(activeVFO);
+                            statusflag = DeviceCommands.ReadModeFilter(activeVFO);
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             // On success this read does not clear ErrorCount, unlike the
                             // single-string reads. An earlier run of failures therefore still
@@ -644,7 +644,7 @@ namespace RadioControl
                             // this point. Other modes get it at line 633 or not at all.
                             if (currentMode == StringTable.Get(38262))
                             {
-                                commandStr = DeviceCommands.ReadAutoMode();
+                                commandStr = DeviceCommands.ReadOverflowStatus();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -774,7 +774,7 @@ namespace RadioControl
                                 // overflow status.
                                 if ((currentMode != StringTable.Get(38039)) && (currentMode != StringTable.Get(38054)) && (currentMode != StringTable.Get(44223)) && (currentMode != StringTable.Get(38024)) && (currentMode != StringTable.Get(38069)))
                                 {
-                                    commandStr = DeviceCommands.ReadAutoMode();
+                                    commandStr = DeviceCommands.ReadOverflowStatus();
                                     if (commandStr != StringTable.Get(5825))
                                     {
                                         DeviceCommands.ErrorCount = 0;
@@ -906,7 +906,7 @@ namespace RadioControl
                                 }
                             }
 
-                            commandStr = DeviceCommands.ReadBeepState();
+                            commandStr = DeviceCommands.ReadDialLock();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -915,7 +915,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadModeName();
+                            commandStr = DeviceCommands.ReadPreamp();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -935,7 +935,7 @@ namespace RadioControl
 
                             if (currentMode == StringTable.Get(38262))
                             {
-                                commandStr = DeviceCommands.ReadAutoMode();
+                                commandStr = DeviceCommands.ReadOverflowStatus();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -969,7 +969,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadDisplayState();
+                            commandStr = DeviceCommands.ReadNoiseReduction();
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1146,7 +1146,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadAlarmState();
+                            commandStr = DeviceCommands.ReadCompressionStatus();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1155,7 +1155,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadRelayState2();
+                            commandStr = DeviceCommands.ReadVoxStatus();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1164,7 +1164,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadLinkState();
+                            commandStr = DeviceCommands.ReadTxBw();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1177,7 +1177,7 @@ namespace RadioControl
                             // of this read does not change ErrorCount.
                             if (currentMode != StringTable.Get(38262))
                             {
-                                commandStr = DeviceCommands.ReadKind();
+                                commandStr = DeviceCommands.ReadTunerStatus();
                                 Thread.Sleep(1);
                                 if (commandStr != StringTable.Get(5825))
                                 {
@@ -1235,7 +1235,7 @@ namespace RadioControl
                             // The level read is skipped for eight currentMode values.
                             if ((currentMode != StringTable.Get(38039)) && (currentMode != StringTable.Get(38054)) && (currentMode != StringTable.Get(44164)) && (currentMode != StringTable.Get(44223)) && (currentMode != StringTable.Get(42260)) && (currentMode != StringTable.Get(38024)) && (currentMode != StringTable.Get(38069)) && (currentMode != StringTable.Get(38262)))
                             {
-                                commandStr = DeviceCommands.ReadLevel();
+                                commandStr = DeviceCommands.ReadIpStatus();
                                 Thread.Sleep(1);
                                 if (commandStr != StringTable.Get(5825))
                                 {
@@ -1253,7 +1253,7 @@ namespace RadioControl
                                 SetTransceiverStatus(commandStr);
                             }
 
-                            commandStr = DeviceCommands.ReadResultType();
+                            commandStr = DeviceCommands.ReadSplit();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1262,7 +1262,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadOutputState();
+                            commandStr = DeviceCommands.ReadAutoNotch();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1371,7 +1371,7 @@ namespace RadioControl
                                 else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
                             }
 
-                            commandStr = DeviceCommands.ReadTag();
+                            commandStr = DeviceCommands.ReadItFrequency();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1626,7 +1626,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadAutoMode();
+                            commandStr = DeviceCommands.ReadOverflowStatus();
                             if (commandStr != StringTable.Get(5825))
                             {
                                 DeviceCommands.ErrorCount = 0;
@@ -1767,7 +1767,7 @@ namespace RadioControl
 
                             PollRigState();
 
-                            commandStr = DeviceCommands.ReadBeepState();
+                            commandStr = DeviceCommands.ReadDialLock();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1785,7 +1785,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadAutoMode();
+                            commandStr = DeviceCommands.ReadOverflowStatus();
                             if (commandStr != StringTable.Get(5825))
                             {
                                 DeviceCommands.ErrorCount = 0;
@@ -1793,7 +1793,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadModeName();
+                            commandStr = DeviceCommands.ReadPreamp();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1828,7 +1828,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadDisplayState();
+                            commandStr = DeviceCommands.ReadNoiseReduction();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1985,7 +1985,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadAlarmState();
+                            commandStr = DeviceCommands.ReadCompressionStatus();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1994,7 +1994,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadRelayState2();
+                            commandStr = DeviceCommands.ReadVoxStatus();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -2003,7 +2003,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadLinkState();
+                            commandStr = DeviceCommands.ReadTxBw();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -2087,7 +2087,7 @@ namespace RadioControl
                                 }
                             }
 
-                            commandStr = DeviceCommands.ReadLevel();
+                            commandStr = DeviceCommands.ReadIpStatus();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -2096,7 +2096,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadResultType();
+                            commandStr = DeviceCommands.ReadSplit();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -2109,7 +2109,7 @@ namespace RadioControl
                             // Mode values. In the first branch it runs for every mode.
                             if ((Mode != StringTable.Get(8370)) && (Mode != StringTable.Get(21357)))
                             {
-                                commandStr = DeviceCommands.ReadOutputState();
+                                commandStr = DeviceCommands.ReadAutoNotch();
                                 Thread.Sleep(1);
                                 if (commandStr != StringTable.Get(5825))
                                 {
@@ -2187,7 +2187,7 @@ namespace RadioControl
                                 PollRadio();
                             }
 
-                            commandStr = DeviceCommands.ReadTag();
+                            commandStr = DeviceCommands.ReadItFrequency();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {

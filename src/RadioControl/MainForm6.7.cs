@@ -60,7 +60,7 @@ namespace RadioControl
                         ShowConnectionError("");
                     }
                 }
-                string[] outputString = DeviceCommands.ReadSettings("");
+                string[] outputString = DeviceCommands.ReadModeFilter("");
                 if (connectionType == "fx") Thread.Sleep(5);
                 if (outputString[0] != "<none>")
                 {
@@ -74,9 +74,9 @@ namespace RadioControl
                         ShowConnectionError("");
                     }
                 }
-                // This is the second ReadSettings call in a row. Only its first element is kept,
+                // This is the second ReadModeFilter call in a row. Only its first element is kept,
                 // as the sub-receiver mode, and a failed reply here does not count as an error.
-                outputString = DeviceCommands.ReadSettings("");
+                outputString = DeviceCommands.ReadModeFilter("");
                 if (connectionType == "fx") Thread.Sleep(5);
                 if (outputString[0] != "<none>")
                 {

@@ -502,17 +502,17 @@ namespace RadioControl
 							if (message.Contains(StringTable.Get(8365)))
 							{
 								radioId = StringTable.Get(8365);
-								DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(8365), agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(8365), agcLabel, vfoName);
 								SendUnicodeFrame(StringTable.Get(5820), writer);
 							}
 							else if (message.Contains(StringTable.Get(7439)))
 							{
-								DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7439), agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7439), agcLabel, vfoName);
 								SendUnicodeFrame(StringTable.Get(5820), writer);
 							}
 							else if (message.Contains(StringTable.Get(7205)))
 							{
-								DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7205), agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7205), agcLabel, vfoName);
 								SendUnicodeFrame(StringTable.Get(5820), writer);
 							}
 							else if (message.Contains(StringTable.Get(7230)))
@@ -520,19 +520,19 @@ namespace RadioControl
 								if (message.Contains(StringTable.Get(11235)))
 								{
 									agcLabel = StringTable.Get(21362);
-									DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(11235), agcLabel, vfoName);
+									DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(11235), agcLabel, vfoName);
 									SendUnicodeFrame(StringTable.Get(5820), writer);
 								}
 								else
 								{
 									agcLabel = StringTable.Get(21362);
-									DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7230), agcLabel, vfoName);
+									DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7230), agcLabel, vfoName);
 									SendUnicodeFrame(StringTable.Get(5820), writer);
 								}
 							}
 							else if (message.Contains(StringTable.Get(8370)))
 							{
-								DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(8370), agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(8370), agcLabel, vfoName);
 								SendUnicodeFrame(StringTable.Get(5820), writer);
 							}
 							else if (message.Contains(StringTable.Get(7260)))
@@ -540,12 +540,12 @@ namespace RadioControl
 								agcLabel = StringTable.Get(21362);
 								if (message.Contains(StringTable.Get(11244)))
 								{
-									DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(11244), agcLabel, vfoName);
+									DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(11244), agcLabel, vfoName);
 									SendUnicodeFrame(StringTable.Get(5820), writer);
 								}
 								else
 								{
-									DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7260), agcLabel, vfoName);
+									DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7260), agcLabel, vfoName);
 									SendUnicodeFrame(StringTable.Get(5820), writer);
 								}
 							}
@@ -554,19 +554,19 @@ namespace RadioControl
 								agcLabel = StringTable.Get(21362);
 								if (message.Contains(StringTable.Get(11257)))
 								{
-									DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(11257), agcLabel, vfoName);
+									DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(11257), agcLabel, vfoName);
 									SendUnicodeFrame(StringTable.Get(5820), writer);
 								}
 								else
 								{
-									DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7253), agcLabel, vfoName);
+									DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7253), agcLabel, vfoName);
 									SendUnicodeFrame(StringTable.Get(5820), writer);
 								}
 							}
 							else if (message.Contains(StringTable.Get(37701)))
 							{
 								agcLabel = StringTable.Get(21362);
-								DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(21357), agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(21357), agcLabel, vfoName);
 								SendUnicodeFrame(StringTable.Get(5820), writer);
 							}
 							else
@@ -580,19 +580,19 @@ namespace RadioControl
 							{
 								vfoLabel = StringTable.Get(39584);
 								vfoName = StringTable.Get(21367);
-								DeviceCommands.WriteSettings(StringTable.Get(21223), radioId, agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), radioId, agcLabel, vfoName);
 							}
 							if (message.Contains(StringTable.Get(37672)))
 							{
 								vfoLabel = StringTable.Get(37672);
 								vfoName = StringTable.Get(37679);
-								DeviceCommands.WriteSettings(StringTable.Get(21223), radioId, agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), radioId, agcLabel, vfoName);
 							}
 							if (message.Contains(StringTable.Get(39591)))
 							{
 								vfoLabel = StringTable.Get(39591);
 								vfoName = StringTable.Get(39598);
-								DeviceCommands.WriteSettings(StringTable.Get(21223), radioId, agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), radioId, agcLabel, vfoName);
 							}
 
 							SendUnicodeFrame(StringTable.Get(5820), writer);
@@ -602,23 +602,23 @@ namespace RadioControl
 							if (message.Contains(StringTable.Get(18625)))
 							{
 								agcLabel = StringTable.Get(21362);
-								DeviceCommands.WriteSettings(StringTable.Get(21223), radioId, agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), radioId, agcLabel, vfoName);
 							}
 							else if (message.Contains(StringTable.Get(39677)))
 							{
 								agcLabel = StringTable.Get(21367);
-								DeviceCommands.WriteSettings(StringTable.Get(21223), radioId, agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), radioId, agcLabel, vfoName);
 							}
 							else if (message.Contains(StringTable.Get(39682)))
 							{
 
 								agcLabel = StringTable.Get(37679);
-								DeviceCommands.WriteSettings(StringTable.Get(21223), radioId, agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), radioId, agcLabel, vfoName);
 							}
 							else if (message.Contains(StringTable.Get(39687)))
 							{
 								agcLabel = StringTable.Get(39598);
-								DeviceCommands.WriteSettings(StringTable.Get(21223), radioId, agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), radioId, agcLabel, vfoName);
 							}
 							SendUnicodeFrame(StringTable.Get(5820), writer);
 						}
@@ -940,7 +940,7 @@ namespace RadioControl
 							radioStatus.SetVfoAFrequency(System.Convert.ToString(frequency));
 							if (radioId.Length > 0)
 							{
-								DeviceCommands.WriteSettings(StringTable.Get(21223), radioId, agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), radioId, agcLabel, vfoName);
 							}
 						}
 						SendFrame(StringTable.Get(5820), writer);
@@ -981,17 +981,17 @@ namespace RadioControl
 						if (message.Contains(StringTable.Get(8365)))
 						{
 							radioId = StringTable.Get(8365);
-							DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(8365), agcLabel, vfoName);
+							DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(8365), agcLabel, vfoName);
 							Acknowledge(StringTable.Get(5820));
 						}
 						else if (message.Contains(StringTable.Get(7439)))
 						{
-							DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7439), agcLabel, vfoName);
+							DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7439), agcLabel, vfoName);
 							Acknowledge(StringTable.Get(5820));
 						}
 						else if (message.Contains(StringTable.Get(7205)))
 						{
-							DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7205), agcLabel, vfoName);
+							DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7205), agcLabel, vfoName);
 							Acknowledge(StringTable.Get(5820));
 						}
 						else if (message.Contains(StringTable.Get(7230)))
@@ -999,17 +999,17 @@ namespace RadioControl
 							agcLabel = StringTable.Get(21362);
 							if (message.Contains(StringTable.Get(11235)))
 							{
-								DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(11235), agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(11235), agcLabel, vfoName);
 							}
 							else
 							{
-								DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7230), agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7230), agcLabel, vfoName);
 							}
 							Acknowledge(StringTable.Get(5820));
 						}
 						else if (message.Contains(StringTable.Get(8370)))
 						{
-							DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(8370), agcLabel, vfoName);
+							DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(8370), agcLabel, vfoName);
 							Acknowledge(StringTable.Get(5820));
 						}
 						else if (message.Contains(StringTable.Get(7260)))
@@ -1017,11 +1017,11 @@ namespace RadioControl
 							agcLabel = StringTable.Get(21362);
 							if (message.Contains(StringTable.Get(11244)))
 							{
-								DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(11244), agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(11244), agcLabel, vfoName);
 							}
 							else
 							{
-								DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7260), agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7260), agcLabel, vfoName);
 							}
 							Acknowledge(StringTable.Get(5820));
 						}
@@ -1030,18 +1030,18 @@ namespace RadioControl
 							agcLabel = StringTable.Get(21362);
 							if (message.Contains(StringTable.Get(11257)))
 							{
-								DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(11257), agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(11257), agcLabel, vfoName);
 							}
 							else
 							{
-								DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(7253), agcLabel, vfoName);
+								DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7253), agcLabel, vfoName);
 							}
 							Acknowledge(StringTable.Get(5820));
 						}
 						else if (message.Contains(StringTable.Get(37701)))
 						{
 							agcLabel = StringTable.Get(21362);
-							DeviceCommands.WriteSettings(StringTable.Get(21223), StringTable.Get(21357), agcLabel, vfoName);
+							DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(21357), agcLabel, vfoName);
 							Acknowledge(StringTable.Get(5820));
 						}
 						else

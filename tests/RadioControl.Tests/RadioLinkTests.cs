@@ -33,10 +33,10 @@ namespace RadioControl.Tests
                 Assert.Equal("7100000", DeviceCommands.ReadSerialNumber(VfoA));
                 Assert.Equal(7100000, radio.FrequencyA);
 
-                Assert.Equal(Ok, DeviceCommands.WriteSettings(VfoA, StringTable.GetString(8365), StringTable.GetString(21362), StringTable.GetString(37679)));
+                Assert.Equal(Ok, DeviceCommands.WriteModeFilter(VfoA, StringTable.GetString(8365), StringTable.GetString(21362), StringTable.GetString(37679)));
                 Assert.Equal(2, radio.Mode);
                 Assert.Equal(2, radio.Filter);
-                Assert.Equal(new[] { "", "00", "02" }, DeviceCommands.ReadSettings(VfoA));
+                Assert.Equal(new[] { "", "00", "02" }, DeviceCommands.ReadModeFilter(VfoA));
             }
             finally
             {
