@@ -280,13 +280,13 @@ namespace RadioControl
             {
                 var result = "";
                 var bcd = EncodeBcd(value);
-                AlternateWriteBuffer[7] = bcd[4];
-                AlternateWriteBuffer[6] = bcd[3];
-                Send(AlternateWriteBuffer, 0, AlternateWriteBuffer.Length);
+                RfGainWriteBlock[7] = bcd[4];
+                RfGainWriteBlock[6] = bcd[3];
+                Send(RfGainWriteBlock, 0, RfGainWriteBlock.Length);
 
                 try
                 {
-                    lastResponse = ReadResponse(AlternateWriteBuffer, DataBlockLength028);
+                    lastResponse = ReadResponse(RfGainWriteBlock, DataBlockLength028);
 
                     if (lastResponse[0] == 0)
                     {

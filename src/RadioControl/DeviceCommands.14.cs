@@ -117,9 +117,9 @@ namespace RadioControl
             // else.
             String ret = StringTable.GetString(39394);
             lock (syncLock) {
-                Send(CheckValueBlock, 0, CheckValueBlock.Length);
+                Send(IfFilterWidthBlock, 0, IfFilterWidthBlock.Length);
                 try {
-                    lastResponse = ReadResponse(CheckValueBlock, CheckValueOffset);
+                    lastResponse = ReadResponse(IfFilterWidthBlock, IfFilterWidthLength);
                     if (lastResponse[0] == 0x00) {
                         return StringTable.GetString(5825);
                     } else {
@@ -326,9 +326,9 @@ namespace RadioControl
             // calls.
             byte[] pno_kai = new byte[2];
             lock (syncLock) {
-                Send(CounterBlock, 0, CounterBlock.Length);
+                Send(CwSpeedBlock, 0, CwSpeedBlock.Length);
                 try {
-                    lastResponse = ReadResponse(CounterBlock, CounterOffset);
+                    lastResponse = ReadResponse(CwSpeedBlock, CwSpeedLength);
                     if (lastResponse[0] == 0x00) {
                         return StringTable.GetString(5825);
                     } else {
@@ -374,9 +374,9 @@ namespace RadioControl
             String ret = "";
             byte[] pno_kai = new byte[2];
             lock (syncLock) {
-                Send(CounterBBlock, 0, CounterBBlock.Length);
+                Send(CwPitchBlock, 0, CwPitchBlock.Length);
                 try {
-                    lastResponse = ReadResponse(CounterBBlock, CounterBOffset);
+                    lastResponse = ReadResponse(CwPitchBlock, CwPitchLength);
                     if (lastResponse[0] == 0x00) {
                         return StringTable.GetString(5825);
                     } else {

@@ -273,10 +273,10 @@ public static partial class DeviceCommands
     {
         lock (syncLock)
         {
-            Send(BetaBlob, 0, BetaBlob.Length);
+            Send(OvrReadBlock, 0, OvrReadBlock.Length);
             try
             {
-                lastResponse = ReadResponse(BetaBlob, BetaOffset);
+                lastResponse = ReadResponse(OvrReadBlock, OvrReadLength);
                 if (lastResponse[0] == 0)
                 {
                     return StringTable.GetString(5825); /* radio fail */

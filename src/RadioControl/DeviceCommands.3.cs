@@ -317,12 +317,12 @@ namespace RadioControl {
 
             lock (syncLock)
             {
-                // Same exchange pattern as the other BCD reads, using the count buffer and its
+                // Same exchange pattern as the other BCD reads, using AccUsbIfOutLevelReadBlock and its
                 // expected response length.
-                Send(CountBuffer, 0x00, CountBuffer.Length);
+                Send(AccUsbIfOutLevelReadBlock, 0x00, AccUsbIfOutLevelReadBlock.Length);
                 try
                 {
-                    lastResponse = ReadResponse(CountBuffer, CountOffset);
+                    lastResponse = ReadResponse(AccUsbIfOutLevelReadBlock, AccUsbIfOutLevelReadLength);
                     if (lastResponse[0] == 0x00)
                     {
                         return "irresponsibility";
@@ -350,12 +350,12 @@ namespace RadioControl {
                 byte[] encoded = EncodeBcd(value);
                 // Same two-byte placement as WriteUsbIfOutLevel: encoded[4] at position 9, encoded[3] at
                 // position 8.
-                ClearBuffer[9] = encoded[4];
-                ClearBuffer[8] = encoded[3];
-                Send(ClearBuffer, 0, ClearBuffer.Length);
+                AccUsbIfOutLevelWriteBlock[9] = encoded[4];
+                AccUsbIfOutLevelWriteBlock[8] = encoded[3];
+                Send(AccUsbIfOutLevelWriteBlock, 0, AccUsbIfOutLevelWriteBlock.Length);
                 try
                 {
-                    lastResponse = ReadResponse(ClearBuffer, ClearOffset);
+                    lastResponse = ReadResponse(AccUsbIfOutLevelWriteBlock, AccUsbIfOutLevelWriteLength);
                     if (lastResponse[0] == 0x00)
                     {
                         return "irresponsibility";

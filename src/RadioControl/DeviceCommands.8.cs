@@ -188,11 +188,11 @@ namespace RadioControl
             lock (syncLock)
             {
 
-                Send(ChannelReadFrame, 0, ChannelReadFrame.Length);
+                Send(TransceiveReadFrame, 0, TransceiveReadFrame.Length);
                 try
                 {
                     //Process response
-                    lastResponse = ReadResponse(ChannelReadFrame, DataBlockLength010);
+                    lastResponse = ReadResponse(TransceiveReadFrame, DataBlockLength010);
                     if (lastResponse[0] == 0)
                     {
                         return StringTable.Get(5825);
@@ -221,15 +221,15 @@ namespace RadioControl
         public static string WriteTransceiveStatus(string state)
         {
 
-            // Byte 8 of the shared ChannelWriteFrame is written before syncLock is taken. An
+            // Byte 8 of the shared TransceiveWriteFrame is written before syncLock is taken. An
             // unknown state returns before anything is sent.
             if (state == StringTable.Get(18632))
             {
-                ChannelWriteFrame[8] = 1;
+                TransceiveWriteFrame[8] = 1;
             }
             else if (state == StringTable.Get(18625))
             {
-                ChannelWriteFrame[8] = 0;
+                TransceiveWriteFrame[8] = 0;
             }
             else
                 return StringTable.Get(5825);
@@ -238,12 +238,12 @@ namespace RadioControl
             {
 
 
-                Send(ChannelWriteFrame, 0, ChannelWriteFrame.Length);
+                Send(TransceiveWriteFrame, 0, TransceiveWriteFrame.Length);
 
                 try
                 {
                     //Process response
-                    lastResponse = ReadResponse(ChannelWriteFrame, DataBlockLength011);
+                    lastResponse = ReadResponse(TransceiveWriteFrame, DataBlockLength011);
                     if (lastResponse[0] == 0)
                     {
                         return StringTable.Get(5825);

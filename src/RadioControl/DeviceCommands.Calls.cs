@@ -119,7 +119,7 @@ namespace RadioControl
                 ClockDateBlock[9] = bcd[4];
                 ClockDateBlock[10] = EncodeBcd(month)[4];
                 ClockDateBlock[11] = EncodeBcd(day)[4];
-                return Exchange(ClockDateBlock, ClockDateOffset);
+                return Exchange(ClockDateBlock, ClockDateLength);
             }
         }
 

@@ -292,17 +292,17 @@ namespace RadioControl
         internal static byte[] DataBlock334 = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x01, 0x0F, 0xFD }; // not in the twin: a 1A 05 menu item of its neighbours, number assumed
         internal static byte[] DataBlock335 = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x01, 0x10, 0x00, 0xFD }; // not in the twin: a 1A 05 menu item of its neighbours, number assumed
         internal static byte[] ActivationBlob = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x01, 0x01, 0xFD }; // not in the twin: a 1A 05 menu item of its neighbours, number assumed
-        internal static byte[] AlternateWriteBuffer = { 0xFE, 0xFE, 0x98, 0xE0, 0x14, 0x02, 0x00, 0x00, 0xFD }; // set_RFGain
+        internal static byte[] RfGainWriteBlock = { 0xFE, 0xFE, 0x98, 0xE0, 0x14, 0x02, 0x00, 0x00, 0xFD }; // set_RFGain
         internal static byte[] ApfPositionBlock = { 0xFE, 0xFE, 0x98, 0xE0, 0x14, 0x05, 0x00, 0x00, 0xFD }; // APF position reply for CatFrameHandler, from the CI-V command set
-        internal static byte[] BetaBlob = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x1B, 0x41, 0xFD }; // get_OVR
-        internal static byte[] ChannelReadFrame = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x1B, 0xA9, 0xFD }; // get_Transceive_Status
-        internal static byte[] ChannelWriteFrame = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x1B, 0xA9, 0x00, 0xFD }; // set_Transceive_Status
-        internal static byte[] CheckValueBlock = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x03, 0xFD }; // get_IF_Filter_Width
-        internal static byte[] ClearBuffer = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x0C, 0x01, 0x00, 0x00, 0xFD }; // set_acc_usb_if_out_level
+        internal static byte[] OvrReadBlock = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x1B, 0x41, 0xFD }; // get_OVR
+        internal static byte[] TransceiveReadFrame = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x1B, 0xA9, 0xFD }; // get_Transceive_Status
+        internal static byte[] TransceiveWriteFrame = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x1B, 0xA9, 0x00, 0xFD }; // set_Transceive_Status
+        internal static byte[] IfFilterWidthBlock = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x03, 0xFD }; // get_IF_Filter_Width
+        internal static byte[] AccUsbIfOutLevelWriteBlock = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x0C, 0x01, 0x00, 0x00, 0xFD }; // set_acc_usb_if_out_level
         internal static byte[] ClockDateBlock = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x00, 0x94, 0x00, 0x00, 0x00, 0x00, 0xFD }; // the date beside set_Clock, from the CI-V command set
-        internal static byte[] CountBuffer = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x0C, 0x01, 0xFD }; // get_acc_usb_if_out_level
-        internal static byte[] CounterBBlock = { 0xFE, 0xFE, 0x98, 0xE0, 0x14, 0x09, 0xFD }; // get_CW_Pitch
-        internal static byte[] CounterBlock = { 0xFE, 0xFE, 0x98, 0xE0, 0x14, 0x0C, 0xFD }; // get_CW_Speed
+        internal static byte[] AccUsbIfOutLevelReadBlock = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x0C, 0x01, 0xFD }; // get_acc_usb_if_out_level
+        internal static byte[] CwPitchBlock = { 0xFE, 0xFE, 0x98, 0xE0, 0x14, 0x09, 0xFD }; // get_CW_Pitch
+        internal static byte[] CwSpeedBlock = { 0xFE, 0xFE, 0x98, 0xE0, 0x14, 0x0C, 0xFD }; // get_CW_Speed
         internal static byte[] DialLockBlock = { 0xFE, 0xFE, 0x98, 0xE0, 0x16, 0x50, 0x00, 0xFD }; // dial lock reply for CatFrameHandler, from the CI-V command set
         internal static byte[] SatelliteBlock = { 0xFE, 0xFE, 0x98, 0xE0, 0x16, 0x5A, 0x00, 0xFD }; // satellite mode reply for CatFrameHandler, from the CI-V command set
         internal static byte[] TrialBlob = { 0xFE, 0xFE, 0x98, 0xE0, 0x1A, 0x05, 0x01, 0x02, 0xFD }; // not in the twin: a 1A 05 menu item of its neighbours, number assumed
@@ -575,13 +575,13 @@ namespace RadioControl
         internal static int DataBlockLength323 = 10;
         internal static int DataBlockLength324 = 6;
         internal static int ActivationOffset = 9;
-        internal static int BetaOffset = 9;
-        internal static int CheckValueOffset = 8;
-        internal static int ClearOffset = 6;
-        internal static int ClockDateOffset = 6;
-        internal static int CountOffset = 11;
-        internal static int CounterBOffset = 9;
-        internal static int CounterOffset = 9;
+        internal static int OvrReadLength = 9;
+        internal static int IfFilterWidthLength = 8;
+        internal static int AccUsbIfOutLevelWriteLength = 6;
+        internal static int ClockDateLength = 6;
+        internal static int AccUsbIfOutLevelReadLength = 11;
+        internal static int CwPitchLength = 9;
+        internal static int CwSpeedLength = 9;
 
         static DeviceCommands()
         {
