@@ -7,7 +7,7 @@ namespace RadioControl
         /// <summary>
         /// The value parameter is not used. The reply alone decides the result.
         /// </summary>
-        public static string ReadPowerState(string value)
+        public static string ReadRxAntenna(string value)
         {
             // b keeps the raw reply byte. Only its zero or nonzero state decides the returned
             // text.
@@ -447,7 +447,7 @@ namespace RadioControl
             return result;
         }
 
-        public static string ReadSerialNumber()
+        public static string ReadManualNotchLevel()
         {
             // result starts as the empty text. The success path always overwrites it, so it is
             // only returned empty if that path changes.

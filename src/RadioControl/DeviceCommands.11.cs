@@ -472,7 +472,7 @@ namespace RadioControl
         /// The channel and value arguments are not used, and the same fixed frame is sent on every
         /// call.
         /// </summary>
-        public static string ReadChannelValue(string channel, int value)
+        public static string ReadVfoAVolume(string channel, int value)
         {
             string result = "";
             byte[] bcd = new byte[2];
@@ -502,7 +502,7 @@ namespace RadioControl
         /// The channel argument is not used. The value goes into frame bytes 6 and 7 in the same
         /// layout as the other two-byte setters.
         /// </summary>
-        public static string WriteChannelValue(string channel, int value)
+        public static string WriteVfoAVolume(string channel, int value)
         {
             lock(syncLock)
             {

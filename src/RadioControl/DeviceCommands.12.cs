@@ -137,7 +137,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string ReadPowerState()
+		public static string ReadMonitorStatus()
 		{
 			lock (syncLock)
 			{
@@ -524,7 +524,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string WriteMode(string value)
+		public static string WriteVoxVoiceDelay(string value)
 		{
 			lock (syncLock)
 			{

@@ -397,7 +397,7 @@ namespace RadioControl
             }
         }
 
-        public static string SetLevel(string value)
+        public static string WriteIpStatus(string value)
         {
             if (value == StringTable.Get(18625))
             {

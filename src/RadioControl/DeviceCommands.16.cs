@@ -506,7 +506,7 @@ namespace RadioControl
         /// Byte 6 selects the address, 0x00 for the matching address string and 0x01 for any other
         /// value.
         /// </summary>
-        public static String ReadStatus(String CIVADDR)
+        public static String ReadScopeEdge(String CIVADDR)
         {
             lock (syncLock)
             {
@@ -540,7 +540,7 @@ namespace RadioControl
             }
         }
 
-        public static String SetAddress(String CIVADDR, String Freq)
+        public static String WriteScopeEdge(String CIVADDR, String Freq)
         {
             lock (syncLock)
             {

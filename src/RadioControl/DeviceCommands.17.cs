@@ -5,7 +5,7 @@ namespace RadioControl
 {
     public static partial class DeviceCommands
     {
-        public static string ReadSerialNumber(string receivedatafrequency, byte civ)
+        public static string WriteBandStack(string receivedatafrequency, byte civ)
         {
             byte mode = 1;
             // A frequency string that matches none of the entries keeps the default of 1, which is
@@ -362,7 +362,7 @@ namespace RadioControl
             }
         }
 
-        public static string SetAddress(int channel)
+        public static string WriteKeyerNumber(int channel)
         {
             lock (syncLock)
             {
@@ -470,7 +470,7 @@ namespace RadioControl
             }
         }
 
-        public static string SetLevel(byte level)
+        public static string WriteMemoryBank(byte level)
         {
             lock (syncLock)
             {

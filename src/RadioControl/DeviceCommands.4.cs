@@ -190,7 +190,7 @@ namespace RadioControl
                     specs = specs.Substring(15, 5);
                     string filterd = specs.Substring(0, 2);
                     string attenstate = specs.Substring(3, 2);
-                    // The reply code is matched against the same mode list that WriteMode encodes,
+                    // The reply code is matched against the same mode list that WriteBasicModeFilter encodes,
                     // so a value read here can be written back. An unmatched code leaves the mode
                     // text empty.
                     if (filterd == StringTable.Get(21362)) nothing = StringTable.Get(7205);
@@ -214,12 +214,12 @@ namespace RadioControl
         }
         #endregion
 
-        #region WriteMode
+        #region WriteBasicModeFilter
         /// <summary>
         /// Fills byte 5 with the mode code and byte 6 with the filter code in the shared frame,
         /// then sends it.
         /// </summary>
-        public static string WriteMode(string mode, string filter)
+        public static string WriteBasicModeFilter(string mode, string filter)
         {
             lock (syncLock)
             {

@@ -359,7 +359,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string ReadSerialNumber(string option)
+		public static string ReadVfoFrequency(string option)
 		{
 			lock (syncLock)
 			{

@@ -129,13 +129,13 @@ namespace RadioControl
             }
             else if (currentMode == "DA19")
             {
-                DeviceCommands.SetLevel(Convert.ToByte(BankNumeric.Value));
+                DeviceCommands.WriteMemoryBank(Convert.ToByte(BankNumeric.Value));
                 await Task.Delay(100, cancelToken);
             }
             else if (!( 
                 IsSupportedModelA() || IsSupportedModelB()))
             {
-                string v = DeviceCommands.SetLevel(ActiveMemoryBank);
+                string v = DeviceCommands.WriteMemoryBank(ActiveMemoryBank);
                 await Task.Delay(100, cancelToken);
             }
         }

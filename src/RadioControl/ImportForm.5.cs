@@ -84,7 +84,7 @@ namespace RadioControl
                 else
                 {
                     fields[1] = StringTable.Get(39394);
-                    string serialNumber = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
+                    string serialNumber = DeviceCommands.ReadVfoFrequency(StringTable.Get(21223));
                     fields[2] = serialNumber;
                     SetCell(rowIndex, 179324, GroupDigits(serialNumber));
 
@@ -161,7 +161,7 @@ namespace RadioControl
                     fields[17] = ApplyResultType(rowIndex, DeviceCommands.ReadSplit());
                     fields[1] = StringTable.Get(39394);
 
-                    string serialNumber = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
+                    string serialNumber = DeviceCommands.ReadVfoFrequency(StringTable.Get(21223));
                     fields[2] = serialNumber;
                     SetCell(rowIndex, 179324, GroupDigits(serialNumber));
                     string[] settings = DeviceCommands.ReadModeFilter(StringTable.Get(21223));
@@ -194,7 +194,7 @@ namespace RadioControl
 
                     // The same reads are repeated with the other selector, filling fields 8 to 13
                     // and the second set of cells.
-                    serialNumber = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
+                    serialNumber = DeviceCommands.ReadVfoFrequency(StringTable.Get(21226));
                     fields[8] = serialNumber;
                     SetCell(rowIndex, 179424, GroupDigits(serialNumber));
                     settings = DeviceCommands.ReadModeFilter(StringTable.Get(21226));
@@ -274,7 +274,7 @@ namespace RadioControl
                     // marker on the clear path.
                     fields[2] = ApplyResultType(rowIndex, DeviceCommands.ReadSplit());
 
-                    string serialNumber = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
+                    string serialNumber = DeviceCommands.ReadVfoFrequency(StringTable.Get(21223));
                     fields[3] = serialNumber;
                     SetCell(rowIndex, 179324, GroupDigits(serialNumber));
                     string[] settings = DeviceCommands.ReadModeFilter(StringTable.Get(21223));
@@ -307,7 +307,7 @@ namespace RadioControl
 
                     if (bothReceivers)
                     {
-                        serialNumber = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
+                        serialNumber = DeviceCommands.ReadVfoFrequency(StringTable.Get(21226));
                         fields[17] = serialNumber;
                         SetCell(rowIndex, 179424, GroupDigits(serialNumber));
                         settings = DeviceCommands.ReadModeFilter(StringTable.Get(21226));

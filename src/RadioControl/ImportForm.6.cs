@@ -257,14 +257,14 @@ namespace RadioControl
                     // sent to the radio. The table lookup subtracts 1 at 262.
                     int channel = Convert.ToInt32(MemoryGrid.Rows[MemoryGrid.CurrentRow.Index].Cells[StringTable.Get(180274)].Value.ToString());
 
-                    // One model selects the bank through SetLevel. The other uses its own per-bank
+                    // One model selects the bank through WriteMemoryBank. The other uses its own per-bank
                     // commands.
                     if (currentMode != StringTable.Get(20791))
                     {
                         // The 100 ms pauses give the radio time to act on each command before the
                         // next one is sent. Removing them can make later commands arrive while the
                         // radio is still busy.
-                        DeviceCommands.SetLevel(ActiveMemoryBank);
+                        DeviceCommands.WriteMemoryBank(ActiveMemoryBank);
                         Thread.Sleep(100);
                     }
                     else
@@ -323,7 +323,7 @@ namespace RadioControl
                     string canal, DadosOk, f_canal, canal_4, det_canal;
                     // This model takes the bank from the numeric control, not ActiveMemoryBank.
                     // Convert.ToByte throws if the value is outside 0 to 255.
-                    DeviceCommands.SetLevel(Convert.ToByte(BankNumeric.Value));
+                    DeviceCommands.WriteMemoryBank(Convert.ToByte(BankNumeric.Value));
                     Thread.Sleep(100);
 
                     int channel = Convert.ToInt32(MemoryGrid.Rows[MemoryGrid.CurrentRow.Index].Cells[StringTable.Get(180274)].Value.ToString());
@@ -414,7 +414,7 @@ namespace RadioControl
                 // This is the fallback for any other mode. It only selects bank and channel and
                 // writes no channel data.
                 int channel = Convert.ToInt32(MemoryGrid.Rows[MemoryGrid.CurrentRow.Index].Cells[StringTable.Get(180274)].Value.ToString());
-                DeviceCommands.SetLevel(ActiveMemoryBank);
+                DeviceCommands.WriteMemoryBank(ActiveMemoryBank);
                 Thread.Sleep(100);
                 DeviceCommands.WriteMemoryChannel(channel);
                 Thread.Sleep(100);

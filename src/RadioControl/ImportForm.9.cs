@@ -266,7 +266,7 @@ namespace RadioControl
                 int mem_chan_send = Convert.ToInt32(MemoryGrid.Rows[MemoryGrid.CurrentRow.Index].Cells["MemoryChan"].Value.ToString());
                 // After the write, the bank and channel are selected again and the device is
                 // reset. Each step waits 100 ms before the next command.
-                string data = DeviceCommands.SetLevel(ActiveMemoryBank);
+                string data = DeviceCommands.WriteMemoryBank(ActiveMemoryBank);
                 Thread.Sleep(100);
                 data = DeviceCommands.WriteMemoryChannel(mem_chan_send);
                 Thread.Sleep(100);

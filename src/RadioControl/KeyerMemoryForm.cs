@@ -522,7 +522,7 @@ namespace RadioControl
 			{
 			    // The control's range of 1 to 9999 keeps the value inside int.
 			    int number = System.Convert.ToInt32(presentNumberUpDown.Value);
-			    DeviceCommands.SetAddress(number);
+			    DeviceCommands.WriteKeyerNumber(number);
 			}
 			
 			private void testButton_Click(object sender, EventArgs e)

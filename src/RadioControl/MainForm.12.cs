@@ -118,25 +118,25 @@ namespace RadioControl
             {
                 if (importButton.Text == StringTable.Get(76949))
                 {
-                    string reply = DeviceCommands.SetAddress(StringTable.Get(21223), StringTable.Get(18448));
+                    string reply = DeviceCommands.WriteScopeEdge(StringTable.Get(21223), StringTable.Get(18448));
                 }
                 else if (importButton.Text == StringTable.Get(76962))
                 {
-                    string reply = DeviceCommands.SetAddress(StringTable.Get(21223), StringTable.Get(18474));
+                    string reply = DeviceCommands.WriteScopeEdge(StringTable.Get(21223), StringTable.Get(18474));
                 }
                 else if (importButton.Text == StringTable.Get(76975))
                 {
-                    string reply = DeviceCommands.SetAddress(StringTable.Get(21223), StringTable.Get(37895));
+                    string reply = DeviceCommands.WriteScopeEdge(StringTable.Get(21223), StringTable.Get(37895));
                     // If the first command's reply matches string 5825, a second command is sent
                     // that is the same one used by the last mode-button branch.
                     if (reply == StringTable.Get(5825))
                     {
-                        reply = DeviceCommands.SetAddress(StringTable.Get(21223), StringTable.Get(18471));
+                        reply = DeviceCommands.WriteScopeEdge(StringTable.Get(21223), StringTable.Get(18471));
                     }
                 }
                 else if (importButton.Text == StringTable.Get(76988))
                 {
-                    string reply = DeviceCommands.SetAddress(StringTable.Get(21223), StringTable.Get(18471));
+                    string reply = DeviceCommands.WriteScopeEdge(StringTable.Get(21223), StringTable.Get(18471));
                 }
             }
         }

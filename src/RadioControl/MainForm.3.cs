@@ -134,7 +134,7 @@ namespace RadioControl
                         }
                         if (!this.autoMode)
                         {
-                            string status = DeviceCommands.ReadStatus("comm");
+                            string status = DeviceCommands.ReadScopeEdge("comm");
                             if (status == "OK")
                             {
                                 DeviceCommands.ErrorCount++;

@@ -163,7 +163,7 @@ namespace RadioControl {
 
                         // Status text is fetched only while not busy.
                         if (!this.isBusy) {
-                            string status = DeviceCommands.ReadStatus(StringTable.Get(21226));
+                            string status = DeviceCommands.ReadScopeEdge(StringTable.Get(21226));
                             this.ShowStatus(status);
                         }
                     } else {

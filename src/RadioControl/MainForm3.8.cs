@@ -387,13 +387,13 @@ namespace RadioControl
             {
                 if (ActionButton.Text == StringTable.Get(76949))
                 {
-                    String reply = DeviceCommands.SetAddress(StringTable.Get(21226), StringTable.Get(18448));
+                    String reply = DeviceCommands.WriteScopeEdge(StringTable.Get(21226), StringTable.Get(18448));
                     return;
                 }
                 
                 if (ActionButton.Text == StringTable.Get(76962))
                 {
-                    String reply = DeviceCommands.SetAddress(StringTable.Get(21226), StringTable.Get(18474));
+                    String reply = DeviceCommands.WriteScopeEdge(StringTable.Get(21226), StringTable.Get(18474));
                     return;
                 }
                 
@@ -402,10 +402,10 @@ namespace RadioControl
                     // This caption sends a first command and checks its reply. Only when the reply
                     // equals that expected string is a second command sent, the same one the last
                     // caption sends directly.
-                    String reply = DeviceCommands.SetAddress(StringTable.Get(21226), StringTable.Get(37895));
+                    String reply = DeviceCommands.WriteScopeEdge(StringTable.Get(21226), StringTable.Get(37895));
                     if (reply == StringTable.Get(5825))
                     {
-                        reply = DeviceCommands.SetAddress(StringTable.Get(21226), StringTable.Get(18471));
+                        reply = DeviceCommands.WriteScopeEdge(StringTable.Get(21226), StringTable.Get(18471));
                     
                     }
                     
@@ -414,7 +414,7 @@ namespace RadioControl
                 
                 if (ActionButton.Text == StringTable.Get(76988))
                 {
-                    String reply = DeviceCommands.SetAddress(StringTable.Get(21226), StringTable.Get(18471));
+                    String reply = DeviceCommands.WriteScopeEdge(StringTable.Get(21226), StringTable.Get(18471));
                     return;
                 }
                 

@@ -232,11 +232,11 @@ namespace RadioControl
                 String newFrequency;
 
                 // When a reset is pending, the band's starting frequency is read through
-                // DeviceCommands.ReadSerialNumber instead of memory, and the flag is cleared so
+                // DeviceCommands.WriteBandStack instead of memory, and the flag is cleared so
                 // this happens only once.
                 if (resetPending160m == true)
                 {
-                    newFrequency = DeviceCommands.ReadSerialNumber(StringTable.Get(18393), 1);
+                    newFrequency = DeviceCommands.WriteBandStack(StringTable.Get(18393), 1);
                     resetPending160m = false;
                 }
                 else
@@ -271,7 +271,7 @@ namespace RadioControl
                 // before SaveBandMemory can replace it.
                 if (resetPending80m == true)
                 {
-                    newFrequency = DeviceCommands.ReadSerialNumber(StringTable.Get(18400), 1);
+                    newFrequency = DeviceCommands.WriteBandStack(StringTable.Get(18400), 1);
                     resetPending80m = false;
                 }
                 else
@@ -404,7 +404,7 @@ namespace RadioControl
                 // recalled.
                 if (resetPending40m == true)
                 {
-                    newFrequency = DeviceCommands.ReadSerialNumber(StringTable.Get(18410), 1);
+                    newFrequency = DeviceCommands.WriteBandStack(StringTable.Get(18410), 1);
                     resetPending40m = false;
                 }
                 else
@@ -442,7 +442,7 @@ namespace RadioControl
                 // The 30 m default is read once, then the stored frequency30m is used.
                 if (resetPending30m == true)
                 {
-                    newFrequency = DeviceCommands.ReadSerialNumber(StringTable.Get(18415), 1);
+                    newFrequency = DeviceCommands.WriteBandStack(StringTable.Get(18415), 1);
                     resetPending30m = false;
                 }
                 else

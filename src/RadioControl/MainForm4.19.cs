@@ -28,7 +28,7 @@ namespace RadioControl
 				// press tries again.
 				if (resetPending20m)
 				{
-					value = DeviceCommands.ReadSerialNumber(StringTable.Get(18420), 1);
+					value = DeviceCommands.WriteBandStack(StringTable.Get(18420), 1);
 					resetPending20m = false;
 				}
 				else 
@@ -78,7 +78,7 @@ namespace RadioControl
 				// key.
 				if (resetPending17m)
 				{
-					value = DeviceCommands.ReadSerialNumber(StringTable.Get(18425), 1);
+					value = DeviceCommands.WriteBandStack(StringTable.Get(18425), 1);
 					resetPending17m = false;
 				}
 				else 
@@ -124,7 +124,7 @@ namespace RadioControl
 				// key.
 				if (resetPending15m)
 				{
-					value = DeviceCommands.ReadSerialNumber(StringTable.Get(18430), 1);
+					value = DeviceCommands.WriteBandStack(StringTable.Get(18430), 1);
 					resetPending15m = false;
 				}
 				else 
@@ -169,7 +169,7 @@ namespace RadioControl
 				// key.
 				if (resetPending12m)
 				{
-					value = DeviceCommands.ReadSerialNumber(StringTable.Get(18435), 1);
+					value = DeviceCommands.WriteBandStack(StringTable.Get(18435), 1);
 					resetPending12m = false;
 				}
 				else 
@@ -214,7 +214,7 @@ namespace RadioControl
 				// key.
 				if (resetPending10m)
 				{
-					value = DeviceCommands.ReadSerialNumber(StringTable.Get(18440), 1);
+					value = DeviceCommands.WriteBandStack(StringTable.Get(18440), 1);
 					resetPending10m = false;
 				}
 				else 
@@ -258,7 +258,7 @@ namespace RadioControl
 				// key.
 				if (resetPending6m)
 				{
-					value = DeviceCommands.ReadSerialNumber(StringTable.Get(18445), 1);
+					value = DeviceCommands.WriteBandStack(StringTable.Get(18445), 1);
 					resetPending6m = false;
 				}
 				else 

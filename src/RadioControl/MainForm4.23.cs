@@ -52,13 +52,13 @@ namespace RadioControl
                 {
                     IpButton.ForeColor = activeColor;
                     IpButton.FlatStyle = FlatStyle.Standard;
-                    string levelOnResult = DeviceCommands.SetLevel(StringTable.Get(18632));
+                    string levelOnResult = DeviceCommands.WriteIpStatus(StringTable.Get(18632));
                 }
                 else
                 {
                     IpButton.ForeColor = inactiveColor;
                     IpButton.FlatStyle = FlatStyle.Popup;
-                    string levelOffResult = DeviceCommands.SetLevel(StringTable.Get(18625));
+                    string levelOffResult = DeviceCommands.WriteIpStatus(StringTable.Get(18625));
                 }
             }
         }
@@ -349,7 +349,7 @@ namespace RadioControl
             usbButton.FlatStyle = FlatStyle.Standard;
             // Both branches apply the same USB setting. One path goes through WriteModeFilter with
             // the VFO named explicitly, and the other path, for StringTable.Get(20791), goes
-            // through WriteMode, which takes no VFO argument.
+            // through WriteBasicModeFilter, which takes no VFO argument.
             if (currentMode != StringTable.Get(20791))
             {
                 if (activeVFO == StringTable.Get(21223))
@@ -383,7 +383,7 @@ namespace RadioControl
                     {
                         vfoA_USB_Filter = StringTable.Get(37679);
                     }
-                    string modeAResult = DeviceCommands.WriteMode(StringTable.Get(7439), vfoA_USB_Filter);
+                    string modeAResult = DeviceCommands.WriteBasicModeFilter(StringTable.Get(7439), vfoA_USB_Filter);
                 }
                 else
                 {
@@ -391,7 +391,7 @@ namespace RadioControl
                     {
                         vfoB_USB_Filter = StringTable.Get(37679);
                     }
-                    string modeBResult = DeviceCommands.WriteMode(StringTable.Get(7439), vfoB_USB_Filter);
+                    string modeBResult = DeviceCommands.WriteBasicModeFilter(StringTable.Get(7439), vfoB_USB_Filter);
                 }
             }
         }

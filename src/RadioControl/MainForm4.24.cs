@@ -22,7 +22,7 @@ namespace RadioControl
 
             // Any currentMode other than this one entry takes the four-argument WriteModeFilter
             // path: target VFO, mode, a fixed third argument, and filter. Only a match takes the
-            // two-argument WriteMode path, which the description gives to the generic radio type.
+            // two-argument WriteBasicModeFilter path, which the description gives to the generic radio type.
             if (currentMode != StringTable.Get(20791))
             {
                 // Only an exact match with this entry counts as VFO A. Every other activeVFO
@@ -47,12 +47,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     if (vfoA_LSB_Filter == null) vfoA_LSB_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteMode(StringTable.Get(7205), vfoA_LSB_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get(7205), vfoA_LSB_Filter);
                 }
                 else
                 {
                     if (vfoB_LSB_Filter == null) vfoB_LSB_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteMode(StringTable.Get(7205), vfoB_LSB_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get(7205), vfoB_LSB_Filter);
                 }
             }
 
@@ -86,12 +86,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     if (vfoA_CW_Filter == null) vfoA_CW_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteMode(StringTable.Get(7230), vfoA_CW_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get(7230), vfoA_CW_Filter);
                 }
                 else
                 {
                     if (vfoB_CW_Filter == null) vfoB_CW_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteMode(StringTable.Get(7230), vfoB_CW_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get(7230), vfoB_CW_Filter);
                 }
             }
         }
@@ -124,12 +124,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     if (vfoA_CWR_Filter == null) vfoA_CWR_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteMode(StringTable.Get(11235), vfoA_CWR_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get(11235), vfoA_CWR_Filter);
                 }
                 else
                 {
                     if (vfoB_CWR_Filter == null) vfoB_CWR_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteMode(StringTable.Get(11235), vfoB_CWR_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get(11235), vfoB_CWR_Filter);
                 }
             }
         }
@@ -149,7 +149,7 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     // On the WriteModeFilter path an unset AM filter takes this default entry, while
-                    // the WriteMode path below uses a different entry. Whichever path runs first
+                    // the WriteBasicModeFilter path below uses a different entry. Whichever path runs first
                     // fixes the stored value for both.
                     if (vfoA_AM_Filter == null) vfoA_AM_Filter = StringTable.Get(21367);
                     DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(8365), StringTable.Get(21362), vfoA_AM_Filter);
@@ -165,12 +165,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     if (vfoA_AM_Filter == null) vfoA_AM_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteMode(StringTable.Get(8365), vfoA_AM_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get(8365), vfoA_AM_Filter);
                 }
                 else
                 {
                     if (vfoB_AM_Filter == null) vfoB_AM_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteMode(StringTable.Get(8365), vfoB_AM_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get(8365), vfoB_AM_Filter);
                 }
             }
 
@@ -213,12 +213,12 @@ namespace RadioControl
                 if (activeVFO == StringTable.Get(21223))
                 {
                     if (vfoA_FM_Filter == null) vfoA_FM_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteMode(StringTable.Get(8370), vfoA_FM_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get(8370), vfoA_FM_Filter);
                 }
                 else
                 {
                     if (vfoB_FM_Filter == null) vfoB_FM_Filter = StringTable.Get(37679);
-                    DeviceCommands.WriteMode(StringTable.Get(8370), vfoB_FM_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get(8370), vfoB_FM_Filter);
                 }
             }
 
@@ -288,17 +288,17 @@ namespace RadioControl
             }
             else
             {
-                // On the WriteMode path the PSKR filter field is sent for either VFO, with the
+                // On the WriteBasicModeFilter path the PSKR filter field is sent for either VFO, with the
                 // default entry applied when it is unset.
                 if (activeVFO == StringTable.Get(21223))
                 {
                     if (vfoA_PSKR_Filter == null) vfoA_PSKR_Filter = StringTable.Get(21367);
-                    DeviceCommands.WriteMode(StringTable.Get(21357), vfoA_PSKR_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get(21357), vfoA_PSKR_Filter);
                 }
                 else
                 {
                     if (vfoB_PSKR_Filter == null) vfoB_PSKR_Filter = StringTable.Get(21367);
-                    DeviceCommands.WriteMode(StringTable.Get(21357), vfoB_PSKR_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get(21357), vfoB_PSKR_Filter);
                 }
             }
 

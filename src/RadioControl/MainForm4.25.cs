@@ -196,7 +196,7 @@ namespace RadioControl {
         }
 
         /// <summary>
-        /// Reverse RTTY uses "FLR", and plain RTTY uses "FLN". A50 goes through WriteMode without a
+        /// Reverse RTTY uses "FLR", and plain RTTY uses "FLN". A50 goes through WriteBasicModeFilter without a
         /// VFO name, and other models use WriteModeFilter with the VFO. The filter field is chosen
         /// from activeVFO in both cases.
         /// </summary>
@@ -226,7 +226,7 @@ namespace RadioControl {
             }
             else
             {
-                // WriteMode takes no VFO argument, so on A50 the VFO only decides which stored
+                // WriteBasicModeFilter takes no VFO argument, so on A50 the VFO only decides which stored
                 // filter is sent.
                 if (activeVFO == "VFOA")
                 {
@@ -234,7 +234,7 @@ namespace RadioControl {
                     {
                         vfoA_RTTYR_Filter = "FL1";
                     }
-                    string result = DeviceCommands.WriteMode("FLR", vfoA_RTTYR_Filter);
+                    string result = DeviceCommands.WriteBasicModeFilter("FLR", vfoA_RTTYR_Filter);
                 }
                 else
                 {
@@ -242,7 +242,7 @@ namespace RadioControl {
                     {
                         vfoB_RTTYR_Filter = "FL1";
                     }
-                    string result = DeviceCommands.WriteMode("FLR", vfoB_RTTYR_Filter);
+                    string result = DeviceCommands.WriteBasicModeFilter("FLR", vfoB_RTTYR_Filter);
                 }
             }
             // Unlike the PSK handler, this runs for every model, A50 included.
@@ -288,7 +288,7 @@ namespace RadioControl {
                     {
                         vfoA_RTTY_Filter = "FL1";
                     }
-                    string result = DeviceCommands.WriteMode("FLN", vfoA_RTTY_Filter);
+                    string result = DeviceCommands.WriteBasicModeFilter("FLN", vfoA_RTTY_Filter);
                 }
                 else
                 {
@@ -296,7 +296,7 @@ namespace RadioControl {
                     {
                         vfoB_RTTY_Filter = "FL1";
                     }
-                    string result = DeviceCommands.WriteMode("FLN", vfoB_RTTY_Filter);
+                    string result = DeviceCommands.WriteBasicModeFilter("FLN", vfoB_RTTY_Filter);
                 }
             }
             buttonAdjustUp.ForeColor = inactiveColor;

@@ -210,13 +210,13 @@ namespace RadioControl
 
 						if (command.Substring(2, 1) == StringTable.Get(21223))
 						{
-							vfoAValue = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
+							vfoAValue = DeviceCommands.ReadVfoFrequency(StringTable.Get(21223));
 							int newValue = System.Convert.ToInt32(vfoAValue) + offset;
 							DeviceCommands.WriteCounterValue(System.Convert.ToString(newValue));
 						}
 						else
 						{
-							vfoBValue = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
+							vfoBValue = DeviceCommands.ReadVfoFrequency(StringTable.Get(21226));
 							int newValue = System.Convert.ToInt32(vfoBValue) + offset;
 							DeviceCommands.WriteVfoBFrequency(System.Convert.ToString(newValue));
 						}
@@ -229,13 +229,13 @@ namespace RadioControl
 
 						if (command.Substring(2, 1) == StringTable.Get(21223))
 						{
-							vfoAValue = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
+							vfoAValue = DeviceCommands.ReadVfoFrequency(StringTable.Get(21223));
 							int newValue = System.Convert.ToInt32(vfoAValue) - offset;
 							DeviceCommands.WriteCounterValue(System.Convert.ToString(newValue));
 						}
 						else
 						{
-							vfoBValue = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
+							vfoBValue = DeviceCommands.ReadVfoFrequency(StringTable.Get(21226));
 							int newValue = System.Convert.ToInt32(vfoBValue) - offset;
 							DeviceCommands.WriteVfoBFrequency(System.Convert.ToString(newValue));
 						}
@@ -653,7 +653,7 @@ namespace RadioControl
 						int value = System.Convert.ToInt32(valueText);
 						if (value >= 0 && value <= 255)
 						{
-							DeviceCommands.WriteChannelValue(StringTable.Get(21223), value);
+							DeviceCommands.WriteVfoAVolume(StringTable.Get(21223), value);
 						}
 					}
 					else if (prefix == StringTable.Get(50509))
@@ -662,7 +662,7 @@ namespace RadioControl
 						int value = System.Convert.ToInt32(valueText);
 						if (value >= 0 && value <= 255)
 						{
-							DeviceCommands.WriteChannelValue(StringTable.Get(21226), value);
+							DeviceCommands.WriteVfoAVolume(StringTable.Get(21226), value);
 						}
 					}
 					else if (prefix == StringTable.Get(18922))
@@ -700,7 +700,7 @@ namespace RadioControl
 						}
 						// The channel is set for the chosen VFO before its address, which is one
 						// character at index 3.
-						DeviceCommands.SetAddress(vfo, address);
+						DeviceCommands.WriteScopeEdge(vfo, address);
 					}
 					else if (prefix == StringTable.Get(50524))
 					{

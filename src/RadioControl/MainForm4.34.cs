@@ -212,7 +212,7 @@ namespace RadioControl
                 // cleared, so later passes reuse frequency2m.
                 if (resetPending2m == true)
                 {
-                    frestAsString = DeviceCommands.ReadSerialNumber("1000000000", 1);
+                    frestAsString = DeviceCommands.WriteBandStack("1000000000", 1);
                     resetPending2m = false;
                 }
                 else
@@ -267,7 +267,7 @@ namespace RadioControl
                 string frestAsString;
                 if (resetPending2m == true)
                 {
-                    frestAsString = DeviceCommands.ReadSerialNumber("144000000", 1);
+                    frestAsString = DeviceCommands.WriteBandStack("144000000", 1);
                     resetPending2m = false;
                 }
                 else

@@ -25,7 +25,7 @@ namespace RadioControl
                 // calls send frequency70cm instead of reading again.
                 if (this.resetPending70cm)
                 {
-                    s = DeviceCommands.ReadSerialNumber(StringTable.Get(46798), 1);
+                    s = DeviceCommands.WriteBandStack(StringTable.Get(46798), 1);
                     this.resetPending70cm = false;
                 }
                 else
@@ -80,12 +80,12 @@ namespace RadioControl
                 this.band23cmLowerButton.ForeColor = this.activeColor;
                 this.band23cmLowerButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
 
-                string s = DeviceCommands.ReadSerialNumber(StringTable.Get(18400), 1);
+                string s = DeviceCommands.WriteBandStack(StringTable.Get(18400), 1);
                 // The same pending-reset rule as the first branch applies here. With no reset
                 // pending, the value just read is replaced by frequency70cm.
                 if (this.resetPending70cm)
                 {
-                    s = DeviceCommands.ReadSerialNumber(StringTable.Get(18400), 1);
+                    s = DeviceCommands.WriteBandStack(StringTable.Get(18400), 1);
                     this.resetPending70cm = false;
                 }
                 else
@@ -125,7 +125,7 @@ namespace RadioControl
                 // lower button.
                 if (this.resetPending23cm)
                 {
-                    s = DeviceCommands.ReadSerialNumber(StringTable.Get(18410), 1);
+                    s = DeviceCommands.WriteBandStack(StringTable.Get(18410), 1);
                     this.resetPending23cm = false;
                 }
                 else

@@ -195,7 +195,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    DeviceCommands.WriteChannelValue("038", value);
+                    DeviceCommands.WriteVfoAVolume("038", value);
                 }
                 sliderToolTip.SetToolTip(this.sliderLevel, Convert.ToString(this.sliderLevel.Value));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)

@@ -287,8 +287,8 @@ namespace RadioControl
 					// Slider events are suppressed before the slider is moved to 0, so that change
 					// isn't handled as a new volume.
 					suppressSliderEvents = true;
-					DeviceCommands.WriteChannelValue("FG", 0);
-					string rightResult = DeviceCommands.WriteChannelValue("FH", 0);
+					DeviceCommands.WriteVfoAVolume("FG", 0);
+					string rightResult = DeviceCommands.WriteVfoAVolume("FH", 0);
 					sliderLevel.Value = 0;
 					// The mute state is written to the settings object so it can be saved with the
 					// other settings.
@@ -303,8 +303,8 @@ namespace RadioControl
 				{
 					// Unmute sends the saved level to both channels. In this branch the slider
 					// position itself is left as it is.
-					string leftResult = DeviceCommands.WriteChannelValue("FG", savedVolume);
-					string rightResult = DeviceCommands.WriteChannelValue("FH", savedVolume);
+					string leftResult = DeviceCommands.WriteVfoAVolume("FG", savedVolume);
+					string rightResult = DeviceCommands.WriteVfoAVolume("FH", savedVolume);
 					suppressSliderEvents = false;
 					Properties.Settings.Default.AudioMute = false;
 					if (Properties.Settings.Default.SpeechEnable)

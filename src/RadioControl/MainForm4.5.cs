@@ -1041,8 +1041,8 @@ namespace RadioControl
                 // checked.
                 this.suppressSliderEvents = true;
                 this.muteCheckBox.Checked = true;
-                DeviceCommands.WriteChannelValue(StringTable.GetString(21223), 0);
-                string get_Mute_Status_Return = DeviceCommands.WriteChannelValue(StringTable.GetString(21226), 0);
+                DeviceCommands.WriteVfoAVolume(StringTable.GetString(21223), 0);
+                string get_Mute_Status_Return = DeviceCommands.WriteVfoAVolume(StringTable.GetString(21226), 0);
                 this.sliderLevel.Value = 0;
             }
             else

@@ -60,7 +60,7 @@ namespace RadioControl {
                 // the loop query VFO A.
                 activeVFO = vfoA;
                 DeviceCommands.WriteActiveVfo(vfoA);
-                vfoAFrequency = DeviceCommands.ReadSerialNumber(vfoA);
+                vfoAFrequency = DeviceCommands.ReadVfoFrequency(vfoA);
                 isVfoBActive = false;
             } else {
                 vfoBButton.ForeColor = activeColor;
@@ -174,7 +174,7 @@ namespace RadioControl {
                         // The VFO A frequency is read several times in one pass, here and again
                         // further down. This keeps the displayed frequency current while the
                         // slower queries between them run.
-                        e = DeviceCommands.ReadSerialNumber(vfoA);
+                        e = DeviceCommands.ReadVfoFrequency(vfoA);
                         Thread.Sleep(5);
                         // IsAnswered also counts a missing reply toward DeviceCommands.ErrorCount.
                         // Checks written as "e != noReply" instead skip the count, so a silent
@@ -183,7 +183,7 @@ namespace RadioControl {
                             frequencyVFO_A = e;
                             vfoAFrequency = e;
                         }
-                        e = DeviceCommands.ReadSerialNumber(vfoB);
+                        e = DeviceCommands.ReadVfoFrequency(vfoB);
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             UpdateFrequency(e);
@@ -196,7 +196,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             transmitFrequency = e;
                         }
-                        e = DeviceCommands.ReadChannelValue(vfoA, 0);
+                        e = DeviceCommands.ReadVfoAVolume(vfoA, 0);
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             // While slider events are suppressed, volume is not applied. The first
@@ -256,7 +256,7 @@ namespace RadioControl {
                             ReadMeter();
                         }
                         RefreshTransceiverStatus();
-                        e = DeviceCommands.ReadSerialNumber(vfoA);
+                        e = DeviceCommands.ReadVfoFrequency(vfoA);
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetFrequencyText(e);
@@ -455,7 +455,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             SetCompressionLevel(e);
                         }
-                        e = DeviceCommands.ReadSerialNumber(vfoA);
+                        e = DeviceCommands.ReadVfoFrequency(vfoA);
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             frequencyVFO_A = e;
@@ -503,7 +503,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             SetBreakIn(e);
                         }
-                        e = DeviceCommands.ReadPowerState();
+                        e = DeviceCommands.ReadMonitorStatus();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetMonitorStatus(e);
@@ -534,13 +534,13 @@ namespace RadioControl {
                             }
                         }
                         RefreshTransceiverStatus();
-                        e = DeviceCommands.ReadSerialNumber(vfoA);
+                        e = DeviceCommands.ReadVfoFrequency(vfoA);
                         if (IsAnswered(e)) {
                             SetFrequencyText(e);
                             frequencyVFO_A = e;
                             vfoAFrequency = e;
                         }
-                        e = DeviceCommands.ReadSerialNumber(vfoB);
+                        e = DeviceCommands.ReadVfoFrequency(vfoB);
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             UpdateFrequency(e);
@@ -588,7 +588,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             UpdateRitButton(e);
                         }
-                        e = DeviceCommands.ReadSerialNumber(vfoA);
+                        e = DeviceCommands.ReadVfoFrequency(vfoA);
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetFrequencyText(e);
@@ -685,7 +685,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             transmitFrequency = e;
                         }
-                        e = DeviceCommands.ReadChannelValue(vfoA, 0);
+                        e = DeviceCommands.ReadVfoAVolume(vfoA, 0);
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetVolume(e);
@@ -824,7 +824,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             SetBreakIn(e);
                         }
-                        e = DeviceCommands.ReadPowerState();
+                        e = DeviceCommands.ReadMonitorStatus();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetMonitorStatus(e);
@@ -1131,7 +1131,7 @@ namespace RadioControl {
                     if (reply != noReply) {
                         SetManualNotchWidth(reply);
                     }
-                    reply = DeviceCommands.ReadSerialNumber();
+                    reply = DeviceCommands.ReadManualNotchLevel();
                     Thread.Sleep(5);
                     if (reply != noReply) {
                         SetManualNotchLevel(reply);

@@ -76,7 +76,7 @@ namespace RadioControl
                         ShowErrorAndClose("");
                     }
                 }
-                reading = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
+                reading = DeviceCommands.ReadVfoFrequency(StringTable.Get(21226));
                 System.Threading.Thread.Sleep(5);
                 if (reading != StringTable.Get(5825))
                 {

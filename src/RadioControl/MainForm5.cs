@@ -405,9 +405,9 @@ namespace RadioControl
             }
             else
             {
-                string receivedfreqtext = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
+                string receivedfreqtext = DeviceCommands.ReadVfoFrequency(StringTable.Get(21223));
                 double shift = Convert.ToDouble(receivedfreqtext, CultureInfo.InvariantCulture);
-                string shiftText = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
+                string shiftText = DeviceCommands.ReadVfoFrequency(StringTable.Get(21226));
                 double shiftfreq = Convert.ToDouble(shiftText, CultureInfo.InvariantCulture);
                 // The TXFmarkIcomDR value is scaled by 1000 and used as the offset. For example,
                 // "600" gives 600000. With origfreq "145500000" and "+600KHz", a reading of

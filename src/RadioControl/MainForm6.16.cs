@@ -259,7 +259,7 @@ namespace RadioControl
 				// band.
 				if (isAutoScroll)
 				{
-					frequency = DeviceCommands.ReadSerialNumber(StringTable.GetString(18393), 1);
+					frequency = DeviceCommands.WriteBandStack(StringTable.GetString(18393), 1);
 					isAutoScroll = false;
 				}
 				else
@@ -300,7 +300,7 @@ namespace RadioControl
 				// 3.5–5.26 MHz.
 				if (isEntry01Enabled)
 				{
-					frequency = DeviceCommands.ReadSerialNumber(StringTable.GetString(18400), 1);
+					frequency = DeviceCommands.WriteBandStack(StringTable.GetString(18400), 1);
 					isEntry01Enabled = false;
 				}
 				else
@@ -438,7 +438,7 @@ namespace RadioControl
 				// leaving 7–9.999999 MHz.
 				if (isEntry03Enabled)
 				{
-					frequency = DeviceCommands.ReadSerialNumber(StringTable.GetString(18410), 1);
+					frequency = DeviceCommands.WriteBandStack(StringTable.GetString(18410), 1);
 					isEntry03Enabled = false;
 				}
 				else

@@ -36,11 +36,11 @@ namespace RadioControl
                 UpdateInfoLabels();
                 string frequency;
                 // When the pending flag is set, the frequency is read once through
-                // ReadSerialNumber with the key for this band, and the flag is cleared so later
+                // WriteBandStack with the key for this band, and the flag is cleared so later
                 // clicks fall back to the stored value.
                 if (isEntry04Enabled)
                 {
-                    frequency = DeviceCommands.ReadSerialNumber(StringTable.Get(18415), 1);
+                    frequency = DeviceCommands.WriteBandStack(StringTable.Get(18415), 1);
                     isEntry04Enabled = false;
                 }
                 else frequency = entry05;
@@ -84,7 +84,7 @@ namespace RadioControl
                 string frequency;
                 if (isEntry05Enabled)
                 {
-                    frequency = DeviceCommands.ReadSerialNumber(StringTable.Get(18420), 1);
+                    frequency = DeviceCommands.WriteBandStack(StringTable.Get(18420), 1);
                     isEntry05Enabled = false;
                 }
                 else frequency = entry06;
@@ -122,7 +122,7 @@ namespace RadioControl
                 string frequency;
                 if (isEntry06Enabled)
                 {
-                    frequency = DeviceCommands.ReadSerialNumber(StringTable.Get(18425), 1);
+                    frequency = DeviceCommands.WriteBandStack(StringTable.Get(18425), 1);
                     isEntry06Enabled = false;
                 }
                 else frequency = entry07;
@@ -160,7 +160,7 @@ namespace RadioControl
                 string frequency;
                 if (isEntry07Enabled)
                 {
-                    frequency = DeviceCommands.ReadSerialNumber(StringTable.Get(18430), 1);
+                    frequency = DeviceCommands.WriteBandStack(StringTable.Get(18430), 1);
                     isEntry07Enabled = false;
                 }
                 else frequency = entry08;
@@ -198,7 +198,7 @@ namespace RadioControl
                 string frequency;
                 if (isEntry08Enabled)
                 {
-                    frequency = DeviceCommands.ReadSerialNumber(StringTable.Get(18435), 1);
+                    frequency = DeviceCommands.WriteBandStack(StringTable.Get(18435), 1);
                     isEntry08Enabled = false;
                 }
                 else frequency = entry09;
@@ -236,7 +236,7 @@ namespace RadioControl
                 string frequency;
                 if (isEntry09Enabled)
                 {
-                    frequency = DeviceCommands.ReadSerialNumber(StringTable.Get(18440), 1);
+                    frequency = DeviceCommands.WriteBandStack(StringTable.Get(18440), 1);
                     isEntry09Enabled = false;
                 }
                 else frequency = entry10;
@@ -274,7 +274,7 @@ namespace RadioControl
                 string frequency;
                 if (isEntry10Enabled)
                 {
-                    frequency = DeviceCommands.ReadSerialNumber(StringTable.Get(18445), 1);
+                    frequency = DeviceCommands.WriteBandStack(StringTable.Get(18445), 1);
                     isEntry10Enabled = false;
                 }
                 else frequency = entry11;

@@ -77,7 +77,7 @@ namespace RadioControl
                 {
                     ipButton.ForeColor = activeColor;
                     ipButton.FlatStyle = FlatStyle.Standard;
-                    DeviceCommands.SetLevel(StringTable.Get(18632));
+                    DeviceCommands.WriteIpStatus(StringTable.Get(18632));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable)
                     {
                         SpeechService.StopSpeaking();
@@ -89,9 +89,9 @@ namespace RadioControl
                 {
                     ipButton.ForeColor = inactiveColor;
                     ipButton.FlatStyle = FlatStyle.Popup;
-                    // Both branches call SetLevel with the same pair of arguments used by the
+                    // Both branches call WriteIpStatus with the same pair of arguments used by the
                     // other on/off toggles. Only the button color decides between them.
-                    string toggleText = DeviceCommands.SetLevel(StringTable.Get(18625));
+                    string toggleText = DeviceCommands.WriteIpStatus(StringTable.Get(18625));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable)
                     {
                         SpeechService.StopSpeaking();

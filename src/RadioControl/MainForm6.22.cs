@@ -59,7 +59,7 @@ namespace RadioControl
 
             // This test chooses the command. Outside the mode named by this string, all four
             // settings go through WriteModeFilter. In that mode, only mode and filter go out through
-            // WriteMode.
+            // WriteBasicModeFilter.
             if (currentMode != StringTable.GetString(20791))
             {
                 // Any activeVFO other than this value, including null or an unexpected string,
@@ -96,7 +96,7 @@ namespace RadioControl
                      {
                         vfoA_USB_Filter = StringTable.GetString(37679);
                     }
-                    DeviceCommands.WriteMode(StringTable.GetString(7439), vfoA_USB_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.GetString(7439), vfoA_USB_Filter);
                  }
                 else
                 {
@@ -104,7 +104,7 @@ namespace RadioControl
                     {
                         vfoB_USB_Filter = StringTable.GetString(37679);
                     }
-                    DeviceCommands.WriteMode(StringTable.GetString(7439), vfoB_USB_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.GetString(7439), vfoB_USB_Filter);
                 }
             }
         }
@@ -155,7 +155,7 @@ namespace RadioControl
                      {
                         vfoA_LSB_Filter = StringTable.GetString(37679);
                     }
-                    DeviceCommands.WriteMode(StringTable.GetString(7205), vfoA_LSB_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.GetString(7205), vfoA_LSB_Filter);
                  }
                 else
                 {
@@ -163,7 +163,7 @@ namespace RadioControl
                     {
                         vfoB_LSB_Filter = StringTable.GetString(37679);
                     }
-                    DeviceCommands.WriteMode(StringTable.GetString(7205), vfoB_LSB_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.GetString(7205), vfoB_LSB_Filter);
                 }
             }
         }
@@ -213,7 +213,7 @@ namespace RadioControl
                      {
                         vfoA_CW_Filter = StringTable.GetString(37679);
                     }
-                    DeviceCommands.WriteMode(StringTable.GetString(7230), vfoA_CW_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.GetString(7230), vfoA_CW_Filter);
                  }
                 else
                 {
@@ -221,7 +221,7 @@ namespace RadioControl
                     {
                         vfoB_CW_Filter = StringTable.GetString(37679);
                     }
-                    DeviceCommands.WriteMode(StringTable.GetString(7230), vfoB_CW_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.GetString(7230), vfoB_CW_Filter);
                 }
             }
         }
@@ -272,7 +272,7 @@ namespace RadioControl
                      {
                         vfoA_CWR_Filter = StringTable.GetString(37679);
                     }
-                    DeviceCommands.WriteMode(StringTable.GetString(11235), vfoA_CWR_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.GetString(11235), vfoA_CWR_Filter);
                  }
                 else
                 {
@@ -280,7 +280,7 @@ namespace RadioControl
                     {
                         vfoB_CWR_Filter = StringTable.GetString(37679);
                     }
-                    DeviceCommands.WriteMode(StringTable.GetString(11235), vfoB_CWR_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.GetString(11235), vfoB_CWR_Filter);
                 }
             }
         }
@@ -310,7 +310,7 @@ namespace RadioControl
                  {
                     if (vfoA_AM_Filter == null)
                      {
-                        // A null AM filter here takes a different default than the WriteMode
+                        // A null AM filter here takes a different default than the WriteBasicModeFilter
                         // branch uses at 296. Whichever branch meets the null first fixes the
                         // value kept in vfoA_AM_Filter from then on.
                         vfoA_AM_Filter = StringTable.GetString(21367);
@@ -334,7 +334,7 @@ namespace RadioControl
                      {
                         vfoA_AM_Filter = StringTable.GetString(37679);
                     }
-                    DeviceCommands.WriteMode(StringTable.GetString(8365), vfoA_AM_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.GetString(8365), vfoA_AM_Filter);
                  }
                 else
                 {
@@ -342,7 +342,7 @@ namespace RadioControl
                     {
                         vfoB_AM_Filter = StringTable.GetString(37679);
                     }
-                    DeviceCommands.WriteMode(StringTable.GetString(8365), vfoB_AM_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.GetString(8365), vfoB_AM_Filter);
                 }
             }
 
@@ -404,7 +404,7 @@ namespace RadioControl
                         {
                             vfoA_FM_Filter = StringTable.GetString(37679);
                         }
-                        DeviceCommands.WriteMode(StringTable.GetString(8370), vfoA_FM_Filter);
+                        DeviceCommands.WriteBasicModeFilter(StringTable.GetString(8370), vfoA_FM_Filter);
                      }
                     else
                     {
@@ -412,7 +412,7 @@ namespace RadioControl
                         {
                             vfoB_FM_Filter = StringTable.GetString(37679);
                         }
-                        DeviceCommands.WriteMode(StringTable.GetString(8370), vfoB_FM_Filter);
+                        DeviceCommands.WriteBasicModeFilter(StringTable.GetString(8370), vfoB_FM_Filter);
                     }
                 }
 

@@ -19,7 +19,7 @@ buttonAux.ForeColor=
 activeColor;
 buttonAux.FlatStyle=FlatStyle.Standard;
 string mode;
-// Only the mode compared here goes to the radio through WriteMode. Every other mode uses
+// Only the mode compared here goes to the radio through WriteBasicModeFilter. Every other mode uses
 // WriteModeFilter, which takes a VFO selector.
 if((mode=currentMode)!=StringTable.Get(20791)){
 if(mode==StringTable.Get(42260)){
@@ -66,12 +66,12 @@ StringTable.Get(21362),vfoB_PSKR_Filter);
 }else{
 if(activeVFO==StringTable.Get(21223)){
 if(vfoA_PSKR_Filter==null){vfoA_PSKR_Filter=StringTable.Get(21367);}
-string response=DeviceCommands.WriteMode(StringTable.Get(21357),
+string response=DeviceCommands.WriteBasicModeFilter(StringTable.Get(21357),
 vfoA_PSKR_Filter);
 }else{if(vfoB_PSKR_Filter==null){vfoB_PSKR_Filter=
 StringTable.Get(21367);
 }
-string response=DeviceCommands.WriteMode(StringTable.Get(21357),
+string response=DeviceCommands.WriteBasicModeFilter(StringTable.Get(21357),
 vfoB_PSKR_Filter);
 }
 }

@@ -120,7 +120,7 @@ namespace RadioControl
             buttonAgc.ForeColor = activeColor;
             buttonAgc.FlatStyle = FlatStyle.Standard;
             // Outside the 20791 mode, the channel, the mode and the filter go out through
-            // WriteModeFilter. In that mode, WriteMode sends only the mode and the filter, with no
+            // WriteModeFilter. In that mode, WriteBasicModeFilter sends only the mode and the filter, with no
             // channel argument.
             if (this.currentMode != StringTable.Get( 20791))
             {
@@ -149,7 +149,7 @@ namespace RadioControl
                     {
                         MainForm6.vfoA_RTTYR_Filter = StringTable.Get( 37679);
                     }
-                    DeviceCommands.WriteMode(StringTable.Get( 11244), MainForm6.vfoA_RTTYR_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get( 11244), MainForm6.vfoA_RTTYR_Filter);
                 }
                 else
                 {
@@ -157,7 +157,7 @@ namespace RadioControl
                     {
                         MainForm6.vfoB_RTTYR_Filter = StringTable.Get( 37679);
                     }
-                    DeviceCommands.WriteMode(StringTable.Get( 11244), MainForm6.vfoB_RTTYR_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get( 11244), MainForm6.vfoB_RTTYR_Filter);
                 }
             }
             // Unlike the PSK handler, this dimming always runs, whatever the current mode.
@@ -207,7 +207,7 @@ namespace RadioControl
                     {
                         MainForm6.vfoA_RTTY_Filter = StringTable.Get( 37679);
                     }
-                    DeviceCommands.WriteMode(StringTable.Get( 7260), MainForm6.vfoA_RTTY_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get( 7260), MainForm6.vfoA_RTTY_Filter);
                 }
                 else
                 {
@@ -215,7 +215,7 @@ namespace RadioControl
                     {
                         MainForm6.vfoB_RTTY_Filter = StringTable.Get( 37679);
                     }
-                    DeviceCommands.WriteMode(StringTable.Get( 7260), MainForm6.vfoB_RTTY_Filter);
+                    DeviceCommands.WriteBasicModeFilter(StringTable.Get( 7260), MainForm6.vfoB_RTTY_Filter);
                 }
             }
             buttonSideA.ForeColor = inactiveColor;

@@ -189,7 +189,7 @@ namespace RadioControl
                         // back from the radio.
                         if (split_command.Substring(2, 1) == StringTable.Get(21223))
                         {
-                            bVFOfreq = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
+                            bVFOfreq = DeviceCommands.ReadVfoFrequency(StringTable.Get(21223));
                             // The reading must parse as an Int32, and the sum must fit in one.
                             // Otherwise the run ends in the catch.
                             int frequency = Convert.ToInt32(bVFOfreq) + offset;
@@ -197,7 +197,7 @@ namespace RadioControl
                         }
                         else
                         {
-                            aVFOfreq = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
+                            aVFOfreq = DeviceCommands.ReadVfoFrequency(StringTable.Get(21226));
                             int frequency = Convert.ToInt32(aVFOfreq) + offset;
                             string blank = DeviceCommands.WriteVfoBFrequency(Convert.ToString(frequency));
                         }
@@ -211,13 +211,13 @@ namespace RadioControl
                         // string.
                         if (split_command.Substring(2, 1) == StringTable.Get(21223))
                         {
-                            bVFOfreq = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
+                            bVFOfreq = DeviceCommands.ReadVfoFrequency(StringTable.Get(21223));
                             int frequency = Convert.ToInt32(bVFOfreq) - offset;
                             string blank = DeviceCommands.WriteCounterValue(Convert.ToString(frequency));
                         }
                         else
                         {
-                            aVFOfreq = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
+                            aVFOfreq = DeviceCommands.ReadVfoFrequency(StringTable.Get(21226));
                             int frequency = Convert.ToInt32(aVFOfreq) - offset;
                             string blank = DeviceCommands.WriteVfoBFrequency(Convert.ToString(frequency));
                         }
@@ -652,7 +652,7 @@ namespace RadioControl
                         int R = Convert.ToInt32(split_command.Substring(2, split_command.Length - 2));
                         if ((R >= 0) && (R <= 255))
                         {
-                            string blank = DeviceCommands.WriteChannelValue(StringTable.Get(21223), R);
+                            string blank = DeviceCommands.WriteVfoAVolume(StringTable.Get(21223), R);
                         }
                     }
                     else if (cmd == StringTable.Get(50509))
@@ -660,7 +660,7 @@ namespace RadioControl
                         int R = Convert.ToInt32(split_command.Substring(2, split_command.Length - 2));
                         if ((R >= 0) && (R <= 255))
                         {
-                            string blank = DeviceCommands.WriteChannelValue(StringTable.Get(21226), R);
+                            string blank = DeviceCommands.WriteVfoAVolume(StringTable.Get(21226), R);
                         }
                     }
                     else if (cmd == StringTable.Get(18922))
@@ -688,7 +688,7 @@ namespace RadioControl
                         string moder = split_command.Substring(2, 1);
                         string fn_mode = split_command.Substring(3, 1);
                         // Any character other than the matched VFO letter selects the other VFO.
-                        // The raw characters are still passed to SetAddress unchanged.
+                        // The raw characters are still passed to WriteScopeEdge unchanged.
                         if (moder == StringTable.Get(21223))
                         {
                             DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21223), StringTable.Get(50559));
@@ -697,7 +697,7 @@ namespace RadioControl
                         {
                             DeviceCommands.WriteScopeCenterFixedMode(StringTable.Get(21226), StringTable.Get(50559));
                         }
-                        DeviceCommands.SetAddress(moder, fn_mode);
+                        DeviceCommands.WriteScopeEdge(moder, fn_mode);
                     }
                     else if (cmd == StringTable.Get(50524))
                     {

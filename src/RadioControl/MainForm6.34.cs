@@ -93,7 +93,7 @@ namespace RadioControl
             }
             else
             {
-                DeviceCommands.WriteMode(modeVFO_A, StringTable.Get(21367));
+                DeviceCommands.WriteBasicModeFilter(modeVFO_A, StringTable.Get(21367));
             }
         }
 
@@ -120,7 +120,7 @@ namespace RadioControl
             }
             else
             {
-                string hex = DeviceCommands.WriteMode(modeVFO_A, StringTable.Get(37679));
+                string hex = DeviceCommands.WriteBasicModeFilter(modeVFO_A, StringTable.Get(37679));
             }
         }
 
@@ -147,7 +147,7 @@ namespace RadioControl
             }
             else
             {
-                string hex = DeviceCommands.WriteMode(modeVFO_A, StringTable.Get(39598));
+                string hex = DeviceCommands.WriteBasicModeFilter(modeVFO_A, StringTable.Get(39598));
             }
         }
 

@@ -33,7 +33,7 @@ namespace RadioControl
                 // reset.
                 if (initialLoadA)
                 {
-                    bandSetting = DeviceCommands.ReadSerialNumber(StringTable.Get(18448), 1);
+                    bandSetting = DeviceCommands.WriteBandStack(StringTable.Get(18448), 1);
                     initialLoadA = false;
                 }
                 else
@@ -96,7 +96,7 @@ namespace RadioControl
                 string dualSetting;
                 if (initialLoadA)
                 {
-                    dualSetting = DeviceCommands.ReadSerialNumber(StringTable.Get(18393), 1);
+                    dualSetting = DeviceCommands.WriteBandStack(StringTable.Get(18393), 1);
                     initialLoadA = false;
                 }
                 else
@@ -142,7 +142,7 @@ namespace RadioControl
                 // mode queries the device.
                 if (initialLoadB)
                 {
-                    bandSetting = DeviceCommands.ReadSerialNumber(StringTable.Get(46798), 1);
+                    bandSetting = DeviceCommands.WriteBandStack(StringTable.Get(46798), 1);
                     initialLoadB = false;
                 }
                 else
@@ -195,10 +195,10 @@ namespace RadioControl
                 btnBand33cm.ForeColor = activeColor;
                 btnBand33cm.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
 
-                string dualSetting = DeviceCommands.ReadSerialNumber(StringTable.Get(18400), 1);
+                string dualSetting = DeviceCommands.WriteBandStack(StringTable.Get(18400), 1);
                 if (initialLoadB)
                 {
-                    dualSetting = DeviceCommands.ReadSerialNumber(StringTable.Get(18400), 1);
+                    dualSetting = DeviceCommands.WriteBandStack(StringTable.Get(18400), 1);
                     initialLoadB = false;
                 }
                 else
@@ -242,7 +242,7 @@ namespace RadioControl
                 // Same once-only read pattern, with initialLoadC and entry15 as the cache.
                 if (initialLoadC)
                 {
-                    dualSetting = DeviceCommands.ReadSerialNumber(StringTable.Get(18410), 1);
+                    dualSetting = DeviceCommands.WriteBandStack(StringTable.Get(18410), 1);
                     initialLoadC = false;
                 }
                 else

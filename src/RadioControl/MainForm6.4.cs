@@ -1142,8 +1142,8 @@ namespace RadioControl
                 // directly instead.
                 ignoreSliderEvents = true;
                 muteCheckBox.Checked = true;
-                DeviceCommands.WriteChannelValue(StringTable.Get(21223), 0);
-                string ln = DeviceCommands.WriteChannelValue(StringTable.Get(21226), 0);
+                DeviceCommands.WriteVfoAVolume(StringTable.Get(21223), 0);
+                string ln = DeviceCommands.WriteVfoAVolume(StringTable.Get(21226), 0);
                 scrollSlider.Value = 0;
             }
             else

@@ -216,7 +216,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    var response = DeviceCommands.WriteChannelValue("FE", value);
+                    var response = DeviceCommands.WriteVfoAVolume("FE", value);
                 }
 
                 /* tooltip for number value */

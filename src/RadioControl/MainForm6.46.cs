@@ -73,8 +73,8 @@ namespace RadioControl
 					// keeps the forced 0 from being treated as a user change.
 					pendingCount = scrollSlider.Value;
 					ignoreSliderEvents = true;
-					string response = DeviceCommands.WriteChannelValue(StringTable.Get(21223), 0);
-					string response2 = DeviceCommands.WriteChannelValue(StringTable.Get(21226), 0);
+					string response = DeviceCommands.WriteVfoAVolume(StringTable.Get(21223), 0);
+					string response2 = DeviceCommands.WriteVfoAVolume(StringTable.Get(21226), 0);
 					scrollSlider.Value = 0;
 					WelveTor.Properties.Settings.Default.AudioMute = true;
 					if (WelveTor.Properties.Settings.Default.SpeechEnable)
@@ -85,8 +85,8 @@ namespace RadioControl
 				}
 				else
 				{
-					string response3 = DeviceCommands.WriteChannelValue(StringTable.Get(21223), pendingCount);
-					string response4 = DeviceCommands.WriteChannelValue(StringTable.Get(21226), pendingCount);
+					string response3 = DeviceCommands.WriteVfoAVolume(StringTable.Get(21223), pendingCount);
+					string response4 = DeviceCommands.WriteVfoAVolume(StringTable.Get(21226), pendingCount);
 					ignoreSliderEvents = false;
 					WelveTor.Properties.Settings.Default.AudioMute = false;
 					if (WelveTor.Properties.Settings.Default.SpeechEnable)

@@ -221,7 +221,7 @@ namespace RadioControl
                 // vfoAFrequency is taken here without a failure check. If the read fails, the
                 // failure marker itself is stored until the loop's first successful frequency read
                 // overwrites it.
-                vfoAFrequency = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
+                vfoAFrequency = DeviceCommands.ReadVfoFrequency(StringTable.Get(21223));
                 isEntry15Enabled = false;
             }
             else
@@ -231,7 +231,7 @@ namespace RadioControl
                 activeVFO = StringTable.Get(21223);
                 DeviceCommands.WriteVfoA();
                 // This startup path reads the frequency through ReadBasicVfoFrequency with no VFO
-                // argument. The other path uses ReadSerialNumber with a VFO argument.
+                // argument. The other path uses ReadVfoFrequency with a VFO argument.
                 vfoAFrequency = DeviceCommands.ReadBasicVfoFrequency();
                 // SaveBandState runs after the first frequency read, so the saved band state
                 // reflects the value just read.
@@ -405,7 +405,7 @@ namespace RadioControl
                             // lines 488, 890, 1030 and 1166. This keeps the display and the aux
                             // relays current during a long sweep. Removing a repeat makes
                             // frequency updates lag by that much more of the sweep.
-                            commandStr = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadVfoFrequency(StringTable.Get(21223));
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -417,7 +417,7 @@ namespace RadioControl
 
                             // This pause is unconditional, unlike the 5 ms pauses around it that
                             // depend on the connection type.
-                            commandStr = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
+                            commandStr = DeviceCommands.ReadVfoFrequency(StringTable.Get(21226));
                             Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -450,7 +450,7 @@ namespace RadioControl
 
                             // This is the volume read. While ignoreSliderEvents is set, the value
                             // is not applied to the slider.
-                            commandStr = DeviceCommands.ReadChannelValue(StringTable.Get(21223), 0);
+                            commandStr = DeviceCommands.ReadVfoAVolume(StringTable.Get(21223), 0);
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -614,7 +614,7 @@ namespace RadioControl
                                 SetTransceiverStatus(commandStr);
                             }
 
-                            commandStr = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadVfoFrequency(StringTable.Get(21223));
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1042,7 +1042,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadVfoFrequency(StringTable.Get(21223));
                             if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1137,7 +1137,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadPowerState();
+                            commandStr = DeviceCommands.ReadMonitorStatus();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1186,7 +1186,7 @@ namespace RadioControl
                                 }
                             }
 
-                            commandStr = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadVfoFrequency(StringTable.Get(21223));
                             if (commandStr != StringTable.Get(5825))
                             {
                                 DeviceCommands.ErrorCount = 0;
@@ -1196,7 +1196,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadSerialNumber(StringTable.Get(21226));
+                            commandStr = DeviceCommands.ReadVfoFrequency(StringTable.Get(21226));
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1296,7 +1296,7 @@ namespace RadioControl
 
                                         // This is the overload with no VFO argument. It feeds the
                                         // manual notch level, not a frequency.
-                                        commandStr = DeviceCommands.ReadSerialNumber();
+                                        commandStr = DeviceCommands.ReadManualNotchLevel();
                                         Thread.Sleep(1);
                                         if (commandStr != StringTable.Get(5825))
                                         {
@@ -1331,7 +1331,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadSerialNumber(StringTable.Get(21223));
+                            commandStr = DeviceCommands.ReadVfoFrequency(StringTable.Get(21223));
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1645,7 +1645,7 @@ namespace RadioControl
 
                             // Unlike line 346, this path applies the volume directly and ignores
                             // ignoreSliderEvents.
-                            commandStr = DeviceCommands.ReadChannelValue(StringTable.Get(21223), 0);
+                            commandStr = DeviceCommands.ReadVfoAVolume(StringTable.Get(21223), 0);
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1976,7 +1976,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadPowerState();
+                            commandStr = DeviceCommands.ReadMonitorStatus();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -2135,7 +2135,7 @@ namespace RadioControl
                                                 SetManualNotchWidth(commandStr);
                                             }
 
-                                            commandStr = DeviceCommands.ReadSerialNumber();
+                                            commandStr = DeviceCommands.ReadManualNotchLevel();
                                             Thread.Sleep(1);
                                             if (commandStr != StringTable.Get(5825))
                                             {

@@ -44,7 +44,7 @@ namespace RadioControl
                         ShowConnectionError("");
                     }
                 }
-                response = DeviceCommands.ReadSerialNumber("");
+                response = DeviceCommands.ReadVfoFrequency("");
                 if (connectionType == "fx") Thread.Sleep(5);
                 if (response != "<none>")
                 {

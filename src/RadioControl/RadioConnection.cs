@@ -204,7 +204,7 @@ namespace RadioControl
             // Get model string
             if (radio_model != "IC-705")
             {
-                ret = DeviceCommands.ReadSerialNumber("1A05 00 95");
+                ret = DeviceCommands.ReadVfoFrequency("1A05 00 95");
             }
             else
             {
@@ -286,7 +286,7 @@ namespace RadioControl
                 // Get model string
                 if (radio_model != "IC-705")
                 {
-                    ret = DeviceCommands.ReadSerialNumber("1A05 00 95");
+                    ret = DeviceCommands.ReadVfoFrequency("1A05 00 95");
                 }
                 else
                 {

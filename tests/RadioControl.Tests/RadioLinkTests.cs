@@ -28,9 +28,9 @@ namespace RadioControl.Tests
                 Assert.Equal(Ok, DeviceCommands.Authenticate("op", "secret"));
                 DeviceCommands.SelectRadio("IC-7610", "98");
 
-                Assert.Equal("14074000", DeviceCommands.ReadSerialNumber(VfoA));
+                Assert.Equal("14074000", DeviceCommands.ReadVfoFrequency(VfoA));
                 Assert.Equal(Ok, DeviceCommands.WriteCounterValue("7100000"));
-                Assert.Equal("7100000", DeviceCommands.ReadSerialNumber(VfoA));
+                Assert.Equal("7100000", DeviceCommands.ReadVfoFrequency(VfoA));
                 Assert.Equal(7100000, radio.FrequencyA);
 
                 Assert.Equal(Ok, DeviceCommands.WriteModeFilter(VfoA, StringTable.GetString(8365), StringTable.GetString(21362), StringTable.GetString(37679)));
@@ -59,7 +59,7 @@ namespace RadioControl.Tests
                 DeviceCommands.SelectRadio("IC-7610", "98");
 
                 Assert.Equal(Ok, DeviceCommands.WriteCounterValue("7150000"));
-                Assert.Equal("7150000", DeviceCommands.ReadSerialNumber(VfoA));
+                Assert.Equal("7150000", DeviceCommands.ReadVfoFrequency(VfoA));
             }
             finally
             {
@@ -116,7 +116,7 @@ namespace RadioControl.Tests
             try
             {
                 var started = DateTime.UtcNow;
-                Assert.Equal(Failed, DeviceCommands.ReadSerialNumber(VfoA));
+                Assert.Equal(Failed, DeviceCommands.ReadVfoFrequency(VfoA));
                 Assert.InRange((DateTime.UtcNow - started).TotalMilliseconds, 90, 3000);
             }
             finally
