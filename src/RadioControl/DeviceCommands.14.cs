@@ -112,7 +112,7 @@ namespace RadioControl
         }
 
         public static String ReadIfFilterWidth() {
-            byte[] pno_kai = new byte[2];
+            byte[] bcdDigits = new byte[2];
             // This initial text is never returned, because every path below returns something
             // else.
             String ret = StringTable.GetString(39394);
@@ -125,12 +125,11 @@ namespace RadioControl
                     } else {
                         // Only reply byte 6 is used. It goes into the low slot, and the high slot
                         // stays 0, so the decoded value comes from that one byte.
-                        pno_kai[1] = lastResponse[6];
+                        bcdDigits[1] = lastResponse[6];
 
-                        int port = DecodeBcd(pno_kai);
                         // On success, the decoded number is returned as decimal text instead of a
                         // status label.
-                        ret = Convert.ToString(port);
+                        ret = Convert.ToString(DecodeBcd(bcdDigits));
 
                         return ret;
                     }
@@ -324,7 +323,7 @@ namespace RadioControl
             String ret = "";
             // A fresh two-byte buffer is used on each call, so no decoded bytes carry over between
             // calls.
-            byte[] pno_kai = new byte[2];
+            byte[] bcdDigits = new byte[2];
             lock (syncLock) {
                 Send(CwSpeedBlock, 0, CwSpeedBlock.Length);
                 try {
@@ -334,10 +333,10 @@ namespace RadioControl
                     } else {
                         // Reply bytes 6 and 7 are passed in that order as the two bytes to decode.
                         // For example, 0x12 then 0x34 are given to DecodeBcd as { 0x12, 0x34 }.
-                        pno_kai[0] = lastResponse[6];
-                        pno_kai[1] = lastResponse[7];
+                        bcdDigits[0] = lastResponse[6];
+                        bcdDigits[1] = lastResponse[7];
 
-                        ret = Convert.ToString(DecodeBcd(pno_kai));
+                        ret = Convert.ToString(DecodeBcd(bcdDigits));
                         return ret;
                     }
                 } catch (System.Exception e) {
@@ -372,7 +371,7 @@ namespace RadioControl
 
         public static String ReadCwPitch() {
             String ret = "";
-            byte[] pno_kai = new byte[2];
+            byte[] bcdDigits = new byte[2];
             lock (syncLock) {
                 Send(CwPitchBlock, 0, CwPitchBlock.Length);
                 try {
@@ -380,10 +379,10 @@ namespace RadioControl
                     if (lastResponse[0] == 0x00) {
                         return StringTable.GetString(5825);
                     } else {
-                        pno_kai[0] = lastResponse[6];
-                        pno_kai[1] = lastResponse[7];
+                        bcdDigits[0] = lastResponse[6];
+                        bcdDigits[1] = lastResponse[7];
 
-                        ret = Convert.ToString(DecodeBcd(pno_kai));
+                        ret = Convert.ToString(DecodeBcd(bcdDigits));
                         return ret;
                     }
                 } catch (System.Exception e) {
@@ -416,7 +415,7 @@ namespace RadioControl
 
         public static String ReadKeyerType() {
             String ret = "";
-            byte[] pno_kai = new byte[2];
+            byte[] bcdDigits = new byte[2];
             lock (syncLock) {
                 Send(DataBlock218, 0, DataBlock218.Length);
                 try {
@@ -432,7 +431,7 @@ namespace RadioControl
                         } else if (lastResponse[8] == 0x02) {
                             return StringTable.GetString(53056);
                         } else {
-                            ret = Convert.ToString(DecodeBcd(pno_kai));
+                            ret = Convert.ToString(DecodeBcd(bcdDigits));
                             return ret;
                         }
                     }
