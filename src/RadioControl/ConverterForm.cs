@@ -6,7 +6,7 @@ namespace RadioControl
 {
     /// <summary>
     /// The break-in delay popup that a right click on the break-in button opens: it reads the
-    /// radio's delay (DeviceCommands.ReadSerial) and sends each change (DeviceCommands.ProbeTimestamp).
+    /// radio's delay (DeviceCommands.ReadBreakInDelay) and sends each change (DeviceCommands.WriteBreakInDelay).
     /// </summary>
     public class ConverterForm : Form
     {
@@ -40,13 +40,13 @@ namespace RadioControl
         {
             // A failed read leaves the bar at zero.
             int delay;
-            if (int.TryParse(DeviceCommands.ReadSerial(), out delay) && delay >= 0 && delay <= 255)
+            if (int.TryParse(DeviceCommands.ReadBreakInDelay(), out delay) && delay >= 0 && delay <= 255)
                 delayBar.Value = delay;
         }
 
         private void OnDelayScroll(object sender, EventArgs e)
         {
-            DeviceCommands.ProbeTimestamp(delayBar.Value);
+            DeviceCommands.WriteBreakInDelay(delayBar.Value);
         }
     }
 }

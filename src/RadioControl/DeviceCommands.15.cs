@@ -9,7 +9,7 @@ namespace RadioControl
 {
 	public static partial class DeviceCommands
 	{
-		public static string	ReadStatus8()
+		public static string	ReadBreakIn()
 		{
 			// All exchanges share syncLock and lastResponse, so a reply cannot be read by a
 			// different command than the one that was sent.
@@ -17,7 +17,7 @@ namespace RadioControl
 			{
 				// Send runs before the try, so an exception from the link reaches the caller
 				// instead of becoming the failure text. The same holds in the other methods except
-				// ReadHash.
+				// ReadScopeSpan.
 				Send( DataBlock123, 0, DataBlock123.Length );
 				try
 				{
@@ -42,9 +42,9 @@ namespace RadioControl
 			}
 		}
 
-		public static string	WriteMode4(string value)
+		public static string	WriteBreakIn(string value)
 		{
-			// The strings must match the texts ReadStatus8 returns for bytes 0, 1 and 2, so a
+			// The strings must match the texts ReadBreakIn returns for bytes 0, 1 and 2, so a
 			// value read back can be written unchanged. Any other string is rejected before the
 			// link is touched.
 			if( value == StringTable.GetString(18625) )
@@ -73,7 +73,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string	ReadSerial()
+		public static string	ReadBreakInDelay()
 		{
 			string result = "";
 			byte[] bcd = new byte [2];
@@ -100,7 +100,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string	ProbeTimestamp(int ch)
+		public static string	WriteBreakInDelay(int ch)
 		{
 			lock( syncLock )
 			{
@@ -126,7 +126,7 @@ namespace RadioControl
 			}
 		}
  
-		public static string	ReadEdition()
+		public static string	ReadApfStatus()
 		{
 			lock( syncLock )
 			{
@@ -136,7 +136,7 @@ namespace RadioControl
 					lastResponse = ReadResponse( DataBlock141, DataBlockLength132 );
 					if( lastResponse [ 0 ] == 0 )
 						return ( StringTable.GetString(5825) );
-					// Edition bytes 0 to 3 map to four texts. WriteEdition uses the same texts and
+					// Edition bytes 0 to 3 map to four texts. WriteApfStatus uses the same texts and
 					// order.
 					if( lastResponse [ 6 ] == 0 )
 						return ( StringTable.GetString(18625) );
@@ -155,7 +155,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string	WriteEdition(string value)
+		public static string	WriteApfStatus(string value)
 		{
 			if( value == StringTable.GetString(18625) )
 				DataBlock142 [ 6 ] = 0;
@@ -185,7 +185,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string	ReadRegion()
+		public static string	ReadApfType()
 		{
 			lock( syncLock )
 			{
@@ -210,7 +210,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string	WriteRegion(string value)
+		public static string	WriteApfType(string value)
 		{
 			if( value == StringTable.GetString(43125) )
 				DataBlock144 [ 8 ] = 0;
@@ -236,7 +236,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string	ReadFlag()
+		public static string	ReadApfLevel()
 		{
 			lock( syncLock )
 			{
@@ -257,7 +257,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string	WriteFlag(string value)
+		public static string	WriteApfLevel(string value)
 		{
 			// Convert.ToByte runs outside the try and the lock. Text that is not a number from 0
 			// to 255 throws to the caller.
@@ -279,7 +279,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string	ReadChannel()
+		public static string	ReadApfPosition()
 		{
 			string result = "";
 			byte[] bcd = new byte [2];
@@ -305,7 +305,7 @@ namespace RadioControl
 		}
 
 
-		public static string	ProbeChannel(int ch)
+		public static string	WriteApfPosition(int ch)
 		{
 			lock( syncLock )
 			{
@@ -328,7 +328,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string	ReadProduct()
+		public static string	ReadPtOuter()
 		{
 			string result = "";
 			byte[] bcd = new byte [2];
@@ -353,7 +353,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string	ReadProductLocked()
+		public static string	ReadPtInner()
 		{
 			string						result = "";
 			byte[]					bcd = new byte [2];
@@ -386,10 +386,10 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Writes the level as BCD the same way ProbeChannel encodes ch. Success is reported as the
+		/// Writes the level as BCD the same way WriteApfPosition encodes ch. Success is reported as the
 		/// standard accepted text.
 		/// </summary>
-		public static string	WriteLevel(int ch)
+		public static string	WritePtOuter(int ch)
 		{
 			lock( syncLock )
 			{
@@ -411,7 +411,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string	ProbeLevel(int ch)
+		public static string	WritePtInner(int ch)
 		{
 			lock( syncLock )
 			{
@@ -433,7 +433,7 @@ namespace RadioControl
 			}
 		}
 
-		public static string	ReadHash()
+		public static string	ReadScopeSpan()
 		{
 			lock( syncLock )
 			{

@@ -518,7 +518,7 @@ namespace RadioControl
 					{
 						string modeText = command.Substring(2, command.Length - 2);
 
-						DeviceCommands.WriteMode4(modeText);
+						DeviceCommands.WriteBreakIn(modeText);
 					}
 					else if (prefix == StringTable.Get(50479))
 					{

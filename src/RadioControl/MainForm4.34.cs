@@ -109,17 +109,17 @@ namespace RadioControl
                 if (breakInButton.Text == "All")
                 {
                     breakInButton.Text = "A";
-                    var answer = DeviceCommands.WriteMode4("A");
+                    var answer = DeviceCommands.WriteBreakIn("A");
                 }
                 else if (breakInButton.Text == "A")
                 {
                     breakInButton.Text = "B";
-                    var answer = DeviceCommands.WriteMode4("B");
+                    var answer = DeviceCommands.WriteBreakIn("B");
                 }
                 else
                 {
                     breakInButton.Text = "All";
-                    var answer = DeviceCommands.WriteMode4("All");
+                    var answer = DeviceCommands.WriteBreakIn("All");
                 }
             }
         }
@@ -129,8 +129,8 @@ namespace RadioControl
             // slider is ignored.
             if (Mode != "W-FM" && Mode != "N-FM")
             {
-                var answer = DeviceCommands.ProbeLevel(128);
-                var answer2 = DeviceCommands.WriteLevel(128);
+                var answer = DeviceCommands.WritePtInner(128);
+                var answer2 = DeviceCommands.WritePtOuter(128);
             }
             else
             {
@@ -141,8 +141,8 @@ namespace RadioControl
                 }
                 else
                 {
-                    var answer = DeviceCommands.ProbeLevel(128);
-                    var answer2 = DeviceCommands.WriteLevel(128);
+                    var answer = DeviceCommands.WritePtInner(128);
+                    var answer2 = DeviceCommands.WritePtOuter(128);
                 }
             }
         }

@@ -257,12 +257,12 @@ public partial class MainForm4 : Form, IDocumentModel
 
 	private void OnContrastTrackScroll(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.ProbeLevel(innerShiftSlider.Value);
+		DeviceCommands.WritePtInner(innerShiftSlider.Value);
 	}
 
 	private void OnDisplayTrackScroll(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.WriteLevel(displaySlider.Value);
+		DeviceCommands.WritePtOuter(displaySlider.Value);
 	}
 
 	private void OnStepUpTrackScroll(object sender, ScrollEventArgs e)
@@ -349,14 +349,14 @@ public partial class MainForm4 : Form, IDocumentModel
 		// The position is not sent in either of these two modes.
 		if (currentMode != StringTable.GetString(44223) && currentMode != StringTable.GetString(38024))
 		{
-			DeviceCommands.ProbeChannel(apfPositionSlider.Value);
+			DeviceCommands.WriteApfPosition(apfPositionSlider.Value);
 		}
 	}
 
 	private void OnOffsetTrackScroll(object sender, ScrollEventArgs e)
 	{
 		// This command takes the level as a string, unlike the integer-based commands elsewhere.
-		DeviceCommands.WriteFlag(Convert.ToString(apfLevelSlider.Value));
+		DeviceCommands.WriteApfLevel(Convert.ToString(apfLevelSlider.Value));
 		int value = apfLevelSlider.Value;
 		sliderToolTip.SetToolTip(apfLevelSlider, Convert.ToString(value));
 	}

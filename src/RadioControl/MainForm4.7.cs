@@ -280,22 +280,22 @@ namespace RadioControl {
                         }
                         if (currentMode == StringTable.Get(38393)) {
                             if (modeVFO_A == StringTable.Get(7230) || modeVFO_A == StringTable.Get(11235)) {
-                                e = DeviceCommands.ReadEdition();
+                                e = DeviceCommands.ReadApfStatus();
                                 Thread.Sleep(5);
                                 if (IsAnswered(e)) {
                                     SetApfStatus(e);
                                 }
-                                e = DeviceCommands.ReadRegion();
+                                e = DeviceCommands.ReadApfType();
                                 Thread.Sleep(5);
                                 if (IsAnswered(e)) {
                                     SetApfType(e);
                                 }
-                                e = DeviceCommands.ReadFlag();
+                                e = DeviceCommands.ReadApfLevel();
                                 Thread.Sleep(5);
                                 if (IsAnswered(e)) {
                                     SetApfLevel(e);
                                 }
-                                e = DeviceCommands.ReadChannel();
+                                e = DeviceCommands.ReadApfPosition();
                                 Thread.Sleep(5);
                                 if (IsAnswered(e)) {
                                     SetApfPosition(e);
@@ -355,24 +355,24 @@ namespace RadioControl {
                                 }
                             }
                             if (modeVFO_A == StringTable.Get(7230) || modeVFO_A == StringTable.Get(11235)) {
-                                e = DeviceCommands.ReadEdition();
+                                e = DeviceCommands.ReadApfStatus();
                                 Thread.Sleep(5);
                                 if (IsAnswered(e)) {
                                     SetApfStatus(e);
                                 }
-                                e = DeviceCommands.ReadRegion();
+                                e = DeviceCommands.ReadApfType();
                                 Thread.Sleep(5);
                                 if (IsAnswered(e)) {
                                     SetApfType(e);
                                 }
                                 RefreshTransceiverStatus();
-                                e = DeviceCommands.ReadFlag();
+                                e = DeviceCommands.ReadApfLevel();
                                 Thread.Sleep(5);
                                 if (IsAnswered(e)) {
                                     SetApfLevel(e);
                                 }
                                 if (currentMode != StringTable.Get(44223) && currentMode != StringTable.Get(38024)) {
-                                    e = DeviceCommands.ReadChannel();
+                                    e = DeviceCommands.ReadApfPosition();
                                     Thread.Sleep(5);
                                     if (IsAnswered(e)) {
                                         SetApfPosition(e);
@@ -498,7 +498,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             SetCwPitch(e);
                         }
-                        e = DeviceCommands.ReadStatus8();
+                        e = DeviceCommands.ReadBreakIn();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetBreakIn(e);
@@ -819,7 +819,7 @@ namespace RadioControl {
                         if (IsAnswered(e)) {
                             SetCwPitch(e);
                         }
-                        e = DeviceCommands.ReadStatus8();
+                        e = DeviceCommands.ReadBreakIn();
                         Thread.Sleep(5);
                         if (IsAnswered(e)) {
                             SetBreakIn(e);
@@ -1014,11 +1014,11 @@ namespace RadioControl {
         /// </summary>
         private void PollPassband() {
             string noReply = StringTable.Get(5825);
-            string reply = DeviceCommands.ReadProductLocked();
+            string reply = DeviceCommands.ReadPtInner();
             if (reply != noReply) {
                 ApplyPtInnerValue(reply);
             }
-            reply = DeviceCommands.ReadProduct();
+            reply = DeviceCommands.ReadPtOuter();
             if (reply != noReply) {
                 UpdatePassband(reply);
             }

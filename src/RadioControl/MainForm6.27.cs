@@ -495,7 +495,7 @@ namespace RadioControl
                     else if (cmd == StringTable.Get(50474))
                     {
                         string str = split_command.Substring(2, split_command.Length - 2);
-                        string blank = DeviceCommands.WriteMode4(str);
+                        string blank = DeviceCommands.WriteBreakIn(str);
                     }
                     else if (cmd == StringTable.Get(50479))
                     {

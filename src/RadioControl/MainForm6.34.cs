@@ -185,7 +185,7 @@ namespace RadioControl
         {
             if (checkApfTypeA.Checked == true)
             {
-                string hex = DeviceCommands.WriteRegion(StringTable.Get(43125));
+                string hex = DeviceCommands.WriteApfType(StringTable.Get(43125));
 
                 if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                 {
@@ -195,7 +195,7 @@ namespace RadioControl
             }
             else
             {
-                DeviceCommands.WriteRegion(StringTable.Get(42892));
+                DeviceCommands.WriteApfType(StringTable.Get(42892));
 
                 if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                 {
@@ -213,7 +213,7 @@ namespace RadioControl
         {
             if (checkApfTypeB.Checked == true)
             {
-                string hex = DeviceCommands.WriteRegion(StringTable.Get(42892));
+                string hex = DeviceCommands.WriteApfType(StringTable.Get(42892));
 
                 if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                 {
@@ -223,7 +223,7 @@ namespace RadioControl
             }
             else
             {
-                DeviceCommands.WriteRegion(StringTable.Get(43125));
+                DeviceCommands.WriteApfType(StringTable.Get(43125));
 
                 if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                 {
@@ -235,7 +235,7 @@ namespace RadioControl
 
         /// <summary>
         /// Steps checkApfOn through a fixed cycle of values, and only when VFO A is in one of the
-        /// two listed mode pairs. The first pair cycles through four values using WriteEdition. The
+        /// two listed mode pairs. The first pair cycles through four values using WriteApfStatus. The
         /// second pair flips between two values using WriteTwinPeak. If the button text matches no
         /// value in the current cycle, nothing is sent or spoken.
         /// </summary>
@@ -248,7 +248,7 @@ namespace RadioControl
                 if (checkApfOn.Text == StringTable.Get(18625))
                 {
                     checkApfOn.Text = StringTable.Get(42901);
-                    string hex = DeviceCommands.WriteEdition(StringTable.Get(42901));
+                    string hex = DeviceCommands.WriteApfStatus(StringTable.Get(42901));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                     {
                         SpeechService.StopSpeaking();
@@ -258,7 +258,7 @@ namespace RadioControl
                 else if (checkApfOn.Text == StringTable.Get(42901))
                 {
                     checkApfOn.Text = StringTable.Get(39784);
-                    string hex = DeviceCommands.WriteEdition(StringTable.Get(39784));
+                    string hex = DeviceCommands.WriteApfStatus(StringTable.Get(39784));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                     {
                         SpeechService.StopSpeaking();
@@ -268,7 +268,7 @@ namespace RadioControl
                 else if (checkApfOn.Text == StringTable.Get(39784))
                 {
                     checkApfOn.Text = StringTable.Get(42910);
-                    string hex = DeviceCommands.WriteEdition(StringTable.Get(42910));
+                    string hex = DeviceCommands.WriteApfStatus(StringTable.Get(42910));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                     {
                         SpeechService.StopSpeaking();
@@ -279,7 +279,7 @@ namespace RadioControl
                 {
                     // This closes the four-step cycle by returning to its starting value.
                     checkApfOn.Text = StringTable.Get(18625);
-                    string hex = DeviceCommands.WriteEdition(StringTable.Get(18625));
+                    string hex = DeviceCommands.WriteApfStatus(StringTable.Get(18625));
                     if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                     {
                         SpeechService.StopSpeaking();

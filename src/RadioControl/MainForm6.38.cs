@@ -218,7 +218,7 @@ namespace RadioControl
                 {
                     this.breakInButton.Text = "Low";
 
-                    string kw5c = DeviceCommands.WriteMode4("Low");
+                    string kw5c = DeviceCommands.WriteBreakIn("Low");
 
                     if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                     {
@@ -230,7 +230,7 @@ namespace RadioControl
                 {
                     this.breakInButton.Text = "Medium";
 
-                    string kw1c = DeviceCommands.WriteMode4("Medium");
+                    string kw1c = DeviceCommands.WriteBreakIn("Medium");
 
                     if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                     {
@@ -243,7 +243,7 @@ namespace RadioControl
 
                     this.breakInButton.Text = "RADIO";
 
-                    string kw1c = DeviceCommands.WriteMode4("RADIO");
+                    string kw1c = DeviceCommands.WriteBreakIn("RADIO");
 
                     if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
                     {
@@ -265,8 +265,8 @@ namespace RadioControl
             // the slider.
             if (Mode != "FTDX10" && Mode != "FTDX101-D")
             {
-                string k = DeviceCommands.ProbeLevel(128);
-                string jj = DeviceCommands.WriteLevel(128);
+                string k = DeviceCommands.WritePtInner(128);
+                string jj = DeviceCommands.WritePtOuter(128);
             }
             else
             {
@@ -280,8 +280,8 @@ namespace RadioControl
                 }
                 else
                 {
-                    DeviceCommands.ProbeLevel(128);
-                    string jj = DeviceCommands.WriteLevel(128);
+                    DeviceCommands.WritePtInner(128);
+                    string jj = DeviceCommands.WritePtOuter(128);
                 }
             }
         }

@@ -340,7 +340,7 @@ public partial class MainForm6 : Form, IDocumentModel
 	}
 	private void OnIndexScrolled(object sender, ScrollEventArgs e)
 	{
-		string text = DeviceCommands.ProbeLevel(pitchSlider.Value);
+		string text = DeviceCommands.WritePtInner(pitchSlider.Value);
 		if (Settings.Default.SpeechEnable)
 		{
 			SpeechService.StopSpeaking();
@@ -350,7 +350,7 @@ public partial class MainForm6 : Form, IDocumentModel
 	}
 	private void OnChannelScrolled(object sender, ScrollEventArgs e)
 	{
-		DeviceCommands.WriteLevel(channelSlider.Value);
+		DeviceCommands.WritePtOuter(channelSlider.Value);
 		if (Settings.Default.SpeechEnable)
 		{
 			SpeechService.StopSpeaking();

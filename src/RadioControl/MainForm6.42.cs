@@ -103,7 +103,7 @@ namespace RadioControl
 			// Both listed modes suppress the write and the announcement entirely.
 			if ((currentMode != StringTable.Get(44223)) && (currentMode != StringTable.Get(38024)))
 			{
-				string compOut = DeviceCommands.ProbeChannel(primarySlider.Value);
+				string compOut = DeviceCommands.WriteApfPosition(primarySlider.Value);
 				if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
 				{
 					SpeechService.StopSpeaking();
@@ -114,7 +114,7 @@ namespace RadioControl
 
 		private void OnStepScroll(object sender, ScrollEventArgs e)
 		{
-			string micScanValue = DeviceCommands.WriteFlag(Convert.ToString(secondarySlider.Value));
+			string micScanValue = DeviceCommands.WriteApfLevel(Convert.ToString(secondarySlider.Value));
 			int valueInd = (secondarySlider.Value);
 			hoverTips.SetToolTip(secondarySlider, Convert.ToString(valueInd));
 			if (WelveTor.Properties.Settings.Default.SpeechEnable == true)

@@ -22,7 +22,7 @@ namespace RadioControl
             if (breakInButton.Text == StringTable.GetString(18625))
             {
                 breakInButton.Text = StringTable.GetString(42917);
-                string modeResult = DeviceCommands.WriteMode4(StringTable.GetString(42917));
+                string modeResult = DeviceCommands.WriteBreakIn(StringTable.GetString(42917));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     // Stopping current speech first keeps announcements from queuing up when the
@@ -34,7 +34,7 @@ namespace RadioControl
             else if (breakInButton.Text == StringTable.GetString(42917))
             {
                 breakInButton.Text = StringTable.GetString(42926);
-                string response = DeviceCommands.WriteMode4(StringTable.GetString(42926));
+                string response = DeviceCommands.WriteBreakIn(StringTable.GetString(42926));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();
@@ -44,7 +44,7 @@ namespace RadioControl
             else
             {
                 breakInButton.Text = StringTable.GetString(18625);
-                DeviceCommands.WriteMode4(StringTable.GetString(18625));
+                DeviceCommands.WriteBreakIn(StringTable.GetString(18625));
                 if (WelveTor.Properties.Settings.Default.SpeechEnable)
                 {
                     SpeechService.StopSpeaking();

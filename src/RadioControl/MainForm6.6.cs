@@ -60,7 +60,7 @@ namespace RadioControl
                     // same three-way test guards the same reads everywhere else in this method.
                     if ((Mode != StringTable.Get(8370)) && (Mode != StringTable.Get(21357)) && (Mode != StringTable.Get(42783)))
                     {
-                        commandStr = DeviceCommands.ReadProductLocked();
+                        commandStr = DeviceCommands.ReadPtInner();
                         if (commandStr != StringTable.Get(5825))
                         {
                             // A successful read clears the shared consecutive-error count. During
@@ -70,7 +70,7 @@ namespace RadioControl
                             UpdatePitch(commandStr);
                         }
 
-                        commandStr = DeviceCommands.ReadProduct();
+                        commandStr = DeviceCommands.ReadPtOuter();
                         if (commandStr != StringTable.Get(5825))
                         {
                             DeviceCommands.ErrorCount = 0;
@@ -103,14 +103,14 @@ namespace RadioControl
 
                     if ((Mode != StringTable.Get(8370)) && (Mode != StringTable.Get(21357)) && (Mode != StringTable.Get(42783)))
                     {
-                        commandStr = DeviceCommands.ReadProductLocked();
+                        commandStr = DeviceCommands.ReadPtInner();
                         if (commandStr != StringTable.Get(5825))
                         {
                             DeviceCommands.ErrorCount = 0;
                             UpdatePitch(commandStr);
                         }
 
-                        commandStr = DeviceCommands.ReadProduct();
+                        commandStr = DeviceCommands.ReadPtOuter();
                         if (commandStr != StringTable.Get(5825))
                         {
                             DeviceCommands.ErrorCount = 0;
@@ -150,14 +150,14 @@ namespace RadioControl
 
                         if ((Mode != StringTable.Get(8370)) && (Mode != StringTable.Get(21357)) && (Mode != StringTable.Get(42783)))
                         {
-                            commandStr = DeviceCommands.ReadProductLocked();
+                            commandStr = DeviceCommands.ReadPtInner();
                             if (commandStr != StringTable.Get(5825))
                             {
                                 DeviceCommands.ErrorCount = 0;
                                 UpdatePitch(commandStr);
                             }
 
-                            commandStr = DeviceCommands.ReadProduct();
+                            commandStr = DeviceCommands.ReadPtOuter();
                             if (commandStr != StringTable.Get(5825))
                             {
                                 DeviceCommands.ErrorCount = 0;
@@ -190,14 +190,14 @@ namespace RadioControl
 
                     if ((Mode != StringTable.Get(8370)) && (Mode != StringTable.Get(21357)) && (Mode != StringTable.Get(42783)))
                     {
-                        commandStr = DeviceCommands.ReadProductLocked();
+                        commandStr = DeviceCommands.ReadPtInner();
                         if (commandStr != StringTable.Get(5825))
                         {
                             DeviceCommands.ErrorCount = 0;
                             UpdatePitch(commandStr);
                         }
 
-                        commandStr = DeviceCommands.ReadProduct();
+                        commandStr = DeviceCommands.ReadPtOuter();
                         if (commandStr != StringTable.Get(5825))
                         {
                             DeviceCommands.ErrorCount = 0;
@@ -660,7 +660,7 @@ namespace RadioControl
                             {
                                 if ((modeVFO_A == StringTable.Get(7230)) || (modeVFO_A == StringTable.Get(11235)))
                                 {
-                                    commandStr = DeviceCommands.ReadEdition();
+                                    commandStr = DeviceCommands.ReadApfStatus();
                                     if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                     if (commandStr != StringTable.Get(5825))
                                     {
@@ -669,7 +669,7 @@ namespace RadioControl
                                     }
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                                    commandStr = DeviceCommands.ReadRegion();
+                                    commandStr = DeviceCommands.ReadApfType();
                                     if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                     if (commandStr != StringTable.Get(5825))
                                     {
@@ -678,7 +678,7 @@ namespace RadioControl
                                     }
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                                    commandStr = DeviceCommands.ReadFlag();
+                                    commandStr = DeviceCommands.ReadApfLevel();
                                     if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                     if (commandStr != StringTable.Get(5825))
                                     {
@@ -687,7 +687,7 @@ namespace RadioControl
                                     }
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                                    commandStr = DeviceCommands.ReadChannel();
+                                    commandStr = DeviceCommands.ReadApfPosition();
                                     if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                     if (commandStr != StringTable.Get(5825))
                                     {
@@ -863,7 +863,7 @@ namespace RadioControl
 
                                 if ((modeVFO_A == StringTable.Get(7230)) || (modeVFO_A == StringTable.Get(11235)))
                                 {
-                                    commandStr = DeviceCommands.ReadEdition();
+                                    commandStr = DeviceCommands.ReadApfStatus();
                                     if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                     if (commandStr != StringTable.Get(5825))
                                     {
@@ -872,7 +872,7 @@ namespace RadioControl
                                     }
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                                    commandStr = DeviceCommands.ReadRegion();
+                                    commandStr = DeviceCommands.ReadApfType();
                                     if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                     if (commandStr != StringTable.Get(5825))
                                     {
@@ -881,7 +881,7 @@ namespace RadioControl
                                     }
                                     else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                                    commandStr = DeviceCommands.ReadFlag();
+                                    commandStr = DeviceCommands.ReadApfLevel();
                                     if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                     if (commandStr != StringTable.Get(5825))
                                     {
@@ -894,7 +894,7 @@ namespace RadioControl
                                     // though they passed the tests above.
                                     if ((currentMode != StringTable.Get(44223)) && (currentMode != StringTable.Get(38024)))
                                     {
-                                        commandStr = DeviceCommands.ReadChannel();
+                                        commandStr = DeviceCommands.ReadApfPosition();
                                         if (connectionType == StringTable.Get(148182)) Thread.Sleep(5);
                                         if (commandStr != StringTable.Get(5825))
                                         {
@@ -1128,7 +1128,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadStatus8();
+                            commandStr = DeviceCommands.ReadBreakIn();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -1495,14 +1495,14 @@ namespace RadioControl
 
                             if ((Mode != StringTable.Get(8370)) && (Mode != StringTable.Get(21357)) && (Mode != StringTable.Get(42783)))
                             {
-                                commandStr = DeviceCommands.ReadProductLocked();
+                                commandStr = DeviceCommands.ReadPtInner();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
                                     UpdatePitch(commandStr);
                                 }
 
-                                commandStr = DeviceCommands.ReadProduct();
+                                commandStr = DeviceCommands.ReadPtOuter();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
@@ -1967,7 +1967,7 @@ namespace RadioControl
                             }
                             else if (++DeviceCommands.ErrorCount > 8) ShowConnectionError("");
 
-                            commandStr = DeviceCommands.ReadStatus8();
+                            commandStr = DeviceCommands.ReadBreakIn();
                             Thread.Sleep(1);
                             if (commandStr != StringTable.Get(5825))
                             {
@@ -2309,14 +2309,14 @@ namespace RadioControl
 
                             if ((Mode != StringTable.Get(8370)) && (Mode != StringTable.Get(21357)) && (Mode != StringTable.Get(42783)))
                             {
-                                commandStr = DeviceCommands.ReadProductLocked();
+                                commandStr = DeviceCommands.ReadPtInner();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
                                     UpdatePitch(commandStr);
                                 }
 
-                                commandStr = DeviceCommands.ReadProduct();
+                                commandStr = DeviceCommands.ReadPtOuter();
                                 if (commandStr != StringTable.Get(5825))
                                 {
                                     DeviceCommands.ErrorCount = 0;
