@@ -434,7 +434,7 @@ namespace RadioControl
         /// Works like BuildExtendedRequest but uses DataBlock195, and here the port is BCD-encoded
         /// before it goes into the frame.
         /// </summary>
-        public static byte[] BuildAlternateRequest(byte port, string frequency)
+        public static byte[] Read705FrequencyMemory(byte port, string frequency)
         {
             lock (syncLock)
             {
@@ -508,7 +508,7 @@ namespace RadioControl
         /// Always uses DataBlock271 with the frequency in bytes 6 and 7, and copies 113 reply bytes
         /// into a 121-byte result.
         /// </summary>
-        public static byte[] BuildSimpleRequest(string frequency)
+        public static byte[] ReadSatelliteMemory(string frequency)
         {
             lock (syncLock)
             {

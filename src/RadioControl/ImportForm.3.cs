@@ -812,7 +812,7 @@ namespace RadioControl
                         // ends the scan.
                         ActiveMemoryBank = Convert.ToByte(BankNumeric.Value);
 
-                        memarray = DeviceCommands.BuildAlternateRequest(ActiveMemoryBank, m);
+                        memarray = DeviceCommands.Read705FrequencyMemory(ActiveMemoryBank, m);
 
                         row["Ch#"] = m;
                         row["CHANNEL"] = m;

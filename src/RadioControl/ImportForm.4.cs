@@ -65,7 +65,7 @@ namespace RadioControl
                 {
                     dr = resultTable.NewRow();
                     aux = Convert.ToString(i).PadLeft(2, '0');
-                    ninfo = DeviceCommands.BuildSimpleRequest(aux);
+                    ninfo = DeviceCommands.ReadSatelliteMemory(aux);
                     dr["id_disp"] = aux;
                     dr["ID_DEVICE"] = aux;
 
