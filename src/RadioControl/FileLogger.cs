@@ -15,7 +15,7 @@ namespace RadioControl
         /// <summary>
         /// stream writer timmer - shuts it down to empty the buffers
         /// </summary>
-        private static System.Timers.Timer timer1;
+        private static System.Timers.Timer stopTimer;
         /// <summary>
         /// The StreamWriter to use for logging data
         /// </summary>
@@ -56,9 +56,8 @@ namespace RadioControl
             string dt;
             string filename;
             string current_dir;
-            DateTime changeme = DateTime.Now;
             //create the filename from the current date and time
-            dt = changeme.ToString("yyyy-MM-dd_hh-mm-ss-tt");
+            dt = DateTime.Now.ToString("yyyy-MM-dd_hh-mm-ss-tt");
             //create the filename from the current date and time
             filename = "icom_log_" + dt + ".log";
             //get the current path for the documents folder for this local user
@@ -68,13 +67,13 @@ namespace RadioControl
             //get a streamwriter to the file
             sw = new StreamWriter(LogFullPath, true, System.Text.Encoding.UTF8);
             //set up a timer to stop logging after 60 seconds
-            timer1 = new System.Timers.Timer(60000);
-            //when the timer ticks, it'll run the timer1_Tick method
-            timer1.Elapsed += timer1_Tick;
+            stopTimer = new System.Timers.Timer(60000);
+            //when the timer ticks, it'll run the stopTimer_Elapsed method
+            stopTimer.Elapsed += stopTimer_Elapsed;
             //it'll only run once before needing to be restarted
-            timer1.AutoReset = false;
+            stopTimer.AutoReset = false;
             //start the timer
-            timer1.Start();
+            stopTimer.Start();
         }
 
         /// <summary>
@@ -111,7 +110,7 @@ namespace RadioControl
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private static void timer1_Tick(object sender, System.Timers.ElapsedEventArgs e)
+        private static void stopTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             // Logging ends on its own; Open must be called again to start a new file.
             StopLogging();
@@ -138,12 +137,12 @@ namespace RadioControl
                 }
 
                 //close the timer object so it won't go off again
-                if (timer1 != null)
+                if (stopTimer != null)
                 {
                     // Stopping and dropping the timer lets the next Open create a fresh one.
-                    timer1.Stop();
-                    timer1.Dispose();
-                    timer1 = null;
+                    stopTimer.Stop();
+                    stopTimer.Dispose();
+                    stopTimer = null;
                 }
             }
         }
