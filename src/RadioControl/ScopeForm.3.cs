@@ -106,7 +106,7 @@ namespace RadioControl
         private void ApplyRadioSelection()
         {
             string aux = actionRunner.QueryRemoteStatus();
-            if (aux != Constants.InFocus)
+            if (aux != Constants.ControlPortClosedReply)
             {
                 ShowLegend = true;
                 // The reply is expected to hold a model name ended by ';'; without a ';', IndexOf
@@ -122,9 +122,9 @@ namespace RadioControl
                 // the previous ChannelMode state.
                 SendGain(aux3);
 
-                if (ChannelMode == Constants.FlexSDR)
+                if (ChannelMode == Constants.SdrPlay)
                 {
-                    // The FlexSDR path uses 3.072e6 samples per second; every other model uses
+                    // The SdrPlay path uses 3.072e6 samples per second; every other model uses
                     // 1.92e6.
                     samplingRate = 3.072e6;
                     isSaving = true;
@@ -137,7 +137,7 @@ namespace RadioControl
             }
             else
             {
-                DialogResult result2 = MessageBox.Show(Constants.InavlidCatMessage);
+                DialogResult result2 = MessageBox.Show(Constants.NoControlPortMessage);
             }
 
         }
@@ -169,37 +169,37 @@ namespace RadioControl
             string modelname = gainSetting;
             switch (modelname)
             {
-                case Constants.K4:
+                case Constants.Band160m:
                     actionRunner.SendWrappedCommand(Convert.ToString(Properties.Settings.Default.SdrPlayGain160));
                     break;
-                case Constants.K4_26:
+                case Constants.Band80m:
                     actionRunner.SendWrappedCommand(Convert.ToString(Properties.Settings.Default.SdrPlayGain80));
                     break;
-                case Constants.K4_28:
+                case Constants.Band60m:
                     actionRunner.SendWrappedCommand(Convert.ToString(Properties.Settings.Default.SdrPlayGain60));
                     break;
-                case Constants.K4_50:
+                case Constants.Band40m:
                     actionRunner.SendWrappedCommand(Convert.ToString(Properties.Settings.Default.SdrPlayGain40));
                     break;
-                case Constants.K4_70:
+                case Constants.Band30m:
                     actionRunner.SendWrappedCommand(Convert.ToString(Properties.Settings.Default.SdrPlayGain30));
                     break;
-                case Constants.KX3:
+                case Constants.Band20m:
                     actionRunner.SendWrappedCommand(Convert.ToString(Properties.Settings.Default.SdrPlayGain20));
                     break;
-                case Constants.KX2:
+                case Constants.Band17m:
                     actionRunner.SendWrappedCommand(Convert.ToString(Properties.Settings.Default.SdrPlayGain17));
                     break;
-                case Constants.K3:
+                case Constants.Band15m:
                     actionRunner.SendWrappedCommand(Convert.ToString(Properties.Settings.Default.SdrPlayGain15));
                     break;
-                case Constants.K3S:
+                case Constants.Band12m:
                     actionRunner.SendWrappedCommand(Convert.ToString(Properties.Settings.Default.SdrPlayGain12));
                     break;
-                case Constants.K15:
+                case Constants.Band10m:
                     actionRunner.SendWrappedCommand(Convert.ToString(Properties.Settings.Default.SdrPlayGain10));
                     break;
-                case Constants.Trx:
+                case Constants.Band6m:
                     actionRunner.SendWrappedCommand(Convert.ToString(Properties.Settings.Default.SdrPlayGain6));
                     break;
             }
@@ -314,9 +314,9 @@ namespace RadioControl
             appliedRitOffset = 0;
             OffsetDb = 0;
             Properties.Settings.Default.globalOffset = 0;
-            // ChannelMode is forced to NotKX3 right before the test, so this branch always runs.
-            ChannelMode = Constants.NotKX3;
-            if (ChannelMode == Constants.NotKX3)
+            // ChannelMode is forced to RemoteSpectrum right before the test, so this branch always runs.
+            ChannelMode = Constants.RemoteSpectrum;
+            if (ChannelMode == Constants.RemoteSpectrum)
             {
                 dataPort = Properties.Settings.Default.RemoteSpectrumStreamPort;
                 FftSize = 8192;
@@ -361,9 +361,9 @@ namespace RadioControl
             }
             try
             {
-                // A fixed 0 to 120 Y range applies only to FlexSDR, and since ChannelMode was set
-                // to NotKX3 above, it holds only when that constant equals FlexSDR.
-                if (ChannelMode == Constants.FlexSDR)
+                // A fixed 0 to 120 Y range applies only to SdrPlay, and since ChannelMode was set
+                // to RemoteSpectrum above, it holds only when that constant equals SdrPlay.
+                if (ChannelMode == Constants.SdrPlay)
                 {
                     this.spectrumScope.YAxis.Min.Value = 0d;
                     this.spectrumScope.YAxis.Max.Value = 120d;
