@@ -12,9 +12,7 @@ namespace RadioControl
     public class BlobStore
     {
         /// <summary>The radio's CI-V address, as Load read it.</summary>
-        public byte Seed;
-
-        public byte RadioAddress => Seed;
+        public byte RadioAddress;
 
         public byte[] AfGainReply = { 0xFE, 0xFE, 0xE0, 0x00, 0x14, 0x01, 0x00, 0x00, 0xFD };
         public byte[] AgcReply = { 0xFE, 0xFE, 0xE0, 0x00, 0x16, 0x12, 0x00, 0xFD };
@@ -90,7 +88,7 @@ namespace RadioControl
         /// <summary>Takes the radio model and its CI-V address in hex, as "98" for 0x98.</summary>
         public void Load(string model, string address)
         {
-            Seed = Convert.ToByte(address, 16);
+            RadioAddress = Convert.ToByte(address, 16);
         }
     }
 }

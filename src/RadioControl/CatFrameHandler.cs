@@ -86,7 +86,7 @@ namespace RadioControl {
 
             // The frame is changed in place, so after this call bytes 2 and 3 of the shared frame
             // buffer no longer hold the received addresses.
-            frame[2] = address.Seed;
+            frame[2] = address.RadioAddress;
             frame[3] = 244;
 
             lastDecoded = DeviceCommands.ProcessBlock(frame, count);
@@ -98,8 +98,8 @@ namespace RadioControl {
             bool e = false;
             // Replies are stamped with the peer address from the store before the loop starts, so
             // a change to it during the loop is not picked up until the next run.
-            ackFrame[3] = address.Seed;
-            nakFrame[3] = address.Seed;
+            ackFrame[3] = address.RadioAddress;
+            nakFrame[3] = address.RadioAddress;
             while (isRunning) {
                 if (!timerPolling) {
                     try {
@@ -129,7 +129,7 @@ namespace RadioControl {
                                         radioAddress = frameBuffer[2];
                                         peerAddress = frameBuffer[3];
 
-                                        frameBuffer[2] = address.Seed;
+                                        frameBuffer[2] = address.RadioAddress;
                                         break;
                                     }
                                 }
@@ -203,7 +203,7 @@ namespace RadioControl {
 
                 if (timerPolling) {
                     //frequency Out
-                    frequencyFrame[3] = address.Seed;
+                    frequencyFrame[3] = address.RadioAddress;
 
                     int frequency;
 
@@ -228,7 +228,7 @@ namespace RadioControl {
                     SendFrame(frequencyFrame, 0, frequencyFrame.Length);
 
                     // Mode Out
-                    modeFrame[3] = address.Seed;
+                    modeFrame[3] = address.RadioAddress;
 
                     // A mode or filter name not listed here leaves the byte from the previous
                     // tick, or zero at start.

@@ -61,7 +61,7 @@ public partial class RadioCommandHandler
     private string DecodeResponse(byte[] frame, int count)
 	{
 		// This changes bytes 2 and 3 of the caller's buffer in place before decoding.
-		frame[2] = protocolBytes.Seed;
+		frame[2] = protocolBytes.RadioAddress;
 		frame[3] = 244;
 		lastResponse = DeviceCommands.ProcessBlock(frame, count);
 		return lastResponse;
@@ -72,8 +72,8 @@ public partial class RadioCommandHandler
     private void RunReceiveLoop()
 	{
 		bool e = false;
-		frameAck[3] = protocolBytes.Seed;
-		frameNak[3] = protocolBytes.Seed;
+		frameAck[3] = protocolBytes.RadioAddress;
+		frameNak[3] = protocolBytes.RadioAddress;
 
         while (isRunning)
 		{
@@ -114,7 +114,7 @@ public partial class RadioCommandHandler
 										// replies go to the sender.
 										sourceAddress = frameBuffer[2];
 										destinationAddress = frameBuffer[3];
-										frameBuffer[2] = protocolBytes.Seed;
+										frameBuffer[2] = protocolBytes.RadioAddress;
 										break;
 									}
 								}
@@ -192,7 +192,7 @@ public partial class RadioCommandHandler
 		{
 			if (useAutoRate)
 			{
-				frequencyFrame[3] = protocolBytes.Seed;
+				frequencyFrame[3] = protocolBytes.RadioAddress;
 
 				if (MainForm4.activeVFO == "A")
 				{
@@ -217,7 +217,7 @@ public partial class RadioCommandHandler
 				SendFrame(frequencyFrame, 0, frequencyFrame.Length);
 
 				//MODE AND FILTER
-				modeFrame[3] = protocolBytes.Seed;
+				modeFrame[3] = protocolBytes.RadioAddress;
 				// A mode not listed here leaves the value sent last time.
 				switch (MainForm4.Mode)
 				{
