@@ -121,7 +121,7 @@ namespace RadioControl
         {
             try
             {
-                Devices = ProcessHost.Enumerate();
+                Devices = ProcessHost.GetDevices();
                 int index = 0;
                 for (int i = 0; i < Devices.Count(); i++)
                 {

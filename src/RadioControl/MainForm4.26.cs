@@ -197,7 +197,7 @@ namespace RadioControl
 
             if (rc28Connected)
             {
-                rc28Device.Stop();
+                rc28Device.Close();
             }
 
             if (WelveTor.Properties.Settings.Default.IcomSpectrumBOpen ||

@@ -418,7 +418,7 @@ namespace RadioControl
             {
                 // Only the first matching device is used. Its index is kept so the device path can
                 // be read from the same array.
-                Devices = ProcessHost.EnumerateDevices();
+                Devices = ProcessHost.GetDevices();
                 int deviceIndex = -1;
 
                 for (int i = 0; i < Devices.Count(); i++)
@@ -435,14 +435,14 @@ namespace RadioControl
                     return false;
                 }
 
-                string devicePath = Devices[deviceIndex].DevicePath;
+                string devicePath = Devices[deviceIndex].Path;
 
                 // The handler is attached after the device is opened. The connection flags are set
                 // before the worker starts, because PollDevice exits at once when isWorkerRunning
                 // is false.
                 kpodDevice = new ProcessHost(devicePath, true);
 
-                kpodDevice.PacketReceived += OnDataReceived;
+                kpodDevice.DataReceived += OnDataReceived;
 
                 isConnected = true;
 

@@ -111,7 +111,7 @@ namespace RadioControl
             if (RefreshTimer != null) RefreshTimer.Stop();
             if (isFlagSeven)
             {
-                AuxiliaryDevice.Disconnect();
+                AuxiliaryDevice.Close();
             }
             if (WelveTor.Properties.Settings.Default.IcomSpectrumBOpen || WelveTor.Properties.Settings.Default.IcomSpectrumOpen)
             {

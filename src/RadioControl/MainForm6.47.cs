@@ -171,19 +171,19 @@ namespace RadioControl
         {
             try
             {
-                deviceList = ProcessHost.GetServiceNames();
+                deviceList = ProcessHost.GetDevices();
                 int deviceNum = 0;
                 for (int i = 0; i < Enumerable.Count(deviceList); i++)
                 {
-                    if (deviceList[i].DeviceType == 30 & deviceList[i].VersionBCD == 3110)
+                    if (deviceList[i].ProductId == 30 & deviceList[i].VendorId == 3110)
                     {
                         deviceNum = i;
                         break;
                     }
                 }
-                string dev = deviceList[deviceNum].ServiceName;
+                string dev = deviceList[deviceNum].Path;
                 AuxiliaryDevice = new ProcessHost(dev, true);
-                AuxiliaryDevice.MessageReceived += new ProcessHost.PacketReceivedHandler(OnDataReceived2);
+                AuxiliaryDevice.DataReceived += new ProcessHost.PacketReceivedHandler(OnDataReceived2);
                 isFlagSeven = true;
                 isFlagEight = false;
 
@@ -192,7 +192,7 @@ namespace RadioControl
                 if (isFlagNine == true)
                 {
                     byte[] cmd = new byte[] { 0x01, 0x07, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
-                    AuxiliaryDevice.SendCommand(cmd);
+                    AuxiliaryDevice.Write(cmd);
                     isFlagNine = false;
                 }
                 return true;
@@ -212,7 +212,7 @@ namespace RadioControl
         {
             if (bytes is null)
             {
-                AuxiliaryDevice.Disconnect();
+                AuxiliaryDevice.Close();
             }
             else if (bytes[2] != 0)
             {
@@ -236,7 +236,7 @@ namespace RadioControl
             {
                 string relayState = DeviceCommands.WriteTransceiverStatus(StringTable.Get(18840));
                 byte[] command = new byte[8] { 0x01, 0x06, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
-                AuxiliaryDevice.SendCommand(command);
+                AuxiliaryDevice.Write(command);
             }
 
             else if (bytes[6] == 0x05)
@@ -277,7 +277,7 @@ namespace RadioControl
             {
                 DeviceCommands.WriteTransceiverStatus(StringTable.Get(18922));
                 byte[] command = new byte[8] { 0x01, 0x07, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
-                AuxiliaryDevice.SendCommand(command);
+                AuxiliaryDevice.Write(command);
             }
 
         }
@@ -381,7 +381,7 @@ namespace RadioControl
                     // The 0x07 command is sent after each applied step, in the same way it is sent
                     // on connect.
                     byte[] cmd = new byte[] { 0x01, 0x07, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
-                    AuxiliaryDevice.SendCommand(cmd);
+                    AuxiliaryDevice.Write(cmd);
                 }
 
             }

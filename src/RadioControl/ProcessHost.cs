@@ -19,11 +19,6 @@ namespace RadioControl
             public string Path;
             public int VendorId;
             public int ProductId;
-            // The RC-28 search asks for DeviceType 30 and VersionBCD 3110: its product and vendor IDs.
-            public int DeviceType => ProductId;
-            public int VersionBCD => VendorId;
-            public string DevicePath => Path;
-            public string ServiceName => Path;
         }
 
         private readonly HidDevice hidDevice;
@@ -33,30 +28,12 @@ namespace RadioControl
 
         public event PacketReceivedHandler DataReceived;
 
-        public event PacketReceivedHandler MessageReceived
-        {
-            add { DataReceived += value; }
-            remove { DataReceived -= value; }
-        }
-
-        public event PacketReceivedHandler PacketReceived
-        {
-            add { DataReceived += value; }
-            remove { DataReceived -= value; }
-        }
-
         public static DeviceInfo[] GetDevices()
         {
             return DeviceList.Local.GetHidDevices()
                 .Select(d => new DeviceInfo { Path = d.DevicePath, VendorId = d.VendorID, ProductId = d.ProductID })
                 .ToArray();
         }
-
-        public static DeviceInfo[] GetServiceNames() => GetDevices();
-
-        public static DeviceInfo[] Enumerate() => GetDevices();
-
-        public static DeviceInfo[] EnumerateDevices() => GetDevices();
 
         /// <summary>Opens the device at path; with startReading a thread hands each input report to DataReceived.</summary>
         public ProcessHost(string path, bool startReading)
@@ -102,16 +79,10 @@ namespace RadioControl
             stream.Write(report);
         }
 
-        public void SendCommand(byte[] data) => Write(data);
-
         public void Close()
         {
             reading = false;
             stream.Close();
         }
-
-        public void Disconnect() => Close();
-
-        public void Stop() => Close();
     }
 }
