@@ -22,7 +22,7 @@ namespace RadioControl
         public static void Speak(string SpeakThis)
         {
             // Queues the text and returns at once; calls made while speaking are queued behind it.
-            var x = synthesizer.SpeakAsync(SpeakThis);
+            synthesizer.SpeakAsync(SpeakThis);
         }
         public static void SelectVoice(string Voice)
         {
