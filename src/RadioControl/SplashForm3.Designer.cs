@@ -4,7 +4,7 @@ namespace RadioControl
 {
     public class SplashForm3 : System.Windows.Forms.Form 
     {  
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label stepSizeLabel;
         private System.ComponentModel.IContainer components = null;
 
         public SplashForm3()
@@ -14,7 +14,7 @@ namespace RadioControl
 
         private void SplashForm3_Shown(object sender, EventArgs e)
         {
-            label1.Text = "Step Size: " + WelveTor.Properties.Settings.Default.KeyboardTuneIncrement;
+            stepSizeLabel.Text = "Step Size: " + WelveTor.Properties.Settings.Default.KeyboardTuneIncrement;
             System.Windows.Forms.Application.DoEvents();
             System.Threading.Thread.Sleep(1000);
             Close();
@@ -42,19 +42,19 @@ namespace RadioControl
         private void InitializeComponent()
         {
             
-            this.label1 = new System.Windows.Forms.Label();
+            this.stepSizeLabel = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
-            // label1
+            // stepSizeLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label1.ForeColor = System.Drawing.Color.Gold;
-            this.label1.Location = new System.Drawing.Point(22, 18);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(170, 16);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "La Petomatic Blows!";
+            this.stepSizeLabel.AutoSize = true;
+            this.stepSizeLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.stepSizeLabel.ForeColor = System.Drawing.Color.Gold;
+            this.stepSizeLabel.Location = new System.Drawing.Point(22, 18);
+            this.stepSizeLabel.Name = "label1";
+            this.stepSizeLabel.Size = new System.Drawing.Size(170, 16);
+            this.stepSizeLabel.TabIndex = 0;
+            this.stepSizeLabel.Text = "La Petomatic Blows!";
             // 
             // SplashForm3
             // 
@@ -62,7 +62,7 @@ namespace RadioControl
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Black;
             this.ClientSize = new System.Drawing.Size(213, 58);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.stepSizeLabel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
