@@ -71,7 +71,7 @@ namespace RadioControl
                 };
                 Marshal.StructureToPtr<WaveHeader>(header, headerPointers[i], false);
                 waveInPrepareHeader(waveInHandle, headerPointers[i], headerSize);
-                int addResult = waveInAddBuffer(waveInHandle, headerPointers[i], headerSize);
+                waveInAddBuffer(waveInHandle, headerPointers[i], headerSize);
             }
         }
         public static List<IdNamePair> GetDevices()
@@ -162,7 +162,7 @@ namespace RadioControl
                     if ((header.Flags & WhdrInQueue) == 0) waveInAddBuffer(waveInHandle, headerPointers[i], headerSize);
                 }
                 recording = true;
-                int startResult = waveInStart(waveInHandle);
+                waveInStart(waveInHandle);
             }
         }
         public void Stop()
@@ -173,7 +173,7 @@ namespace RadioControl
             lock (syncRoot)
             {
                 if (waveInHandle == IntPtr.Zero) return;
-                try { int stopResult = waveInStop(waveInHandle); } catch { }
+                try { waveInStop(waveInHandle); } catch { }
             }
         }
         private void OnWaveInMessage(nint handle, int message, nint instance, nint headerPointer, nint reserved)
@@ -234,12 +234,12 @@ namespace RadioControl
                     // Reset returns every queued buffer to the application. It must come before
                     // the headers are unprepared and the memory freed, so the driver never writes
                     // into released memory.
-                    try { int resetResult = waveInReset(waveInHandle); } catch { }
+                    try { waveInReset(waveInHandle); } catch { }
                     // Each pointer is zeroed after it is freed, so a second pass never frees it
                     // twice.
                     if (headerPointers != null) { for (int i = 0; i < headerPointers.Length; i++) { if (headerPointers[i] == IntPtr.Zero) continue; try { waveInUnprepareHeader(waveInHandle, headerPointers[i], headerSize); } catch { } Marshal.FreeHGlobal(headerPointers[i]); headerPointers[i] = IntPtr.Zero; } }
                     if (bufferPointers != null) { for (int i = 0; i < bufferPointers.Length; i++) { if (bufferPointers[i] == IntPtr.Zero) continue; Marshal.FreeHGlobal(bufferPointers[i]); bufferPointers[i] = IntPtr.Zero; } }
-                    try { int closeResult = waveInClose(waveInHandle); } catch { }
+                    try { waveInClose(waveInHandle); } catch { }
                     waveInHandle = IntPtr.Zero;
                 }
             }
