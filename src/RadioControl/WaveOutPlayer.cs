@@ -97,7 +97,7 @@ namespace RadioControl
                 _headerPtrs[i] = Marshal.AllocHGlobal(_hdrSize);
                 Marshal.StructureToPtr(hdr, _headerPtrs[i], false);
 
-                int pr = waveOutPrepareHeader(_hWaveOut, _headerPtrs[i], _hdrSize);
+                waveOutPrepareHeader(_hWaveOut, _headerPtrs[i], _hdrSize);
                 
             }
         }
@@ -110,7 +110,7 @@ namespace RadioControl
             // List of audio devices
             var list = new List<AudioDevice>();
             // Id -1 is WAVE_MAPPER, so picking this entry lets Windows choose the output device.
-            list.Add(new AudioDevice(-1, "System default"));
+            list.Add(new AudioDevice(WAVE_MAPPER, "System default"));
 
             int num;
             // If winmm cannot be called, only the default entry is returned rather than an
@@ -209,7 +209,7 @@ namespace RadioControl
                         hdr.Flags &= ~(uint)WHDR_DONE;
                         Marshal.StructureToPtr(hdr, _headerPtrs[free], false);
 
-                        int mr = waveOutWrite(_hWaveOut, _headerPtrs[free], _hdrSize);
+                        waveOutWrite(_hWaveOut, _headerPtrs[free], _hdrSize);
                     }
                 }
             }
@@ -220,20 +220,20 @@ namespace RadioControl
 		/// The prebuffer depth is clamped to the range 2..30, which stays below the 32 headers
 		/// available.
 		/// </summary>
-		public void SetPrebufferCount( int inn)
+		public void SetPrebufferCount( int count)
 		{
 			lock(_lock)
 			{
-		            if (inn < 2)
+		            if (count < 2)
 		            {
-		                inn = 2;
+		                count = 2;
 		            }
-		            if (inn > 30)
+		            if (count > 30)
 		            {
-		                inn = 30;
+		                count = 30;
 		            }
 		
-		            PrebufferCount = inn;
+		            PrebufferCount = count;
 		            // Forces a fresh prebuffer, so playback pauses until the new depth has filled.
 		            _prebuffered = false;
 			}
@@ -251,7 +251,7 @@ namespace RadioControl
                 var hdr = (WaveHeader)Marshal.PtrToStructure(_headerPtrs[i], typeof(WaveHeader));
                 if ((hdr.Flags & WHDR_INQUEUE) == 0) return i;
             }
-            return -1;
+            return NoFreeHeader;
         }
 
         /// <summary>
