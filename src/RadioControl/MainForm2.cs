@@ -105,7 +105,7 @@ namespace RadioControl
         private WaveOutPlayer player;
         private WaveInRecorder recorder;
         private int playbackDeviceId = -1;
-        private int transmitDeviceId = -1;
+        private int transmitDeviceId = WaveInRecorder.DefaultDeviceId;
         private int prebufferCount = 4;
 
         /// <summary>Plays the LAN receive audio on this device; the player opens with the next frame.</summary>
