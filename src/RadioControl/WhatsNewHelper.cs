@@ -40,7 +40,7 @@ namespace RadioControl
 		        WelveTor.Properties.Settings settings = WelveTor.Properties.Settings.Default;
 		
 		        // A version not seen before shows at once; the same version waits out its snooze.
-		        bool returning =
+		        bool newVersion =
 		            !string.Equals(
 		                settings.WhatsNewLastVersion,
 		                CurrentVersion,
@@ -48,7 +48,7 @@ namespace RadioControl
 		
 		        // Same version as last time: the don't-show flag and the snooze time are honoured.
 		        // A different version skips both checks.
-		        if (!returning)
+		        if (!newVersion)
 		        {
 		            if (settings.WhatsNewDontShow)
 		                return;
