@@ -28,23 +28,23 @@ public class KeypadForm : Form
 
 	public System.Windows.Forms.TextBox ValueBox;
 
-	private System.Windows.Forms.Panel panel1;
+	private System.Windows.Forms.Panel keyPanel;
 
 	public System.Windows.Forms.Label ModeLabel;
 
 	public System.Windows.Forms.Button KeyEnter;
 
-	private System.Windows.Forms.Label label1;
+	private System.Windows.Forms.Label promptLabel;
 
 	public System.Windows.Forms.Button KeyDecimal;
 
-	private System.Windows.Forms.Panel panel2;
+	private System.Windows.Forms.Panel entryPanel;
 
-	private System.Windows.Forms.Panel panel3;
+	private System.Windows.Forms.Panel backgroundPanel;
 
-	private System.Windows.Forms.Panel panel4;
+	private System.Windows.Forms.Panel modePanel;
 
-	private IDocumentModel generalFrmRef;
+	private IDocumentModel model;
 
 	private System.ComponentModel.IContainer components;
 
@@ -67,10 +67,10 @@ public class KeypadForm : Form
 		return false;
 	}
 
-	public KeypadForm(IDocumentModel form1RefferenceFromMain)
+	public KeypadForm(IDocumentModel owner)
 	{
 		InitializeComponent();
-		generalFrmRef = form1RefferenceFromMain;
+		model = owner;
 		ValueBox.Text = "";
 		decimalSeparator = Convert.ToString(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 	}
@@ -102,8 +102,8 @@ public class KeypadForm : Form
 		else
 		{
 			int x2 = WelveTor.Properties.Settings.Default.vfobXPosition;
-			int x3 = WelveTor.Properties.Settings.Default.vfobYPosition;
-			System.Drawing.Point p2 = new System.Drawing.Point(x2, x3);
+			int y2 = WelveTor.Properties.Settings.Default.vfobYPosition;
+			System.Drawing.Point p2 = new System.Drawing.Point(x2, y2);
 			if (VisibleOnAnyScreen(p2))
 			{
 				base.Location = p2;
@@ -111,8 +111,8 @@ public class KeypadForm : Form
 			else
 			{
 				x2 = 100;
-				x3 = 100;
-				p2 = new System.Drawing.Point(x2, x3);
+				y2 = 100;
+				p2 = new System.Drawing.Point(x2, y2);
 				base.Location = p2;
 			}
 		}
@@ -208,7 +208,7 @@ public class KeypadForm : Form
 					{
 						break;
 					}
-					generalFrmRef.SetName(Convert.ToString(d * 1000.0));
+					model.SetName(Convert.ToString(d * 1000.0));
 				}
 				else
 				{
@@ -224,7 +224,7 @@ public class KeypadForm : Form
 					{
 						break;
 					}
-					generalFrmRef.SetComment(Convert.ToString(d2 * 1000.0));
+					model.SetComment(Convert.ToString(d2 * 1000.0));
 				}
 				// The box is cleared only after a successful hand-off; if the text cannot be
 				// parsed, the typed text stays.
@@ -271,7 +271,7 @@ public class KeypadForm : Form
 					{
 						return;
 					}
-					generalFrmRef.SetName(Convert.ToString(d * 1000.0));
+					model.SetName(Convert.ToString(d * 1000.0));
 				}
 				else
 				{
@@ -287,7 +287,7 @@ public class KeypadForm : Form
 					{
 						return;
 					}
-					generalFrmRef.SetComment(Convert.ToString(d2 * 1000.0));
+					model.SetComment(Convert.ToString(d2 * 1000.0));
 				}
 				ValueBox.Text = "";
 			}
@@ -354,7 +354,7 @@ public class KeypadForm : Form
 			}
 		}
 		// Lets the main window redraw after the keypad's settings have changed.
-		generalFrmRef.Refresh();
+		model.Refresh();
 	}
 
 	private void VfoFrm_KeyDown(object sender, KeyEventArgs e)
@@ -368,7 +368,7 @@ public class KeypadForm : Form
 				// here, and the empty catch turns that into doing nothing.
 				if (macro.Substring(macro.Length - 1, 1) == ";")
 				{
-					generalFrmRef.SetTitle(macro);
+					model.SetTitle(macro);
 				}
 			}
 			catch (Exception)
@@ -382,7 +382,7 @@ public class KeypadForm : Form
 				string macro2 = WelveTor.Properties.Settings.Default.F2Macro;
 				if (macro2.Substring(macro2.Length - 1, 1) == ";")
 				{
-					generalFrmRef.SetTitle(macro2);
+					model.SetTitle(macro2);
 				}
 			}
 			catch (Exception)
@@ -396,7 +396,7 @@ public class KeypadForm : Form
 				string macro3 = WelveTor.Properties.Settings.Default.F3Macro;
 				if (macro3.Substring(macro3.Length - 1, 1) == ";")
 				{
-					generalFrmRef.SetTitle(macro3);
+					model.SetTitle(macro3);
 				}
 			}
 			catch (Exception)
@@ -410,7 +410,7 @@ public class KeypadForm : Form
 				string macro4 = WelveTor.Properties.Settings.Default.F4Macro;
 				if (macro4.Substring(macro4.Length - 1, 1) == ";")
 				{
-					generalFrmRef.SetTitle(macro4);
+					model.SetTitle(macro4);
 				}
 			}
 			catch (Exception)
@@ -424,7 +424,7 @@ public class KeypadForm : Form
 				string macro5 = WelveTor.Properties.Settings.Default.F5Macro;
 				if (macro5.Substring(macro5.Length - 1, 1) == ";")
 				{
-					generalFrmRef.SetTitle(macro5);
+					model.SetTitle(macro5);
 				}
 			}
 			catch (Exception)
@@ -438,7 +438,7 @@ public class KeypadForm : Form
 				string macro6 = WelveTor.Properties.Settings.Default.F6Macro;
 				if (macro6.Substring(macro6.Length - 1, 1) == ";")
 				{
-					generalFrmRef.SetTitle(macro6);
+					model.SetTitle(macro6);
 				}
 			}
 			catch (Exception)
@@ -452,7 +452,7 @@ public class KeypadForm : Form
 				string macro7 = WelveTor.Properties.Settings.Default.F7Macro;
 				if (macro7.Substring(macro7.Length - 1, 1) == ";")
 				{
-					generalFrmRef.SetTitle(macro7);
+					model.SetTitle(macro7);
 				}
 			}
 			catch (Exception)
@@ -472,7 +472,7 @@ public class KeypadForm : Form
 				string macro8 = WelveTor.Properties.Settings.Default.F8Macro;
 				if (macro8.Substring(macro8.Length - 1, 1) == ";")
 				{
-					generalFrmRef.SetTitle(macro8);
+					model.SetTitle(macro8);
 				}
 			}
 			catch (Exception)
@@ -484,8 +484,8 @@ public class KeypadForm : Form
 	private void VfoFrm_Shown(object sender, EventArgs e)
 	{
 		System.Drawing.Color[] array = new System.Drawing.Color[4];
-		// The call is made for its effect on panel3; the returned colours are not used.
-		array = ColorPalette.VFOFormPalette(panel3);
+		// The call is made for its effect on backgroundPanel; the returned colours are not used.
+		array = ColorPalette.VFOFormPalette(backgroundPanel);
 	}
 
 	protected override void Dispose(bool disposing)
@@ -511,18 +511,18 @@ public class KeypadForm : Form
 		this.KeyBottomCenter = new System.Windows.Forms.Button();
 		this.KeyBackspace = new System.Windows.Forms.Button();
 		this.ValueBox = new System.Windows.Forms.TextBox();
-		this.panel1 = new System.Windows.Forms.Panel();
+		this.keyPanel = new System.Windows.Forms.Panel();
 		this.KeyDecimal = new System.Windows.Forms.Button();
 		this.KeyEnter = new System.Windows.Forms.Button();
 		this.ModeLabel = new System.Windows.Forms.Label();
-		this.label1 = new System.Windows.Forms.Label();
-		this.panel2 = new System.Windows.Forms.Panel();
-		this.panel3 = new System.Windows.Forms.Panel();
-		this.panel4 = new System.Windows.Forms.Panel();
-		this.panel1.SuspendLayout();
-		this.panel2.SuspendLayout();
-		this.panel3.SuspendLayout();
-		this.panel4.SuspendLayout();
+		this.promptLabel = new System.Windows.Forms.Label();
+		this.entryPanel = new System.Windows.Forms.Panel();
+		this.backgroundPanel = new System.Windows.Forms.Panel();
+		this.modePanel = new System.Windows.Forms.Panel();
+		this.keyPanel.SuspendLayout();
+		this.entryPanel.SuspendLayout();
+		this.backgroundPanel.SuspendLayout();
+		this.modePanel.SuspendLayout();
 		base.SuspendLayout();
 		this.KeyTopLeft.BackColor = System.Drawing.Color.Gainsboro;
 		this.KeyTopLeft.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
@@ -644,24 +644,24 @@ public class KeypadForm : Form
 		this.ValueBox.Text = "        ";
 		this.ValueBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 		this.ValueBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(textBox1_KeyPress);
-		this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-		this.panel1.Controls.Add(this.KeyDecimal);
-		this.panel1.Controls.Add(this.KeyEnter);
-		this.panel1.Controls.Add(this.KeyBackspace);
-		this.panel1.Controls.Add(this.KeyBottomCenter);
-		this.panel1.Controls.Add(this.KeyLowRight);
-		this.panel1.Controls.Add(this.KeyLowCenter);
-		this.panel1.Controls.Add(this.KeyLowLeft);
-		this.panel1.Controls.Add(this.KeyMidRight);
-		this.panel1.Controls.Add(this.KeyMidCenter);
-		this.panel1.Controls.Add(this.KeyMidLeft);
-		this.panel1.Controls.Add(this.KeyTopRight);
-		this.panel1.Controls.Add(this.KeyTopCenter);
-		this.panel1.Controls.Add(this.KeyTopLeft);
-		this.panel1.Location = new System.Drawing.Point(7, 35);
-		this.panel1.Name = "panel1";
-		this.panel1.Size = new System.Drawing.Size(129, 164);
-		this.panel1.TabIndex = 14;
+		this.keyPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+		this.keyPanel.Controls.Add(this.KeyDecimal);
+		this.keyPanel.Controls.Add(this.KeyEnter);
+		this.keyPanel.Controls.Add(this.KeyBackspace);
+		this.keyPanel.Controls.Add(this.KeyBottomCenter);
+		this.keyPanel.Controls.Add(this.KeyLowRight);
+		this.keyPanel.Controls.Add(this.KeyLowCenter);
+		this.keyPanel.Controls.Add(this.KeyLowLeft);
+		this.keyPanel.Controls.Add(this.KeyMidRight);
+		this.keyPanel.Controls.Add(this.KeyMidCenter);
+		this.keyPanel.Controls.Add(this.KeyMidLeft);
+		this.keyPanel.Controls.Add(this.KeyTopRight);
+		this.keyPanel.Controls.Add(this.KeyTopCenter);
+		this.keyPanel.Controls.Add(this.KeyTopLeft);
+		this.keyPanel.Location = new System.Drawing.Point(7, 35);
+		this.keyPanel.Name = "panel1";
+		this.keyPanel.Size = new System.Drawing.Size(129, 164);
+		this.keyPanel.TabIndex = 14;
 		this.KeyDecimal.BackColor = System.Drawing.Color.Gainsboro;
 		this.KeyDecimal.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 		this.KeyDecimal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
@@ -691,38 +691,38 @@ public class KeypadForm : Form
 		this.ModeLabel.TabIndex = 15;
 		this.ModeLabel.Tag = "Fixed";
 		this.ModeLabel.Text = "A";
-		this.label1.AutoSize = true;
-		this.label1.ForeColor = System.Drawing.Color.Gold;
-		this.label1.Location = new System.Drawing.Point(5, 36);
-		this.label1.Name = "label1";
-		this.label1.Size = new System.Drawing.Size(118, 13);
-		this.label1.TabIndex = 16;
-		this.label1.Tag = "Fixed";
-		this.label1.Text = "Enter a frequency in kHz:";
-		this.panel2.Controls.Add(this.ValueBox);
-		this.panel2.Controls.Add(this.label1);
-		this.panel2.Location = new System.Drawing.Point(7, 203);
-		this.panel2.Name = "panel2";
-		this.panel2.Size = new System.Drawing.Size(129, 60);
-		this.panel2.TabIndex = 17;
-		this.panel3.Controls.Add(this.panel4);
-		this.panel3.Controls.Add(this.panel2);
-		this.panel3.Controls.Add(this.panel1);
-		this.panel3.Dock = System.Windows.Forms.DockStyle.Fill;
-		this.panel3.Location = new System.Drawing.Point(0, 0);
-		this.panel3.Name = "panel3";
-		this.panel3.Size = new System.Drawing.Size(143, 271);
-		this.panel3.TabIndex = 18;
-		this.panel4.Controls.Add(this.ModeLabel);
-		this.panel4.Location = new System.Drawing.Point(7, 6);
-		this.panel4.Name = "panel4";
-		this.panel4.Size = new System.Drawing.Size(129, 25);
-		this.panel4.TabIndex = 18;
+		this.promptLabel.AutoSize = true;
+		this.promptLabel.ForeColor = System.Drawing.Color.Gold;
+		this.promptLabel.Location = new System.Drawing.Point(5, 36);
+		this.promptLabel.Name = "label1";
+		this.promptLabel.Size = new System.Drawing.Size(118, 13);
+		this.promptLabel.TabIndex = 16;
+		this.promptLabel.Tag = "Fixed";
+		this.promptLabel.Text = "Enter a frequency in kHz:";
+		this.entryPanel.Controls.Add(this.ValueBox);
+		this.entryPanel.Controls.Add(this.promptLabel);
+		this.entryPanel.Location = new System.Drawing.Point(7, 203);
+		this.entryPanel.Name = "panel2";
+		this.entryPanel.Size = new System.Drawing.Size(129, 60);
+		this.entryPanel.TabIndex = 17;
+		this.backgroundPanel.Controls.Add(this.modePanel);
+		this.backgroundPanel.Controls.Add(this.entryPanel);
+		this.backgroundPanel.Controls.Add(this.keyPanel);
+		this.backgroundPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+		this.backgroundPanel.Location = new System.Drawing.Point(0, 0);
+		this.backgroundPanel.Name = "panel3";
+		this.backgroundPanel.Size = new System.Drawing.Size(143, 271);
+		this.backgroundPanel.TabIndex = 18;
+		this.modePanel.Controls.Add(this.ModeLabel);
+		this.modePanel.Location = new System.Drawing.Point(7, 6);
+		this.modePanel.Name = "panel4";
+		this.modePanel.Size = new System.Drawing.Size(129, 25);
+		this.modePanel.TabIndex = 18;
 		base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 		base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		this.BackColor = System.Drawing.Color.Black;
 		base.ClientSize = new System.Drawing.Size(143, 271);
-		base.Controls.Add(this.panel3);
+		base.Controls.Add(this.backgroundPanel);
 		base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 		base.KeyPreview = true;
 		base.MaximizeBox = false;
@@ -732,12 +732,12 @@ public class KeypadForm : Form
 		base.Load += new System.EventHandler(VfoFrm_Load);
 		base.Shown += new System.EventHandler(VfoFrm_Shown);
 		base.KeyDown += new System.Windows.Forms.KeyEventHandler(VfoFrm_KeyDown);
-		this.panel1.ResumeLayout(false);
-		this.panel2.ResumeLayout(false);
-		this.panel2.PerformLayout();
-		this.panel3.ResumeLayout(false);
-		this.panel4.ResumeLayout(false);
-		this.panel4.PerformLayout();
+		this.keyPanel.ResumeLayout(false);
+		this.entryPanel.ResumeLayout(false);
+		this.entryPanel.PerformLayout();
+		this.backgroundPanel.ResumeLayout(false);
+		this.modePanel.ResumeLayout(false);
+		this.modePanel.PerformLayout();
 		base.ResumeLayout(false);
 	}
 }
