@@ -21,10 +21,10 @@ public class RepeaterForm : Form {
         private Color activeColor;
         private string repeaterFileName;
         private DataGridView repeaterGrid;
-        private Panel panel1;
-        private Panel panel3;
-        private Panel panel5;
-        private Panel panel4;
+        private Panel outerPanel;
+        private Panel innerPanel;
+        private Panel gridPanel;
+        private Panel searchPanel;
         private TextBox stateTextBox;
         private Label cityLabel;
         private Button clearButton;
@@ -385,9 +385,9 @@ public void LoadRepeaters() {
         private void RepeaterForm_Shown(object sender, EventArgs e) {
 		// Set up GUI colors.
 		Color[] colors = new Color[4];
-		// The theme is read from panel3. Index 0 is used for the active search state and index 1
+		// The theme is read from innerPanel. Index 0 is used for the active search state and index 1
 		// for the inactive one.
-		colors = ColorPalette.GetThemeColors(panel3);
+		colors = ColorPalette.GetThemeColors(innerPanel);
 		
 		// Set colors based on the color theme used
 		//
@@ -601,9 +601,9 @@ public void LoadRepeaters() {
         private void InitializeComponent() {
             var cellStyle = new DataGridViewCellStyle();
             this.repeaterGrid = new DataGridView();
-            this.panel1 = new Panel();
-            this.panel3 = new Panel();
-            this.panel4 = new Panel();
+            this.outerPanel = new Panel();
+            this.innerPanel = new Panel();
+            this.searchPanel = new Panel();
             this.loadFileButton = new Button();
             this.hintLabel = new Label();
             this.stateTextBox = new TextBox();
@@ -616,13 +616,13 @@ public void LoadRepeaters() {
             this.frequencyLabel = new Label();
             this.cityTextBox = new TextBox();
             this.searchButton = new Button();
-            this.panel5 = new Panel();
+            this.gridPanel = new Panel();
             this.openFileDialog = new OpenFileDialog();
             ((System.ComponentModel.ISupportInitialize)(this.repeaterGrid)).BeginInit();
-            this.panel1.SuspendLayout();
-            this.panel3.SuspendLayout();
-            this.panel4.SuspendLayout();
-            this.panel5.SuspendLayout();
+            this.outerPanel.SuspendLayout();
+            this.innerPanel.SuspendLayout();
+            this.searchPanel.SuspendLayout();
+            this.gridPanel.SuspendLayout();
             this.SuspendLayout();
             // 
             // DataGridView1
@@ -643,45 +643,45 @@ public void LoadRepeaters() {
             // 
             // Panel1
             // 
-            this.panel1.BackColor = System.Drawing.Color.Black;
-            this.panel1.Controls.Add(this.panel3);
-            this.panel1.Dock = DockStyle.Fill;
-            this.panel1.Location = new System.Drawing.Point(0, 0);
-            this.panel1.Name = "Panel1";
-            this.panel1.Size = new System.Drawing.Size(904, 486);
-            this.panel1.TabIndex = 1;
+            this.outerPanel.BackColor = System.Drawing.Color.Black;
+            this.outerPanel.Controls.Add(this.innerPanel);
+            this.outerPanel.Dock = DockStyle.Fill;
+            this.outerPanel.Location = new System.Drawing.Point(0, 0);
+            this.outerPanel.Name = "Panel1";
+            this.outerPanel.Size = new System.Drawing.Size(904, 486);
+            this.outerPanel.TabIndex = 1;
             // 
             // Panel3
             // 
-            this.panel3.Controls.Add(this.panel4);
-            this.panel3.Controls.Add(this.panel5);
-            this.panel3.Dock = DockStyle.Fill;
-            this.panel3.Location = new System.Drawing.Point(0, 0);
-            this.panel3.Name = "Panel3";
-            this.panel3.Size = new System.Drawing.Size(904, 486);
-            this.panel3.TabIndex = 1;
+            this.innerPanel.Controls.Add(this.searchPanel);
+            this.innerPanel.Controls.Add(this.gridPanel);
+            this.innerPanel.Dock = DockStyle.Fill;
+            this.innerPanel.Location = new System.Drawing.Point(0, 0);
+            this.innerPanel.Name = "Panel3";
+            this.innerPanel.Size = new System.Drawing.Size(904, 486);
+            this.innerPanel.TabIndex = 1;
             // 
             // Panel4
             // 
-            this.panel4.Anchor = ((AnchorStyles)(((AnchorStyles.Bottom | AnchorStyles.Left) 
+            this.searchPanel.Anchor = ((AnchorStyles)(((AnchorStyles.Bottom | AnchorStyles.Left) 
             | AnchorStyles.Right)));
-            this.panel4.BorderStyle = BorderStyle.FixedSingle;
-            this.panel4.Controls.Add(this.loadFileButton);
-            this.panel4.Controls.Add(this.hintLabel);
-            this.panel4.Controls.Add(this.stateTextBox);
-            this.panel4.Controls.Add(this.cityLabel);
-            this.panel4.Controls.Add(this.clearButton);
-            this.panel4.Controls.Add(this.rxFrequencyTextBox);
-            this.panel4.Controls.Add(this.countryTextBox);
-            this.panel4.Controls.Add(this.countryLabel);
-            this.panel4.Controls.Add(this.stateLabel);
-            this.panel4.Controls.Add(this.frequencyLabel);
-            this.panel4.Controls.Add(this.cityTextBox);
-            this.panel4.Controls.Add(this.searchButton);
-            this.panel4.Location = new System.Drawing.Point(6, 407);
-            this.panel4.Name = "Panel4";
-            this.panel4.Size = new System.Drawing.Size(890, 73);
-            this.panel4.TabIndex = 2;
+            this.searchPanel.BorderStyle = BorderStyle.FixedSingle;
+            this.searchPanel.Controls.Add(this.loadFileButton);
+            this.searchPanel.Controls.Add(this.hintLabel);
+            this.searchPanel.Controls.Add(this.stateTextBox);
+            this.searchPanel.Controls.Add(this.cityLabel);
+            this.searchPanel.Controls.Add(this.clearButton);
+            this.searchPanel.Controls.Add(this.rxFrequencyTextBox);
+            this.searchPanel.Controls.Add(this.countryTextBox);
+            this.searchPanel.Controls.Add(this.countryLabel);
+            this.searchPanel.Controls.Add(this.stateLabel);
+            this.searchPanel.Controls.Add(this.frequencyLabel);
+            this.searchPanel.Controls.Add(this.cityTextBox);
+            this.searchPanel.Controls.Add(this.searchButton);
+            this.searchPanel.Location = new System.Drawing.Point(6, 407);
+            this.searchPanel.Name = "Panel4";
+            this.searchPanel.Size = new System.Drawing.Size(890, 73);
+            this.searchPanel.TabIndex = 2;
             // 
             // Button_Clear2
             // 
@@ -827,15 +827,15 @@ public void LoadRepeaters() {
             // 
             // Panel5
             // 
-            this.panel5.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom)
+            this.gridPanel.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom)
             | AnchorStyles.Left)
             | AnchorStyles.Right)));
-            this.panel5.BorderStyle = BorderStyle.FixedSingle;
-            this.panel5.Controls.Add(this.repeaterGrid);
-            this.panel5.Location = new System.Drawing.Point(6, 7);
-            this.panel5.Name = "Panel5";
-            this.panel5.Size = new System.Drawing.Size(890, 394);
-            this.panel5.TabIndex = 1;
+            this.gridPanel.BorderStyle = BorderStyle.FixedSingle;
+            this.gridPanel.Controls.Add(this.repeaterGrid);
+            this.gridPanel.Location = new System.Drawing.Point(6, 7);
+            this.gridPanel.Name = "Panel5";
+            this.gridPanel.Size = new System.Drawing.Size(890, 394);
+            this.gridPanel.TabIndex = 1;
             // 
             // openFileDialog
             // 
@@ -846,7 +846,7 @@ public void LoadRepeaters() {
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(904, 486);
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.outerPanel);
             this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             this.MaximizeBox = false;
             this.MaximumSize = new System.Drawing.Size(1400, 800);
@@ -858,11 +858,11 @@ public void LoadRepeaters() {
             this.Load += new EventHandler(this.RepeaterForm_Load);
             this.Shown += new EventHandler(this.RepeaterForm_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.repeaterGrid)).EndInit();
-            this.panel1.ResumeLayout(false);
-            this.panel3.ResumeLayout(false);
-            this.panel4.ResumeLayout(false);
-            this.panel4.PerformLayout();
-            this.panel5.ResumeLayout(false);
+            this.outerPanel.ResumeLayout(false);
+            this.innerPanel.ResumeLayout(false);
+            this.searchPanel.ResumeLayout(false);
+            this.searchPanel.PerformLayout();
+            this.gridPanel.ResumeLayout(false);
             this.ResumeLayout(false);
         }
         #endregion
