@@ -27,8 +27,6 @@ namespace RadioControl
             // supplies its own leading separator.
             string path = documentsFolder + StringTable.Get(241132);
             DataSet dataSet = new DataSet();
-            dataSet = new DataSet();
-            XmlReadMode readMode;
 
             // The whole import sits in one try block, so the first exception stops it at that row.
             // Nothing that was assigned earlier is undone. The two catch blocks only decide what
@@ -41,7 +39,7 @@ namespace RadioControl
                 // does not exist, and XmlException for malformed content. All of these land in the
                 // general handler, which sets FirstRun to true. A missing or unreadable file is
                 // therefore handled the same way as a first start.
-                readMode = dataSet.ReadXml(path);
+                dataSet.ReadXml(path);
                 // The name comparison is the only check run before any setting is touched. When it
                 // fails, the method returns with FirstRun true and every other setting unchanged.
                 // The == on strings is ordinal and case-sensitive, so a name that differs only in
