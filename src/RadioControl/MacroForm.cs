@@ -89,7 +89,7 @@ namespace RadioControl
         /// Receiver for macro commands on click and for the auto-save switch on close. It is
         /// supplied by the constructor.
         /// </summary>
-        private IDocumentModel StatusReporter = null;
+        private IDocumentModel documentModel = null;
         private System.ComponentModel.IContainer components = null;
         /// <summary>
         /// The model is kept for click handlers, which pass it the command string. Nothing here
@@ -100,7 +100,7 @@ namespace RadioControl
             InitializeComponent();
             
             
-            StatusReporter = model;
+            documentModel = model;
             string hex = WelveTor.Properties.Settings.Default.ButtonOnColor;
             // FromHtml parses the stored setting, for example "#FF0000" or a named color. A
             // malformed value throws here, so the form is never created.
@@ -117,7 +117,7 @@ namespace RadioControl
         {
             Macro1Button.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro1;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             // buttonForeColor is assigned in MacroForm_Shown. A click can only arrive after the
             // form is shown, so it is set by then.
             Macro1Button.ForeColor = buttonForeColor;
@@ -126,273 +126,273 @@ namespace RadioControl
         {
             macroButton2.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro2;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton2.ForeColor = buttonForeColor;
         }
         private void macroButton3_Click(object sender, System.EventArgs e)
         {
             macroButton3.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro3;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton3.ForeColor = buttonForeColor;
         }
         private void macroButton4_Click(object sender, System.EventArgs e)
         {
             macroButton4.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro4;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton4.ForeColor = buttonForeColor;
         }
         private void macroButton5_Click(object sender, System.EventArgs e)
         {
             macroButton5.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro5;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton5.ForeColor = buttonForeColor;
         }
         private void macroButton6_Click(object sender, System.EventArgs e)
         {
             macroButton6.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro6;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton6.ForeColor = buttonForeColor;
         }
         private void macroButton7_Click(object sender, System.EventArgs e)
         {
             macroButton7.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro7;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton7.ForeColor = buttonForeColor;
         }
         private void macroButton8_Click(object sender, System.EventArgs e)
         {
             macroButton8.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro8;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton8.ForeColor = buttonForeColor;
         }
         private void macroButton9_Click(object sender, System.EventArgs e)
         {
             macroButton9.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro9;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton9.ForeColor = buttonForeColor;
         }
         private void macroButton10_Click(object sender, System.EventArgs e)
         {
             macroButton10.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro10;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton10.ForeColor = buttonForeColor;
         }
         private void macroButton11_Click(object sender, System.EventArgs e)
         {
             macroButton11.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro11;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton11.ForeColor = buttonForeColor;
         }
         private void macroButton12_Click(object sender, System.EventArgs e)
         {
             macroButton12.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro12;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton12.ForeColor = buttonForeColor;
         }
         private void macroButton13_Click(object sender, System.EventArgs e)
         {
             macroButton13.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro13;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton13.ForeColor = buttonForeColor;
         }
         private void macroButton14_Click(object sender, System.EventArgs e)
         {
             macroButton14.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro14;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton14.ForeColor = buttonForeColor;
         }
         private void macroButton15_Click(object sender, System.EventArgs e)
         {
             macroButton15.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro15;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton15.ForeColor = buttonForeColor;
         }
         private void macroButton16_Click(object sender, System.EventArgs e)
         {
             macroButton16.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro16;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton16.ForeColor = buttonForeColor;
         }
         private void macroButton17_Click(object sender, System.EventArgs e)
         {
             macroButton17.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro17;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton17.ForeColor = buttonForeColor;
         }
         private void macroButton18_Click(object sender, System.EventArgs e)
         {
             macroButton18.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro18;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton18.ForeColor = buttonForeColor;
         }
         private void macroButton19_Click(object sender, System.EventArgs e)
         {
             macroButton19.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro19;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton19.ForeColor = buttonForeColor;
         }
         private void macroButton20_Click(object sender, System.EventArgs e)
         {
             macroButton20.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro20;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton20.ForeColor = buttonForeColor;
         }
         private void macroButton21_Click(object sender, System.EventArgs e)
         {
             macroButton21.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro21;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton21.ForeColor = buttonForeColor;
         }
         private void macroButton22_Click(object sender, System.EventArgs e)
         {
             macroButton22.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro22;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton22.ForeColor = buttonForeColor;
         }
         private void macroButton23_Click(object sender, System.EventArgs e)
         {
             macroButton23.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro23;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton23.ForeColor = buttonForeColor;
         }
         private void macroButton24_Click(object sender, System.EventArgs e)
         {
             macroButton24.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro24;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton24.ForeColor = buttonForeColor;
         }
         private void macroButton25_Click(object sender, System.EventArgs e)
         {
             macroButton25.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro25;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton25.ForeColor = buttonForeColor;
         }
         private void macroButton26_Click(object sender, System.EventArgs e)
         {
             macroButton26.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro26;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton26.ForeColor = buttonForeColor;
         }
         private void macroButton27_Click(object sender, System.EventArgs e)
         {
             macroButton27.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro27;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton27.ForeColor = buttonForeColor;
         }
         private void macroButton28_Click(object sender, System.EventArgs e)
         {
             macroButton28.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro28;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton28.ForeColor = buttonForeColor;
         }
         private void macroButton29_Click(object sender, System.EventArgs e)
         {
             macroButton29.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro29;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton29.ForeColor = buttonForeColor;
         }
         private void macroButton30_Click(object sender, System.EventArgs e)
         {
             macroButton30.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro30;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton30.ForeColor = buttonForeColor;
         }
         private void macroButton31_Click(object sender, System.EventArgs e)
         {
             macroButton31.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro31;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton31.ForeColor = buttonForeColor;
         }
         private void macroButton32_Click(object sender, System.EventArgs e)
         {
             macroButton32.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro32;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton32.ForeColor = buttonForeColor;
         }
         private void macroButton33_Click(object sender, System.EventArgs e)
         {
             macroButton33.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro33;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton33.ForeColor = buttonForeColor;
         }
         private void macroButton34_Click(object sender, System.EventArgs e)
         {
             macroButton34.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro34;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton34.ForeColor = buttonForeColor;
         }
         private void macroButton35_Click(object sender, System.EventArgs e)
         {
             macroButton35.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro35;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton35.ForeColor = buttonForeColor;
         }
         private void macroButton36_Click(object sender, System.EventArgs e)
         {
             macroButton36.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro36;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton36.ForeColor = buttonForeColor;
         }
         private void macroButton37_Click(object sender, System.EventArgs e)
         {
             macroButton37.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro37;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton37.ForeColor = buttonForeColor;
         }
         private void macroButton38_Click(object sender, System.EventArgs e)
         {
             macroButton38.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro38;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton38.ForeColor = buttonForeColor;
         }
         private void macroButton39_Click(object sender, System.EventArgs e)
         {
             macroButton39.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro39;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton39.ForeColor = buttonForeColor;
         }
         private void macroButton40_Click(object sender, System.EventArgs e)
         {
             macroButton40.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro40;
-            StatusReporter.SetTitle(macString);
+            documentModel.SetTitle(macString);
             macroButton40.ForeColor = buttonForeColor;
         }
         /// <summary>
@@ -450,7 +450,7 @@ namespace RadioControl
         {            
             // Auto-save is switched off before the settings below are written and saved. The
             // effect of this call lies in the model.
-            StatusReporter.SetAutoSave(false);
+            documentModel.SetAutoSave(false);
             if (this.WindowState == System.Windows.Forms.FormWindowState.Minimized)
             {
                 this.WindowState = System.Windows.Forms.FormWindowState.Normal;
