@@ -310,7 +310,7 @@ namespace RadioControl
             this.rightValueHeaderLabel.Name = StringTable.Get(74603);
             this.rightValueHeaderLabel.Size = new System.Drawing.Size(42, 13);
             this.rightValueHeaderLabel.TabIndex = 127;
-            this.rightValueHeaderLabel.Tag = (object)StringTable.Get(8425);
+            this.rightValueHeaderLabel.Tag = StringTable.Get(8425);
             this.rightValueHeaderLabel.Text = StringTable.Get(138460);
             this.rightKeyHeaderLabel.AutoSize = true;
             this.rightKeyHeaderLabel.Font = new System.Drawing.Font(StringTable.Get(2360), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
@@ -319,7 +319,7 @@ namespace RadioControl
             this.rightKeyHeaderLabel.Name = StringTable.Get(74618);
             this.rightKeyHeaderLabel.Size = new System.Drawing.Size(38, 13);
             this.rightKeyHeaderLabel.TabIndex = 126;
-            this.rightKeyHeaderLabel.Tag = (object)StringTable.Get(8425);
+            this.rightKeyHeaderLabel.Tag = StringTable.Get(8425);
             this.rightKeyHeaderLabel.Text = StringTable.Get(138471);
             this.leftValueHeaderLabel.AutoSize = true;
             this.leftValueHeaderLabel.Font = new System.Drawing.Font(StringTable.Get(2360), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
@@ -328,7 +328,7 @@ namespace RadioControl
             this.leftValueHeaderLabel.Name = StringTable.Get(74588);
             this.leftValueHeaderLabel.Size = new System.Drawing.Size(42, 13);
             this.leftValueHeaderLabel.TabIndex = 125;
-            this.leftValueHeaderLabel.Tag = (object)StringTable.Get(8425);
+            this.leftValueHeaderLabel.Tag = StringTable.Get(8425);
             this.leftValueHeaderLabel.Text = StringTable.Get(138460);
             this.leftKeyHeaderLabel.AutoSize = true;
             this.leftKeyHeaderLabel.Font = new System.Drawing.Font(StringTable.Get(2360), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
@@ -337,7 +337,7 @@ namespace RadioControl
             this.leftKeyHeaderLabel.Name = StringTable.Get(74573);
             this.leftKeyHeaderLabel.Size = new System.Drawing.Size(38, 13);
             this.leftKeyHeaderLabel.TabIndex = 124;
-            this.leftKeyHeaderLabel.Tag = (object)StringTable.Get(8425);
+            this.leftKeyHeaderLabel.Tag = StringTable.Get(8425);
             this.leftKeyHeaderLabel.Text = StringTable.Get(138471);
             this.Slot10RightValue.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this.Slot10RightValue.Location = new System.Drawing.Point(571, 285);
@@ -525,7 +525,7 @@ namespace RadioControl
             this.slot10RightLabel.Name = StringTable.Get(139406);
             this.slot10RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot10RightLabel.TabIndex = 122;
-            this.slot10RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot10RightLabel.Tag = StringTable.Get(2497);
             this.slot10RightLabel.Text = StringTable.Get(139421);
             this.slot10LeftLabel.AutoSize = true;
             this.slot10LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -533,7 +533,7 @@ namespace RadioControl
             this.slot10LeftLabel.Name = StringTable.Get(74558);
             this.slot10LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot10LeftLabel.TabIndex = 119;
-            this.slot10LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot10LeftLabel.Tag = StringTable.Get(2497);
             this.slot10LeftLabel.Text = StringTable.Get(139436);
             this.slot9RightLabel.AutoSize = true;
             this.slot9RightLabel.ForeColor = System.Drawing.Color.Gold;
@@ -541,7 +541,7 @@ namespace RadioControl
             this.slot9RightLabel.Name = StringTable.Get(139451);
             this.slot9RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot9RightLabel.TabIndex = 116;
-            this.slot9RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot9RightLabel.Tag = StringTable.Get(2497);
             this.slot9RightLabel.Text = StringTable.Get(139466);
             this.slot9LeftLabel.AutoSize = true;
             this.slot9LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -549,7 +549,7 @@ namespace RadioControl
             this.slot9LeftLabel.Name = StringTable.Get(139481);
             this.slot9LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot9LeftLabel.TabIndex = 113;
-            this.slot9LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot9LeftLabel.Tag = StringTable.Get(2497);
             this.slot9LeftLabel.Text = StringTable.Get(139496);
             this.slot8RightLabel.AutoSize = true;
             this.slot8RightLabel.ForeColor = System.Drawing.Color.Gold;
@@ -557,7 +557,7 @@ namespace RadioControl
             this.slot8RightLabel.Name = StringTable.Get(74986);
             this.slot8RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot8RightLabel.TabIndex = 110;
-            this.slot8RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot8RightLabel.Tag = StringTable.Get(2497);
             this.slot8RightLabel.Text = StringTable.Get(139511);
             this.slot8LeftLabel.AutoSize = true;
             this.slot8LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -565,7 +565,7 @@ namespace RadioControl
             this.slot8LeftLabel.Name = StringTable.Get(139526);
             this.slot8LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot8LeftLabel.TabIndex = 107;
-            this.slot8LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot8LeftLabel.Tag = StringTable.Get(2497);
             this.slot8LeftLabel.Text = StringTable.Get(139541);
             this.slot7RightLabel.AutoSize = true;
             this.slot7RightLabel.ForeColor = System.Drawing.Color.Gold;
@@ -573,7 +573,7 @@ namespace RadioControl
             this.slot7RightLabel.Name = StringTable.Get(125776);
             this.slot7RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot7RightLabel.TabIndex = 104;
-            this.slot7RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot7RightLabel.Tag = StringTable.Get(2497);
             this.slot7RightLabel.Text = StringTable.Get(139556);
             this.slot7LeftLabel.AutoSize = true;
             this.slot7LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -581,7 +581,7 @@ namespace RadioControl
             this.slot7LeftLabel.Name = StringTable.Get(74971);
             this.slot7LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot7LeftLabel.TabIndex = 101;
-            this.slot7LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot7LeftLabel.Tag = StringTable.Get(2497);
             this.slot7LeftLabel.Text = StringTable.Get(139571);
             this.slot6RightLabel.AutoSize = true;
             this.slot6RightLabel.ForeColor = System.Drawing.Color.Gold;
@@ -589,7 +589,7 @@ namespace RadioControl
             this.slot6RightLabel.Name = StringTable.Get(66433);
             this.slot6RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot6RightLabel.TabIndex = 98;
-            this.slot6RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot6RightLabel.Tag = StringTable.Get(2497);
             this.slot6RightLabel.Text = StringTable.Get(139586);
             this.slot6LeftLabel.AutoSize = true;
             this.slot6LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -597,7 +597,7 @@ namespace RadioControl
             this.slot6LeftLabel.Name = StringTable.Get(66455);
             this.slot6LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot6LeftLabel.TabIndex = 95;
-            this.slot6LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot6LeftLabel.Tag = StringTable.Get(2497);
             this.slot6LeftLabel.Text = StringTable.Get(139601);
             this.slot5RightLabel.AutoSize = true;
             this.slot5RightLabel.ForeColor = System.Drawing.Color.Gold;
@@ -605,7 +605,7 @@ namespace RadioControl
             this.slot5RightLabel.Name = StringTable.Get(66418);
             this.slot5RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot5RightLabel.TabIndex = 92;
-            this.slot5RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot5RightLabel.Tag = StringTable.Get(2497);
             this.slot5RightLabel.Text = StringTable.Get(139616);
             this.slot5LeftLabel.AutoSize = true;
             this.slot5LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -613,7 +613,7 @@ namespace RadioControl
             this.slot5LeftLabel.Name = StringTable.Get(126290);
             this.slot5LeftLabel.Size = new System.Drawing.Size(43, 13);
             this.slot5LeftLabel.TabIndex = 89;
-            this.slot5LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot5LeftLabel.Tag = StringTable.Get(2497);
             this.slot5LeftLabel.Text = StringTable.Get(139631);
             this.slot4RightLabel.AutoSize = true;
             this.slot4RightLabel.ForeColor = System.Drawing.Color.Gold;
@@ -621,7 +621,7 @@ namespace RadioControl
             this.slot4RightLabel.Name = StringTable.Get(66388);
             this.slot4RightLabel.Size = new System.Drawing.Size(43, 13);
             this.slot4RightLabel.TabIndex = 86;
-            this.slot4RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot4RightLabel.Tag = StringTable.Get(2497);
             this.slot4RightLabel.Text = StringTable.Get(139644);
             this.slot4LeftLabel.AutoSize = true;
             this.slot4LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -629,7 +629,7 @@ namespace RadioControl
             this.slot4LeftLabel.Name = StringTable.Get(66403);
             this.slot4LeftLabel.Size = new System.Drawing.Size(43, 13);
             this.slot4LeftLabel.TabIndex = 83;
-            this.slot4LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot4LeftLabel.Tag = StringTable.Get(2497);
             this.slot4LeftLabel.Text = StringTable.Get(139657);
             this.slot3RightLabel.AutoSize = true;
             this.slot3RightLabel.ForeColor = System.Drawing.Color.Gold;
@@ -637,7 +637,7 @@ namespace RadioControl
             this.slot3RightLabel.Name = StringTable.Get(66351);
             this.slot3RightLabel.Size = new System.Drawing.Size(43, 13);
             this.slot3RightLabel.TabIndex = 80;
-            this.slot3RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot3RightLabel.Tag = StringTable.Get(2497);
             this.slot3RightLabel.Text = StringTable.Get(139670);
             this.slot3LeftLabel.AutoSize = true;
             this.slot3LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -645,7 +645,7 @@ namespace RadioControl
             this.slot3LeftLabel.Name = StringTable.Get(66366);
             this.slot3LeftLabel.Size = new System.Drawing.Size(43, 13);
             this.slot3LeftLabel.TabIndex = 77;
-            this.slot3LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot3LeftLabel.Tag = StringTable.Get(2497);
             this.slot3LeftLabel.Text = StringTable.Get(139683);
             this.slot2RightLabel.AutoSize = true;
             this.slot2RightLabel.ForeColor = System.Drawing.Color.Gold;
@@ -653,7 +653,7 @@ namespace RadioControl
             this.slot2RightLabel.Name = StringTable.Get(65351);
             this.slot2RightLabel.Size = new System.Drawing.Size(43, 13);
             this.slot2RightLabel.TabIndex = 74;
-            this.slot2RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot2RightLabel.Tag = StringTable.Get(2497);
             this.slot2RightLabel.Text = StringTable.Get(139696);
             this.slot2LeftLabel.AutoSize = true;
             this.slot2LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -661,7 +661,7 @@ namespace RadioControl
             this.slot2LeftLabel.Name = StringTable.Get(74126);
             this.slot2LeftLabel.Size = new System.Drawing.Size(43, 13);
             this.slot2LeftLabel.TabIndex = 71;
-            this.slot2LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot2LeftLabel.Tag = StringTable.Get(2497);
             this.slot2LeftLabel.Text = StringTable.Get(139709);
             this.slot1RightLabel.AutoSize = true;
             this.slot1RightLabel.ForeColor = System.Drawing.Color.Gold;
@@ -669,7 +669,7 @@ namespace RadioControl
             this.slot1RightLabel.Name = StringTable.Get(65336);
             this.slot1RightLabel.Size = new System.Drawing.Size(43, 13);
             this.slot1RightLabel.TabIndex = 68;
-            this.slot1RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot1RightLabel.Tag = StringTable.Get(2497);
             this.slot1RightLabel.Text = StringTable.Get(139722);
             this.slot1LeftLabel.AutoSize = true;
             this.slot1LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -677,7 +677,7 @@ namespace RadioControl
             this.slot1LeftLabel.Name = StringTable.Get(58515);
             this.slot1LeftLabel.Size = new System.Drawing.Size(43, 13);
             this.slot1LeftLabel.TabIndex = 65;
-            this.slot1LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot1LeftLabel.Tag = StringTable.Get(2497);
             this.slot1LeftLabel.Text = StringTable.Get(139735);
             this.macroOpenDialog.Filter = StringTable.Get(75194);
             this.macroSaveDialog.DefaultExt = StringTable.Get(139748);
@@ -882,7 +882,7 @@ namespace RadioControl
             this.slot11RightLabel.Name = StringTable.Get(2593);
             this.slot11RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot11RightLabel.TabIndex = 131;
-            this.slot11RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot11RightLabel.Tag = StringTable.Get(2497);
             this.slot11RightLabel.Text = StringTable.Get(140076);
             this.Slot20RightValue.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this.Slot20RightValue.Location = new System.Drawing.Point(571, 545);
@@ -895,7 +895,7 @@ namespace RadioControl
             this.slot12RightLabel.Name = StringTable.Get(2484);
             this.slot12RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot12RightLabel.TabIndex = 136;
-            this.slot12RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot12RightLabel.Tag = StringTable.Get(2497);
             this.slot12RightLabel.Text = StringTable.Get(140110);
             this.Slot20RightKey.Location = new System.Drawing.Point(498, 546);
             this.Slot20RightKey.Name = StringTable.Get(140125);
@@ -912,7 +912,7 @@ namespace RadioControl
             this.slot13RightLabel.Name = StringTable.Get(4118);
             this.slot13RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot13RightLabel.TabIndex = 141;
-            this.slot13RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot13RightLabel.Tag = StringTable.Get(2497);
             this.slot13RightLabel.Text = StringTable.Get(140173);
             this.Slot20LeftKey.Location = new System.Drawing.Point(76, 546);
             this.Slot20LeftKey.Name = StringTable.Get(140188);
@@ -929,7 +929,7 @@ namespace RadioControl
             this.slot14RightLabel.Name = StringTable.Get(4212);
             this.slot14RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot14RightLabel.TabIndex = 146;
-            this.slot14RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot14RightLabel.Tag = StringTable.Get(2497);
             this.slot14RightLabel.Text = StringTable.Get(140236);
             this.Slot19RightKey.Location = new System.Drawing.Point(498, 520);
             this.Slot19RightKey.Name = StringTable.Get(140251);
@@ -946,7 +946,7 @@ namespace RadioControl
             this.slot15RightLabel.Name = StringTable.Get(4240);
             this.slot15RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot15RightLabel.TabIndex = 151;
-            this.slot15RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot15RightLabel.Tag = StringTable.Get(2497);
             this.slot15RightLabel.Text = StringTable.Get(140299);
             this.Slot19LeftKey.Location = new System.Drawing.Point(76, 520);
             this.Slot19LeftKey.Name = StringTable.Get(140314);
@@ -963,7 +963,7 @@ namespace RadioControl
             this.slot16RightLabel.Name = StringTable.Get(4334);
             this.slot16RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot16RightLabel.TabIndex = 156;
-            this.slot16RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot16RightLabel.Tag = StringTable.Get(2497);
             this.slot16RightLabel.Text = StringTable.Get(140362);
             this.Slot18RightKey.Location = new System.Drawing.Point(498, 494);
             this.Slot18RightKey.Name = StringTable.Get(140377);
@@ -980,7 +980,7 @@ namespace RadioControl
             this.slot17RightLabel.Name = StringTable.Get(4362);
             this.slot17RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot17RightLabel.TabIndex = 161;
-            this.slot17RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot17RightLabel.Tag = StringTable.Get(2497);
             this.slot17RightLabel.Text = StringTable.Get(140425);
             this.Slot18LeftKey.Location = new System.Drawing.Point(76, 494);
             this.Slot18LeftKey.Name = StringTable.Get(140440);
@@ -997,7 +997,7 @@ namespace RadioControl
             this.slot18RightLabel.Name = StringTable.Get(4404);
             this.slot18RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot18RightLabel.TabIndex = 166;
-            this.slot18RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot18RightLabel.Tag = StringTable.Get(2497);
             this.slot18RightLabel.Text = StringTable.Get(140488);
             this.Slot17RightKey.Location = new System.Drawing.Point(498, 467);
             this.Slot17RightKey.Name = StringTable.Get(140503);
@@ -1014,7 +1014,7 @@ namespace RadioControl
             this.slot19RightLabel.Name = StringTable.Get(4612);
             this.slot19RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot19RightLabel.TabIndex = 171;
-            this.slot19RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot19RightLabel.Tag = StringTable.Get(2497);
             this.slot19RightLabel.Text = StringTable.Get(140551);
             this.Slot17LeftKey.Location = new System.Drawing.Point(76, 467);
             this.Slot17LeftKey.Name = StringTable.Get(140566);
@@ -1031,7 +1031,7 @@ namespace RadioControl
             this.slot20RightLabel.Name = StringTable.Get(4763);
             this.slot20RightLabel.Size = new System.Drawing.Size(49, 13);
             this.slot20RightLabel.TabIndex = 176;
-            this.slot20RightLabel.Tag = (object)StringTable.Get(2497);
+            this.slot20RightLabel.Tag = StringTable.Get(2497);
             this.slot20RightLabel.Text = StringTable.Get(140614);
             this.Slot16RightKey.Location = new System.Drawing.Point(498, 441);
             this.Slot16RightKey.Name = StringTable.Get(140629);
@@ -1137,7 +1137,7 @@ namespace RadioControl
             this.slot11LeftLabel.Name = StringTable.Get(9461);
             this.slot11LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot11LeftLabel.TabIndex = 178;
-            this.slot11LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot11LeftLabel.Tag = StringTable.Get(2497);
             this.slot11LeftLabel.Text = StringTable.Get(141167);
             this.slot12LeftLabel.AutoSize = true;
             this.slot12LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -1145,7 +1145,7 @@ namespace RadioControl
             this.slot12LeftLabel.Name = StringTable.Get(9187);
             this.slot12LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot12LeftLabel.TabIndex = 179;
-            this.slot12LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot12LeftLabel.Tag = StringTable.Get(2497);
             this.slot12LeftLabel.Text = StringTable.Get(141182);
             this.slot13LeftLabel.AutoSize = true;
             this.slot13LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -1153,7 +1153,7 @@ namespace RadioControl
             this.slot13LeftLabel.Name = StringTable.Get(13491);
             this.slot13LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot13LeftLabel.TabIndex = 180;
-            this.slot13LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot13LeftLabel.Tag = StringTable.Get(2497);
             this.slot13LeftLabel.Text = StringTable.Get(141197);
             this.slot14LeftLabel.AutoSize = true;
             this.slot14LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -1161,7 +1161,7 @@ namespace RadioControl
             this.slot14LeftLabel.Name = StringTable.Get(6309);
             this.slot14LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot14LeftLabel.TabIndex = 181;
-            this.slot14LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot14LeftLabel.Tag = StringTable.Get(2497);
             this.slot14LeftLabel.Text = StringTable.Get(141212);
             this.slot15LeftLabel.AutoSize = true;
             this.slot15LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -1169,7 +1169,7 @@ namespace RadioControl
             this.slot15LeftLabel.Name = StringTable.Get(141227);
             this.slot15LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot15LeftLabel.TabIndex = 182;
-            this.slot15LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot15LeftLabel.Tag = StringTable.Get(2497);
             this.slot15LeftLabel.Text = StringTable.Get(141244);
             this.slot16LeftLabel.AutoSize = true;
             this.slot16LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -1177,7 +1177,7 @@ namespace RadioControl
             this.slot16LeftLabel.Name = StringTable.Get(141259);
             this.slot16LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot16LeftLabel.TabIndex = 183;
-            this.slot16LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot16LeftLabel.Tag = StringTable.Get(2497);
             this.slot16LeftLabel.Text = StringTable.Get(141276);
             this.slot17LeftLabel.AutoSize = true;
             this.slot17LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -1185,7 +1185,7 @@ namespace RadioControl
             this.slot17LeftLabel.Name = StringTable.Get(141291);
             this.slot17LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot17LeftLabel.TabIndex = 184;
-            this.slot17LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot17LeftLabel.Tag = StringTable.Get(2497);
             this.slot17LeftLabel.Text = StringTable.Get(141308);
             this.slot18LeftLabel.AutoSize = true;
             this.slot18LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -1193,7 +1193,7 @@ namespace RadioControl
             this.slot18LeftLabel.Name = StringTable.Get(68754);
             this.slot18LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot18LeftLabel.TabIndex = 185;
-            this.slot18LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot18LeftLabel.Tag = StringTable.Get(2497);
             this.slot18LeftLabel.Text = StringTable.Get(141323);
             this.slot19LeftLabel.AutoSize = true;
             this.slot19LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -1201,7 +1201,7 @@ namespace RadioControl
             this.slot19LeftLabel.Name = StringTable.Get(68836);
             this.slot19LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot19LeftLabel.TabIndex = 186;
-            this.slot19LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot19LeftLabel.Tag = StringTable.Get(2497);
             this.slot19LeftLabel.Text = StringTable.Get(141338);
             this.slot20LeftLabel.AutoSize = true;
             this.slot20LeftLabel.ForeColor = System.Drawing.Color.Gold;
@@ -1209,7 +1209,7 @@ namespace RadioControl
             this.slot20LeftLabel.Name = StringTable.Get(30941);
             this.slot20LeftLabel.Size = new System.Drawing.Size(49, 13);
             this.slot20LeftLabel.TabIndex = 187;
-            this.slot20LeftLabel.Tag = (object)StringTable.Get(2497);
+            this.slot20LeftLabel.Tag = StringTable.Get(2497);
             this.slot20LeftLabel.Text = StringTable.Get(141353);
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
