@@ -19,7 +19,7 @@ namespace RadioControl
         private FTD3XX_NET.FTDI.FT_STATUS ftStatus = FTD3XX_NET.FTDI.FT_STATUS.FT_OK;
         private FTDI ftdi = new FTDI();
         private bool deviceChosen = false;
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
 
         public DeviceSelectionForm(MainForm7 owner)
         {
