@@ -1215,7 +1215,7 @@ namespace RadioControl
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Black;
             base.ClientSize = new System.Drawing.Size(885, 655);
-            base.Controls.Add((System.Windows.Forms.Control)this.mainPanel);
+            base.Controls.Add(this.mainPanel);
             base.Icon = (System.Drawing.Icon)resources.GetObject(StringTable.Get(3884));
             base.KeyPreview = true;
             base.MaximizeBox = false;
