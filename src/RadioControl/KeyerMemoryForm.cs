@@ -149,7 +149,7 @@ namespace RadioControl
 				    savedMemory8 = memory;
 				}
 				
-				bool focused = memory1Button.Focus();
+				memory1Button.Focus();
 				
 				// Only these models read the number style, count-up memory and present number back
 				// from the radio. One other model has these controls turned off. Any other model
@@ -353,13 +353,13 @@ namespace RadioControl
 				// break string down into 30 character chunks suitable for keyer memories
 				if(text.Length > 30)
 				{
-					string firstResult = DeviceCommands.WriteMessage(text.Substring(0, 30));
+					DeviceCommands.WriteMessage(text.Substring(0, 30));
 					// Whatever follows the first 30 characters is kept for the next message; for
 					// 75 characters that gives 30, then 30, then the last 15.
 					text = text.Substring(30, (text.Length - 30));
 					if(text.Length > 30)
 					{
-						string secondResult = DeviceCommands.WriteMessage(text.Substring(0, 30));
+						DeviceCommands.WriteMessage(text.Substring(0, 30));
 						text = text.Substring(30, (text.Length - 30));
 						// Everything left goes out in further messages of at most 30 characters,
 						// so a 100-character text goes out as 30, 30, 30 and 10.
@@ -368,16 +368,16 @@ namespace RadioControl
 							DeviceCommands.WriteMessage(text.Substring(0, 30));
 							text = text.Substring(30);
 						}
-						string lastResult = DeviceCommands.WriteMessage(text);
+						DeviceCommands.WriteMessage(text);
 					}
 					else
 					{
-						string lastResult = DeviceCommands.WriteMessage(text);
+						DeviceCommands.WriteMessage(text);
 					}
 				}
 				else
 				{
-					string result = DeviceCommands.WriteMessage(text);
+					DeviceCommands.WriteMessage(text);
 				}
 			}
 			
@@ -507,7 +507,7 @@ namespace RadioControl
 			private void numberStyleComboBox_SelectedIndexChanged(object sender, EventArgs e)
 			{
 			    string selection = numberStyleComboBox.Text;
-				string result = DeviceCommands.WriteKeyerNumberStyle(selection);
+				DeviceCommands.WriteKeyerNumberStyle(selection);
 			}
 			
 			private void countUpComboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -527,7 +527,7 @@ namespace RadioControl
 			
 			private void testButton_Click(object sender, EventArgs e)
 			{
-				string output = DeviceCommands.WriteMessage(StringTable.Get(50714));
+				DeviceCommands.WriteMessage(StringTable.Get(50714));
 			
 			}
 			
