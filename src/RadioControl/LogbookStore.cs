@@ -24,13 +24,11 @@ namespace RadioControl
         {
             try
             {
-                var filePath = path;
-
-                if (!File.Exists(filePath))
-                    return new OperationResult(false, "Win4LogDB not found: " + filePath);
+                if (!File.Exists(path))
+                    return new OperationResult(false, "Win4LogDB not found: " + path);
 
                 // The connection string is built from the same path argument that was checked above.
-                connectionString = "Data Source=" + filePath + ";Version=3;";
+                connectionString = "Data Source=" + path + ";Version=3;";
 
                 using (var con = new SQLiteConnection(connectionString))
                 {
@@ -66,10 +64,8 @@ namespace RadioControl
         {
             try
             {
-                var filePath = path;
-
-                if (!File.Exists(filePath))
-                    return new OperationResult(false, "Win4LogWinWidthDB not found: " + filePath);
+                if (!File.Exists(path))
+                    return new OperationResult(false, "Win4LogWinWidthDB not found: " + path);
 
                 // Like ValidateLogbookFile, this opens the same path that was checked for
                 // existence.
@@ -101,7 +97,7 @@ namespace RadioControl
         }
 
         // Lists the tables of the HRD logbook database
-        public static OperationResult ReadHrdCallsigns()
+        public static OperationResult ListHrdTables()
         {
             try
             {
