@@ -247,11 +247,11 @@ namespace RadioControl
             catch (Exception ex) {
                 string ver = Application.ProductVersion;
                 string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                string path2 = System.IO.Path.Combine(path, "SyleNo");
-                System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(path2);
-                string path3 = System.IO.Path.Combine(path2, "errorlog.txt");
+                string logFolder = System.IO.Path.Combine(path, "SyleNo");
+                System.IO.Directory.CreateDirectory(logFolder);
+                string logFilePath = System.IO.Path.Combine(logFolder, "errorlog.txt");
 
-                using (System.IO.FileStream fs = System.IO.File.Open(path3, System.IO.FileMode.Append))
+                using (System.IO.FileStream fs = System.IO.File.Open(logFilePath, System.IO.FileMode.Append))
                 {
                     // The writer is closed before the using block disposes the stream it wraps.
                     System.IO.StreamWriter writer = new System.IO.StreamWriter(fs);
