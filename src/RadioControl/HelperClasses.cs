@@ -106,13 +106,13 @@ namespace RadioControl
         public static double[] SavitzkyGolaySmooth(double[] x, int w)
         {
             // The first and last w/2 entries are never computed and stay 0 in the result.
-            int sg1 = w / 2;
-            double[] myarray = new double[x.Length];
-            for (int n = sg1; n < x.Length - sg1; n++)
+            int halfWindow = w / 2;
+            double[] smoothed = new double[x.Length];
+            for (int n = halfWindow; n < x.Length - halfWindow; n++)
             {
                 double z = 0.0;
                 double c = 0.0;
-                for (int m = -sg1; m <= sg1; m++)
+                for (int m = -halfWindow; m <= halfWindow; m++)
                 {
                     double coef = Calculate(m, w);
                     z += x[n + m] * coef;
@@ -120,9 +120,9 @@ namespace RadioControl
                 }
                 // Dividing by the coefficient sum normalises the weights, so their overall scale
                 // does not matter.
-                myarray[n] = z / c;
+                smoothed[n] = z / c;
             }
-            return myarray;
+            return smoothed;
         }
 
         private static double Calculate(int i, int w)
