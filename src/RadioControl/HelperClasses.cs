@@ -114,7 +114,7 @@ namespace RadioControl
                 double c = 0.0;
                 for (int m = -halfWindow; m <= halfWindow; m++)
                 {
-                    double coef = Calculate(m, w);
+                    double coef = SavitzkyGolayWeight(m, w);
                     z += x[n + m] * coef;
                     c += coef;
                 }
@@ -125,7 +125,7 @@ namespace RadioControl
             return smoothed;
         }
 
-        private static double Calculate(int i, int w)
+        private static double SavitzkyGolayWeight(int i, int w)
         {
             // Example: w=5 gives 17, 12 and -3 at offsets 0, ±1 and ±2 before scaling.
             int m = w / 2;
