@@ -5,7 +5,7 @@ namespace RadioControl
     /// </summary>
     public partial class MainForm4
     {
-        // Backing fields of the shared static properties in MainForm4.2.cs.
+        // Backing fields of the shared static properties in MainForm4.Constructor.cs.
         private static string vfoAFrequencyValue, vfoBFrequencyValue, modeValue, subModeValue, filterValue, splitStatusValue, meterValue;
         private static string itFrequencyValue, ritStatusValue, xitStatusValue, dualWatchStatusValue, activeVfoValue, cwPitchValue;
         private static string transceiverStatusValue, tunerStatusValue, repeaterToneStatusValue, toneSquelchStatusValue, tqslStatusValue;
