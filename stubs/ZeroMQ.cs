@@ -1,5 +1,5 @@
 // STAND-IN for ZeroMQ (the clrzmq binding's API: ZmqContext, ZmqSocket, SocketType).
-// This is not the real library: only the members that src/RadioControl/SpotForm.4.cs calls are here.
+// This is not the real library: only the members that src/RadioControl/SpotForm.FeedWorker.cs calls are here.
 // It is a thin layer that hands the work to NetMQ (a managed ZeroMQ, a real NuGet package).
 using System;
 using System.Text;

@@ -1,4 +1,4 @@
-// Stand-in: a DX cluster node on 127.0.0.1, for the spot window's cluster link (SpotForm.4.cs,
+// Stand-in: a DX cluster node on 127.0.0.1, for the spot window's cluster link (SpotForm.FeedWorker.cs,
 // reached through the custom cluster settings clUseCustomCluster, clCustomClusterAddress and
 // clCustumClusterPort). It asks each client for its login; every "DX <freq> <call> <comment>" line
 // that a client sends goes to each client that has sent set/dx, as a spot line in the columns that

@@ -1,5 +1,5 @@
 // Stand-in: the local decoder's spot feed that the spot window subscribes to (ZeroMQ SUB on
-// tcp://127.0.0.1:2237, SpotForm.4.cs). It binds a ZeroMQ PUB socket there (NetMQ) and publishes
+// tcp://127.0.0.1:2237, SpotForm.FeedWorker.cs). It binds a ZeroMQ PUB socket there (NetMQ) and publishes
 // each decode given to it as "<call> <band> <comment...>" as the JSON object that the window reads:
 // call, band and comment. It decodes nothing: the decodes are what its user types.
 using System;
