@@ -215,7 +215,7 @@ namespace RadioControl
             this.averagingBox.Location = new System.Drawing.Point(224, 60);
             this.averagingBox.Size = new System.Drawing.Size(100, 24);
             // Plain numbers, as OnDepthChanged reads the text: the depths that WelveTor's older IQ
-            // scope averages for the same setting (IcomSpectrumScope192000.8.cs: 1, 2, 4, 8, 16),
+            // scope averages for the same setting (IcomSpectrumScope192000.SpectrumProcessing.cs: 1, 2, 4, 8, 16),
             // and 0, the setting's default, which MainForm7's smoother takes as 1.
             this.averagingBox.Items.AddRange(new object[] { "0", "1", "2", "4", "8", "16" });
             this.controlPanel.Controls.Add(this.averagingBox);
