@@ -92,7 +92,7 @@ namespace RadioControl
 					// nothing.
 					if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
 					{
-						Radio.SetTitle(macro);
+						Radio.SendCommand(macro);
 					}
 				}
 				catch (System.Exception) { }
@@ -104,7 +104,7 @@ namespace RadioControl
 					string macro = Properties.Settings.Default.F2Macro;
 					if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
 					{
-						Radio.SetTitle(macro);
+						Radio.SendCommand(macro);
 					}
 				}
 				catch (System.Exception) { }
@@ -116,7 +116,7 @@ namespace RadioControl
 					string macro = Properties.Settings.Default.F3Macro;
 					if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
 					{
-						Radio.SetTitle(macro);
+						Radio.SendCommand(macro);
 					}
 				}
 				catch (System.Exception) { }
@@ -128,7 +128,7 @@ namespace RadioControl
 					string macro = Properties.Settings.Default.F4Macro;
 					if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
 					{
-						Radio.SetTitle(macro);
+						Radio.SendCommand(macro);
 					}
 				}
 				catch (System.Exception) { }
@@ -140,7 +140,7 @@ namespace RadioControl
 					string macro = Properties.Settings.Default.F5Macro;
 					if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
 					{
-						Radio.SetTitle(macro);
+						Radio.SendCommand(macro);
 					}
 				}
 				catch (System.Exception) { }
@@ -152,7 +152,7 @@ namespace RadioControl
 					string macro = Properties.Settings.Default.F6Macro;
 					if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
 					{
-						Radio.SetTitle(macro);
+						Radio.SendCommand(macro);
 					}
 				}
 				catch (System.Exception) { }
@@ -164,7 +164,7 @@ namespace RadioControl
 					string macro = Properties.Settings.Default.F7Macro;
 					if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
 					{
-						Radio.SetTitle(macro);
+						Radio.SendCommand(macro);
 					}
 				}
 				catch (System.Exception) { }
@@ -176,7 +176,7 @@ namespace RadioControl
 					string macro = Properties.Settings.Default.F8Macro;
 					if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
 					{
-						Radio.SetTitle(macro);
+						Radio.SendCommand(macro);
 					}
 				}
 				catch (System.Exception) { }
@@ -283,7 +283,7 @@ namespace RadioControl
 					SpeechService.StopSpeaking();
 					SpeechService.Speak(StringTable.Get(180484));
 				}
-				Radio.SetEnabled(false);
+				Radio.UncheckMemoryMenu(false);
 
 				// A minimized window reports a placeholder location and size. Restoring it first
 				// means the saved bounds are the normal ones.
@@ -336,7 +336,7 @@ namespace RadioControl
 			{
 				DeviceCommands.WriteSatelliteMode(StringTable.Get(18625));
 				System.Threading.Thread.Sleep(100);
-				Radio.SetLocation(StringTable.Get(9147));
+				Radio.SetBand(StringTable.Get(9147));
 
 			}
 			else if (currentMode == StringTable.Get(42260))
@@ -397,7 +397,7 @@ namespace RadioControl
 			{
 				string returnString = DeviceCommands.WriteSatelliteMode(StringTable.Get(18625));
 				System.Threading.Thread.Sleep(100);
-				Radio.SetLocation(StringTable.Get(51037));
+				Radio.SetBand(StringTable.Get(51037));
 			}
 			System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 			Bank1Button.ForeColor = InactiveColor;
@@ -442,7 +442,7 @@ namespace RadioControl
 			{
 				string returnString = DeviceCommands.WriteSatelliteMode(StringTable.Get(18625));
 				System.Threading.Thread.Sleep(100);
-				Radio.SetLocation(StringTable.Get(44264));
+				Radio.SetBand(StringTable.Get(44264));
 			}
 			System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 			Bank1Button.ForeColor = InactiveColor;
@@ -509,7 +509,7 @@ namespace RadioControl
 					{
 						if (currentMode == StringTable.Get(20791))
 						{
-							Radio.SetLocation(StringTable.Get(51046));
+							Radio.SetBand(StringTable.Get(51046));
 							ImportRecords();
 						}
 						else
@@ -526,7 +526,7 @@ namespace RadioControl
 				{
 					if (currentMode == StringTable.Get(20791))
 					{
-						Radio.SetLocation(StringTable.Get(51046));
+						Radio.SetBand(StringTable.Get(51046));
 						ImportRecords();
 					}
 					else

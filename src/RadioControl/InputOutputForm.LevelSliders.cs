@@ -177,7 +177,7 @@ public partial class InputOutputForm : Form
 			SpeechService.StopSpeaking();
 			SpeechService.Speak(StringTable.GetString(128130));
 		}
-		controller.SetHighlighted(false);
+		controller.UncheckInputOutputMenu(false);
 		// These coordinates are in screen space, which the settings store for placing the window
 		// next time.
 		WelveTor.Properties.Settings.Default.InputOutputFormXPosition = base.Location.X;

@@ -5,7 +5,7 @@ namespace RadioControl
     /// <summary>Handler of the main window's StateChanged event (MainForm9.OnTextCopied).</summary>
     public delegate void AnalyzerHandler(object sender, KeyValueEventArgs e);
 
-    /// <summary>A key and its value, as the main window's Register and Unregister report them.</summary>
+    /// <summary>A key and its value, as the main window's TuneVfoAToSpot and TuneVfoBToSpot report them.</summary>
     public class KeyValueEventArgs : EventArgs
     {
         public string Key { get; }

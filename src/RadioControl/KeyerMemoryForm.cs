@@ -386,9 +386,9 @@ namespace RadioControl
 				WelveTor.Properties.Settings.Default.KeyerMemoryFormXPosition = Location.X;
 			    WelveTor.Properties.Settings.Default.KeyerMemoryFormYPosition = Location.Y;
 				
-				// Closing the form marks the document model as not connected and saves the
+				// Closing the form clears the main window's keyer memory menu check and saves the
 				// position settings.
-				documentModel.SetConnected(false);
+				documentModel.UncheckKeyerMemoryMenu(false);
 				WelveTor.Properties.Settings.Default.Save();
 				
 				if(WelveTor.Properties.Settings.Default.SpeechEnable == true)

@@ -190,7 +190,7 @@ public class KeypadForm : Form
 		case "buttonEnter":
 			if (ValueBox.Text != "")
 			{
-				// Channel "A" goes to SetName and any other label to SetComment; the same split
+				// Channel "A" goes to TuneVfoA and any other label to TuneVfoB; the same split
 				// appears in the Enter key handling of the text box and in the saved positions.
 				if (ModeLabel.Text == "A")
 				{
@@ -208,7 +208,7 @@ public class KeypadForm : Form
 					{
 						break;
 					}
-					model.SetName(Convert.ToString(d * 1000.0));
+					model.TuneVfoA(Convert.ToString(d * 1000.0));
 				}
 				else
 				{
@@ -224,7 +224,7 @@ public class KeypadForm : Form
 					{
 						break;
 					}
-					model.SetComment(Convert.ToString(d2 * 1000.0));
+					model.TuneVfoB(Convert.ToString(d2 * 1000.0));
 				}
 				// The box is cleared only after a successful hand-off; if the text cannot be
 				// parsed, the typed text stays.
@@ -271,7 +271,7 @@ public class KeypadForm : Form
 					{
 						return;
 					}
-					model.SetName(Convert.ToString(d * 1000.0));
+					model.TuneVfoA(Convert.ToString(d * 1000.0));
 				}
 				else
 				{
@@ -287,7 +287,7 @@ public class KeypadForm : Form
 					{
 						return;
 					}
-					model.SetComment(Convert.ToString(d2 * 1000.0));
+					model.TuneVfoB(Convert.ToString(d2 * 1000.0));
 				}
 				ValueBox.Text = "";
 			}
@@ -353,8 +353,8 @@ public class KeypadForm : Form
 				WelveTor.Properties.Settings.Default.vfobOpen = true;
 			}
 		}
-		// Lets the main window redraw after the keypad's settings have changed.
-		model.Refresh();
+		// Tells the main window that the keypad has closed.
+		model.KeypadClosed();
 	}
 
 	private void VfoFrm_KeyDown(object sender, KeyEventArgs e)
@@ -368,7 +368,7 @@ public class KeypadForm : Form
 				// here, and the empty catch turns that into doing nothing.
 				if (macro.Substring(macro.Length - 1, 1) == ";")
 				{
-					model.SetTitle(macro);
+					model.SendCommand(macro);
 				}
 			}
 			catch (Exception)
@@ -382,7 +382,7 @@ public class KeypadForm : Form
 				string macro2 = WelveTor.Properties.Settings.Default.F2Macro;
 				if (macro2.Substring(macro2.Length - 1, 1) == ";")
 				{
-					model.SetTitle(macro2);
+					model.SendCommand(macro2);
 				}
 			}
 			catch (Exception)
@@ -396,7 +396,7 @@ public class KeypadForm : Form
 				string macro3 = WelveTor.Properties.Settings.Default.F3Macro;
 				if (macro3.Substring(macro3.Length - 1, 1) == ";")
 				{
-					model.SetTitle(macro3);
+					model.SendCommand(macro3);
 				}
 			}
 			catch (Exception)
@@ -410,7 +410,7 @@ public class KeypadForm : Form
 				string macro4 = WelveTor.Properties.Settings.Default.F4Macro;
 				if (macro4.Substring(macro4.Length - 1, 1) == ";")
 				{
-					model.SetTitle(macro4);
+					model.SendCommand(macro4);
 				}
 			}
 			catch (Exception)
@@ -424,7 +424,7 @@ public class KeypadForm : Form
 				string macro5 = WelveTor.Properties.Settings.Default.F5Macro;
 				if (macro5.Substring(macro5.Length - 1, 1) == ";")
 				{
-					model.SetTitle(macro5);
+					model.SendCommand(macro5);
 				}
 			}
 			catch (Exception)
@@ -438,7 +438,7 @@ public class KeypadForm : Form
 				string macro6 = WelveTor.Properties.Settings.Default.F6Macro;
 				if (macro6.Substring(macro6.Length - 1, 1) == ";")
 				{
-					model.SetTitle(macro6);
+					model.SendCommand(macro6);
 				}
 			}
 			catch (Exception)
@@ -452,7 +452,7 @@ public class KeypadForm : Form
 				string macro7 = WelveTor.Properties.Settings.Default.F7Macro;
 				if (macro7.Substring(macro7.Length - 1, 1) == ";")
 				{
-					model.SetTitle(macro7);
+					model.SendCommand(macro7);
 				}
 			}
 			catch (Exception)
@@ -472,7 +472,7 @@ public class KeypadForm : Form
 				string macro8 = WelveTor.Properties.Settings.Default.F8Macro;
 				if (macro8.Substring(macro8.Length - 1, 1) == ";")
 				{
-					model.SetTitle(macro8);
+					model.SendCommand(macro8);
 				}
 			}
 			catch (Exception)

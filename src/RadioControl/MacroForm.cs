@@ -108,7 +108,7 @@ namespace RadioControl
         }
         /// <summary>
         /// Every click handler follows the same pattern: show the on color, pass the slot's stored
-        /// command to SetTitle, restore the normal color. All three steps run synchronously on the
+        /// command to SendCommand, restore the normal color. All three steps run synchronously on the
         /// UI thread, so the on color is visible only if the call in between lets the form repaint.
         /// The command is read from settings at click time, not from the button. A slot whose file
         /// line was blank holds an empty command.
@@ -117,7 +117,7 @@ namespace RadioControl
         {
             Macro1Button.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro1;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             // buttonForeColor is assigned in MacroForm_Shown. A click can only arrive after the
             // form is shown, so it is set by then.
             Macro1Button.ForeColor = buttonForeColor;
@@ -126,273 +126,273 @@ namespace RadioControl
         {
             macroButton2.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro2;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton2.ForeColor = buttonForeColor;
         }
         private void macroButton3_Click(object sender, System.EventArgs e)
         {
             macroButton3.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro3;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton3.ForeColor = buttonForeColor;
         }
         private void macroButton4_Click(object sender, System.EventArgs e)
         {
             macroButton4.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro4;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton4.ForeColor = buttonForeColor;
         }
         private void macroButton5_Click(object sender, System.EventArgs e)
         {
             macroButton5.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro5;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton5.ForeColor = buttonForeColor;
         }
         private void macroButton6_Click(object sender, System.EventArgs e)
         {
             macroButton6.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro6;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton6.ForeColor = buttonForeColor;
         }
         private void macroButton7_Click(object sender, System.EventArgs e)
         {
             macroButton7.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro7;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton7.ForeColor = buttonForeColor;
         }
         private void macroButton8_Click(object sender, System.EventArgs e)
         {
             macroButton8.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro8;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton8.ForeColor = buttonForeColor;
         }
         private void macroButton9_Click(object sender, System.EventArgs e)
         {
             macroButton9.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro9;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton9.ForeColor = buttonForeColor;
         }
         private void macroButton10_Click(object sender, System.EventArgs e)
         {
             macroButton10.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro10;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton10.ForeColor = buttonForeColor;
         }
         private void macroButton11_Click(object sender, System.EventArgs e)
         {
             macroButton11.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro11;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton11.ForeColor = buttonForeColor;
         }
         private void macroButton12_Click(object sender, System.EventArgs e)
         {
             macroButton12.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro12;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton12.ForeColor = buttonForeColor;
         }
         private void macroButton13_Click(object sender, System.EventArgs e)
         {
             macroButton13.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro13;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton13.ForeColor = buttonForeColor;
         }
         private void macroButton14_Click(object sender, System.EventArgs e)
         {
             macroButton14.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro14;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton14.ForeColor = buttonForeColor;
         }
         private void macroButton15_Click(object sender, System.EventArgs e)
         {
             macroButton15.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro15;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton15.ForeColor = buttonForeColor;
         }
         private void macroButton16_Click(object sender, System.EventArgs e)
         {
             macroButton16.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro16;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton16.ForeColor = buttonForeColor;
         }
         private void macroButton17_Click(object sender, System.EventArgs e)
         {
             macroButton17.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro17;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton17.ForeColor = buttonForeColor;
         }
         private void macroButton18_Click(object sender, System.EventArgs e)
         {
             macroButton18.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro18;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton18.ForeColor = buttonForeColor;
         }
         private void macroButton19_Click(object sender, System.EventArgs e)
         {
             macroButton19.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro19;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton19.ForeColor = buttonForeColor;
         }
         private void macroButton20_Click(object sender, System.EventArgs e)
         {
             macroButton20.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro20;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton20.ForeColor = buttonForeColor;
         }
         private void macroButton21_Click(object sender, System.EventArgs e)
         {
             macroButton21.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro21;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton21.ForeColor = buttonForeColor;
         }
         private void macroButton22_Click(object sender, System.EventArgs e)
         {
             macroButton22.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro22;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton22.ForeColor = buttonForeColor;
         }
         private void macroButton23_Click(object sender, System.EventArgs e)
         {
             macroButton23.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro23;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton23.ForeColor = buttonForeColor;
         }
         private void macroButton24_Click(object sender, System.EventArgs e)
         {
             macroButton24.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro24;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton24.ForeColor = buttonForeColor;
         }
         private void macroButton25_Click(object sender, System.EventArgs e)
         {
             macroButton25.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro25;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton25.ForeColor = buttonForeColor;
         }
         private void macroButton26_Click(object sender, System.EventArgs e)
         {
             macroButton26.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro26;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton26.ForeColor = buttonForeColor;
         }
         private void macroButton27_Click(object sender, System.EventArgs e)
         {
             macroButton27.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro27;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton27.ForeColor = buttonForeColor;
         }
         private void macroButton28_Click(object sender, System.EventArgs e)
         {
             macroButton28.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro28;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton28.ForeColor = buttonForeColor;
         }
         private void macroButton29_Click(object sender, System.EventArgs e)
         {
             macroButton29.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro29;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton29.ForeColor = buttonForeColor;
         }
         private void macroButton30_Click(object sender, System.EventArgs e)
         {
             macroButton30.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro30;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton30.ForeColor = buttonForeColor;
         }
         private void macroButton31_Click(object sender, System.EventArgs e)
         {
             macroButton31.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro31;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton31.ForeColor = buttonForeColor;
         }
         private void macroButton32_Click(object sender, System.EventArgs e)
         {
             macroButton32.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro32;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton32.ForeColor = buttonForeColor;
         }
         private void macroButton33_Click(object sender, System.EventArgs e)
         {
             macroButton33.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro33;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton33.ForeColor = buttonForeColor;
         }
         private void macroButton34_Click(object sender, System.EventArgs e)
         {
             macroButton34.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro34;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton34.ForeColor = buttonForeColor;
         }
         private void macroButton35_Click(object sender, System.EventArgs e)
         {
             macroButton35.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro35;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton35.ForeColor = buttonForeColor;
         }
         private void macroButton36_Click(object sender, System.EventArgs e)
         {
             macroButton36.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro36;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton36.ForeColor = buttonForeColor;
         }
         private void macroButton37_Click(object sender, System.EventArgs e)
         {
             macroButton37.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro37;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton37.ForeColor = buttonForeColor;
         }
         private void macroButton38_Click(object sender, System.EventArgs e)
         {
             macroButton38.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro38;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton38.ForeColor = buttonForeColor;
         }
         private void macroButton39_Click(object sender, System.EventArgs e)
         {
             macroButton39.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro39;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton39.ForeColor = buttonForeColor;
         }
         private void macroButton40_Click(object sender, System.EventArgs e)
         {
             macroButton40.ForeColor = buttonOnColor;
             string macString = WelveTor.Properties.Settings.Default.Macro40;
-            documentModel.SetTitle(macString);
+            documentModel.SendCommand(macString);
             macroButton40.ForeColor = buttonForeColor;
         }
         /// <summary>
@@ -448,9 +448,9 @@ namespace RadioControl
         /// </summary>
         private void MacroForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {            
-            // Auto-save is switched off before the settings below are written and saved. The
-            // effect of this call lies in the model.
-            documentModel.SetAutoSave(false);
+            // The main window's macro menu check is cleared before the settings below are
+            // written and saved.
+            documentModel.UncheckMacroMenu(false);
             if (this.WindowState == System.Windows.Forms.FormWindowState.Minimized)
             {
                 this.WindowState = System.Windows.Forms.FormWindowState.Normal;

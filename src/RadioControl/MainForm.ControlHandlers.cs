@@ -171,7 +171,7 @@ namespace RadioControl
                     // returns false so normal key handling continues.
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        chartLinker.SetTitle(macro);
+                        chartLinker.SendCommand(macro);
                     }
                     return true;
                 }
@@ -187,7 +187,7 @@ namespace RadioControl
                     string macro = WelveTor.Properties.Settings.Default.F2Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        chartLinker.SetTitle(macro);
+                        chartLinker.SendCommand(macro);
                     }
                     return true;
                 }
@@ -203,7 +203,7 @@ namespace RadioControl
                     string macro = WelveTor.Properties.Settings.Default.F3Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        chartLinker.SetTitle(macro);
+                        chartLinker.SendCommand(macro);
                     }
                     return true;
                 }
@@ -219,7 +219,7 @@ namespace RadioControl
                     string macro = WelveTor.Properties.Settings.Default.F4Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        chartLinker.SetTitle(macro);
+                        chartLinker.SendCommand(macro);
                     }
                     return true;
                 }
@@ -235,7 +235,7 @@ namespace RadioControl
                     string macro = WelveTor.Properties.Settings.Default.F5Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        chartLinker.SetTitle(macro);
+                        chartLinker.SendCommand(macro);
                     }
                     return true;
                 }
@@ -251,7 +251,7 @@ namespace RadioControl
                     string macro = WelveTor.Properties.Settings.Default.F6Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        chartLinker.SetTitle(macro);
+                        chartLinker.SendCommand(macro);
                     }
                     return true;
                 }
@@ -267,7 +267,7 @@ namespace RadioControl
                     string macro = WelveTor.Properties.Settings.Default.F7Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        chartLinker.SetTitle(macro);
+                        chartLinker.SendCommand(macro);
                     }
                     return true;
                 }
@@ -283,7 +283,7 @@ namespace RadioControl
                     string macro = WelveTor.Properties.Settings.Default.F8Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        chartLinker.SetTitle(macro);
+                        chartLinker.SendCommand(macro);
                     }
                     return true;
                 }

@@ -18,7 +18,7 @@ public partial class MainForm : global::System.Windows.Forms.Form
 
 		internal bool IsReady()
 		{
-			return Owner.chartLinker.IsActive();
+			return Owner.chartLinker.IsTransverterActive();
 		}
 
 		internal void Execute()

@@ -15,7 +15,7 @@ namespace RadioControl
         /// </summary>
         public void RunUpdateLoop()
         {
-            while (!this.chartLinker.IsEnabled())
+            while (!this.chartLinker.IsInitialized())
             {
                 Thread.Sleep(200);
             }
@@ -25,21 +25,21 @@ namespace RadioControl
             {
                 string portResult = DeviceCommands.WriteScopeSpeed("comm", "port");
             }
-            this.centerFrequencyText = this.chartLinker.GetTitle();
-            this.responseBuffer = this.chartLinker.GetDescription();
+            this.centerFrequencyText = this.chartLinker.GetFrequency();
+            this.responseBuffer = this.chartLinker.GetAlternateFrequency();
             // Radio reports hertz as text; divide by 1000 so the chart axis works in kilohertz,
             // e.g. "7074000" gives 7074.0. A non-numeric reply throws here, outside any catch, and
             // ends this method.
             this.centerFrequency2 = Convert.ToDouble(this.centerFrequencyText) / 1000.0;
             this.SpectrumDisplay.ZoomTo(this.centerFrequency2 - this.Bandwidth / 1000.0, this.centerFrequency2 + this.Bandwidth / 1000.0, this.lowerLevel, this.gainDb);
             this.SpectrumDisplay.ZoomTo(this.centerFrequency2 - this.Bandwidth / 1000.0, this.centerFrequency2 + this.Bandwidth / 1000.0, this.lowerLevel, this.gainDb);
-            this.bandText = this.chartLinker.GetFilePath();
-            this.firmwareVersion = this.chartLinker.GetAddress();
+            this.bandText = this.chartLinker.GetCwSideTone();
+            this.firmwareVersion = this.chartLinker.GetFilterWidth();
             this.lastModeText = this.firmwareVersion;
-            string userName = this.chartLinker.GetUserName();
-            this.fileNameTemplate = this.chartLinker.GetPassword();
-            this.notes = this.chartLinker.GetDatabase();
-            this.channelLabel = this.chartLinker.GetVersion();
+            string userName = this.chartLinker.GetSubFilterWidth();
+            this.fileNameTemplate = this.chartLinker.GetIfShift();
+            this.notes = this.chartLinker.GetSubIfShift();
+            this.channelLabel = this.chartLinker.GetActiveBand();
             // Waterfall widths for the three DISPLAY view modes are computed once from the
             // starting width, so repeated view changes keep setting the same three sizes instead
             // of shrinking the control again and again.
@@ -72,7 +72,7 @@ namespace RadioControl
             // channelLabel to the waterfall and the status line.
             this.LastViewMode = "X";
             this.centerFrequency2 = Convert.ToDouble(this.centerFrequencyText) / 1000.0;
-            this.CursorMode = this.chartLinker.GetStatus();
+            this.CursorMode = this.chartLinker.GetSplitStatus();
             Thread.Sleep(750);
             // When the two flags match, flip lastAutoMode so the first pass of the loop sees a
             // difference and calls ApplyConnectionState once with the current autoMode.
@@ -166,17 +166,17 @@ namespace RadioControl
                         this.ApplyConnectionState(this.autoMode);
                         this.lastAutoMode = this.autoMode;
                     }
-                    this.centerFrequencyText = this.chartLinker.GetTitle();
-                    this.responseBuffer = this.chartLinker.GetDescription();
-                    this.firmwareVersion = this.chartLinker.GetAddress();
+                    this.centerFrequencyText = this.chartLinker.GetFrequency();
+                    this.responseBuffer = this.chartLinker.GetAlternateFrequency();
+                    this.firmwareVersion = this.chartLinker.GetFilterWidth();
                     this.lastModeText = this.firmwareVersion;
-                    this.bandText = this.chartLinker.GetFilePath();
-                    this.channelLabel = this.chartLinker.GetVersion();
-                    this.filterText = this.chartLinker.GetUnit();
-                    this.levelText = this.chartLinker.GetFormat();
-                    userName = this.chartLinker.GetUserName();
+                    this.bandText = this.chartLinker.GetCwSideTone();
+                    this.channelLabel = this.chartLinker.GetActiveBand();
+                    this.filterText = this.chartLinker.GetMode();
+                    this.levelText = this.chartLinker.GetSubMode();
+                    userName = this.chartLinker.GetSubFilterWidth();
                     this.lastErrorText = userName;
-                    this.secondaryLabel = this.chartLinker.GetStatus();
+                    this.secondaryLabel = this.chartLinker.GetSplitStatus();
                     // Center frequency, filter and offset are compared against cached copies, so
                     // axis and cursor updates only happen on a real change. Over TCP the
                     // center-frequency change alone does not rescale the axis.
@@ -202,10 +202,10 @@ namespace RadioControl
                     }
                     if (this.filterText != this.calibrationDate)
                     {
-                        this.firmwareVersion = this.chartLinker.GetAddress();
+                        this.firmwareVersion = this.chartLinker.GetFilterWidth();
                         this.lastModeText = this.firmwareVersion;
-                        this.fileNameTemplate = this.chartLinker.GetPassword();
-                        this.notes = this.chartLinker.GetDatabase();
+                        this.fileNameTemplate = this.chartLinker.GetIfShift();
+                        this.notes = this.chartLinker.GetSubIfShift();
                         this.calibrationDate = this.filterText;
                         if (this.autoMode)
                         {
@@ -216,7 +216,7 @@ namespace RadioControl
                     // Offset and range are read and converted on every pass whether or not they
                     // changed. A blank or non-numeric value throws, and the catch skips the rest
                     // of the pass.
-                    this.fileNameTemplate = this.chartLinker.GetPassword();
+                    this.fileNameTemplate = this.chartLinker.GetIfShift();
                     this.offsetValue = Convert.ToDouble(this.fileNameTemplate) / 1000.0;
                     if (this.lastOffsetValue != this.offsetValue)
                     {
@@ -226,7 +226,7 @@ namespace RadioControl
                         }
                         this.lastOffsetValue = this.offsetValue;
                     }
-                    this.notes = this.chartLinker.GetDatabase();
+                    this.notes = this.chartLinker.GetSubIfShift();
                     this.rangeValue = Convert.ToDouble(this.notes) / 1000.0;
                     this.centerFrequency2 = Convert.ToDouble(this.centerFrequencyText) / 1000.0;
                     this.lastCenterText = this.centerFrequencyText;
@@ -305,13 +305,13 @@ namespace RadioControl
                         this.CursorMode = this.secondaryLabel;
                     }
                     }));
-                    // A change in IsActive also rescales the axis, and so does a change in
-                    // GetWidth while active. isReconnecting stores the last IsActive value, so
+                    // A change in IsTransverterActive also rescales the axis, and so does a change in
+                    // GetTransverterOffset while active. isReconnecting stores the last IsTransverterActive value, so
                     // each transition triggers only one update.
-                    this.boundsEnabled = this.chartLinker.IsActive();
+                    this.boundsEnabled = this.chartLinker.IsTransverterActive();
                     if (this.boundsEnabled)
                     {
-                        this.currentTimeMs = this.chartLinker.GetWidth();
+                        this.currentTimeMs = this.chartLinker.GetTransverterOffset();
                         if (this.currentTimeMs != this.currentLevel)
                         {
                             this.UpdateAxisRange();

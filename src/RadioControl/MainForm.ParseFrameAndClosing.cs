@@ -196,7 +196,7 @@ namespace RadioControl
             if ((captionText == StringTable.Get(38009)) || (captionText == StringTable.Get(38039)) || (captionText == StringTable.Get(38054)) || (captionText == StringTable.Get(44164)))
             {
                 DeviceCommands.SetEnabled(StringTable.Get(18625));
-                if (chartLinker.IsValid())
+                if (chartLinker.IsVfoBSpectrumOpen())
                 {
                     DeviceCommands.WriteScopeSingleDualOutput(StringTable.Get(50676));
                     DeviceCommands.WriteScopeMainSub(StringTable.Get(50676));
@@ -236,7 +236,7 @@ namespace RadioControl
             WelveTor.Properties.Settings.Default.ShowSpotsInSpectrum = spotsCheckBox.Checked;
 
             if ((captionText == StringTable.Get(38009)) || (captionText == StringTable.Get(38039)) || (captionText == StringTable.Get(38054)) || (captionText == StringTable.Get(44164)))
-            { if (chartLinker.IsValid()) { DeviceCommands.SetEnabled(StringTable.Get(18632)); } }
+            { if (chartLinker.IsVfoBSpectrumOpen()) { DeviceCommands.SetEnabled(StringTable.Get(18632)); } }
 
                 // Settings are saved last, after the radio commands have been sent.
                 WelveTor.Properties.Settings.Default.Save();

@@ -126,13 +126,13 @@ namespace RadioControl
             var position = (Convert.ToDouble(cursorValue * 1000));
             position = Math.Truncate(position);
             // The button's foreground colour acts as the mode flag. The standard colour selects
-            // SetScale plus a zoom, and any other colour selects SetOffset only.
+            // SetFrequency plus a zoom, and any other colour selects SetSubFrequency only.
             if (ModeButton.ForeColor == standardButtonColor)
             {
                 if (boundsEnabled)
                 {
-                    var lowerBound = chartLinker.GetHeight();
-                    var upperBound = chartLinker.GetRatio();
+                    var lowerBound = chartLinker.GetLowerEdge();
+                    var upperBound = chartLinker.GetUpperEdge();
                     // The bounds are inclusive at both ends. A position outside them makes this
                     // method do nothing at all.
                     if (position >= lowerBound &&
@@ -142,7 +142,7 @@ namespace RadioControl
                         // truncated like position. Convert.ToInt32 rounds it instead and throws
                         // OverflowException when it falls outside Int32.
                         position = Convert.ToInt32((cursorValue * 1000) - currentTimeMs);
-                        chartLinker.SetScale(position);
+                        chartLinker.SetFrequency(position);
 
                         // The zoom window is centre ± Bandwidth/1000 on X. The Y limits come from
                         // the values SaveAxisLimits last stored.
@@ -155,7 +155,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    chartLinker.SetScale(position);
+                    chartLinker.SetFrequency(position);
                     SpectrumDisplay.ZoomTo(centerFrequency2 - Bandwidth / 1000,
                         centerFrequency2 + Bandwidth / 1000,
                         lowerLevel, gainDb);
@@ -165,18 +165,18 @@ namespace RadioControl
             {
                 if (boundsEnabled)
                 {
-                    var lowerBound = chartLinker.GetHeight();
-                    var upperBound = chartLinker.GetRatio();
+                    var lowerBound = chartLinker.GetLowerEdge();
+                    var upperBound = chartLinker.GetUpperEdge();
                     if (position >= lowerBound &&
                         position <= upperBound)
                     {
                         position = Convert.ToInt32((cursorValue * 1000) - currentTimeMs);
-                        chartLinker.SetOffset(position);
+                        chartLinker.SetSubFrequency(position);
                     }
                 }
                 else
                 {
-                    chartLinker.SetOffset(position);
+                    chartLinker.SetSubFrequency(position);
                 }
             }
         }
@@ -299,13 +299,13 @@ namespace RadioControl
             {
                 if (boundsEnabled)
                 {
-                    var lowerBound = chartLinker.GetHeight();
-                    var upperBound = chartLinker.GetRatio();
+                    var lowerBound = chartLinker.GetLowerEdge();
+                    var upperBound = chartLinker.GetUpperEdge();
                     if (position >= lowerBound &&
                         position <= upperBound)
                     {
                         position = Convert.ToInt32((cursorValue * 1000) - currentTimeMs);
-                        chartLinker.SetScale(position);
+                        chartLinker.SetFrequency(position);
 
                         var center = currentTimeMs / 1000 +
                                      centerFrequency2;
@@ -316,7 +316,7 @@ namespace RadioControl
                 }
                 else
                 {
-                    chartLinker.SetScale(position);
+                    chartLinker.SetFrequency(position);
                     SpectrumDisplay.ZoomTo(centerFrequency2 - Bandwidth / 1000,
                         centerFrequency2 + Bandwidth / 1000,
                         lowerLevel, gainDb);
@@ -326,18 +326,18 @@ namespace RadioControl
             {
                 if (boundsEnabled)
                 {
-                    var lowerBound = chartLinker.GetHeight();
-                    var upperBound = chartLinker.GetRatio();
+                    var lowerBound = chartLinker.GetLowerEdge();
+                    var upperBound = chartLinker.GetUpperEdge();
                     if (position >= lowerBound &&
                         position <= upperBound)
                     {
                         position = Convert.ToInt32((cursorValue * 1000) - currentTimeMs);
-                        chartLinker.SetOffset(position);
+                        chartLinker.SetSubFrequency(position);
                     }
                 }
                 else
                 {
-                    chartLinker.SetOffset(position);
+                    chartLinker.SetSubFrequency(position);
                 }
             }
         }
@@ -573,7 +573,7 @@ namespace RadioControl
                     // order.
                     if (rows.Count() != 0)
                     {
-                        chartLinker.Register(
+                        chartLinker.TuneVfoAToSpot(
                             Convert.ToString(rows[0][3]),
                             Convert.ToString(rows[0][0]),
                             Convert.ToString(rows[0][2]));
@@ -607,7 +607,7 @@ namespace RadioControl
             {
                 // Unlike the click path, this passes the formatted marker X as the first argument
                 // instead of column 3.
-                chartLinker.Register(valueText,
+                chartLinker.TuneVfoAToSpot(valueText,
                     Convert.ToString(rows[0][0]), Convert.ToString(rows[0][2]));
             }
         }

@@ -25,7 +25,7 @@ namespace RadioControl
 					// the key is still consumed but nothing is sent.
 					if (macro.Substring(macro.Length - 1, 1) == "}")
 						{
-						instrument.SetTitle(macro);
+						instrument.SendCommand(macro);
 						}
 					return true;
 					}
@@ -42,7 +42,7 @@ namespace RadioControl
 					string macro = (string) WelveTor.Properties.Settings.Default.F2Macro;
 					if (macro.Substring(macro.Length - 1, 1) == "}")
 						{
-						instrument.SetTitle(macro);
+						instrument.SendCommand(macro);
 						}
 					return true;
 					}
@@ -59,7 +59,7 @@ namespace RadioControl
 					string macro = (string) WelveTor.Properties.Settings.Default.F3Macro;
 					if (macro.Substring(macro.Length - 1, 1) == "}")
 						{
-						instrument.SetTitle(macro);
+						instrument.SendCommand(macro);
 						}
 					return true;
 					}
@@ -76,7 +76,7 @@ namespace RadioControl
 					string macro = (string) WelveTor.Properties.Settings.Default.F4Macro;
 					if (macro.Substring(macro.Length - 1, 1) == "}")
 						{
-						instrument.SetTitle(macro);
+						instrument.SendCommand(macro);
 						}
 					return true;
 					}
@@ -93,7 +93,7 @@ namespace RadioControl
 					string macro = (string) WelveTor.Properties.Settings.Default.F5Macro;
 					if (macro.Substring(macro.Length - 1, 1) == "}")
 						{
-						instrument.SetTitle(macro);
+						instrument.SendCommand(macro);
 						}
 					return true;
 					}
@@ -110,7 +110,7 @@ namespace RadioControl
 					string macro = (string) WelveTor.Properties.Settings.Default.F6Macro;
 					if (macro.Substring(macro.Length - 1, 1) == "}")
 						{
-						instrument.SetTitle(macro);
+						instrument.SendCommand(macro);
 						}
 					return true;
 					}
@@ -127,7 +127,7 @@ namespace RadioControl
 					string macro = (string) WelveTor.Properties.Settings.Default.F7Macro;
 					if (macro.Substring(macro.Length - 1, 1) == "}")
 						{
-						instrument.SetTitle(macro);
+						instrument.SendCommand(macro);
 						}
 					return true;
 					}
@@ -144,7 +144,7 @@ namespace RadioControl
 					string macro = (string) WelveTor.Properties.Settings.Default.F8Macro;
 					if (macro.Substring(macro.Length - 1, 1) == "}")
 						{
-						instrument.SetTitle(macro);
+						instrument.SendCommand(macro);
 						}
 					return true;
 					}

@@ -100,9 +100,9 @@ namespace RadioControl {
                         }
                     }
                     // Only the first matching row is used. Columns 3, 0 and 2 are passed to
-                    // Unregister in that order.
+                    // TuneVfoBToSpot in that order.
                     if ((System.Linq.Enumerable.Count(foundRows) != 0)) {
-                        instrument.Unregister(Convert.ToString(foundRows[0][3]), Convert.ToString(foundRows[0][0]), Convert.ToString(foundRows[0][2]));
+                        instrument.TuneVfoBToSpot(Convert.ToString(foundRows[0][3]), Convert.ToString(foundRows[0][0]), Convert.ToString(foundRows[0][2]));
                     }
                 }
             }
@@ -126,7 +126,7 @@ namespace RadioControl {
             foundRows = markerTable.Select(filter_expr);
             // This call reads row 0 of the result.
             if ((System.Linq.Enumerable.Count(foundRows) != 0)) {
-                instrument.Register(freq_click_str, Convert.ToString(foundRows[0][0]), Convert.ToString(foundRows[0][2]));
+                instrument.TuneVfoAToSpot(freq_click_str, Convert.ToString(foundRows[0][0]), Convert.ToString(foundRows[0][2]));
             }
         }
         

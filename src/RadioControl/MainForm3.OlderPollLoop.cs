@@ -90,17 +90,17 @@ namespace RadioControl {
         /// this thread, and UI changes go through the Invoke-based helpers.
         /// </summary>
         public void PollInstrument() {
-            // Spins with no sleep until the instrument reports enabled.
-            while (!this.instrument.IsEnabled()) { }
+            // Spins with no sleep until the instrument reports initialized.
+            while (!this.instrument.IsInitialized()) { }
 
             string reading = DeviceCommands.ReadScopeReferenceLevel(StringTable.Get(21226));
             if (this.SelectedItem == StringTable.Get(46649)) {
                 string regionStatus = DeviceCommands.WriteScopeSpeed(StringTable.Get(21226), StringTable.Get(37986));
             }
 
-            this.groupFilter = this.instrument.GetCaption();
+            this.groupFilter = this.instrument.GetSplit();
             this.ProcessReading(reading);
-            this.configPath = this.instrument.GetDescription();
+            this.configPath = this.instrument.GetAlternateFrequency();
             // The description holds the frequency as text in Hz, so dividing by 1000 gives kHz,
             // e.g. "14074000" becomes 14074.
             this.centerFrequency = Convert.ToDouble(this.configPath) / 1000d;
@@ -108,11 +108,11 @@ namespace RadioControl {
             // example, Bandwidth 25000 at 14074 kHz shows 14049 to 14099.
             this.BandScope.ZoomTo(this.centerFrequency - this.Bandwidth / 1000d, this.centerFrequency + this.Bandwidth / 1000d, this.sampleRate, this.savedYMax);
             this.BandScope.ZoomTo(this.centerFrequency - this.Bandwidth / 1000d, this.centerFrequency + this.Bandwidth / 1000d, this.sampleRate, this.savedYMax);
-            this.portName = this.instrument.GetFilePath();
-            this.exportPath = this.instrument.GetUserName();
+            this.portName = this.instrument.GetCwSideTone();
+            this.exportPath = this.instrument.GetSubFilterWidth();
             this.lastUnitLabel = this.exportPath;
-            this.filterText = this.instrument.GetDatabase();
-            this.bandText = this.instrument.GetLabel();
+            this.filterText = this.instrument.GetSubIfShift();
+            this.bandText = this.instrument.GetSubBand();
             this.BandName = StringTable.Get(76083);
             this.centerFrequency = Convert.ToDouble(this.configPath) / 1000d;
             Thread.Sleep(750);
@@ -173,7 +173,7 @@ namespace RadioControl {
                         }
                     }
 
-                    this.groupFilter = this.instrument.GetCaption();
+                    this.groupFilter = this.instrument.GetSplit();
                     // Redraws the scope only when the caption changes, then remembers the new
                     // caption.
                     if (this.groupFilter != this.lastSourceMode) {
@@ -191,12 +191,12 @@ namespace RadioControl {
                         this.isLegendVisible = this.isBusy;
                     }
 
-                    this.configPath = this.instrument.GetDescription();
-                    this.exportPath = this.instrument.GetUserName();
+                    this.configPath = this.instrument.GetAlternateFrequency();
+                    this.exportPath = this.instrument.GetSubFilterWidth();
                     this.lastUnitLabel = this.exportPath;
-                    this.portName = this.instrument.GetFilePath();
+                    this.portName = this.instrument.GetCwSideTone();
                     this.bandText = this.GetBandName(this.configPath);
-                    this.gainText = this.instrument.GetFormat();
+                    this.gainText = this.instrument.GetSubMode();
                     // The comparison is on raw text, so any textual change counts as a new
                     // frequency. Setting currentMode here also stops the mode block below from
                     // firing again in the same pass.
@@ -216,9 +216,9 @@ namespace RadioControl {
                     }
 
                     if (this.gainText != this.currentMode) {
-                        this.exportPath = this.instrument.GetUserName();
+                        this.exportPath = this.instrument.GetSubFilterWidth();
                         this.lastUnitLabel = this.exportPath;
-                        this.filterText = this.instrument.GetDatabase();
+                        this.filterText = this.instrument.GetSubIfShift();
                         this.currentMode = this.gainText;
                         if (this.isBusy) {
                             this.RefreshScope();
@@ -234,7 +234,7 @@ namespace RadioControl {
                         }
                     }
 
-                    this.filterText = this.instrument.GetDatabase();
+                    this.filterText = this.instrument.GetSubIfShift();
                     // The filter width is held as text in Hz and converted to kHz, e.g. "2400"
                     // becomes 2.4. A non-numeric value throws, and the pass is skipped.
                     this.rateKhz = Convert.ToDouble(this.filterText) / 1000d;
@@ -263,11 +263,11 @@ namespace RadioControl {
                         this.UpdateBandMarkers();
                     }
 
-                    this.isPaused = this.instrument.IsActive();
+                    this.isPaused = this.instrument.IsTransverterActive();
                     // The width is read only while the instrument is active and the caption
                     // matches entry 18632. The scope redraws only when that width changes.
                     if (this.isPaused && this.groupFilter == StringTable.Get(18632)) {
-                        this.frequencyOffset = this.instrument.GetWidth();
+                        this.frequencyOffset = this.instrument.GetTransverterOffset();
                         if (this.frequencyOffset != this.lastLevelValue) {
                             this.RefreshScope();
                             this.lastLevelValue = this.frequencyOffset;

@@ -275,7 +275,7 @@ namespace RadioControl
             // Restores the radio's output setting. When the instrument is active, the mode is also
             // queried back.
             DeviceCommands.SetEnabled(StringTable.Get(18625));
-            if (instrument.IsActive())
+            if (instrument.IsTransverterActive())
             {
                 DeviceCommands.WriteScopeSingleDualOutput(StringTable.Get(50676));
                 DeviceCommands.WriteScopeMainSub(StringTable.Get(50570));
@@ -314,7 +314,7 @@ namespace RadioControl
             WelveTor.Properties.Settings.Default.ShowSpotsInSpectrum = gridCheck.Checked;
             WelveTor.Properties.Settings.Default.Save();
             // Runs after the settings are saved, and only while the instrument is active.
-            if (instrument.IsActive())
+            if (instrument.IsTransverterActive())
             {
                 DeviceCommands.SetEnabled(StringTable.Get(18632));
             }

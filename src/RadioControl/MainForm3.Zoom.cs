@@ -199,14 +199,14 @@ namespace RadioControl
 			// before sending, and the view is recentred on centre plus offset.
 			if (this.isPaused && this.groupFilter == StringTable.Get(18632))
 			{
-				double lowLimit = this.instrument.GetHeight();
-				double highLimit = this.instrument.GetRatio();
+				double lowLimit = this.instrument.GetLowerEdge();
+				double highLimit = this.instrument.GetUpperEdge();
 				if (frequencyHz >= lowLimit && frequencyHz <= highLimit)
 				{
 					// Convert.ToInt32 rounds to nearest here, unlike the truncation above, and
 					// throws OverflowException if the value is outside the Int32 range.
 					frequencyHz = Convert.ToInt32(frequency * 1000.0 - this.frequencyOffset);
-					this.instrument.SetOffset(frequencyHz);
+					this.instrument.SetSubFrequency(frequencyHz);
 					double center = this.frequencyOffset / 1000.0 + this.centerFrequency;
 					this.BandScope.ZoomTo(center - this.Bandwidth / 1000.0, center + this.Bandwidth / 1000.0, this.sampleRate, this.savedYMax);
 					return;
@@ -214,7 +214,7 @@ namespace RadioControl
 			}
 			else
 			{
-				this.instrument.SetOffset(frequencyHz);
+				this.instrument.SetSubFrequency(frequencyHz);
 				this.BandScope.ZoomTo(this.centerFrequency - this.Bandwidth / 1000.0, this.centerFrequency + this.Bandwidth / 1000.0, this.sampleRate, this.savedYMax);
 			}
 		}
@@ -303,12 +303,12 @@ namespace RadioControl
 			frequencyHz = Math.Truncate(frequencyHz);
 			if (this.isPaused && this.groupFilter == StringTable.Get(18632))
 			{
-				double lowLimit = this.instrument.GetHeight();
-				double highLimit = this.instrument.GetRatio();
+				double lowLimit = this.instrument.GetLowerEdge();
+				double highLimit = this.instrument.GetUpperEdge();
 				if (frequencyHz >= lowLimit && frequencyHz <= highLimit)
 				{
 					frequencyHz = Convert.ToInt32(frequency * 1000.0 - this.frequencyOffset);
-					this.instrument.SetOffset(frequencyHz);
+					this.instrument.SetSubFrequency(frequencyHz);
 					double center = this.frequencyOffset / 1000.0 + this.centerFrequency;
 					this.BandScope.ZoomTo(center - this.Bandwidth / 1000.0, center + this.Bandwidth / 1000.0, this.sampleRate, this.savedYMax);
 					return;
@@ -316,7 +316,7 @@ namespace RadioControl
 			}
 			else
 			{
-				this.instrument.SetOffset(frequencyHz);
+				this.instrument.SetSubFrequency(frequencyHz);
 				this.BandScope.ZoomTo(this.centerFrequency - this.Bandwidth / 1000.0, this.centerFrequency + this.Bandwidth / 1000.0, this.sampleRate, this.savedYMax);
 			}
 		}

@@ -529,7 +529,7 @@ namespace RadioControl
 		/// sent; out-of-range values are dropped silently. Example: offset 1500, input "14075000"
 		/// sends "14073500". With split off the string goes to the radio unparsed.
 		/// </summary>
-		public void SetName(string frequency)
+		public void TuneVfoA(string frequency)
 		{
 			if (splitEnabled)
 			{
@@ -552,10 +552,10 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Same split rule as SetName, but the result goes through WriteVfoBFrequency; out-of-range
+		/// Same split rule as TuneVfoA, but the result goes through WriteVfoBFrequency; out-of-range
 		/// values are dropped when split is on.
 		/// </summary>
-		public void SetComment(string frequency)
+		public void TuneVfoB(string frequency)
 		{
 			if (splitEnabled)
 			{

@@ -23,7 +23,7 @@ namespace RadioControl
                     // behaves like an unhandled key.
                     if (temp.Substring(temp.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(temp);
+                        SendCommand(temp);
                     }
                     return true;
                 }
@@ -43,7 +43,7 @@ namespace RadioControl
                     temp = WelveTor.Properties.Settings.Default.F2Macro;
                     if (temp.Substring(temp.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(temp);
+                        SendCommand(temp);
                     }
                     return true;
                 }
@@ -61,7 +61,7 @@ namespace RadioControl
                     temp = WelveTor.Properties.Settings.Default.F3Macro;
                     if (temp.Substring(temp.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(temp);
+                        SendCommand(temp);
                     }
                     return true;
                 }
@@ -79,7 +79,7 @@ namespace RadioControl
                     temp = WelveTor.Properties.Settings.Default.F4Macro;
                     if (temp.Substring(temp.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(temp);
+                        SendCommand(temp);
                     }
                     return true;
                 }
@@ -97,7 +97,7 @@ namespace RadioControl
                     temp = WelveTor.Properties.Settings.Default.F5Macro;
                     if (temp.Substring(temp.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(temp);
+                        SendCommand(temp);
                     }
                     return true;
                 }
@@ -115,7 +115,7 @@ namespace RadioControl
                     temp = WelveTor.Properties.Settings.Default.F6Macro;
                     if (temp.Substring(temp.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(temp);
+                        SendCommand(temp);
                     }
                     return true;
                 }
@@ -134,7 +134,7 @@ namespace RadioControl
                     temp = WelveTor.Properties.Settings.Default.F7Macro;
                     if (temp.Substring(temp.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(temp);
+                        SendCommand(temp);
                     }
                     return true;
                 }
@@ -152,7 +152,7 @@ namespace RadioControl
                     temp = WelveTor.Properties.Settings.Default.F8Macro;
                     if (temp.Substring(temp.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(temp);
+                        SendCommand(temp);
                     }
                     return true;
                 } catch (Exception ex) {

@@ -4,7 +4,7 @@ namespace RadioControl
 
 	public partial class MainForm4 : System.Windows.Forms.Form, IDocumentModel
 	{
-		public void SetTitle(string macroText)
+		public void SendCommand(string macroText)
 		{
 			try
 			{

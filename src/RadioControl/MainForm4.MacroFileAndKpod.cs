@@ -576,7 +576,7 @@ namespace RadioControl
                             if (f1Macro.Substring(f1Macro.Length - 1, 1) == StringTable.GetString(5796))
                             {
 
-                                SetTitle(f1Macro);
+                                SendCommand(f1Macro);
                             }
                         }
                         catch (Exception)
@@ -592,7 +592,7 @@ namespace RadioControl
                             if (f2Macro.Substring(f2Macro.Length - 1, 1) == StringTable.GetString(5796))
                             {
 
-                                SetTitle(f2Macro);
+                                SendCommand(f2Macro);
                             }
                         }
                         catch (Exception)
@@ -608,7 +608,7 @@ namespace RadioControl
                             if (f3Macro.Substring(f3Macro.Length - 1, 1) == StringTable.GetString(5796))
                             {
 
-                                SetTitle(f3Macro);
+                                SendCommand(f3Macro);
                             }
                         }
                         catch (Exception)
@@ -624,7 +624,7 @@ namespace RadioControl
                             if (f4Macro.Substring(f4Macro.Length - 1, 1) == StringTable.GetString(5796))
                             {
 
-                                SetTitle(f4Macro);
+                                SendCommand(f4Macro);
                             }
                         }
                         catch (Exception)
@@ -640,7 +640,7 @@ namespace RadioControl
                             if (f5Macro.Substring(f5Macro.Length - 1, 1) == StringTable.GetString(5796))
                             {
 
-                                SetTitle(f5Macro);
+                                SendCommand(f5Macro);
                             }
                         }
                         catch (Exception)
@@ -656,7 +656,7 @@ namespace RadioControl
                             if (f6Macro.Substring(f6Macro.Length - 1, 1) == StringTable.GetString(5796))
                             {
 
-                                SetTitle(f6Macro);
+                                SendCommand(f6Macro);
                             }
                         }
                         catch (Exception)
@@ -672,7 +672,7 @@ namespace RadioControl
                             if (f7Macro.Substring(f7Macro.Length - 1, 1) == StringTable.GetString(5796))
                             {
 
-                                SetTitle(f7Macro);
+                                SendCommand(f7Macro);
                             }
                         }
                         catch (Exception)
@@ -688,7 +688,7 @@ namespace RadioControl
                             if (f8Macro.Substring(f8Macro.Length - 1, 1) == StringTable.GetString(5796))
                             {
 
-                                SetTitle(f8Macro);
+                                SendCommand(f8Macro);
                             }
                         }
                         catch (Exception)

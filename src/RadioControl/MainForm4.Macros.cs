@@ -86,16 +86,16 @@ namespace RadioControl
 
         /// <summary>
         /// Each RunMacroN handler follows the same pattern: highlight the button, pass the stored
-        /// text to SetTitle, then restore the idle look. Everything runs on the UI thread, so the
-        /// highlight is repainted only if something processes paint messages during SetTitle. If
-        /// SetTitle throws, the button stays highlighted.
+        /// text to SendCommand, then restore the idle look. Everything runs on the UI thread, so the
+        /// highlight is repainted only if something processes paint messages during SendCommand. If
+        /// SendCommand throws, the button stays highlighted.
         /// </summary>
         private void RunMacro1(object sender, EventArgs e)
         {
             MacroButton1.ForeColor = activeColor;
             MacroButton1.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro1;
-            SetTitle(Macro);
+            SendCommand(Macro);
             MacroButton1.ForeColor = inactiveColor;
             MacroButton1.FlatStyle = FlatStyle.Popup;
         }
@@ -105,7 +105,7 @@ namespace RadioControl
             macroButton2.ForeColor = activeColor;
             macroButton2.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro2;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton2.ForeColor = inactiveColor;
             macroButton2.FlatStyle = FlatStyle.Popup;
 
@@ -116,7 +116,7 @@ namespace RadioControl
             macroButton3.ForeColor = activeColor;
             macroButton3.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro3;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton3.ForeColor = inactiveColor;
             macroButton3.FlatStyle = FlatStyle.Popup;
 
@@ -127,7 +127,7 @@ namespace RadioControl
             macroButton4.ForeColor = activeColor;
             macroButton4.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro4;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton4.ForeColor = inactiveColor;
             macroButton4.FlatStyle = FlatStyle.Popup;
 
@@ -138,7 +138,7 @@ namespace RadioControl
             macroButton5.ForeColor = activeColor;
             macroButton5.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro5;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton5.ForeColor = inactiveColor;
             macroButton5.FlatStyle = FlatStyle.Popup;
 
@@ -149,7 +149,7 @@ namespace RadioControl
             macroButton6.ForeColor = activeColor;
             macroButton6.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro6;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton6.ForeColor = inactiveColor;
             macroButton6.FlatStyle = FlatStyle.Popup;
 
@@ -160,7 +160,7 @@ namespace RadioControl
             macroButton7.ForeColor = activeColor;
             macroButton7.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro7;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton7.ForeColor = inactiveColor;
             macroButton7.FlatStyle = FlatStyle.Popup;
 
@@ -171,7 +171,7 @@ namespace RadioControl
             macroButton8.ForeColor = activeColor;
             macroButton8.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro8;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton8.ForeColor = inactiveColor;
             macroButton8.FlatStyle = FlatStyle.Popup;
 
@@ -182,7 +182,7 @@ namespace RadioControl
             macroButton9.ForeColor = activeColor;
             macroButton9.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro9;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton9.ForeColor = inactiveColor;
             macroButton9.FlatStyle = FlatStyle.Popup;
 
@@ -193,7 +193,7 @@ namespace RadioControl
             macroButton10.ForeColor = activeColor;
             macroButton10.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro10;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton10.ForeColor = inactiveColor;
             macroButton10.FlatStyle = FlatStyle.Popup;
 
@@ -204,7 +204,7 @@ namespace RadioControl
             macroButton11.ForeColor = activeColor;
             macroButton11.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro11;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton11.ForeColor = inactiveColor;
             macroButton11.FlatStyle = FlatStyle.Popup;
 
@@ -215,7 +215,7 @@ namespace RadioControl
             macroButton12.ForeColor = activeColor;
             macroButton12.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro12;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton12.ForeColor = inactiveColor;
             macroButton12.FlatStyle = FlatStyle.Popup;
 
@@ -226,7 +226,7 @@ namespace RadioControl
             macroButton13.ForeColor = activeColor;
             macroButton13.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro13;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton13.ForeColor = inactiveColor;
             macroButton13.FlatStyle = FlatStyle.Popup;
 
@@ -237,7 +237,7 @@ namespace RadioControl
             macroButton14.ForeColor = activeColor;
             macroButton14.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro14;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton14.ForeColor = inactiveColor;
             macroButton14.FlatStyle = FlatStyle.Popup;
 
@@ -248,7 +248,7 @@ namespace RadioControl
             macroButton15.ForeColor = activeColor;
             macroButton15.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro15;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton15.ForeColor = inactiveColor;
             macroButton15.FlatStyle = FlatStyle.Popup;
 
@@ -259,7 +259,7 @@ namespace RadioControl
             macroButton16.ForeColor = activeColor;
             macroButton16.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro16;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton16.ForeColor = inactiveColor;
             macroButton16.FlatStyle = FlatStyle.Popup;
 
@@ -270,7 +270,7 @@ namespace RadioControl
             macroButton17.ForeColor = activeColor;
             macroButton17.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro17;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton17.ForeColor = inactiveColor;
             macroButton17.FlatStyle = FlatStyle.Popup;
 
@@ -281,7 +281,7 @@ namespace RadioControl
             macroButton18.ForeColor = activeColor;
             macroButton18.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro18;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton18.ForeColor = inactiveColor;
             macroButton18.FlatStyle = FlatStyle.Popup;
 
@@ -292,7 +292,7 @@ namespace RadioControl
             macroButton19.ForeColor = activeColor;
             macroButton19.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro19;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton19.ForeColor = inactiveColor;
             macroButton19.FlatStyle = FlatStyle.Popup;
 
@@ -303,7 +303,7 @@ namespace RadioControl
             macroButton20.ForeColor = activeColor;
             macroButton20.FlatStyle = FlatStyle.Standard;
             string Macro = Properties.Settings.Default.Macro20;
-            SetTitle(Macro);
+            SendCommand(Macro);
             macroButton20.ForeColor = inactiveColor;
             macroButton20.FlatStyle = FlatStyle.Popup;
         }

@@ -228,23 +228,23 @@ namespace RadioControl
 
         }
 
-        public string GetHost()
+        public string GetFilter()
         {
 	        return filter;
         }
-        public string GetToken()
+        public string GetDataMode()
         {
 	        return dataModeMode;
         }
-        public string GetPrefix()
+        public string GetAgc()
         {
 	        return agc;
         }
-        public string GetSignature()
+        public string GetPreamp()
         {
 	        return preAmpStatus;
         }
-        public string GetKey()
+        public string GetAttenuator()
         {
 	        return attenuator;
         }
@@ -266,7 +266,7 @@ namespace RadioControl
         /// recorded is defaulted before the write, so WriteModeFilter never receives null. Any VFO
         /// other than A is treated as B.
         /// </summary>
-        public void SetPath(string modeName)
+        public void SetModeFilter(string modeName)
         {
 	        if (modeName != StringTable.Get(8375)) //CW
 	        {
@@ -296,7 +296,7 @@ namespace RadioControl
         /// FT8 selects the alternate filter argument. Both branches always target VFO A, regardless
         /// of which VFO is active.
         /// </summary>
-        public void SetHeader(string modeName, string dataMode)
+        public void SetDataMode(string modeName, string dataMode)
         {
             if (dataMode == StringTable.Get(18632))//FT8
 	                {
@@ -312,7 +312,7 @@ namespace RadioControl
         /// The XIT branch only clicks the split button when isAltMode is false. Unmatched band
         /// strings do nothing.
         /// </summary>
-        public void SetLocation(string band)
+        public void SetBand(string band)
         {
 	        if (band == StringTable.Get(9147))//RIT
                     {
@@ -340,7 +340,7 @@ namespace RadioControl
 	        return icomSpectrumMenuItem.Checked;
         }
 
-        public bool IsValid()
+        public bool IsVfoBSpectrumOpen()
         {
 	        return controlMenuItem.Checked;
         }
@@ -354,7 +354,7 @@ namespace RadioControl
         /// In split mode the display uses the offset-adjusted text, except in SAT mode, where both
         /// VFOs are tuned independently and the raw VFO A value is returned.
         /// </summary>
-        public string GetTitle()
+        public string GetFrequency()
         {
             if (splitEnabled == false)
             {
@@ -370,7 +370,7 @@ namespace RadioControl
             }
         }
 
-        public string GetSubtitle()
+        public string GetDisplayFrequency()
         {
             if (splitEnabled == false)
             {
@@ -383,9 +383,9 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Same rule as GetTitle, applied to VFO B.
+        /// Same rule as GetFrequency, applied to VFO B.
         /// </summary>
-        public string GetDescription()
+        public string GetAlternateFrequency()
         {
             if (splitEnabled == false)
             {
@@ -401,7 +401,7 @@ namespace RadioControl
             }
         }
 
-        public string GetFooter()
+        public string GetAlternateDisplayFrequency()
         {
             if (splitEnabled == false)
             {
@@ -415,12 +415,12 @@ namespace RadioControl
 
         /// <summary>
         /// With split off, the frequency string goes to the radio as given. With split on, it is
-        /// parsed, and if it lies within GetHeight()..GetRatio() inclusive, splitOffset is
+        /// parsed, and if it lies within GetLowerEdge()..GetUpperEdge() inclusive, splitOffset is
         /// subtracted before sending. For example, 14074000 with an offset of 1000 sends 13999000
         /// when 14074000 is in range. A split value outside the range sends nothing, and an
         /// unparsable string throws to the caller because there is no catch here.
         /// </summary>
-        public void SetCategory(string frequency)
+        public void SetDisplayFrequency(string frequency)
         {
             if (splitEnabled == false)
             {
@@ -431,8 +431,8 @@ namespace RadioControl
                 // Convert the value to Double
                 double vfoAFrequencyvalue = System.Convert.ToDouble(frequency);
 
-                double lowerEdge = GetHeight();
-                double upperEdge = GetRatio();
+                double lowerEdge = GetLowerEdge();
+                double upperEdge = GetUpperEdge();
 
                 if (vfoAFrequencyvalue >= lowerEdge && vfoAFrequencyvalue <= upperEdge)
                 {
@@ -445,10 +445,10 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Mirrors SetCategory, but writes through WriteVfoBFrequency instead of WriteCounterValue. The
+        /// Mirrors SetDisplayFrequency, but writes through WriteVfoBFrequency instead of WriteCounterValue. The
         /// same inclusive range check applies, and an out-of-range split value is dropped silently.
         /// </summary>
-        public void SetSource(string frequency)
+        public void SetAlternateDisplayFrequency(string frequency)
         {
 
             if (splitEnabled == false)
@@ -461,8 +461,8 @@ namespace RadioControl
                 // Convert the value to Double
                 double vfoAFrequencyvalue = System.Convert.ToDouble(frequency);
 
-                double lowerEdge = GetHeight();
-                double upperEdge = GetRatio();
+                double lowerEdge = GetLowerEdge();
+                double upperEdge = GetUpperEdge();
 
                 if (vfoAFrequencyvalue >= lowerEdge && vfoAFrequencyvalue <= upperEdge)
                 {
@@ -478,12 +478,12 @@ namespace RadioControl
 
         }
 
-        public string GetAddress()
+        public string GetFilterWidth()
         {
 	        return dspBandwidth;
         }
 
-        public string GetUserName()
+        public string GetSubFilterWidth()
         {
             if (currentMode != StringTable.Get(42260)) //SCAN_FOR_WINDOWS
             {
@@ -495,12 +495,12 @@ namespace RadioControl
             }
         }
 
-        public string GetPassword()
+        public string GetIfShift()
         {
 	        return dspShift;
         }
 
-        public string GetDatabase()
+        public string GetSubIfShift()
         {
 	        if (currentMode != StringTable.Get(42260)) //SCAN_FOR_WINDOWS
 	        {
@@ -512,7 +512,7 @@ namespace RadioControl
 	        }
         }
 
-        public int GetCount()
+        public int GetCwSpeed()
         {
 	        return cwSpeed;
         }
@@ -521,28 +521,28 @@ namespace RadioControl
         /// Turns the stored pitch step into Hz as step*5+300. A step of 20 gives 400 Hz and a step
         /// of 60 gives 600 Hz. cwPitch must parse as a number or this throws.
         /// </summary>
-        public string GetFilePath()
+        public string GetCwSideTone()
         {
             double cwToneToHz = System.Convert.ToDouble(cwPitch) * 5 + 300;
             return System.Convert.ToString(cwToneToHz);
         }
 
-        public string GetVersion()
+        public string GetActiveBand()
         {
 	        return bnBand;
         }
 
-        public string GetLabel()
+        public string GetSubBand()
         {
 	        return bnSubBand;
         }
 
-        public string GetUnit() // returns the mode of VFO A
+        public string GetMode() // returns the mode of VFO A
         {
 	        return modeVFO_A;
         }
 
-        public string GetFormat()
+        public string GetSubMode()
         {
 	        if (currentMode != StringTable.Get(42260)) //SCAN_FOR_WINDOWS
 	        {
@@ -554,7 +554,7 @@ namespace RadioControl
 	        }
         }
 
-        public string GetStatus()
+        public string GetSplitStatus()
         {
 	        return splitStatus;
         }
@@ -564,7 +564,7 @@ namespace RadioControl
 	        return currentMode2;
         }
 
-        public bool IsEnabled()
+        public bool IsInitialized()
         {
 	        if (isReady)
         {
@@ -605,11 +605,11 @@ namespace RadioControl
         /// a call from another thread is marshalled synchronously with Invoke. An index out of
         /// range is ignored.
         /// </summary>
-        public void SetIndex(int index)
+        public void RemoveRow(int index)
         {
 	        if (InvokeRequired)
                     {
-                        this.Invoke(new Action<int>(SetIndex), new object[] { index });
+                        this.Invoke(new Action<int>(RemoveRow), new object[] { index });
                         return;
                     }
                     else
@@ -631,7 +631,7 @@ namespace RadioControl
         /// In SAT mode the transmit frequency goes through WriteBasicVfoFrequency rather than the normal
         /// counter write.
         /// </summary>
-        public void SetScale(double frequency)
+        public void SetFrequency(double frequency)
         {
 	        string value = System.Convert.ToString(frequency);
                             if (currentMode != StringTable.Get(20791)) //SAT
@@ -644,14 +644,14 @@ namespace RadioControl
 	                        }
         }
 
-        public void SetOffset(double frequency)
+        public void SetSubFrequency(double frequency)
         {
 	        string value = System.Convert.ToString(frequency);
                             //Update Receive Frequency Value
                             string radioReady = DeviceCommands.WriteVfoBFrequency(value);
         }
 
-        public string GetCaption()
+        public string GetSplit()
         {
 	        return splitStatus;
         }
@@ -676,7 +676,7 @@ namespace RadioControl
                     }
         }
 
-        public string GetText()
+        public string GetRadioMode()
         {
 	        return Mode;
         }
@@ -685,7 +685,7 @@ namespace RadioControl
         {
         }
 
-        public string GetCode()
+        public string GetTransceiverStatus()
         {
 	        return transceiverStatus;
         }
@@ -707,7 +707,7 @@ namespace RadioControl
         /// actually sent. Parse errors and any exceptions from the send or the handlers are all
         /// swallowed.
         /// </summary>
-        public void Register(string frequency, string key, string value)
+        public void TuneVfoAToSpot(string frequency, string key, string value)
         {
 	        try
             {
@@ -749,11 +749,11 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Unlike Register, the split path here has no range check, so the offset is always
+        /// Unlike TuneVfoAToSpot, the split path here has no range check, so the offset is always
         /// subtracted and the result sent. For example, 7074 kHz with an offset of 1000 sends
         /// 7073000 Hz.
         /// </summary>
-        public void Unregister(string frequency, string key, string value)
+        public void TuneVfoBToSpot(string frequency, string key, string value)
         {
                     try
                     {
@@ -850,7 +850,7 @@ namespace RadioControl
                     }
         }
 
-        public void Start()
+        public void UncheckSpotMenu()
         {
 	        clMenuItem.Checked = false;
         }
@@ -865,7 +865,7 @@ namespace RadioControl
 	        audioScopeMenuItem.Checked = false;
         }
 
-        public void SetEnabled(bool enabled)
+        public void UncheckMemoryMenu(bool enabled)
         {
 	        freqMenuItem.Checked = false;
         }

@@ -25,7 +25,7 @@ namespace RadioControl {
             string e;
             string[] m;
             if (!string.IsNullOrEmpty(settings.StartupMacro)) {
-                SetTitle(settings.StartupMacro);
+                SendCommand(settings.StartupMacro);
             }
             // Startup path for every mode except one. This path selects and loads VFO A, and loads
             // VFO B where the mode or device supports it. It then always reselects VFO A before

@@ -19,13 +19,13 @@ audioFftMenuItem;private ToolStripMenuItem audioScopeMenuItem;private ToolStripM
 channelResetItem;private Button upButton;private Button downButton;private ColorSlider.ColorSlider colorSlider;private ToolStripMenuItem
 consoleMenuItem;private ToolStripMenuItem muteMenuItem;private Button acceptButton;private Button cancelButton;private int
 bandIndex=0;private bool isHolding=false;private bool isDragging=false;private bool buttonsHidden=false;private double
-splitOffset=0;private bool splitEnabled=false;public void SetVisible(bool value){consoleMenuItem.Checked=false;}public void
-SetHighlighted(bool value){auxMenuItem.Checked=false;}public void SetConnected(bool value){controlResetItem.Checked=false;}public
-void Refresh(){IsScanning=false;IsLocked=false;IsTuning=false;IsMuted=false;colorSlider.Focus();}public void
-SetAutoSave(bool value){ScopeMenuEntry.Checked=false;}public void SetReadOnly(bool value){channelResetItem.Checked=false;}public bool
-IsOpen(){return isHolding;}public string GetMessage(){return StringTable.Get(51070);}public bool IsActive(){return
-splitEnabled;}public double GetWidth(){return splitOffset;}public double GetHeight(){return lowFrequencyHz;}public double
-GetRatio(){return highFrequencyHz;}public void SetBold(bool value){muteMenuItem.Checked=false;}private void
+splitOffset=0;private bool splitEnabled=false;public void UncheckDStarMenu(bool value){consoleMenuItem.Checked=false;}public void
+UncheckInputOutputMenu(bool value){auxMenuItem.Checked=false;}public void UncheckKeyerMemoryMenu(bool value){controlResetItem.Checked=false;}public
+void KeypadClosed(){IsScanning=false;IsLocked=false;IsTuning=false;IsMuted=false;colorSlider.Focus();}public void
+UncheckMacroMenu(bool value){ScopeMenuEntry.Checked=false;}public void UncheckPageCacheMenu(bool value){channelResetItem.Checked=false;}public bool
+IsOpen(){return isHolding;}public string GetMessage(){return StringTable.Get(51070);}public bool IsTransverterActive(){return
+splitEnabled;}public double GetTransverterOffset(){return splitOffset;}public double GetLowerEdge(){return lowFrequencyHz;}public double
+GetUpperEdge(){return highFrequencyHz;}public void UncheckScanningMenu(bool value){muteMenuItem.Checked=false;}private void
 ToggleScope(object sender,EventArgs e){if(!scopeMenuItem.Checked){if(icomSpectrumMenuItem.Checked||controlMenuItem.Checked){DeviceCommands.SetEnabled(StringTable.Get(18625));System.Threading.Thread.Sleep(500);}WelveTor.Properties.Settings.Default.KX3ScopeSamplingRate=
 3.072e6;kx3ScopeForm=new MainForm7(this);kx3ScopeForm.Show();scopeMenuItem.Checked=true;WelveTor.Properties.Settings.Default.KX3ScopeOpen=true;if
 (icomSpectrumMenuItem.Checked||controlMenuItem.Checked){DeviceCommands.SetEnabled(StringTable.Get(18632));}}else{if(icomSpectrumMenuItem.Checked||controlMenuItem.Checked){DeviceCommands.SetEnabled(StringTable.Get(18625));System.Threading.Thread.Sleep(500);}kx3ScopeForm.Close();scopeMenuItem.Checked=false;WelveTor.Properties.Settings.Default.KX3ScopeOpen=false;if

@@ -186,7 +186,7 @@ namespace RadioControl
                     string macro = WelveTor.Properties.Settings.Default.F1Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(macro);
+                        SendCommand(macro);
                     }
                 }
                 catch (Exception)
@@ -200,7 +200,7 @@ namespace RadioControl
                     string macro = WelveTor.Properties.Settings.Default.F2Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(macro);
+                        SendCommand(macro);
                     }
                 }
                 catch (Exception)

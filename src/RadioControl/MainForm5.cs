@@ -318,7 +318,7 @@ namespace RadioControl
             }
 
 
-            _parent.SetVisible(false);
+            _parent.UncheckDStarMenu(false);
             // A minimized window reports a placeholder location. Restoring it to Normal first
             // makes the saved X/Y the real on-screen position.
             if(this.WindowState == FormWindowState.Minimized)

@@ -12,7 +12,7 @@ namespace RadioControl
         /// <summary>
         /// Processes the split command string.
         /// </summary>
-        public void SetTitle(string cmdString)
+        public void SendCommand(string cmdString)
         {
 
             // Any exception from a malformed command lands in the catch below. That includes a

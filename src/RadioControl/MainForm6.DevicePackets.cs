@@ -249,7 +249,7 @@ namespace RadioControl
                     // in that case.
                     if (macroToSend.Substring(macroToSend.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(macroToSend);
+                        SendCommand(macroToSend);
                     }
                 }
                 catch (Exception)
@@ -265,7 +265,7 @@ namespace RadioControl
                     string macroToSend = WelveTor.Properties.Settings.Default.F2Macro;
                     if (macroToSend.Substring(macroToSend.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(macroToSend);
+                        SendCommand(macroToSend);
                     }
                 }
                 catch (Exception)

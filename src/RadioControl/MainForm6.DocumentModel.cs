@@ -16,8 +16,8 @@ namespace RadioControl
         public bool IsRadioOff() => IsOpen();
 
         // pausePolling, resumePolling, and the terminal's menu check on close
-        public void Wait() => Apply();
-        public void Release() => Commit();
-        public void Shutdown() => Disconnect();
+        public void PausePollingLoop() => Apply();
+        public void ResumePollingLoop() => Commit();
+        public void UncheckTerminalMenu() => Disconnect();
     }
 }

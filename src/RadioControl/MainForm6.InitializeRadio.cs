@@ -33,7 +33,7 @@ namespace RadioControl
             // non-empty. A null or empty setting leaves the title alone.
             if (!(string.IsNullOrEmpty(WelveTor.Properties.Settings.Default.StartupMacro)))
             {
-                SetTitle(WelveTor.Properties.Settings.Default.StartupMacro);
+                SendCommand(WelveTor.Properties.Settings.Default.StartupMacro);
             }
 
             // Startup has two shapes. Any currentMode other than StringTable.Get(20791) gets the

@@ -246,7 +246,7 @@ namespace RadioControl
         {
             IsTwinPeak = false;
         }
-        public void SetName(string value)
+        public void TuneVfoA(string value)
         {
             if (offsetEnabled)
             {
@@ -273,19 +273,19 @@ namespace RadioControl
                 string result = DeviceCommands.WriteCounterValue(value);
             }
         }
-        public void SetComment(string value)
+        public void TuneVfoB(string value)
         {
             if (offsetEnabled)
             {
 
                 //Limit the input
                 double frequency;
-                // As in SetName, the input is parsed with the current culture and throws on text
+                // As in TuneVfoA, the input is parsed with the current culture and throws on text
                 // that is not numeric.
                 frequency = System.Convert.ToDouble(value);
                 if (frequency >= lowFrequencyHz && frequency <= highFrequencyHz)
                 {
-                    // The same offset is subtracted here as in SetName, so both write paths send
+                    // The same offset is subtracted here as in TuneVfoA, so both write paths send
                     // the same shifted value.
                     frequency = frequency - offsetHz;
                     string result = DeviceCommands.WriteVfoBFrequency(Convert.ToString(frequency));

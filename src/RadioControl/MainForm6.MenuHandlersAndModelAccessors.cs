@@ -246,27 +246,27 @@ namespace RadioControl
             this.mainFrame.SendToBack();
         }
 
-        public string GetHost()
+        public string GetFilter()
         {
             return filter;
         }
 
-        public string GetToken()
+        public string GetDataMode()
         {
             return dataModeMode;
         }
 
-        public string GetPrefix()
+        public string GetAgc()
         {
             return agc;
         }
 
-        public string GetSignature()
+        public string GetPreamp()
         {
             return preAmpStatus;
         }
 
-        public string GetKey()
+        public string GetAttenuator()
         {
             return attenuator;
         }
@@ -290,7 +290,7 @@ namespace RadioControl
         /// A value equal to the sentinel string is ignored. A missing filter for the active VFO is
         /// defaulted and stored before writing.
         /// </summary>
-        public void SetPath(string value)
+        public void SetModeFilter(string value)
         {
             if (!(value != StringTable.Get(8375)))
                 return;
@@ -311,7 +311,7 @@ namespace RadioControl
         /// <summary>
         /// Always targets VFO A, whatever VFO is active.
         /// </summary>
-        public void SetHeader(
+        public void SetDataMode(
           string value,
           string kind)
         {
@@ -325,7 +325,7 @@ namespace RadioControl
             }
         }
 
-        public void SetLocation(
+        public void SetBand(
           string band)
         {
             if (band == StringTable.Get(9147))
@@ -355,7 +355,7 @@ namespace RadioControl
             return this.menuSpectrum.Checked;
         }
 
-        public bool IsValid()
+        public bool IsVfoBSpectrumOpen()
         {
             return this.menuSpectrumB.Checked;
         }
@@ -368,37 +368,37 @@ namespace RadioControl
         /// <summary>
         /// Returns VFO A's frequency whether or not the offset is active.
         /// </summary>
-        public string GetTitle()
+        public string GetFrequency()
         {
             if (!this.offsetEnabled)
                 return frequencyVFO_A;
             return frequencyVFO_A;
         }
 
-        public string GetSubtitle()
+        public string GetDisplayFrequency()
         {
             if (!this.offsetEnabled)
                 return frequencyVFO_A;
             return vfoAFrequencyText;
         }
 
-        public string GetDescription()
+        public string GetAlternateFrequency()
         {
             if (!this.offsetEnabled)
                 return frequencyVFO_B;
             return this.currentMode == StringTable.Get(20791) ? frequencyVFO_B : vfoBFrequencyText;
         }
 
-        public string GetFooter()
+        public string GetAlternateDisplayFrequency()
         {
             return !this.offsetEnabled ? frequencyVFO_B : vfoBFrequencyText;
         }
 
         /// <summary>
         /// With the offset active, the value is in the displayed range and must fall between
-        /// GetHeight and GetRatio inclusive; the device is written with the offset removed.
+        /// GetLowerEdge and GetUpperEdge inclusive; the device is written with the offset removed.
         /// </summary>
-        public void SetCategory(string frequency)
+        public void SetDisplayFrequency(string frequency)
         {
             if (!this.offsetEnabled)
             {
@@ -414,8 +414,8 @@ namespace RadioControl
             else
             {
                 double frequencyHz = Convert.ToDouble(frequency);
-                double lowEdgeHz = this.GetHeight();
-                double highEdgeHz = this.GetRatio();
+                double lowEdgeHz = this.GetLowerEdge();
+                double highEdgeHz = this.GetUpperEdge();
                 // Non-short-circuit & is used; both comparisons are always evaluated, which is
                 // harmless for doubles.
                 if (!(frequencyHz >= lowEdgeHz & frequencyHz <= highEdgeHz))
@@ -426,10 +426,10 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Mirror of SetCategory for the other write path; the same inclusive range check and
+        /// Mirror of SetDisplayFrequency for the other write path; the same inclusive range check and
         /// offset subtraction apply.
         /// </summary>
-        public void SetSource(string frequency)
+        public void SetAlternateDisplayFrequency(string frequency)
         {
             if (!this.offsetEnabled)
             {
@@ -445,8 +445,8 @@ namespace RadioControl
             else
             {
                 double frequencyHz = Convert.ToDouble(frequency);
-                double lowEdgeHz = this.GetHeight();
-                double highEdgeHz = this.GetRatio();
+                double lowEdgeHz = this.GetLowerEdge();
+                double highEdgeHz = this.GetUpperEdge();
                 if (!(frequencyHz >= lowEdgeHz & frequencyHz <= highEdgeHz))
                     return;
                 double radioFrequencyHz = frequencyHz - this.offsetHz;
@@ -454,7 +454,7 @@ namespace RadioControl
             }
         }
 
-        public string GetAddress()
+        public string GetFilterWidth()
         {
             return dspBandwidth;
         }
@@ -463,22 +463,22 @@ namespace RadioControl
         /// In the mode matched here the main DSP bandwidth is returned; any other mode returns the
         /// sub bandwidth.
         /// </summary>
-        public string GetUserName()
+        public string GetSubFilterWidth()
         {
             return this.currentMode != StringTable.Get(42260) ? dspSubBandwidth : dspBandwidth;
         }
 
-        public string GetPassword()
+        public string GetIfShift()
         {
             return dspShift;
         }
 
-        public string GetDatabase()
+        public string GetSubIfShift()
         {
             return this.currentMode != StringTable.Get(42260) ? dspSubShift : dspShift;
         }
 
-        public int GetCount()
+        public int GetCwSpeed()
         {
             return cwSpeed;
         }
@@ -486,33 +486,33 @@ namespace RadioControl
         /// <summary>
         /// Converts the stored pitch step to a pitch in Hz: step 60 gives 60 * 5 + 300 = 600.
         /// </summary>
-        public string GetFilePath()
+        public string GetCwSideTone()
         {
             double d = Convert.ToDouble(cwPitch) * 5.0 + 300.0;
             return Convert.ToString(d);
         }
 
-        public string GetVersion()
+        public string GetActiveBand()
         {
             return bnBand;
         }
 
-        public string GetLabel()
+        public string GetSubBand()
         {
             return bnSubBand;
         }
 
-        public string GetUnit()
+        public string GetMode()
         {
             return modeVFO_A;
         }
 
-        public string GetFormat()
+        public string GetSubMode()
         {
             return this.currentMode != StringTable.Get(42260) ? subMode : modeVFO_A;
         }
 
-        public string GetStatus()
+        public string GetSplitStatus()
         {
             return splitStatus;
         }
@@ -522,7 +522,7 @@ namespace RadioControl
             return currentBand;
         }
 
-        public bool IsEnabled()
+        public bool IsInitialized()
         {
             return this.isDirty;
         }
@@ -548,13 +548,13 @@ namespace RadioControl
             return result;
         }
 
-        public void SetIndex(int index)
+        public void RemoveRow(int index)
         {
             // Rows may be removed from a non-UI thread; marshal onto the form's thread before
             // touching the bound DataTable.
             if (this.InvokeRequired)
             {
-                this.Invoke(new Action<int>(this.SetIndex), index);
+                this.Invoke(new Action<int>(this.RemoveRow), index);
             }
             else
             {
@@ -570,7 +570,7 @@ namespace RadioControl
             }
         }
 
-        public void SetScale(double value)
+        public void SetFrequency(double value)
         {
             string text = Convert.ToString(value);
             if (this.currentMode != StringTable.Get(20791))
@@ -583,12 +583,12 @@ namespace RadioControl
             }
         }
 
-        public void SetOffset(double value)
+        public void SetSubFrequency(double value)
         {
             DeviceCommands.WriteVfoBFrequency(Convert.ToString(value));
         }
 
-        public string GetCaption()
+        public string GetSplit()
         {
             return splitStatus;
         }
@@ -608,7 +608,7 @@ namespace RadioControl
             ChannelTable.Rows[0].Delete();
         }
 
-        public string GetText()
+        public string GetRadioMode()
         {
             return Mode;
         }
@@ -617,7 +617,7 @@ namespace RadioControl
         {
         }
 
-        public string GetCode()
+        public string GetTransceiverStatus()
         {
             return transceiverStatus;
         }
@@ -637,7 +637,7 @@ namespace RadioControl
         /// active it must lie within the low and high limits, and the offset is subtracted before
         /// writing.
         /// </summary>
-        public void Register(
+        public void TuneVfoAToSpot(
           string frequency,
           string key,
           string value)
@@ -674,14 +674,14 @@ namespace RadioControl
             }
         }
 
-        public void Unregister(
+        public void TuneVfoBToSpot(
           string frequency,
           string key,
           string value)
         {
             try
             {
-                // Same kHz-to-Hz scaling as Register, but this path has no range check before the
+                // Same kHz-to-Hz scaling as TuneVfoAToSpot, but this path has no range check before the
                 // offset is applied.
                 double num1 = Convert.ToDouble(frequency) * 1000.0;
                 frequency = Convert.ToString(num1);

@@ -45,7 +45,7 @@ namespace RadioControl
                     // goes on to normal handling.
                     if (sCat.Substring(sCat.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(sCat);
+                        SendCommand(sCat);
                     }
                     // Returns true even when the macro was skipped, so F1 through F8 never reach
                     // the base form unless the setting read or Substring throws.
@@ -61,7 +61,7 @@ namespace RadioControl
 
                     if (sCat.Substring(sCat.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(sCat);
+                        SendCommand(sCat);
                     }
                     return true;
                 }
@@ -75,7 +75,7 @@ namespace RadioControl
 
                     if (sCat.Substring(sCat.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(sCat);
+                        SendCommand(sCat);
                     }
                     return true;
                 }
@@ -89,7 +89,7 @@ namespace RadioControl
 
                     if (sCat.Substring(sCat.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(sCat);
+                        SendCommand(sCat);
                     }
                     return true;
                 }
@@ -103,7 +103,7 @@ namespace RadioControl
 
                     if (sCat.Substring(sCat.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(sCat);
+                        SendCommand(sCat);
                     }
                     return true;
                 }
@@ -117,7 +117,7 @@ namespace RadioControl
 
                     if (sCat.Substring(sCat.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(sCat);
+                        SendCommand(sCat);
                     }
                     return true;
                 }
@@ -131,7 +131,7 @@ namespace RadioControl
 
                     if (sCat.Substring(sCat.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(sCat);
+                        SendCommand(sCat);
                     }
                     return true;
                 }
@@ -145,7 +145,7 @@ namespace RadioControl
 
                     if (sCat.Substring(sCat.Length - 1, 1) == StringTable.Get(5796))
                     {
-                        SetTitle(sCat);
+                        SendCommand(sCat);
                     }
                     return true;
                 }

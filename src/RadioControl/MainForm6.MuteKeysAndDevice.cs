@@ -354,12 +354,12 @@ namespace RadioControl
 				try
 				{
 					string f1Macro = WelveTor.Properties.Settings.Default.F1Macro;
-					// A macro is passed to SetTitle only when its last character matches the
+					// A macro is passed to SendCommand only when its last character matches the
 					// marker string. An empty macro makes Substring throw, and the empty catch
 					// then skips it silently.
 					if (f1Macro.Substring(f1Macro.Length - 1, 1) == StringTable.Get(5796))
 					{
-						SetTitle(f1Macro);
+						SendCommand(f1Macro);
 					}
 				}
 				catch (Exception)
@@ -375,7 +375,7 @@ namespace RadioControl
 						string f2Macro = WelveTor.Properties.Settings.Default.F2Macro;
 						if (f2Macro.Substring(f2Macro.Length - 1, 1) == StringTable.Get(5796))
 						{
-							SetTitle(f2Macro);
+							SendCommand(f2Macro);
 						}
 					}
 					catch (Exception)
@@ -389,7 +389,7 @@ namespace RadioControl
 						string f3Macro = WelveTor.Properties.Settings.Default.F3Macro;
 						if (f3Macro.Substring(f3Macro.Length - 1, 1) == StringTable.Get(5796))
 						{
-							SetTitle(f3Macro);
+							SendCommand(f3Macro);
 						}
 					}
 					catch (Exception)
@@ -403,7 +403,7 @@ namespace RadioControl
 						string f4Macro = WelveTor.Properties.Settings.Default.F4Macro;
 						if (f4Macro.Substring(f4Macro.Length - 1, 1) == StringTable.Get(5796))
 						{
-							SetTitle(f4Macro);
+							SendCommand(f4Macro);
 						}
 					}
 					catch (Exception)
@@ -417,7 +417,7 @@ namespace RadioControl
 						string f5Macro = WelveTor.Properties.Settings.Default.F5Macro;
 						if (f5Macro.Substring(f5Macro.Length - 1, 1) == StringTable.Get(5796))
 						{
-							SetTitle(f5Macro);
+							SendCommand(f5Macro);
 						}
 					}
 					catch (Exception)
@@ -431,7 +431,7 @@ namespace RadioControl
 						string f6Macro = WelveTor.Properties.Settings.Default.F6Macro;
 						if (f6Macro.Substring(f6Macro.Length - 1, 1) == StringTable.Get(5796))
 						{
-							SetTitle(f6Macro);
+							SendCommand(f6Macro);
 						}
 					}
 					catch (Exception)
@@ -445,7 +445,7 @@ namespace RadioControl
 						string f7Macro = WelveTor.Properties.Settings.Default.F7Macro;
 						if (f7Macro.Substring(f7Macro.Length - 1, 1) == StringTable.Get(5796))
 						{
-							SetTitle(f7Macro);
+							SendCommand(f7Macro);
 						}
 					}
 					catch (Exception)
@@ -459,7 +459,7 @@ namespace RadioControl
 						string f8Macro = WelveTor.Properties.Settings.Default.F8Macro;
 						if (f8Macro.Substring(f8Macro.Length - 1, 1) == StringTable.Get(5796))
 						{
-							SetTitle(f8Macro);
+							SendCommand(f8Macro);
 						}
 					}
 					catch (Exception)

@@ -30,7 +30,7 @@ namespace RadioControl
 			}
 		}
 
-		public void Start()
+		public void UncheckSpotMenu()
 		{
 			memoryMenuItem.Checked = false;
 		}
@@ -45,27 +45,27 @@ namespace RadioControl
 			logMenuItem.Checked = false;
 		}
 
-		public void SetEnabled(bool value)
+		public void UncheckMemoryMenu(bool value)
 		{
 			PanelMenuItem.Checked = false;
 		}
 
-		public void SetVisible(bool value)
+		public void UncheckDStarMenu(bool value)
 		{
 			secondaryFormMenuItem.Checked = false;
 		}
 
-		public void SetHighlighted(bool value)
+		public void UncheckInputOutputMenu(bool value)
 		{
 			optionsMenuItem.Checked = false;
 		}
 
-		public void SetConnected(bool value)
+		public void UncheckKeyerMemoryMenu(bool value)
 		{
 			audioMenuItem.Checked = false;
 		}
 
-		public void Refresh()
+		public void KeypadClosed()
 		{
 			// Clears these four state flags, then moves focus to the brightness slider.
 			IsMuted = false;
@@ -75,12 +75,12 @@ namespace RadioControl
 			brightnessSlider.Focus();
 		}
 
-		public void SetAutoSave(bool value)
+		public void UncheckMacroMenu(bool value)
 		{
 			ScopeToolMenuItem.Checked = false;
 		}
 
-		public void SetReadOnly(bool value)
+		public void UncheckPageCacheMenu(bool value)
 		{
 			tunerMenuItem.Checked = false;
 		}
@@ -95,27 +95,27 @@ namespace RadioControl
 			return StringTable.GetString(51070);
 		}
 
-		public bool IsActive()
+		public bool IsTransverterActive()
 		{
 			return offsetEnabled;
 		}
 
-		public double GetWidth()
+		public double GetTransverterOffset()
 		{
 			return offsetHz;
 		}
 
-		public double GetHeight()
+		public double GetLowerEdge()
 		{
 			return lowFrequencyHz;
 		}
 
-		public double GetRatio()
+		public double GetUpperEdge()
 		{
 			return highFrequencyHz;
 		}
 
-		public void SetBold(bool value)
+		public void UncheckScanningMenu(bool value)
 		{
 			auxiliaryFormMenuItem.Checked = false;
 		}

@@ -185,7 +185,7 @@ namespace RadioControl
                     {
                         // Columns are taken by position (3, 0, 2), so the table's column order
                         // must not change.
-                        tuner.Register(Convert.ToString(rows[0][3]), Convert.ToString(rows[0][0]), Convert.ToString(rows[0][2]));
+                        tuner.TuneVfoAToSpot(Convert.ToString(rows[0][3]), Convert.ToString(rows[0][0]), Convert.ToString(rows[0][2]));
                     }
                 }
             }
@@ -207,7 +207,7 @@ namespace RadioControl
             string query = "Decoder = '" + frequencyText + "'";
             rows = firstTable.Select(query);
             if (rows.Count() != 0)
-                tuner.Register(frequencyText, Convert.ToString(rows[0][0]), Convert.ToString(rows[0][2]));
+                tuner.TuneVfoAToSpot(frequencyText, Convert.ToString(rows[0][0]), Convert.ToString(rows[0][2]));
         }
 
         /// <summary>

@@ -76,7 +76,7 @@ namespace RadioControl
                     // which the catch turns into an unhandled key.
                     if (F1M.Substring(F1M.Length - 1) == "|")
 
-                        tuner.SetTitle(F1M);
+                        tuner.SendCommand(F1M);
                     // The key counts as handled even when the macro lacks the trailing "|" and
                     // nothing is sent.
                     return true;
@@ -93,7 +93,7 @@ namespace RadioControl
                     string F1M = WelveTor.Properties.Settings.Default.F2Macro;
                     if (F1M.Substring(F1M.Length - 1) == "|")
 
-                        tuner.SetTitle(F1M);
+                        tuner.SendCommand(F1M);
                     return true;
                 }
                 catch (Exception ex)
@@ -108,7 +108,7 @@ namespace RadioControl
                     string F1M = WelveTor.Properties.Settings.Default.F3Macro;
                     if (F1M.Substring(F1M.Length - 1) == "|")
 
-                        tuner.SetTitle(F1M);
+                        tuner.SendCommand(F1M);
                     return true;
                 }
                 catch (Exception ex)
@@ -123,7 +123,7 @@ namespace RadioControl
                     string F1M = WelveTor.Properties.Settings.Default.F4Macro;
                     if (F1M.Substring(F1M.Length - 1) == "|")
 
-                        tuner.SetTitle(F1M);
+                        tuner.SendCommand(F1M);
                     return true;
                 }
                 catch (Exception ex)
@@ -138,7 +138,7 @@ namespace RadioControl
                     string F1M = WelveTor.Properties.Settings.Default.F5Macro;
                     if (F1M.Substring(F1M.Length - 1) == "|")
 
-                        tuner.SetTitle(F1M);
+                        tuner.SendCommand(F1M);
                     return true;
                 }
                 catch (Exception ex)
@@ -153,7 +153,7 @@ namespace RadioControl
                     string F1M = WelveTor.Properties.Settings.Default.F6Macro;
                     if (F1M.Substring(F1M.Length - 1) == "|")
 
-                        tuner.SetTitle(F1M);
+                        tuner.SendCommand(F1M);
                     return true;
                 }
                 catch (Exception ex)
@@ -168,7 +168,7 @@ namespace RadioControl
                     string F1M = WelveTor.Properties.Settings.Default.F7Macro;
                     if (F1M.Substring(F1M.Length - 1) == "|")
 
-                        tuner.SetTitle(F1M);
+                        tuner.SendCommand(F1M);
                     return true;
                 }
                 catch (Exception ex)
@@ -183,7 +183,7 @@ namespace RadioControl
                     string F1M = WelveTor.Properties.Settings.Default.F8Macro;
                     if (F1M.Substring(F1M.Length - 1) == "|")
 
-                        tuner.SetTitle(F1M);
+                        tuner.SendCommand(F1M);
                     return true;
                 }
                 catch (Exception ex)

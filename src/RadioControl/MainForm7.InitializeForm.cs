@@ -37,12 +37,12 @@ namespace RadioControl
             // so the window stays unresponsive for that time while loading.
             Thread.Sleep(0x3e8);
             this.icomModel = Settings.Default.IcomModel;
-            string modelText = this.tuner.GetText();
+            string radioMode = this.tuner.GetRadioMode();
             this.qsyDigital = Settings.Default.QSY_Digital;
             this.qsyVoice = Settings.Default.QSY_Voice;
             // These mode strings choose the voice branch; any other tuner text, including an empty
             // one, falls through to the digital settings.
-            if (((modelText == StringTable.Get(7205)) || (modelText == StringTable.Get(7439))) || ((modelText == StringTable.Get(8365)) || (modelText == StringTable.Get(8370))) || (modelText == StringTable.Get(42783)) || (modelText == StringTable.Get(0x535d)))
+            if (((radioMode == StringTable.Get(7205)) || (radioMode == StringTable.Get(7439))) || ((radioMode == StringTable.Get(8365)) || (radioMode == StringTable.Get(8370))) || (radioMode == StringTable.Get(42783)) || (radioMode == StringTable.Get(0x535d)))
             {
                 this.tuneIncrement = Settings.Default.TuneIncrementVoice;
                 // A stored step of 50 is always promoted to 100, so the case 50 branch below can

@@ -387,7 +387,7 @@ namespace RadioControl
             else
             {
                 // A macro without "BAND=" is sent to the tuner unchanged and does not zoom.
-                tuner.SendKeys(macro);
+                tuner.SendCommand(macro);
             }
             Scope1Button.ForeColor = secondaryColor;
         }
@@ -401,7 +401,7 @@ namespace RadioControl
             }
             else
             {
-                tuner.SendKeys(macro);
+                tuner.SendCommand(macro);
             }
             Scope2Button.ForeColor = secondaryColor;
         }
@@ -415,7 +415,7 @@ namespace RadioControl
             }
             else
             {
-                tuner.SendKeys(macro);
+                tuner.SendCommand(macro);
             }
             Scope3Button.ForeColor = secondaryColor;
         }
@@ -429,7 +429,7 @@ namespace RadioControl
             }
             else
             {
-                tuner.SendKeys(macro);
+                tuner.SendCommand(macro);
             }
             Scope4Button.ForeColor = secondaryColor;
         }
@@ -443,7 +443,7 @@ namespace RadioControl
             }
             else
             {
-                tuner.SendKeys(macro);
+                tuner.SendCommand(macro);
             }
             Scope5Button.ForeColor = secondaryColor;
         }
@@ -457,7 +457,7 @@ namespace RadioControl
             }
             else
             {
-                tuner.SendKeys(macro);
+                tuner.SendCommand(macro);
             }
             Scope6Button.ForeColor = secondaryColor;
         }
@@ -471,7 +471,7 @@ namespace RadioControl
             }
             else
             {
-                tuner.SendKeys(macro);
+                tuner.SendCommand(macro);
             }
             Scope7Button.ForeColor = secondaryColor;
         }
@@ -485,7 +485,7 @@ namespace RadioControl
             }
             else
             {
-                tuner.SendKeys(macro);
+                tuner.SendCommand(macro);
             }
             Scope8Button.ForeColor = secondaryColor;
         }
@@ -499,7 +499,7 @@ namespace RadioControl
             }
             else
             {
-                tuner.SendKeys(macro);
+                tuner.SendCommand(macro);
             }
             Scope9Button.ForeColor = secondaryColor;
         }
@@ -514,7 +514,7 @@ namespace RadioControl
             }
             else
             {
-                tuner.SendKeys(macro);
+                tuner.SendCommand(macro);
             }
             Scope10Button.ForeColor = secondaryColor;
         }
@@ -533,7 +533,7 @@ namespace RadioControl
                 macro = macro.Replace(bandPart, "");
                 // The keys are sent before the width is parsed, so a parse failure below still
                 // leaves the keys sent but skips the zoom.
-                tuner.SendKeys(macro);
+                tuner.SendCommand(macro);
                 // The parsed number is halved to give a half-width on each side of
                 // centerFrequency.
                 double filtersize = Convert.ToDouble(bandPart.Substring(5, bandPart.Length - 5)) / 2;

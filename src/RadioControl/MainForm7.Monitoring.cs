@@ -26,18 +26,18 @@ namespace RadioControl
 			SelectedDevice = Settings.Default.K3Scope;
 			string frequency = tuner.GetFrequency();
 			string alternateFrequency = tuner.GetAlternateFrequency();
-			filterName = tuner.GetFilterName();
+			filterName = tuner.GetCwSideTone();
 			// filterWidth and lastFilterWidth are set together so the first comparison against the
 			// last value sees no change.
 			filterWidth = (lastFilterWidth = tuner.GetFilterWidth());
-			string splitState = tuner.GetSplitState();
-			passbandLow = tuner.GetPassbandLow();
-			passbandHigh = tuner.GetPassbandHigh();
+			string splitState = tuner.GetSubFilterWidth();
+			passbandLow = tuner.GetIfShift();
+			passbandHigh = tuner.GetSubIfShift();
 			activeBand = tuner.GetActiveBand();
 			FrequencyText = StringTable.Get(76083);
 			ApplyWaterfallLevels(StringTable.Get(76092));
 			UpdateBandMarkers();
-			bandName = tuner.GetBandName();
+			bandName = tuner.GetMode();
 			centerOffset = 0;
 			// zoomValues must have at least four comma-separated numbers: [0] and [1] give the
 			// span, and [2] and [3] the Y range passed to ZoomTo.
@@ -82,12 +82,12 @@ namespace RadioControl
 				}
 				alternateFrequency = tuner.GetAlternateFrequency();
 				filterWidth = (lastFilterWidth = tuner.GetFilterWidth());
-				filterName = tuner.GetFilterName();
-				vfoState = tuner.GetVfoState();
+				filterName = tuner.GetCwSideTone();
+				vfoState = tuner.GetSplitStatus();
 				activeBand = tuner.GetActiveBand();
-				bandName = tuner.GetBandName();
-				auxState = tuner.GetAuxState();
-				lastSplitState = (splitState = tuner.GetSplitState());
+				bandName = tuner.GetMode();
+				auxState = tuner.GetSubMode();
+				lastSplitState = (splitState = tuner.GetSubFilterWidth());
 				if (frequency != lastFrequency)
 				{
 					centerFrequency = Convert.ToDouble(frequency) / 1000.0;
@@ -136,8 +136,8 @@ namespace RadioControl
 				if (bandName != currentMode)
 				{
 					filterWidth = (lastFilterWidth = tuner.GetFilterWidth());
-					passbandLow = tuner.GetPassbandLow();
-					passbandHigh = tuner.GetPassbandHigh();
+					passbandLow = tuner.GetIfShift();
+					passbandHigh = tuner.GetSubIfShift();
 					currentMode = bandName;
 					if (statusLabelText == StringTable.Get(50546))
 					{
@@ -145,7 +145,7 @@ namespace RadioControl
 					}
 					UpdateCursorPositions();
 				}
-				passbandLow = tuner.GetPassbandLow();
+				passbandLow = tuner.GetIfShift();
 				bandOffset = Convert.ToDouble(passbandLow) / 1000.0;
 				if (lastPeakLevel != bandOffset)
 				{
@@ -155,7 +155,7 @@ namespace RadioControl
 					}
 					lastPeakLevel = bandOffset;
 				}
-				passbandHigh = tuner.GetPassbandHigh();
+				passbandHigh = tuner.GetSubIfShift();
 				passbandHighKhz = Convert.ToDouble(passbandHigh) / 1000.0;
 				centerFrequency = Convert.ToDouble(frequency) / 1000.0;
 				lastFrequency = frequency;
@@ -227,10 +227,10 @@ namespace RadioControl
 					}
 					connectionLabel = vfoState;
 				}
-				isDragging = tuner.IsDragActive();
+				isDragging = tuner.IsTransverterActive();
 				if (isDragging)
 				{
-					dragStartY = tuner.GetDragPosition();
+					dragStartY = tuner.GetTransverterOffset();
 					if (dragStartY != dragStartX)
 					{
 						UpdateView();

@@ -27,11 +27,11 @@ namespace RadioControl
             buffersInitialized = true;
 
             // Wait until the input device detects at least one device
-            while (tuner.GetTitle() == null)
+            while (tuner.GetFrequency() == null)
             {
                 System.Threading.Thread.Sleep(50);
             }
-            double frequencyMhz = System.Convert.ToDouble(tuner.GetTitle()) / 1e6;
+            double frequencyMhz = System.Convert.ToDouble(tuner.GetFrequency()) / 1e6;
 
             UpdateView();
 

@@ -213,8 +213,8 @@ namespace RadioControl
 
             double frequencyHz = Convert.ToDouble(clickFrequency * 1000.0);
             frequencyHz = Math.Truncate(frequencyHz);
-            // The highlighted VFO button sends the frequency through SetScale, and otherwise
-            // through SetOffset.
+            // The highlighted VFO button sends the frequency through SetFrequency, and otherwise
+            // through SetSubFrequency.
             if (VfoToggleButton.ForeColor == highlightColor)
             {
                 if (isDragging)
@@ -222,35 +222,35 @@ namespace RadioControl
                     // While dragging, a tune happens only when the click falls within the tuner's
                     // reported limits. It is then shifted by dragStartY. A click outside the
                     // limits is ignored.
-                    double lowerLimit = tuner.GetHeight();
-                    double upperLimit = tuner.GetRatio();
+                    double lowerLimit = tuner.GetLowerEdge();
+                    double upperLimit = tuner.GetUpperEdge();
                     if ((frequencyHz >= lowerLimit) && (frequencyHz <= upperLimit))
                     {
                         frequencyHz = Convert.ToInt32((clickFrequency * 1000) - dragStartY);
-                        tuner.SetScale(frequencyHz);
+                        tuner.SetFrequency(frequencyHz);
                     }
                 }
                 else
                 {
                     // Without a drag, the rounded Hz value is sent directly.
-                    tuner.SetScale(frequencyHz);
+                    tuner.SetFrequency(frequencyHz);
                 }
             }
             else
             {
                 if (isDragging)
                 {
-                    double lowerLimit = tuner.GetHeight();
-                    double upperLimit = tuner.GetRatio();
+                    double lowerLimit = tuner.GetLowerEdge();
+                    double upperLimit = tuner.GetUpperEdge();
                     if ((frequencyHz >= lowerLimit) && (frequencyHz <= upperLimit))
                     {
                         frequencyHz = Convert.ToInt32((clickFrequency * 1000) - dragStartY);
-                        tuner.SetOffset(frequencyHz);
+                        tuner.SetSubFrequency(frequencyHz);
                     }
                 }
                 else
                 {
-                    tuner.SetOffset(frequencyHz);
+                    tuner.SetSubFrequency(frequencyHz);
                 }
             }
             // The current center frequency is recorded at the end of every click.
@@ -372,34 +372,34 @@ namespace RadioControl
                 // is tuned.
                 if (isDragging)
                 {
-                    double lowerLimit = tuner.GetHeight();
-                    double upperLimit = tuner.GetRatio();
+                    double lowerLimit = tuner.GetLowerEdge();
+                    double upperLimit = tuner.GetUpperEdge();
                     if ((frequencyHz >= lowerLimit) && (frequencyHz <= upperLimit))
                     {
                         frequencyHz = Convert.ToInt32((clickFrequency * 1000) - dragStartY);
-                        tuner.SetScale(frequencyHz);
+                        tuner.SetFrequency(frequencyHz);
                     }
                 }
                 else
                 {
-                    tuner.SetScale(frequencyHz);
+                    tuner.SetFrequency(frequencyHz);
                 }
             }
             else
             {
                 if (isDragging)
                 {
-                    double lowerLimit = tuner.GetHeight();
-                    double upperLimit = tuner.GetRatio();
+                    double lowerLimit = tuner.GetLowerEdge();
+                    double upperLimit = tuner.GetUpperEdge();
                     if ((frequencyHz >= lowerLimit) && (frequencyHz <= upperLimit))
                     {
                         frequencyHz = Convert.ToInt32((clickFrequency * 1000) - dragStartY);
-                        tuner.SetOffset(frequencyHz);
+                        tuner.SetSubFrequency(frequencyHz);
                     }
                 }
                 else
                 {
-                    tuner.SetOffset(frequencyHz);
+                    tuner.SetSubFrequency(frequencyHz);
                 }
             }
 
@@ -449,15 +449,15 @@ namespace RadioControl
                 // added. For example, 7074.0 kHz with 2 steps of 10 Hz gives 7074020 Hz.
                 double newFrequency = centerFrequency * 1000.0;
                 newFrequency = newFrequency + (wheelSteps * tuneIncrement);
-                tuner.SetScale(newFrequency);
+                tuner.SetFrequency(newFrequency);
             }
             else
             {
                 // The non-highlighted VFO is stepped from alternateCenterFrequency and set through
-                // SetOffset.
+                // SetSubFrequency.
                 double newFrequency = alternateCenterFrequency * 1000.0;
                 newFrequency = newFrequency + (wheelSteps * tuneIncrement);
-                tuner.SetOffset(newFrequency);
+                tuner.SetSubFrequency(newFrequency);
             }
         }
 

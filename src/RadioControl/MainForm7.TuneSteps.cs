@@ -244,7 +244,7 @@ namespace RadioControl
             }
             // The chart and centerFrequency work in kilohertz, while the tuner takes the value
             // times 1000. For example, 7.5 is passed to the tuner as 7500.
-            tuner.SetScale((frequency) * 1000);
+            tuner.SetFrequency((frequency) * 1000);
             // The axis spans half of samplingRate divided by 1000 on each side of the new centre,
             // shifted by the combined offsets. For example, with samplingRate 48000 and all
             // offsets zero, a centre of 7.5 gives an axis from -16.5 to 31.5. Min and Max must use
@@ -285,7 +285,7 @@ namespace RadioControl
             }
             // The tuner gets the value times 1000 here too, so both step handlers must scale it
             // the same way.
-            tuner.SetScale(frequency * 1000);
+            tuner.SetFrequency(frequency * 1000);
             chart.XAxis.Min.Tick.Value = (frequency) - (samplingRate / 2000) + (centerOffset + channelOffset + baseOffset);
             chart.XAxis.Max.Tick.Value = (frequency) + (samplingRate / 2000) + (centerOffset + channelOffset + baseOffset);
             centerFrequency = frequency;

@@ -278,11 +278,11 @@ namespace RadioControl
                                     {
                                         if (!isAutoConnect)
                                         {
-                                            channelSelector.Wait();
+                                            channelSelector.PausePollingLoop();
                                         }
                                         else
                                         {
-                                            channelSelector.Release();
+                                            channelSelector.ResumePollingLoop();
                                             isAutoConnect = false;
                                         }
                                         String NO = contactTable.Rows[0][StringTable.Get(169010)].ToString();
@@ -299,7 +299,7 @@ namespace RadioControl
                                     {
                                         // An empty queue releases the waiter and, if a send run
                                         // was active, flips the query button back to end the run.
-                                        channelSelector.Release();
+                                        channelSelector.ResumePollingLoop();
 
                                         if (isSending)
                                         {
@@ -352,11 +352,11 @@ namespace RadioControl
 
                                         if (!isAutoConnect)
                                         {
-                                            channelSelector.Wait();
+                                            channelSelector.PausePollingLoop();
                                         }
                                         else
                                         {
-                                            channelSelector.Release();
+                                            channelSelector.ResumePollingLoop();
                                             isAutoConnect = false;
                                         }
 
@@ -367,7 +367,7 @@ namespace RadioControl
                                     }
                                     else
                                     {
-                                        channelSelector.Release();
+                                        channelSelector.ResumePollingLoop();
 
                                         if (isSending)
                                         {

@@ -131,9 +131,9 @@ namespace RadioControl
 				MessageBox.Show(StringTable.GetMessage(174673));
 				isCatEnabled = true;
 			}
-			Notes = LookupMessageText(channelSelector.GetVersion());
-			Callsign = channelSelector.GetUnit();
-			StationCall = channelSelector.GetTitle();
+			Notes = LookupMessageText(channelSelector.GetActiveBand());
+			Callsign = channelSelector.GetMode();
+			StationCall = channelSelector.GetFrequency();
 			if (!string.IsNullOrEmpty(commentTextBox.Text) && commentTextBox.Text != StringTable.GetMessage(169121) && commentTextBox.Text != StringTable.GetMessage(169138))
 			{
 				if (dxccLog)
@@ -162,7 +162,7 @@ namespace RadioControl
 				}
 				else if (isRadioConnected)
 				{
-					// StationCall holds the frequency text from GetTitle, scaled here from Hz to
+					// StationCall holds the frequency text from GetFrequency, scaled here from Hz to
 					// MHz, e.g. 14074000 becomes 14.074. Both conversions use the current culture,
 					// and non-numeric text throws out of this handler.
 					Frequency = Convert.ToDouble(StationCall) / 1000000.0;

@@ -267,14 +267,14 @@ namespace RadioControl
         queryButton.Text = StringTable.Get(166716);
         queryButton.PerformClick();
         Application.DoEvents();
-        this.channelSelector.Release();
+        this.channelSelector.ResumePollingLoop();
       }
       this.isLoaded = true;
       if (this.receiveWorker.WorkerSupportsCancellation)
         this.receiveWorker.CancelAsync();
       if (this.scanWorker.WorkerSupportsCancellation)
         this.scanWorker.CancelAsync();
-      this.channelSelector.Shutdown();
+      this.channelSelector.UncheckTerminalMenu();
       Application.DoEvents();
       // Restoring from minimized makes the saved location and size describe the normal window, not
       // the minimized one.

@@ -290,7 +290,7 @@ namespace RadioControl
                     // Maps the raw count back to a displayed speed: a count of 24 gives 24 / 6 + 6
                     // = 10, matching the (value - 6) * 6 mapping in UpdateSpeedDisplay. Integer
                     // division drops any remainder below 6.
-                    this.UpdateSpeedDisplay(channelSelector.GetCount() / 6 + 6);
+                    this.UpdateSpeedDisplay(channelSelector.GetCwSpeed() / 6 + 6);
                 }
 
 

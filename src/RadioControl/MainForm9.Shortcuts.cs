@@ -114,7 +114,7 @@ namespace RadioControl
             EditMessages();
             if (WelveTor.Properties.Settings.Default.AssignTerminalFileToMode)
             {
-                currentMode = channelSelector.GetText();
+                currentMode = channelSelector.GetRadioMode();
                 // Only the third character of the selector text decides the mode, so a text
                 // shorter than three characters throws here and the rest of this handler,
                 // including the tooltip refresh, is skipped.
@@ -133,7 +133,7 @@ namespace RadioControl
                 }
                 else if (currentMode == "U" || currentMode == "L")
                 {
-                    secondaryMode = channelSelector.GetText();
+                    secondaryMode = channelSelector.GetRadioMode();
                     // This reads the same third character as currentMode, and that character is
                     // already known to be "U" or "L" in this branch, so the "R" and "S" tests
                     // below can never match as written.
@@ -314,7 +314,7 @@ namespace RadioControl
                         // ignored.
                         if (macro.Substring(macro.Length - 1, 1) == ":")
                         {
-                            channelSelector.SetTitle(macro);
+                            channelSelector.SendCommand(macro);
                         }
                     }
                 }
@@ -331,7 +331,7 @@ namespace RadioControl
                     {
                         if (macro.Substring(macro.Length - 1, 1) == ":")
                         {
-                            channelSelector.SetTitle(macro);
+                            channelSelector.SendCommand(macro);
                         }
                     }
                 }
@@ -348,7 +348,7 @@ namespace RadioControl
                     {
                         if (macro.Substring(macro.Length - 1, 1) == ":")
                         {
-                            channelSelector.SetTitle(macro);
+                            channelSelector.SendCommand(macro);
                         }
                     }
                 }
@@ -365,7 +365,7 @@ namespace RadioControl
                     {
                         if (macro.Substring(macro.Length - 1, 1) == ":")
                         {
-                            channelSelector.SetTitle(macro);
+                            channelSelector.SendCommand(macro);
                         }
                     }
                     // Alt+F4 is the only macro key marked handled, on both success and failure,
@@ -386,7 +386,7 @@ namespace RadioControl
                     {
                         if (macro.Substring(macro.Length - 1, 1) == ":")
                         {
-                            channelSelector.SetTitle(macro);
+                            channelSelector.SendCommand(macro);
                         }
                     }
                 }
@@ -403,7 +403,7 @@ namespace RadioControl
                     {
                         if (macro.Substring(macro.Length - 1, 1) == ":")
                         {
-                            channelSelector.SetTitle(macro);
+                            channelSelector.SendCommand(macro);
                         }
                     }
                 }
@@ -420,7 +420,7 @@ namespace RadioControl
                     {
                         if (macro.Substring(macro.Length - 1, 1) == ":")
                         {
-                            channelSelector.SetTitle(macro);
+                            channelSelector.SendCommand(macro);
                         }
                     }
                 }
@@ -437,7 +437,7 @@ namespace RadioControl
                     {
                         if (macro.Substring(macro.Length - 1, 1) == ":")
                         {
-                            channelSelector.SetTitle(macro);
+                            channelSelector.SendCommand(macro);
                         }
                     }
                 }

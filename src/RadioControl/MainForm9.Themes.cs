@@ -12,7 +12,7 @@ namespace RadioControl
         /// </summary>
         private bool IsValidFirstChannel()
         {
-            String devString = channelSelector.GetUnit();
+            String devString = channelSelector.GetMode();
             // Units "705" and "FTDX10" need exactly three characters, and every other unit needs
             // at least two; both branches then apply the same first-character rule.
             if (devString == "705" || devString == "FTDX10")

@@ -276,7 +276,7 @@ namespace RadioControl
             {
             // The mode is read from the model before anything else uses channelSelector, so the
             // model passed in must not be null.
-            currentMode = channelSelector.GetText();
+            currentMode = channelSelector.GetRadioMode();
             if (currentMode == StringTable.Get(7230) || currentMode == StringTable.Get(11235))
             {if (!string.IsNullOrEmpty(WelveTor.Properties.Settings.Default.CWTerminalFile))
                 {

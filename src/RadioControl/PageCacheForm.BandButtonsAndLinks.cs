@@ -406,7 +406,7 @@ namespace RadioControl
                 resetRequested = true;
 
                 string l;
-                l = hostWindow.GetTitle();
+                l = hostWindow.GetFrequency();
                 double titleValue;
                 if (!double.TryParse(l, out titleValue))
                 {
@@ -482,7 +482,7 @@ namespace RadioControl
             // set a few settings in case they changed
             if (!hostWindow.IsOpen())
             {
-                hostWindow.SetReadOnly(false);
+                hostWindow.UncheckPageCacheMenu(false);
                 WelveTor.Properties.Settings.Default.ShortwaveDBOpen = false;
             }
             else
@@ -522,10 +522,10 @@ namespace RadioControl
                 // exceptions fall into the catch below and the click is ignored.
                 l = grid.Rows[e.RowIndex].Cells[0].Value.ToString();
                 // This is the reverse of the division in OnFrequencyClick. A cell value of 7100
-                // becomes "7100000" before it is passed to SetName.
+                // becomes "7100000" before it is passed to TuneVfoA.
                 b = (Convert.ToDouble(l) * 1000);
                 l = Convert.ToString(b);
-                hostWindow.SetName(l);
+                hostWindow.TuneVfoA(l);
             }
 
             catch (Exception)

@@ -130,39 +130,39 @@ namespace RadioControl {
         public String GetVfoAFrequency() {
             // Every getter and setter below needs Attach to have run first; before that
             // documentModel is null and any call throws.
-            String Md = documentModel.GetTitle();
+            String Md = documentModel.GetFrequency();
 
             return Md;
         }
 
         public String GetVfoBFrequency() {
-            String Fg = documentModel.GetSubtitle();
+            String Fg = documentModel.GetDisplayFrequency();
 
             return Fg;
         }
 
         public String GetModeCode() {
-            String Cf = documentModel.GetFooter();
+            String Cf = documentModel.GetAlternateDisplayFrequency();
 
             return Cf;
         }
 
         public void SetVfoAFrequency(String value) {
-            documentModel.SetCategory(value);
+            documentModel.SetDisplayFrequency(value);
         }
 
         public void SetVfoBFrequency(String value) {
-            documentModel.SetSource(value);
+            documentModel.SetAlternateDisplayFrequency(value);
         }
 
         public String GetPttState() {
-            String Td = documentModel.GetDescription();
+            String Td = documentModel.GetAlternateFrequency();
 
             return Td;
         }
 
         public String GetSquelchState() {
-            String Sh = documentModel.GetUnit();
+            String Sh = documentModel.GetMode();
 
             return Sh;
         }
@@ -170,13 +170,13 @@ namespace RadioControl {
         public string GetModeShortCode() {
             // Takes characters 2 and 3 of the format string, so a format shorter than four
             // characters throws.
-            string Ts = documentModel.GetFormat().Substring(2, 2);
+            string Ts = documentModel.GetSubMode().Substring(2, 2);
 
             return Ts;
         }
 
         public String GetNoiseBlankLabel() {
-            String Rs = documentModel.GetHost();
+            String Rs = documentModel.GetFilter();
 
             // Known host values are mapped to display labels; anything unmatched is returned as it
             // is.
@@ -191,7 +191,7 @@ namespace RadioControl {
         }
 
         public String GetAgcLabel() {
-            String Rs = documentModel.GetToken();
+            String Rs = documentModel.GetDataMode();
 
             if (Rs == StringTable.Get(21362))
                 Rs = StringTable.Get(18625);
@@ -206,13 +206,13 @@ namespace RadioControl {
         }
 
         public String GetNoiseBlankState() {
-            String Rs = documentModel.GetPrefix();
+            String Rs = documentModel.GetAgc();
 
             return Rs;
         }
 
         public String GetAgcState() {
-            String Rs = documentModel.GetSignature();
+            String Rs = documentModel.GetPreamp();
 
             // The first branch maps a value to itself, so only the two later matches change the
             // result.
@@ -227,7 +227,7 @@ namespace RadioControl {
         }
 
         public String GetPttLabel() {
-            String Rs = documentModel.GetKey();
+            String Rs = documentModel.GetAttenuator();
 
             // Any value other than the idle entry, including null, is reported with the second
             // label.
@@ -241,13 +241,13 @@ namespace RadioControl {
         }
 
         public String GetSquelchLevel() {
-            String Rs = documentModel.GetStatus();
+            String Rs = documentModel.GetSplitStatus();
 
             return Rs;
         }
 
         public String GetNoiseLevel() {
-            String Rs = documentModel.GetCode();
+            String Rs = documentModel.GetTransceiverStatus();
 
             return Rs;
         }

@@ -56,8 +56,8 @@ namespace RadioControl {
 
         private void ScanningForm_FormClosing(Object sender, FormClosingEventArgs e) {
             string result = DeviceCommands.CheckAlternateCommand();
-            // Clears the bold state on the owning model when this window closes.
-            parentModel.SetBold(false);
+            // Clears the owning window's scanning menu check when this window closes.
+            parentModel.UncheckScanningMenu(false);
             // A minimised form reports an off-screen Location, so it is restored first to avoid
             // saving that as the next start position.
             if (WindowState == FormWindowState.Minimized) { WindowState = FormWindowState.Normal; }

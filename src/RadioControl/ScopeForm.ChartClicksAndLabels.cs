@@ -311,8 +311,8 @@ namespace RadioControl
                     {
 
                         // Only the first matching row is used. Its columns 3, 0 and 2 go to
-                        // Register in that order.
-                        dataSource.Register(Convert.ToString(rows[0][3]), Convert.ToString(rows[0][0]), Convert.ToString(rows[0][2]));
+                        // TuneVfoAToSpot in that order.
+                        dataSource.TuneVfoAToSpot(Convert.ToString(rows[0][3]), Convert.ToString(rows[0][0]), Convert.ToString(rows[0][2]));
 
                     }
 
@@ -348,7 +348,7 @@ namespace RadioControl
 
             if (rows.Length != 0)
             {
-                dataSource.Register(markerText, System.Convert.ToString(rows[0][0]), System.Convert.ToString(rows[0][2]));
+                dataSource.TuneVfoAToSpot(markerText, System.Convert.ToString(rows[0][0]), System.Convert.ToString(rows[0][2]));
             }
 
 

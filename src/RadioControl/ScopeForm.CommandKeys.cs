@@ -58,7 +58,7 @@ namespace RadioControl
                 // empty or null macro throws here and ends in the catch.
                 if (macro.Substring(macro.Length - 1, 1) == StringTable.GetString(5796))
                 {
-                    dataSource.SetTitle(macro);
+                    dataSource.SendCommand(macro);
                 }
                 // True is returned even when the marker does not match, so F1–F8 are still
                 // consumed.

@@ -83,7 +83,7 @@ namespace RadioControl {
             this.icomModel = WelveTor.Properties.Settings.Default.IcomModel;
             // The model text comes from the data source, not from the saved IcomModel setting, and
             // that text decides voice or digital.
-            string m = this.dataSource.GetText();
+            string m = this.dataSource.GetRadioMode();
             this.qsyDigital = WelveTor.Properties.Settings.Default.QSY_Digital;
             this.qsyVoice = WelveTor.Properties.Settings.Default.QSY_Voice;
             bool bq;

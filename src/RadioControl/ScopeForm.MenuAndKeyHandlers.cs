@@ -141,7 +141,7 @@ namespace RadioControl {
                     // throws, and the empty catch turns that key into a no-op. A macro is sent
                     // only when it ends with the expected terminator.
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
-                        dataSource.SetTitle(macro);
+                        dataSource.SendCommand(macro);
                 }
                 catch (Exception) {
                 }
@@ -150,7 +150,7 @@ namespace RadioControl {
                 try {
                     string macro = WelveTor.Properties.Settings.Default.F2Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
-                        dataSource.SetTitle(macro);
+                        dataSource.SendCommand(macro);
                 }
                 catch (Exception) {
                 }
@@ -159,7 +159,7 @@ namespace RadioControl {
                 try {
                     string macro = WelveTor.Properties.Settings.Default.F3Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
-                        dataSource.SetTitle(macro);
+                        dataSource.SendCommand(macro);
                 }
                 catch (Exception) {
                 }
@@ -168,7 +168,7 @@ namespace RadioControl {
                 try {
                     string macro = WelveTor.Properties.Settings.Default.F4Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
-                        dataSource.SetTitle(macro);
+                        dataSource.SendCommand(macro);
                 }
                 catch (Exception) {
                 }
@@ -177,7 +177,7 @@ namespace RadioControl {
                 try {
                     string macro = WelveTor.Properties.Settings.Default.F5Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
-                        dataSource.SetTitle(macro);
+                        dataSource.SendCommand(macro);
                 }
                 catch (Exception) {
                 }
@@ -186,7 +186,7 @@ namespace RadioControl {
                 try {
                     string macro = WelveTor.Properties.Settings.Default.F6Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
-                        dataSource.SetTitle(macro);
+                        dataSource.SendCommand(macro);
                 }
                 catch (Exception) {
                 }
@@ -195,7 +195,7 @@ namespace RadioControl {
                 try {
                     string macro = WelveTor.Properties.Settings.Default.F7Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
-                        dataSource.SetTitle(macro);
+                        dataSource.SendCommand(macro);
                 }
                 catch (Exception) {
                 }
@@ -204,7 +204,7 @@ namespace RadioControl {
                 try {
                     string macro = WelveTor.Properties.Settings.Default.F8Macro;
                     if (macro.Substring(macro.Length - 1, 1) == StringTable.Get(5796))
-                        dataSource.SetTitle(macro);
+                        dataSource.SendCommand(macro);
                 }
                 catch (Exception) {
                 }

@@ -22,22 +22,22 @@ namespace RadioControl
         /// </summary>
         public void StartMonitoring()
         {
-            while (!dataSource.IsEnabled())
+            while (!dataSource.IsInitialized())
             {
                 System.Threading.Thread.Sleep(200);
             }
 
 
             ChannelMode = WelveTor.Properties.Settings.Default.K3Scope;
-            string frequency = dataSource.GetTitle();
-            string alternateFrequency = dataSource.GetDescription();
-            filterName = dataSource.GetFilePath();
-            bandName = dataSource.GetAddress();
+            string frequency = dataSource.GetFrequency();
+            string alternateFrequency = dataSource.GetAlternateFrequency();
+            filterName = dataSource.GetCwSideTone();
+            bandName = dataSource.GetFilterWidth();
             modeText = bandName;
-            string agcMode = dataSource.GetUserName();
-            noiseBlankerText = dataSource.GetPassword();
-            attenuatorText = dataSource.GetDatabase();
-            gainSetting = dataSource.GetVersion();
+            string agcMode = dataSource.GetSubFilterWidth();
+            noiseBlankerText = dataSource.GetIfShift();
+            attenuatorText = dataSource.GetSubIfShift();
+            gainSetting = dataSource.GetActiveBand();
             OutputFolder = StringTable.GetString(76083);
 
             // The saved waterfall range for the current gain setting is loaded before
@@ -45,7 +45,7 @@ namespace RadioControl
             LoadWaterfallRange(StringTable.GetString(76092));
 
             UpdateBandMarkers();
-            agcText = dataSource.GetUnit();
+            agcText = dataSource.GetMode();
             frequencyOffset = 0;
             // Fields 2 and 3 of this comma list become the vertical zoom limits below, so
             // logFilePath must hold at least four comma-separated numeric fields or the zoom call
@@ -80,20 +80,20 @@ namespace RadioControl
                 if (ComPortName.Contains(StringTable.GetString(148633)))
                 {
                     System.Threading.Thread.Sleep(200);
-                    frequency = dataSource.GetTitle();
+                    frequency = dataSource.GetFrequency();
                     if (ChannelMode == StringTable.GetString(45939) && pendingFrequency != frequency)
                     {
                         pendingFrequency = frequency;
                     }
-                    alternateFrequency = dataSource.GetDescription();
-                    bandName = dataSource.GetAddress();
+                    alternateFrequency = dataSource.GetAlternateFrequency();
+                    bandName = dataSource.GetFilterWidth();
                     modeText = bandName;
-                    filterName = dataSource.GetFilePath();
-                    lastCommandText = dataSource.GetStatus();
-                    gainSetting = dataSource.GetVersion();
-                    agcText = dataSource.GetUnit();
-                    statusMessage = dataSource.GetFormat();
-                    agcMode = dataSource.GetUserName();
+                    filterName = dataSource.GetCwSideTone();
+                    lastCommandText = dataSource.GetSplitStatus();
+                    gainSetting = dataSource.GetActiveBand();
+                    agcText = dataSource.GetMode();
+                    statusMessage = dataSource.GetSubMode();
+                    agcMode = dataSource.GetSubFilterWidth();
                     lastAgcMode = agcMode;
                     if (frequency != lastFrequency)
                     {
@@ -151,10 +151,10 @@ namespace RadioControl
 
                     if (agcText != currentMode)
                     {
-                        bandName = dataSource.GetAddress();
+                        bandName = dataSource.GetFilterWidth();
                         modeText = bandName;
-                        noiseBlankerText = dataSource.GetPassword();
-                        attenuatorText = dataSource.GetDatabase();
+                        noiseBlankerText = dataSource.GetIfShift();
+                        attenuatorText = dataSource.GetSubIfShift();
                         currentMode = agcText;
                         if (axisLabel == StringTable.GetString(50546))
                         {
@@ -162,7 +162,7 @@ namespace RadioControl
                         }
                         this.PositionCursors();
                     }
-                    noiseBlankerText = dataSource.GetPassword();
+                    noiseBlankerText = dataSource.GetIfShift();
                     channelOffset = Convert.ToDouble(noiseBlankerText) / 1000.0;
                     if (lastVfoFrequencyMHz != channelOffset)
                     {
@@ -173,7 +173,7 @@ namespace RadioControl
                         lastVfoFrequencyMHz = channelOffset;
                     }
 
-                    attenuatorText = dataSource.GetDatabase();
+                    attenuatorText = dataSource.GetSubIfShift();
                     secondaryFrequencyMHz = Convert.ToDouble(attenuatorText) / 1000.0;
                     // The centre frequency and lastFrequency are refreshed on every pass, not only
                     // on change, so cursors below always use the latest reading.
@@ -265,10 +265,10 @@ namespace RadioControl
                     // While the data source is active its width is watched, and a change to either
                     // the width or the active state redraws the time window once and records the
                     // new value.
-                    this.useDelay = this.dataSource.IsActive();
+                    this.useDelay = this.dataSource.IsTransverterActive();
                     if (this.useDelay)
                     {
-                        this.currentLevel = this.dataSource.GetWidth();
+                        this.currentLevel = this.dataSource.GetTransverterOffset();
                         if (this.currentLevel != this.lastLevel)
                         {
                             this.UpdateTimeWindow();

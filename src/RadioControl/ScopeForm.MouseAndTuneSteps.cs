@@ -93,43 +93,43 @@ namespace RadioControl
 			// Scales the axis value by 1000 and drops any fraction.
 			double target = Convert.ToDouble(frequency * 1000.0);
 			target = Math.Truncate(target);
-			// The ModeButton colour decides which target is tuned. SetScale is used when it shows
-			// activeColor, SetOffset otherwise.
+			// The ModeButton colour decides which target is tuned. SetFrequency is used when it shows
+			// activeColor, SetSubFrequency otherwise.
 			if (ModeButton.ForeColor == activeColor)
 			{
 				if (useDelay)
 				{
-					double lower = dataSource.GetHeight();
-					double upper = dataSource.GetRatio();
-					// With useDelay, nothing is sent unless the target lies inside [GetHeight,
-					// GetRatio], both ends inclusive.
+					double lower = dataSource.GetLowerEdge();
+					double upper = dataSource.GetUpperEdge();
+					// With useDelay, nothing is sent unless the target lies inside [GetLowerEdge,
+					// GetUpperEdge], both ends inclusive.
 					if (target >= lower && target <= upper)
 					{
 						// The value sent here is recomputed from the unrounded product minus
 						// currentLevel. Convert.ToInt32 rounds to nearest, with ties to even,
 						// instead of truncating.
 						target = Convert.ToInt32(frequency * 1000.0 - currentLevel);
-						dataSource.SetScale(target);
+						dataSource.SetFrequency(target);
 					}
 				}
 				else
 				{
-					dataSource.SetScale(target);
+					dataSource.SetFrequency(target);
 				}
 			}
 			else if (useDelay)
 			{
-				double lower = dataSource.GetHeight();
-				double upper = dataSource.GetRatio();
+				double lower = dataSource.GetLowerEdge();
+				double upper = dataSource.GetUpperEdge();
 				if (target >= lower && target <= upper)
 				{
 					target = Convert.ToInt32(frequency * 1000.0 - currentLevel);
-					dataSource.SetOffset(target);
+					dataSource.SetSubFrequency(target);
 				}
 			}
 			else
 			{
-				dataSource.SetOffset(target);
+				dataSource.SetSubFrequency(target);
 			}
 			// Records the centre frequency as it stands after the tune request.
 			lastFrequency2 = CenterFrequency;
@@ -170,14 +170,14 @@ namespace RadioControl
 				// Moves from the current centre by steps × step size, after scaling by 1000.
 				// Example: 14.2 with 2 steps of 100 gives 14200 + 200 = 14400.
 				double newFrequency = CenterFrequency * 1000.0 + (double)(steps * DefaultStepSize);
-				dataSource.SetScale(newFrequency);
+				dataSource.SetFrequency(newFrequency);
 			}
 			else
 			{
 				// When ModeButton does not show activeColor, the wheel steps from digitalFrequency
-				// and sends the result through SetOffset instead.
+				// and sends the result through SetSubFrequency instead.
 				double newFrequency = digitalFrequency * 1000.0 + (double)(steps * DefaultStepSize);
-				dataSource.SetOffset(newFrequency);
+				dataSource.SetSubFrequency(newFrequency);
 			}
 		}
 

@@ -57,7 +57,7 @@ namespace RadioControl
 			{
 				if (ChannelMode == StringTable.Get(45939))
 				{
-					string title = dataSource.GetTitle();
+					string title = dataSource.GetFrequency();
 					double centerKhz = Convert.ToDouble(title) / 1000d;
 					samplingRate = 3072000d;
 					spectrumScope.XAxis.Min.Tick.Value = centerKhz - samplingRate / (2d * 1000d) + (frequencyOffset + appliedRitOffset + baseOffset + CalibrationPhase);
@@ -70,7 +70,7 @@ namespace RadioControl
 				else
 				{
 					samplingRate = 1920000d;
-					string title = dataSource.GetTitle();
+					string title = dataSource.GetFrequency();
 					double centerKhz = Convert.ToDouble(title) / 1000d;
 					spectrumScope.XAxis.Min.Tick.Value = centerKhz - samplingRate / (2d * 1000d) + (frequencyOffset + appliedRitOffset + baseOffset + CalibrationPhase);
 					spectrumScope.XAxis.Max.Tick.Value = centerKhz + samplingRate / (2d * 1000d) + (frequencyOffset + appliedRitOffset + baseOffset + CalibrationPhase);

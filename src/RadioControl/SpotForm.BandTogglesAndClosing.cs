@@ -160,7 +160,7 @@ namespace RadioControl
             // neither fires against a form that is closing.
             keepAliveTimer.Stop();
             if (syncWorker.IsBusy) { CancelWork(); }
-            session.Start();
+            session.UncheckSpotMenu();
             // A minimized window reports a placeholder Location and size, so the window is
             // restored before they are saved.
             if (WindowState == FormWindowState.Minimized) { WindowState = FormWindowState.Normal; }

@@ -27,7 +27,7 @@ namespace RadioControl
                 var mode = dataGridView.Rows[e.RowIndex].Cells[2].Value.ToString();
                 // The spot is registered on every click, whether or not AutoTune is checked. Only
                 // the mode lookup below depends on AutoTune.
-                session.Register(frequency, call, mode);
+                session.TuneVfoAToSpot(frequency, call, mode);
                 if (AutoTune.Checked)
                 {
                     // Each range below is lower-inclusive and upper-exclusive and selects one band
@@ -289,9 +289,9 @@ namespace RadioControl
             else {
                 loggingModeText = "Modified mode for logging:LSB:USB";
             }
-            // The path is set before the header, and both calls receive the same mode string.
-            session.SetPath(nearestSpanMode);
-            session.SetHeader(nearestSpanMode, loggingModeText);
+            // The mode filter is set before the data mode, and both calls receive the same mode string.
+            session.SetModeFilter(nearestSpanMode);
+            session.SetDataMode(nearestSpanMode, loggingModeText);
         }
 
         /// <summary>
@@ -377,7 +377,7 @@ namespace RadioControl
                     // commands still goes out as one string.
                     if (f1Macro.Substring(f1Macro.Length - 1, 1) == ";")
                     {
-                        session.SetTitle(f1Macro);
+                        session.SendCommand(f1Macro);
                     }
                 }
                 catch (Exception ex)
@@ -392,7 +392,7 @@ namespace RadioControl
                     string f2Macro = WelveTor.Properties.Settings.Default.F2Macro;
                     if (f2Macro.Substring(f2Macro.Length - 1, 1) == ";")
                     {
-                        session.SetTitle(f2Macro);
+                        session.SendCommand(f2Macro);
                     }
                 }
                 catch (Exception ex)
@@ -407,7 +407,7 @@ namespace RadioControl
                     string f3Macro = WelveTor.Properties.Settings.Default.F3Macro;
                     if (f3Macro.Substring(f3Macro.Length - 1, 1) == ";")
                     {
-                        session.SetTitle(f3Macro);
+                        session.SendCommand(f3Macro);
                     }
                 }
                 catch (Exception ex)
@@ -422,7 +422,7 @@ namespace RadioControl
                     string f4Macro = WelveTor.Properties.Settings.Default.F4Macro;
                     if (f4Macro.Substring(f4Macro.Length - 1, 1) == ";")
                     {
-                        session.SetTitle(f4Macro);
+                        session.SendCommand(f4Macro);
                     }
                 }
                 catch (Exception ex)
@@ -437,7 +437,7 @@ namespace RadioControl
                     string f5Macro = WelveTor.Properties.Settings.Default.F5Macro;
                     if (f5Macro.Substring(f5Macro.Length - 1, 1) == ";")
                     {
-                        session.SetTitle(f5Macro);
+                        session.SendCommand(f5Macro);
                     }
                 }
                 catch (Exception ex)
@@ -452,7 +452,7 @@ namespace RadioControl
                     string f6Macro = WelveTor.Properties.Settings.Default.F6Macro;
                     if (f6Macro.Substring(f6Macro.Length - 1, 1) == ";")
                     {
-                        session.SetTitle(f6Macro);
+                        session.SendCommand(f6Macro);
                     }
                 }
                 catch (Exception ex)
@@ -467,7 +467,7 @@ namespace RadioControl
                     string f7Macro = WelveTor.Properties.Settings.Default.F7Macro;
                     if (f7Macro.Substring(f7Macro.Length - 1, 1) == ";")
                     {
-                        session.SetTitle(f7Macro);
+                        session.SendCommand(f7Macro);
                     }
                 }
                 catch (Exception ex)
@@ -482,7 +482,7 @@ namespace RadioControl
                     string f8Macro = WelveTor.Properties.Settings.Default.F8Macro;
                     if (f8Macro.Substring(f8Macro.Length - 1, 1) == ";")
                     {
-                        session.SetTitle(f8Macro);
+                        session.SendCommand(f8Macro);
                     }
                 }
                 catch (Exception ex)

@@ -63,7 +63,7 @@ namespace RadioControl
                         row.Delete();
                         // The index is the row's position before the table is compacted by the
                         // AcceptChanges below.
-                        session.SetIndex(index);
+                        session.RemoveRow(index);
                     }
                 }
                 // Physically removes the rows marked deleted, so the grid and Rows.Count no longer

@@ -238,8 +238,8 @@ namespace RadioControl.Tests
             Settings.Default.QRZServiceAddress = SpotTests.Web.Address(WebStandIn.Services.CallbookPath);
             string win4Log = NewWin4Log(), hrd = NewHrdLog();
             ModelStandIn main = new ModelStandIn();
-            main.Answers["GetTitle"] = "14074000";
-            main.Answers["GetUnit"] = "CW";
+            main.Answers["GetFrequency"] = "14074000";
+            main.Answers["GetMode"] = "CW";
             RadioStandIn.Radio radio = MemoryTests.ConnectRadio();
             using (MainForm9 terminal = new MainForm9(main.Model))
             try
@@ -358,7 +358,7 @@ namespace RadioControl.Tests
                 // The blank line leaves slot 2 with no command, not the one stored before.
                 Assert.Equal("", Settings.Default.Macro2);
                 first.PerformClick();
-                Assert.Contains("SetTitle(FA;)", main.Calls);
+                Assert.Contains("SendCommand(FA;)", main.Calls);
             }
         }
 

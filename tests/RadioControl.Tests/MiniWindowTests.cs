@@ -91,7 +91,7 @@ namespace RadioControl.Tests
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(window.FrequencyBox, new object[] { new KeyEventArgs(Keys.D5) });
             PumpUntil(() => radio.FrequencyA == 15074000);
-            PumpUntil(() => window.GetTitle() == "15074000");
+            PumpUntil(() => window.GetFrequency() == "15074000");
         }
 
         [Fact]
@@ -127,7 +127,7 @@ namespace RadioControl.Tests
             Settings.Default.TV2High = "146000";
             Control<Button>("buttonTv2").PerformClick();
             PumpUntil(() => radio.FrequencyA == 28000000);
-            PumpUntil(() => window.GetTitle() == "144000000");
+            PumpUntil(() => window.GetFrequency() == "144000000");
         }
 
         [Fact]
@@ -135,10 +135,10 @@ namespace RadioControl.Tests
         {
             // A band button first keeps the frequency the radio is on as the memory of its band.
             radio.FrequencyA = 1840000;
-            PumpUntil(() => window.GetTitle() == "1840000");
+            PumpUntil(() => window.GetFrequency() == "1840000");
             Control<Button>("band160mButton").PerformClick();
             radio.FrequencyA = 14074000;
-            PumpUntil(() => window.GetTitle() == "14074000");
+            PumpUntil(() => window.GetFrequency() == "14074000");
             Control<Button>("band160mButton").PerformClick();
             PumpUntil(() => radio.FrequencyA == 1840000);
         }
@@ -185,7 +185,7 @@ namespace RadioControl.Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(typeof(MainForm4).GetField("mainPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window), new object[] { EventArgs.Empty });
             radio.FrequencyA = 14074000;
-            PumpUntil(() => window.GetTitle() == "14074000");
+            PumpUntil(() => window.GetFrequency() == "14074000");
             Settings.Default.PowerLimit20 = 20;
             Settings.Default.PowerLimitsChanged = true;
             var slider = (ColorSlider.ColorSlider)typeof(MainForm4).GetField("rfPowerSlider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);

@@ -56,8 +56,8 @@ namespace RadioControl.Tests
                 // The plot area starts 56 pixels in, so the pointer's x fixes the tuned frequency.
                 Click(display, 0.5);
 
-                var call = Assert.Single(owner.Calls, c => c.Name == "SetOffset" || c.Name == "SetScale");
-                Assert.Equal("SetOffset", call.Name);
+                var call = Assert.Single(owner.Calls, c => c.Name == "SetSubFrequency" || c.Name == "SetFrequency");
+                Assert.Equal("SetSubFrequency", call.Name);
                 Assert.InRange((double)call.Args[0], 7000000, 7200000);
             }
             finally

@@ -70,7 +70,7 @@ namespace RadioControl.Tests
                     form.Close();
                     // Closing stops the scan and clears the main window's mark.
                     Assert.False(radio.Scanning);
-                    Assert.Contains("SetBold False", main.Calls);
+                    Assert.Contains("UncheckScanningMenu False", main.Calls);
                 }
             }
             finally
@@ -236,7 +236,7 @@ namespace RadioControl.Tests
                 // One decimal point only; backspace took the last digit.
                 Assert.Equal("7074.5", keypad.ValueBox.Text);
                 keypad.KeyEnter.PerformClick();
-                Assert.Equal("SetComment 7074500", main.Calls[main.Calls.Count - 1]);
+                Assert.Equal("TuneVfoB 7074500", main.Calls[main.Calls.Count - 1]);
                 Assert.Equal("", keypad.ValueBox.Text);
 
                 // Enter on an empty box sends nothing; letters are refused, digits and one point pass.
