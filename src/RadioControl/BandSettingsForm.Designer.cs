@@ -167,7 +167,7 @@ namespace RadioControl
         
         public string GetBandCode()
         {
-            string bandCode = plot.OutputFolder;
+            string bandCode = plot.CurrentBand;
             if ((bandCode.Length == 2)) {
                 bandCode = (StringTable.Get(76103) + bandCode);
             }

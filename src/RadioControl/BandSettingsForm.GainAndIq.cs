@@ -18,7 +18,7 @@ namespace RadioControl
 
             // BandName is refreshed from the plot before any comparison, so the branches below use
             // the plot's current value, not a stale one.
-            BandName = plot.OutputFolder;
+            BandName = plot.CurrentBand;
             // In this mode one gain value is kept, whatever the current band.
             if (WelveTor.Properties.Settings.Default.K3Scope == StringTable.GetString(45954))
             {

@@ -134,7 +134,7 @@ namespace RadioControl
 			// This copies the setting once at construction, so later changes to the setting are
 			// not seen by this instance.
 			DcCorrectionAlpha = WelveTor.Properties.Settings.Default.DC_Correction_Alpha;
-			BandName = plot.OutputFolder;
+			BandName = plot.CurrentBand;
 		}
 		private void OnBlankClick(object sender, System.EventArgs e)
 		{		  

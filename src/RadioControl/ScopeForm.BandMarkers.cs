@@ -18,9 +18,9 @@ namespace RadioControl
             // The same index is reused by every case. Each case assigns it before reading it, so
             // its starting value is never used.
             Int32 dotIndex = 0;
-            // OutputFolder must match a case label exactly, including case. Any other value skips
+            // CurrentBand must match a case label exactly, including case. Any other value skips
             // every case and leaves both markers where they were.
-            String band = OutputFolder; switch (band)
+            String band = CurrentBand; switch (band)
             {
                 case  "12M":
                     dotIndex = Settings.Default.BandEdge12m.IndexOf(".");

@@ -16,24 +16,24 @@ namespace RadioControl
         /// </summary>
         public void PositionCursors()
         {
-            string modeWidth = this.agcText;
-            double widthFilter = Convert.ToDouble(this.bandName);
-            double offsetFilter = Convert.ToDouble(this.noiseBlankerText);
+            string modeWidth = this.vfoAMode;
+            double widthFilter = Convert.ToDouble(this.filterWidth);
+            double offsetFilter = Convert.ToDouble(this.ifShift);
             // Offset scaled to the axis unit, e.g. an offset of 500 becomes 0.5.
             double offsetFilterMs = offsetFilter / 1000;
-            double offsetVideo = Convert.ToDouble(this.attenuatorText);
-            double widthVideo = Convert.ToDouble(this.lastAgcMode);
-            string color = this.statusMessage;
+            double offsetVideo = Convert.ToDouble(this.subIfShift);
+            double widthVideo = Convert.ToDouble(this.lastSubFilterWidth);
+            string color = this.subMode;
 
             double pos1, pos2;
             // Centre of the first receiver's markers. Every cursor below is placed relative to
             // this value, not to CenterFrequency.
             double t_0 = this.CenterFrequency;
-            // The delay correction moves all three first-receiver cursors by currentLevel / 1000,
-            // e.g. 250 adds 0.25.
-            if (this.useDelay)
+            // With a transverter active, all three first-receiver cursors move by
+            // transverterOffset / 1000, e.g. 250 adds 0.25.
+            if (this.transverterActive)
             {
-                t_0 = this.currentLevel / 1000d + this.CenterFrequency;
+                t_0 = this.transverterOffset / 1000d + this.CenterFrequency;
             }
             string getColor = modeWidth;
             // The switch first matches a hash and then compares the exact string, so two modes
@@ -168,12 +168,12 @@ namespace RadioControl
             // 2nd cursor position
             if (this.icomModel != StringTable.Decode(20791))
             {
-                // Centre of the second receiver's markers. The delay correction below is the same
-                // currentLevel / 1000 used for the first receiver.
+                // Centre of the second receiver's markers. The transverter correction below is the same
+                // transverterOffset / 1000 used for the first receiver.
                 double offsetVideo2 = this.digitalFrequency;
-                if (this.useDelay)
+                if (this.transverterActive)
                 {
-                    offsetVideo2 = this.currentLevel / 1000d + this.digitalFrequency;
+                    offsetVideo2 = this.transverterOffset / 1000d + this.digitalFrequency;
                 }
                 string color2 = color;
                 // Unlike the first switch, an unmatched string here never leaves cursors 3 to 5
@@ -331,9 +331,9 @@ namespace RadioControl
                 // the centre, independent of widthVideo and offsetVideo. Only the mode compared
                 // against StringTable.Decode(8375) still uses them.
                 double offsetVideo2 = this.digitalFrequency;
-                if (this.useDelay)
+                if (this.transverterActive)
                 {
-                    offsetVideo2 = this.currentLevel / 1000d + this.digitalFrequency;
+                    offsetVideo2 = this.transverterOffset / 1000d + this.digitalFrequency;
                 }
                 string color2 = color;
                 switch (FnvHasher.ComputeFnvHash(color2))

@@ -56,9 +56,9 @@ namespace RadioControl
                     // so a station spotted twice with identical data draws one marker.
                     DataTable distinctTable = view.ToTable(true, StringTable.Decode(15855), StringTable.Decode(15894), StringTable.Decode(15903), StringTable.Decode(15928));
                     DataRow[] rows;
-                    string timebase = MapTimebaseLabel(OutputFolder);
+                    string timebase = MapTimebaseLabel(CurrentBand);
                     string filter;
-                    if (useDelay)
+                    if (transverterActive)
                     {
                         filter = StringTable.Decode(76658);
                     }

@@ -228,7 +228,7 @@ namespace RadioControl {
         private void OnFolderMouseClick(object sender, MouseEventArgs e) {
             // The waterfall range is saved on both mouse down and click, so one click on the
             // folder saves it twice.
-            SaveWaterfallRange(OutputFolder);
+            SaveWaterfallRange(CurrentBand);
         }
 
         private void OnMinLevelScroll(object sender, ScrollEventArgs e) {
@@ -236,7 +236,7 @@ namespace RadioControl {
         }
 
         private void OnFolderMouseDown(object sender, MouseEventArgs e) {
-            SaveWaterfallRange(OutputFolder);
+            SaveWaterfallRange(CurrentBand);
         }
 
         private void OnSampleCountChanged(object sender, EventArgs e) {

@@ -31,21 +31,21 @@ namespace RadioControl
             ChannelMode = WelveTor.Properties.Settings.Default.K3Scope;
             string frequency = dataSource.GetFrequency();
             string alternateFrequency = dataSource.GetAlternateFrequency();
-            filterName = dataSource.GetCwSideTone();
-            bandName = dataSource.GetFilterWidth();
-            modeText = bandName;
-            string agcMode = dataSource.GetSubFilterWidth();
-            noiseBlankerText = dataSource.GetIfShift();
-            attenuatorText = dataSource.GetSubIfShift();
-            gainSetting = dataSource.GetActiveBand();
-            OutputFolder = StringTable.GetString(76083);
+            cwSideTone = dataSource.GetCwSideTone();
+            filterWidth = dataSource.GetFilterWidth();
+            modeText = filterWidth;
+            string subFilterWidth = dataSource.GetSubFilterWidth();
+            ifShift = dataSource.GetIfShift();
+            subIfShift = dataSource.GetSubIfShift();
+            activeBand = dataSource.GetActiveBand();
+            CurrentBand = StringTable.GetString(76083);
 
             // The saved waterfall range for the current gain setting is loaded before
             // ApplyWaterfallRange so the first display uses stored limits rather than defaults.
             LoadWaterfallRange(StringTable.GetString(76092));
 
             UpdateBandMarkers();
-            agcText = dataSource.GetMode();
+            vfoAMode = dataSource.GetMode();
             frequencyOffset = 0;
             // Fields 2 and 3 of this comma list become the vertical zoom limits below, so
             // logFilePath must hold at least four comma-separated numeric fields or the zoom call
@@ -86,15 +86,15 @@ namespace RadioControl
                         pendingFrequency = frequency;
                     }
                     alternateFrequency = dataSource.GetAlternateFrequency();
-                    bandName = dataSource.GetFilterWidth();
-                    modeText = bandName;
-                    filterName = dataSource.GetCwSideTone();
-                    lastCommandText = dataSource.GetSplitStatus();
-                    gainSetting = dataSource.GetActiveBand();
-                    agcText = dataSource.GetMode();
-                    statusMessage = dataSource.GetSubMode();
-                    agcMode = dataSource.GetSubFilterWidth();
-                    lastAgcMode = agcMode;
+                    filterWidth = dataSource.GetFilterWidth();
+                    modeText = filterWidth;
+                    cwSideTone = dataSource.GetCwSideTone();
+                    splitStatus = dataSource.GetSplitStatus();
+                    activeBand = dataSource.GetActiveBand();
+                    vfoAMode = dataSource.GetMode();
+                    subMode = dataSource.GetSubMode();
+                    subFilterWidth = dataSource.GetSubFilterWidth();
+                    lastSubFilterWidth = subFilterWidth;
                     if (frequency != lastFrequency)
                     {
                         if (ChannelMode == StringTable.GetString(45939))
@@ -106,7 +106,7 @@ namespace RadioControl
                             actionRunner.SendRequest(requestText);
                         }
                         CenterFrequency = Convert.ToDouble(frequency) / 1000.0;
-                        currentMode = agcText;
+                        currentMode = vfoAMode;
                         if (axisLabel == StringTable.GetString(50546))
                         {
                             UpdateTimeWindow();
@@ -141,29 +141,29 @@ namespace RadioControl
                         }
 
                     }
-                    if (alternateFrequency != frequencyText || lastAgcMode != agcMode)
+                    if (alternateFrequency != frequencyText || lastSubFilterWidth != subFilterWidth)
                     {
                         digitalFrequency = Convert.ToDouble(alternateFrequency) / 1000.0;
                         frequencyText = alternateFrequency;
-                        lastAgcMode = agcMode;
+                        lastSubFilterWidth = subFilterWidth;
                         this.PositionCursors();
                     }
 
-                    if (agcText != currentMode)
+                    if (vfoAMode != currentMode)
                     {
-                        bandName = dataSource.GetFilterWidth();
-                        modeText = bandName;
-                        noiseBlankerText = dataSource.GetIfShift();
-                        attenuatorText = dataSource.GetSubIfShift();
-                        currentMode = agcText;
+                        filterWidth = dataSource.GetFilterWidth();
+                        modeText = filterWidth;
+                        ifShift = dataSource.GetIfShift();
+                        subIfShift = dataSource.GetSubIfShift();
+                        currentMode = vfoAMode;
                         if (axisLabel == StringTable.GetString(50546))
                         {
                             UpdateTimeWindow();
                         }
                         this.PositionCursors();
                     }
-                    noiseBlankerText = dataSource.GetIfShift();
-                    channelOffset = Convert.ToDouble(noiseBlankerText) / 1000.0;
+                    ifShift = dataSource.GetIfShift();
+                    channelOffset = Convert.ToDouble(ifShift) / 1000.0;
                     if (lastVfoFrequencyMHz != channelOffset)
                     {
                         if (axisLabel == StringTable.GetString(50546))
@@ -173,20 +173,20 @@ namespace RadioControl
                         lastVfoFrequencyMHz = channelOffset;
                     }
 
-                    attenuatorText = dataSource.GetSubIfShift();
-                    secondaryFrequencyMHz = Convert.ToDouble(attenuatorText) / 1000.0;
+                    subIfShift = dataSource.GetSubIfShift();
+                    secondaryFrequencyMHz = Convert.ToDouble(subIfShift) / 1000.0;
                     // The centre frequency and lastFrequency are refreshed on every pass, not only
                     // on change, so cursors below always use the latest reading.
                     CenterFrequency = Convert.ToDouble(frequency) / 1000.0;
                     lastFrequency = frequency;
-                    keyerText = noiseBlankerText;
+                    keyerText = ifShift;
                     this.PositionCursors();
 
                     // On a gain change the range for the old setting is saved under the old
-                    // OutputFolder before OutputFolder is updated, and the range for the new
+                    // CurrentBand before CurrentBand is updated, and the range for the new
                     // setting is then loaded; swapping these steps would file the ranges under the
                     // wrong setting.
-                    if (gainSetting != OutputFolder)
+                    if (activeBand != CurrentBand)
                     {
                         if (isSaving)
                         {
@@ -199,10 +199,10 @@ namespace RadioControl
                         // the check below and the text is always rebuilt here.
                         isFrozen = true;
                         SaveWaterfallRange(StringTable.GetString(76092));
-                        OutputFolder = gainSetting;
+                        CurrentBand = activeBand;
                         if (isFrozen)
                         {
-                            ipAddressText = StringTable.GetString(76103) + OutputFolder;
+                            ipAddressText = StringTable.GetString(76103) + CurrentBand;
                             isFrozen = false;
                         }
                         LoadWaterfallRange(StringTable.GetString(76092));
@@ -220,10 +220,10 @@ namespace RadioControl
 
                     // Passband colour and cursor visibility are reapplied only when the passband
                     // selection changes, to avoid restyling the scope every poll.
-                    if (lastCommandText != lastPassbandSelection)
+                    if (splitStatus != lastPassbandSelection)
                     {
 
-                        if (lastCommandText == StringTable.GetString(18625))
+                        if (splitStatus == StringTable.GetString(18625))
                         {
 
                             this.spectrumScope.CursorLinks[1].Selection.Brush.Color = System.Drawing.ColorTranslator.FromHtml(WelveTor.Properties.Settings.Default.VFOBPassbandColor);
@@ -260,25 +260,25 @@ namespace RadioControl
                             this.spectrumScope.CursorLinks[1].Selection.Visible = true;
                         }
 
-                        lastPassbandSelection = lastCommandText;
+                        lastPassbandSelection = splitStatus;
                     }
-                    // While the data source is active its width is watched, and a change to either
-                    // the width or the active state redraws the time window once and records the
+                    // While the transverter is active its offset is watched, and a change to either
+                    // the offset or the active state redraws the time window once and records the
                     // new value.
-                    this.useDelay = this.dataSource.IsTransverterActive();
-                    if (this.useDelay)
+                    this.transverterActive = this.dataSource.IsTransverterActive();
+                    if (this.transverterActive)
                     {
-                        this.currentLevel = this.dataSource.GetTransverterOffset();
-                        if (this.currentLevel != this.lastLevel)
+                        this.transverterOffset = this.dataSource.GetTransverterOffset();
+                        if (this.transverterOffset != this.lastTransverterOffset)
                         {
                             this.UpdateTimeWindow();
-                            this.lastLevel = this.currentLevel;
+                            this.lastTransverterOffset = this.transverterOffset;
                         }
                     }
-                    if (this.useDelay != this.isTraceVisible)
+                    if (this.transverterActive != this.isTraceVisible)
                     {
                         this.UpdateTimeWindow();
-                        this.isTraceVisible = this.useDelay;
+                        this.isTraceVisible = this.transverterActive;
                     }
 
                 }

@@ -97,18 +97,18 @@ namespace RadioControl
 			// activeColor, SetSubFrequency otherwise.
 			if (ModeButton.ForeColor == activeColor)
 			{
-				if (useDelay)
+				if (transverterActive)
 				{
 					double lower = dataSource.GetLowerEdge();
 					double upper = dataSource.GetUpperEdge();
-					// With useDelay, nothing is sent unless the target lies inside [GetLowerEdge,
-					// GetUpperEdge], both ends inclusive.
+					// With a transverter active, nothing is sent unless the target lies inside
+					// [GetLowerEdge, GetUpperEdge], both ends inclusive.
 					if (target >= lower && target <= upper)
 					{
 						// The value sent here is recomputed from the unrounded product minus
-						// currentLevel. Convert.ToInt32 rounds to nearest, with ties to even,
+						// transverterOffset. Convert.ToInt32 rounds to nearest, with ties to even,
 						// instead of truncating.
-						target = Convert.ToInt32(frequency * 1000.0 - currentLevel);
+						target = Convert.ToInt32(frequency * 1000.0 - transverterOffset);
 						dataSource.SetFrequency(target);
 					}
 				}
@@ -117,13 +117,13 @@ namespace RadioControl
 					dataSource.SetFrequency(target);
 				}
 			}
-			else if (useDelay)
+			else if (transverterActive)
 			{
 				double lower = dataSource.GetLowerEdge();
 				double upper = dataSource.GetUpperEdge();
 				if (target >= lower && target <= upper)
 				{
-					target = Convert.ToInt32(frequency * 1000.0 - currentLevel);
+					target = Convert.ToInt32(frequency * 1000.0 - transverterOffset);
 					dataSource.SetSubFrequency(target);
 				}
 			}

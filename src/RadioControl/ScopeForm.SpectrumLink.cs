@@ -166,7 +166,7 @@ namespace RadioControl
         {
             // Each case sends the gain saved under one band-named setting; a selection that
             // matches no case sends nothing.
-            string modelname = gainSetting;
+            string modelname = activeBand;
             switch (modelname)
             {
                 case Constants.Band160m:

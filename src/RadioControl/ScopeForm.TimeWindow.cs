@@ -11,14 +11,14 @@ public partial class ScopeForm : Form
     public void UpdateTimeWindow()
     {
         double n = CenterFrequency - scrollOffset2;
-        if (useDelay == true)
+        if (transverterActive == true)
         {
             // This replaces the scroll-adjusted centre entirely, so scrollOffset2 has no effect on
-            // n while useDelay is set.
-            n = currentLevel / 1000 + CenterFrequency;
+            // n while transverterActive is set.
+            n = transverterOffset / 1000 + CenterFrequency;
         }
 
-        string option = agcText;
+        string option = vfoAMode;
         // These three options leave the zoom unchanged, though the axis limits are still moved.
         bool zoom = !(option == StringTable.Get(18445) || option == StringTable.Get(49098) || option == StringTable.Get(148640));
         Mitov.PlotLab.DisplayAxis xAxis = (Mitov.PlotLab.DisplayAxis)((Mitov.PlotLab.DataChart)spectrumScope).XAxis;

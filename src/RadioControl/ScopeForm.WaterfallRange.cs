@@ -18,14 +18,14 @@ namespace RadioControl
 				Invoke(new Action<string>(LoadWaterfallRange), bandName);
 				return;
 			}
-			// For this port value OutputFolder is cut to its two characters at index 2 for the
+			// For this port value CurrentBand is cut to its two characters at index 2 for the
 			// band lookup, and the prefix is put back at the end. Substring throws if the string
 			// is shorter than 4 characters.
 			if (ComPortName == StringTable.Get(148666))
 			{
-				OutputFolder = OutputFolder.Substring(2, 2);
+				CurrentBand = CurrentBand.Substring(2, 2);
 			}
-			string band = OutputFolder;
+			string band = CurrentBand;
 			string savedLevels;
 			if (band == StringTable.Get(48281))
 			{
@@ -83,11 +83,11 @@ namespace RadioControl
 			contrastSlider.Value = Convert.ToInt16(levels[1]);
 			((AxisDisplayLevelView)waterfallView.Levels).Axis.Max = brightnessSlider.Value;
 			((AxisDisplayLevelView)waterfallView.Levels).Axis.Min = contrastSlider.Value;
-			// Put the prefix back only after the lookup, so OutputFolder matches its state on
+			// Put the prefix back only after the lookup, so CurrentBand matches its state on
 			// entry.
 			if (ComPortName == StringTable.Get(148666))
 			{
-				OutputFolder = StringTable.Get(76103) + OutputFolder;
+				CurrentBand = StringTable.Get(76103) + CurrentBand;
 			}
 		}
 
@@ -102,9 +102,9 @@ namespace RadioControl
 			// band key.
 			if (ComPortName == StringTable.Get(148666))
 			{
-				OutputFolder = OutputFolder.Substring(2, 2);
+				CurrentBand = CurrentBand.Substring(2, 2);
 			}
-			string band = OutputFolder;
+			string band = CurrentBand;
 			// This is written in the same two-number form that LoadWaterfallRange splits.
 			string range = Convert.ToString(brightnessSlider.Value) + StringTable.Get(18387) + Convert.ToString(contrastSlider.Value);
 			if (band == StringTable.Get(48281))
@@ -157,9 +157,9 @@ namespace RadioControl
 			}
 			if (ComPortName == StringTable.Get(148666))
 			{
-				OutputFolder = StringTable.Get(76103) + OutputFolder;
+				CurrentBand = StringTable.Get(76103) + CurrentBand;
 			}
-			// Persists the settings after OutputFolder is restored.
+			// Persists the settings after CurrentBand is restored.
 			WelveTor.Properties.Settings.Default.Save();
 		}
 
@@ -278,7 +278,7 @@ namespace RadioControl
 			// otherwise the second receiver is tuned.
 			if (ModeButton.ForeColor == activeColor)
 			{
-				if (useDelay)
+				if (transverterActive)
 				{
 					double lowerEdge = dataSource.GetLowerEdge();
 					double upperEdge = dataSource.GetUpperEdge();
@@ -288,7 +288,7 @@ namespace RadioControl
 					{
 						// Convert.ToInt32 rounds to the nearest integer, with halves going to the
 						// even number.
-						frequencyHz = Convert.ToInt32(frequency * 1000.0 - currentLevel);
+						frequencyHz = Convert.ToInt32(frequency * 1000.0 - transverterOffset);
 						dataSource.SetFrequency(frequencyHz);
 					}
 				}
@@ -297,13 +297,13 @@ namespace RadioControl
 					dataSource.SetFrequency(frequencyHz);
 				}
 			}
-			else if (useDelay)
+			else if (transverterActive)
 			{
 				double lowerEdge = dataSource.GetLowerEdge();
 				double upperEdge = dataSource.GetUpperEdge();
 				if (frequencyHz >= lowerEdge && frequencyHz <= upperEdge)
 				{
-					frequencyHz = Convert.ToInt32(frequency * 1000.0 - currentLevel);
+					frequencyHz = Convert.ToInt32(frequency * 1000.0 - transverterOffset);
 					dataSource.SetSubFrequency(frequencyHz);
 				}
 			}

@@ -49,9 +49,9 @@ namespace RadioControl
 		private void UpdateTimeAxis(object sender, EventArgs e)
 		{
 			double displayFrequency = CenterFrequency;
-			if (useDelay == true)
+			if (transverterActive == true)
 			{
-				displayFrequency = currentLevel / 1000d + CenterFrequency;
+				displayFrequency = transverterOffset / 1000d + CenterFrequency;
 			}
 			else
 			{

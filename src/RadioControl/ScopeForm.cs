@@ -18,17 +18,17 @@ namespace RadioControl
         private string lastFrequency;
         private string frequencyText;
         private string modeText;
-        private string bandName;
+        private string filterWidth;
         private string keyerText;
         private string currentMode;
-        public string OutputFolder;
-        private string filterName;
-        private string gainSetting;
-        private string agcText;
-        private string noiseBlankerText;
-        private string attenuatorText;
-        private string lastAgcMode;
-        private string statusMessage;
+        public string CurrentBand;
+        private string cwSideTone;
+        private string activeBand;
+        private string vfoAMode;
+        private string ifShift;
+        private string subIfShift;
+        private string lastSubFilterWidth;
+        private string subMode;
         private string logFilePath;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -58,7 +58,7 @@ namespace RadioControl
 
         private double hzPerBin;
         public int SpectrumBinCount;
-        private string lastCommandText;
+        private string splitStatus;
         private double baseOffset;
         private System.Data.DataTable channelTable;
         private System.Data.DataTable memoryTable;
@@ -313,10 +313,10 @@ namespace RadioControl
         public bool IsAutoScroll = true;
         private bool isGridVisible = true;
         private bool isTraceVisible = false;
-        private bool useDelay = false;
+        private bool transverterActive = false;
 
-        private double lastLevel = 0;
-        private double currentLevel = 0;
+        private double lastTransverterOffset = 0;
+        private double transverterOffset = 0;
 
         private System.ComponentModel.IContainer components = null;
 
