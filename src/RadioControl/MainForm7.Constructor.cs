@@ -258,10 +258,10 @@ namespace RadioControl
         private int historyIndex = 0;
         private bool buffersInitialized = true;
         private bool isVisible = true;
-        private bool isResizing = false;
-        private bool isDragging = false;
-        private double dragStartX = 0;
-        private double dragStartY = 0;
+        private bool lastTransverterActive = false;
+        private bool transverterActive = false;
+        private double lastTransverterOffset = 0;
+        private double transverterOffset = 0;
         private bool allowDrag = true;
         private System.ComponentModel.IContainer components = null;
 

@@ -1,7 +1,7 @@
 namespace RadioControl {
     public partial class MainForm7 : System.Windows.Forms.Form {
         public void UpdateCursorPositions() {
-            string band = bandName;
+            string band = vfoAMode;
             // Filter widths and shifts are divided by 1000 when markers are placed, which converts
             // them into display X units. A width of 2400 spans 2.4 units, half on each side of its
             // offset.
@@ -13,11 +13,11 @@ namespace RadioControl {
             double upperEdge;
             double lowerEdge;
             double center = centerFrequency;
-            if (isDragging) {
-                // dragStartY is divided by 1000 and added, so markers follow the drag before the
-                // new frequency is committed. For example, dragStartY 2500 moves the markers 2.5
+            if (transverterActive) {
+                // transverterOffset is divided by 1000 and added, so the markers show the transverter
+                // frequency. For example, transverterOffset 2500 moves the markers 2.5
                 // display units. The same offset is applied to the sub-receiver center below.
-                center = dragStartY / 1000d + centerFrequency;
+                center = transverterOffset / 1000d + centerFrequency;
             }
 
             string mode = band;
@@ -118,10 +118,10 @@ namespace RadioControl {
                 // alternateCenterFrequency gives the sub receiver its own carrier, independent of
                 // the main receiver's center.
                 double subCenter = alternateCenterFrequency;
-                if (isDragging) {
-                    // The drag offset is applied to the sub-receiver center as well, so both
-                    // marker sets move together while dragging.
-                    subCenter = dragStartY / 1000d + alternateCenterFrequency;
+                if (transverterActive) {
+                    // The transverter offset is applied to the sub-receiver center as well, so both
+                    // marker sets move together.
+                    subCenter = transverterOffset / 1000d + alternateCenterFrequency;
                 }
                 // Cursors 3 to 5 play the same roles for the sub receiver as cursors 0 to 2 do for
                 // the main receiver.
@@ -226,10 +226,10 @@ namespace RadioControl {
             else
             {
                 double subCenter = alternateCenterFrequency;
-                if (isDragging) {
-                    // The sub-receiver center follows the drag here too, in the fixed-offset
+                if (transverterActive) {
+                    // The sub-receiver center takes the transverter offset here too, in the fixed-offset
                     // branch.
-                    subCenter = dragStartY / 1000d + alternateCenterFrequency;
+                    subCenter = transverterOffset / 1000d + alternateCenterFrequency;
                 }
                 string subMode = subBand;
                 if (subMode == StringTable.Get(7205))

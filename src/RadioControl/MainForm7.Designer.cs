@@ -13,7 +13,7 @@ namespace RadioControl
         private double spanKhz, passbandHighKhz, amplifierCoefficient, displayValue;
         private string[] zoomValues;
         private string zoomSettings, zoomStartText, zoomEndText, bandStatusText;
-        private string filterName, filterWidth, lastFilterWidth, passbandLow, passbandHigh, lastPassbandLow, activeBand, vfoState, auxState, lastSplitState, lastFrequency, lastAlternateFrequency, filterShift, subFilterWidth, subFilterShift, subBandName;
+        private string cwSideTone, filterWidth, lastFilterWidth, ifShift, subIfShift, lastIfShift, activeBand, splitStatus, auxState, lastSplitState, lastFrequency, lastAlternateFrequency, filterShift, subFilterWidth, subFilterShift, subBandName;
         public string ftdiSerialNumber;
         private uint ftdiDeviceCount, binOffset, halfFrameSamples, fftWindowSize;
         private System.ComponentModel.BackgroundWorker acquisitionWorker, scopeWorker;

@@ -60,9 +60,9 @@ namespace RadioControl
                         DataRow[] foundRowsfilter;
                         string bandStart = ExpandCode(FrequencyText);
                         string month;
-                        // While dragging, the filter starts from "0", so it is not limited by the
+                        // With a transverter, the filter starts from "0", so it is not limited by the
                         // band start taken from FrequencyText.
-                        if (isDragging)
+                        if (transverterActive)
                         {
                             month = "frequency >=" + '\'' + "0" + '\'';
                         }

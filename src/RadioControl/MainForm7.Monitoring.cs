@@ -26,18 +26,18 @@ namespace RadioControl
 			SelectedDevice = Settings.Default.K3Scope;
 			string frequency = tuner.GetFrequency();
 			string alternateFrequency = tuner.GetAlternateFrequency();
-			filterName = tuner.GetCwSideTone();
+			cwSideTone = tuner.GetCwSideTone();
 			// filterWidth and lastFilterWidth are set together so the first comparison against the
 			// last value sees no change.
 			filterWidth = (lastFilterWidth = tuner.GetFilterWidth());
 			string splitState = tuner.GetSubFilterWidth();
-			passbandLow = tuner.GetIfShift();
-			passbandHigh = tuner.GetSubIfShift();
+			ifShift = tuner.GetIfShift();
+			subIfShift = tuner.GetSubIfShift();
 			activeBand = tuner.GetActiveBand();
 			FrequencyText = StringTable.Get(76083);
 			ApplyWaterfallLevels(StringTable.Get(76092));
 			UpdateBandMarkers();
-			bandName = tuner.GetMode();
+			vfoAMode = tuner.GetMode();
 			centerOffset = 0;
 			// zoomValues must have at least four comma-separated numbers: [0] and [1] give the
 			// span, and [2] and [3] the Y range passed to ZoomTo.
@@ -82,16 +82,16 @@ namespace RadioControl
 				}
 				alternateFrequency = tuner.GetAlternateFrequency();
 				filterWidth = (lastFilterWidth = tuner.GetFilterWidth());
-				filterName = tuner.GetCwSideTone();
-				vfoState = tuner.GetSplitStatus();
+				cwSideTone = tuner.GetCwSideTone();
+				splitStatus = tuner.GetSplitStatus();
 				activeBand = tuner.GetActiveBand();
-				bandName = tuner.GetMode();
+				vfoAMode = tuner.GetMode();
 				auxState = tuner.GetSubMode();
 				lastSplitState = (splitState = tuner.GetSubFilterWidth());
 				if (frequency != lastFrequency)
 				{
 					centerFrequency = Convert.ToDouble(frequency) / 1000.0;
-					currentMode = bandName;
+					currentMode = vfoAMode;
 					if (statusLabelText == StringTable.Get(50546))
 					{
 						UpdateView();
@@ -131,22 +131,22 @@ namespace RadioControl
 					lastSplitState = splitState;
 					UpdateCursorPositions();
 				}
-				// currentMode is set from bandName at line 79 on a frequency change, so this block
-				// runs only when bandName changes without a frequency change.
-				if (bandName != currentMode)
+				// currentMode is set from vfoAMode at line 79 on a frequency change, so this block
+				// runs only when vfoAMode changes without a frequency change.
+				if (vfoAMode != currentMode)
 				{
 					filterWidth = (lastFilterWidth = tuner.GetFilterWidth());
-					passbandLow = tuner.GetIfShift();
-					passbandHigh = tuner.GetSubIfShift();
-					currentMode = bandName;
+					ifShift = tuner.GetIfShift();
+					subIfShift = tuner.GetSubIfShift();
+					currentMode = vfoAMode;
 					if (statusLabelText == StringTable.Get(50546))
 					{
 						UpdateView();
 					}
 					UpdateCursorPositions();
 				}
-				passbandLow = tuner.GetIfShift();
-				bandOffset = Convert.ToDouble(passbandLow) / 1000.0;
+				ifShift = tuner.GetIfShift();
+				bandOffset = Convert.ToDouble(ifShift) / 1000.0;
 				if (lastPeakLevel != bandOffset)
 				{
 					if (statusLabelText == StringTable.Get(50546))
@@ -155,11 +155,11 @@ namespace RadioControl
 					}
 					lastPeakLevel = bandOffset;
 				}
-				passbandHigh = tuner.GetSubIfShift();
-				passbandHighKhz = Convert.ToDouble(passbandHigh) / 1000.0;
+				subIfShift = tuner.GetSubIfShift();
+				passbandHighKhz = Convert.ToDouble(subIfShift) / 1000.0;
 				centerFrequency = Convert.ToDouble(frequency) / 1000.0;
 				lastFrequency = frequency;
-				lastPassbandLow = passbandLow;
+				lastIfShift = ifShift;
 				UpdateCursorPositions();
 				// On a band change, the current waterfall levels are saved under the old band
 				// before FrequencyText moves on. The new band's levels are then loaded, so each
@@ -192,12 +192,12 @@ namespace RadioControl
 						UpdateView();
 					}
 				}
-				// vfoState is compared with connectionLabel, which was set to a fixed string
+				// splitStatus is compared with connectionLabel, which was set to a fixed string
 				// before the loop. That makes the first pass always apply the cursor colours and
 				// visibility.
-				if (vfoState != connectionLabel)
+				if (splitStatus != connectionLabel)
 				{
-					if (vfoState == StringTable.Get(18625))
+					if (splitStatus == StringTable.Get(18625))
 					{
 						((DataChart)chart).CursorLinks[1].Selection.Brush.Color = ColorTranslator.FromHtml(Settings.Default.VFOBPassbandColor);
 						// Passband cursors 3 to 5 and the link selection are hidden only when
@@ -225,22 +225,22 @@ namespace RadioControl
 						((OptionalDisplayCollectionItem)((DataChart)chart).Cursors[5]).Visible = true;
 						((DataChart)chart).CursorLinks[1].Selection.Visible = true;
 					}
-					connectionLabel = vfoState;
+					connectionLabel = splitStatus;
 				}
-				isDragging = tuner.IsTransverterActive();
-				if (isDragging)
+				transverterActive = tuner.IsTransverterActive();
+				if (transverterActive)
 				{
-					dragStartY = tuner.GetTransverterOffset();
-					if (dragStartY != dragStartX)
+					transverterOffset = tuner.GetTransverterOffset();
+					if (transverterOffset != lastTransverterOffset)
 					{
 						UpdateView();
-						dragStartX = dragStartY;
+						lastTransverterOffset = transverterOffset;
 					}
 				}
-				if (isDragging != isResizing)
+				if (transverterActive != lastTransverterActive)
 				{
 					UpdateView();
-					isResizing = isDragging;
+					lastTransverterActive = transverterActive;
 				}
 				// The rest of the loop rebuilds the axis, span and sampling rate, and runs only
 				// when isVisible is set. It clears the flag, so it runs once per request.

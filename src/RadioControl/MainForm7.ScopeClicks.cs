@@ -217,34 +217,34 @@ namespace RadioControl
             // through SetSubFrequency.
             if (VfoToggleButton.ForeColor == highlightColor)
             {
-                if (isDragging)
+                if (transverterActive)
                 {
-                    // While dragging, a tune happens only when the click falls within the tuner's
-                    // reported limits. It is then shifted by dragStartY. A click outside the
+                    // With a transverter, a tune happens only when the click falls within the tuner's
+                    // reported limits. It is then shifted by transverterOffset. A click outside the
                     // limits is ignored.
                     double lowerLimit = tuner.GetLowerEdge();
                     double upperLimit = tuner.GetUpperEdge();
                     if ((frequencyHz >= lowerLimit) && (frequencyHz <= upperLimit))
                     {
-                        frequencyHz = Convert.ToInt32((clickFrequency * 1000) - dragStartY);
+                        frequencyHz = Convert.ToInt32((clickFrequency * 1000) - transverterOffset);
                         tuner.SetFrequency(frequencyHz);
                     }
                 }
                 else
                 {
-                    // Without a drag, the rounded Hz value is sent directly.
+                    // Without a transverter, the rounded Hz value is sent directly.
                     tuner.SetFrequency(frequencyHz);
                 }
             }
             else
             {
-                if (isDragging)
+                if (transverterActive)
                 {
                     double lowerLimit = tuner.GetLowerEdge();
                     double upperLimit = tuner.GetUpperEdge();
                     if ((frequencyHz >= lowerLimit) && (frequencyHz <= upperLimit))
                     {
-                        frequencyHz = Convert.ToInt32((clickFrequency * 1000) - dragStartY);
+                        frequencyHz = Convert.ToInt32((clickFrequency * 1000) - transverterOffset);
                         tuner.SetSubFrequency(frequencyHz);
                     }
                 }
@@ -368,15 +368,15 @@ namespace RadioControl
 
             if (VfoToggleButton.ForeColor == highlightColor)
             {
-                // The frequency must lie within the tuner limits while dragging, otherwise nothing
+                // The frequency must lie within the tuner limits with a transverter, otherwise nothing
                 // is tuned.
-                if (isDragging)
+                if (transverterActive)
                 {
                     double lowerLimit = tuner.GetLowerEdge();
                     double upperLimit = tuner.GetUpperEdge();
                     if ((frequencyHz >= lowerLimit) && (frequencyHz <= upperLimit))
                     {
-                        frequencyHz = Convert.ToInt32((clickFrequency * 1000) - dragStartY);
+                        frequencyHz = Convert.ToInt32((clickFrequency * 1000) - transverterOffset);
                         tuner.SetFrequency(frequencyHz);
                     }
                 }
@@ -387,13 +387,13 @@ namespace RadioControl
             }
             else
             {
-                if (isDragging)
+                if (transverterActive)
                 {
                     double lowerLimit = tuner.GetLowerEdge();
                     double upperLimit = tuner.GetUpperEdge();
                     if ((frequencyHz >= lowerLimit) && (frequencyHz <= upperLimit))
                     {
-                        frequencyHz = Convert.ToInt32((clickFrequency * 1000) - dragStartY);
+                        frequencyHz = Convert.ToInt32((clickFrequency * 1000) - transverterOffset);
                         tuner.SetSubFrequency(frequencyHz);
                     }
                 }

@@ -4,7 +4,7 @@ namespace RadioControl
     {
         /// <summary>
         /// Sets the frequency-axis tick limits and, for most modes, zooms the chart, based on the
-        /// sampling rate, whether labels are shown, the scope mode and any drag in progress. The Y
+        /// sampling rate, whether labels are shown, the scope mode and any transverter offset. The Y
         /// range always comes from savedYAxisMin and savedYAxisMax, so the level range stays as
         /// saved.
         /// </summary>
@@ -14,11 +14,11 @@ namespace RadioControl
             // around it, while several zoom calls add centerFrequency2 back, so the zoom centre
             // and the axis centre can differ.
             double FrequencyS = centerFrequency - centerFrequency2;
-            if (isDragging)
+            if (transverterActive)
             {
-                // During a drag the centre comes from dragStartY and centerFrequency only, without
+                // With a transverter the centre comes from transverterOffset and centerFrequency only, without
                 // subtracting centerFrequency2. This replaces the value computed above.
-                FrequencyS = dragStartY / 1000 + centerFrequency;
+                FrequencyS = transverterOffset / 1000 + centerFrequency;
             }
 
             // Only these four sampling rates, and only with labels hidden, shift the axis by
@@ -31,7 +31,7 @@ namespace RadioControl
                 samplingRate == 192000) &&
                 showLabels == false)
             {
-                switch (bandName)
+                switch (vfoAMode)
                 {
                     case "Scope_Mode_A":
                         // The axis spans samplingRate / 2000 on each side of FrequencyS. For
@@ -109,7 +109,7 @@ namespace RadioControl
             {
                 // In this branch every zoom call is centred on FrequencyS itself. Only the sign of
                 // bandOffset and the extra constant change from mode to mode.
-                switch (bandName)
+                switch (vfoAMode)
 
                 {
                     case "Scope_Mode_A":

@@ -54,11 +54,11 @@ namespace RadioControl
 		private void OnZoomResetClick(object sender, EventArgs e)
 		{
 			double center = this.centerFrequency;
-			if (this.isDragging)
+			if (this.transverterActive)
 			{
-				// The drag offset is divided by 1000 to bring it into axis units before adding it
+				// The transverter offset is divided by 1000 to bring it into axis units before adding it
 				// to the centre.
-				center = (double)this.dragStartY / 1000.0 + this.centerFrequency;
+				center = (double)this.transverterOffset / 1000.0 + this.centerFrequency;
 			}
 			if ((this.SelectedDevice == StringTable.Get(45939)))
 			{

@@ -17,7 +17,7 @@ namespace RadioControl
 		public string FrequencyText;
 		private string SampleRateText;
 		private string DecimationText;
-		private string bandName;
+		private string vfoAMode;
 		private string AntennaText;
 		private string ModeText;
 		private string BandText;
