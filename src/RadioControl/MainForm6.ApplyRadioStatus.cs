@@ -363,42 +363,42 @@ namespace RadioControl
 					buttonSideA.ForeColor = inactiveColor;
 					buttonLock.ForeColor = inactiveColor;
 				}
-				// The data-mode value picks the caption of button4 and is kept in dataModeMode. A
-				// value that matches none of the four strings leaves button4 and dataModeMode
+				// The data-mode value picks the caption of dataModeButton and is kept in dataModeMode. A
+				// value that matches none of the four strings leaves dataModeButton and dataModeMode
 				// untouched.
 				text = status[1];
 				string bf = text;
 				// The value compared here is stored in dataModeMode as the "off" state, and
-				// button4 is dimmed.
+				// dataModeButton is dimmed.
 				if (!(bf == StringTable.Get(21362)))
 				{
 					if (bf == StringTable.Get(21367))
 					{
-						button4.ForeColor = activeColor;
-						button4.FlatStyle = FlatStyle.Standard;
-						button4.Text = StringTable.Get(48479);
+						dataModeButton.ForeColor = activeColor;
+						dataModeButton.FlatStyle = FlatStyle.Standard;
+						dataModeButton.Text = StringTable.Get(48479);
 						dataModeMode = StringTable.Get(21367);
 					}
 					else if (bf == StringTable.Get(37679))
 					{
-						button4.ForeColor = activeColor;
-						button4.FlatStyle = FlatStyle.Standard;
-						button4.Text = StringTable.Get(48492);
+						dataModeButton.ForeColor = activeColor;
+						dataModeButton.FlatStyle = FlatStyle.Standard;
+						dataModeButton.Text = StringTable.Get(48492);
 						dataModeMode = StringTable.Get(37679);
 					}
 					else if (bf == StringTable.Get(39598))
 					{
-						button4.ForeColor = activeColor;
-						button4.FlatStyle = FlatStyle.Standard;
-						button4.Text = StringTable.Get(48505);
+						dataModeButton.ForeColor = activeColor;
+						dataModeButton.FlatStyle = FlatStyle.Standard;
+						dataModeButton.Text = StringTable.Get(48505);
 						dataModeMode = StringTable.Get(39598);
 					}
 				}
 				else
 				{
-					button4.ForeColor = inactiveColor;
-					button4.FlatStyle = FlatStyle.Popup;
-					button4.Text = StringTable.Get(8375);
+					dataModeButton.ForeColor = inactiveColor;
+					dataModeButton.FlatStyle = FlatStyle.Popup;
+					dataModeButton.Text = StringTable.Get(8375);
 					dataModeMode = StringTable.Get(21362);
 				}
 				// The filter value in status[2] also selects which of the three data buttons is

@@ -81,7 +81,7 @@ buttonLock.ForeColor=
 inactiveColor;
 buttonLock.FlatStyle=FlatStyle.Popup;}
 /// <summary>
-/// button4.Text is the only record of the filter state. Each branch checks the current label, sets
+/// dataModeButton.Text is the only record of the data-mode state. Each branch checks the current label, sets
 /// the next one and sends the matching setting to the active VFO. Any label change must keep these
 /// comparisons in step.
 /// </summary>
@@ -94,10 +94,10 @@ string mode=currentMode;if((mode==StringTable.Get(38009))||(mode==StringTable.Ge
 StringTable.Get(42260))||(mode==StringTable.Get(38024))||(mode==StringTable.Get(38069))||(mode==StringTable.Get(38262))){
 // Each step sets the new label before writing to the radio. The next click is then decided by the
 // label even if the write fails.
-if(button4.Text==StringTable.Get(8375))
+if(dataModeButton.Text==StringTable.Get(8375))
 {
-button4.Text=StringTable.Get(48479);
-button4.ForeColor=
+dataModeButton.Text=StringTable.Get(48479);
+dataModeButton.ForeColor=
 activeColor;
 if(activeVFO==StringTable.Get(21223)){
 string response=DeviceCommands.WriteModeFilter(StringTable.Get(21223),modeVFO_A,
@@ -106,11 +106,11 @@ StringTable.Get(21226),modeVFO_B,
 StringTable.Get(21367),filter);}
 if(WelveTor.Properties.Settings.Default.SpeechEnable){SpeechService.StopSpeaking();
 SpeechService.Speak(StringTable.Get(228320));}
-}else if(button4.Text==
+}else if(dataModeButton.Text==
 StringTable.Get(48479))
 {
-button4.Text=StringTable.Get(48492);
-button4.ForeColor=
+dataModeButton.Text=StringTable.Get(48492);
+dataModeButton.ForeColor=
 activeColor;
 if(activeVFO==StringTable.Get(21223)){
 string response=DeviceCommands.WriteModeFilter(StringTable.Get(21223),modeVFO_A,
@@ -119,11 +119,11 @@ StringTable.Get(21226),modeVFO_B,
 StringTable.Get(37679),filter);}
 if(WelveTor.Properties.Settings.Default.SpeechEnable){SpeechService.StopSpeaking();
 SpeechService.Speak(StringTable.Get(228361));}
-}else if(button4.Text==
+}else if(dataModeButton.Text==
 StringTable.Get(48492))
 {
-button4.Text=StringTable.Get(48505);
-button4.ForeColor=
+dataModeButton.Text=StringTable.Get(48505);
+dataModeButton.ForeColor=
 activeColor;
 if(activeVFO==StringTable.Get(21223)){
 string response=DeviceCommands.WriteModeFilter(StringTable.Get(21223),modeVFO_A,
@@ -133,11 +133,11 @@ StringTable.Get(39598),filter);}
 if(WelveTor.Properties.Settings.Default.SpeechEnable){SpeechService.StopSpeaking();
 SpeechService.Speak(StringTable.Get(228402));}
 }else if(
-button4.Text==
+dataModeButton.Text==
 StringTable.Get(48505))
 {
-button4.Text=StringTable.Get(8375);
-button4.ForeColor=
+dataModeButton.Text=StringTable.Get(8375);
+dataModeButton.ForeColor=
 inactiveColor;
 if(activeVFO==StringTable.Get(21223)){
 string response=DeviceCommands.WriteModeFilter(StringTable.Get(21223),modeVFO_A,
@@ -156,11 +156,11 @@ StringTable.Get(38393))
 {
 // For these two modes there is only a two-state toggle between the first label and the next.
 if(
-button4.Text==
+dataModeButton.Text==
 StringTable.Get(8375))
 {
-button4.Text=StringTable.Get(48479);
-button4.ForeColor=
+dataModeButton.Text=StringTable.Get(48479);
+dataModeButton.ForeColor=
 activeColor;
 if(activeVFO==
 StringTable.Get(21223)){
@@ -174,12 +174,12 @@ StringTable.Get(21367),filter);
 }
 if(WelveTor.Properties.Settings.Default.SpeechEnable){SpeechService.StopSpeaking();
 SpeechService.Speak(StringTable.Get(228320));}
-}else if(button4.Text==
+}else if(dataModeButton.Text==
 StringTable.Get(48479))
 {
-button4.Text=
+dataModeButton.Text=
 StringTable.Get(8375);
-button4.ForeColor=
+dataModeButton.ForeColor=
 inactiveColor;
 if(activeVFO==StringTable.Get(21223)){
 string response=DeviceCommands.WriteModeFilter(
@@ -197,14 +197,14 @@ StringTable.Get(20791))
 {
 // In this mode the settings are stored without a VFO. Any label other than the first one counts as
 // on and returns the button to its first label and Popup style.
-if(button4.Text==
+if(dataModeButton.Text==
 StringTable.Get(8375))
 {
-button4.Text=
+dataModeButton.Text=
 StringTable.Get(48479);
-button4.ForeColor=
+dataModeButton.ForeColor=
 activeColor;
-button4.FlatStyle=FlatStyle.Standard;
+dataModeButton.FlatStyle=FlatStyle.Standard;
 DeviceCommands.WriteDataModeFilter(StringTable.Get(21367),
 StringTable.Get(21367));
 if(WelveTor.Properties.Settings.Default.SpeechEnable){SpeechService.StopSpeaking();
@@ -214,11 +214,11 @@ else{
 string response=DeviceCommands.WriteDataModeFilter(
 StringTable.Get(21362),
 StringTable.Get(18625));
-button4.Text=
+dataModeButton.Text=
 StringTable.Get(8375);
-button4.ForeColor=
+dataModeButton.ForeColor=
 inactiveColor;
-button4.FlatStyle=FlatStyle.Popup;
+dataModeButton.FlatStyle=FlatStyle.Popup;
 if(WelveTor.Properties.Settings.Default.SpeechEnable){SpeechService.StopSpeaking();
 SpeechService.Speak(StringTable.Get(228484));}
 }}

@@ -31,7 +31,7 @@ namespace RadioControl
 				}
 				else if (command == StringTable.GetString(234453))
 				{
-					button4.PerformClick();
+					dataModeButton.PerformClick();
 				}
 				else if (command == StringTable.GetString(234430))
 				{

@@ -279,32 +279,32 @@ namespace RadioControl
                 // is stored, so dataModeMode only ever holds the first key for the off state.
                 if ((dataMode == StringTable.Get(21362)) || (dataMode == StringTable.Get(18625)))
                 {
-                    this.button4.ForeColor = this.inactiveColor;
-                    this.button4.FlatStyle = FlatStyle.Popup;
-                    this.button4.Text = StringTable.Get(8375);
+                    this.dataModeButton.ForeColor = this.inactiveColor;
+                    this.dataModeButton.FlatStyle = FlatStyle.Popup;
+                    this.dataModeButton.Text = StringTable.Get(8375);
                     dataModeMode = StringTable.Get(21362);
                 }
                 else if (dataMode == StringTable.Get(21367))
                 {
-                    // Each active data mode lights button4 and gives it its own label.
+                    // Each active data mode lights dataModeButton and gives it its own label.
                     // dataModeMode stores the same key that the filter buttons use below.
-                    this.button4.ForeColor = this.activeColor;
-                    this.button4.FlatStyle = FlatStyle.Standard;
-                    this.button4.Text = StringTable.Get(48479);
+                    this.dataModeButton.ForeColor = this.activeColor;
+                    this.dataModeButton.FlatStyle = FlatStyle.Standard;
+                    this.dataModeButton.Text = StringTable.Get(48479);
                     dataModeMode = StringTable.Get(21367);
                 }
                 else if (dataMode == StringTable.Get(37679))
                 {
-                    this.button4.ForeColor = this.activeColor;
-                    this.button4.FlatStyle = FlatStyle.Standard;
-                    this.button4.Text = StringTable.Get(48492);
+                    this.dataModeButton.ForeColor = this.activeColor;
+                    this.dataModeButton.FlatStyle = FlatStyle.Standard;
+                    this.dataModeButton.Text = StringTable.Get(48492);
                     dataModeMode = StringTable.Get(37679);
                 }
                 else if (dataMode == StringTable.Get(39598))
                 {
-                    this.button4.ForeColor = this.activeColor;
-                    this.button4.FlatStyle = FlatStyle.Standard;
-                    this.button4.Text = StringTable.Get(48505);
+                    this.dataModeButton.ForeColor = this.activeColor;
+                    this.dataModeButton.FlatStyle = FlatStyle.Standard;
+                    this.dataModeButton.Text = StringTable.Get(48505);
                     dataModeMode = StringTable.Get(39598);
                 }
                 // This filter block matches the one in UpdateVfoAView, but it reads modeInfo[2]

@@ -565,7 +565,7 @@ namespace RadioControl
         private System.Windows.Forms.Button btnBand23cm;
         private System.Windows.Forms.Button btnBand33cm;
         private System.Windows.Forms.Button btnBand70cm;
-        private System.Windows.Forms.Button button4;
+        private System.Windows.Forms.Button dataModeButton;
         private System.Windows.Forms.ToolStripMenuItem audioMenuItem;
         private System.Windows.Forms.Button modeButton;
         private System.Windows.Forms.Label label49;
