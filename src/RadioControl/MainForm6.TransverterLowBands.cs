@@ -132,8 +132,8 @@ namespace RadioControl
 
             // Reset The 4M Button
             isFlagTwentyTwo = false;
-            button2.ForeColor = inactiveColor;
-            button2.FlatStyle = FlatStyle.Popup;
+            tv2Button.ForeColor = inactiveColor;
+            tv2Button.FlatStyle = FlatStyle.Popup;
 
             // Reset The 2M Button
             tv2Active = false;
@@ -142,23 +142,23 @@ namespace RadioControl
 
             // Reset The 1.25 Button
             isFlagTwentyFour = false;
-            button70.ForeColor = inactiveColor;
-            button70.FlatStyle = FlatStyle.Popup;
+            tv70Button.ForeColor = inactiveColor;
+            tv70Button.FlatStyle = FlatStyle.Popup;
 
             // Reset The 70 Button
             tv70Active = false;
-            button23.ForeColor = inactiveColor;
-            button23.FlatStyle = FlatStyle.Popup;
+            tv23Button.ForeColor = inactiveColor;
+            tv23Button.FlatStyle = FlatStyle.Popup;
 
             // Reset The 23 Button
             tv23Active = false;
-            button13.ForeColor = inactiveColor;
-            button13.FlatStyle = FlatStyle.Popup;
+            tv13Button.ForeColor = inactiveColor;
+            tv13Button.FlatStyle = FlatStyle.Popup;
 
             // Reset The 13 Button
             tv13Active = false;
-            button9.ForeColor = inactiveColor;
-            button9.FlatStyle = FlatStyle.Popup;
+            tv9Button.ForeColor = inactiveColor;
+            tv9Button.FlatStyle = FlatStyle.Popup;
 
             // Reset The 9 Button
             tv9Active = false;

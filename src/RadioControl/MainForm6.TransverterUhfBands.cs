@@ -28,8 +28,8 @@ namespace RadioControl
 				SaveAndResetBands();
 				offsetEnabled = true;
 				tv2Active = true;
-				button2.ForeColor = activeColor;
-				button2.FlatStyle = FlatStyle.Standard;
+				tv2Button.ForeColor = activeColor;
+				tv2Button.FlatStyle = FlatStyle.Standard;
 				double frequencyHz = Convert.ToDouble(Properties.Settings.Default.TV2RadioKhz) * 1000.0;
 				string frequencyResult = DeviceCommands.WriteCounterValue(Convert.ToString(frequencyHz));
 				if (alternateMode)
@@ -86,8 +86,8 @@ namespace RadioControl
 				SaveAndResetBands();
 				offsetEnabled = true;
 				tv70Active = true;
-				button70.ForeColor = activeColor;
-				button70.FlatStyle = FlatStyle.Standard;
+				tv70Button.ForeColor = activeColor;
+				tv70Button.FlatStyle = FlatStyle.Standard;
 				double frequencyHz = Convert.ToDouble(Properties.Settings.Default.TV70RadioKhz) * 1000.0;
 				// The frequency is written with WriteCounterValue before the alternateMode branch,
 				// so that write always happens. In the non-alternate case it is then sent a second
@@ -146,8 +146,8 @@ namespace RadioControl
 				SaveAndResetBands();
 				offsetEnabled = true;
 				tv23Active = true;
-				button23.ForeColor = activeColor;
-				button23.FlatStyle = FlatStyle.Standard;
+				tv23Button.ForeColor = activeColor;
+				tv23Button.FlatStyle = FlatStyle.Standard;
 				double frequencyHz = Convert.ToDouble(Properties.Settings.Default.TV23RadioKhz) * 1000.0;
 				string frequencyResult = DeviceCommands.WriteCounterValue(Convert.ToString(frequencyHz));
 				if (alternateMode)
@@ -197,8 +197,8 @@ namespace RadioControl
 				SaveAndResetBands();
 				offsetEnabled = true;
 				tv13Active = true;
-				button13.ForeColor = activeColor;
-				button13.FlatStyle = FlatStyle.Standard;
+				tv13Button.ForeColor = activeColor;
+				tv13Button.FlatStyle = FlatStyle.Standard;
 				double frequencyHz = Convert.ToDouble(Properties.Settings.Default.TV13RadioKhz) * 1000.0;
 				string frequencyResult = DeviceCommands.WriteCounterValue(Convert.ToString(frequencyHz));
 				if (alternateMode)
@@ -249,8 +249,8 @@ namespace RadioControl
 				SaveAndResetBands();
 				offsetEnabled = true;
 				tv9Active = true;
-				button9.ForeColor = activeColor;
-				button9.FlatStyle = FlatStyle.Standard;
+				tv9Button.ForeColor = activeColor;
+				tv9Button.FlatStyle = FlatStyle.Standard;
 				double frequencyHz = Convert.ToDouble(Properties.Settings.Default.TV9RadioKhz) * 1000.0;
 				string frequencyResult = DeviceCommands.WriteCounterValue(Convert.ToString(frequencyHz));
 				if (alternateMode)

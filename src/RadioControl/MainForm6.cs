@@ -725,10 +725,10 @@ namespace RadioControl
         private System.Windows.Forms.Button tv47Button;
         private System.Windows.Forms.Button tv3Button;
         private System.Windows.Forms.Button button6cm;
-        private System.Windows.Forms.Button button9;
-        private System.Windows.Forms.Button button13;
-        private System.Windows.Forms.Button button23;
-        private System.Windows.Forms.Button button70;
+        private System.Windows.Forms.Button tv9Button;
+        private System.Windows.Forms.Button tv13Button;
+        private System.Windows.Forms.Button tv23Button;
+        private System.Windows.Forms.Button tv70Button;
         private System.Windows.Forms.Button tv4Button;
         private System.Windows.Forms.Button tv6Button;
         private System.Windows.Forms.Button tv630Button;
@@ -736,7 +736,7 @@ namespace RadioControl
         private System.Windows.Forms.ContextMenuStrip contextMenu12;
         private System.Windows.Forms.ToolStripMenuItem menuItem31;
         private System.Windows.Forms.ToolStripMenuItem menuItem32;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button tv2Button;
         private System.Windows.Forms.Button tv24Button;
         private System.Windows.Forms.Button tv1mmButton;
         private System.Windows.Forms.Button tv2mmButton;
