@@ -370,8 +370,8 @@ namespace RadioControl
         private System.Windows.Forms.Label label01;
         private System.Windows.Forms.Button antennaButton;
         private System.Windows.Forms.Button buttonSplit;
-        private System.Windows.Forms.Button extraButton01;
-        private System.Windows.Forms.Button extraButton02;
+        private System.Windows.Forms.Button channel1Button;
+        private System.Windows.Forms.Button channel2Button;
         private System.Windows.Forms.Label label02;
         private System.Windows.Forms.Label label03;
         private System.Windows.Forms.Label filterLabel;
@@ -519,11 +519,11 @@ namespace RadioControl
         private System.Windows.Forms.Button buttonAux;
         public System.Windows.Forms.Button statusButton;
         public System.Windows.Forms.Button vfoBButton;
-        private System.Windows.Forms.Button extraButton03;
-        private System.Windows.Forms.Button extraButton04;
-        private System.Windows.Forms.Button extraButton05;
-        private System.Windows.Forms.Button extraButton06;
-        private System.Windows.Forms.Button extraButton07;
+        private System.Windows.Forms.Button channel3Button;
+        private System.Windows.Forms.Button channel4Button;
+        private System.Windows.Forms.Button channel5Button;
+        private System.Windows.Forms.Button channel6Button;
+        private System.Windows.Forms.Button channel7Button;
         private System.Windows.Forms.ContextMenuStrip contextMenu5;
         private System.Windows.Forms.ToolStripMenuItem menuItem24;
         private System.Windows.Forms.Button dualWatchButton;
@@ -540,7 +540,7 @@ namespace RadioControl
         private System.Windows.Forms.ToolStripMenuItem menuItem28;
         private System.Windows.Forms.ToolStripMenuItem menuAnalyzer;
         public System.Windows.Forms.Button ipButton;
-        private System.Windows.Forms.Button extraButton08;
+        private System.Windows.Forms.Button channel8Button;
         private System.Windows.Forms.Button buttonLock;
         private System.Windows.Forms.Button buttonSideA;
         private System.Windows.Forms.CheckBox checkBoxChannelF;
@@ -548,9 +548,9 @@ namespace RadioControl
         private System.Windows.Forms.Label label43;
         private System.Windows.Forms.Label label44;
         private System.Windows.Forms.Button breakInButton;
-        private System.Windows.Forms.Button extraButton09;
-        private System.Windows.Forms.Button extraButton10;
-        private System.Windows.Forms.Button extraButton11;
+        private System.Windows.Forms.Button channel9Button;
+        private System.Windows.Forms.Button channel10Button;
+        private System.Windows.Forms.Button stepDownButton;
         private System.Windows.Forms.Label bandwidthLabel;
         private System.Windows.Forms.Label label45;
         private System.Windows.Forms.Label cwSpeedLabel;
@@ -593,7 +593,7 @@ namespace RadioControl
         private System.Windows.Forms.Label label55;
         private System.Windows.Forms.Label label56;
         private System.Windows.Forms.Label label57;
-        private System.Windows.Forms.Button extraButton12;
+        private System.Windows.Forms.Button stepUpOneKhzButton;
         private System.Windows.Forms.ToolStripMenuItem menuSpectrum;
         private System.Windows.Forms.Label label58;
         private System.Windows.Forms.ToolStripSeparator separator3;
@@ -752,7 +752,7 @@ namespace RadioControl
         private System.Windows.Forms.ToolStripMenuItem menuItem34;
         private System.Windows.Forms.Panel panel13;
         private ColorSlider.ColorSlider VolumeSlider;
-        private System.Windows.Forms.Button extraButton13;
+        private System.Windows.Forms.Button stepUpTenKhzButton;
         private System.Windows.Forms.TextBox SearchBox;
         private System.Windows.Forms.Label label96;
         private System.Windows.Forms.Button buttonSendCw;
