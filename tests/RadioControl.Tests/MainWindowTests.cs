@@ -191,14 +191,14 @@ namespace RadioControl.Tests
                 Raise(fixture.Window.DisplayBox, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
                 WaitFor(() => Showing(typeof(KeypadForm)) != null);
                 Showing(typeof(KeypadForm)).Close();
-                Raise(Control<Label>("label09"), "OnClick", EventArgs.Empty);
+                Raise(Control<Label>("aboutLabel"), "OnClick", EventArgs.Empty);
                 WaitFor(() => Showing(typeof(AboutDialog)) != null);
                 Showing(typeof(AboutDialog)).Close();
 
                 // The dialogs: About from the menu, the converter on a right click on the power
                 // button, the frequency dialog on Ctrl+Shift+V in the display.
-                Assert.True(Control<ToolStripMenuItem>("menuItem04").Visible, "the exit item shows on the menu bar");
-                Control<ToolStripMenuItem>("menuItem01").PerformClick();
+                Assert.True(Control<ToolStripMenuItem>("exitMenuItem").Visible, "the exit item shows on the menu bar");
+                Control<ToolStripMenuItem>("aboutMenuItem").PerformClick();
                 Raise(Control<Button>("breakInButton"), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
                 fixture.Window.DisplayBox.SelectionStart = 0;
                 Raise(fixture.Window.DisplayBox, "OnKeyDown", new KeyEventArgs(Keys.V | Keys.Control | Keys.Shift));
