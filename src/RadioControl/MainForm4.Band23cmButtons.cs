@@ -16,8 +16,8 @@ namespace RadioControl
             if (this.currentMode == StringTable.Get(42260) || currentMode2 == StringTable.Get(38262))
             {
                 this.ResetBandButtonStyles();
-                this.band23cmLowerButton.ForeColor = this.activeColor;
-                this.band23cmLowerButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
+                this.band70cmButton.ForeColor = this.activeColor;
+                this.band70cmButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
 
                 string s;
 
@@ -77,8 +77,8 @@ namespace RadioControl
             else if (this.currentMode == StringTable.Get(20791))
             {
                 this.ResetBandButtonStyles();
-                this.band23cmLowerButton.ForeColor = this.activeColor;
-                this.band23cmLowerButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
+                this.band70cmButton.ForeColor = this.activeColor;
+                this.band70cmButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
 
                 string s = DeviceCommands.WriteBandStack(StringTable.Get(18400), 1);
                 // The same pending-reset rule as the first branch applies here. With no reset
@@ -116,13 +116,13 @@ namespace RadioControl
             if (this.currentMode == StringTable.Get(20791))
             {
                 this.ResetBandButtonStyles();
-                this.band23cmUpperButton.ForeColor = this.activeColor;
-                this.band23cmUpperButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
+                this.band23cmButton.ForeColor = this.activeColor;
+                this.band23cmButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
 
                 string s;
 
                 // Uses its own reset flag and cached value, separate from the ones used for the
-                // lower button.
+                // 70 cm button.
                 if (this.resetPending23cm)
                 {
                     s = DeviceCommands.WriteBandStack(StringTable.Get(18410), 1);

@@ -15,8 +15,8 @@ namespace RadioControl
 				// this one included, and would otherwise undo it.
 				ResetBandButtonStyles();
 
-				this.band17mButton.ForeColor = this.activeColor;
-				this.band17mButton.FlatStyle = FlatStyle.Standard;
+				this.band20mButton.ForeColor = this.activeColor;
+				this.band20mButton.FlatStyle = FlatStyle.Standard;
 
 
 				UpdateLabelTexts();
@@ -66,8 +66,8 @@ namespace RadioControl
 			{
 				ResetBandButtonStyles();
 
-				this.band15mButton.ForeColor = this.activeColor;
-				this.band15mButton.FlatStyle = FlatStyle.Standard;
+				this.band17mButton.ForeColor = this.activeColor;
+				this.band17mButton.FlatStyle = FlatStyle.Standard;
 
 
 				UpdateLabelTexts();
@@ -112,8 +112,8 @@ namespace RadioControl
 			{
 				ResetBandButtonStyles();
 
-				this.band12mButton.ForeColor = this.activeColor;
-				this.band12mButton.FlatStyle = FlatStyle.Standard;
+				this.band15mButton.ForeColor = this.activeColor;
+				this.band15mButton.FlatStyle = FlatStyle.Standard;
 
 
 				UpdateLabelTexts();
@@ -157,8 +157,8 @@ namespace RadioControl
 			{
 				ResetBandButtonStyles();
 
-				this.band10mButton.ForeColor = this.activeColor;
-				this.band10mButton.FlatStyle = FlatStyle.Standard;
+				this.band12mButton.ForeColor = this.activeColor;
+				this.band12mButton.FlatStyle = FlatStyle.Standard;
 
 
 				UpdateLabelTexts();
@@ -202,8 +202,8 @@ namespace RadioControl
 			{
 				ResetBandButtonStyles();
 
-				this.band6mButton.ForeColor = this.activeColor;
-				this.band6mButton.FlatStyle = FlatStyle.Standard;
+				this.band10mButton.ForeColor = this.activeColor;
+				this.band10mButton.FlatStyle = FlatStyle.Standard;
 
 
 				UpdateLabelTexts();
@@ -246,8 +246,8 @@ namespace RadioControl
 			{
 				ResetBandButtonStyles();
 
-				this.band4mButton.ForeColor = this.activeColor;
-				this.band4mButton.FlatStyle = FlatStyle.Standard;
+				this.band6mButton.ForeColor = this.activeColor;
+				this.band6mButton.FlatStyle = FlatStyle.Standard;
 
 
 				UpdateLabelTexts();
@@ -291,8 +291,8 @@ namespace RadioControl
 			{
 				ResetBandButtonStyles();
 
-				this.band2mButton.ForeColor = this.activeColor;
-				this.band2mButton.FlatStyle = FlatStyle.Standard;
+				this.band4mButton.ForeColor = this.activeColor;
+				this.band4mButton.FlatStyle = FlatStyle.Standard;
 
 
 				UpdateLabelTexts();
@@ -347,6 +347,9 @@ namespace RadioControl
 			this.band80mButton.ForeColor = this.inactiveColor;
 			this.band80mButton.FlatStyle = FlatStyle.Popup;
 
+			this.band60mButton.ForeColor = this.inactiveColor;
+			this.band60mButton.FlatStyle = FlatStyle.Popup;
+
 			this.band40mButton.ForeColor = this.inactiveColor;
 			this.band40mButton.FlatStyle = FlatStyle.Popup;
 
@@ -380,11 +383,8 @@ namespace RadioControl
 			this.band70cmButton.ForeColor = this.inactiveColor;
 			this.band70cmButton.FlatStyle = FlatStyle.Popup;
 
-			this.band23cmLowerButton.ForeColor = this.inactiveColor;
-			this.band23cmLowerButton.FlatStyle = FlatStyle.Popup;
-
-			this.band23cmUpperButton.ForeColor = this.inactiveColor;
-			this.band23cmUpperButton.FlatStyle = FlatStyle.Popup;
+			this.band23cmButton.ForeColor = this.inactiveColor;
+			this.band23cmButton.FlatStyle = FlatStyle.Popup;
 
 		}
 

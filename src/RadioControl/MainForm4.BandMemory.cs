@@ -301,8 +301,8 @@ namespace RadioControl
             if (currentMode != StringTable.Get(20791))
             {
                 ResetBandButtonStyles();
-                band40mButton.ForeColor = activeColor;
-                band40mButton.FlatStyle = FlatStyle.Standard;
+                band60mButton.ForeColor = activeColor;
+                band60mButton.FlatStyle = FlatStyle.Standard;
                 UpdateLabelTexts();
                 SaveBandMemory();
                 // resetPending60m is cleared before the channel is looked up. If Default60MChannel
@@ -388,7 +388,7 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Despite its name, this handler highlights band30mButton and recalls the 40 m memory
+        /// This handler highlights band40mButton and recalls the 40 m memory
         /// slot. The default key is StringTable.Get(18410).
         /// </summary>
         void OnBand40mClick(System.Object sender, System.EventArgs e)
@@ -396,8 +396,8 @@ namespace RadioControl
             if (currentMode != StringTable.Get(20791))
             {
                 ResetBandButtonStyles();
-                band30mButton.ForeColor = activeColor;
-                band30mButton.FlatStyle = FlatStyle.Standard;
+                band40mButton.ForeColor = activeColor;
+                band40mButton.FlatStyle = FlatStyle.Standard;
                 UpdateLabelTexts();
                 String newFrequency;
                 // The 40 m default is used only once after a reset. After that, frequency40m is
@@ -426,7 +426,7 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// This handler highlights band20mButton and recalls the 30 m memory slot. The default key
+        /// This handler highlights band30mButton and recalls the 30 m memory slot. The default key
         /// is StringTable.Get(18415).
         /// </summary>
         void OnBand30mClick(System.Object sender, System.EventArgs e)
@@ -434,8 +434,8 @@ namespace RadioControl
             if (currentMode != StringTable.Get(20791))
             {
                 ResetBandButtonStyles();
-                band20mButton.ForeColor = activeColor;
-                band20mButton.FlatStyle = FlatStyle.Standard;
+                band30mButton.ForeColor = activeColor;
+                band30mButton.FlatStyle = FlatStyle.Standard;
                 UpdateLabelTexts();
                 String newFrequency;
 

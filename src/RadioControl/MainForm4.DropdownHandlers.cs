@@ -205,8 +205,8 @@ namespace RadioControl
             if (currentMode == "ID-5100_1" || currentMode == "Icom 5100")
             {
                 ResetBandButtonStyles();
-                band70cmButton.ForeColor = activeColor;
-                band70cmButton.FlatStyle = FlatStyle.Standard;
+                band2mButton.ForeColor = activeColor;
+                band2mButton.FlatStyle = FlatStyle.Standard;
                 string frestAsString;
                 // On the first pass the start value is read from the radio. The flag is then
                 // cleared, so later passes reuse frequency2m.
@@ -262,8 +262,8 @@ namespace RadioControl
             else if (currentMode == "ID-5100_2")
             {
                 ResetBandButtonStyles();
-                band70cmButton.ForeColor = activeColor;
-                band70cmButton.FlatStyle = FlatStyle.Standard;
+                band2mButton.ForeColor = activeColor;
+                band2mButton.FlatStyle = FlatStyle.Standard;
                 string frestAsString;
                 if (resetPending2m == true)
                 {

@@ -48,80 +48,80 @@ namespace RadioControl
                 }
                 else if (frequencyHz >= 5260000 && frequencyHz < 7000000)
                 {
-                    this.band40mButton.ForeColor = this.activeColor;
-                    this.band40mButton.FlatStyle = FlatStyle.Standard;
+                    this.band60mButton.ForeColor = this.activeColor;
+                    this.band60mButton.FlatStyle = FlatStyle.Standard;
                     MainForm4.bnSubBand = StringTable.Get(48299);
                 }
                 else if (frequencyHz >= 7000000 && frequencyHz < 9999999)
                 {
-                    this.band30mButton.ForeColor = this.activeColor;
-                    this.band30mButton.FlatStyle = FlatStyle.Standard;
+                    this.band40mButton.ForeColor = this.activeColor;
+                    this.band40mButton.FlatStyle = FlatStyle.Standard;
                     MainForm4.bnSubBand = StringTable.Get(48308);
                 }
                 else if (frequencyHz >= 10000000 && frequencyHz < 14000000)
                 {
-                    this.band20mButton.ForeColor = this.activeColor;
-                    this.band20mButton.FlatStyle = FlatStyle.Standard;
+                    this.band30mButton.ForeColor = this.activeColor;
+                    this.band30mButton.FlatStyle = FlatStyle.Standard;
                     MainForm4.bnSubBand = StringTable.Get(48317);
                 }
                 else if (frequencyHz >= 14000000 && frequencyHz < 18068000)
                 {
-                    this.band17mButton.ForeColor = this.activeColor;
-                    this.band17mButton.FlatStyle = FlatStyle.Standard;
+                    this.band20mButton.ForeColor = this.activeColor;
+                    this.band20mButton.FlatStyle = FlatStyle.Standard;
                     MainForm4.bnSubBand = StringTable.Get(48326);
                 }
                 else if (frequencyHz >= 18068000 && frequencyHz < 21000000)
                 {
-                    this.band15mButton.ForeColor = this.activeColor;
-                    this.band15mButton.FlatStyle = FlatStyle.Standard;
+                    this.band17mButton.ForeColor = this.activeColor;
+                    this.band17mButton.FlatStyle = FlatStyle.Standard;
                     MainForm4.bnSubBand = StringTable.Get(48335);
                 }
                 else if (frequencyHz >= 21000000 && frequencyHz < 24890000)
                 {
-                    this.band12mButton.ForeColor = this.activeColor;
-                    this.band12mButton.FlatStyle = FlatStyle.Standard;
+                    this.band15mButton.ForeColor = this.activeColor;
+                    this.band15mButton.FlatStyle = FlatStyle.Standard;
                     MainForm4.bnSubBand = StringTable.Get(48344);
                 }
                 else if (frequencyHz >= 24890000 && frequencyHz < 28000000)
                 {
-                    this.band10mButton.ForeColor = this.activeColor;
-                    this.band10mButton.FlatStyle = FlatStyle.Standard;
+                    this.band12mButton.ForeColor = this.activeColor;
+                    this.band12mButton.FlatStyle = FlatStyle.Standard;
                     MainForm4.bnSubBand = StringTable.Get(48353);
                 }
                 else if (frequencyHz >= 28000000 && frequencyHz < 50000000)
                 {
-                    this.band6mButton.ForeColor = this.activeColor;
-                    this.band6mButton.FlatStyle = FlatStyle.Standard;
+                    this.band10mButton.ForeColor = this.activeColor;
+                    this.band10mButton.FlatStyle = FlatStyle.Standard;
                     MainForm4.bnSubBand = StringTable.Get(48362);
                 }
                 else if (frequencyHz >= 50000000 && frequencyHz < 70000000)
                 {
-                    this.band4mButton.ForeColor = this.activeColor;
-                    this.band4mButton.FlatStyle = FlatStyle.Standard;
+                    this.band6mButton.ForeColor = this.activeColor;
+                    this.band6mButton.FlatStyle = FlatStyle.Standard;
                     MainForm4.bnSubBand = StringTable.Get(48371);
                 }
                 else if (frequencyHz >= 70000000 && frequencyHz <= 144000000)
                 {
-                    this.band2mButton.ForeColor = this.activeColor;
-                    this.band2mButton.FlatStyle = FlatStyle.Standard;
+                    this.band4mButton.ForeColor = this.activeColor;
+                    this.band4mButton.FlatStyle = FlatStyle.Standard;
                     MainForm4.bnSubBand = StringTable.Get(48222);
                 }
                 else if (frequencyHz >= 144000000 && frequencyHz <= 420000000)
                 {
-                    this.band70cmButton.ForeColor = this.activeColor;
-                    this.band70cmButton.FlatStyle = FlatStyle.Standard;
+                    this.band2mButton.ForeColor = this.activeColor;
+                    this.band2mButton.FlatStyle = FlatStyle.Standard;
                     MainForm4.bnSubBand = StringTable.Get(46656);
                 }
                 else if (frequencyHz >= 420000000 && frequencyHz < 1240000000)
                 {
-                    this.band23cmLowerButton.ForeColor = this.activeColor;
-                    this.band23cmLowerButton.FlatStyle = FlatStyle.Standard;
+                    this.band70cmButton.ForeColor = this.activeColor;
+                    this.band70cmButton.FlatStyle = FlatStyle.Standard;
                     MainForm4.bnSubBand = StringTable.Get(46789);
                 }
                 else if (frequencyHz >= 1240000000 && frequencyHz <= 1300000000)
                 {
-                    this.band23cmUpperButton.ForeColor = this.activeColor;
-                    this.band23cmUpperButton.FlatStyle = FlatStyle.Standard;
+                    this.band23cmButton.ForeColor = this.activeColor;
+                    this.band23cmButton.FlatStyle = FlatStyle.Standard;
                     MainForm4.bnSubBand = StringTable.Get(46803);
                 }
             }

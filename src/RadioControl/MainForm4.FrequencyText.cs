@@ -118,68 +118,68 @@ namespace RadioControl
                         }
                         else if (myfreq >= 5260000 && myfreq < 7000000)
                         {
-                            band40mButton.ForeColor = activeColor;
-                            band40mButton.FlatStyle = FlatStyle.Standard;
+                            band60mButton.ForeColor = activeColor;
+                            band60mButton.FlatStyle = FlatStyle.Standard;
                             bnBand = StringTable.Get(48299);
                         }
                         else if (myfreq >= 7000000 && myfreq < 9999999)
                         {
-                            band30mButton.ForeColor = activeColor;
-                            band30mButton.FlatStyle = FlatStyle.Standard;
+                            band40mButton.ForeColor = activeColor;
+                            band40mButton.FlatStyle = FlatStyle.Standard;
                             bnBand = StringTable.Get(48308);
                         }
                         else if (myfreq >= 10000000 && myfreq < 14000000)
                         {
-                            band20mButton.ForeColor = activeColor;
-                            band20mButton.FlatStyle = FlatStyle.Standard;
+                            band30mButton.ForeColor = activeColor;
+                            band30mButton.FlatStyle = FlatStyle.Standard;
                             bnBand = StringTable.Get(48317);
                         }
                         else if (myfreq >= 14000000 && myfreq < 18068000)
                         {
-                            band17mButton.ForeColor = activeColor;
-                            band17mButton.FlatStyle = FlatStyle.Standard;
+                            band20mButton.ForeColor = activeColor;
+                            band20mButton.FlatStyle = FlatStyle.Standard;
                             bnBand = StringTable.Get(48326);
                         }
                         else if (myfreq >= 18068000 && myfreq < 21000000)
                         {
-                            band15mButton.ForeColor = activeColor;
-                            band15mButton.FlatStyle = FlatStyle.Standard;
+                            band17mButton.ForeColor = activeColor;
+                            band17mButton.FlatStyle = FlatStyle.Standard;
                             bnBand = StringTable.Get(48335);
                         }
                         else if (myfreq >= 21000000 && myfreq < 24890000)
                         {
-                            band12mButton.ForeColor = activeColor;
-                            band12mButton.FlatStyle = FlatStyle.Standard;
+                            band15mButton.ForeColor = activeColor;
+                            band15mButton.FlatStyle = FlatStyle.Standard;
                             bnBand = StringTable.Get(48344);
                         }
                         else if (myfreq >= 24890000 && myfreq < 28000000)
                         {
-                            band10mButton.ForeColor = activeColor;
-                            band10mButton.FlatStyle = FlatStyle.Standard;
+                            band12mButton.ForeColor = activeColor;
+                            band12mButton.FlatStyle = FlatStyle.Standard;
                             bnBand = StringTable.Get(48353);
                         }
                         else if (myfreq >= 28000000 && myfreq < 50000000)
                         {
-                            band6mButton.ForeColor = activeColor;
-                            band6mButton.FlatStyle = FlatStyle.Standard;
+                            band10mButton.ForeColor = activeColor;
+                            band10mButton.FlatStyle = FlatStyle.Standard;
                             bnBand = StringTable.Get(48362);
                         }
                         else if (myfreq >= 50000000 && myfreq < 70000000)
                         {
-                            band4mButton.ForeColor = activeColor;
-                            band4mButton.FlatStyle = FlatStyle.Standard;
+                            band6mButton.ForeColor = activeColor;
+                            band6mButton.FlatStyle = FlatStyle.Standard;
                             bnBand = StringTable.Get(48371);
                         }
                         else if (myfreq >= 70000000 && myfreq < 144000000)
                         {
-                            band2mButton.ForeColor = activeColor;
-                            band2mButton.FlatStyle = FlatStyle.Standard;
+                            band4mButton.ForeColor = activeColor;
+                            band4mButton.FlatStyle = FlatStyle.Standard;
                             bnBand = StringTable.Get(48222);
                         }
                         else if (myfreq >= 144000000 && myfreq <= 420000000)
                         {
-                            band70cmButton.ForeColor = activeColor;
-                            band70cmButton.FlatStyle = FlatStyle.Standard;
+                            band2mButton.ForeColor = activeColor;
+                            band2mButton.FlatStyle = FlatStyle.Standard;
                             bnBand = StringTable.Get(46656);
                             if (currentMode == StringTable.Get(42260))
                             {
@@ -196,8 +196,8 @@ namespace RadioControl
                         }
                         else if (myfreq >= 420000000 && myfreq < 1240000000)
                         {
-                            band23cmLowerButton.ForeColor = activeColor;
-                            band23cmLowerButton.FlatStyle = FlatStyle.Standard;
+                            band70cmButton.ForeColor = activeColor;
+                            band70cmButton.FlatStyle = FlatStyle.Standard;
                             bnBand = StringTable.Get(46789);
                             if (currentMode == StringTable.Get(42260))
                             {
@@ -214,8 +214,8 @@ namespace RadioControl
                         }
                         else if (myfreq >= 1240000000 && myfreq <= 1300000000)
                         {
-                            band23cmUpperButton.ForeColor = activeColor;
-                            band23cmUpperButton.FlatStyle = FlatStyle.Standard;
+                            band23cmButton.ForeColor = activeColor;
+                            band23cmButton.FlatStyle = FlatStyle.Standard;
                             bnBand = StringTable.Get(46803);
                             if (currentMode == StringTable.Get(20791) && !isAltMode)
                             {

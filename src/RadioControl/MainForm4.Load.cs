@@ -301,9 +301,9 @@ namespace RadioControl
                 this.mainToolTip.SetToolTip(this.pskrButton, null);
                 this.mainToolTip.SetToolTip(this.attenuatorButton, null);
                 this.mainToolTip.SetToolTip(this.panelVfoA, null);
+                this.mainToolTip.SetToolTip(this.band2mButton, null);
                 this.mainToolTip.SetToolTip(this.band70cmButton, null);
-                this.mainToolTip.SetToolTip(this.band23cmLowerButton, null);
-                this.mainToolTip.SetToolTip(this.band23cmUpperButton, null);
+                this.mainToolTip.SetToolTip(this.band23cmButton, null);
             }
 
             if (this.currentMode == StringTable.GetString(38262))
@@ -332,9 +332,9 @@ namespace RadioControl
                 this.mainToolTip.SetToolTip(this.pskrButton, null);
                 this.mainToolTip.SetToolTip(this.attenuatorButton, null);
                 this.mainToolTip.SetToolTip(this.panelVfoA, null);
+                this.mainToolTip.SetToolTip(this.band2mButton, null);
                 this.mainToolTip.SetToolTip(this.band70cmButton, null);
-                this.mainToolTip.SetToolTip(this.band23cmLowerButton, null);
-                this.mainToolTip.SetToolTip(this.band23cmUpperButton, null);
+                this.mainToolTip.SetToolTip(this.band23cmButton, null);
             }
 
 
@@ -352,7 +352,7 @@ namespace RadioControl
                 this.splitButton.Visible = true;
                 this.splitButton.Enabled = true;
                 this.repeaterToneButton.Visible = true;
-                this.band23cmUpperButton.Text = StringTable.GetString(44264);
+                this.band23cmButton.Text = StringTable.GetString(44264);
                 this.vfoBButton.ForeColor = this.activeColor;
                 this.vfoBButton.FlatStyle = FlatStyle.Standard;
                 this.icomSpectrumMenuItem.Enabled = true;
@@ -371,8 +371,8 @@ namespace RadioControl
                 this.mainToolTip.SetToolTip(this.pskrButton, null);
                 this.mainToolTip.SetToolTip(this.attenuatorButton, null);
                 this.mainToolTip.SetToolTip(this.panelVfoA, null);
+                this.mainToolTip.SetToolTip(this.band2mButton, null);
                 this.mainToolTip.SetToolTip(this.band70cmButton, null);
-                this.mainToolTip.SetToolTip(this.band23cmLowerButton, null);
                 this.mainToolTip.SetToolTip(this.sendTimeButton, StringTable.GetString(44352));
                 this.mainToolTip.SetToolTip(this.vfoBButton, StringTable.GetString(44467));
                 this.mainToolTip.SetToolTip(this.connectButton, StringTable.GetString(44467));

@@ -316,15 +316,15 @@ namespace RadioControl
         {
 	        if (band == StringTable.Get(9147))//RIT
                     {
-                        band70cmButton.PerformClick();
+                        band2mButton.PerformClick();
                     }
                     else if (band == StringTable.Get(51037))
                     {
-                        band23cmLowerButton.PerformClick();
+                        band70cmButton.PerformClick();
                     }
                     else if (band == StringTable.Get(44264))
                     {
-                        band23cmUpperButton.PerformClick();
+                        band23cmButton.PerformClick();
                     }
                     else if (band == StringTable.Get(51046)) //XIT
                     {

@@ -19,7 +19,7 @@ namespace RadioControl {
                 // The selected band is read from the button colour, so bands are tested in this
                 // order and only the first one showing activeColor is used; if none does, the
                 // click does nothing.
-                if (band70cmButton.ForeColor == activeColor) {
+                if (band2mButton.ForeColor == activeColor) {
                     // Unlocked band: the full cycle, off, first, second, third, back to off.
                     if (DeviceCommands.ReadTrialState() == StringTable.Get(18632)) {
                         if (PreAmpButton.Text == StringTable.Get(48803)) {
@@ -47,7 +47,7 @@ namespace RadioControl {
                             DeviceCommands.WritePreamp(StringTable.Get(18625));
                         }
                     }
-                } else if (band23cmLowerButton.ForeColor == activeColor) {
+                } else if (band70cmButton.ForeColor == activeColor) {
                     // Same layout as the 70 cm branch, gated by the subscription state instead of
                     // the trial state.
                     if (DeviceCommands.ReadSubscriptionState() == StringTable.Get(18632)) {
@@ -73,7 +73,7 @@ namespace RadioControl {
                             DeviceCommands.WritePreamp(StringTable.Get(18625));
                         }
                     }
-                } else if (band23cmUpperButton.ForeColor == activeColor) {
+                } else if (band23cmButton.ForeColor == activeColor) {
                     // Same layout again, gated by the support state.
                     if (DeviceCommands.ReadSupportState() == StringTable.Get(18632)) {
                         if (PreAmpButton.Text == StringTable.Get(48803)) {
