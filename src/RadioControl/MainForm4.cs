@@ -553,19 +553,19 @@ DebuggerBrowsableState.Never)]
         /// </summary>
         private bool initialized = false;
 
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button band20mRecallButton;
 
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button band17mRecallButton;
 
-        private System.Windows.Forms.Button button3;
+        private System.Windows.Forms.Button band15mRecallButton;
 
-        private System.Windows.Forms.Button button4;
+        private System.Windows.Forms.Button band12mRecallButton;
 
-        private System.Windows.Forms.Button button5;
+        private System.Windows.Forms.Button band10mRecallButton;
 
-        private System.Windows.Forms.Button button6;
+        private System.Windows.Forms.Button band6mRecallButton;
 
-        private System.Windows.Forms.Button button7;
+        private System.Windows.Forms.Button band4mRecallButton;
 
         private System.Windows.Forms.Button button8;
 
