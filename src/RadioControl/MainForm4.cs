@@ -575,7 +575,7 @@ DebuggerBrowsableState.Never)]
 
         private System.Windows.Forms.Button button11;
 
-        private System.Windows.Forms.Button button12;
+        private System.Windows.Forms.Button compressionLevelButton;
 
         private System.Windows.Forms.Button button13;
 
@@ -591,11 +591,11 @@ DebuggerBrowsableState.Never)]
 
         private System.Windows.Forms.Label label1;
 
-        private System.Windows.Forms.Button button19;
+        private System.Windows.Forms.Button sendChannelButton;
 
-        private System.Windows.Forms.Button button20;
+        private System.Windows.Forms.Button afcButton;
 
-        private System.Windows.Forms.Button button21;
+        private System.Windows.Forms.Button startPollingButton;
 
         private System.Windows.Forms.Button button22;
 
