@@ -671,15 +671,15 @@ DebuggerBrowsableState.Never)]
 
         private System.Windows.Forms.ToolStripMenuItem menuItem1;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem2;
+        private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
 
         private System.Windows.Forms.ToolStripMenuItem menuItem3;
 
         private System.Windows.Forms.ToolStripMenuItem menuItem4;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem5;
+        private System.Windows.Forms.ToolStripMenuItem exitMenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem6;
+        private System.Windows.Forms.ToolStripMenuItem closeMenuItem;
 
         /// <summary>
         /// The poll-timer threading rule holds here too: Elapsed runs off the UI thread unless
@@ -690,14 +690,14 @@ DebuggerBrowsableState.Never)]
 
         private System.Windows.Forms.ToolStripSeparator separator1;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem7;
+        private System.Windows.Forms.ToolStripMenuItem pasteKilohertzMenuItem;
 
         /// <summary>
         /// This is also a UI-thread timer, so the uiTimer1 rules hold here as well.
         /// </summary>
         private System.Windows.Forms.Timer uiTimer2;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem8;
+        private System.Windows.Forms.ToolStripMenuItem pasteMegahertzMenuItem;
 
         private System.Windows.Forms.ToolStripSeparator separator2;
 
@@ -730,29 +730,29 @@ DebuggerBrowsableState.Never)]
 
         private System.Windows.Forms.ContextMenuStrip contextMenu3;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem12;
+        private System.Windows.Forms.ToolStripMenuItem sendAMenuItem;
 
         private System.Windows.Forms.ToolStripMenuItem fourthOptionCheck;
 
         private System.Windows.Forms.ContextMenuStrip contextMenu4;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem13;
+        private System.Windows.Forms.ToolStripMenuItem channel1MenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem14;
+        private System.Windows.Forms.ToolStripMenuItem channel2MenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem15;
+        private System.Windows.Forms.ToolStripMenuItem band70cmMenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem16;
+        private System.Windows.Forms.ToolStripMenuItem band23cmMenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem17;
+        private System.Windows.Forms.ToolStripMenuItem keyerTypeMenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem18;
+        private System.Windows.Forms.ToolStripMenuItem inputOutputMenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem19;
+        private System.Windows.Forms.ToolStripMenuItem firstMeterMenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem20;
+        private System.Windows.Forms.ToolStripMenuItem fifthMeterMenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem21;
+        private System.Windows.Forms.ToolStripMenuItem sixthMeterMenuItem;
 
         private System.Windows.Forms.ToolStripMenuItem menuItem22;
 
@@ -760,9 +760,9 @@ DebuggerBrowsableState.Never)]
 
         private System.Windows.Forms.ToolStripMenuItem thirdOptionCheck;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem24;
+        private System.Windows.Forms.ToolStripMenuItem channel3MenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem25;
+        private System.Windows.Forms.ToolStripMenuItem channel4MenuItem;
 
         private System.Windows.Forms.Button button35;
 
@@ -772,17 +772,17 @@ DebuggerBrowsableState.Never)]
 
         private System.Windows.Forms.ContextMenuStrip contextMenu5;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem26;
+        private System.Windows.Forms.ToolStripMenuItem channel5MenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem27;
+        private System.Windows.Forms.ToolStripMenuItem channel6MenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem28;
+        private System.Windows.Forms.ToolStripMenuItem channel7MenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem29;
+        private System.Windows.Forms.ToolStripMenuItem channel8MenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem30;
+        private System.Windows.Forms.ToolStripMenuItem channel9MenuItem;
 
-        private System.Windows.Forms.ToolStripMenuItem menuItem31;
+        private System.Windows.Forms.ToolStripMenuItem channel10MenuItem;
 
         private System.Windows.Forms.CheckBox checkBox1;
 

@@ -157,7 +157,7 @@ namespace RadioControl.Tests
             {
                 onClick.Invoke(typeof(MainForm4).GetField("panelVfoB", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window), new object[] { EventArgs.Empty });
                 Assert.Equal(StringTable.Get(21226), MainForm4.activeVFO);
-                ((ToolStripMenuItem)typeof(MainForm4).GetField("menuItem13", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).PerformClick();
+                ((ToolStripMenuItem)typeof(MainForm4).GetField("channel1MenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).PerformClick();
                 PumpUntil(() => vfoBBox.Text.Replace(StringTable.Get(18390), "") == "5330500");
             }
             finally
