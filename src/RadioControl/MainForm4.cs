@@ -589,7 +589,7 @@ DebuggerBrowsableState.Never)]
 
         private System.Windows.Forms.Button button18;
 
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label cornerKeypadLabel;
 
         private System.Windows.Forms.Button sendChannelButton;
 
@@ -599,7 +599,7 @@ DebuggerBrowsableState.Never)]
 
         private System.Windows.Forms.Button button22;
 
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label offsetKeypadLabel;
 
         private System.Windows.Forms.Label label3;
 
