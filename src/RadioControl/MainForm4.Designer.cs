@@ -584,10 +584,10 @@ namespace RadioControl
             this.filterResetButton.Text = "filterResetButton";
             this.ToggleWindowItem = new ToolStripMenuItem();
             this.ToggleWindowItem.Text = "ToggleWindowItem";
-            this.frequencyBox = new TextBox();
-            this.frequencyBox.Name = "frequencyBox";
-            this.FrequencyBox = new TextBox();
-            this.FrequencyBox.Name = "FrequencyBox";
+            this.vfoBFrequencyBox = new TextBox();
+            this.vfoBFrequencyBox.Name = "frequencyBox";
+            this.VfoAFrequencyBox = new TextBox();
+            this.VfoAFrequencyBox.Name = "FrequencyBox";
             this.ScopeMenuEntry = new ToolStripMenuItem();
             this.ScopeMenuEntry.Text = "ScopeMenuEntry";
             this.clMenuItem = new ToolStripMenuItem();
@@ -1414,10 +1414,10 @@ namespace RadioControl
             this.filterResetButton.SetBounds(708, 60, 96, 24);
             this.Controls.Add(this.filterResetButton);
             menuItems.DropDownItems.Add(this.ToggleWindowItem);
-            this.frequencyBox.SetBounds(808, 60, 96, 24);
-            this.Controls.Add(this.frequencyBox);
-            this.FrequencyBox.SetBounds(908, 60, 96, 24);
-            this.Controls.Add(this.FrequencyBox);
+            this.vfoBFrequencyBox.SetBounds(808, 60, 96, 24);
+            this.Controls.Add(this.vfoBFrequencyBox);
+            this.VfoAFrequencyBox.SetBounds(908, 60, 96, 24);
+            this.Controls.Add(this.VfoAFrequencyBox);
             menuItems.DropDownItems.Add(this.ScopeMenuEntry);
             menuItems.DropDownItems.Add(this.clMenuItem);
             menuItems.DropDownItems.Add(this.scopeMenuItem);
@@ -1977,7 +1977,7 @@ namespace RadioControl
             this.band10mRecallButton.Click += new System.EventHandler(this.OnBand10mClick);
             this.band6mRecallButton.Click += new System.EventHandler(this.OnBand6mClick);
             this.band4mRecallButton.Click += new System.EventHandler(this.OnBand4mClick);
-            this.FrequencyBox.MouseUp += new MouseEventHandler(this.OnFrequencyMouseUp);
+            this.VfoAFrequencyBox.MouseUp += new MouseEventHandler(this.OnFrequencyMouseUp);
             this.panel1.Paint += new PaintEventHandler(this.OnSignalPaint);
             this.connectButton.Click += new System.EventHandler(this.OnConnectClick);
             this.antennaButton.Click += new System.EventHandler(this.CycleAntenna);
@@ -2050,14 +2050,14 @@ namespace RadioControl
             this.clMenuItem.Click += new System.EventHandler(this.ToggleMemory);
             this.audioFftMenuItem.Click += new System.EventHandler(this.ToggleChannel);
             this.audioScopeMenuItem.Click += new System.EventHandler(this.ToggleLog);
-            this.FrequencyBox.MouseDown += new MouseEventHandler(this.OnFrequencyMouseDown);
+            this.VfoAFrequencyBox.MouseDown += new MouseEventHandler(this.OnFrequencyMouseDown);
             this.upButton.Click += new System.EventHandler(this.OnSpinUp);
             this.downButton.Click += new System.EventHandler(this.OnSpinDown);
             this.acceptButton.Click += new System.EventHandler(this.OnSpinUpAlt);
             this.cancelButton.Click += new System.EventHandler(this.OnSpinDownAlt);
-            this.FrequencyBox.KeyDown += new KeyEventHandler(this.OnFrequencyKeyDown);
-            this.frequencyBox.MouseDown += new MouseEventHandler(this.HandleMouseDown);
-            this.frequencyBox.KeyDown += new KeyEventHandler(this.HandleKeyDown);
+            this.VfoAFrequencyBox.KeyDown += new KeyEventHandler(this.OnFrequencyKeyDown);
+            this.vfoBFrequencyBox.MouseDown += new MouseEventHandler(this.HandleMouseDown);
+            this.vfoBFrequencyBox.KeyDown += new KeyEventHandler(this.HandleKeyDown);
             this.menuItem9.Click += new System.EventHandler(this.UpdateK3ScopeMenu);
             this.menuItem10.Click += new System.EventHandler(this.OpenHelpLink2);
             this.menuItem11.Click += new System.EventHandler(this.OpenManualLink);
@@ -2211,8 +2211,8 @@ namespace RadioControl
             stepMenu.Items.Add("-3 kHz", null, this.DownThreeKilohertz);
             stepMenu.Items.Add("-5 kHz", null, this.DownFiveKilohertz);
             stepMenu.Items.Add("-10 kHz", null, this.DownTenKilohertz);
-            this.FrequencyBox.ContextMenuStrip = stepMenu;
-            this.FrequencyBox.ContextMenu = null; // Mono's text box shows its own edit menu first
+            this.VfoAFrequencyBox.ContextMenuStrip = stepMenu;
+            this.VfoAFrequencyBox.ContextMenu = null; // Mono's text box shows its own edit menu first
             this.splitMenuItem.Click += new System.EventHandler(this.ToggleSplit2);
             menuItems.DropDownOpened += new System.EventHandler(this.SyncSplitMenuEnabled);
             this.muteCheckBox.Click += new System.EventHandler(this.ToggleMute);

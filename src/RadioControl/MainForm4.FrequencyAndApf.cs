@@ -22,7 +22,7 @@ namespace RadioControl
 
             // The caret is captured before Text is replaced, because assigning Text moves it; it
             // is put back below so typing in the box is not disturbed by radio updates.
-            var selectionStart = this.frequencyBox.SelectionStart;
+            var selectionStart = this.vfoBFrequencyBox.SelectionStart;
             // The band buttons are only updated when the active VFO matches this entry.
             // ResetBandButtonStyles clears the previous highlight first, so at most one button is lit
             // afterwards.
@@ -198,13 +198,13 @@ namespace RadioControl
                 case 11: frequency = frequency.Substring(0, 2) + StringTable.Get(18390) + frequency.Substring(2, 3) + StringTable.Get(18390) + frequency.Substring(5, 3) + StringTable.Get(18390) + frequency.Substring(8, 3); break;
                 case 12: frequency = frequency.Substring(0, 3) + StringTable.Get(18390) + frequency.Substring(3, 3) + StringTable.Get(18390) + frequency.Substring(6, 3) + StringTable.Get(18390) + frequency.Substring(9, 3); break;
             }
-            this.frequencyBox.Text = frequency;
+            this.vfoBFrequencyBox.Text = frequency;
             // Selection is restored only while the box has focus; a single character is selected
             // so the digit under the caret stays highlighted.
-            if (this.frequencyBox.Focused)
+            if (this.vfoBFrequencyBox.Focused)
             {
-                this.frequencyBox.SelectionStart = selectionStart;
-                this.frequencyBox.SelectionLength = 1;
+                this.vfoBFrequencyBox.SelectionStart = selectionStart;
+                this.vfoBFrequencyBox.SelectionLength = 1;
             }
 
         }

@@ -8,7 +8,7 @@ namespace RadioControl
         /// <summary>
         /// Applies a frequency reported by the radio: keeps VFO B in step, marks the band button,
         /// sets mode captions, applies the split offset and writes the grouped digits into
-        /// FrequencyBox. Does nothing unless polling is on.
+        /// VfoAFrequencyBox. Does nothing unless polling is on.
         /// </summary>
         public void SetFrequencyText(string displayTextF)
         {
@@ -79,7 +79,7 @@ namespace RadioControl
                     // measures its delta from this value.
                     _displayTextF = displayTextF;
                     // Saved before Text is replaced, because setting Text moves the caret.
-                    startpoint = FrequencyBox.SelectionStart;
+                    startpoint = VfoAFrequencyBox.SelectionStart;
 
                     if (activeVFO == StringTable.Get(21223))
                     {
@@ -269,14 +269,14 @@ namespace RadioControl
                             break;
                     }
 
-                    FrequencyBox.Text = displayTextF;
+                    VfoAFrequencyBox.Text = displayTextF;
 
                     // Puts the caret back and selects one digit, so a digit the user is editing
                     // stays selected after the box is rewritten.
-                    if (FrequencyBox.Focused)
+                    if (VfoAFrequencyBox.Focused)
                     {
-                        FrequencyBox.SelectionStart = startpoint;
-                        FrequencyBox.SelectionLength = 1;
+                        VfoAFrequencyBox.SelectionStart = startpoint;
+                        VfoAFrequencyBox.SelectionLength = 1;
                     }
                 }
             }

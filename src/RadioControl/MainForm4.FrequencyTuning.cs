@@ -4,7 +4,7 @@ namespace RadioControl
     {
         /// <summary>
         /// Adds step units of the digit under the selection (bandIndex) to the frequency shown in
-        /// FrequencyBox, sends the result to the radio and redraws the dotted text. The caret
+        /// VfoAFrequencyBox, sends the result to the radio and redraws the dotted text. The caret
         /// position only means a digit weight together with the text length, because the dots shift
         /// every position as the number grows.
         /// </summary>
@@ -13,7 +13,7 @@ namespace RadioControl
             #region Variable Declarations
             // The box holds the frequency in dotted groups of three; the separator is removed
             // before parsing, so the digits alone form the value.
-            string boxText = FrequencyBox.Text;
+            string boxText = VfoAFrequencyBox.Text;
             string digits = boxText.Replace(StringTable.GetString(18390), "");
             double frequency = System.Convert.ToDouble(digits);
             string frequencyText;
@@ -21,7 +21,7 @@ namespace RadioControl
 
             // Each text length has its own map from caret position to digit weight. Positions that
             // hold a separator have no case, so a caret resting on one leaves the value unchanged.
-            switch (FrequencyBox.TextLength)
+            switch (VfoAFrequencyBox.TextLength)
             {
                 // Nine characters are seven digits and two separators. For example, with the caret
                 // at index 0 of "1.234.567", step 1 adds 1000000 and gives 2234567.
@@ -335,31 +335,31 @@ namespace RadioControl
                     case 6:
                         // Six digits get a prefix string before the first group, which keeps the
                         // text length in step with the layouts the table above expects.
-                        FrequencyBox.Text = StringTable.GetString(48407) + frequencyText.Substring(0, 3) + StringTable.GetString(18390) + frequencyText.Substring(3, 3);
+                        VfoAFrequencyBox.Text = StringTable.GetString(48407) + frequencyText.Substring(0, 3) + StringTable.GetString(18390) + frequencyText.Substring(3, 3);
                         break;
                     case 7:
-                        FrequencyBox.Text = frequencyText.Substring(0, 1) + StringTable.GetString(18390) + frequencyText.Substring(1, 3) + StringTable.GetString(18390) + frequencyText.Substring(4, 3);
+                        VfoAFrequencyBox.Text = frequencyText.Substring(0, 1) + StringTable.GetString(18390) + frequencyText.Substring(1, 3) + StringTable.GetString(18390) + frequencyText.Substring(4, 3);
                         break;
                     case 8:
-                        FrequencyBox.Text = frequencyText.Substring(0, 2) + StringTable.GetString(18390) + frequencyText.Substring(2, 3) + StringTable.GetString(18390) + frequencyText.Substring(5, 3);
+                        VfoAFrequencyBox.Text = frequencyText.Substring(0, 2) + StringTable.GetString(18390) + frequencyText.Substring(2, 3) + StringTable.GetString(18390) + frequencyText.Substring(5, 3);
                         break;
                     case 9:
-                        FrequencyBox.Text = frequencyText.Substring(0, 3) + StringTable.GetString(18390) + frequencyText.Substring(3, 3) + StringTable.GetString(18390) + frequencyText.Substring(6, 3);
+                        VfoAFrequencyBox.Text = frequencyText.Substring(0, 3) + StringTable.GetString(18390) + frequencyText.Substring(3, 3) + StringTable.GetString(18390) + frequencyText.Substring(6, 3);
                         break;
                     case 10:
-                        FrequencyBox.Text = frequencyText.Substring(0, 1) + StringTable.GetString(18390) + frequencyText.Substring(1, 3) + StringTable.GetString(18390) + frequencyText.Substring(4, 3) + StringTable.GetString(18390) + frequencyText.Substring(7, 3);
+                        VfoAFrequencyBox.Text = frequencyText.Substring(0, 1) + StringTable.GetString(18390) + frequencyText.Substring(1, 3) + StringTable.GetString(18390) + frequencyText.Substring(4, 3) + StringTable.GetString(18390) + frequencyText.Substring(7, 3);
                         break;
                     case 11:
-                        FrequencyBox.Text = frequencyText.Substring(0, 2) + StringTable.GetString(18390) + frequencyText.Substring(2, 3) + StringTable.GetString(18390) + frequencyText.Substring(5, 3) + StringTable.GetString(18390) + frequencyText.Substring(8, 3);
+                        VfoAFrequencyBox.Text = frequencyText.Substring(0, 2) + StringTable.GetString(18390) + frequencyText.Substring(2, 3) + StringTable.GetString(18390) + frequencyText.Substring(5, 3) + StringTable.GetString(18390) + frequencyText.Substring(8, 3);
                         break;
                     case 12:
-                        FrequencyBox.Text = frequencyText.Substring(0, 3) + StringTable.GetString(18390) + frequencyText.Substring(3, 3) + StringTable.GetString(18390) + frequencyText.Substring(6, 3) + StringTable.GetString(18390) + frequencyText.Substring(9, 3);
+                        VfoAFrequencyBox.Text = frequencyText.Substring(0, 3) + StringTable.GetString(18390) + frequencyText.Substring(3, 3) + StringTable.GetString(18390) + frequencyText.Substring(6, 3) + StringTable.GetString(18390) + frequencyText.Substring(9, 3);
                         break;
                 }
                 // The selection is put back on the same index. If the number gained or lost a
                 // digit, that index now points at a different digit.
-                FrequencyBox.SelectionStart = bandIndex;
-                FrequencyBox.SelectionLength = 1;
+                VfoAFrequencyBox.SelectionStart = bandIndex;
+                VfoAFrequencyBox.SelectionLength = 1;
             }
         }
 
@@ -372,19 +372,19 @@ namespace RadioControl
         private void HandleMouseDown(object sender, System.Windows.Forms.MouseEventArgs args)
         {
             isEditing = true;
-            caretIndex = frequencyBox.SelectionStart;
-            frequencyBox.SelectionLength = 1;
-            if (frequencyBox.SelectedText == StringTable.GetString(18390))
+            caretIndex = vfoBFrequencyBox.SelectionStart;
+            vfoBFrequencyBox.SelectionLength = 1;
+            if (vfoBFrequencyBox.SelectedText == StringTable.GetString(18390))
             {
-                frequencyBox.SelectionStart = caretIndex + 1;
+                vfoBFrequencyBox.SelectionStart = caretIndex + 1;
                 caretIndex += 1;
             }
-            if (frequencyBox.TextLength == frequencyBox.SelectionStart)
+            if (vfoBFrequencyBox.TextLength == vfoBFrequencyBox.SelectionStart)
             {
                 // Clicking past the last character selects the last digit instead.
                 caretIndex -= 1;
-                frequencyBox.SelectionStart = caretIndex;
-                frequencyBox.SelectionLength = 1;
+                vfoBFrequencyBox.SelectionStart = caretIndex;
+                vfoBFrequencyBox.SelectionLength = 1;
             }
 
             // The accept and cancel buttons show while editing is in progress.
@@ -406,20 +406,20 @@ namespace RadioControl
             // swallowed, so a bad keystroke does nothing.
             try
             {
-                caretIndex = frequencyBox.SelectionStart;
+                caretIndex = vfoBFrequencyBox.SelectionStart;
                 // A caret sitting after the last character is moved back onto the last one.
-                if (caretIndex > frequencyBox.Text.Length - 1)
+                if (caretIndex > vfoBFrequencyBox.Text.Length - 1)
                 {
                     caretIndex -= 1;
                 }
-                if (frequencyBox.Text.Substring(caretIndex, 1) == StringTable.GetString(18390))
+                if (vfoBFrequencyBox.Text.Substring(caretIndex, 1) == StringTable.GetString(18390))
                 {
                     caretIndex += 1;
                 }
                 #region Variable Declarations
-                string currentText = frequencyBox.Text;
+                string currentText = vfoBFrequencyBox.Text;
                 // Before the switch, digit holds the value under the caret.
-                int digit = System.Convert.ToInt32(frequencyBox.Text.Substring(caretIndex, 1));
+                int digit = System.Convert.ToInt32(vfoBFrequencyBox.Text.Substring(caretIndex, 1));
 
                 #endregion
                 switch (args.KeyCode)
@@ -430,15 +430,15 @@ namespace RadioControl
                         // Setting frequencyStepped marks that the frequency was already changed, so the
                         // digit-rewrite block below is skipped.
                         frequencyStepped = true;
-                        frequencyBox.SelectionStart = caretIndex;
-                        frequencyBox.SelectionLength = 1;
+                        vfoBFrequencyBox.SelectionStart = caretIndex;
+                        vfoBFrequencyBox.SelectionLength = 1;
                         break;
                     case System.Windows.Forms.Keys.Up:
                         args.Handled = true;
                         StepFrequency(1);
                         frequencyStepped = true;
-                        frequencyBox.SelectionStart = caretIndex;
-                        frequencyBox.SelectionLength = 1;
+                        vfoBFrequencyBox.SelectionStart = caretIndex;
+                        vfoBFrequencyBox.SelectionLength = 1;
                         break;
                     case System.Windows.Forms.Keys.Left:
                         args.Handled = true;
@@ -448,25 +448,25 @@ namespace RadioControl
                         if (caretIndex != 0)
                         {
                             caretIndex -= 1;
-                            if (frequencyBox.Text.Substring(caretIndex, 1) == StringTable.GetString(18390))
+                            if (vfoBFrequencyBox.Text.Substring(caretIndex, 1) == StringTable.GetString(18390))
                             {
                                 caretIndex -= 1;
                             }
-                            frequencyBox.SelectionStart = caretIndex;
-                            frequencyBox.SelectionLength = 1;
+                            vfoBFrequencyBox.SelectionStart = caretIndex;
+                            vfoBFrequencyBox.SelectionLength = 1;
                         }
                         return;
                     case System.Windows.Forms.Keys.Right:
                         args.Handled = true;
-                        if (caretIndex != frequencyBox.Text.Length - 1)
+                        if (caretIndex != vfoBFrequencyBox.Text.Length - 1)
                         {
                             caretIndex += 1;
-                            if (frequencyBox.Text.Substring(caretIndex, 1) == StringTable.GetString(18390))
+                            if (vfoBFrequencyBox.Text.Substring(caretIndex, 1) == StringTable.GetString(18390))
                             {
                                 caretIndex += 1;
                             }
-                            frequencyBox.SelectionStart = caretIndex;
-                            frequencyBox.SelectionLength = 1;
+                            vfoBFrequencyBox.SelectionStart = caretIndex;
+                            vfoBFrequencyBox.SelectionLength = 1;
                         }
                         return;
                     case System.Windows.Forms.Keys.D1:
@@ -582,13 +582,13 @@ namespace RadioControl
                 #endregion
                 if (frequencyStepped == false)
                 {
-                    boxText = frequencyBox.Text;
+                    boxText = vfoBFrequencyBox.Text;
                     // This builds the text with the new digit and strips the separators. The
                     // result is not written back to the box or sent to the radio here.
                     newText = boxText.Substring(0, caretIndex) + digit.ToString() + boxText.Substring(caretIndex + 1, boxText.Length - caretIndex - 1);
                     newDigits = newText.Replace(StringTable.GetString(18390), "");
-                    frequencyBox.SelectionStart = caretIndex;
-                    frequencyBox.SelectionLength = 1;
+                    vfoBFrequencyBox.SelectionStart = caretIndex;
+                    vfoBFrequencyBox.SelectionLength = 1;
                 }
             }
             catch (System.Exception)
@@ -616,22 +616,22 @@ namespace RadioControl
             wheelRemainder -= steps;
 
             #endregion
-            caretIndex = frequencyBox.SelectionStart;
-            frequencyBox.SelectionLength = 1;
-            if (frequencyBox.SelectedText == StringTable.GetString(18390))
+            caretIndex = vfoBFrequencyBox.SelectionStart;
+            vfoBFrequencyBox.SelectionLength = 1;
+            if (vfoBFrequencyBox.SelectedText == StringTable.GetString(18390))
             {
-                frequencyBox.SelectionStart = caretIndex + 1;
+                vfoBFrequencyBox.SelectionStart = caretIndex + 1;
                 caretIndex += 1;
             }
-            if (frequencyBox.TextLength == frequencyBox.SelectionStart)
+            if (vfoBFrequencyBox.TextLength == vfoBFrequencyBox.SelectionStart)
             {
                 caretIndex -= 1;
-                frequencyBox.SelectionStart = caretIndex;
-                frequencyBox.SelectionLength = 1;
+                vfoBFrequencyBox.SelectionStart = caretIndex;
+                vfoBFrequencyBox.SelectionLength = 1;
             }
             StepFrequency(steps);
-            frequencyBox.SelectionStart = caretIndex;
-            frequencyBox.SelectionLength = 1;
+            vfoBFrequencyBox.SelectionStart = caretIndex;
+            vfoBFrequencyBox.SelectionLength = 1;
         }
         private void HandleAdjustWheel(object sender, System.Windows.Forms.MouseEventArgs args)
         {

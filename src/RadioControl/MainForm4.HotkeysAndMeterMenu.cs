@@ -167,7 +167,7 @@ namespace RadioControl
                 // in the box raises the index by one for the same step, so one step maps to 8 at
                 // length 9 and to 9 in the DigitCount branch. At any other length bandIndex keeps
                 // its value from the previous press.
-                if (FrequencyBox.TextLength == 11) //only when 10G
+                if (VfoAFrequencyBox.TextLength == 11) //only when 10G
                 {
                     // The step is compared as text, so lastKey must render exactly like the table
                     // entries. A value that matches none of them leaves bandIndex unchanged.
@@ -179,7 +179,7 @@ namespace RadioControl
                     else if (step == StringTable.Get(48614)) bandIndex = 5;
                 }
 
-                else if (FrequencyBox.TextLength == DigitCount) //100G
+                else if (VfoAFrequencyBox.TextLength == DigitCount) //100G
                 {
                     string step = Convert.ToString(lastKey);
                     if (step == StringTable.Get(18471)) bandIndex = 9;
@@ -189,7 +189,7 @@ namespace RadioControl
                     else if (step == StringTable.Get(48614)) bandIndex = 4;
                 }
 
-                else if (FrequencyBox.TextLength == 9) //1G
+                else if (VfoAFrequencyBox.TextLength == 9) //1G
                 {
                     string step = Convert.ToString(lastKey);
                     if (step == StringTable.Get(18471)) bandIndex = 8;
@@ -208,7 +208,7 @@ namespace RadioControl
             {
                 // This mapping must stay identical to the F9 branch. Otherwise the up and down
                 // keys would move by different amounts.
-                if (FrequencyBox.TextLength == 11) //only when 10G
+                if (VfoAFrequencyBox.TextLength == 11) //only when 10G
                 {
                     string step = Convert.ToString(lastKey);
                     if (step == StringTable.Get(18471)) bandIndex = DigitCount;
@@ -218,7 +218,7 @@ namespace RadioControl
                     else if (step == StringTable.Get(48614)) bandIndex = 5;
                 }
 
-                else if (FrequencyBox.TextLength == DigitCount) //100G
+                else if (VfoAFrequencyBox.TextLength == DigitCount) //100G
                 {
                     string step = Convert.ToString(lastKey);
                     if (step == StringTable.Get(18471)) bandIndex = 9;
@@ -228,7 +228,7 @@ namespace RadioControl
                     else if (step == StringTable.Get(48614)) bandIndex = 4;
                 }
 
-                else if (FrequencyBox.TextLength == 9) //1G
+                else if (VfoAFrequencyBox.TextLength == 9) //1G
                 {
                     string step = Convert.ToString(lastKey);
                     if (step == StringTable.Get(18471)) bandIndex = 8;

@@ -19,15 +19,15 @@ namespace RadioControl
             colors = ColorPalette.GetColors(this.colorSourceGroup);
             this.activeColor = colors[0];
             this.inactiveColor = colors[1];
-            this.FrequencyBox.ForeColor = colors[2];
-            this.frequencyBox.ForeColor = colors[3];
+            this.VfoAFrequencyBox.ForeColor = colors[2];
+            this.vfoBFrequencyBox.ForeColor = colors[3];
             colors = ColorPalette.GetColors(this.colorSourceLabel1);
             colors = ColorPalette.GetColors(this.colorSourceLabel2);
             colors = ColorPalette.GetColors(this.colorSourceLabel3);
             colors = ColorPalette.GetColors(this.colorSourceLabel4);
             this.step1Button.ForeColor = this.activeColor;
-            this.FrequencyBox.LostFocus += new System.EventHandler(this.UpdateArrowButtons);
-            this.frequencyBox.LostFocus += new System.EventHandler(this.UpdateSideButtons);
+            this.VfoAFrequencyBox.LostFocus += new System.EventHandler(this.UpdateArrowButtons);
+            this.vfoBFrequencyBox.LostFocus += new System.EventHandler(this.UpdateSideButtons);
             this.decimalSeparator = Convert.ToString(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);     // this is used when parsing user keyboard input
             // Get the previous location of the main window from properties and make sure it's in a visible screen area (if properties is first time, will be -32000)
             int x = Settings.Default.K3FormStartPositionX;
@@ -73,8 +73,8 @@ namespace RadioControl
             this.portIdleTimer3.Elapsed += new ElapsedEventHandler(this.OnAux3Tick);
             this.portIdleTimer4.Elapsed += new ElapsedEventHandler(this.OnAux4Tick);
 
-            this.FrequencyBox.LostFocus += new System.EventHandler(this.StopDraggingOnLostFocus);
-            this.frequencyBox.LostFocus += new System.EventHandler(this.StopEditingOnLostFocus);
+            this.VfoAFrequencyBox.LostFocus += new System.EventHandler(this.StopDraggingOnLostFocus);
+            this.vfoBFrequencyBox.LostFocus += new System.EventHandler(this.StopEditingOnLostFocus);
             pollTimer2 = new System.Timers.Timer(2000d);
             // This one-shot timer fires at most once per Start, 2000 ms after it is started.
             pollTimer2.AutoReset = false;                                   // one time through needed
@@ -1014,8 +1014,8 @@ namespace RadioControl
             // The connection window is hidden only after all forms have been opened.
             this.connection.Hide();
 
-            this.FrequencyBox.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.OnFrequencyMouseWheel);
-            this.frequencyBox.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.HandleBoxWheel);
+            this.VfoAFrequencyBox.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.OnFrequencyMouseWheel);
+            this.vfoBFrequencyBox.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.HandleBoxWheel);
             this.adjustBox.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.HandleAdjustWheel);
 
             // the CW/APF setting is converted into the form panel brought to front

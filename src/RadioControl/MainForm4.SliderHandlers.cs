@@ -177,7 +177,7 @@ namespace RadioControl
                     text = text.Substring(0, 3) + "." + text.Substring(3, 3) + "." + text.Substring(6, 3) + "." + text.Substring(9, 3);
                     break;
             }
-            FrequencyBox.Text = text;
+            VfoAFrequencyBox.Text = text;
         }
 
         private void HandleLevelSliderScroll(object sender, ScrollEventArgs e)
@@ -308,7 +308,7 @@ namespace RadioControl
                     text = text.Substring(0, 3) + "." + text.Substring(3, 3) + "." + text.Substring(6, 3) + "." + text.Substring(9, 3);
                     break;
             }
-            this.frequencyBox.Text = text;
+            this.vfoBFrequencyBox.Text = text;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace RadioControl
 
         private void StepFrequency(int ButtonSignifiantDigitsX)
         {
-            String tmpFreqA = frequencyBox.Text;
+            String tmpFreqA = vfoBFrequencyBox.Text;
 
             String tmpAsfM = tmpFreqA.Replace(StringTable.Get(18390), "");
             Double tmpDouble1;
@@ -22,7 +22,7 @@ namespace RadioControl
             // caret to the place value of the digit under it and ignores separator positions. For
             // example, with "7,074,000" (length 9), caret 2 sits on the first digit after the
             // separator, so one step adds 100000.
-            switch (frequencyBox.TextLength)
+            switch (vfoBFrequencyBox.TextLength)
             {
                 #region 9
 
@@ -351,25 +351,25 @@ namespace RadioControl
                     case 6:
                         // Six digits get a leading prefix string before the first group instead of
                         // a single leading digit group.
-                        frequencyBox.Text = StringTable.Get(48407) + tmpSting1.Substring(0, 3) + StringTable.Get(18390) + tmpSting1.Substring(3, 3);
+                        vfoBFrequencyBox.Text = StringTable.Get(48407) + tmpSting1.Substring(0, 3) + StringTable.Get(18390) + tmpSting1.Substring(3, 3);
                         break;
                     case 7:
-                        frequencyBox.Text = tmpSting1.Substring(0, 1) + StringTable.Get(18390) + tmpSting1.Substring(1, 3) + StringTable.Get(18390) + tmpSting1.Substring(4, 3);
+                        vfoBFrequencyBox.Text = tmpSting1.Substring(0, 1) + StringTable.Get(18390) + tmpSting1.Substring(1, 3) + StringTable.Get(18390) + tmpSting1.Substring(4, 3);
                         break;
                     case 8:
-                        frequencyBox.Text = tmpSting1.Substring(0, 2) + StringTable.Get(18390) + tmpSting1.Substring(2, 3) + StringTable.Get(18390) + tmpSting1.Substring(5, 3);
+                        vfoBFrequencyBox.Text = tmpSting1.Substring(0, 2) + StringTable.Get(18390) + tmpSting1.Substring(2, 3) + StringTable.Get(18390) + tmpSting1.Substring(5, 3);
                         break;
                     case 9:
-                        frequencyBox.Text = tmpSting1.Substring(0, 3) + StringTable.Get(18390) + tmpSting1.Substring(3, 3) + StringTable.Get(18390) + tmpSting1.Substring(6, 3);
+                        vfoBFrequencyBox.Text = tmpSting1.Substring(0, 3) + StringTable.Get(18390) + tmpSting1.Substring(3, 3) + StringTable.Get(18390) + tmpSting1.Substring(6, 3);
                         break;
                     case 10:
-                        frequencyBox.Text = tmpSting1.Substring(0, 1) + StringTable.Get(18390) + tmpSting1.Substring(1, 3) + StringTable.Get(18390) + tmpSting1.Substring(4, 3) + StringTable.Get(18390) + tmpSting1.Substring(7, 3);
+                        vfoBFrequencyBox.Text = tmpSting1.Substring(0, 1) + StringTable.Get(18390) + tmpSting1.Substring(1, 3) + StringTable.Get(18390) + tmpSting1.Substring(4, 3) + StringTable.Get(18390) + tmpSting1.Substring(7, 3);
                         break;
                     case 11:
-                        frequencyBox.Text = tmpSting1.Substring(0, 2) + StringTable.Get(18390) + tmpSting1.Substring(2, 3) + StringTable.Get(18390) + tmpSting1.Substring(5, 3) + StringTable.Get(18390) + tmpSting1.Substring(8, 3);
+                        vfoBFrequencyBox.Text = tmpSting1.Substring(0, 2) + StringTable.Get(18390) + tmpSting1.Substring(2, 3) + StringTable.Get(18390) + tmpSting1.Substring(5, 3) + StringTable.Get(18390) + tmpSting1.Substring(8, 3);
                         break;
                     case 12:
-                        frequencyBox.Text = tmpSting1.Substring(0, 3) + StringTable.Get(18390) + tmpSting1.Substring(3, 3) + StringTable.Get(18390) + tmpSting1.Substring(6, 3) + StringTable.Get(18390) + tmpSting1.Substring(9, 3);
+                        vfoBFrequencyBox.Text = tmpSting1.Substring(0, 3) + StringTable.Get(18390) + tmpSting1.Substring(3, 3) + StringTable.Get(18390) + tmpSting1.Substring(6, 3) + StringTable.Get(18390) + tmpSting1.Substring(9, 3);
                         break;
                 }
 
@@ -377,14 +377,14 @@ namespace RadioControl
 
                 // Reselects one character at the stored caret so the same digit stays highlighted
                 // for the next step.
-                frequencyBox.SelectionStart = caretIndex;
-                frequencyBox.SelectionLength = 1;
+                vfoBFrequencyBox.SelectionStart = caretIndex;
+                vfoBFrequencyBox.SelectionLength = 1;
             }
         }
 
         private void UpOneKilohertz(Object sender, EventArgs e)
         {
-            Double targetFrequency = Convert.ToDouble(FrequencyBox.Text.Replace(StringTable.Get(18390), "")) + 1000;
+            Double targetFrequency = Convert.ToDouble(VfoAFrequencyBox.Text.Replace(StringTable.Get(18390), "")) + 1000;
             // When split is enabled the offset is subtracted before sending. For example, 7074000
             // + 1000 - 2000 gives 7073000.
             if (this.splitEnabled)
@@ -411,7 +411,7 @@ namespace RadioControl
         private void UpThreeKilohertz(Object sender, EventArgs e)
         {
             // Same sequence as the one-kilohertz step, with 3000 Hz added.
-            Double targetFrequency = Convert.ToDouble(FrequencyBox.Text.Replace(StringTable.Get(18390), "")) + 3000;
+            Double targetFrequency = Convert.ToDouble(VfoAFrequencyBox.Text.Replace(StringTable.Get(18390), "")) + 3000;
             if (this.splitEnabled)
             {
                     targetFrequency -= this.splitOffset;
@@ -433,7 +433,7 @@ namespace RadioControl
         private void UpFiveKilohertz(Object sender, EventArgs e)
         {
             // Same sequence as the one-kilohertz step, with 5000 Hz added.
-            Double targetFrequency = Convert.ToDouble(FrequencyBox.Text.Replace(StringTable.Get(18390), "")) + 5000;
+            Double targetFrequency = Convert.ToDouble(VfoAFrequencyBox.Text.Replace(StringTable.Get(18390), "")) + 5000;
             if (this.splitEnabled)
             {
                     targetFrequency -= this.splitOffset;
@@ -454,7 +454,7 @@ namespace RadioControl
         private void UpTenKilohertz(Object sender, EventArgs e)
         {
             // Same sequence as the one-kilohertz step, with 10000 Hz added.
-            Double targetFrequency = Convert.ToDouble(FrequencyBox.Text.Replace(StringTable.Get(18390), "")) + 10000;
+            Double targetFrequency = Convert.ToDouble(VfoAFrequencyBox.Text.Replace(StringTable.Get(18390), "")) + 10000;
 
             if (this.splitEnabled)
             {
@@ -478,7 +478,7 @@ namespace RadioControl
         {
             // Steps down by 1000 Hz. The split offset below is subtracted in the same way as in
             // the upward steps.
-            Double targetFrequency = Convert.ToDouble(FrequencyBox.Text.Replace(StringTable.Get(18390), "")) - 1000;
+            Double targetFrequency = Convert.ToDouble(VfoAFrequencyBox.Text.Replace(StringTable.Get(18390), "")) - 1000;
 
             if (this.splitEnabled)
             {
@@ -501,7 +501,7 @@ namespace RadioControl
         {
             // Steps down by 3000 Hz, with the same split handling and write order as the other
             // steps.
-            Double targetFrequency = Convert.ToDouble(FrequencyBox.Text.Replace(StringTable.Get(18390), "")) - 3000;
+            Double targetFrequency = Convert.ToDouble(VfoAFrequencyBox.Text.Replace(StringTable.Get(18390), "")) - 3000;
 
             if (this.splitEnabled)
             {
@@ -525,7 +525,7 @@ namespace RadioControl
         {
             // Steps down by 5000 Hz, with the same split handling and write order as the other
             // steps.
-            Double targetFrequency = Convert.ToDouble(FrequencyBox.Text.Replace(StringTable.Get(18390), "")) - 5000;
+            Double targetFrequency = Convert.ToDouble(VfoAFrequencyBox.Text.Replace(StringTable.Get(18390), "")) - 5000;
 
             if (this.splitEnabled)
             {
@@ -549,7 +549,7 @@ namespace RadioControl
         {
             // Steps down by 10000 Hz, with the same split handling and write order as the other
             // steps.
-            Double targetFrequency = Convert.ToDouble(FrequencyBox.Text.Replace(StringTable.Get(18390), "")) - 10000;
+            Double targetFrequency = Convert.ToDouble(VfoAFrequencyBox.Text.Replace(StringTable.Get(18390), "")) - 10000;
 
             if (this.splitEnabled)
             {

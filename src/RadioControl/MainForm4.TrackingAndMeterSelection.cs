@@ -170,20 +170,20 @@ namespace RadioControl {
             // both when it changes state, so they must be set before it is first clicked.
             activeColor = colors[0];
             inactiveColor = colors[1];
-            FrequencyBox.ForeColor = colors[2];
-            frequencyBox.ForeColor = colors[3];
+            VfoAFrequencyBox.ForeColor = colors[2];
+            vfoBFrequencyBox.ForeColor = colors[3];
 
             colors = ColorPalette.GetColors(overlayPanel);
             activeColor = colors[0];
             inactiveColor = colors[1];
-            FrequencyBox.ForeColor = colors[2];
-            frequencyBox.ForeColor = colors[3];
+            VfoAFrequencyBox.ForeColor = colors[2];
+            vfoBFrequencyBox.ForeColor = colors[3];
 
             colors = ColorPalette.GetColors(footerPanel);
             activeColor = colors[0];
             inactiveColor = colors[1];
-            FrequencyBox.ForeColor = colors[2];
-            frequencyBox.ForeColor = colors[3];
+            VfoAFrequencyBox.ForeColor = colors[2];
+            vfoBFrequencyBox.ForeColor = colors[3];
 
             step1Button.ForeColor = activeColor;
 

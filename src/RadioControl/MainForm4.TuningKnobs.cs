@@ -31,7 +31,7 @@ namespace RadioControl
             }
 
             int position;
-            if (currentCommand == StringTable.Get(54519) && FrequencyBox.TextLength == 9)
+            if (currentCommand == StringTable.Get(54519) && VfoAFrequencyBox.TextLength == 9)
             {
                 if (TryGetDigitPosition(8, out position))
                 {
@@ -45,7 +45,7 @@ namespace RadioControl
                     bandIndex = position;
                 }
             }
-            else if (currentCommand == StringTable.Get(54528) && frequencyBox.TextLength == 9)
+            else if (currentCommand == StringTable.Get(54528) && vfoBFrequencyBox.TextLength == 9)
             {
                 if (TryGetDigitPosition(8, out position))
                 {
@@ -231,15 +231,15 @@ namespace RadioControl
             if (frame[1] == 1 && frame[6] == 7)
             {
                 int topPosition;
-                if (FrequencyBox.TextLength == 13)
+                if (VfoAFrequencyBox.TextLength == 13)
                 {
                     topPosition = 12;
                 }
-                else if (FrequencyBox.TextLength == 11)
+                else if (VfoAFrequencyBox.TextLength == 11)
                 {
                     topPosition = 10;
                 }
-                else if (FrequencyBox.TextLength == 9)
+                else if (VfoAFrequencyBox.TextLength == 9)
                 {
                     topPosition = 8;
                 }

@@ -86,10 +86,10 @@ namespace RadioControl.Tests
         [Fact]
         public void TypingADigitInTheFrequencyBoxTunesTheRadio()
         {
-            PumpUntil(() => window.FrequencyBox.Text.StartsWith("14"));
-            window.FrequencyBox.SelectionStart = 1;
+            PumpUntil(() => window.VfoAFrequencyBox.Text.StartsWith("14"));
+            window.VfoAFrequencyBox.SelectionStart = 1;
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(window.FrequencyBox, new object[] { new KeyEventArgs(Keys.D5) });
+                .Invoke(window.VfoAFrequencyBox, new object[] { new KeyEventArgs(Keys.D5) });
             PumpUntil(() => radio.FrequencyA == 15074000);
             PumpUntil(() => window.GetFrequency() == "15074000");
         }
@@ -150,7 +150,7 @@ namespace RadioControl.Tests
             // reads it back into the VFO B box.
             long frequencyA = radio.FrequencyA, frequencyB = radio.FrequencyB;
             Settings.Default.NewChannel1 = 5330500;
-            var vfoBBox = (TextBox)typeof(MainForm4).GetField("frequencyBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            var vfoBBox = (TextBox)typeof(MainForm4).GetField("vfoBFrequencyBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
             PumpUntil(() => vfoBBox.Text.Replace(StringTable.Get(18390), "") == radio.FrequencyB.ToString());
             var onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
             try
