@@ -242,9 +242,9 @@ namespace RadioControl
                             else if (bandwidth >= DigitBase && bandwidth <= 40)
                             {
                                 // Upper range starts at 600 (50 + 550) at index DigitBase and
-                                // rises by HighPowerScale per index. Indices between 9 and
+                                // rises by 100 per index. Indices between 9 and
                                 // DigitBase match neither branch and keep the raw index.
-                                bandwidth = ((bandwidth - DigitBase) * HighPowerScale) + (50 * 1) + (50 * 11);
+                                bandwidth = ((bandwidth - DigitBase) * 100) + (50 * 1) + (50 * 11);
                                 bandwidthLabel.Text = StringTable.Get(48562) + Convert.ToString(bandwidth);
                             }
 
@@ -261,7 +261,7 @@ namespace RadioControl
                             }
                             else if (bandwidth >= DigitBase && bandwidth <= 31)
                             {
-                                bandwidth = ((bandwidth - DigitBase) * HighPowerScale) + (50 * 1) + (50 * 11);
+                                bandwidth = ((bandwidth - DigitBase) * 100) + (50 * 1) + (50 * 11);
                                 bandwidthLabel.Text = StringTable.Get(48562) + Convert.ToString(bandwidth);
                             }
 
@@ -331,12 +331,12 @@ namespace RadioControl
                     // The pitch reading is centred on 128, and 128 gives a shift of zero. scale is
                     // readings per step, with one step per 400 Hz of bandwidth. For example, with
                     // ifBandwidth 2400 the scale is 128/6 ≈ 21.33, and a reading of 64 gives
-                    // 64/21.33 = 3 steps, so the shift is 3*HighPowerScale, stored negated.
+                    // 64/21.33 = 3 steps, so the shift is 3*100, stored negated.
                     double scale = 128 / (Convert.ToDouble(ifBandwidth) / 400);
                     // AwayFromZero rounding makes readings equally far above and below centre give
                     // shifts of equal size.
                     double steps = Math.Round((128 - Convert.ToDouble(values)) / scale, MidpointRounding.AwayFromZero);
-                    int shift = (Convert.ToInt32(steps) * HighPowerScale);
+                    int shift = (Convert.ToInt32(steps) * 100);
                     dspInnerShift = -shift;
                 }
                 else if (currentMode == StringTable.Get(7230))

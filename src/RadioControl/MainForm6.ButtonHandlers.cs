@@ -303,7 +303,7 @@ namespace RadioControl
         /// </summary>
         private void OnStepOneClick(object sender, System.EventArgs e)
         {
-            // stepMultiplier takes 1, DigitBase or HighPowerScale, depending on which of the three
+            // stepMultiplier takes 1, DigitBase or 100, depending on which of the three
             // handlers ran. None of them sends a command to the radio.
             stepMultiplier = 1;
             stepOneButton.ForeColor = activeColor;
@@ -329,7 +329,7 @@ namespace RadioControl
 
         private void OnStepHundredClick(object sender, System.EventArgs e)
         {
-            stepMultiplier = HighPowerScale;
+            stepMultiplier = 100;
             stepHundredButton.ForeColor = activeColor;
             stepHundredButton.FlatStyle = FlatStyle.Standard;
             stepTenButton.ForeColor = inactiveColor;

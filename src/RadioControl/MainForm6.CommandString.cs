@@ -31,9 +31,9 @@ namespace RadioControl
                     if (split_command == "")
                         return;
 
-                    // Every command, including the first, waits HighPowerScale milliseconds before
+                    // Every command, including the first, waits 100 milliseconds before
                     // it is sent, which paces the writes to the radio.
-                    Thread.Sleep(HighPowerScale);
+                    Thread.Sleep(100);
 
                     // The first two characters select the command. A one-character segment makes
                     // Substring throw and ends the run through the catch.
@@ -55,7 +55,7 @@ namespace RadioControl
                             if (stepsize == StringTable.Get(18471))
                                 sliderStep = DigitBase;
                             else if (stepsize == StringTable.Get(18440))
-                                sliderStep = HighPowerScale;
+                                sliderStep = 100;
                             else if (stepsize == StringTable.Get(44179))
                                 sliderStep = 1000;
                             else if (stepsize == StringTable.Get(50537))
@@ -73,7 +73,7 @@ namespace RadioControl
                             else if (stepsize == StringTable.Get(48614))
                                 sliderStep = 1000;
                             else if (stepsize == StringTable.Get(50537))
-                                sliderStep = HighPowerScale;
+                                sliderStep = 100;
                             else if (stepsize == StringTable.Get(44179))
                                 sliderStep = DigitBase;
                             else if (stepsize == StringTable.Get(18440))

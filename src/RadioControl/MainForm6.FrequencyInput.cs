@@ -46,7 +46,7 @@ namespace RadioControl
 							frequency += step * 1000;
 							break;
 						case 6:
-							frequency += step * HighPowerScale;
+							frequency += step * 100;
 							break;
 						case 7:
 							frequency += step * DigitBase;
@@ -75,7 +75,7 @@ namespace RadioControl
 							frequency += step * 1000;
 							break;
 						case 7:
-							frequency += step * HighPowerScale;
+							frequency += step * 100;
 							break;
 						case 8:
 							frequency += step * DigitBase;
@@ -107,7 +107,7 @@ namespace RadioControl
 							frequency += step * 1000;
 							break;
 						case 8:
-							frequency += step * HighPowerScale;
+							frequency += step * 100;
 							break;
 						case 9:
 							frequency += step * DigitBase;
@@ -139,7 +139,7 @@ namespace RadioControl
 							frequency += step * 1000;
 							break;
 						case 9:
-							frequency += step * HighPowerScale;
+							frequency += step * 100;
 							break;
 						case 10:
 							frequency += step * DigitBase;
@@ -174,7 +174,7 @@ namespace RadioControl
 							frequency += step * 1000;
 							break;
 						case 10:
-							frequency += step * HighPowerScale;
+							frequency += step * 100;
 							break;
 						case 11:
 							frequency += step * DigitBase;
@@ -221,7 +221,7 @@ namespace RadioControl
 							frequency += step * 1000;
 							break;
 						case 11:
-							frequency += step * HighPowerScale;
+							frequency += step * 100;
 							break;
 						case 12:
 							frequency += step * DigitBase;
@@ -262,7 +262,7 @@ namespace RadioControl
 							frequency += step * 1000;
 							break;
 						case 12:
-							frequency += step * HighPowerScale;
+							frequency += step * 100;
 							break;
 						case 13:
 							frequency += step * DigitBase;

@@ -36,7 +36,7 @@ namespace RadioControl
                         case 4:
                             frequency = frequency + step * 1000; break;
                         case 6:
-                            frequency = frequency + step * HighPowerScale; break;
+                            frequency = frequency + step * 100; break;
                         case 7:
                             frequency = frequency + step * DigitBase; break;
                         case 8:
@@ -59,7 +59,7 @@ namespace RadioControl
                         case 5:
                             frequency = frequency + step * 1000; break;
                         case 7:
-                            frequency = frequency + step * HighPowerScale; break;
+                            frequency = frequency + step * 100; break;
                         case 8:
                             frequency = frequency + step * DigitBase; break;
                         case 9:
@@ -83,7 +83,7 @@ namespace RadioControl
                         case 6:
                             frequency = frequency + step * 1000; break;
                         case 8:
-                            frequency = frequency + step * HighPowerScale; break;
+                            frequency = frequency + step * 100; break;
                         case 9:
                             frequency = frequency + step * DigitBase; break;
                         case 10:
@@ -108,7 +108,7 @@ namespace RadioControl
                         case 7:
                             frequency = frequency + step * 1000; break;
                         case 9:
-                            frequency = frequency + step * HighPowerScale; break;
+                            frequency = frequency + step * 100; break;
                         case 10:
                             frequency = frequency + step * DigitBase; break;
                         case 11:
@@ -136,7 +136,7 @@ namespace RadioControl
                         case 8:
                             frequency = frequency + step * 1000; break;
                         case 10:
-                            frequency = frequency + step * HighPowerScale; break;
+                            frequency = frequency + step * 100; break;
                         case 11:
                             frequency = frequency + step * DigitBase; break;
                         case 12:
@@ -171,7 +171,7 @@ namespace RadioControl
                         case 10:
                             frequency = frequency + step * 1000; break;
                         case 11:
-                            frequency = frequency + step * HighPowerScale; break;
+                            frequency = frequency + step * 100; break;
                         case 12:
                             frequency = frequency + step * DigitBase; break;
                         case 13:
@@ -202,7 +202,7 @@ namespace RadioControl
                         case 10:
                             frequency = frequency + step * 1000; break;
                         case 12:
-                            frequency = frequency + step * HighPowerScale; break;
+                            frequency = frequency + step * 100; break;
                         case 13:
                             frequency = frequency + step * DigitBase; break;
                         case 14:

@@ -180,9 +180,9 @@ namespace RadioControl
                 {
                     OnGamepadInput(sender, new MessageEventArgs(StringTable.GetString(234722)));
                 }
-                // The poll interval comes from HighPowerScale; if it is zero the loop spins
+                // This sleep sets the 100 ms poll interval; without it the loop spins
                 // without yielding and floods inputHandler with repeated messages.
-                Thread.Sleep(HighPowerScale);
+                Thread.Sleep(100);
             }
         }
 

@@ -32,14 +32,14 @@ namespace RadioControl
             {
                 // Step arithmetic example: with a bandwidth of 3200 the divisor is 3200/400 = 8,
                 // so each step is 128/8 = 16 units of the passband value. A value of 96 gives
-                // (128-96)/16 = 2 steps, which becomes an outer shift of 2 * HighPowerScale. A
+                // (128-96)/16 = 2 steps, which becomes an outer shift of 2 * 100. A
                 // bandwidth of zero makes stepWidth infinite and steps zero.
                 double stepWidth = 128 / (Convert.ToDouble(ifBandwidth) / 400);
                 // The passband value is centred on 128. Values below 128 give a positive step
                 // count and values above 128 give a negative one. Halves are rounded away from
                 // zero, so both directions snap the same way.
                 double steps = Math.Round((128 - Convert.ToDouble(value)) / stepWidth, MidpointRounding.AwayFromZero);
-                int outerShift = Convert.ToInt32(steps) * HighPowerScale;
+                int outerShift = Convert.ToInt32(steps) * 100;
                 dspOuterShift = outerShift;
                 // The shift shown on screen is the difference between the inner and outer passband
                 // shifts. dspInnerShift must already hold the current inner value when this runs.

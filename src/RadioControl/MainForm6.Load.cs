@@ -160,8 +160,8 @@ namespace RadioControl
             }
             else
             {
-                x = HighPowerScale;
-                y = HighPowerScale;
+                x = 100;
+                y = 100;
                 p = new Point(x, y);
                 this.Location = p;
             }

@@ -269,7 +269,7 @@ namespace RadioControl
                 if (step == StringTable.Get(18471))
                     sliderStep = DigitBase;
                 else if (step == StringTable.Get(18440))
-                    sliderStep = HighPowerScale;
+                    sliderStep = 100;
                 else if (step == StringTable.Get(44179))
                     sliderStep = 1000;
                 else if (step == StringTable.Get(50537))
@@ -298,7 +298,7 @@ namespace RadioControl
                 else if (step == StringTable.Get(44179))
                     sliderStep = DigitBase;
                 else if (step == StringTable.Get(50537))
-                    sliderStep = HighPowerScale;
+                    sliderStep = 100;
                 else if (step == StringTable.Get(48614))
                     sliderStep = 1000;
                 else if (step == StringTable.Get(229076))

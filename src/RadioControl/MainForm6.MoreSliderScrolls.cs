@@ -235,7 +235,7 @@ public partial class MainForm6 : Form, IDocumentModel
 			if (Settings.Default.SpeechEnable)
 			{
 				SpeechService.StopSpeaking();
-				int num = volumeSlider.Value * HighPowerScale / 255;
+				int num = volumeSlider.Value * 100 / 255;
 				SpeechService.Speak("Volume set to " + Convert.ToString(num));
 			}
 		}
@@ -245,18 +245,18 @@ public partial class MainForm6 : Form, IDocumentModel
 			if (Settings.Default.SpeechEnable)
 			{
 				SpeechService.StopSpeaking();
-				int num = volumeSlider.Value * HighPowerScale / 255;
+				int num = volumeSlider.Value * 100 / 255;
 				SpeechService.Speak("Volume set to " + Convert.ToString(num));
 			}
 		}
 		// The tooltip is set after either branch, so it updates in every mode.
-		int num2 = volumeSlider.Value * HighPowerScale / 255;
+		int num2 = volumeSlider.Value * 100 / 255;
 		hoverTips.SetToolTip(volumeSlider, Convert.ToString(num2));
 	}
 	private void OnGainScrolled(object sender, ScrollEventArgs e)
 	{
 		string text = DeviceCommands.WriteMonitorLevel(monitorLevelSlider.Value);
-		int num = monitorLevelSlider.Value * HighPowerScale / 255;
+		int num = monitorLevelSlider.Value * 100 / 255;
 		hoverTips.SetToolTip(monitorLevelSlider, Convert.ToString(num));
 		if (Settings.Default.SpeechEnable)
 		{
@@ -267,7 +267,7 @@ public partial class MainForm6 : Form, IDocumentModel
 	private void OnFilterScrolled(object sender, ScrollEventArgs e)
 	{
 		string text = DeviceCommands.WriteCompressionLevel(compressionLevelSlider.Value);
-		// This slider scales by DigitBase rather than HighPowerScale, so its displayed range
+		// This slider scales by DigitBase rather than 100, so its displayed range
 		// differs from the other level sliders.
 		int num = compressionLevelSlider.Value * DigitBase / 255;
 		hoverTips.SetToolTip(compressionLevelSlider, Convert.ToString(num));
@@ -280,7 +280,7 @@ public partial class MainForm6 : Form, IDocumentModel
 	private void OnSquelchScrolled(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteVoxLevel(voxGainSlider.Value);
-		int num = voxGainSlider.Value * HighPowerScale / 255;
+		int num = voxGainSlider.Value * 100 / 255;
 		hoverTips.SetToolTip(voxGainSlider, Convert.ToString(num));
 		if (Settings.Default.SpeechEnable)
 		{
@@ -291,7 +291,7 @@ public partial class MainForm6 : Form, IDocumentModel
 	private void OnNoiseScrolled(object sender, ScrollEventArgs e)
 	{
 		string text = DeviceCommands.WriteAntiVoxLevel(antivoxGainSlider.Value);
-		int num = antivoxGainSlider.Value * HighPowerScale / 255;
+		int num = antivoxGainSlider.Value * 100 / 255;
 		hoverTips.SetToolTip(antivoxGainSlider, Convert.ToString(num));
 		if (Settings.Default.SpeechEnable)
 		{

@@ -46,9 +46,9 @@ namespace RadioControl
 		private void OnVolumeScroll(object sender, ScrollEventArgs e)
 		{
 			DeviceCommands.WriteNoiseBlankerLevel(Convert.ToInt32(noiseBlankerLevelSlider.Value));
-			// Scales the 0..255 slider by HighPowerScale with truncating integer division, so 255
-			// shows HighPowerScale and small positions can show 0.
-			int valueInd = ((noiseBlankerLevelSlider.Value) * HighPowerScale / 255);
+			// Scales the 0..255 slider by 100 with truncating integer division, so 255
+			// shows 100 and small positions can show 0.
+			int valueInd = ((noiseBlankerLevelSlider.Value) * 100 / 255);
 			hoverTips.SetToolTip(noiseBlankerLevelSlider, Convert.ToString(valueInd));
 			if (WelveTor.Properties.Settings.Default.SpeechEnable == true)
 			{

@@ -121,7 +121,7 @@ namespace RadioControl
             // At either end of the range the slider snaps back to centre, so the user can keep
             // dragging in the same direction. This event's step has already been computed from the
             // old position.
-            if (brightnessSlider.Value == HighPowerScale || brightnessSlider.Value == -HighPowerScale)
+            if (brightnessSlider.Value == 100 || brightnessSlider.Value == -100)
             {
                 brightnessSlider.Value = 0;
                 modeIndex = 0;
@@ -323,7 +323,7 @@ namespace RadioControl
 
             // At either end the slider recentres so tuning can continue. The step above has
             // already used the old position.
-            if (sliderVfoB.Value == HighPowerScale || sliderVfoB.Value == -HighPowerScale)
+            if (sliderVfoB.Value == 100 || sliderVfoB.Value == -100)
             {
                 sliderVfoB.Value = 0;
                 filterIndex = 0;

@@ -12,7 +12,7 @@ namespace RadioControl
 		{
 			// Every branch clears the check mark of one window menu item; any level not matched
 			// clears the scope item.
-			if (level == HighPowerScale)
+			if (level == 100)
 			{
 				firstMenuItem.Checked = false;
 			}
