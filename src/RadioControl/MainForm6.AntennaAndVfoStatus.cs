@@ -239,12 +239,12 @@ namespace RadioControl
                                 bandwidth = (bandwidth * 50) + (50 * 1);
                                 bandwidthLabel.Text = StringTable.Get(48562) + Convert.ToString(bandwidth);
                             }
-                            else if (bandwidth >= DigitBase && bandwidth <= 40)
+                            else if (bandwidth >= 10 && bandwidth <= 40)
                             {
-                                // Upper range starts at 600 (50 + 550) at index DigitBase and
+                                // Upper range starts at 600 (50 + 550) at index 10 and
                                 // rises by 100 per index. Indices between 9 and
-                                // DigitBase match neither branch and keep the raw index.
-                                bandwidth = ((bandwidth - DigitBase) * 100) + (50 * 1) + (50 * 11);
+                                // 10 match neither branch and keep the raw index.
+                                bandwidth = ((bandwidth - 10) * 100) + (50 * 1) + (50 * 11);
                                 bandwidthLabel.Text = StringTable.Get(48562) + Convert.ToString(bandwidth);
                             }
 
@@ -259,9 +259,9 @@ namespace RadioControl
                                 bandwidth = (bandwidth * 50) + (50 * 1);
                                 bandwidthLabel.Text = StringTable.Get(48562) + Convert.ToString(bandwidth);
                             }
-                            else if (bandwidth >= DigitBase && bandwidth <= 31)
+                            else if (bandwidth >= 10 && bandwidth <= 31)
                             {
-                                bandwidth = ((bandwidth - DigitBase) * 100) + (50 * 1) + (50 * 11);
+                                bandwidth = ((bandwidth - 10) * 100) + (50 * 1) + (50 * 11);
                                 bandwidthLabel.Text = StringTable.Get(48562) + Convert.ToString(bandwidth);
                             }
 

@@ -131,9 +131,9 @@ namespace RadioControl
                             string str = split_command.Substring(2, split_command.Length - 2);
                             int delay = Convert.ToInt32(str);
 
-                            // Only 1 to DigitBase seconds are honoured. Zero, negative or larger
+                            // Only 1 to 10 seconds are honoured. Zero, negative or larger
                             // values skip the pause silently rather than clamping.
-                            if ((delay > 0) && (delay <= DigitBase))
+                            if ((delay > 0) && (delay <= 10))
                             {
                                 // The seconds are converted to milliseconds, so 3 waits 3000 ms
                                 // and blocks the calling thread for that time.

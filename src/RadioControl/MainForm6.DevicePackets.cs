@@ -310,7 +310,7 @@ namespace RadioControl
                         else if (stepText == StringTable.Get(18440))
                             cursorPosition = 11;
                         else if (stepText == StringTable.Get(44179))
-                            cursorPosition = DigitBase;
+                            cursorPosition = 10;
                         else if (stepText == StringTable.Get(50537))
                             cursorPosition = 8;
                         else if (stepText == StringTable.Get(48614))
@@ -322,7 +322,7 @@ namespace RadioControl
                     {
                         string stepText = Convert.ToString(sliderStep);
                         if (stepText == StringTable.Get(18471))
-                            cursorPosition = DigitBase;
+                            cursorPosition = 10;
                         else if (stepText == StringTable.Get(18440))
                             cursorPosition = 9;
                         else if (stepText == StringTable.Get(44179))

@@ -418,13 +418,13 @@ namespace RadioControl
             }
 
             int reading = Convert.ToInt32(level);
-            // Each mode group shifts the gauge by its own offset: plus 30, minus DigitBase, plus
-            // 40, or plus DigitBase for every other mode. For example, a reading of 10 in the
+            // Each mode group shifts the gauge by its own offset: plus 30, minus 10, plus
+            // 40, or plus 10 for every other mode. For example, a reading of 10 in the
             // first group shows as 40.
             if (currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393)) transmitOffsetGauge.Value = (double)(reading + 30);
-            else if (currentMode == StringTable.Get(38262)) transmitOffsetGauge.Value = (double)(reading - DigitBase);
+            else if (currentMode == StringTable.Get(38262)) transmitOffsetGauge.Value = (double)(reading - 10);
             else if (currentMode == StringTable.Get(20791)) transmitOffsetGauge.Value = (double)(reading + 40);
-            else transmitOffsetGauge.Value = (double)(reading + DigitBase);
+            else transmitOffsetGauge.Value = (double)(reading + 10);
         }
         private void SetAltTransmitGaugeOffset(string level)
         {
@@ -438,9 +438,9 @@ namespace RadioControl
             // This applies the same mode offsets as SetTransmitGaugeOffset, but to the alternate
             // gauge. Any change to one set of offsets should be made in both methods.
             if (currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393)) altTransmitOffsetGauge.Value = (double)(reading + 30);
-            else if (currentMode == StringTable.Get(38262)) altTransmitOffsetGauge.Value = (double)(reading - DigitBase);
+            else if (currentMode == StringTable.Get(38262)) altTransmitOffsetGauge.Value = (double)(reading - 10);
             else if (currentMode == StringTable.Get(20791)) altTransmitOffsetGauge.Value = (double)(reading + 40);
-            else altTransmitOffsetGauge.Value = (double)(reading + DigitBase);
+            else altTransmitOffsetGauge.Value = (double)(reading + 10);
         }
         private void SetLevelGauge(string level)
         {

@@ -14,7 +14,7 @@ namespace RadioControl
 
         /// <summary>
         /// Down and Up step a 1-based mode index through the ten spoken mode names and wrap at both
-        /// ends. Down goes from 10 back to 1, and Up goes from 0 to DigitBase. The Up and Down
+        /// ends. Down goes from 10 back to 1, and Up goes from 0 to 10. The Up and Down
         /// switches must list the names in the same order so both directions announce the same mode
         /// for the same index.
         /// </summary>
@@ -139,10 +139,10 @@ namespace RadioControl
 
             if (e.KeyData == Keys.Up)
             {
-                // Up moves backward through the list, so stepping below 1 wraps to DigitBase.
+                // Up moves backward through the list, so stepping below 1 wraps to 10.
                 errorCount = errorCount - 1;
 
-                if (errorCount == 0) { errorCount = DigitBase; }
+                if (errorCount == 0) { errorCount = 10; }
 
                 switch (Convert.ToString(errorCount))
                 {

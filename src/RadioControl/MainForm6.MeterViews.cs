@@ -156,7 +156,7 @@ namespace RadioControl
             {
                 // The cursor index depends on both the text length of DisplayBox and the current
                 // step. A longer display moves the same step one position to the right, so the 11,
-                // DigitBase and 9 branches are offset by one for each step. Lengths other than
+                // 10 and 9 branches are offset by one for each step. Lengths other than
                 // these leave cursorPosition unchanged.
                 if (DisplayBox.TextLength == 11)
                 {
@@ -165,7 +165,7 @@ namespace RadioControl
                     // where it was.
                     string step = System.Convert.ToString(sliderStep);
                     if (step == StringTable.Get(18471))
-                        cursorPosition = DigitBase;
+                        cursorPosition = 10;
                     else if (step == StringTable.Get(18440))
                         cursorPosition = 9;
                     else if (step == StringTable.Get(44179))
@@ -175,7 +175,7 @@ namespace RadioControl
                     else if (step == StringTable.Get(48614))
                         cursorPosition = 5;
                 }
-                else if (DisplayBox.TextLength == DigitBase)
+                else if (DisplayBox.TextLength == 10)
                 {
                     string step = System.Convert.ToString(sliderStep);
                     if (step == StringTable.Get(18471))
@@ -217,7 +217,7 @@ namespace RadioControl
                 {
                     string step = System.Convert.ToString(sliderStep);
                     if (step == StringTable.Get(18471))
-                        cursorPosition = DigitBase;
+                        cursorPosition = 10;
                     else if (step == StringTable.Get(18440))
                         cursorPosition = 9;
                     else if (step == StringTable.Get(44179))
@@ -227,7 +227,7 @@ namespace RadioControl
                     else if (step == StringTable.Get(48614))
                         cursorPosition = 5;
                 }
-                else if (DisplayBox.TextLength == DigitBase)
+                else if (DisplayBox.TextLength == 10)
                 {
                     string step = System.Convert.ToString(sliderStep);
                     if (step == StringTable.Get(18471))

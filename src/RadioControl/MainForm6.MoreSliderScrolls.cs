@@ -267,9 +267,9 @@ public partial class MainForm6 : Form, IDocumentModel
 	private void OnFilterScrolled(object sender, ScrollEventArgs e)
 	{
 		string text = DeviceCommands.WriteCompressionLevel(compressionLevelSlider.Value);
-		// This slider scales by DigitBase rather than 100, so its displayed range
+		// This slider scales by 10 rather than 100, so its displayed range
 		// differs from the other level sliders.
-		int num = compressionLevelSlider.Value * DigitBase / 255;
+		int num = compressionLevelSlider.Value * 10 / 255;
 		hoverTips.SetToolTip(compressionLevelSlider, Convert.ToString(num));
 		if (Settings.Default.SpeechEnable)
 		{

@@ -389,7 +389,7 @@ namespace RadioControl
                         }
                         else
                         {
-                            displayText = displayText + "" + Convert.ToString((rfPower * DigitBase / 255)) + "W";
+                            displayText = displayText + "" + Convert.ToString((rfPower * 10 / 255)) + "W";
                         }
                     }
                     this.Text = displayText + "" + sliderStep;

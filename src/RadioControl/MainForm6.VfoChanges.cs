@@ -403,7 +403,7 @@ namespace RadioControl
 						string reply = DeviceCommands.WriteCounterValue(frequency);
 						string modeReply = DeviceCommands.WriteModeFilter(StringTable.GetString(21223), StringTable.GetString(7230), entry03Beta, entry03Gamma);
 					}
-					else if (Settings.Default.Default60MChannel == DigitBase)
+					else if (Settings.Default.Default60MChannel == 10)
 					{
 						frequency = Convert.ToString(Settings.Default.NewChannel10);
 						string reply = DeviceCommands.WriteCounterValue(frequency);
