@@ -22,7 +22,7 @@ namespace RadioControl
                 dialog.Text = title;
                 Label promptLabel = new Label() { Left = 50, Top = 20, Width = 500, Text = prompt };
                 TextBox inputTextBox = new TextBox() { Left = 50, Top = 50, Width = 400 };
-                Button okButton = new Button() { Text = StringTable.Get(4551), Left = 350, Width = HundredStep, Top = 80 };
+                Button okButton = new Button() { Text = StringTable.Get(4551), Left = 350, Width = 100, Top = 80 };
                 // The OK button only closes the dialog and sets no DialogResult.
                 okButton.Click += (object sender, EventArgs e) =>
                 {

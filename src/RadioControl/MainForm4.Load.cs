@@ -46,15 +46,15 @@ namespace RadioControl
             bool onScreen = this.IsOnScreen(point);
 
             // A saved position on a screen that no longer exists would leave the window
-            // unreachable. In that case both coordinates become HundredStep instead.
+            // unreachable. In that case both coordinates become 100 instead.
             if (onScreen)
             {
                 this.Location = point;
             }
             else
             {
-                x = HundredStep;
-                y = HundredStep;
+                x = 100;
+                y = 100;
                 point = new Point(x, y);
 
                 this.Location = point;

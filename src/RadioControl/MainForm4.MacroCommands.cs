@@ -22,9 +22,9 @@ namespace RadioControl
 					}
 
 					// The pause runs before every command, including the first. It blocks the
-					// calling thread for HundredStep milliseconds each time, so a long macro
+					// calling thread for 100 milliseconds each time, so a long macro
 					// freezes the form if this is called on the UI thread.
-					System.Threading.Thread.Sleep(HundredStep);
+					System.Threading.Thread.Sleep(100);
 
 					// Every command needs at least two characters. A one-character entry throws
 					// here, and the catch below ends the whole macro.

@@ -407,7 +407,7 @@ namespace RadioControl
                         }
                         else
                         {
-                            str = (str + StringTable.Get(48198) + Convert.ToString(rfPower * HundredStep / 255) + StringTable.Get(48219));
+                            str = (str + StringTable.Get(48198) + Convert.ToString(rfPower * 100 / 255) + StringTable.Get(48219));
                         }
                     }
                     else if (this.currentMode == StringTable.Get(42260))
@@ -424,7 +424,7 @@ namespace RadioControl
                         }
                         else
                         {
-                            str = (str + StringTable.Get(48198) + Convert.ToString(rfPower * HundredStep / 255) + StringTable.Get(48219));
+                            str = (str + StringTable.Get(48198) + Convert.ToString(rfPower * 100 / 255) + StringTable.Get(48219));
                         }
                     }
                     else if (this.currentMode == StringTable.Get(38262))
@@ -438,7 +438,7 @@ namespace RadioControl
                     {
                         if ((bnBand == StringTable.Get(46656)) || (bnBand == StringTable.Get(48222)))
                         {
-                            str = (str + StringTable.Get(48198) + Convert.ToString(rfPower * HundredStep / 255) + StringTable.Get(48219));
+                            str = (str + StringTable.Get(48198) + Convert.ToString(rfPower * 100 / 255) + StringTable.Get(48219));
                         }
                         else if (bnBand == StringTable.Get(46789))
                         {

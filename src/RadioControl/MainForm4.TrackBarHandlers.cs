@@ -172,7 +172,7 @@ public partial class MainForm4 : Form, IDocumentModel
 			}
 		}
 		// The tooltip scale depends on mode: these four modes map 0..255 to 0..200, the rest to
-		// 0..HundredStep. With integer division, a slider value of 128 shows 100 on the 200 scale.
+		// 0..100. With integer division, a slider value of 128 shows 100 on the 200 scale.
 		if (currentMode == StringTable.GetString(38039) || currentMode == StringTable.GetString(38054) || currentMode == StringTable.GetString(38069) || currentMode == StringTable.GetString(44164))
 		{
 			// Multiplication happens before division so integer truncation only drops the final
@@ -182,7 +182,7 @@ public partial class MainForm4 : Form, IDocumentModel
 		}
 		else
 		{
-			int num = rfPowerSlider.Value * HundredStep / 255;
+			int num = rfPowerSlider.Value * 100 / 255;
 			sliderToolTip.SetToolTip(rfPowerSlider, Convert.ToString(num));
 		}
 	}
@@ -199,21 +199,21 @@ public partial class MainForm4 : Form, IDocumentModel
 		{
 			DeviceCommands.WriteMicGain(modeLevelSlider.Value);
 		}
-		int num = modeLevelSlider.Value * HundredStep / 255;
+		int num = modeLevelSlider.Value * 100 / 255;
 		sliderToolTip.SetToolTip(modeLevelSlider, Convert.ToString(num));
 	}
 
 	private void OnVolumeTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteMonitorLevel(MonitorSlider.Value);
-		int num = MonitorSlider.Value * HundredStep / 255;
+		int num = MonitorSlider.Value * 100 / 255;
 		sliderToolTip.SetToolTip(MonitorSlider, Convert.ToString(num));
 	}
 
 	private void OnSquelchTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteCompressionLevel(CompressionSlider.Value);
-		// Scaled by DigitCount rather than HundredStep, so this tooltip's range differs from the
+		// Scaled by DigitCount rather than 100, so this tooltip's range differs from the
 		// other level sliders.
 		int num = CompressionSlider.Value * DigitCount / 255;
 		sliderToolTip.SetToolTip(CompressionSlider, Convert.ToString(num));
@@ -222,14 +222,14 @@ public partial class MainForm4 : Form, IDocumentModel
 	private void OnBassTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteVoxLevel(VoxGainSlider.Value);
-		int num = VoxGainSlider.Value * HundredStep / 255;
+		int num = VoxGainSlider.Value * 100 / 255;
 		sliderToolTip.SetToolTip(VoxGainSlider, Convert.ToString(num));
 	}
 
 	private void OnTrebleTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteAntiVoxLevel(antivoxGainSlider.Value);
-		int num = antivoxGainSlider.Value * HundredStep / 255;
+		int num = antivoxGainSlider.Value * 100 / 255;
 		sliderToolTip.SetToolTip(antivoxGainSlider, Convert.ToString(num));
 	}
 
@@ -318,7 +318,7 @@ public partial class MainForm4 : Form, IDocumentModel
 	private void OnChannelTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteNoiseBlankerLevel(Convert.ToInt32(NoiseBlankerSlider.Value));
-		int num = NoiseBlankerSlider.Value * HundredStep / 255;
+		int num = NoiseBlankerSlider.Value * 100 / 255;
 		sliderToolTip.SetToolTip(NoiseBlankerSlider, Convert.ToString(num));
 	}
 

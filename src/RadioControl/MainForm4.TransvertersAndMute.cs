@@ -267,9 +267,9 @@ namespace RadioControl
 
 		private void ShowVolumeTip(System.Object sender,System.EventArgs e)
 		{
-			// This scales the 0–255 slider to 0–HundredStep. Integer division truncates, so only a
-			// full-scale value of 255 reaches HundredStep exactly.
-			int value = rfPowerSlider.Value*HundredStep/255;
+			// This scales the 0–255 slider to 0–100. Integer division truncates, so only a
+			// full-scale value of 255 reaches 100 exactly.
+			int value = rfPowerSlider.Value*100/255;
 			sliderToolTip.SetToolTip(rfPowerSlider,Convert.ToString(value));
 		}
 
