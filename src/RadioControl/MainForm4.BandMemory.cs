@@ -370,7 +370,7 @@ namespace RadioControl
                         String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);
                         String response = DeviceCommands.WriteModeFilter(StringTable.Get(21223), StringTable.Get(7230), dataMode60m, filter60m);
                     }
-                    else if (WelveTor.Properties.Settings.Default.Default60MChannel == DigitCount)
+                    else if (WelveTor.Properties.Settings.Default.Default60MChannel == 10)
                     {
                         newFrequency = System.Convert.ToString(WelveTor.Properties.Settings.Default.NewChannel10);
                         String newMHzFrequency = DeviceCommands.WriteCounterValue(newFrequency);

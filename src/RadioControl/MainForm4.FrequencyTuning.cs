@@ -41,12 +41,12 @@ namespace RadioControl
                             frequency += step * 1000;
                             break;
                         case 6:
-                            // HundredStep and DigitCount are used as the weights of the hundreds
-                            // and tens digit in every length; their values are not shown here.
+                            // HundredStep and 10 are used as the weights of the hundreds
+                            // and tens digit in every length.
                             frequency += step * HundredStep;
                             break;
                         case 7:
-                            frequency += step * DigitCount;
+                            frequency += step * 10;
                             break;
                         case 8:
                             frequency += step;
@@ -75,7 +75,7 @@ namespace RadioControl
                             frequency += step * HundredStep;
                             break;
                         case 8:
-                            frequency += step * DigitCount;
+                            frequency += step * 10;
                             break;
                         case 9:
                             frequency += step;
@@ -107,7 +107,7 @@ namespace RadioControl
                             frequency += step * HundredStep;
                             break;
                         case 9:
-                            frequency += step * DigitCount;
+                            frequency += step * 10;
                             break;
                         case 10:
                             frequency += step;
@@ -139,7 +139,7 @@ namespace RadioControl
                             frequency += step * HundredStep;
                             break;
                         case 10:
-                            frequency += step * DigitCount;
+                            frequency += step * 10;
                             break;
                         case 11:
                             frequency += step;
@@ -174,7 +174,7 @@ namespace RadioControl
                             frequency += step * HundredStep;
                             break;
                         case 11:
-                            frequency += step * DigitCount;
+                            frequency += step * 10;
                             break;
                         case 12:
                             frequency += step;
@@ -227,7 +227,7 @@ namespace RadioControl
                             frequency += step * HundredStep;
                             break;
                         case 12:
-                            frequency += step * DigitCount;
+                            frequency += step * 10;
                             break;
                         case 13:
                             frequency += step;
@@ -270,7 +270,7 @@ namespace RadioControl
                             frequency += step * HundredStep;
                             break;
                         case 13:
-                            frequency += step * DigitCount;
+                            frequency += step * 10;
                             break;
                         case 14:
                             frequency += step;

@@ -165,21 +165,21 @@ namespace RadioControl
 
                 // The display length picks the band index for the current step. Each extra digit
                 // in the box raises the index by one for the same step, so one step maps to 8 at
-                // length 9 and to 9 in the DigitCount branch. At any other length bandIndex keeps
+                // length 9 and to 9 in the length 10 branch. At any other length bandIndex keeps
                 // its value from the previous press.
                 if (VfoAFrequencyBox.TextLength == 11) //only when 10G
                 {
                     // The step is compared as text, so lastKey must render exactly like the table
                     // entries. A value that matches none of them leaves bandIndex unchanged.
                     string step = Convert.ToString(lastKey);
-                    if (step == StringTable.Get(18471)) bandIndex = DigitCount;
+                    if (step == StringTable.Get(18471)) bandIndex = 10;
                     else if (step == StringTable.Get(18440)) bandIndex = 9;
                     else if (step == StringTable.Get(44179)) bandIndex = 8;
                     else if (step == StringTable.Get(50537)) bandIndex = 6;
                     else if (step == StringTable.Get(48614)) bandIndex = 5;
                 }
 
-                else if (VfoAFrequencyBox.TextLength == DigitCount) //100G
+                else if (VfoAFrequencyBox.TextLength == 10) //100G
                 {
                     string step = Convert.ToString(lastKey);
                     if (step == StringTable.Get(18471)) bandIndex = 9;
@@ -211,14 +211,14 @@ namespace RadioControl
                 if (VfoAFrequencyBox.TextLength == 11) //only when 10G
                 {
                     string step = Convert.ToString(lastKey);
-                    if (step == StringTable.Get(18471)) bandIndex = DigitCount;
+                    if (step == StringTable.Get(18471)) bandIndex = 10;
                     else if (step == StringTable.Get(18440)) bandIndex = 9;
                     else if (step == StringTable.Get(44179)) bandIndex = 8;
                     else if (step == StringTable.Get(50537)) bandIndex = 6;
                     else if (step == StringTable.Get(48614)) bandIndex = 5;
                 }
 
-                else if (VfoAFrequencyBox.TextLength == DigitCount) //100G
+                else if (VfoAFrequencyBox.TextLength == 10) //100G
                 {
                     string step = Convert.ToString(lastKey);
                     if (step == StringTable.Get(18471)) bandIndex = 9;
@@ -249,7 +249,7 @@ namespace RadioControl
                 // unchanged. Shift+Oemplus is needed because the main-keyboard plus is the shifted
                 // equals key.
                 string step = Convert.ToString(lastKey); //incrementals of keyboard tune when pressed
-                if (step == StringTable.Get(18471)) lastKey = DigitCount;
+                if (step == StringTable.Get(18471)) lastKey = 10;
                 else if (step == StringTable.Get(18440)) lastKey = HundredStep;
                 else if (step == StringTable.Get(44179)) lastKey = 1000;
                 else if (step == StringTable.Get(50537)) lastKey = 10000;
@@ -266,7 +266,7 @@ namespace RadioControl
                 string step = Convert.ToString(lastKey); //decrementals of keyboard tune when pressed
                 if (step == StringTable.Get(18471)) lastKey = 1;
                 else if (step == StringTable.Get(18440)) lastKey = 1;
-                else if (step == StringTable.Get(44179)) lastKey = DigitCount;
+                else if (step == StringTable.Get(44179)) lastKey = 10;
                 else if (step == StringTable.Get(50537)) lastKey = HundredStep;
                 else if (step == StringTable.Get(48614)) lastKey = 1000;
                 WelveTor.Properties.Settings.Default.KeyboardTuneIncrement = lastKey;

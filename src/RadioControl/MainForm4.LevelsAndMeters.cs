@@ -493,9 +493,9 @@ namespace RadioControl
 			}
 			else if (currentMode == StringTable.Get(38262))
 			{
-				// DigitCount is subtracted for this mode and added in the final branch, so both
-				// bars depend on its current value.
-				modeOffsetProgressBar.Value = reading - DigitCount;
+				// 10 is subtracted for this mode and added in the final branch, as in
+				// SetModeOffsetGauge.
+				modeOffsetProgressBar.Value = reading - 10;
 			}
 			else if (currentMode == StringTable.Get(20791))
 			{
@@ -503,7 +503,7 @@ namespace RadioControl
 			}
 			else
 			{
-				modeOffsetProgressBar.Value = reading + DigitCount;
+				modeOffsetProgressBar.Value = reading + 10;
 			}
 		}
 
@@ -521,7 +521,7 @@ namespace RadioControl
 			}
 			else if (currentMode == StringTable.Get(38262))
 			{
-				modeOffsetAngularGauge.Value = reading - DigitCount;
+				modeOffsetAngularGauge.Value = reading - 10;
 			}
 			else if (currentMode == StringTable.Get(20791))
 			{
@@ -529,7 +529,7 @@ namespace RadioControl
 			}
 			else
 			{
-				modeOffsetAngularGauge.Value = reading + DigitCount;
+				modeOffsetAngularGauge.Value = reading + 10;
 			}
 		}
 

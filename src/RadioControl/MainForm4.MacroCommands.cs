@@ -42,7 +42,7 @@ namespace RadioControl
 							string currentStep = System.Convert.ToString(lastKey);
 							if (currentStep == StringTable.Get(18471))
 							{
-								lastKey = DigitCount;
+								lastKey = 10;
 							}
 							else if (currentStep == StringTable.Get(18440))
 							{
@@ -70,7 +70,7 @@ namespace RadioControl
 							}
 							else if (currentStep == StringTable.Get(44179))
 							{
-								lastKey = DigitCount;
+								lastKey = 10;
 							}
 							else if (currentStep == StringTable.Get(18440))
 							{
@@ -146,7 +146,7 @@ namespace RadioControl
 					else if (prefix == StringTable.Get(50334))
 					{
 						// With no argument the command waits 250 ms. An argument outside
-						// 1..DigitCount seconds is ignored without any pause.
+						// 1..10 seconds is ignored without any pause.
 						if (command.Length == 2)
 						{
 							System.Threading.Thread.Sleep(250);
@@ -157,7 +157,7 @@ namespace RadioControl
 							int seconds;
 							seconds = System.Convert.ToInt32(secondsText);
 
-							if (seconds > 0 && seconds <= DigitCount)
+							if (seconds > 0 && seconds <= 10)
 							{
 								System.Threading.Thread.Sleep(seconds * 1000);
 							}

@@ -446,9 +446,9 @@ namespace RadioControl
                         }
                         else
                         {
-                            // Unlisted bands in this mode scale to DigitCount (10), so 255 shows
+                            // Unlisted bands in this mode scale to 10, so 255 shows
                             // 10 and anything under 26 shows 0.
-                            str = (str + StringTable.Get(48198) + Convert.ToString(rfPower * DigitCount / 255) + StringTable.Get(48219));
+                            str = (str + StringTable.Get(48198) + Convert.ToString(rfPower * 10 / 255) + StringTable.Get(48219));
                         }
                     }
                     this.Text = (str + StringTable.Get(48238)) + lastKey;

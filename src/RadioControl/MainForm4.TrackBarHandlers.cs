@@ -213,9 +213,9 @@ public partial class MainForm4 : Form, IDocumentModel
 	private void OnSquelchTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteCompressionLevel(CompressionSlider.Value);
-		// Scaled by DigitCount rather than 100, so this tooltip's range differs from the
+		// Scaled by 10 rather than 100, so this tooltip's range differs from the
 		// other level sliders.
-		int num = CompressionSlider.Value * DigitCount / 255;
+		int num = CompressionSlider.Value * 10 / 255;
 		sliderToolTip.SetToolTip(CompressionSlider, Convert.ToString(num));
 	}
 

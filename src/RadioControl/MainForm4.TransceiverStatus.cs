@@ -225,8 +225,8 @@ namespace RadioControl {
                     bandwidth=bandwidth * 50 + 50;
                   this.ifBandwidthLabel.Text="Bandwidth: "+Convert.ToString(bandwidth);
                 }
-                else if (bandwidth >= DigitCount && bandwidth<=40) {
-                    bandwidth=(bandwidth - DigitCount) * HundredStep + 600;
+                else if (bandwidth >= 10 && bandwidth<=40) {
+                    bandwidth=(bandwidth - 10) * HundredStep + 600;
                   this.ifBandwidthLabel.Text="Bandwidth: "+Convert.ToString(bandwidth);
                 }
                 break;
@@ -240,8 +240,8 @@ namespace RadioControl {
                     bandwidth=bandwidth * 50 + 50;
                   this.ifBandwidthLabel.Text="Bandwidth: "+Convert.ToString(bandwidth);
                 }
-                else if (bandwidth >= DigitCount && bandwidth<=31) {
-                    bandwidth=(bandwidth - DigitCount) * HundredStep + 600;
+                else if (bandwidth >= 10 && bandwidth<=31) {
+                    bandwidth=(bandwidth - 10) * HundredStep + 600;
                   this.ifBandwidthLabel.Text="Bandwidth: "+Convert.ToString(bandwidth);
                 }
                 break;

@@ -225,8 +225,8 @@ namespace RadioControl
         /// </summary>
         private void SelectStep1(object sender, EventArgs e)
         {
-            // This selector uses a step of 1. The other two use DigitCount and HundredStep, which
-            // are defined elsewhere in the class.
+            // This selector uses a step of 1. The other two use 10 and HundredStep; HundredStep
+            // is defined elsewhere in the class.
             tuningStep = 1;
             step1Button.ForeColor = activeColor;
             step1Button.FlatStyle = FlatStyle.Standard;
@@ -238,7 +238,7 @@ namespace RadioControl
 
         private void SelectStep10(object sender, EventArgs e)
         {
-            tuningStep = DigitCount;
+            tuningStep = 10;
             step1Button.ForeColor = inactiveColor;
             step1Button.FlatStyle = FlatStyle.Popup;
             step10Button.ForeColor = activeColor;
