@@ -341,9 +341,9 @@ namespace RadioControl
 			}
 			else if (currentMode == StringTable.Get(42260))
 			{
-				// In this mode the handler waits one poll interval before reloading, which blocks
+				// In this mode the handler waits 250 ms before reloading, which blocks
 				// the UI thread for that time.
-				System.Threading.Thread.Sleep(PollIntervalMs);
+				System.Threading.Thread.Sleep(250);
 			}
 			System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 			Bank1Button.ForeColor = HighlightColor;
