@@ -796,7 +796,7 @@ namespace RadioControl
             disconnectRequested = false;
 
             // The waits before each of the four attempts are 2 s, 5 s, 10 s and 10 s.
-            int[] delays = { 2000, 5000, CapabilitiesTimeoutMs, CapabilitiesTimeoutMs };
+            int[] delays = { 2000, 5000, 10000, 10000 };
             for (int attempt = 0; attempt < delays.Length; attempt++)
             {
                 SetState(Importance.Moderate, "Reconnecting (" + (attempt + 1) + " of " + delays.Length + ")");
