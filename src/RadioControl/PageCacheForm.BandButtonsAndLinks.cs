@@ -8,11 +8,11 @@ namespace RadioControl
     {
 
         /// <summary>
-        /// Toggles band one. The button's ForeColor is the only record of whether the band is
+        /// Toggles the 75 m band. The button's ForeColor is the only record of whether the band is
         /// selected, so a click on a highlighted button clears the band and any other click selects
         /// it.
         /// </summary>
-        private void OnBandOneClick(object sender, System.EventArgs e)
+        private void OnBand75mClick(object sender, System.EventArgs e)
         {
 
             ClearFlags();
@@ -26,11 +26,11 @@ namespace RadioControl
 
             // Comparing against highlightColor is the toggle test. Anything that recolours this
             // button also changes what the next click does.
-            if (BandOneButton.ForeColor != highlightColor)
+            if (Band75mButton.ForeColor != highlightColor)
             {
-               // Band one uses the 05/06 pair, band two 03/04 and band three 01/02. Only one band
+               // Each band button uses its own Min/Max pair. Only one band
                // range is kept at a time because each band click overwrites bandRangeFilter.
-               bandRangeFilter = "CallArea = " + bandFrequency05 + " AND  CallZone = " + bandFrequency06;
+               bandRangeFilter = "CallArea = " + band75mMin + " AND  CallZone = " + band75mMax;
 
                 rowFilterText = bandRangeFilter;
 
@@ -53,14 +53,14 @@ namespace RadioControl
 
                 filterView.RowFilter = rowFilterText;
                 anyFilterSelected = true;
-                bandOneSelected = true;
+                band75mSelected = true;
 
                 // This must run before the highlight below. It recolours every band button, this
                 // one included, which deselects the other bands.
                 ResetButtonStyles();
 
-                BandOneButton.ForeColor = highlightColor;
-                BandOneButton.FlatStyle = FlatStyle.Standard;
+                Band75mButton.ForeColor = highlightColor;
+                Band75mButton.FlatStyle = FlatStyle.Standard;
 
                 // anyFilterSelected was just set to true, so here the distinct table is built only
                 // when a primary filter exists.
@@ -84,7 +84,7 @@ namespace RadioControl
                 // Deselecting clears the shared selection flag, but bandRangeFilter keeps its old
                 // text. OnFrequencyClick only reads it when anyFilterSelected is true.
                 anyFilterSelected = false;
-                bandOneSelected = false;
+                band75mSelected = false;
 
                 rowFilterText = "";
 
@@ -103,8 +103,8 @@ namespace RadioControl
                 }
 
                 filterView.RowFilter = rowFilterText;
-                BandOneButton.ForeColor = activeColor;
-                BandOneButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+                Band75mButton.ForeColor = activeColor;
+                Band75mButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 
                 // anyFilterSelected was cleared above, so this branch always ends with
                 // FilteredTableReady set to false.
@@ -126,9 +126,9 @@ namespace RadioControl
 
 
         /// <summary>
-        /// Same toggle as band one, using the 03/04 pair and the band two flag.
+        /// Same toggle as the 75 m band, using the 90 m pair and flag.
         /// </summary>
-        private void OnBandTwoClick(object sender, System.EventArgs e)
+        private void OnBand90mClick(object sender, System.EventArgs e)
         {
 
             ClearFlags();
@@ -137,9 +137,9 @@ namespace RadioControl
             FrequencyButton.ForeColor = activeColor;
             FrequencyButton.FlatStyle = FlatStyle.Popup;
 
-            if (BandTwoButton.ForeColor != highlightColor)
+            if (Band90mButton.ForeColor != highlightColor)
             {
-                bandRangeFilter = "CallArea = " + bandFrequency03 + " AND  CallZone = " + bandFrequency04;
+                bandRangeFilter = "CallArea = " + band90mMin + " AND  CallZone = " + band90mMax;
 
                 rowFilterText = bandRangeFilter;
 
@@ -159,12 +159,12 @@ namespace RadioControl
 
                 filterView.RowFilter = rowFilterText;
                 anyFilterSelected = true;
-                bandTwoSelected = true;
+                band90mSelected = true;
 
                 ResetButtonStyles();
 
-                BandTwoButton.ForeColor = highlightColor;
-                BandTwoButton.FlatStyle = FlatStyle.Standard;
+                Band90mButton.ForeColor = highlightColor;
+                Band90mButton.FlatStyle = FlatStyle.Standard;
 
                 if ((hasPrimaryFilter) && (anyFilterSelected))
                 {
@@ -182,7 +182,7 @@ namespace RadioControl
             else
             {
                 anyFilterSelected = false;
-                bandTwoSelected = false;
+                band90mSelected = false;
 
                  rowFilterText = "";
 
@@ -201,8 +201,8 @@ namespace RadioControl
                 }
 
                  filterView.RowFilter =  rowFilterText;
-                BandTwoButton.ForeColor = activeColor;
-                BandTwoButton.FlatStyle = FlatStyle.Popup;
+                Band90mButton.ForeColor = activeColor;
+                Band90mButton.FlatStyle = FlatStyle.Popup;
 
                 if ((hasPrimaryFilter) && (anyFilterSelected))
                 {
@@ -221,9 +221,9 @@ namespace RadioControl
        
 
         /// <summary>
-        /// Same toggle as band one, using the 01/02 pair and the band three flag.
+        /// Same toggle as the 75 m band, using the 16-2496 kHz pair and flag.
         /// </summary>
-        private void OnBandThreeClick(object sender, System.EventArgs e)
+        private void OnRange16To2496Click(object sender, System.EventArgs e)
         {
 
             ClearFlags();
@@ -232,9 +232,9 @@ namespace RadioControl
             FrequencyButton.ForeColor = activeColor;
             FrequencyButton.FlatStyle = FlatStyle.Popup;
 
-            if (BandThreeButton.ForeColor != highlightColor)
+            if (Range16To2496Button.ForeColor != highlightColor)
             {
-                bandRangeFilter = "CallArea = " + bandFrequency01 + " AND  CallZone = " + bandFrequency02;
+                bandRangeFilter = "CallArea = " + range16To2496Min + " AND  CallZone = " + range16To2496Max;
 
                 rowFilterText = bandRangeFilter;
 
@@ -254,12 +254,12 @@ namespace RadioControl
 
                 filterView.RowFilter = rowFilterText;
                 anyFilterSelected = true;
-                bandThreeSelected = true;
+                range16To2496Selected = true;
 
                 ResetButtonStyles();
 
-                BandThreeButton.ForeColor = highlightColor;
-                BandThreeButton.FlatStyle = FlatStyle.Standard;
+                Range16To2496Button.ForeColor = highlightColor;
+                Range16To2496Button.FlatStyle = FlatStyle.Standard;
 
                 if ((hasPrimaryFilter) && (anyFilterSelected))
                 {
@@ -277,7 +277,7 @@ namespace RadioControl
             else
             {
                 anyFilterSelected = false;
-                bandThreeSelected = false;
+                range16To2496Selected = false;
 
                 rowFilterText = "";
 
@@ -296,8 +296,8 @@ namespace RadioControl
                 }
 
                 filterView.RowFilter = rowFilterText;
-                BandThreeButton.ForeColor = activeColor;
-                BandThreeButton.FlatStyle = FlatStyle.Popup;
+                Range16To2496Button.ForeColor = activeColor;
+                Range16To2496Button.FlatStyle = FlatStyle.Popup;
 
                 if ((hasPrimaryFilter) && (anyFilterSelected))
                 {
@@ -322,53 +322,53 @@ namespace RadioControl
         /// </summary>
         private void ResetButtonStyles()
         {
-            BandThreeButton.ForeColor = activeColor;
-            BandThreeButton.FlatStyle = FlatStyle.Popup;
+            Range16To2496Button.ForeColor = activeColor;
+            Range16To2496Button.FlatStyle = FlatStyle.Popup;
 
-            BandTwoButton.ForeColor = activeColor;
-            BandTwoButton.FlatStyle = FlatStyle.Popup;
+            Band90mButton.ForeColor = activeColor;
+            Band90mButton.FlatStyle = FlatStyle.Popup;
 
-            BandOneButton.ForeColor = activeColor;
-            BandOneButton.FlatStyle = FlatStyle.Popup;
+            Band75mButton.ForeColor = activeColor;
+            Band75mButton.FlatStyle = FlatStyle.Popup;
 
-            FilterButton01.ForeColor = activeColor;
-            FilterButton01.FlatStyle = FlatStyle.Popup;
+            Range4000To4750Button.ForeColor = activeColor;
+            Range4000To4750Button.FlatStyle = FlatStyle.Popup;
 
-            FilterButton09.ForeColor = activeColor;
-            FilterButton09.FlatStyle = FlatStyle.Popup;
+            Band60mButton.ForeColor = activeColor;
+            Band60mButton.FlatStyle = FlatStyle.Popup;
 
-            FilterButton07.ForeColor = activeColor;
-            FilterButton07.FlatStyle = FlatStyle.Popup;
+            Band49mButton.ForeColor = activeColor;
+            Band49mButton.FlatStyle = FlatStyle.Popup;
 
-            FilterButton12.ForeColor = activeColor;
-            FilterButton12.FlatStyle = FlatStyle.Popup;
+            Band41mButton.ForeColor = activeColor;
+            Band41mButton.FlatStyle = FlatStyle.Popup;
 
-            FilterButton02.ForeColor = activeColor;
-            FilterButton02.FlatStyle = FlatStyle.Popup;
+            Range7450To9300Button.ForeColor = activeColor;
+            Range7450To9300Button.FlatStyle = FlatStyle.Popup;
 
-            FilterButton13.ForeColor = activeColor;
-            FilterButton13.FlatStyle = FlatStyle.Popup;
+            Band31mButton.ForeColor = activeColor;
+            Band31mButton.FlatStyle = FlatStyle.Popup;
 
-            FilterButton11.ForeColor = activeColor;
-            FilterButton11.FlatStyle = FlatStyle.Popup;
+            Band25mButton.ForeColor = activeColor;
+            Band25mButton.FlatStyle = FlatStyle.Popup;
 
-            FilterButton10.ForeColor = activeColor;
-            FilterButton10.FlatStyle = FlatStyle.Popup;
+            Band22mButton.ForeColor = activeColor;
+            Band22mButton.FlatStyle = FlatStyle.Popup;
 
-            FilterButton08.ForeColor = activeColor;
-            FilterButton08.FlatStyle = FlatStyle.Popup;
+            Band19mButton.ForeColor = activeColor;
+            Band19mButton.FlatStyle = FlatStyle.Popup;
 
-            FilterButton06.ForeColor = activeColor;
-            FilterButton06.FlatStyle = FlatStyle.Popup;
+            Band16mButton.ForeColor = activeColor;
+            Band16mButton.FlatStyle = FlatStyle.Popup;
 
-            FilterButton05.ForeColor = activeColor;
-            FilterButton05.FlatStyle = FlatStyle.Popup;
+            Band15mButton.ForeColor = activeColor;
+            Band15mButton.FlatStyle = FlatStyle.Popup;
 
-            FilterButton04.ForeColor = activeColor;
-            FilterButton04.FlatStyle = FlatStyle.Popup;
+            Band13mButton.ForeColor = activeColor;
+            Band13mButton.FlatStyle = FlatStyle.Popup;
 
-            FilterButton03.ForeColor = activeColor;
-            FilterButton03.FlatStyle = FlatStyle.Popup;
+            Band11mButton.ForeColor = activeColor;
+            Band11mButton.FlatStyle = FlatStyle.Popup;
 
         }
 

@@ -13,22 +13,22 @@ namespace RadioControl
             this.topPanel = new Panel();
             this.filterPanel = new Panel();
             this.rightPanel = new Panel();
-            this.FilterButton01 = new Button();
-            this.FilterButton02 = new Button();
-            this.FilterButton03 = new Button();
-            this.FilterButton04 = new Button();
-            this.FilterButton05 = new Button();
-            this.FilterButton06 = new Button();
-            this.FilterButton07 = new Button();
-            this.FilterButton08 = new Button();
-            this.FilterButton09 = new Button();
-            this.FilterButton10 = new Button();
-            this.FilterButton11 = new Button();
-            this.FilterButton12 = new Button();
-            this.FilterButton13 = new Button();
-            this.BandOneButton = new Button();
-            this.BandTwoButton = new Button();
-            this.BandThreeButton = new Button();
+            this.Range4000To4750Button = new Button();
+            this.Range7450To9300Button = new Button();
+            this.Band11mButton = new Button();
+            this.Band13mButton = new Button();
+            this.Band15mButton = new Button();
+            this.Band16mButton = new Button();
+            this.Band49mButton = new Button();
+            this.Band19mButton = new Button();
+            this.Band60mButton = new Button();
+            this.Band22mButton = new Button();
+            this.Band25mButton = new Button();
+            this.Band41mButton = new Button();
+            this.Band31mButton = new Button();
+            this.Band75mButton = new Button();
+            this.Band90mButton = new Button();
+            this.Range16To2496Button = new Button();
             this.liveButton = new Button();
             this.FrequencyButton = new Button();
             this.applyButton = new Button();
@@ -53,7 +53,7 @@ namespace RadioControl
             // 
             // topPanel: the frequency ranges (kHz), the live and the tuned-frequency filters
             // 
-            Button[] rangeButtons = { this.BandThreeButton, this.BandTwoButton, this.BandOneButton, this.FilterButton01, this.FilterButton12, this.FilterButton07, this.FilterButton09, this.FilterButton02, this.FilterButton13, this.FilterButton11, this.FilterButton10, this.FilterButton08, this.FilterButton06, this.FilterButton05, this.FilterButton04, this.FilterButton03, this.liveButton, this.FrequencyButton, this.applyButton };
+            Button[] rangeButtons = { this.Range16To2496Button, this.Band90mButton, this.Band75mButton, this.Range4000To4750Button, this.Band41mButton, this.Band49mButton, this.Band60mButton, this.Range7450To9300Button, this.Band31mButton, this.Band25mButton, this.Band22mButton, this.Band19mButton, this.Band16mButton, this.Band15mButton, this.Band13mButton, this.Band11mButton, this.liveButton, this.FrequencyButton, this.applyButton };
             string[] rangeTexts = { "16-2496", "3200-3400", "3900-4000", "4000-4750", "4750-5060", "5800-6200", "7200-7450", "7450-9300", "9300-9900", "11600-12100", "13570-13870", "15100-15830", "17480-17900", "18900-19020", "21450-21850", "25600-26100", "On air", "Below VFO", "All" };
             for (int i = 0; i < rangeButtons.Length; i++)
             {
@@ -64,22 +64,22 @@ namespace RadioControl
                 rangeButtons[i].UseVisualStyleBackColor = true;
                 this.topPanel.Controls.Add(rangeButtons[i]);
             }
-            this.BandThreeButton.Click += new System.EventHandler(this.OnBandThreeClick);
-            this.BandTwoButton.Click += new System.EventHandler(this.OnBandTwoClick);
-            this.BandOneButton.Click += new System.EventHandler(this.OnBandOneClick);
-            this.FilterButton01.Click += new System.EventHandler(this.OnRangeOneResetClick);
-            this.FilterButton12.Click += new System.EventHandler(this.OnRangeFiveClick);
-            this.FilterButton07.Click += new System.EventHandler(this.OnRangeThreeClick);
-            this.FilterButton09.Click += new System.EventHandler(this.OnRangeFourClick);
-            this.FilterButton02.Click += new System.EventHandler(this.OnRangeOneClick);
-            this.FilterButton13.Click += new System.EventHandler(this.OnFifthFilterClick);
-            this.FilterButton11.Click += new System.EventHandler(this.OnFourthFilterClick);
-            this.FilterButton10.Click += new System.EventHandler(this.OnThirdFilterClick);
-            this.FilterButton08.Click += new System.EventHandler(this.OnSecondFilterClick);
-            this.FilterButton06.Click += new System.EventHandler(this.OnFirstFilterClick);
-            this.FilterButton05.Click += new System.EventHandler(this.ToggleThirdRange);
-            this.FilterButton04.Click += new System.EventHandler(this.ToggleSecondRange);
-            this.FilterButton03.Click += new System.EventHandler(this.ToggleFirstRange);
+            this.Range16To2496Button.Click += new System.EventHandler(this.OnRange16To2496Click);
+            this.Band90mButton.Click += new System.EventHandler(this.OnBand90mClick);
+            this.Band75mButton.Click += new System.EventHandler(this.OnBand75mClick);
+            this.Range4000To4750Button.Click += new System.EventHandler(this.OnRange4000To4750Click);
+            this.Band41mButton.Click += new System.EventHandler(this.OnBand41mClick);
+            this.Band49mButton.Click += new System.EventHandler(this.OnBand49mClick);
+            this.Band60mButton.Click += new System.EventHandler(this.OnBand60mClick);
+            this.Range7450To9300Button.Click += new System.EventHandler(this.OnRange7450To9300Click);
+            this.Band31mButton.Click += new System.EventHandler(this.OnBand31mClick);
+            this.Band25mButton.Click += new System.EventHandler(this.OnBand25mClick);
+            this.Band22mButton.Click += new System.EventHandler(this.OnBand22mClick);
+            this.Band19mButton.Click += new System.EventHandler(this.OnBand19mClick);
+            this.Band16mButton.Click += new System.EventHandler(this.OnBand16mClick);
+            this.Band15mButton.Click += new System.EventHandler(this.ToggleBand15m);
+            this.Band13mButton.Click += new System.EventHandler(this.ToggleBand13m);
+            this.Band11mButton.Click += new System.EventHandler(this.ToggleBand11m);
             this.liveButton.Click += new System.EventHandler(this.ToggleLiveFilter);
             this.FrequencyButton.Click += new System.EventHandler(this.OnFrequencyClick);
             this.applyButton.Click += new System.EventHandler(this.ResetFilters);

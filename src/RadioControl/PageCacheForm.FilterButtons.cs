@@ -6,11 +6,11 @@ namespace RadioControl
 	public partial class PageCacheForm : Form
 	{
 		/// <summary>
-		/// Toggles the band between bandFrequency25 and bandFrequency26. The button's own ForeColor
+		/// Toggles the band between band16mMin and band16mMax. The button's own ForeColor
 		/// is the only record of whether this band is on, so the highlight colour must stay in step
 		/// with the filter.
 		/// </summary>
-		private void OnFirstFilterClick(object sender, EventArgs e)
+		private void OnBand16mClick(object sender, EventArgs e)
 		{
 			// Any band click drops a typed frequency filter and a pending reset, and shows
 			// FrequencyButton as inactive, whichever way the toggle goes.
@@ -20,11 +20,11 @@ namespace RadioControl
 			FrequencyButton.ForeColor = activeColor;
 			FrequencyButton.FlatStyle = FlatStyle.Popup;
 			// A button not drawn in highlightColor counts as off, so this click turns the band on.
-			if (FilterButton06.ForeColor != highlightColor)
+			if (Band16mButton.ForeColor != highlightColor)
 			{
 				// The band range always comes first. Primary and extra filters are appended after
 				// it with the same joining text from message 156102.
-				bandRangeFilter = StringTable.GetMessage(156175) + bandFrequency25 + StringTable.GetMessage(156218) + bandFrequency26;
+				bandRangeFilter = StringTable.GetMessage(156175) + band16mMin + StringTable.GetMessage(156218) + band16mMax;
 				rowFilterText = bandRangeFilter;
 				if (hasPrimaryFilter)
 				{
@@ -45,12 +45,12 @@ namespace RadioControl
 				// expression throws here, before any flags change.
 				filterView.RowFilter = rowFilterText;
 				anyFilterSelected = true;
-				firstFilterApplied = true;
+				band16mSelected = true;
 				// ResetButtonStyles runs before the highlight is written, so the highlight is the
-				// last style set on FilterButton06.
+				// last style set on Band16mButton.
 				ResetButtonStyles();
-				FilterButton06.ForeColor = highlightColor;
-				FilterButton06.FlatStyle = FlatStyle.Standard;
+				Band16mButton.ForeColor = highlightColor;
+				Band16mButton.FlatStyle = FlatStyle.Standard;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					// Without a primary filter, no table is published, even with a band on. The
@@ -69,7 +69,7 @@ namespace RadioControl
 				// Turning the band off clears only this button's flag and style. Other band
 				// buttons keep whatever style they already have.
 				anyFilterSelected = false;
-				firstFilterApplied = false;
+				band16mSelected = false;
 				// With no primary filter and no extra filter, RowFilter ends up as the empty
 				// string, which makes the view show every row.
 				rowFilterText = "";
@@ -86,8 +86,8 @@ namespace RadioControl
 					rowFilterText = combinedFilter;
 				}
 				filterView.RowFilter = rowFilterText;
-				FilterButton06.ForeColor = activeColor;
-				FilterButton06.FlatStyle = FlatStyle.Popup;
+				Band16mButton.ForeColor = activeColor;
+				Band16mButton.FlatStyle = FlatStyle.Popup;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					FilteredTable = filterView.ToTable(true, new string[3] { StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643) });
@@ -101,19 +101,19 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Same toggle as OnFirstFilterClick, for the band between bandFrequency23 and
-		/// bandFrequency24, tracked by FilterButton08 and isBandSelected12.
+		/// Same toggle as OnBand16mClick, for the band between band19mMin and
+		/// band19mMax, tracked by Band19mButton and band19mSelected.
 		/// </summary>
-		private void OnSecondFilterClick(object sender, EventArgs e)
+		private void OnBand19mClick(object sender, EventArgs e)
 		{
 			ClearFlags();
 			frequencyFilter = "";
 			resetRequested = false;
 			FrequencyButton.ForeColor = activeColor;
 			FrequencyButton.FlatStyle = FlatStyle.Popup;
-			if (FilterButton08.ForeColor != highlightColor)
+			if (Band19mButton.ForeColor != highlightColor)
 			{
-				bandRangeFilter = StringTable.GetMessage(156175) + bandFrequency23 + StringTable.GetMessage(156218) + bandFrequency24;
+				bandRangeFilter = StringTable.GetMessage(156175) + band19mMin + StringTable.GetMessage(156218) + band19mMax;
 				rowFilterText = bandRangeFilter;
 				if (hasPrimaryFilter)
 				{
@@ -129,12 +129,12 @@ namespace RadioControl
 				}
 				filterView.RowFilter = rowFilterText;
 				anyFilterSelected = true;
-				isBandSelected12 = true;
-				// The style reset must come before FilterButton08 is highlighted, or the new
+				band19mSelected = true;
+				// The style reset must come before Band19mButton is highlighted, or the new
 				// highlight could be overwritten.
 				ResetButtonStyles();
-				FilterButton08.ForeColor = highlightColor;
-				FilterButton08.FlatStyle = FlatStyle.Standard;
+				Band19mButton.ForeColor = highlightColor;
+				Band19mButton.FlatStyle = FlatStyle.Standard;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					FilteredTable = filterView.ToTable(true, new string[3] { StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643) });
@@ -148,7 +148,7 @@ namespace RadioControl
 			else
 			{
 				anyFilterSelected = false;
-				isBandSelected12 = false;
+				band19mSelected = false;
 				rowFilterText = "";
 				if (hasPrimaryFilter)
 				{
@@ -163,8 +163,8 @@ namespace RadioControl
 					rowFilterText = combinedFilter;
 				}
 				filterView.RowFilter = rowFilterText;
-				FilterButton08.ForeColor = activeColor;
-				FilterButton08.FlatStyle = FlatStyle.Popup;
+				Band19mButton.ForeColor = activeColor;
+				Band19mButton.FlatStyle = FlatStyle.Popup;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					FilteredTable = filterView.ToTable(true, new string[3] { StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643) });
@@ -178,19 +178,19 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Same toggle for bandFrequency21 to bandFrequency22, tracked by FilterButton10 and
-		/// isBandSelected11.
+		/// Same toggle for band22mMin to band22mMax, tracked by Band22mButton and
+		/// band22mSelected.
 		/// </summary>
-		private void OnThirdFilterClick(object sender, EventArgs e)
+		private void OnBand22mClick(object sender, EventArgs e)
 		{
 			ClearFlags();
 			frequencyFilter = "";
 			resetRequested = false;
 			FrequencyButton.ForeColor = activeColor;
 			FrequencyButton.FlatStyle = FlatStyle.Popup;
-			if (FilterButton10.ForeColor != highlightColor)
+			if (Band22mButton.ForeColor != highlightColor)
 			{
-				bandRangeFilter = StringTable.GetMessage(156175) + bandFrequency21 + StringTable.GetMessage(156218) + bandFrequency22;
+				bandRangeFilter = StringTable.GetMessage(156175) + band22mMin + StringTable.GetMessage(156218) + band22mMax;
 				rowFilterText = bandRangeFilter;
 				if (hasPrimaryFilter)
 				{
@@ -206,10 +206,10 @@ namespace RadioControl
 				}
 				filterView.RowFilter = rowFilterText;
 				anyFilterSelected = true;
-				isBandSelected11 = true;
+				band22mSelected = true;
 				ResetButtonStyles();
-				FilterButton10.ForeColor = highlightColor;
-				FilterButton10.FlatStyle = FlatStyle.Standard;
+				Band22mButton.ForeColor = highlightColor;
+				Band22mButton.FlatStyle = FlatStyle.Standard;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					FilteredTable = filterView.ToTable(true, new string[3] { StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643) });
@@ -223,7 +223,7 @@ namespace RadioControl
 			else
 			{
 				anyFilterSelected = false;
-				isBandSelected11 = false;
+				band22mSelected = false;
 				rowFilterText = "";
 				if (hasPrimaryFilter)
 				{
@@ -238,8 +238,8 @@ namespace RadioControl
 					rowFilterText = combinedFilter;
 				}
 				filterView.RowFilter = rowFilterText;
-				FilterButton10.ForeColor = activeColor;
-				FilterButton10.FlatStyle = FlatStyle.Popup;
+				Band22mButton.ForeColor = activeColor;
+				Band22mButton.FlatStyle = FlatStyle.Popup;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					FilteredTable = filterView.ToTable(true, new string[3] { StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643) });
@@ -253,19 +253,19 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Same toggle for bandFrequency19 to bandFrequency20, tracked by FilterButton11 and
-		/// fourthFilterApplied.
+		/// Same toggle for band25mMin to band25mMax, tracked by Band25mButton and
+		/// band25mSelected.
 		/// </summary>
-		private void OnFourthFilterClick(object sender, EventArgs e)
+		private void OnBand25mClick(object sender, EventArgs e)
 		{
 			ClearFlags();
 			frequencyFilter = "";
 			resetRequested = false;
 			FrequencyButton.ForeColor = activeColor;
 			FrequencyButton.FlatStyle = FlatStyle.Popup;
-			if (FilterButton11.ForeColor != highlightColor)
+			if (Band25mButton.ForeColor != highlightColor)
 			{
-				bandRangeFilter = StringTable.GetMessage(156175) + bandFrequency19 + StringTable.GetMessage(156218) + bandFrequency20;
+				bandRangeFilter = StringTable.GetMessage(156175) + band25mMin + StringTable.GetMessage(156218) + band25mMax;
 				rowFilterText = bandRangeFilter;
 				if (hasPrimaryFilter)
 				{
@@ -281,10 +281,10 @@ namespace RadioControl
 				}
 				filterView.RowFilter = rowFilterText;
 				anyFilterSelected = true;
-				fourthFilterApplied = true;
+				band25mSelected = true;
 				ResetButtonStyles();
-				FilterButton11.ForeColor = highlightColor;
-				FilterButton11.FlatStyle = FlatStyle.Standard;
+				Band25mButton.ForeColor = highlightColor;
+				Band25mButton.FlatStyle = FlatStyle.Standard;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					FilteredTable = filterView.ToTable(true, new string[3] { StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643) });
@@ -298,7 +298,7 @@ namespace RadioControl
 			else
 			{
 				anyFilterSelected = false;
-				fourthFilterApplied = false;
+				band25mSelected = false;
 				rowFilterText = "";
 				if (hasPrimaryFilter)
 				{
@@ -313,8 +313,8 @@ namespace RadioControl
 					rowFilterText = combinedFilter;
 				}
 				filterView.RowFilter = rowFilterText;
-				FilterButton11.ForeColor = activeColor;
-				FilterButton11.FlatStyle = FlatStyle.Popup;
+				Band25mButton.ForeColor = activeColor;
+				Band25mButton.FlatStyle = FlatStyle.Popup;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					FilteredTable = filterView.ToTable(true, new string[3] { StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643) });
@@ -328,10 +328,10 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// Same toggle for bandFrequency17 to bandFrequency18, tracked by FilterButton13 and
-		/// fifthFilterApplied.
+		/// Same toggle for band31mMin to band31mMax, tracked by Band31mButton and
+		/// band31mSelected.
 		/// </summary>
-		private void OnFifthFilterClick(object sender, EventArgs e)
+		private void OnBand31mClick(object sender, EventArgs e)
 		{
 			ClearFlags();
 			frequencyFilter = "";
@@ -340,9 +340,9 @@ namespace RadioControl
 			FrequencyButton.FlatStyle = FlatStyle.Popup;
 			// As in the other handlers, this button's colour decides whether the click turns the
 			// band on or off.
-			if (FilterButton13.ForeColor != highlightColor)
+			if (Band31mButton.ForeColor != highlightColor)
 			{
-				bandRangeFilter = StringTable.GetMessage(156175) + bandFrequency17 + StringTable.GetMessage(156218) + bandFrequency18;
+				bandRangeFilter = StringTable.GetMessage(156175) + band31mMin + StringTable.GetMessage(156218) + band31mMax;
 				rowFilterText = bandRangeFilter;
 				if (hasPrimaryFilter)
 				{
@@ -358,10 +358,10 @@ namespace RadioControl
 				}
 				filterView.RowFilter = rowFilterText;
 				anyFilterSelected = true;
-				fifthFilterApplied = true;
+				band31mSelected = true;
 				ResetButtonStyles();
-				FilterButton13.ForeColor = highlightColor;
-				FilterButton13.FlatStyle = FlatStyle.Standard;
+				Band31mButton.ForeColor = highlightColor;
+				Band31mButton.FlatStyle = FlatStyle.Standard;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					FilteredTable = filterView.ToTable(true, new string[3] { StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643) });
@@ -375,7 +375,7 @@ namespace RadioControl
 			else
 			{
 				anyFilterSelected = false;
-				fifthFilterApplied = false;
+				band31mSelected = false;
 				rowFilterText = "";
 				if (hasPrimaryFilter)
 				{
@@ -390,8 +390,8 @@ namespace RadioControl
 					rowFilterText = combinedFilter;
 				}
 				filterView.RowFilter = rowFilterText;
-				FilterButton13.ForeColor = activeColor;
-				FilterButton13.FlatStyle = FlatStyle.Popup;
+				Band31mButton.ForeColor = activeColor;
+				Band31mButton.FlatStyle = FlatStyle.Popup;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					FilteredTable = filterView.ToTable(true, new string[3] { StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643) });

@@ -147,7 +147,7 @@ namespace RadioControl
 			FilteredTableReady = false;
 		}
 
-		private void ToggleFirstRange(object sender, System.EventArgs e)
+		private void ToggleBand11m(object sender, System.EventArgs e)
 		{
 			// Choosing any range cancels the frequency filter and a pending reset.
 			ClearFlags();
@@ -157,10 +157,10 @@ namespace RadioControl
 			FrequencyButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			// The button's colour is the toggle state. If it is not highlighted, this click
 			// selects the range.
-			if (FilterButton03.ForeColor != highlightColor)
+			if (Band11mButton.ForeColor != highlightColor)
 			{
-				// The range runs from bandFrequency31 to bandFrequency32.
-				bandRangeFilter = StringTable.GetMessage(156175) + bandFrequency31 + StringTable.GetMessage(156218) + bandFrequency32;
+				// The range runs from band11mMin to band11mMax.
+				bandRangeFilter = StringTable.GetMessage(156175) + band11mMin + StringTable.GetMessage(156218) + band11mMax;
 				rowFilterText = bandRangeFilter;
 				if (hasPrimaryFilter)
 				{
@@ -179,12 +179,12 @@ namespace RadioControl
 				}
 				filterView.RowFilter = rowFilterText;
 				anyFilterSelected = true;
-				firstRangeOn = true;
+				band11mSelected = true;
 				// ResetButtonStyles runs before this button is highlighted, so only one range
 				// button shows as selected.
 				ResetButtonStyles();
-				FilterButton03.ForeColor = highlightColor;
-				FilterButton03.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
+				Band11mButton.ForeColor = highlightColor;
+				Band11mButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					FilteredTable = filterView.ToTable(true, new string[]
@@ -203,7 +203,7 @@ namespace RadioControl
 			else
 			{
 				anyFilterSelected = false;
-				firstRangeOn = false;
+				band11mSelected = false;
 				// With no time filter and no combined filter, the view returns to the cleared
 				// state that ResetFilters uses.
 				rowFilterText = StringTable.GetMessage(17514);
@@ -220,8 +220,8 @@ namespace RadioControl
 					rowFilterText = combinedFilter;
 				}
 				filterView.RowFilter = rowFilterText;
-				FilterButton03.ForeColor = activeColor;
-				FilterButton03.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+				Band11mButton.ForeColor = activeColor;
+				Band11mButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 				// anyFilterSelected was just cleared, so this ends with FilteredTableReady set to
 				// false.
 				if (hasPrimaryFilter && anyFilterSelected)
@@ -241,18 +241,18 @@ namespace RadioControl
 			}
 		}
 
-		private void ToggleSecondRange(object sender, System.EventArgs e)
+		private void ToggleBand13m(object sender, System.EventArgs e)
 		{
 			ClearFlags();
 			frequencyFilter = StringTable.GetMessage(17514);
 			resetRequested = false;
 			FrequencyButton.ForeColor = activeColor;
 			FrequencyButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-			// This follows the same pattern as ToggleFirstRange, with bounds bandFrequency29 to
-			// bandFrequency30 and flag isBandSelected15.
-			if (FilterButton04.ForeColor != highlightColor)
+			// This follows the same pattern as ToggleBand11m, with bounds band13mMin to
+			// band13mMax and flag band13mSelected.
+			if (Band13mButton.ForeColor != highlightColor)
 			{
-				bandRangeFilter = StringTable.GetMessage(156175) + bandFrequency29 + StringTable.GetMessage(156218) + bandFrequency30;
+				bandRangeFilter = StringTable.GetMessage(156175) + band13mMin + StringTable.GetMessage(156218) + band13mMax;
 				rowFilterText = bandRangeFilter;
 				if (hasPrimaryFilter)
 				{
@@ -268,10 +268,10 @@ namespace RadioControl
 				}
 				filterView.RowFilter = rowFilterText;
 				anyFilterSelected = true;
-				isBandSelected15 = true;
+				band13mSelected = true;
 				ResetButtonStyles();
-				FilterButton04.ForeColor = highlightColor;
-				FilterButton04.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
+				Band13mButton.ForeColor = highlightColor;
+				Band13mButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					FilteredTable = filterView.ToTable(true, new string[]
@@ -290,7 +290,7 @@ namespace RadioControl
 			else
 			{
 				anyFilterSelected = false;
-				isBandSelected15 = false;
+				band13mSelected = false;
 				rowFilterText = StringTable.GetMessage(17514);
 				if (hasPrimaryFilter)
 				{
@@ -305,8 +305,8 @@ namespace RadioControl
 					rowFilterText = combinedFilter;
 				}
 				filterView.RowFilter = rowFilterText;
-				FilterButton04.ForeColor = activeColor;
-				FilterButton04.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+				Band13mButton.ForeColor = activeColor;
+				Band13mButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					FilteredTable = filterView.ToTable(true, new string[]
@@ -324,18 +324,18 @@ namespace RadioControl
 			}
 		}
 
-		private void ToggleThirdRange(object sender, System.EventArgs e)
+		private void ToggleBand15m(object sender, System.EventArgs e)
 		{
 			ClearFlags();
 			frequencyFilter = StringTable.GetMessage(17514);
 			resetRequested = false;
 			FrequencyButton.ForeColor = activeColor;
 			FrequencyButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-			// This follows the same pattern as ToggleFirstRange, with bounds bandFrequency27 to
-			// bandFrequency28 and flag isBandSelected14.
-			if (FilterButton05.ForeColor != highlightColor)
+			// This follows the same pattern as ToggleBand11m, with bounds band15mMin to
+			// band15mMax and flag band15mSelected.
+			if (Band15mButton.ForeColor != highlightColor)
 			{
-				bandRangeFilter = StringTable.GetMessage(156175) + bandFrequency27 + StringTable.GetMessage(156218) + bandFrequency28;
+				bandRangeFilter = StringTable.GetMessage(156175) + band15mMin + StringTable.GetMessage(156218) + band15mMax;
 				rowFilterText = bandRangeFilter;
 				if (hasPrimaryFilter)
 				{
@@ -351,10 +351,10 @@ namespace RadioControl
 				}
 				filterView.RowFilter = rowFilterText;
 				anyFilterSelected = true;
-				isBandSelected14 = true;
+				band15mSelected = true;
 				ResetButtonStyles();
-				FilterButton05.ForeColor = highlightColor;
-				FilterButton05.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
+				Band15mButton.ForeColor = highlightColor;
+				Band15mButton.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					FilteredTable = filterView.ToTable(true, new string[]
@@ -373,7 +373,7 @@ namespace RadioControl
 			else
 			{
 				anyFilterSelected = false;
-				isBandSelected14 = false;
+				band15mSelected = false;
 				rowFilterText = StringTable.GetMessage(17514);
 				if (hasPrimaryFilter)
 				{
@@ -388,8 +388,8 @@ namespace RadioControl
 					rowFilterText = combinedFilter;
 				}
 				filterView.RowFilter = rowFilterText;
-				FilterButton05.ForeColor = activeColor;
-				FilterButton05.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+				Band15mButton.ForeColor = activeColor;
+				Band15mButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 				if (hasPrimaryFilter && anyFilterSelected)
 				{
 					FilteredTable = filterView.ToTable(true, new string[]

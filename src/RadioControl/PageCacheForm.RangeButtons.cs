@@ -6,11 +6,11 @@ namespace RadioControl
   	public partial class PageCacheForm: Form
   	{
     	/// <summary>
-    	/// Toggles the RangeTwoMin..RangeTwoMax filter, using FilterButton02's ForeColor as the
+    	/// Toggles the range7450To9300Min..range7450To9300Max filter, using Range7450To9300Button's ForeColor as the
     	/// on/off state. A highlighted button means the range is on, so a click turns it off. Any
     	/// other colour, including after ResetButtonStyles, means a click turns it on.
     	/// </summary>
-    	private void OnRangeOneClick(object sender, EventArgs e)
+    	private void OnRange7450To9300Click(object sender, EventArgs e)
     	{
       		// A range click replaces any typed frequency filter. That filter text and its button's
       		// look are cleared before the range is applied.
@@ -19,11 +19,11 @@ namespace RadioControl
       		resetRequested = false;
       		FrequencyButton.ForeColor = activeColor;
       		FrequencyButton.FlatStyle = FlatStyle.Popup;
-      		if (FilterButton02.ForeColor != highlightColor)
+      		if (Range7450To9300Button.ForeColor != highlightColor)
       		{
         		// The band range goes first, then the primary filter, then combinedFilter. Each
         		// part is joined by message 156102. Only the parts whose flags are set are added.
-        		bandRangeFilter = StringTable.GetMessage(156175) + RangeTwoMin + StringTable.GetMessage(156218) + RangeTwoMax;
+        		bandRangeFilter = StringTable.GetMessage(156175) + range7450To9300Min + StringTable.GetMessage(156218) + range7450To9300Max;
         		rowFilterText = bandRangeFilter;
         		if (hasPrimaryFilter)
         		{
@@ -43,13 +43,13 @@ namespace RadioControl
         		// change which rows are shown.
         		filterView.RowFilter = rowFilterText;
         		anyFilterSelected = true;
-        		isBandSelected08 = true;
+        		range7450To9300Selected = true;
         		// Every button's style is reset before this one is highlighted, so only the chosen
         		// range looks selected. Reversing the order would clear this button's highlight
         		// too.
         		ResetButtonStyles();
-        		FilterButton02.ForeColor = highlightColor;
-        		FilterButton02.FlatStyle = FlatStyle.Standard;
+        		Range7450To9300Button.ForeColor = highlightColor;
+        		Range7450To9300Button.FlatStyle = FlatStyle.Standard;
         		// anyFilterSelected was just set, so the table is published only when a primary
         		// filter is active.
         		if (hasPrimaryFilter && anyFilterSelected)
@@ -71,7 +71,7 @@ namespace RadioControl
         		// Turning the range off drops only the band part. Any primary and extra filters
         		// are rebuilt without it.
         		anyFilterSelected = false;
-        		isBandSelected08 = false;
+        		range7450To9300Selected = false;
         		rowFilterText = "";
         		if (hasPrimaryFilter)
         		{
@@ -91,8 +91,8 @@ namespace RadioControl
         		filterView.RowFilter = rowFilterText;
         		// The button returns to the unselected look, so the next click turns this range on
         		// again.
-        		FilterButton02.ForeColor = activeColor;
-        		FilterButton02.FlatStyle = FlatStyle.Popup;
+        		Range7450To9300Button.ForeColor = activeColor;
+        		Range7450To9300Button.FlatStyle = FlatStyle.Popup;
         		if (hasPrimaryFilter && anyFilterSelected)
         		{
             		FilteredTable = filterView.ToTable(true, new string[3] {StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643)});
@@ -105,19 +105,19 @@ namespace RadioControl
       		}
     	}
     	/// <summary>
-    	/// Toggles the RangeFiveMin..RangeFiveMax filter, keyed on FilterButton12's ForeColor and
-    	/// tracked in isBandSelected07. The steps match the other range handlers.
+    	/// Toggles the band41mMin..band41mMax filter, keyed on Band41mButton's ForeColor and
+    	/// tracked in band41mSelected. The steps match the other range handlers.
     	/// </summary>
-    	private void OnRangeFiveClick(object sender, EventArgs e)
+    	private void OnBand41mClick(object sender, EventArgs e)
     	{
       		ClearFlags();
       		frequencyFilter = "";
       		resetRequested = false;
       		FrequencyButton.ForeColor = activeColor;
       		FrequencyButton.FlatStyle = FlatStyle.Popup;
-      		if (FilterButton12.ForeColor != highlightColor)
+      		if (Band41mButton.ForeColor != highlightColor)
       		{
-        		bandRangeFilter = StringTable.GetMessage(156175) + RangeFiveMin + StringTable.GetMessage(156218) + RangeFiveMax;
+        		bandRangeFilter = StringTable.GetMessage(156175) + band41mMin + StringTable.GetMessage(156218) + band41mMax;
         		rowFilterText = bandRangeFilter;
         		if (hasPrimaryFilter)
         		{
@@ -133,12 +133,12 @@ namespace RadioControl
         		}
         		filterView.RowFilter = rowFilterText;
         		anyFilterSelected = true;
-        		isBandSelected07 = true;
+        		band41mSelected = true;
         		// Resetting must come before the highlight below, or that highlight would be
         		// cleared.
         		ResetButtonStyles();
-        		FilterButton12.ForeColor = highlightColor;
-        		FilterButton12.FlatStyle = FlatStyle.Standard;
+        		Band41mButton.ForeColor = highlightColor;
+        		Band41mButton.FlatStyle = FlatStyle.Standard;
         		if (hasPrimaryFilter && anyFilterSelected)
         		{
           			FilteredTable = filterView.ToTable(true, new string[3] {StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643)});
@@ -152,7 +152,7 @@ namespace RadioControl
       		else
       		{
         		anyFilterSelected = false;
-        		isBandSelected07 = false;
+        		band41mSelected = false;
         		rowFilterText = "";
         		if (hasPrimaryFilter)
         		{
@@ -167,8 +167,8 @@ namespace RadioControl
             		rowFilterText = combinedFilter;
         		}
         		filterView.RowFilter = rowFilterText;
-        		FilterButton12.ForeColor = activeColor;
-        		FilterButton12.FlatStyle = FlatStyle.Popup;
+        		Band41mButton.ForeColor = activeColor;
+        		Band41mButton.FlatStyle = FlatStyle.Popup;
         		if (hasPrimaryFilter && anyFilterSelected)
         		{
             		FilteredTable = filterView.ToTable(true, new string[3] {StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643)});
@@ -181,19 +181,19 @@ namespace RadioControl
       		}
     	}
     	/// <summary>
-    	/// Toggles the RangeThreeMin..RangeThreeMax filter, keyed on FilterButton07's ForeColor and
-    	/// tracked in isBandSelected06. The steps match the other range handlers.
+    	/// Toggles the band49mMin..band49mMax filter, keyed on Band49mButton's ForeColor and
+    	/// tracked in band49mSelected. The steps match the other range handlers.
     	/// </summary>
-    	private void OnRangeThreeClick(object sender, EventArgs e)
+    	private void OnBand49mClick(object sender, EventArgs e)
     	{
       		ClearFlags();
       		frequencyFilter = "";
       		resetRequested = false;
       		FrequencyButton.ForeColor = activeColor;
       		FrequencyButton.FlatStyle = FlatStyle.Popup;
-      		if (FilterButton07.ForeColor != highlightColor)
+      		if (Band49mButton.ForeColor != highlightColor)
       		{
-        		bandRangeFilter = StringTable.GetMessage(156175) + RangeThreeMin + StringTable.GetMessage(156218) + RangeThreeMax;
+        		bandRangeFilter = StringTable.GetMessage(156175) + band49mMin + StringTable.GetMessage(156218) + band49mMax;
         		rowFilterText = bandRangeFilter;
         		if (hasPrimaryFilter)
         		{
@@ -209,12 +209,12 @@ namespace RadioControl
         		}
         		filterView.RowFilter = rowFilterText;
         		anyFilterSelected = true;
-        		isBandSelected06 = true;
+        		band49mSelected = true;
         		// Resetting must come before the highlight below, or that highlight would be
         		// cleared.
         		ResetButtonStyles();
-        		FilterButton07.ForeColor = highlightColor;
-        		FilterButton07.FlatStyle = FlatStyle.Standard;
+        		Band49mButton.ForeColor = highlightColor;
+        		Band49mButton.FlatStyle = FlatStyle.Standard;
         		if (hasPrimaryFilter && anyFilterSelected)
         		{
           			FilteredTable = filterView.ToTable(true, new string[3] {StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643)});
@@ -228,7 +228,7 @@ namespace RadioControl
       		else
       		{
         		anyFilterSelected = false;
-        		isBandSelected06 = false;
+        		band49mSelected = false;
         		rowFilterText = "";
         		if (hasPrimaryFilter)
         		{
@@ -243,8 +243,8 @@ namespace RadioControl
             		rowFilterText = combinedFilter;
         		}
         		filterView.RowFilter = rowFilterText;
-        		FilterButton07.ForeColor = activeColor;
-        		FilterButton07.FlatStyle = FlatStyle.Popup;
+        		Band49mButton.ForeColor = activeColor;
+        		Band49mButton.FlatStyle = FlatStyle.Popup;
         		if (hasPrimaryFilter && anyFilterSelected)
         		{
             		FilteredTable = filterView.ToTable(true, new string[3] {StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643)});
@@ -257,19 +257,19 @@ namespace RadioControl
       		}
     	}
     	/// <summary>
-    	/// Toggles the RangeFourMin..RangeFourMax filter, keyed on FilterButton09's ForeColor and
-    	/// tracked in isBandSelected05. The steps match the other range handlers.
+    	/// Toggles the band60mMin..band60mMax filter, keyed on Band60mButton's ForeColor and
+    	/// tracked in band60mSelected. The steps match the other range handlers.
     	/// </summary>
-    	private void OnRangeFourClick(object sender, EventArgs e)
+    	private void OnBand60mClick(object sender, EventArgs e)
     	{
       		ClearFlags();
       		frequencyFilter = "";
       		resetRequested = false;
       		FrequencyButton.ForeColor = activeColor;
       		FrequencyButton.FlatStyle = FlatStyle.Popup;
-      		if (FilterButton09.ForeColor != highlightColor)
+      		if (Band60mButton.ForeColor != highlightColor)
       		{
-        		bandRangeFilter = StringTable.GetMessage(156175) + RangeFourMin + StringTable.GetMessage(156218) + RangeFourMax;
+        		bandRangeFilter = StringTable.GetMessage(156175) + band60mMin + StringTable.GetMessage(156218) + band60mMax;
         		rowFilterText = bandRangeFilter;
         		if (hasPrimaryFilter)
         		{
@@ -285,12 +285,12 @@ namespace RadioControl
         		}
         		filterView.RowFilter = rowFilterText;
         		anyFilterSelected = true;
-        		isBandSelected05 = true;
+        		band60mSelected = true;
         		// Resetting must come before the highlight below, or that highlight would be
         		// cleared.
         		ResetButtonStyles();
-        		FilterButton09.ForeColor = highlightColor;
-        		FilterButton09.FlatStyle = FlatStyle.Standard;
+        		Band60mButton.ForeColor = highlightColor;
+        		Band60mButton.FlatStyle = FlatStyle.Standard;
         		if (hasPrimaryFilter && anyFilterSelected)
         		{
           			FilteredTable = filterView.ToTable(true, new string[3] {StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643)});
@@ -304,7 +304,7 @@ namespace RadioControl
       		else
       		{
         		anyFilterSelected = false;
-        		isBandSelected05 = false;
+        		band60mSelected = false;
         		rowFilterText = "";
         		if (hasPrimaryFilter)
         		{
@@ -319,8 +319,8 @@ namespace RadioControl
             		rowFilterText = combinedFilter;
         		}
         		filterView.RowFilter = rowFilterText;
-        		FilterButton09.ForeColor = activeColor;
-        		FilterButton09.FlatStyle = FlatStyle.Popup;
+        		Band60mButton.ForeColor = activeColor;
+        		Band60mButton.FlatStyle = FlatStyle.Popup;
         		if (hasPrimaryFilter && anyFilterSelected)
         		{
             		FilteredTable = filterView.ToTable(true, new string[3] {StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643)});
@@ -333,19 +333,19 @@ namespace RadioControl
       		}
     	}
     	/// <summary>
-    	/// Toggles the RangeOneMin..RangeOneMax filter, keyed on FilterButton01's ForeColor and
-    	/// tracked in isBandSelected04. The steps match the other range handlers.
+    	/// Toggles the range4000To4750Min..range4000To4750Max filter, keyed on Range4000To4750Button's ForeColor and
+    	/// tracked in range4000To4750Selected. The steps match the other range handlers.
     	/// </summary>
-    	private void OnRangeOneResetClick(object sender, EventArgs e)
+    	private void OnRange4000To4750Click(object sender, EventArgs e)
     	{
       		ClearFlags();
       		frequencyFilter = "";
       		resetRequested = false;
       		FrequencyButton.ForeColor = activeColor;
       		FrequencyButton.FlatStyle = FlatStyle.Popup;
-      		if (FilterButton01.ForeColor != highlightColor)
+      		if (Range4000To4750Button.ForeColor != highlightColor)
       		{
-        		bandRangeFilter = StringTable.GetMessage(156175) + RangeOneMin + StringTable.GetMessage(156218) + RangeOneMax;
+        		bandRangeFilter = StringTable.GetMessage(156175) + range4000To4750Min + StringTable.GetMessage(156218) + range4000To4750Max;
         		rowFilterText = bandRangeFilter;
         		if (hasPrimaryFilter)
         		{
@@ -361,12 +361,12 @@ namespace RadioControl
         		}
         		filterView.RowFilter = rowFilterText;
         		anyFilterSelected = true;
-        		isBandSelected04 = true;
+        		range4000To4750Selected = true;
         		// Resetting must come before the highlight below, or that highlight would be
         		// cleared.
         		ResetButtonStyles();
-        		FilterButton01.ForeColor = highlightColor;
-        		FilterButton01.FlatStyle = FlatStyle.Standard;
+        		Range4000To4750Button.ForeColor = highlightColor;
+        		Range4000To4750Button.FlatStyle = FlatStyle.Standard;
         		if (hasPrimaryFilter && anyFilterSelected)
         		{
             		FilteredTable = filterView.ToTable(true, new string[3] {StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643)});
@@ -380,7 +380,7 @@ namespace RadioControl
       		else
       		{
         		anyFilterSelected = false;
-        		isBandSelected04 = false;
+        		range4000To4750Selected = false;
         		rowFilterText = "";
         		if (hasPrimaryFilter)
         		{
@@ -395,8 +395,8 @@ namespace RadioControl
             		rowFilterText = combinedFilter;
         		}
         		filterView.RowFilter = rowFilterText;
-        		FilterButton01.ForeColor = activeColor;
-        		FilterButton01.FlatStyle = FlatStyle.Popup;
+        		Range4000To4750Button.ForeColor = activeColor;
+        		Range4000To4750Button.FlatStyle = FlatStyle.Popup;
         		if (hasPrimaryFilter && anyFilterSelected)
         		{
             		FilteredTable = filterView.ToTable(true, new string[3] {StringTable.GetMessage(24919), StringTable.GetMessage(76628), StringTable.GetMessage(76643)});
