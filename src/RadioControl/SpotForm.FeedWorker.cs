@@ -28,15 +28,15 @@ namespace RadioControl
                 try
                 {
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                    callsignJson = wc.DownloadString(Properties.Settings.Default.clAccountCheckAddress + "?logid=" + Callsign + "&clubid=" + apiPath + "&logpasscode=" + Email + "&callsgin=" + callsign);
-                    bandRules = JObject.Parse(callsignJson);
+                    replyJson = wc.DownloadString(Properties.Settings.Default.clAccountCheckAddress + "?logid=" + Callsign + "&clubid=" + apiPath + "&logpasscode=" + Email + "&callsgin=" + callsign);
+                    callBandStatus = JObject.Parse(replyJson);
                 }
                 catch (Exception ec)
                 {
-                    // A null callsignJson means the download itself threw before any reply text
+                    // A null replyJson means the download itself threw before any reply text
                     // was stored. Any other value is reply text that is matched against the known
                     // server messages below.
-                    if(callsignJson == null)
+                    if(replyJson == null)
                     {
                         string s3 = Application.ProductVersion;
                         string documentsFolder = Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
@@ -71,7 +71,7 @@ namespace RadioControl
                         Properties.Settings.Default.Save();
                         return;
                     }
-                    else if (callsignJson.Contains("status_id"))
+                    else if (replyJson.Contains("status_id"))
                     {
                         ShowMessage("User not registered. Verify email address and try again.");
                         // The stored user id, password and email are blanked in settings. The
@@ -84,7 +84,7 @@ namespace RadioControl
                         Password = "";
                         Email = "";
                     }
-                    else if (callsignJson.Contains("Invalid clubid or clublogin information"))
+                    else if (replyJson.Contains("Invalid clubid or clublogin information"))
                     {
                         ShowMessage("User not registered. Verify email address and try again.");
                         Properties.Settings.Default.clUserid = "";
@@ -94,7 +94,7 @@ namespace RadioControl
                         Password = "";
                         Email = "";
                     }
-                    else if(callsignJson.Contains("No sessions currently active"))
+                    else if(replyJson.Contains("No sessions currently active"))
                     {
                         ShowMessage("You DO NOT have a Club Log session open!" + Environment.NewLine +
                             "Please open a Club Log session and then restart WelveTor");
@@ -147,7 +147,7 @@ namespace RadioControl
                                 // Dictionary-style Add throws on a duplicate prefix. That throw is
                                 // caught by the inner handler, so only the first occurrence of a
                                 // prefix is kept.
-                                callsignNotes.Add(prefixLine, "");
+                                prefixList.Add(prefixLine, "");
                             }
                         }
                         catch (Exception)
@@ -409,11 +409,11 @@ namespace RadioControl
                                         if(!FirstSpotsPending)
                                         {
                                             ParseSpotLine(line);
-                                            // ParseSpotLine is expected to fill responsePayload.
+                                            // ParseSpotLine is expected to fill currentSpot.
                                             // Its call and band are then taken from it for
                                             // RefreshBandInfo.
-                                            lastMessage = (string)responsePayload["call"];
-                                            selectedBand = (string)responsePayload["band"];
+                                            spotCall = (string)currentSpot["call"];
+                                            spotBand = (string)currentSpot["band"];
                                             RefreshBandInfo();
                                         }
                                         else
@@ -437,8 +437,8 @@ namespace RadioControl
                                             // catch below also resets it, so a throw inside
                                             // ParseSpotLine never leaves the flag set.
                                             FixedWidthFormat = false;
-                                            lastMessage = (string)responsePayload["call"];
-                                            selectedBand = (string)responsePayload["band"];
+                                            spotCall = (string)currentSpot["call"];
+                                            spotBand = (string)currentSpot["band"];
                                             RefreshBandInfo();
                                         }
                                     }
@@ -496,11 +496,11 @@ namespace RadioControl
                             // JObject.Parse throws and ends the work.
                             if (receivedString != "")
                             {
-                                responsePayload = JObject.Parse(receivedString);
-                                lastMessage = (string)responsePayload["call"];
-                                selectedBand = (string)responsePayload["band"];
+                                currentSpot = JObject.Parse(receivedString);
+                                spotCall = (string)currentSpot["call"];
+                                spotBand = (string)currentSpot["band"];
                                 // Check for callsigns
-                                JProperty jCallsign = bandRules.Property(lastMessage);
+                                JProperty jCallsign = callBandStatus.Property(spotCall);
                                 if (jCallsign != null)
                                 {
                                     //If the callsign is in our list call the display subroutine.

@@ -109,8 +109,8 @@ namespace RadioControl {
 
             // The lookup returns JSON text. Its "dxcc" and "country" fields fill the entity code
             // and country name.
-            callsignJson = callsignLookup.Lookup(aSpot.Call);
-            callsignInfo = JObject.Parse(callsignJson);
+            replyJson = callsignLookup.Lookup(aSpot.Call);
+            callsignInfo = JObject.Parse(replyJson);
 
             //Set the entity = country
             aSpot.Dxcc = (string)callsignInfo["dxcc"];
@@ -124,8 +124,8 @@ namespace RadioControl {
             // keys they read, such as "freq", "call" and "band", must match the serialized
             // property names.
             string temp = JsonConvert.SerializeObject(aSpot);
-            responsePayload = JObject.Parse(temp);
-            return responsePayload;
+            currentSpot = JObject.Parse(temp);
+            return currentSpot;
         }
         private void RefreshBandInfo()
         {
@@ -137,106 +137,106 @@ namespace RadioControl {
                 // the band is selected.
                 if (Band160mButton.ForeColor != defaultColor)  //160m
                 {
-                    if (selectedBand == "160m")
+                    if (spotBand == "160m")
                     {
-                        ApplyBandSetting(responsePayload, bandRules, lastMessage, selectedBand);
+                        ApplyBandSetting(currentSpot, callBandStatus, spotCall, spotBand);
                     }
                 }
 
                 if (Band80mButton.ForeColor != defaultColor) //80m
                 {
-                    if (selectedBand == "80m")
+                    if (spotBand == "80m")
                     {
-                        ApplyBandSetting(responsePayload, bandRules, lastMessage, selectedBand);
+                        ApplyBandSetting(currentSpot, callBandStatus, spotCall, spotBand);
                     }
                 }
 
                 if (Band60mButton.ForeColor != defaultColor)  //60m
                 {
-                    if (selectedBand == "60m")
+                    if (spotBand == "60m")
                     {
-                        ApplyBandSetting(responsePayload, bandRules, lastMessage, selectedBand);
+                        ApplyBandSetting(currentSpot, callBandStatus, spotCall, spotBand);
                     }
                 }
 
                 if (Band40mButton.ForeColor != defaultColor)  //40m
                 {
-                    if (selectedBand == "40m")
+                    if (spotBand == "40m")
                     {
-                        ApplyBandSetting(responsePayload, bandRules, lastMessage, selectedBand);
+                        ApplyBandSetting(currentSpot, callBandStatus, spotCall, spotBand);
                     }
                 }
 
                 if (Band30mButton.ForeColor != defaultColor)  //30m
                 {
-                    if (selectedBand == "30m")
+                    if (spotBand == "30m")
                     {
-                        ApplyBandSetting(responsePayload, bandRules, lastMessage, selectedBand);
+                        ApplyBandSetting(currentSpot, callBandStatus, spotCall, spotBand);
                     }
                 }
 
                 if (Band20mButton.ForeColor != defaultColor) //20m
                 {
-                    if (selectedBand == "20m")
+                    if (spotBand == "20m")
                     {
-                        ApplyBandSetting(responsePayload, bandRules, lastMessage, selectedBand);
+                        ApplyBandSetting(currentSpot, callBandStatus, spotCall, spotBand);
                     }
                 }
 
                 if (Band17mButton.ForeColor != defaultColor) //17m
                 {
-                    if (selectedBand == "17m")
+                    if (spotBand == "17m")
                     {
-                        ApplyBandSetting(responsePayload, bandRules, lastMessage, selectedBand);
+                        ApplyBandSetting(currentSpot, callBandStatus, spotCall, spotBand);
                     }
                 }
 
                 if (Band15mButton.ForeColor != defaultColor) //15m
                 {
-                    if (selectedBand == "15m")
+                    if (spotBand == "15m")
                     {
-                        ApplyBandSetting(responsePayload, bandRules, lastMessage, selectedBand);
+                        ApplyBandSetting(currentSpot, callBandStatus, spotCall, spotBand);
                     }
                 }
 
                 if (Band12mButton.ForeColor != defaultColor) //12m
                 {
-                    if (selectedBand == "12m")
+                    if (spotBand == "12m")
                     {
-                        ApplyBandSetting(responsePayload, bandRules, lastMessage, selectedBand);
+                        ApplyBandSetting(currentSpot, callBandStatus, spotCall, spotBand);
                     }
                 }
 
                 if (Band10mButton.ForeColor != defaultColor) //10m
                 {
-                    if (selectedBand == "10m")
+                    if (spotBand == "10m")
                     {
-                        ApplyBandSetting(responsePayload, bandRules, lastMessage, selectedBand);
+                        ApplyBandSetting(currentSpot, callBandStatus, spotCall, spotBand);
                     }
                 }
 
                 if (Band6mButton.ForeColor != defaultColor) //6m
                 {
-                    if (selectedBand == "6m")
+                    if (spotBand == "6m")
                     {
-                        ApplyBandSetting(responsePayload, bandRules, lastMessage, selectedBand);
+                        ApplyBandSetting(currentSpot, callBandStatus, spotCall, spotBand);
                     }
                 }
 
                 if (BandOtherButton.ForeColor != defaultColor) //VHF+
                 {
-                    if (selectedBand == "VHF+")
+                    if (spotBand == "VHF+")
                     {
                         // This writes back to the field, so later calls see "VHF" and the rule
                         // lookup uses the "VHF" key, not "VHF+".
-                        selectedBand = "VHF";
-                        ApplyBandSetting(responsePayload, bandRules, lastMessage, selectedBand);
+                        spotBand = "VHF";
+                        ApplyBandSetting(currentSpot, callBandStatus, spotCall, spotBand);
                     }
                 }
             }
             else
             {
-                ApplyBandSetting(responsePayload, bandRules, lastMessage, selectedBand);
+                ApplyBandSetting(currentSpot, callBandStatus, spotCall, spotBand);
             }
         }
         private void ApplyBandSetting(JObject payload, JObject rules, string mode, string band)
@@ -309,10 +309,10 @@ namespace RadioControl {
                             break;
                     }
 
-                    // The frequency string is the key into callsignNotes.
+                    // The frequency string is the key into prefixList.
                     string key = Convert.ToString(payload["freq"]);
                     string note;
-                    if (callsignNotes.ContainsKey(key))
+                    if (prefixList.ContainsKey(key))
                     {
                         note = StringTable.GetString(15941);
                         note = note ?? "";

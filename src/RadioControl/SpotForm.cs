@@ -34,12 +34,12 @@ namespace RadioControl
     private string userName;
     private string nearestSpanMode;
     public static DataTable SpotTable;
-    private string callsignJson;
-    private JObject bandRules;
-    private JObject responsePayload;
+    private string replyJson;
+    private JObject callBandStatus;
+    private JObject currentSpot;
     private JObject callsignInfo;
-    private string lastMessage;
-    private string selectedBand;
+    private string spotCall;
+    private string spotBand;
     public string Callsign;
     public string Password;
     public string Email;
@@ -58,7 +58,7 @@ namespace RadioControl
     /// </summary>
     private double smallestSpanWidth = 8000.0;
     private System.Windows.Forms.Timer resumeTimer;
-    private Dictionary<string, string> callsignNotes = new Dictionary<string, string>();
+    private Dictionary<string, string> prefixList = new Dictionary<string, string>();
     /// <summary>
     /// System.Timers.Timer raises Elapsed on a thread-pool thread, so handlers must marshal back to
     /// the UI thread before touching controls.
