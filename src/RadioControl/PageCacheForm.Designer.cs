@@ -53,7 +53,7 @@ namespace RadioControl
             // 
             // topPanel: the frequency ranges (kHz), the live and the tuned-frequency filters
             // 
-            Button[] rangeButtons = { this.Range16To2496Button, this.Band90mButton, this.Band75mButton, this.Range4000To4750Button, this.Band41mButton, this.Band49mButton, this.Band60mButton, this.Range7450To9300Button, this.Band31mButton, this.Band25mButton, this.Band22mButton, this.Band19mButton, this.Band16mButton, this.Band15mButton, this.Band13mButton, this.Band11mButton, this.liveButton, this.FrequencyButton, this.applyButton };
+            Button[] rangeButtons = { this.Range16To2496Button, this.Band90mButton, this.Band75mButton, this.Range4000To4750Button, this.Band60mButton, this.Band49mButton, this.Band41mButton, this.Range7450To9300Button, this.Band31mButton, this.Band25mButton, this.Band22mButton, this.Band19mButton, this.Band16mButton, this.Band15mButton, this.Band13mButton, this.Band11mButton, this.liveButton, this.FrequencyButton, this.applyButton };
             string[] rangeTexts = { "16-2496", "3200-3400", "3900-4000", "4000-4750", "4750-5060", "5800-6200", "7200-7450", "7450-9300", "9300-9900", "11600-12100", "13570-13870", "15100-15830", "17480-17900", "18900-19020", "21450-21850", "25600-26100", "On air", "Below VFO", "All" };
             for (int i = 0; i < rangeButtons.Length; i++)
             {
