@@ -290,7 +290,7 @@ namespace RadioControl
 		private void LoadSettings(object sender, System.EventArgs e)
 		{
 			var rgb = new System.Drawing.Color[4];
-			rgb = ColorPalette.GetPanelColors(colorPanel);
+			rgb = ColorPalette.LoadSkin(colorPanel);
 			
 			//  Configure default settings based on radio
 			IqOutEnableCheck.Checked = Properties.Settings.Default.IqOutEnable;

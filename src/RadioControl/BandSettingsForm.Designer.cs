@@ -203,7 +203,7 @@ namespace RadioControl
         private void LoadSettings(object sender, System.EventArgs e)
         {
             System.Drawing.Color[] panelColors = new System.Drawing.Color[4];
-            panelColors = ColorPalette.GetPanelColors(colorSwatchPanel);
+            panelColors = ColorPalette.LoadSkin(colorSwatchPanel);
             SecondIqOutCheckBox.Checked = WelveTor.Properties.Settings.Default.IqOutEnable;
             IqOutCheckBox.Checked = WelveTor.Properties.Settings.Default.IqOutEnable;
             defaultText = plot.ScopeCaption;

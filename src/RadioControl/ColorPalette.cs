@@ -12,19 +12,6 @@ namespace RadioControl
     /// </summary>
     static class ColorPalette
     {
-        // The windows ask for the stored skin under these names.
-        public static Color[] GetColors(Panel panel) => LoadSkin(panel);
-        public static Color[] GetPanelColors(Panel panel) => LoadSkin(panel);
-        public static Color[] GetSkinColors(Panel panel) => LoadSkin(panel);
-        public static Color[] GetThemeColors(Panel panel) => LoadSkin(panel);
-        public static Color[] GetButtonColors(Panel panel) => LoadSkin(panel);
-        public static Color[] GetGradientColors(Panel panel) => LoadSkin(panel);
-        public static Color[] ApplyColors(Panel panel) => LoadSkin(panel);
-        public static Color[] ApplyColorScheme(Panel panel) => LoadSkin(panel);
-        public static Color[] ApplyPalette(Panel panel) => LoadSkin(panel);
-        public static Color[] ApplyTheme(Panel panel) => LoadSkin(panel);
-        public static Color[] FormatButtonColours(Panel panel) => LoadSkin(panel);
-        public static Color[] VFOFormPalette(Panel panel) => LoadSkin(panel);
         public static Color[] FormColorWithoutSettings(Panel panel) => Default(panel);
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace RadioControl
             Color[] e = new Color[4];
             // The array allocated on the line above is replaced by this call, so only the first
             // two entries of the returned palette are read here.
-            e = ColorPalette.GetThemeColors(MemoryPanel);
+            e = ColorPalette.LoadSkin(MemoryPanel);
             HighlightColor = e[0];
             InactiveColor = e[1];
             // Columns are addressed by position, so reordering or inserting grid columns in the

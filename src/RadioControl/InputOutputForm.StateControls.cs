@@ -16,9 +16,9 @@ namespace RadioControl
         private void UpdateStateControls(object sender, EventArgs e)
         {
             Color[] colorInterface = new Color[4];
-            // GetColors returns its own array, so the four-slot array created above is discarded.
+            // LoadSkin returns its own array, so the four-slot array created above is discarded.
             // Indexes 0 and 1 are read next, so the result must hold at least two colours.
-            colorInterface = ColorPalette.GetColors(settingsPanel);
+            colorInterface = ColorPalette.LoadSkin(settingsPanel);
             highlightColor = colorInterface[0];
             baseColor = colorInterface[1];
             // The blocks are separate ifs rather than else-ifs, so their order does not matter as

@@ -577,7 +577,7 @@ namespace RadioControl
 			{ // selects color scheme for this form
 				// The first colour returned is kept as the accent and the second as the text
 				// colour.
-				Color[] colors= ColorPalette.ApplyColorScheme(mainPanel);
+				Color[] colors= ColorPalette.LoadSkin(mainPanel);
 				
 				accentColor = colors[0];
 				textColor = colors[1];

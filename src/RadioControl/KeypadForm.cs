@@ -485,7 +485,7 @@ public class KeypadForm : Form
 	{
 		System.Drawing.Color[] array = new System.Drawing.Color[4];
 		// The call is made for its effect on backgroundPanel; the returned colours are not used.
-		array = ColorPalette.VFOFormPalette(backgroundPanel);
+		array = ColorPalette.LoadSkin(backgroundPanel);
 	}
 
 	protected override void Dispose(bool disposing)

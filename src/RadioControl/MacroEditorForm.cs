@@ -666,7 +666,7 @@ namespace RadioControl
             System.Drawing.Color[] colors = new System.Drawing.Color[4];
             // Colours are applied on Shown rather than Load, after the controls have been created
             // and shown. The returned array is not used here.
-            colors = ColorPalette.ApplyColors(this.mainPanel);
+            colors = ColorPalette.LoadSkin(this.mainPanel);
         }
     }
 }

@@ -952,7 +952,7 @@ namespace RadioControl
         private void MacroForm_Shown(object sender, System.EventArgs e)
         {
             System.Drawing.Color[] recieveVolumeColors = new System.Drawing.Color[4];
-            recieveVolumeColors = ColorPalette.ApplyColors(macroPanel);
+            recieveVolumeColors = ColorPalette.LoadSkin(macroPanel);
             panelBackColor = recieveVolumeColors[0];
             buttonForeColor = recieveVolumeColors[1];
         }

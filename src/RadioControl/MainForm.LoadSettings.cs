@@ -45,7 +45,7 @@ namespace RadioControl {
 
                 // The buttons take their colours from the skin, as the main window's do: the first
                 // marks the selected button, the second the others.
-                Color[] skinColors = ColorPalette.GetColors(colorPanel);
+                Color[] skinColors = ColorPalette.LoadSkin(colorPanel);
                 standardButtonColor = skinColors[0];
                 popupButtonColor = skinColors[1];
 

@@ -383,7 +383,7 @@ namespace RadioControl
                 NextButton.Visible = false;
                 deviceType = WelveTor.Properties.Settings.Default.IcomModel;
                 // The buttons take their colours from the skin, as the main window's do.
-                System.Drawing.Color[] skinColors = ColorPalette.GetColors(toolbarPanel);
+                System.Drawing.Color[] skinColors = ColorPalette.LoadSkin(toolbarPanel);
                 ActiveColor = skinColors[0];
                 InactiveColor = skinColors[1];
                 // Two specific models get a ±40 intensity range. All others keep the designer

@@ -16,15 +16,15 @@ namespace RadioControl
             // Remember the form caption and pick up the colour scheme
             this.baseStatusText = this.Text;
             Color[] colors = new Color[4];
-            colors = ColorPalette.GetColors(this.colorSourceGroup);
+            colors = ColorPalette.LoadSkin(this.colorSourceGroup);
             this.activeColor = colors[0];
             this.inactiveColor = colors[1];
             this.VfoAFrequencyBox.ForeColor = colors[2];
             this.vfoBFrequencyBox.ForeColor = colors[3];
-            colors = ColorPalette.GetColors(this.colorSourceLabel1);
-            colors = ColorPalette.GetColors(this.colorSourceLabel2);
-            colors = ColorPalette.GetColors(this.colorSourceLabel3);
-            colors = ColorPalette.GetColors(this.colorSourceLabel4);
+            colors = ColorPalette.LoadSkin(this.colorSourceLabel1);
+            colors = ColorPalette.LoadSkin(this.colorSourceLabel2);
+            colors = ColorPalette.LoadSkin(this.colorSourceLabel3);
+            colors = ColorPalette.LoadSkin(this.colorSourceLabel4);
             this.step1Button.ForeColor = this.activeColor;
             this.VfoAFrequencyBox.LostFocus += new System.EventHandler(this.UpdateArrowButtons);
             this.vfoBFrequencyBox.LostFocus += new System.EventHandler(this.UpdateSideButtons);

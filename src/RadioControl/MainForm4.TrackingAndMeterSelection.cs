@@ -161,11 +161,11 @@ namespace RadioControl {
 
             WhatsNewHelper.ShowWhatsNew(this, connection.IsNewVersion);
 
-            // Each GetColors result replaces the array, and the later panels overwrite the same
-            // four fields. Only footerPanel's colours survive unless GetColors depends on call
+            // Each LoadSkin result replaces the array, and the later panels overwrite the same
+            // four fields. Only footerPanel's colours survive unless LoadSkin depends on call
             // order or side effects.
             Color[] colors = new Color[4];
-            colors = ColorPalette.GetColors(mainPanel);
+            colors = ColorPalette.LoadSkin(mainPanel);
             // Index 0 is the active colour and index 1 the inactive one; the tracking button reads
             // both when it changes state, so they must be set before it is first clicked.
             activeColor = colors[0];
@@ -173,13 +173,13 @@ namespace RadioControl {
             VfoAFrequencyBox.ForeColor = colors[2];
             vfoBFrequencyBox.ForeColor = colors[3];
 
-            colors = ColorPalette.GetColors(overlayPanel);
+            colors = ColorPalette.LoadSkin(overlayPanel);
             activeColor = colors[0];
             inactiveColor = colors[1];
             VfoAFrequencyBox.ForeColor = colors[2];
             vfoBFrequencyBox.ForeColor = colors[3];
 
-            colors = ColorPalette.GetColors(footerPanel);
+            colors = ColorPalette.LoadSkin(footerPanel);
             activeColor = colors[0];
             inactiveColor = colors[1];
             VfoAFrequencyBox.ForeColor = colors[2];

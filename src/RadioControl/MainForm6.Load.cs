@@ -111,7 +111,7 @@ namespace RadioControl
             
             // The palette must return at least four colors. Index 0 is active, 1 is inactive, 2 is
             // the display text and 3 is the frequency text.
-            powerScaleColors = ColorPalette.GetColors(colorScheme);
+            powerScaleColors = ColorPalette.LoadSkin(colorScheme);
             
            activeColor = powerScaleColors[0];
            inactiveColor = powerScaleColors[1];

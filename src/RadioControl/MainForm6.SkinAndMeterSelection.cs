@@ -124,19 +124,19 @@ namespace RadioControl
             WhatsNewHelper.ShowWhatsNew(this, sessionHost.ShowOnStartup);
             // Each palette lookup replaces the array, so the one allocated here is never read.
             Color[] cZ = new Color[4];
-            cZ = ColorPalette.GetSkinColors(mainSkin);
+            cZ = ColorPalette.LoadSkin(mainSkin);
             activeColor = cZ[0];
             inactiveColor = cZ[1];
             DisplayBox.ForeColor = cZ[2];
             frequencyTextBox.ForeColor = cZ[3];
             // Each of the three palettes overwrites the same four colours, so only the altSkin
             // values remain after line 120. The array needs at least four entries.
-            cZ = ColorPalette.GetSkinColors(overlayPanel);
+            cZ = ColorPalette.LoadSkin(overlayPanel);
             activeColor = cZ[0];
             inactiveColor = cZ[1];
             DisplayBox.ForeColor = cZ[2];
             frequencyTextBox.ForeColor = cZ[3];
-            cZ = ColorPalette.GetSkinColors(altSkin);
+            cZ = ColorPalette.LoadSkin(altSkin);
             activeColor = cZ[0];
             inactiveColor = cZ[1];
             DisplayBox.ForeColor = cZ[2];

@@ -19,7 +19,7 @@ namespace RadioControl
         private void InitializeForm(object sender, EventArgs e)
         {
             Color[] colors = new Color[4];
-            colors = ColorPalette.GetColors(this.colorSourcePanel);
+            colors = ColorPalette.LoadSkin(this.colorSourcePanel);
             this.highlightColor = colors[0];
             this.secondaryColor = colors[1];
             this.spectrumSplitter.BackColor = Color.Black;

@@ -158,7 +158,7 @@ namespace RadioControl
             }
 
             Color[] panelColors = new Color[4];
-            panelColors = ColorPalette.GetPanelColors(colorPanel);
+            panelColors = ColorPalette.LoadSkin(colorPanel);
             activeColor = panelColors[0];
             accentTextColor = panelColors[1];
             bool outputFocused = this.outputBox.Focus();

@@ -72,7 +72,7 @@ namespace RadioControl
         private void OnFormLoad(object sender, EventArgs e)
         {
             Color[] colorArray = new Color[4];
-            colorArray = ColorPalette.ApplyPalette(bottomPanel);
+            colorArray = ColorPalette.LoadSkin(bottomPanel);
             // ApplyPalette must return at least two colours; index 0 is the highlight and index 1
             // the active colour.
             highlightColor = colorArray[0];

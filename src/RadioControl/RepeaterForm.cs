@@ -387,7 +387,7 @@ public void LoadRepeaters() {
 		Color[] colors = new Color[4];
 		// The theme is read from innerPanel. Index 0 is used for the active search state and index 1
 		// for the inactive one.
-		colors = ColorPalette.GetThemeColors(innerPanel);
+		colors = ColorPalette.LoadSkin(innerPanel);
 		
 		// Set colors based on the color theme used
 		//

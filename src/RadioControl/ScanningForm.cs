@@ -47,7 +47,7 @@ namespace RadioControl {
             Color[] colours = new Color[4];
             // FormatButtonColours returns the array used from here on; the four-element array
             // above is replaced. Only the first two entries are read.
-            colours = ColorPalette.FormatButtonColours(mainPanel);
+            colours = ColorPalette.LoadSkin(mainPanel);
             primaryColour = colours[0];
             secondaryColour = colours[1];
 

@@ -63,7 +63,7 @@ namespace RadioControl {
         /// </summary>
         private void LoadSettings(object sender, EventArgs e2) {
             System.Drawing.Color[] e = new System.Drawing.Color[4];
-            e = ColorPalette.GetThemeColors(this.sliderPanel);
+            e = ColorPalette.LoadSkin(this.sliderPanel);
             this.activeColor = e[0];
             this.inactiveColor = e[1];
             this.mainSplitter.BackColor = System.Drawing.Color.Black;

@@ -1274,7 +1274,7 @@ namespace RadioControl {
 			// The returned array replaces the one allocated here and needs at least two entries,
 			// or indexing throws.
 			Color[] colors = new Color[4];
-			colors = ColorPalette.GetGradientColors( this.mainPanel );
+			colors = ColorPalette.LoadSkin( this.mainPanel );
 			this.gradientFirstColor = colors[0];
 			this.gradientSecondColor = colors[1];
 		}

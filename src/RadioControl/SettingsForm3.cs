@@ -335,12 +335,12 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// ColorPalette.ApplyTheme returns the colours used here, so the array allocated just above
+        /// ColorPalette.LoadSkin returns the colours used here, so the array allocated just above
         /// is replaced at once. Only the first two entries are read.
         /// </summary>
         private void SettingsForm3_Shown(object sender, EventArgs e) {
             Color[] colors=new Color[4];
-            colors=ColorPalette.ApplyTheme(mainPanel);
+            colors=ColorPalette.LoadSkin(mainPanel);
             highlightColor=colors[0];
             secondaryColor = colors[1];
             try {

@@ -126,7 +126,7 @@ namespace RadioControl
             {
                 Color[] colors = new Color[4];
                 // Slider button (last clicked colour = HighlightColor, unclicked colour = defaultColor)
-                colors = ColorPalette.GetButtonColors(toolbarPanel);
+                colors = ColorPalette.LoadSkin(toolbarPanel);
                 HighlightColor = colors[0];
                 defaultColor = colors[1];
 

@@ -145,7 +145,7 @@ namespace RadioControl.Tests
         {
             Panel inner; Label panelLabel, controlLabel; Button button;
             Settings.Default.Skin = "CLOUDYDAY";
-            Color[] colours = ColorPalette.GetColors(SkinnedPanel(out inner, out panelLabel, out controlLabel, out button));
+            Color[] colours = ColorPalette.LoadSkin(SkinnedPanel(out inner, out panelLabel, out controlLabel, out button));
             Assert.Equal(new[] { Color.GreenYellow, Color.White, Color.GreenYellow, Color.GreenYellow }, colours);
             Assert.Equal(Color.Black, inner.BackColor);
             Assert.Equal(Color.Gold, panelLabel.ForeColor);
@@ -156,7 +156,7 @@ namespace RadioControl.Tests
             // A custom skin whose file cannot be read falls back to the default skin and stores it.
             Settings.Default.Skin = "MYSKIN";
             Settings.Default.SkinFilePath = Path.Combine(Path.GetTempPath(), "no-such-skin.xml");
-            colours = ColorPalette.ApplyTheme(SkinnedPanel(out inner, out panelLabel, out controlLabel, out button));
+            colours = ColorPalette.LoadSkin(SkinnedPanel(out inner, out panelLabel, out controlLabel, out button));
             Assert.Equal(new[] { Color.Red, Color.Black, Color.Gold, Color.Gold }, colours);
             Assert.Equal("DEFAULT", Settings.Default.Skin);
             Assert.Equal(Color.Black, button.ForeColor);
