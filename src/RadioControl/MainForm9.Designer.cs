@@ -8,22 +8,22 @@ public partial class MainForm9 : System.Windows.Forms.Form {
 private void InitializeComponent() {
     this.components = new System.ComponentModel.Container ();
     System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager (typeof (MainForm9));
-    this.fileMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
-    this.saveLogMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
-    this.editMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
-    this.clearMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
-    this.settingsMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
-    this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
-    this.speechMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
-    this.colorMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
-    this.fontMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
+    this.writeLogFileMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
+    this.logSettingsMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
+    this.fileMenu = new System.Windows.Forms.ToolStripMenuItem ();
+    this.logWindowMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
+    this.appearanceMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
+    this.viewMenu = new System.Windows.Forms.ToolStripMenuItem ();
     this.exitMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
-    this.reportMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
-    this.viewMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
+    this.optionsMenu = new System.Windows.Forms.ToolStripMenuItem ();
+    this.editMessagesMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
+    this.loadMessageFileMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
+    this.logContactMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
+    this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
     this.sendContextMenu = new System.Windows.Forms.ContextMenuStrip (this.components);
     this.copyMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
     this.saveFileDialog = new System.Windows.Forms.SaveFileDialog ();
-    this.openLogMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
+    this.exitMenu = new System.Windows.Forms.ToolStripMenuItem ();
     this.mainMenu = new System.Windows.Forms.MenuStrip ();
     this.toolTip = new System.Windows.Forms.ToolTip (this.components);
     this.commentTextBox = new System.Windows.Forms.TextBox ();
@@ -31,7 +31,7 @@ private void InitializeComponent() {
     this.autoScrollCheckBox = new System.Windows.Forms.CheckBox ();
     this.statusLabel = new System.Windows.Forms.Label ();
     this.pageMenu = new System.Windows.Forms.ContextMenuStrip (this.components);
-    this.pasteMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
+    this.editPageMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
     this.openFileDialog = new System.Windows.Forms.OpenFileDialog ();
     this.speechCheckBox = new System.Windows.Forms.CheckBox ();
     this.outputBox = new System.Windows.Forms.RichTextBox ();
@@ -68,97 +68,97 @@ private void InitializeComponent() {
     this.rightPanel.SuspendLayout ();
     this.SuspendLayout ();
 //
-// fileMenuItem
+// writeLogFileMenuItem
 //
-    this.fileMenuItem.Name = "agentNotificationToolStripMenuItem";
-    this.fileMenuItem.Size = new System.Drawing.Size (131, 22);
-    this.fileMenuItem.Text = "Hide";
-    this.fileMenuItem.Click += new System.EventHandler (this.OnSettingChanged);
+    this.writeLogFileMenuItem.Name = "agentNotificationToolStripMenuItem";
+    this.writeLogFileMenuItem.Size = new System.Drawing.Size (131, 22);
+    this.writeLogFileMenuItem.Text = "Hide";
+    this.writeLogFileMenuItem.Click += new System.EventHandler (this.WriteLogFileWithHeader);
 //
-// saveLogMenuItem
+// logSettingsMenuItem
 //
-    this.saveLogMenuItem.Name = "removeNotificationToolStripMenuItem3";
-    this.saveLogMenuItem.Size = new System.Drawing.Size (131, 22);
-    this.saveLogMenuItem.Text = "Remove Notification";
-    this.saveLogMenuItem.Click += new System.EventHandler (this.OptionsMenuItem_Click);
+    this.logSettingsMenuItem.Name = "removeNotificationToolStripMenuItem3";
+    this.logSettingsMenuItem.Size = new System.Drawing.Size (131, 22);
+    this.logSettingsMenuItem.Text = "Remove Notification";
+    this.logSettingsMenuItem.Click += new System.EventHandler (this.OpenLogSettings);
 //
-// editMenuItem
+// fileMenu
 //
-    this.editMenuItem.DropDownItems.AddRange (new System.Windows.Forms.ToolStripItem [] {
-                this.clearMenuItem});
-    this.editMenuItem.Name = "systemTrayToolStripMenuItem";
-    this.editMenuItem.Size = new System.Drawing.Size (67, 21);
-    this.editMenuItem.Text = "File";
+    this.fileMenu.DropDownItems.AddRange (new System.Windows.Forms.ToolStripItem [] {
+                this.logWindowMenuItem});
+    this.fileMenu.Name = "systemTrayToolStripMenuItem";
+    this.fileMenu.Size = new System.Drawing.Size (67, 21);
+    this.fileMenu.Text = "File";
 //
-// clearMenuItem
+// logWindowMenuItem
 //
-    this.clearMenuItem.Name = "hideToolStripMenuItem";
-    this.clearMenuItem.Size = new System.Drawing.Size (128, 22);
-    this.clearMenuItem.Text = "Hide";
-    this.clearMenuItem.Click += new System.EventHandler (this.ShowLogMenuItem_Click);
+    this.logWindowMenuItem.Name = "hideToolStripMenuItem";
+    this.logWindowMenuItem.Size = new System.Drawing.Size (128, 22);
+    this.logWindowMenuItem.Text = "Hide";
+    this.logWindowMenuItem.Click += new System.EventHandler (this.ToggleLogWindow);
 //
-// settingsMenuItem
+// appearanceMenuItem
 //
-    this.settingsMenuItem.Name = "exitToolStripMenuItem1";
-    this.settingsMenuItem.Size = new System.Drawing.Size (131, 22);
-    this.settingsMenuItem.Text = "Exit";
-    this.settingsMenuItem.Click += new System.EventHandler (this.ChooseAppearance);
+    this.appearanceMenuItem.Name = "exitToolStripMenuItem1";
+    this.appearanceMenuItem.Size = new System.Drawing.Size (131, 22);
+    this.appearanceMenuItem.Text = "Exit";
+    this.appearanceMenuItem.Click += new System.EventHandler (this.ChooseAppearance);
 //
-// helpMenuItem
+// viewMenu
 //
-    this.helpMenuItem.DropDownItems.AddRange (new System.Windows.Forms.ToolStripItem [] {
-                this.settingsMenuItem,
-                this.fileMenuItem,
-                this.saveLogMenuItem});
-    this.helpMenuItem.Name = "repairToolStripMenuItem";
-    this.helpMenuItem.Size = new System.Drawing.Size (66, 21);
-    this.helpMenuItem.Text = "View";
-//
-// speechMenuItem
-//
-    this.speechMenuItem.Name = "showDevToolsToolStripMenuItem";
-    this.speechMenuItem.Size = new System.Drawing.Size (96, 22);
-    this.speechMenuItem.Text = "Show DevTools";
-    this.speechMenuItem.Click += new System.EventHandler (this.ExitClick);
-//
-// colorMenuItem
-//
-    this.colorMenuItem.DropDownItems.AddRange (new System.Windows.Forms.ToolStripItem [] {
-                this.fontMenuItem,
-                this.exitMenuItem});
-    this.colorMenuItem.Name = "showClientAppWindowToolStripMenuItem";
-    this.colorMenuItem.Size = new System.Drawing.Size (79, 21);
-    this.colorMenuItem.Text = "Options";
-    this.colorMenuItem.DropDownOpening += new System.EventHandler (this.OnSecondSpeechClick);
-//
-// fontMenuItem
-//
-    this.fontMenuItem.Name = "projectWindowToolStripMenuItem";
-    this.fontMenuItem.Size = new System.Drawing.Size (126, 22);
-    this.fontMenuItem.Text = "Project Window";
-    this.fontMenuItem.Click += new System.EventHandler (this.LoadTerminalFiles);
+    this.viewMenu.DropDownItems.AddRange (new System.Windows.Forms.ToolStripItem [] {
+                this.appearanceMenuItem,
+                this.writeLogFileMenuItem,
+                this.logSettingsMenuItem});
+    this.viewMenu.Name = "repairToolStripMenuItem";
+    this.viewMenu.Size = new System.Drawing.Size (66, 21);
+    this.viewMenu.Text = "View";
 //
 // exitMenuItem
 //
-    this.exitMenuItem.Name = "closeClientAppWindowToolStripMenuItem";
-    this.exitMenuItem.Size = new System.Drawing.Size (126, 22);
-    this.exitMenuItem.Text = "Rég/Guide";
-    this.exitMenuItem.Click += new System.EventHandler (this.LoadMessageFile);
+    this.exitMenuItem.Name = "showDevToolsToolStripMenuItem";
+    this.exitMenuItem.Size = new System.Drawing.Size (96, 22);
+    this.exitMenuItem.Text = "Show DevTools";
+    this.exitMenuItem.Click += new System.EventHandler (this.ExitClick);
 //
-// reportMenuItem
+// optionsMenu
 //
-    this.reportMenuItem.Name = "clientAppToolStripMenuItem";
-    this.reportMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys) ((System.Windows.Forms.Keys.L | System.Windows.Forms.Keys.Alt)));
-    this.reportMenuItem.Size = new System.Drawing.Size (57, 21);
-    this.reportMenuItem.Text = "License";
-    this.reportMenuItem.Click += new System.EventHandler (this.LogButton_Click);
+    this.optionsMenu.DropDownItems.AddRange (new System.Windows.Forms.ToolStripItem [] {
+                this.editMessagesMenuItem,
+                this.loadMessageFileMenuItem});
+    this.optionsMenu.Name = "showClientAppWindowToolStripMenuItem";
+    this.optionsMenu.Size = new System.Drawing.Size (79, 21);
+    this.optionsMenu.Text = "Options";
+    this.optionsMenu.DropDownOpening += new System.EventHandler (this.AnnounceOptionsMenuOpening);
 //
-// viewMenuItem
+// editMessagesMenuItem
 //
-    this.viewMenuItem.Name = "reloadCurrentClientPageToolStripMenuItem";
-    this.viewMenuItem.Size = new System.Drawing.Size (47, 21);
-    this.viewMenuItem.Text = "Help";
-    this.viewMenuItem.Click += new System.EventHandler (this.ShowHelp);
+    this.editMessagesMenuItem.Name = "projectWindowToolStripMenuItem";
+    this.editMessagesMenuItem.Size = new System.Drawing.Size (126, 22);
+    this.editMessagesMenuItem.Text = "Project Window";
+    this.editMessagesMenuItem.Click += new System.EventHandler (this.EditMessagesAndLoadModeFile);
+//
+// loadMessageFileMenuItem
+//
+    this.loadMessageFileMenuItem.Name = "closeClientAppWindowToolStripMenuItem";
+    this.loadMessageFileMenuItem.Size = new System.Drawing.Size (126, 22);
+    this.loadMessageFileMenuItem.Text = "Rég/Guide";
+    this.loadMessageFileMenuItem.Click += new System.EventHandler (this.LoadMessageFile);
+//
+// logContactMenuItem
+//
+    this.logContactMenuItem.Name = "clientAppToolStripMenuItem";
+    this.logContactMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys) ((System.Windows.Forms.Keys.L | System.Windows.Forms.Keys.Alt)));
+    this.logContactMenuItem.Size = new System.Drawing.Size (57, 21);
+    this.logContactMenuItem.Text = "License";
+    this.logContactMenuItem.Click += new System.EventHandler (this.LogContact);
+//
+// helpMenuItem
+//
+    this.helpMenuItem.Name = "reloadCurrentClientPageToolStripMenuItem";
+    this.helpMenuItem.Size = new System.Drawing.Size (47, 21);
+    this.helpMenuItem.Text = "Help";
+    this.helpMenuItem.Click += new System.EventHandler (this.ShowHelp);
 //
 // sendContextMenu
 //
@@ -173,24 +173,24 @@ private void InitializeComponent() {
     this.copyMenuItem.Size = new System.Drawing.Size (265, 22);
     this.copyMenuItem.Text = "Copy";
 //
-// openLogMenuItem
+// exitMenu
 //
-    this.openLogMenuItem.DropDownItems.AddRange (new System.Windows.Forms.ToolStripItem [] {
-                this.speechMenuItem});
-    this.openLogMenuItem.Name = StringTable.Get (176703);
-    this.openLogMenuItem.Size = new System.Drawing.Size (39, 21);
-    this.openLogMenuItem.Text = StringTable.Get (176728);
-    this.openLogMenuItem.DropDownOpening += new System.EventHandler (this.OnFirstSpeechClick);
+    this.exitMenu.DropDownItems.AddRange (new System.Windows.Forms.ToolStripItem [] {
+                this.exitMenuItem});
+    this.exitMenu.Name = StringTable.Get (176703);
+    this.exitMenu.Size = new System.Drawing.Size (39, 21);
+    this.exitMenu.Text = StringTable.Get (176728);
+    this.exitMenu.DropDownOpening += new System.EventHandler (this.AnnounceExitMenuOpening);
 //
 // mainMenu
 //
     this.mainMenu.Items.AddRange (new System.Windows.Forms.ToolStripItem [] {
-                this.openLogMenuItem,
-                this.colorMenuItem,
-                this.helpMenuItem,
-                this.editMenuItem,
-                this.reportMenuItem,
-                this.viewMenuItem});
+                this.exitMenu,
+                this.optionsMenu,
+                this.viewMenu,
+                this.fileMenu,
+                this.logContactMenuItem,
+                this.helpMenuItem});
     this.mainMenu.Location = new System.Drawing.Point (0, 0);
     this.mainMenu.Name = "menuStrip1";
     this.mainMenu.Size = new System.Drawing.Size (592, 25);
@@ -260,16 +260,16 @@ private void InitializeComponent() {
 // pageMenu
 //
     this.pageMenu.Items.AddRange (new System.Windows.Forms.ToolStripItem [] {
-                this.pasteMenuItem});
+                this.editPageMenuItem});
     this.pageMenu.Name = "contextMenuStrip1";
     this.pageMenu.Size = new System.Drawing.Size (99, 26);
-    this.pageMenu.Click += new System.EventHandler (this.OnPageButtonClick);
+    this.pageMenu.Click += new System.EventHandler (this.EditPage);
 //
-// pasteMenuItem
+// editPageMenuItem
 //
-    this.pasteMenuItem.Name = "browserTTSsettingsToolStripMenuItem";
-    this.pasteMenuItem.Size = new System.Drawing.Size (98, 22);
-    this.pasteMenuItem.Text = "Settings";
+    this.editPageMenuItem.Name = "browserTTSsettingsToolStripMenuItem";
+    this.editPageMenuItem.Size = new System.Drawing.Size (98, 22);
+    this.editPageMenuItem.Text = "Settings";
 //
 // openFileDialog
 //

@@ -114,7 +114,7 @@ namespace RadioControl
 			}
 		}
 
-		private void LogButton_Click(object sender, EventArgs e)
+		private void LogContact(object sender, EventArgs e)
 		{
 			if (!IsValidFirstChannel())
 			{
@@ -337,13 +337,13 @@ namespace RadioControl
 			}
 		}
 
-		private void ShowLogMenuItem_Click(object sender, EventArgs e)
+		private void ToggleLogWindow(object sender, EventArgs e)
 		{
 			// The first click creates and shows the report window. Later clicks close that same
 			// window.
 			if (!isDirty)
 			{
-				clearMenuItem.Checked = true;
+				logWindowMenuItem.Checked = true;
 				reportBuilder = new ReportBuilder(this);
 				openForm = reportBuilder;
 				openForm.Show();
@@ -352,13 +352,13 @@ namespace RadioControl
 			else
 			{
 				openForm.Close();
-				clearMenuItem.Checked = false;
+				logWindowMenuItem.Checked = false;
 			}
 		}
 
-		private void OptionsMenuItem_Click(object sender, EventArgs e)
+		private void OpenLogSettings(object sender, EventArgs e)
 		{
-			saveLogMenuItem.Checked = false;
+			logSettingsMenuItem.Checked = false;
 			// The type is read before the dialog so a change can be detected afterwards.
 			string typeOfLogging = global::WelveTor.Properties.Settings.Default.TypeOfLogging;
 			SettingsForm2 settingsForm = new SettingsForm2(this);
@@ -370,7 +370,7 @@ namespace RadioControl
 				LogTable.Rows.Clear();
 			}
 			// The status is refreshed for the active target. The radio connection is checked first
-			// here, but after the DXCC target in LogButton_Click.
+			// here, but after the DXCC target in LogContact.
 			if (isRadioConnected)
 			{
 				ApplyStatusCommand(StringTable.GetMessage(132302));

@@ -4,7 +4,7 @@ namespace RadioControl
 {
     public partial class MainForm9 : Form
     {
-        // State of the callsign lookup that LogButton_Click and LookupAndAddRecord share. The
+        // State of the callsign lookup that LogContact and LookupAndAddRecord share. The
         // looked-up call is the logged contact's call, which the logbook exports read as lastSentText.
         private string lookupCallsign { get { return lastSentText; } set { lastSentText = value; } }
         private string ApiKey = "";

@@ -108,7 +108,7 @@ namespace RadioControl
         /// that page's text in a dialog, and writes all pages back only when the dialog returned
         /// OK.
         /// </summary>
-        private void OnPageButtonClick(global::System.Object sender, global::System.EventArgs e)
+        private void EditPage(global::System.Object sender, global::System.EventArgs e)
         {
             global::System.Windows.Forms.Control sourceControl = pageMenu.SourceControl;
             global::System.Boolean changed = false;

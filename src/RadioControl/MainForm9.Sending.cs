@@ -132,7 +132,7 @@ namespace RadioControl
       if (message.Contains(StringTable.Get(169904)))
       {
         // The menu action runs immediately, before the message is sent.
-        reportMenuItem.PerformClick();
+        logContactMenuItem.PerformClick();
         message = message.Replace(StringTable.Get(169904), "");
       }
       return message;
@@ -294,7 +294,7 @@ namespace RadioControl
         WelveTor.Properties.Settings.Default.LogOpen = false;
       if (this.qrzOpen)
         this.logWriter.Close();
-      if (this.saveLogMenuItem.Checked)
+      if (this.logSettingsMenuItem.Checked)
         this.optionsDialog.Close();
       WelveTor.Properties.Settings.Default.TerminalKeyerSpeed = Convert.ToInt32(this.brightnessSlider.Value);
       // Nothing above is persisted until this Save call.

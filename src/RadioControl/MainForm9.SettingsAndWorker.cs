@@ -141,7 +141,7 @@ namespace RadioControl
 
             if (WelveTor.Properties.Settings.Default.LogOpen == true)
             {
-                this.clearMenuItem.PerformClick();
+                this.logWindowMenuItem.PerformClick();
             }
         }
 

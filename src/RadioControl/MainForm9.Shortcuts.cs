@@ -109,7 +109,7 @@ namespace RadioControl
             // inspected.
             ResetCallButton(null);
         }
-        private void LoadTerminalFiles(object sender, System.EventArgs e)
+        private void EditMessagesAndLoadModeFile(object sender, System.EventArgs e)
         {
             EditMessages();
             if (WelveTor.Properties.Settings.Default.AssignTerminalFileToMode)

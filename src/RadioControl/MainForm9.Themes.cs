@@ -339,16 +339,16 @@ namespace RadioControl
             }
         }
 
-        private void OnSettingChanged(object sender, EventArgs e)
+        private void WriteLogFileWithHeader(object sender, EventArgs e)
         {
-            // IncludeHeader is set before WriteLogFile is called, so the file written on every
-            // setting change includes the header.
+            // IncludeHeader is set before WriteLogFile is called, so the record this menu item
+            // writes includes the header.
             IncludeHeader = true;
             bool result = WriteLogFile();
 
         }
 
-        private void OnFirstSpeechClick(object sender, EventArgs e)
+        private void AnnounceExitMenuOpening(object sender, EventArgs e)
         {
             if (WelveTor.Properties.Settings.Default.SpeechEnable)
             {
@@ -357,7 +357,7 @@ namespace RadioControl
             }
         }
 
-        private void OnSecondSpeechClick(object sender, EventArgs e)
+        private void AnnounceOptionsMenuOpening(object sender, EventArgs e)
         {
 
             if (WelveTor.Properties.Settings.Default.SpeechEnable)

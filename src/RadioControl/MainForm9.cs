@@ -91,26 +91,26 @@ namespace RadioControl
 
         #region << Designer controls >>
 
-        private ToolStripMenuItem fileMenuItem;
-        public ToolStripMenuItem saveLogMenuItem;
-        private ToolStripMenuItem editMenuItem;
-        public ToolStripMenuItem clearMenuItem;
-        private ToolStripMenuItem settingsMenuItem;
-        private ToolStripMenuItem helpMenuItem;
-        private ToolStripMenuItem speechMenuItem;
-        private ToolStripMenuItem colorMenuItem;
-        private ToolStripMenuItem fontMenuItem;
+        private ToolStripMenuItem writeLogFileMenuItem;
+        public ToolStripMenuItem logSettingsMenuItem;
+        private ToolStripMenuItem fileMenu;
+        public ToolStripMenuItem logWindowMenuItem;
+        private ToolStripMenuItem appearanceMenuItem;
+        private ToolStripMenuItem viewMenu;
         private ToolStripMenuItem exitMenuItem;
-        public ToolStripMenuItem reportMenuItem;
-        private ToolStripMenuItem viewMenuItem;
+        private ToolStripMenuItem optionsMenu;
+        private ToolStripMenuItem editMessagesMenuItem;
+        private ToolStripMenuItem loadMessageFileMenuItem;
+        public ToolStripMenuItem logContactMenuItem;
+        private ToolStripMenuItem helpMenuItem;
         private ContextMenuStrip sendContextMenu;
         private ToolStripMenuItem copyMenuItem;
         private System.Windows.Forms.ToolTip toolTip;
         private SaveFileDialog saveFileDialog;
-        private ToolStripMenuItem openLogMenuItem;
+        private ToolStripMenuItem exitMenu;
         private MenuStrip mainMenu;
         private ContextMenuStrip pageMenu;
-        private ToolStripMenuItem pasteMenuItem;
+        private ToolStripMenuItem editPageMenuItem;
         private OpenFileDialog openFileDialog;
         public CheckBox speechCheckBox;
         public Label statusLabel;

@@ -14,7 +14,7 @@ namespace RadioControl
             logGrid.ReadOnly = true;
             logGrid.DataSource = owner.LogTable;
             Controls.Add(logGrid);
-            FormClosed += new FormClosedEventHandler((sender, e) => { owner.isDirty = false; owner.clearMenuItem.Checked = false; });
+            FormClosed += new FormClosedEventHandler((sender, e) => { owner.isDirty = false; owner.logWindowMenuItem.Checked = false; });
         }
     }
 }

@@ -267,12 +267,12 @@ namespace RadioControl.Tests
                         MemoryTests.Field<Button>(options, "saveButton").PerformClick();
                     };
                     dialogs.Start();
-                    MemoryTests.Field<ToolStripMenuItem>(terminal, "saveLogMenuItem").PerformClick();
+                    MemoryTests.Field<ToolStripMenuItem>(terminal, "logSettingsMenuItem").PerformClick();
 
                     MemoryTests.Field<TextBox>(terminal, "commentTextBox").Text = "DL1XYZ";
                     MemoryTests.Field<TextBox>(terminal, "fieldTwoTextBox").Text = "339";
                     MemoryTests.Field<TextBox>(terminal, "callSignTextBox").Text = "229";
-                    DismissingMessages(() => { MemoryTests.Field<ToolStripMenuItem>(terminal, "reportMenuItem").PerformClick(); return 0; });
+                    DismissingMessages(() => { MemoryTests.Field<ToolStripMenuItem>(terminal, "logContactMenuItem").PerformClick(); return 0; });
                     Assert.Equal(StringTable.GetMessage(175079), MemoryTests.Field<TextBox>(terminal, "commentTextBox").Text);
                     System.Data.DataRow logged = terminal.LogTable.Rows[terminal.LogTable.Rows.Count - 1];
                     Assert.Equal("Beispiel", logged[1]);

@@ -263,11 +263,11 @@ namespace RadioControl.Tests
         {
             Control<ToolStripMenuItem>("menuAnalyzer").PerformClick();
             WaitFor(() => Showing(typeof(MainForm9)) != null);
-            MemoryTests.Field<ToolStripMenuItem>(Showing(typeof(MainForm9)), "viewMenuItem").PerformClick();
+            MemoryTests.Field<ToolStripMenuItem>(Showing(typeof(MainForm9)), "helpMenuItem").PerformClick();
             WaitFor(() => Showing(typeof(DocumentViewerForm)) != null);
             Showing(typeof(DocumentViewerForm)).Close();
             // Its close tells the terminal, so the help item opens it again.
-            MemoryTests.Field<ToolStripMenuItem>(Showing(typeof(MainForm9)), "viewMenuItem").PerformClick();
+            MemoryTests.Field<ToolStripMenuItem>(Showing(typeof(MainForm9)), "helpMenuItem").PerformClick();
             WaitFor(() => Showing(typeof(DocumentViewerForm)) != null);
             Showing(typeof(DocumentViewerForm)).Close();
             Control<ToolStripMenuItem>("menuAnalyzer").PerformClick();
