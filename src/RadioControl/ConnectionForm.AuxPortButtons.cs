@@ -247,7 +247,7 @@ namespace RadioControl {
 	/// A new non-modal about window is created on every click, so repeated clicks open several
 	/// windows.
 	/// </summary>
-	private void OnOpenDetailsClick(object sender, System.EventArgs e){
+	private void ShowAboutDialog(object sender, System.EventArgs e){
 		AboutDialog about = new AboutDialog();
 		about.Show();
 	}

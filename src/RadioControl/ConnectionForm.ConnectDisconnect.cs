@@ -17,7 +17,7 @@ namespace RadioControl
         /// state: the OK caption means a port is already open, so a click asks to disconnect; any
         /// other caption means a click tries to connect.
         /// </summary>
-        void ConnectClicked(object sender, EventArgs e)
+        void MainPortConnectClick(object sender, EventArgs e)
         {
             if (MainPortConnectButton.Text == StringTable.Get(164881)) // OK
             {
@@ -198,7 +198,7 @@ namespace RadioControl
                             WelveTor.Properties.Settings.Default.ComportReconnectInProgress = false;
                         }
                         WelveTor.Properties.Settings.Default.FirstRun = false;
-                        // Records USB as the connection type. DisconnectClicked compares this
+                        // Records USB as the connection type. OnPort1ButtonClick compares this
                         // value to decide whether to send the extra command before exiting.
                         WelveTor.Properties.Settings.Default.ConnectionType = StringTable.Get(50192); // USB
                     }
@@ -379,7 +379,7 @@ namespace RadioControl
         /// Handles the aux port 1 button. Its OK caption means port 1 is open, and a click then
         /// offers to disconnect and exit.
         /// </summary>
-        void DisconnectClicked(object sender, EventArgs e)
+        void OnPort1ButtonClick(object sender, EventArgs e)
         {
             if (Port1Button.Text == StringTable.Get(164881)) // OK
             {

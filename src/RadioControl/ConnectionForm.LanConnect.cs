@@ -11,7 +11,7 @@ namespace RadioControl
         /// Connect handler; a button caption ending in " Icom.." marks an existing connection, so a
         /// second click offers to quit instead of reconnecting.
         /// </summary>
-        async void ctlConnect_ClickAsync(object sender, EventArgs e)
+        async void LanConnectClickAsync(object sender, EventArgs e)
         {
             // Must match the caption set after a successful connect exactly, or the quit branch is
             // never reached.
@@ -29,8 +29,8 @@ namespace RadioControl
                     // run and the main port as disconnected.
                     WelveTor.Properties.Settings.Default.FirstRun = true;
                     WelveTor.Properties.Settings.Default.MainPortDisconnect = true;
-                    LoadSettingsAsync();
-                    // Exit(0) ends the process at once; LoadSettingsAsync is not awaited, so any
+                    SaveSettingsAsync();
+                    // Exit(0) ends the process at once; SaveSettingsAsync is not awaited, so any
                     // work it still has pending is cut off.
                     Environment.Exit(0);
                 }
@@ -168,12 +168,12 @@ namespace RadioControl
         /// <summary>
         /// Writes the settings to disk off the UI thread; the quit branch above does not wait for it.
         /// </summary>
-        Task LoadSettingsAsync()
+        Task SaveSettingsAsync()
         {
             return Task.Run(() => WelveTor.Properties.Settings.Default.Save());
         }
 
-        void frmLanSetup_FormClosed(object sender, FormClosedEventArgs e)
+        void DisconnectLanOnFormClosed(object sender, FormClosedEventArgs e)
         {
             // Sweeps are stopped only while the state is Major; a failure there does not block the
             // disconnect that follows.

@@ -122,7 +122,7 @@ namespace RadioControl
         /// The button caption picks the path. "Connect" saves the port settings and ends the
         /// process. Any other caption checks the server fields and opens the connection.
         /// </summary>
-        private void OnConnectClick(object sender, EventArgs e)
+        private void NetConnectClick(object sender, EventArgs e)
         {
             if (ConnectButton.Text == "Connect")
             {

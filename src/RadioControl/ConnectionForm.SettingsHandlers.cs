@@ -156,7 +156,7 @@ namespace RadioControl
         #endregion
         #region Events
         /// <summary>
-        /// The AUX VFO form exists only once OpenControlPanel has set Accepted, so it is closed
+        /// The AUX VFO form exists only once OpenAuxAutoVfoForm has set Accepted, so it is closed
         /// only in that case.
         /// </summary>
         private void OnFormClosing(object sender, FormClosingEventArgs e)
@@ -183,7 +183,7 @@ namespace RadioControl
         /// Accepted makes sure at most one AuxAutoVfoForm is created. Later clicks do nothing while
         /// the flag stays true.
         /// </summary>
-        private void OpenControlPanel(object sender, System.EventArgs e)
+        private void OpenAuxAutoVfoForm(object sender, System.EventArgs e)
         {
             if(!Accepted)
             {
@@ -339,7 +339,7 @@ namespace RadioControl
         /// The text is parsed with the invariant culture, so "70250.5" is accepted and "70250,5" is
         /// not. The range is inclusive: 70000 and 70500 both pass, 69999 and 70501 do not.
         /// </summary>
-        private void ValidateFrequency(object sender, EventArgs e)
+        private void ValidateCalibrationFactor(object sender, EventArgs e)
         {
             try
             {

@@ -347,7 +347,7 @@ namespace RadioControl
             }
         }
         // Speaks when the COM port is changed
-        private void HandleSpeechTextChanged(object sender, EventArgs e)
+        private void AnnounceComPort(object sender, EventArgs e)
         {
             // While shouldRedraw is true, port changes are silent.
             if (!shouldRedraw)
@@ -360,7 +360,7 @@ namespace RadioControl
             }
         }
         // Speaks when the baud rate is changed
-        private void HandleSpeechLabelChanged(object sender, EventArgs e)
+        private void AnnounceBaudRate(object sender, EventArgs e)
         {
             if (Settings.Default.SpeechEnable)
             {
@@ -470,14 +470,14 @@ namespace RadioControl
             }
         }
         // Shows a notice and opens the log file
-        private void HandleResetClicked(object sender, EventArgs e)
+        private void StartLogging(object sender, EventArgs e)
         {
             // MessageBox.Show blocks, so the log opens only after the notice is dismissed.
             MessageBox.Show(StringTable.Get(203611));
             FileLogger.Open();
         }
         // Submits the entered text, or warns when it is empty
-        private void HandleSaveClicked(object sender, EventArgs e)
+        private void LogCommandText(object sender, EventArgs e)
         {
             // Only an exactly empty string triggers the warning. Text made only of spaces is
             // submitted.

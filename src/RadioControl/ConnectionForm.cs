@@ -8,7 +8,7 @@ namespace RadioControl
   public partial class ConnectionForm : Form
   {
     /// <summary>
-    /// Built by OpenControlPanel, which hands it this form; one instance serves the whole lifetime
+    /// Built by OpenAuxAutoVfoForm, which hands it this form; one instance serves the whole lifetime
     /// of this form.
     /// </summary>
     private AuxAutoVfoForm auxAutoVfoForm;
