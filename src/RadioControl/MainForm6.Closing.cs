@@ -8,7 +8,7 @@ namespace RadioControl
             System.Windows.Forms.Form,
             IDocumentModel
     {
-        private void ToggleRunButtonClick(object sender, EventArgs e)
+        private void CycleTxBandwidth(object sender, EventArgs e)
         {
             if (bandwidthButton.Text == StringTable.Get(42935))
             {

@@ -378,7 +378,7 @@ namespace RadioControl
         /// The notch on/off state is read from the button's ForeColor, so any other code that
         /// recolours this button also changes what the next click sends.
         /// </summary>
-        private void NotchToggleClick(object sender, EventArgs e)
+        private void ToggleVox(object sender, EventArgs e)
         {
             if (notchToggleButton.ForeColor == activeColor)
             {

@@ -230,7 +230,7 @@ namespace RadioControl
         /// Sends overlayPanel2 to the back, which uncovers whatever lies beneath it. lastPanel
         /// records which panel was chosen.
         /// </summary>
-        private void ShowVfoAPanel(object sender, EventArgs e)
+        private void SendOverlayPanel2ToBack(object sender, EventArgs e)
         {
             overlayPanel2.SendToBack();
             lastPanel = StringTable.Get(45994);
@@ -240,7 +240,7 @@ namespace RadioControl
         /// lastPanel gets a different value here than in the VFO A handler, so code reading it can
         /// tell the two choices apart.
         /// </summary>
-        private void ShowVfoBPanel(object sender, EventArgs e)
+        private void SendVfoBPanelToBack(object sender, EventArgs e)
         {
             vfoBPanel.SendToBack();
             lastPanel = StringTable.Get(7230);

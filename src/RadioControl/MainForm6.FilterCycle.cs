@@ -85,7 +85,7 @@ buttonLock.FlatStyle=FlatStyle.Popup;}
 /// the next one and sends the matching setting to the active VFO. Any label change must keep these
 /// comparisons in step.
 /// </summary>
-private void CycleFilterButtonClick(object sender,System.EventArgs e){
+private void CycleDataMode(object sender,System.EventArgs e){
 if(
 currentMode!=StringTable.Get(20791)){
 // Only the modes listed here use the longer label cycle. Modes not listed and not handled below

@@ -534,7 +534,7 @@ namespace RadioControl
         public System.Windows.Forms.ToolStripMenuItem ModeMenuItem4;
         public System.Windows.Forms.ToolStripMenuItem ModeMenuItem5;
         private System.Windows.Forms.ToolStripMenuItem vfoBPanelMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem ExitItem;
+        private System.Windows.Forms.ToolStripMenuItem applyFilterMenuItem;
         private System.Windows.Forms.ToolStripMenuItem menuItem26;
         private System.Windows.Forms.ToolStripMenuItem menuItem27;
         private System.Windows.Forms.ToolStripMenuItem menuItem28;
