@@ -2024,8 +2024,8 @@ namespace RadioControl
             this.autoNotchCheckBox.CheckedChanged += new System.EventHandler(this.UpdateAutoNotch);
             this.menuItem1.Click += new System.EventHandler(this.OnPlaceholderEvent);
             this.button18.Click += new System.EventHandler(this.OnSpareEvent);
-            this.VoxButton.Click += new System.EventHandler(this.ToggleNotchButton);
-            this.BandwidthButton.Click += new System.EventHandler(this.CycleButtonText);
+            this.VoxButton.Click += new System.EventHandler(this.ToggleVox);
+            this.BandwidthButton.Click += new System.EventHandler(this.CycleTxBandwidth);
             this.autoUpdateMenuItem.Click += new System.EventHandler(this.UpdateToggleButton);
             this.StepUpButton.Click += new System.EventHandler(this.UpdateTrackButton);
             this.FormClosing += new FormClosingEventHandler(this.HandleShutdown);
@@ -2080,8 +2080,8 @@ namespace RadioControl
             this.sendAMenuItem.Click += new System.EventHandler(this.ToggleSendA);
             this.fourthOptionCheck.Click += new System.EventHandler(this.ToggleSendB);
             this.actionButton.Click += new System.EventHandler(this.UpdateButtonState);
-            this.dataFilterAButton.Click += new System.EventHandler(this.SelectPanelA);
-            this.dataFilterBButton.Click += new System.EventHandler(this.SelectPanelB);
+            this.dataFilterAButton.Click += new System.EventHandler(this.SendPanelVfoAToBack);
+            this.dataFilterBButton.Click += new System.EventHandler(this.SendPanelVfoBToBack);
             this.channel1MenuItem.Click += new System.EventHandler(this.ApplyChannel1);
             this.channel2MenuItem.Click += new System.EventHandler(this.ApplyChannel2);
             this.sendChannelButton.Click += new System.EventHandler(this.OnChannelChanged);

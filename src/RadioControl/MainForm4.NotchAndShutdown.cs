@@ -85,7 +85,7 @@ namespace RadioControl
         {
         }
 
-        private void ToggleNotchButton(object sender,
+        private void ToggleVox(object sender,
                         EventArgs e)
         {
             // The button's fore color holds the on/off state; each click flips the color and style
@@ -106,7 +106,7 @@ namespace RadioControl
             }
         }
 
-        private void CycleButtonText(object sender,
+        private void CycleTxBandwidth(object sender,
                         EventArgs e)
         {
             // Three states cycle in order: Enabled, then Mute, then Silence, then back to Enabled.

@@ -234,12 +234,12 @@ namespace RadioControl {
         /// The VFO A handler sends panelVfoA to the back and records which panel is current in
         /// cwApfPanelState.
         /// </summary>
-        private void SelectPanelA(object sender , System.EventArgs e) {
+        private void SendPanelVfoAToBack(object sender , System.EventArgs e) {
             panelVfoA.SendToBack();
             cwApfPanelState = StringTable.Get(45994);
         }
 
-        private void SelectPanelB(object sender , System.EventArgs e) {
+        private void SendPanelVfoBToBack(object sender , System.EventArgs e) {
             panelVfoB.SendToBack();
             cwApfPanelState = StringTable.Get(7230);
         }
