@@ -10,7 +10,7 @@ namespace RadioControl
         /// pick the frequency, save state, then write frequency and settings to the side named by
         /// activeVFO. A change to one handler usually needs the same change in the others.
         /// </summary>
-        private void OnBand1Click(object sender, EventArgs e)
+        private void OnBand30mClick(object sender, EventArgs e)
         {
             // Speech depends on currentBand while the rest of the handler depends on currentMode,
             // so the band can be announced even when the mode check later skips tuning, and the
@@ -65,10 +65,10 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Same steps as OnBand1Click, using flag isEntry05Enabled, read key 18420 and stored
+        /// Same steps as OnBand30mClick, using flag isEntry05Enabled, read key 18420 and stored
         /// entry06.
         /// </summary>
-        private void OnBand2Click(object sender, EventArgs e)
+        private void OnBand20mClick(object sender, EventArgs e)
         {
             if (WelveTor.Properties.Settings.Default.SpeechEnable && currentBand != StringTable.Get(20791))
             {
@@ -103,10 +103,10 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Same steps as OnBand1Click, using flag isEntry06Enabled, read key 18425 and stored
+        /// Same steps as OnBand30mClick, using flag isEntry06Enabled, read key 18425 and stored
         /// entry07.
         /// </summary>
-        private void OnBand3Click(object sender, EventArgs e)
+        private void OnBand17mClick(object sender, EventArgs e)
         {
             if (WelveTor.Properties.Settings.Default.SpeechEnable && currentBand != StringTable.Get(20791))
             {
@@ -141,10 +141,10 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Same steps as OnBand1Click, using flag isEntry07Enabled, read key 18430 and stored
+        /// Same steps as OnBand30mClick, using flag isEntry07Enabled, read key 18430 and stored
         /// entry08.
         /// </summary>
-        private void OnBand4Click(object sender, EventArgs e)
+        private void OnBand15mClick(object sender, EventArgs e)
         {
             if (WelveTor.Properties.Settings.Default.SpeechEnable && currentBand != StringTable.Get(20791))
             {
@@ -179,10 +179,10 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Same steps as OnBand1Click, using flag isEntry08Enabled, read key 18435 and stored
+        /// Same steps as OnBand30mClick, using flag isEntry08Enabled, read key 18435 and stored
         /// entry09.
         /// </summary>
-        private void OnBand5Click(object sender, EventArgs e)
+        private void OnBand12mClick(object sender, EventArgs e)
         {
             if (WelveTor.Properties.Settings.Default.SpeechEnable && currentBand != StringTable.Get(20791))
             {
@@ -217,10 +217,10 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Same steps as OnBand1Click, using flag isEntry09Enabled, read key 18440 and stored
+        /// Same steps as OnBand30mClick, using flag isEntry09Enabled, read key 18440 and stored
         /// entry10.
         /// </summary>
-        private void OnBand6Click(object sender, EventArgs e)
+        private void OnBand10mClick(object sender, EventArgs e)
         {
             if (WelveTor.Properties.Settings.Default.SpeechEnable && currentBand != StringTable.Get(20791))
             {
@@ -255,10 +255,10 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Same steps as OnBand1Click, using flag isEntry10Enabled, read key 18445 and stored
+        /// Same steps as OnBand30mClick, using flag isEntry10Enabled, read key 18445 and stored
         /// entry11.
         /// </summary>
-        private void OnBand7Click(object sender, EventArgs e)
+        private void OnBand6mClick(object sender, EventArgs e)
         {
             if (WelveTor.Properties.Settings.Default.SpeechEnable && currentBand != StringTable.Get(20791))
             {

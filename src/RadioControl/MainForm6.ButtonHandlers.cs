@@ -7,7 +7,7 @@ namespace RadioControl
     {
         private void OnSpareOneClick(object sender, System.EventArgs e)
         { }
-        private void OnTxButtonClick(object sender, System.EventArgs e)
+        private void ToggleTuner(object sender, System.EventArgs e)
         {
             // Acts only when currentMode is neither of the two excluded modes; in those modes the
             // click changes no color and sends nothing.
@@ -67,7 +67,7 @@ namespace RadioControl
         }
 
 
-        private void OnAltButtonClick(object sender, System.EventArgs e)
+        private void ToggleIp(object sender, System.EventArgs e)
         {
             // Acts only when currentMode is neither of the two excluded modes; in those modes the
             // click changes no color and sends nothing.
@@ -211,7 +211,7 @@ namespace RadioControl
         /// The listed modes return before anything is sent. In every other mode the polarity
         /// command is sent from dualWatchButton's color alone.
         /// </summary>
-        private void UpdateVfoColors(object sender, System.EventArgs e)
+        private void ToggleDualWatch(object sender, System.EventArgs e)
         {
             if (currentMode == StringTable.Get(38378) || currentMode == StringTable.Get(38393) || currentMode == StringTable.Get(42260) || currentMode == StringTable.Get(38262))
                 return;
@@ -266,7 +266,7 @@ namespace RadioControl
         }
 
 
-        private void OnMemoryStatusRequested(object sender, System.EventArgs e)
+        private void CopyVfo(object sender, System.EventArgs e)
         {
             // The status code is read once in every mode, and a second time unless currentMode is
             // the one tested below. Both results are discarded.
@@ -280,7 +280,7 @@ namespace RadioControl
         /// <summary>
         /// Unlike the other toggles, this one has no mode check and no speech announcement.
         /// </summary>
-        private void OnPowerButtonClick(object sender, System.EventArgs e)
+        private void ToggleSplitButton(object sender, System.EventArgs e)
         {
             if (splitButton.ForeColor == inactiveColor)
             {
@@ -344,7 +344,7 @@ namespace RadioControl
         /// The command follows checkBoxChannelC.Checked directly, so a change made in code to
         /// Checked also sends the command and, if enabled, the speech.
         /// </summary>
-        private void OnSpeechCheckedChanged(object sender, System.EventArgs e)
+        private void OnNoiseReductionCheckedChanged(object sender, System.EventArgs e)
         {
             if (checkBoxChannelC.Checked)
             {
@@ -367,7 +367,7 @@ namespace RadioControl
             }
         }
 
-        private void OnStatusCheckedChanged(object sender, System.EventArgs e)
+        private void OnNoiseBlankerCheckedChanged(object sender, System.EventArgs e)
         {
             // The LED command follows checkBoxChannelA.Checked. As with the other checkboxes, a
             // change made in code also reaches the radio.
@@ -398,10 +398,10 @@ namespace RadioControl
         { }
 
 
-        private void OnLogCheckedChanged(object sender, System.EventArgs e)
+        private void OnMonitorCheckedChanged(object sender, System.EventArgs e)
         {
             // WriteMonitorStatus follows checkBoxChannelD.Checked. This is a separate command from
-            // the WriteNoiseReduction sent by OnSpeechCheckedChanged.
+            // the WriteNoiseReduction sent by OnNoiseReductionCheckedChanged.
             if (checkBoxChannelD.Checked)
             {
                 DeviceCommands.WriteMonitorStatus(StringTable.Get(18632));
@@ -429,7 +429,7 @@ namespace RadioControl
         /// Every change of the slider value is sent unfiltered, so dragging it sends one
         /// WriteCompressionLevel per step. The range is whatever the slider's Minimum and Maximum allow.
         /// </summary>
-        private void OnVolumeValueChanged(object sender, System.EventArgs e)
+        private void OnCompressionLevelValueChanged(object sender, System.EventArgs e)
         {
             DeviceCommands.WriteCompressionLevel(compressionLevelSlider.Value);
         }

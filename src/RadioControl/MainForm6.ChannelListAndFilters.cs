@@ -168,7 +168,7 @@ namespace RadioControl
             }
         }
 
-        private void OnFilterButtonClick(object sender, System.EventArgs e)
+        private void OnRefreshButtonClick(object sender, System.EventArgs e)
         {
             // The button's ForeColor serves as the on/off state, so it must be set to
             // inactiveColor or activeColor exactly for the toggle to flip.
@@ -200,7 +200,7 @@ namespace RadioControl
                 }
             }
         }
-        private void OnPttMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void OnBreakInMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             //On right click
             if (e.Button == System.Windows.Forms.MouseButtons.Right)

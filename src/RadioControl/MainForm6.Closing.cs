@@ -42,7 +42,7 @@ namespace RadioControl
             }
         }
 
-        private void AnnounceForeColorState(object sender, EventArgs e)
+        private void ToggleRit(object sender, EventArgs e)
         {
             if (buttonSendText.ForeColor == inactiveColor)
             {
@@ -64,7 +64,7 @@ namespace RadioControl
             }
         }
 
-        private void AnnounceModeState(object sender, EventArgs e)
+        private void ToggleXit(object sender, EventArgs e)
         {
             if (currentMode != StringTable.Get(42260) && currentMode != StringTable.Get(20791))
             {

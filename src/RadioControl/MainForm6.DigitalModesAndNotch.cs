@@ -228,7 +228,7 @@ namespace RadioControl
         /// Steps the AGC setting through three states. The button text is the only record of the
         /// current state, so renaming any of those strings breaks the cycle.
         /// </summary>
-        private void ModeToggleClick(object sender, EventArgs e)
+        private void CycleAgc(object sender, EventArgs e)
         {
             if (this.agcButton.Text == StringTable.Get( 48665))
             {

@@ -12,7 +12,7 @@ public partial class MainForm6:Form
 /// The speech announcement comes before any radio write, so it is heard even if a later write is
 /// slow. StopSpeaking cuts off an earlier announcement so they don't queue up.
 /// </summary>
-private void UpdateFilterDisplay(object sender,System.EventArgs e){if(WelveTor.Properties.Settings.Default.SpeechEnable){SpeechService.StopSpeaking();SpeechService.Speak(StringTable.Get(228279));
+private void DigitalButtonClick(object sender,System.EventArgs e){if(WelveTor.Properties.Settings.Default.SpeechEnable){SpeechService.StopSpeaking();SpeechService.Speak(StringTable.Get(228279));
 }
 ResetButtonStyles();
 buttonAux.ForeColor=

@@ -17,7 +17,7 @@ namespace RadioControl
         /// to the radio. Any text outside the first two states falls through to the last branch,
         /// which resets the cycle to its start.
         /// </summary>
-        private void OnModeButtonClick(object sender, System.EventArgs e)
+        private void CycleBreakIn(object sender, System.EventArgs e)
         {
             if (breakInButton.Text == StringTable.GetString(18625))
             {

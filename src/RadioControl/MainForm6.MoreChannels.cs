@@ -260,7 +260,7 @@ namespace RadioControl
         /// Switches a mode on or off to follow the checkbox. Nothing is sent while currentMode
         /// equals the excluded value.
         /// </summary>
-        private void ApplyModeChange(object sender, EventArgs e)
+        private void OnDigiSelCheckedChanged(object sender, EventArgs e)
         {
             // When currentMode is null it is not equal to the table entry, so the command is still
             // sent.

@@ -189,7 +189,7 @@ namespace RadioControl
 			string currentMode = DeviceCommands.WriteMainBand();
 		}
 
-		private void TogglePrimary(object sender, EventArgs e)
+		private void ToggleSatelliteMode(object sender, EventArgs e)
 		{
 			if (offsetEnabled)
 			{
@@ -247,7 +247,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnConnectClick(object sender, EventArgs e)
+		private void ToggleAfc(object sender, EventArgs e)
 		{
 			if (connectButton.ForeColor == inactiveColor)
 			{
@@ -339,7 +339,7 @@ namespace RadioControl
 			WelveTor.Properties.Settings.Default.BandPanel = StringTable.Get(18314);
 			SaveAndResetBands();
 			// Showing the band panel clears offsetEnabled, which releases the guards in
-			// ToggleSecondaryForm and TogglePrimary.
+			// ToggleSecondaryForm and ToggleSatelliteMode.
 			offsetEnabled = false;
 		}
 

@@ -22,7 +22,7 @@ namespace RadioControl
         /// Writes the alarm state from the checkbox. The value used when checked is the same one
         /// OnModeCycleClick writes in its two-state branch.
         /// </summary>
-        private void OnSpeakCheckedChanged(object sender, EventArgs e)
+        private void OnCompressionCheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxChannelE.Checked == true)
             {
@@ -152,7 +152,7 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// The status value sent here is the same one OnDataCheckChanged writes as its region when
+        /// The status value sent here is the same one OnApfTypeACheckChanged writes as its region when
         /// checked.
         /// </summary>
         private void OnStatusRefresh(object sender, EventArgs e)
@@ -179,9 +179,9 @@ namespace RadioControl
 
         /// <summary>
         /// The region value follows the checkbox state. It is the mirror image of
-        /// OnLockCheckChanged: each checkbox sends opposite values for checked and unchecked.
+        /// OnApfTypeBCheckChanged: each checkbox sends opposite values for checked and unchecked.
         /// </summary>
-        private void OnDataCheckChanged(object sender, EventArgs e)
+        private void OnApfTypeACheckChanged(object sender, EventArgs e)
         {
             if (checkApfTypeA.Checked == true)
             {
@@ -206,10 +206,10 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Checked here sends the value that OnDataCheckChanged sends when unchecked, and the
+        /// Checked here sends the value that OnApfTypeACheckChanged sends when unchecked, and the
         /// reverse. Each choice is paired with the matching announcement.
         /// </summary>
-        private void OnLockCheckChanged(object sender, EventArgs e)
+        private void OnApfTypeBCheckChanged(object sender, EventArgs e)
         {
             if (checkApfTypeB.Checked == true)
             {

@@ -12,7 +12,7 @@ namespace RadioControl
         /// <summary>
         /// This toggles switching the meter on transmit and saves the choice in the settings.
         /// </summary>
-        private void OnMenuItemClick(object sender, EventArgs e)
+        private void OnSwitchMeterClick(object sender, EventArgs e)
         {
             if (menuSwitchMeter.Checked == true)
             {

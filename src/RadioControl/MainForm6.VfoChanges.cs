@@ -235,7 +235,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnVfoAChanged(object sender, EventArgs e)
+		private void OnBand160mClick(object sender, EventArgs e)
 		{
 			// StopSpeaking comes first so that quick band changes do not queue several
 			// announcements.
@@ -282,7 +282,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnVfoBChanged(object sender, EventArgs e)
+		private void OnBand80mClick(object sender, EventArgs e)
 		{
 			if (Settings.Default.SpeechEnable && currentBand != StringTable.GetString(20791))
 			{
@@ -325,7 +325,7 @@ namespace RadioControl
 		/// Unlike the other bands, the 60 m write always uses WriteCounterValue and the receiver
 		/// string 21223, whatever activeVFO is. SaveBandState runs before the flag test here.
 		/// </summary>
-		private void OnDefault60MChannelChanged(object sender, EventArgs e)
+		private void OnBand60mClick(object sender, EventArgs e)
 		{
 			if (Settings.Default.SpeechEnable && currentBand != StringTable.GetString(20791))
 			{
@@ -420,7 +420,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnVfoCChanged(object sender, EventArgs e)
+		private void OnBand40mClick(object sender, EventArgs e)
 		{
 			if (Settings.Default.SpeechEnable && currentBand != StringTable.GetString(20791))
 			{

@@ -270,7 +270,7 @@ namespace RadioControl
         /// the text matches none of the three values, nothing is written and the text stays as it
         /// is.
         /// </summary>
-        private void ToggleModeCheckBox(object sender, System.EventArgs e)
+        private void CycleKeyerType(object sender, System.EventArgs e)
         {
             checkBoxChannelJ.Checked = true;
             // The branches are else-if, so one click advances exactly one step. Separate ifs would
