@@ -10,7 +10,7 @@ namespace RadioControl
 {
     public partial class MainForm6: Form, IDocumentModel
     {
-        private void PopulateChannelList(object sender, System.ComponentModel.CancelEventArgs e)
+        private void PopulateAgcTcItems(object sender, System.ComponentModel.CancelEventArgs e)
         {
             try
             {
@@ -76,7 +76,7 @@ namespace RadioControl
             }
         }
 
-        private void OnChannelIndexChanged(object sender, System.EventArgs e)
+        private void OnAgcTcSelectionChanged(object sender, System.EventArgs e)
         {
             // Sends the raw position in the list, not the label, so the index must line up with
             // the item order built for the current model.
@@ -146,7 +146,7 @@ namespace RadioControl
             this.statusCombo.Text = DeviceCommands.ReadAttenuator() + " Gain";
         }
 
-        private void ApplyStatusFilter(object sender, System.EventArgs e)
+        private void ApplyAttenuatorSelection(object sender, System.EventArgs e)
         {
             // The plain label "RADIO" maps to channel "19"; every other entry is cut at its first
             // space, so "12 Gain" sends "12".

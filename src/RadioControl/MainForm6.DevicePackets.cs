@@ -414,22 +414,22 @@ namespace RadioControl
             }
         }
 
-        private void BringPrimaryPanelToFront(object sender, EventArgs e)
+        private void BringExtraPanelToFront(object sender, EventArgs e)
         {
             extraPanel.BringToFront();
         }
 
-        private void BringSecondaryPanelToFront(object sender, EventArgs e)
+        private void BringBandPanelToFront(object sender, EventArgs e)
         {
             bandPanel.BringToFront();
         }
 
-        private void BringTertiaryPanelToFront(object sender, EventArgs e)
+        private void BringVfoBPanelToFront(object sender, EventArgs e)
         {
             vfoBPanel.BringToFront();
         }
 
-        private void BringQuaternaryPanelToFront(object sender, EventArgs e)
+        private void BringOverlayPanel2ToFront(object sender, EventArgs e)
         {
             overlayPanel2.BringToFront();
         }

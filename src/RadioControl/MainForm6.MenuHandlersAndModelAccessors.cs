@@ -162,7 +162,7 @@ namespace RadioControl
             }
         }
 
-        private void ToggleDockedPanel(
+        private void ToggleImportWindow(
           object sender,
           EventArgs e)
         {
@@ -185,7 +185,7 @@ namespace RadioControl
             }
         }
 
-        private void ToggleScopeWindow(
+        private void ToggleKeyerMemoryWindow(
           object sender,
           EventArgs e)
         {
@@ -203,7 +203,7 @@ namespace RadioControl
             }
         }
 
-        private void ToggleMemoryWindow(
+        private void ToggleMacroWindow(
           object sender,
           EventArgs e)
         {
@@ -221,7 +221,7 @@ namespace RadioControl
             }
         }
 
-        private void ToggleSettingsPanel(
+        private void TogglePageCacheWindow(
           object sender,
           EventArgs e)
         {

@@ -6,7 +6,7 @@ namespace RadioControl
 {
     public partial class MainForm6 : Form, IDocumentModel
     {
-        private void UpdateSpeechState(object sender, EventArgs e)
+        private void SyncSplitMenuEnabled(object sender, EventArgs e)
         {
             // The split item follows the enabled state of sessionHost each time this handler runs.
             if (sessionHost.IsEnabled)
@@ -310,7 +310,7 @@ namespace RadioControl
             return false;
         }
 
-        private void InitializeScopeState(object sender, EventArgs e)
+        private void UpdateK3ScopeMenu(object sender, EventArgs e)
         {
             // The scope item is only ever enabled here, never disabled, so it stays enabled once
             // the setting has matched.

@@ -9,25 +9,25 @@ namespace RadioControl
         /// This load handler does no work. Its only job is to keep the designer's event binding in
         /// place.
         /// </summary>
-        private void OnUsbButtonLoad(		// btnUsb
+        private void OnUsbButtonEnter(		// btnUsb
             object sender,
             System.EventArgs e)
         {
         }
 
-        private void OnLsbButtonLoad(		// btnLsb
+        private void OnLsbButtonEnter(		// btnLsb
             object sender,
             System.EventArgs e)
         {
         }
 
-        private void OnCwButtonLoad(		// btnCw
+        private void OnCwButtonEnter(		// btnCw
             object sender,
             System.EventArgs e)
         {
         }
 
-        private void OnCwrButtonLoad(		// btnCwR
+        private void OnCwrButtonEnter(		// btnCwR
             object sender,
             System.EventArgs e)
         {

@@ -253,7 +253,7 @@ public partial class MainForm6 : Form, IDocumentModel
 		int num2 = volumeSlider.Value * 100 / 255;
 		hoverTips.SetToolTip(volumeSlider, Convert.ToString(num2));
 	}
-	private void OnGainScrolled(object sender, ScrollEventArgs e)
+	private void OnMonitorLevelScrolled(object sender, ScrollEventArgs e)
 	{
 		string text = DeviceCommands.WriteMonitorLevel(monitorLevelSlider.Value);
 		int num = monitorLevelSlider.Value * 100 / 255;
@@ -264,7 +264,7 @@ public partial class MainForm6 : Form, IDocumentModel
 			SpeechService.Speak("Monitor volume set to " + Convert.ToString(num));
 		}
 	}
-	private void OnFilterScrolled(object sender, ScrollEventArgs e)
+	private void OnCompressionLevelScrolled(object sender, ScrollEventArgs e)
 	{
 		string text = DeviceCommands.WriteCompressionLevel(compressionLevelSlider.Value);
 		// This slider scales by 10 rather than 100, so its displayed range
@@ -277,7 +277,7 @@ public partial class MainForm6 : Form, IDocumentModel
 			SpeechService.Speak("Monitor volume set to " + Convert.ToString(num));
 		}
 	}
-	private void OnSquelchScrolled(object sender, ScrollEventArgs e)
+	private void OnVoxGainScrolled(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteVoxLevel(voxGainSlider.Value);
 		int num = voxGainSlider.Value * 100 / 255;
@@ -288,7 +288,7 @@ public partial class MainForm6 : Form, IDocumentModel
 			SpeechService.Speak("Monitor volume set to " + Convert.ToString(num));
 		}
 	}
-	private void OnNoiseScrolled(object sender, ScrollEventArgs e)
+	private void OnAntiVoxGainScrolled(object sender, ScrollEventArgs e)
 	{
 		string text = DeviceCommands.WriteAntiVoxLevel(antivoxGainSlider.Value);
 		int num = antivoxGainSlider.Value * 100 / 255;
@@ -299,7 +299,7 @@ public partial class MainForm6 : Form, IDocumentModel
 			SpeechService.Speak("Mic gain was set to " + Convert.ToString(num));
 		}
 	}
-	private void OnTimeConstantScrolled(object sender, ScrollEventArgs e)
+	private void OnVoxDelayScrolled(object sender, ScrollEventArgs e)
 	{
 		string text = DeviceCommands.WriteVoxDelay(voxDelaySlider.Value);
 		// The value is shown in tenths, e.g. 35 shows as 3.5. Convert.ToString uses the current
@@ -312,7 +312,7 @@ public partial class MainForm6 : Form, IDocumentModel
 			SpeechService.Speak("Speech processor drive was set to " + Convert.ToString(value));
 		}
 	}
-	private void OnFrequencyScrolled(object sender, ScrollEventArgs e)
+	private void OnCwPitchScrolled(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteCwPitch(cwPitchSlider.Value);
 		// Maps 0..255 onto 300..900 Hz, e.g. 128 * 600 / 255 + 300 = 601.
@@ -338,7 +338,7 @@ public partial class MainForm6 : Form, IDocumentModel
 			SpeechService.Speak(Convert.ToString(num) + " decibels of voice processing");
 		}
 	}
-	private void OnIndexScrolled(object sender, ScrollEventArgs e)
+	private void OnPtInnerScrolled(object sender, ScrollEventArgs e)
 	{
 		string text = DeviceCommands.WritePtInner(pitchSlider.Value);
 		if (Settings.Default.SpeechEnable)
@@ -348,7 +348,7 @@ public partial class MainForm6 : Form, IDocumentModel
 			SpeechService.Speak("Noise gate threshold was set to " + Convert.ToString(pitchSlider.Value));
 		}
 	}
-	private void OnChannelScrolled(object sender, ScrollEventArgs e)
+	private void OnPtOuterScrolled(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WritePtOuter(channelSlider.Value);
 		if (Settings.Default.SpeechEnable)
@@ -357,7 +357,7 @@ public partial class MainForm6 : Form, IDocumentModel
 			SpeechService.Speak("Cw pitch was set to " + Convert.ToString(channelSlider.Value));
 		}
 	}
-	private void OnStepScrolled(object sender, ScrollEventArgs e)
+	private void OnNoiseDepthScrolled(object sender, ScrollEventArgs e)
 	{
 		// Outside "dv_test" the value goes through one command for every band. In "dv_test" only
 		// 160m, 80m and 60m write a per-band profile value, and any other band sends nothing.

@@ -6,7 +6,7 @@ namespace RadioControl
 {
 	public partial class MainForm6 : Form, IDocumentModel
 	{
-		private void OnLevelScroll(object sender, ScrollEventArgs e)
+		private void OnNoiseWidthScroll(object sender, ScrollEventArgs e)
 		{
 			// In the mode matched here the value is written to a per-band target chosen by bnBand;
 			// a band matching none of the three sends nothing, but the tooltip and speech below
@@ -43,7 +43,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnVolumeScroll(object sender, ScrollEventArgs e)
+		private void OnNoiseBlankerLevelScroll(object sender, ScrollEventArgs e)
 		{
 			DeviceCommands.WriteNoiseBlankerLevel(Convert.ToInt32(noiseBlankerLevelSlider.Value));
 			// Scales the 0..255 slider by 100 with truncating integer division, so 255
@@ -57,7 +57,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnOffsetScroll(object sender, ScrollEventArgs e)
+		private void OnDigiSelLevelScroll(object sender, ScrollEventArgs e)
 		{
 			// Nothing is sent or spoken in the excluded mode, and unlike most handlers this one
 			// never sets a tooltip.
@@ -72,7 +72,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnBrightnessScroll(object sender, ScrollEventArgs e)
+		private void OnNoiseReductionLevelScroll(object sender, ScrollEventArgs e)
 		{
 			DeviceCommands.WriteNoiseReductionLevel(brightnessSlider2.Value);
 			// Maps 0..255 onto 0..15 with truncation: 17 is the first position to show 1, and 255
@@ -86,7 +86,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnGainScroll(object sender, ScrollEventArgs e)
+		private void OnManualNotchScroll(object sender, ScrollEventArgs e)
 		{
 			DeviceCommands.WriteManualNotchLevel(gainSlider.Value);
 			// Announced raw: the spoken value is the slider position itself, not rescaled to a
@@ -98,7 +98,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnTuneScroll(object sender, ScrollEventArgs e)
+		private void OnApfPositionScroll(object sender, ScrollEventArgs e)
 		{
 			// Both listed modes suppress the write and the announcement entirely.
 			if ((currentMode != StringTable.Get(44223)) && (currentMode != StringTable.Get(38024)))
@@ -112,7 +112,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnStepScroll(object sender, ScrollEventArgs e)
+		private void OnApfLevelScroll(object sender, ScrollEventArgs e)
 		{
 			string micScanValue = DeviceCommands.WriteApfLevel(Convert.ToString(secondarySlider.Value));
 			int valueInd = (secondarySlider.Value);
@@ -124,7 +124,7 @@ namespace RadioControl
 			}
 		}
 
-		private void OnContrastScroll(object sender, ScrollEventArgs e)
+		private void OnIfFilterWidthScroll(object sender, ScrollEventArgs e)
 		{
 			DeviceCommands.WriteIfFilterWidth(bandwidthSlider.Value);
 			if (WelveTor.Properties.Settings.Default.SpeechEnable == true)

@@ -391,7 +391,7 @@ namespace RadioControl
 			
 		}
 
-		private void OnHelpClick(object sender, EventArgs e)
+		private void ShowAboutWindow(object sender, EventArgs e)
 		{
 			AboutDialog era = new AboutDialog();
 			era.Show();

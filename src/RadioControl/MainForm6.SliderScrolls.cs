@@ -199,7 +199,7 @@ namespace RadioControl
             DisplayBox.Text = frequencyText;
         }
 
-        private void OnAttenuationScroll(object sender, ScrollEventArgs e)
+        private void OnAudioVolumeScroll(object sender, ScrollEventArgs e)
         {
             // While slider events are being ignored, the slider is held at zero and nothing is
             // sent.
@@ -239,7 +239,7 @@ namespace RadioControl
         /// This sends the mic gain slider value to the radio, updates the tooltip and speaks the
         /// new level.
         /// </summary>
-        private void OnMicGainScroll(object sender, ScrollEventArgs e)
+        private void OnRfGainScroll(object sender, ScrollEventArgs e)
         {
             var result = DeviceCommands.WriteRfGain(sliderMicGain.Value);
 

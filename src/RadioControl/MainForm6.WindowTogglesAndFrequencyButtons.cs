@@ -201,7 +201,7 @@ namespace RadioControl
 			}
 		}
 
-		private void ToggleMemory(object sender, EventArgs e)
+		private void ToggleSpotWindow(object sender, EventArgs e)
 		{
 			if (memoryMenuItem.Checked)
 			{
@@ -216,7 +216,7 @@ namespace RadioControl
 			}
 		}
 
-		private void ToggleKeyer(object sender, EventArgs e)
+		private void ToggleChannel(object sender, EventArgs e)
 		{
 			if (keyerMenuItem.Checked)
 			{
