@@ -9,7 +9,7 @@ namespace RadioControl {
     /// next label and sends that setting's command. The step sequence differs per model, and the
     /// order of the label tests sets that sequence.
     /// </summary>
-    void HandleButtonClick(object sender, System.EventArgs e) {
+    void OnAttenuatorClick(object sender, System.EventArgs e) {
       // Each branch of this outer chain covers one model, or two models that share a step
       // sequence. If currentMode matches none of them, the click changes nothing and nothing is
       // sent to the radio.

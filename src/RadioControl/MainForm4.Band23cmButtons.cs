@@ -152,7 +152,7 @@ namespace RadioControl
         /// Cycles the radio option through three states in a fixed order: 53042, then 53049, then
         /// 53056, then back to 53042.
         /// </summary>
-        private void ToggleLanguage(object sender, EventArgs e)
+        private void CycleKeyerType(object sender, EventArgs e)
         {
             // The box is forced checked on every click, so the current state is kept in its Text,
             // not in Checked.

@@ -9,7 +9,7 @@ namespace RadioControl {
         /// currentMode; the button's current Text is the only record of the state, so renaming a
         /// label without updating its comparison breaks the cycle.
         /// </summary>
-        private void OnModeButtonClick(object sender, System.EventArgs e) {
+        private void CycleDataMode(object sender, System.EventArgs e) {
             if (currentMode != "A50")
             {
                 // These models cycle four states: SCAN -> SCAN OFF -> WRITE OFF -> WRITE SCAN ->
@@ -311,7 +311,7 @@ namespace RadioControl {
         /// CA0. Any label not listed, including an initial one, falls to the last branch and resets
         /// to "Dump Off" with CA0.
         /// </summary>
-        private void OnToggleButtonClick(object sender, System.EventArgs e) {
+        private void CycleAgc(object sender, System.EventArgs e) {
             if (agcButton.Text == "Dump Off")
             {
                 agcButton.Text = "Dump On";

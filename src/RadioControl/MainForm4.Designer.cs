@@ -285,7 +285,7 @@ namespace RadioControl
             }
         }
 
-        private void UpdateSpeechState(object sender, EventArgs e)
+        private void OnDigiSelCheckedChanged(object sender, EventArgs e)
         {
             if (currentMode != StringTable.GetString(20791))
             {
@@ -302,7 +302,7 @@ namespace RadioControl
             }
         }
 
-        private void PopulateFilterItems(object sender, System.ComponentModel.CancelEventArgs e)
+        private void PopulateAgcTcItems(object sender, System.ComponentModel.CancelEventArgs e)
         {
             try
             {
@@ -358,7 +358,7 @@ namespace RadioControl
             }
         }
 
-        private void OnFilterSelectionChanged(object sender, EventArgs e)
+        private void OnAgcTcSelectionChanged(object sender, EventArgs e)
         {
             string text = DeviceCommands.WriteAgcTc(filterComboBox.SelectedIndex);
         }
@@ -1983,27 +1983,27 @@ namespace RadioControl
             this.antennaButton.Click += new System.EventHandler(this.CycleAntenna);
             this.rxAnt1Button.Click += new System.EventHandler(this.ToggleSpeech);
             this.PreAmpButton.Click += new System.EventHandler(this.HandleClick);
-            this.attenuatorButton.Click += new System.EventHandler(this.HandleButtonClick);
+            this.attenuatorButton.Click += new System.EventHandler(this.OnAttenuatorClick);
             this.TunerPrimaryButton.Click += new System.EventHandler(this.ToggleTuner);
             this.ToggleButton.Click += new System.EventHandler(this.ApplyAlternateButtonStyle);
             this.IpButton.Click += new System.EventHandler(this.ToggleIp);
             this.panelVfoA.Click += new System.EventHandler(this.SelectVfoAFromModes);
             this.panelVfoB.Click += new System.EventHandler(this.SelectVfoBFromModes);
-            this.menuItemMode.Click += new System.EventHandler(this.RefreshVfoLabelFromMode);
-            this.vfoBButton.Click += new System.EventHandler(this.SwapVfoButtonStyles);
-            this.statusCheckBox.CheckedChanged += new System.EventHandler(this.LogCurrentStatus);
-            this.splitButton2.Click += new System.EventHandler(this.ToggleStatusButton);
+            this.menuItemMode.Click += new System.EventHandler(this.ToggleDualWatch);
+            this.vfoBButton.Click += new System.EventHandler(this.OnVfoSwapClick);
+            this.statusCheckBox.CheckedChanged += new System.EventHandler(this.CopyVfo);
+            this.splitButton2.Click += new System.EventHandler(this.ToggleSplitButton);
             this.step1Button.Click += new System.EventHandler(this.SelectStep1);
             this.step10Button.Click += new System.EventHandler(this.SelectStep10);
             this.step100Button.Click += new System.EventHandler(this.SelectStep100);
             this.button8.Click += new System.EventHandler(this.OnSpareButtonOneClick);
             this.button9.Click += new System.EventHandler(this.OnSpareButtonTwoClick);
             this.noiseReductionCheckBox.CheckedChanged += new System.EventHandler(this.OnNoiseReductionCheckedChanged);
-            this.logOptionCheckBox.CheckedChanged += new System.EventHandler(this.OnLogOptionCheckedChanged);
+            this.logOptionCheckBox.CheckedChanged += new System.EventHandler(this.OnNoiseBlankerCheckedChanged);
             this.button10.Click += new System.EventHandler(this.OnSpareButtonThreeClick);
             this.button11.Click += new System.EventHandler(this.OnSpareButtonFourClick);
             this.MonitorCheckBox.CheckedChanged += new System.EventHandler(this.OnMonitorCheckedChanged);
-            this.compressionLevelButton.Click += new System.EventHandler(this.OnComboSelectionChanged);
+            this.compressionLevelButton.Click += new System.EventHandler(this.OnCompressionLevelClick);
             this.button13.Click += new System.EventHandler(this.OnSpareButtonFiveClick);
             this.button14.Click += new System.EventHandler(this.OnSpareButtonSixClick);
             this.button15.Click += new System.EventHandler(this.OnSpareButtonSevenClick);
@@ -2016,18 +2016,18 @@ namespace RadioControl
             this.amButton.Click += new System.EventHandler(this.AmButtonClick);
             this.fmButton.Click += new System.EventHandler(this.FmButtonClick);
             this.pskrButton.Click += new System.EventHandler(this.DigitalButtonClick);
-            this.dataModeButton.Click += new System.EventHandler(this.OnModeButtonClick);
+            this.dataModeButton.Click += new System.EventHandler(this.CycleDataMode);
             this.pskButton.Click += new System.EventHandler(this.OnPskButtonClick);
             this.rttyrButton.Click += new System.EventHandler(this.OnRttyrButtonClick);
             this.rttyButton.Click += new System.EventHandler(this.OnRttyButtonClick);
-            this.agcButton.Click += new System.EventHandler(this.OnToggleButtonClick);
+            this.agcButton.Click += new System.EventHandler(this.CycleAgc);
             this.autoNotchCheckBox.CheckedChanged += new System.EventHandler(this.UpdateAutoNotch);
             this.menuItem1.Click += new System.EventHandler(this.OnPlaceholderEvent);
             this.button18.Click += new System.EventHandler(this.OnSpareEvent);
             this.VoxButton.Click += new System.EventHandler(this.ToggleVox);
             this.BandwidthButton.Click += new System.EventHandler(this.CycleTxBandwidth);
-            this.autoUpdateMenuItem.Click += new System.EventHandler(this.UpdateToggleButton);
-            this.StepUpButton.Click += new System.EventHandler(this.UpdateTrackButton);
+            this.autoUpdateMenuItem.Click += new System.EventHandler(this.ToggleRit);
+            this.StepUpButton.Click += new System.EventHandler(this.ToggleXit);
             this.FormClosing += new FormClosingEventHandler(this.HandleShutdown);
             this.cornerKeypadLabel.MouseDown += new MouseEventHandler(this.ShowKeypadOnClick);
             this.offsetKeypadLabel.MouseDown += new MouseEventHandler(this.OpenKeypadOnMouseDown);
@@ -2076,7 +2076,7 @@ namespace RadioControl
             this.ToggleWindowItem.Click += new System.EventHandler(this.ToggleMeterWindow);
             this.label3.MouseDown += new MouseEventHandler(this.OnTuneMouseDown);
             this.label4.MouseDown += new MouseEventHandler(this.OnTuneMouseUp);
-            this.CompressionCheckBox.CheckedChanged += new System.EventHandler(this.SendModeCommand);
+            this.CompressionCheckBox.CheckedChanged += new System.EventHandler(this.OnCompressionCheckedChanged);
             this.sendAMenuItem.Click += new System.EventHandler(this.ToggleSendA);
             this.fourthOptionCheck.Click += new System.EventHandler(this.ToggleSendB);
             this.actionButton.Click += new System.EventHandler(this.UpdateButtonState);
@@ -2087,15 +2087,15 @@ namespace RadioControl
             this.sendChannelButton.Click += new System.EventHandler(this.OnChannelChanged);
             this.channelComboBox.Validating += new System.ComponentModel.CancelEventHandler(this.OnChannelClosing);
             this.bandwidthComboBox.Validating += new System.ComponentModel.CancelEventHandler(this.OnBandwidthClosing);
-            this.bandwidthComboBox.SelectedIndexChanged += new System.EventHandler(this.OnFilterChanged);
+            this.bandwidthComboBox.SelectedIndexChanged += new System.EventHandler(this.OnAttenuatorSelectionChanged);
             this.lockButton.Click += new System.EventHandler(this.OnLockToggled);
-            this.breakInButton.MouseDown += new MouseEventHandler(this.OnToggleMouseDown);
+            this.breakInButton.MouseDown += new MouseEventHandler(this.OnBreakInMouseDown);
             this.bandwidthSlider.ValueChanged += new System.EventHandler(this.OnBandwidthUpdated);
-            this.menuItemFilter.Click += new System.EventHandler(this.ApplyFilterLabels);
+            this.menuItemFilter.Click += new System.EventHandler(this.ApplyFilterForMode);
             this.band2mButton.Click += new System.EventHandler(this.OnBand2mClick);
             this.band70cmMenuItem.Click += new System.EventHandler(this.OnBand70cmClick);
             this.band23cmMenuItem.Click += new System.EventHandler(this.OnBand23cmClick);
-            this.keyerTypeMenuItem.Click += new System.EventHandler(this.ToggleLanguage);
+            this.keyerTypeMenuItem.Click += new System.EventHandler(this.CycleKeyerType);
             this.inputOutputMenuItem.Click += new System.EventHandler(this.ToggleChildForm);
             this.filterResetButton.Click += new System.EventHandler(this.ToggleTrackingButton);
             this.Load += new System.EventHandler(this.LoadColorsAndMacro);
@@ -2106,7 +2106,7 @@ namespace RadioControl
             this.fifthMeterMenuItem.Click += new System.EventHandler(this.SelectFifthMeter);
             this.sixthMeterMenuItem.Click += new System.EventHandler(this.SelectSixthMeter);
             this.menuItemDefault.Click += new System.EventHandler(this.HandleDefaultMenuClick);
-            this.menuItemCw.Click += new System.EventHandler(this.HandleCwMenuClick);
+            this.menuItemCw.Click += new System.EventHandler(this.HandleSwitchMeterClick);
             this.menuItemIncludeCw.Click += new System.EventHandler(this.HandleIncludeCwClick);
             this.colorSlider.Scroll += new ScrollEventHandler(this.HandleVfoASliderScroll);
             this.apfLevelSlider.Scroll += new ScrollEventHandler(this.HandleLevelSliderScroll);
@@ -2138,15 +2138,15 @@ namespace RadioControl
             this.consoleMenuItem.Click += new System.EventHandler(this.ToggleSecondaryWindow);
             this.menuItem22.Click += new System.EventHandler(this.ShowSystemInfo);
             this.menuItem23.Click += new System.EventHandler(this.RefreshSystemInfo);
-            this.splitButton.Click += new System.EventHandler(this.ToggleSplit);
-            this.afcButton.Click += new System.EventHandler(this.OnVfoBClick);
+            this.splitButton.Click += new System.EventHandler(this.ToggleSatelliteMode);
+            this.afcButton.Click += new System.EventHandler(this.ToggleAfc);
             this.autoPollCheckBox.CheckedChanged += new System.EventHandler(this.OnAutoPollCheckedChanged);
             this.scanIntervalCheckBox.CheckedChanged += new System.EventHandler(this.OnScanIntervalClick);
             this.startPollingButton.Click += new System.EventHandler(this.OnStartPollingClick);
             this.mainPanel.Click += new System.EventHandler(this.OnMainPanelClick);
             this.bandPanelSecondary.Click += new System.EventHandler(this.OnSecondaryPanelClick);
             this.tv2200Button.Click += new System.EventHandler(this.ApplyTv2200Settings);
-            this.thirdOptionCheck.Click += new System.EventHandler(this.LogSettings);
+            this.thirdOptionCheck.Click += new System.EventHandler(this.LogStreamCounters);
             this.tv13Button.Click += new System.EventHandler(this.OnTv13Click);
             this.tv9Button.Click += new System.EventHandler(this.OnTv9Click);
             this.tv6cmButton.Click += new System.EventHandler(this.OnTv6cmClick);
@@ -2161,9 +2161,9 @@ namespace RadioControl
             this.channel8MenuItem.Click += new System.EventHandler(this.ApplyChannel8);
             this.channel9MenuItem.Click += new System.EventHandler(this.ApplyChannel9);
             this.channel10MenuItem.Click += new System.EventHandler(this.ApplyChannel10);
-            this.speechCheckBox.CheckedChanged += new System.EventHandler(this.UpdateSpeechState);
-            this.contextMenu1.Opening += new System.ComponentModel.CancelEventHandler(this.PopulateFilterItems);
-            this.filterComboBox.SelectedIndexChanged += new System.EventHandler(this.OnFilterSelectionChanged);
+            this.speechCheckBox.CheckedChanged += new System.EventHandler(this.OnDigiSelCheckedChanged);
+            this.contextMenu1.Opening += new System.ComponentModel.CancelEventHandler(this.PopulateAgcTcItems);
+            this.filterComboBox.SelectedIndexChanged += new System.EventHandler(this.OnAgcTcSelectionChanged);
             this.KeyDown += new KeyEventHandler(this.HandleKeyDown2);
             this.KeyUp += new KeyEventHandler(this.HandleKeyUp);
             this.menuItem32.Click += new System.EventHandler(this.HandleNoOp);
@@ -2216,7 +2216,7 @@ namespace RadioControl
             this.splitMenuItem.Click += new System.EventHandler(this.ToggleSplit2);
             menuItems.DropDownOpened += new System.EventHandler(this.SyncSplitMenuEnabled);
             this.muteCheckBox.Click += new System.EventHandler(this.ToggleMute);
-            this.rfPowerSlider.MouseHover += new System.EventHandler(this.ShowVolumeTip);
+            this.rfPowerSlider.MouseHover += new System.EventHandler(this.ShowRfPowerTip);
             this.startAutoStartButton = new Button();
             this.startAutoStartButton.Name = "startAutoStartButton";
             this.startAutoStartButton.Text = "startAutoStartButton";

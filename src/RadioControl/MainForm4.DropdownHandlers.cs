@@ -56,7 +56,7 @@ namespace RadioControl
         {
             bandwidthComboBox.Text = DeviceCommands.ReadAttenuator() + "Hz";
         }
-        private void OnFilterChanged(object sender, EventArgs e)
+        private void OnAttenuatorSelectionChanged(object sender, EventArgs e)
         {
             // "All" maps to channel "0" and is sent as is, since it has no space to cut at.
             if (bandwidthComboBox.Text == "All")
@@ -92,7 +92,7 @@ namespace RadioControl
                 var answer = DeviceCommands.WriteTransceiverStatus("0");
             }
         }
-        private void OnToggleMouseDown(object sender, MouseEventArgs e)
+        private void OnBreakInMouseDown(object sender, MouseEventArgs e)
         {
             // A right click opens the options dialog modally and leaves the break-in state
             // unchanged.
@@ -147,7 +147,7 @@ namespace RadioControl
             }
         }
 
-        private void ApplyFilterLabels(object sender, EventArgs e)
+        private void ApplyFilterForMode(object sender, EventArgs e)
         {
             // Preset table: each mode group maps filter "1"/"2"/"3" to a segment value. For
             // example, AM with filter "2" sends 28. Unlisted modes and any other filter value send

@@ -474,7 +474,7 @@ namespace RadioControl
         }
         #endregion
 
-        private void SendModeCommand(object sender, EventArgs e)
+        private void OnCompressionCheckedChanged(object sender, EventArgs e)
         {
             // The checkbox state picks which of the two alarm-state commands is written to the
             // device. The command is sent every time this handler fires, even if the state is

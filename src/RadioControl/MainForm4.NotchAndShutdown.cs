@@ -131,7 +131,7 @@ namespace RadioControl
             }
         }
 
-        private void UpdateToggleButton(object sender,
+        private void ToggleRit(object sender,
                         EventArgs e)
         {
             // The tier command is chosen from the button color as it stands; this handler does not
@@ -148,7 +148,7 @@ namespace RadioControl
             }
         }
 
-        private void UpdateTrackButton(object sender,
+        private void ToggleXit(object sender,
                         EventArgs e)
         {
             if (currentMode != "CTRL" &&

@@ -23,7 +23,7 @@ namespace RadioControl
             }
         }
 
-        private void HandleCwMenuClick(object sender, EventArgs e)
+        private void HandleSwitchMeterClick(object sender, EventArgs e)
         {
             // This works as a toggle. Turning it off also clears include-CW and
             // switch-on-transmit, then shows the panel and checks the menu item that match the

@@ -33,7 +33,7 @@ namespace RadioControl
 
 
         
-        private void ToggleSplit(object sender, EventArgs e)
+        private void ToggleSatelliteMode(object sender, EventArgs e)
         {
             if (currentMode == StringTable.Get(20791))
             {
@@ -95,7 +95,7 @@ namespace RadioControl
             }
         }
 
-        private void OnVfoBClick(object sender, EventArgs e)
+        private void ToggleAfc(object sender, EventArgs e)
         {
             if (currentMode == StringTable.Get(20791))
             {

@@ -107,7 +107,7 @@ namespace RadioControl
 			}
 		}
 
-		private void LogSettings(object sender, EventArgs e) {
+		private void LogStreamCounters(object sender, EventArgs e) {
 			try {
 				// The counters are read without locking and may come from different moments; any
 				// exception is only logged so the timer keeps running.

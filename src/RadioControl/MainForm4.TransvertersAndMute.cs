@@ -265,7 +265,7 @@ namespace RadioControl
 			}
 		}
 
-		private void ShowVolumeTip(System.Object sender,System.EventArgs e)
+		private void ShowRfPowerTip(System.Object sender,System.EventArgs e)
 		{
 			// This scales the 0–255 slider to 0–100. Integer division truncates, so only a
 			// full-scale value of 255 reaches 100 exactly.

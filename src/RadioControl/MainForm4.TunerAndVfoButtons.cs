@@ -141,7 +141,7 @@ namespace RadioControl
             }
         }
 
-        private void RefreshVfoLabelFromMode(object sender, EventArgs e)
+        private void ToggleDualWatch(object sender, EventArgs e)
         {
             // For these four modes the handler deliberately sends nothing. Otherwise the polarity
             // sent is the opposite of dualWatchButton's current highlight: an active button sends
@@ -158,7 +158,7 @@ namespace RadioControl
                 DeviceCommands.WriteDualWatch(StringTable.Get(18632));
             }
         }
-        private void SwapVfoButtonStyles(object sender, EventArgs e)
+        private void OnVfoSwapClick(object sender, EventArgs e)
         {
             if (currentMode != StringTable.Get(20791))
             {
@@ -190,7 +190,7 @@ namespace RadioControl
             }
         }
 
-        private void LogCurrentStatus(object sender, EventArgs e)
+        private void CopyVfo(object sender, EventArgs e)
         {
             string statusCode = DeviceCommands.WriteCopyVfo();
             // The status code is read once for every mode, and read a second time for all modes
@@ -201,7 +201,7 @@ namespace RadioControl
             }
         }
 
-        private void ToggleStatusButton(object sender, EventArgs e)
+        private void ToggleSplitButton(object sender, EventArgs e)
         {
             // splitButton2's colour holds the toggle state. The inactive colour switches it on
             // with 18632, and any other colour switches it off with 18625.
@@ -281,7 +281,7 @@ namespace RadioControl
             }
         }
 
-        private void OnLogOptionCheckedChanged(object sender, EventArgs e)
+        private void OnNoiseBlankerCheckedChanged(object sender, EventArgs e)
         {
             if (logOptionCheckBox.Checked)
             {
@@ -313,7 +313,7 @@ namespace RadioControl
             }
         }
 
-        private void OnComboSelectionChanged(object sender, EventArgs e)
+        private void OnCompressionLevelClick(object sender, EventArgs e)
         {
             // The value sent is CompressionSlider's current Value, not the combo selection. That
             // value is passed as-is with no range check here.
