@@ -154,7 +154,7 @@ namespace RadioControl
 		/// the window directly, the mark stays set, and the next click calls Close on the form that
 		/// was already closed.
 		/// </summary>
-		private void ToggleAux1Window(object sender, EventArgs e) {
+		private void ToggleImportWindow(object sender, EventArgs e) {
 			if (!freqMenuItem.Checked)  // Check to see the toggle state
             {
                 Form ScopeForm = new ImportForm(this); // Create a new instance of the form
@@ -169,7 +169,7 @@ namespace RadioControl
             }
 		}
 		
-		private void ToggleAux2Window(object sender, EventArgs e) {
+		private void ToggleKeyerMemoryWindow(object sender, EventArgs e) {
 			if (!controlResetItem.Checked)  // Check to see the toggle state
             {
                 Form WF1Form = new KeyerMemoryForm(this); // Create a new instance of the form
@@ -184,7 +184,7 @@ namespace RadioControl
             }
 		}
 		
-		private void ToggleAux3Window(object sender, EventArgs e) {
+		private void ToggleMacroWindow(object sender, EventArgs e) {
             if (!ScopeMenuEntry.Checked)  // Check to see the toggle state
             {
                 MacroForm WF2Form = new MacroForm(this); // Create a new instance of the form
@@ -199,7 +199,7 @@ namespace RadioControl
             }
 		}
 		
-		private void ToggleAux4Window(object sender, EventArgs e) {
+		private void TogglePageCacheWindow(object sender, EventArgs e) {
             if (!channelResetItem.Checked)  // Check to see the toggle state
             {
                 Form WF3Form = new PageCacheForm(this); // Create a new instance of the form

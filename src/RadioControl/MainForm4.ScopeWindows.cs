@@ -38,7 +38,7 @@ ToggleScope(object sender,EventArgs e){if(!scopeMenuItem.Checked){if(icomSpectru
 private void ToggleSpectrum(object sender,EventArgs e){if(icomSpectrumMenuItem.Checked){icomSpectrumForm.Close();icomSpectrumMenuItem.Checked=false;WelveTor.Properties.Settings.Default.IcomSpectrumOpen=false;}else{icomSpectrumForm=new
 MainForm(this);icomSpectrumForm.Show();icomSpectrumMenuItem.Checked=true;WelveTor.Properties.Settings.Default.IcomSpectrumOpen=true;}}private void
 ToggleControl(object sender,EventArgs e){if(controlMenuItem.Checked){controlForm.Close();controlMenuItem.Checked=false;}else{controlForm=new
-MainForm3(this);controlForm.Show();controlMenuItem.Checked=true;}}private void ToggleMemory(object sender,EventArgs
+MainForm3(this);controlForm.Show();controlMenuItem.Checked=true;}}private void ToggleSpotWindow(object sender,EventArgs
 e){if(clMenuItem.Checked){clForm.Close();clMenuItem.Checked=false;}else{clForm=new
 SpotForm(this);clForm.Show();clMenuItem.Checked=true;}}private void ToggleChannel(object sender,EventArgs
 e){if(audioFftMenuItem.Checked){audioFftForm.Close();audioFftMenuItem.Checked=false;}else{audioFftForm=new

@@ -180,7 +180,7 @@ namespace RadioControl
             VfoAFrequencyBox.Text = text;
         }
 
-        private void HandleLevelSliderScroll(object sender, ScrollEventArgs e)
+        private void HandleVolumeSliderScroll(object sender, ScrollEventArgs e)
         {
             // While events are suppressed, the slider is forced back to 0 and no level is sent.
             if (!this.suppressSliderEvents)
@@ -212,7 +212,7 @@ namespace RadioControl
             }
         }
 
-        private void HandleHighSliderScroll(object sender, ScrollEventArgs e)
+        private void HandleRfGainSliderScroll(object sender, ScrollEventArgs e)
         {
             string text = "";
             int num = 0;
@@ -221,7 +221,7 @@ namespace RadioControl
             sliderToolTip.SetToolTip(this.sliderHigh, Convert.ToString(this.sliderHigh.Value));
         }
 
-        private void HandleLowSliderScroll(object sender, ScrollEventArgs e)
+        private void HandleSquelchSliderScroll(object sender, ScrollEventArgs e)
         {
             string text = "";
             int num = 0;
@@ -230,7 +230,7 @@ namespace RadioControl
             sliderToolTip.SetToolTip(this.sliderLow, Convert.ToString(this.sliderLow.Value));
         }
 
-        private void HandleShiftSliderScroll(object sender, ScrollEventArgs e)
+        private void HandleItFrequencySliderScroll(object sender, ScrollEventArgs e)
         {
             // The key-handling flag skips a single scroll event and is then cleared below.
             if (!this.isKeyHandling)

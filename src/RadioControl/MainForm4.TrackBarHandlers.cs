@@ -203,14 +203,14 @@ public partial class MainForm4 : Form, IDocumentModel
 		sliderToolTip.SetToolTip(modeLevelSlider, Convert.ToString(num));
 	}
 
-	private void OnVolumeTrackScroll(object sender, ScrollEventArgs e)
+	private void OnMonitorLevelTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteMonitorLevel(MonitorSlider.Value);
 		int num = MonitorSlider.Value * 100 / 255;
 		sliderToolTip.SetToolTip(MonitorSlider, Convert.ToString(num));
 	}
 
-	private void OnSquelchTrackScroll(object sender, ScrollEventArgs e)
+	private void OnCompressionLevelTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteCompressionLevel(CompressionSlider.Value);
 		// Scaled by 10 rather than 100, so this tooltip's range differs from the
@@ -219,21 +219,21 @@ public partial class MainForm4 : Form, IDocumentModel
 		sliderToolTip.SetToolTip(CompressionSlider, Convert.ToString(num));
 	}
 
-	private void OnBassTrackScroll(object sender, ScrollEventArgs e)
+	private void OnVoxGainTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteVoxLevel(VoxGainSlider.Value);
 		int num = VoxGainSlider.Value * 100 / 255;
 		sliderToolTip.SetToolTip(VoxGainSlider, Convert.ToString(num));
 	}
 
-	private void OnTrebleTrackScroll(object sender, ScrollEventArgs e)
+	private void OnAntiVoxGainTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteAntiVoxLevel(antivoxGainSlider.Value);
 		int num = antivoxGainSlider.Value * 100 / 255;
 		sliderToolTip.SetToolTip(antivoxGainSlider, Convert.ToString(num));
 	}
 
-	private void OnGainTrackScroll(object sender, ScrollEventArgs e)
+	private void OnVoxDelayTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteVoxDelay(voxDelaySlider.Value);
 		// The tooltip shows the raw value divided by ten, e.g. 25 shows 2.5.
@@ -241,7 +241,7 @@ public partial class MainForm4 : Form, IDocumentModel
 		sliderToolTip.SetToolTip(voxDelaySlider, Convert.ToString(num));
 	}
 
-	private void OnBrightnessTrackScroll(object sender, ScrollEventArgs e)
+	private void OnCwPitchTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteCwPitch(pitchSlider.Value);
 		// The tooltip maps 0..255 onto 300..900; for example, 128 gives 128*600/255 = 301, plus
@@ -250,22 +250,22 @@ public partial class MainForm4 : Form, IDocumentModel
 		sliderToolTip.SetToolTip(pitchSlider, Convert.ToString(num));
 	}
 
-	private void OnFilterTrackScroll(object sender, ScrollEventArgs e)
+	private void OnCwSpeedTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteCwSpeed(speedSlider.Value);
 	}
 
-	private void OnContrastTrackScroll(object sender, ScrollEventArgs e)
+	private void OnPtInnerTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WritePtInner(innerShiftSlider.Value);
 	}
 
-	private void OnDisplayTrackScroll(object sender, ScrollEventArgs e)
+	private void OnPtOuterTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WritePtOuter(displaySlider.Value);
 	}
 
-	private void OnStepUpTrackScroll(object sender, ScrollEventArgs e)
+	private void OnNoiseDepthTrackScroll(object sender, ScrollEventArgs e)
 	{
 		// Outside that one mode a single command is sent. In that mode the profile key depends on
 		// bnBand, and any other band sends nothing while the tooltip still updates.
@@ -290,7 +290,7 @@ public partial class MainForm4 : Form, IDocumentModel
 		sliderToolTip.SetToolTip(NoiseBlankerDepthSlider, Convert.ToString(num));
 	}
 
-	private void OnLevelTrackScroll(object sender, ScrollEventArgs e)
+	private void OnNoiseWidthTrackScroll(object sender, ScrollEventArgs e)
 	{
 		// This uses the same mode and band dispatch as the depth slider above, but writes through
 		// WriteDeviceValue instead of WriteProfileValue.
@@ -315,14 +315,14 @@ public partial class MainForm4 : Form, IDocumentModel
 		sliderToolTip.SetToolTip(NoiseBlankerWidthSlider, Convert.ToString(num));
 	}
 
-	private void OnChannelTrackScroll(object sender, ScrollEventArgs e)
+	private void OnNoiseBlankerLevelTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteNoiseBlankerLevel(Convert.ToInt32(NoiseBlankerSlider.Value));
 		int num = NoiseBlankerSlider.Value * 100 / 255;
 		sliderToolTip.SetToolTip(NoiseBlankerSlider, Convert.ToString(num));
 	}
 
-	private void OnNoiseTrackScroll(object sender, ScrollEventArgs e)
+	private void OnDigiSelLevelTrackScroll(object sender, ScrollEventArgs e)
 	{
 		// Nothing is sent in that mode, and this handler never sets a tooltip.
 		if (currentMode != StringTable.GetString(20791))
@@ -331,7 +331,7 @@ public partial class MainForm4 : Form, IDocumentModel
 		}
 	}
 
-	private void OnMicTrackScroll(object sender, ScrollEventArgs e)
+	private void OnNoiseReductionLevelTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteNoiseReductionLevel(NoiseReductionSlider.Value);
 		// The tooltip maps 0..255 onto 0..15; for example, 128 gives 7.
@@ -339,12 +339,12 @@ public partial class MainForm4 : Form, IDocumentModel
 		sliderToolTip.SetToolTip(NoiseReductionSlider, Convert.ToString(num));
 	}
 
-	private void OnAgcTrackScroll(object sender, ScrollEventArgs e)
+	private void OnManualNotchTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteManualNotchLevel(manualNotchLevelSlider.Value);
 	}
 
-	private void OnTuneTrackScroll(object sender, ScrollEventArgs e)
+	private void OnApfPositionTrackScroll(object sender, ScrollEventArgs e)
 	{
 		// The position is not sent in either of these two modes.
 		if (currentMode != StringTable.GetString(44223) && currentMode != StringTable.GetString(38024))
@@ -353,7 +353,7 @@ public partial class MainForm4 : Form, IDocumentModel
 		}
 	}
 
-	private void OnOffsetTrackScroll(object sender, ScrollEventArgs e)
+	private void OnApfLevelTrackScroll(object sender, ScrollEventArgs e)
 	{
 		// This command takes the level as a string, unlike the integer-based commands elsewhere.
 		DeviceCommands.WriteApfLevel(Convert.ToString(apfLevelSlider.Value));
@@ -361,12 +361,12 @@ public partial class MainForm4 : Form, IDocumentModel
 		sliderToolTip.SetToolTip(apfLevelSlider, Convert.ToString(value));
 	}
 
-	private void OnRangeTrackScroll(object sender, ScrollEventArgs e)
+	private void OnIfFilterWidthTrackScroll(object sender, ScrollEventArgs e)
 	{
 		DeviceCommands.WriteIfFilterWidth(bandwidthSlider.Value);
 	}
 
-	private void ToggleToolWindow(object sender, EventArgs e)
+	private void ToggleScanningWindow(object sender, EventArgs e)
 	{
 		// The menu item's check state tracks whether the scanning window is open. Closing the
 		// window some other way leaves the item checked, so the next click calls Close on that
