@@ -2126,7 +2126,7 @@ namespace RadioControl
             this.checkBoxChannelE.CheckedChanged += new System.EventHandler(this.OnCompressionCheckedChanged);
             this.checkApfTypeA.CheckedChanged += new System.EventHandler(this.OnApfTypeACheckChanged);
             this.checkApfTypeB.CheckedChanged += new System.EventHandler(this.OnApfTypeBCheckChanged);
-            this.checkApfOn.CheckedChanged += new System.EventHandler(this.OnModeCycleClick);
+            this.checkApfOn.CheckedChanged += new System.EventHandler(this.CycleApfOrTwinPeak);
             this.modeButton.Click += new System.EventHandler(this.UpdateFilterButton);
             this.checkBoxChannelF.CheckedChanged += new System.EventHandler(this.OnDigiSelCheckedChanged);
             this.buttonRefresh.Click += new System.EventHandler(this.OnRefreshButtonClick);

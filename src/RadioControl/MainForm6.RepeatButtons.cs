@@ -20,7 +20,7 @@ namespace RadioControl
         }
         /// <summary>
         /// Writes the alarm state from the checkbox. The value used when checked is the same one
-        /// OnModeCycleClick writes in its two-state branch.
+        /// CycleApfOrTwinPeak writes in its two-state branch.
         /// </summary>
         private void OnCompressionCheckedChanged(object sender, EventArgs e)
         {
@@ -239,7 +239,7 @@ namespace RadioControl
         /// second pair flips between two values using WriteTwinPeak. If the button text matches no
         /// value in the current cycle, nothing is sent or spoken.
         /// </summary>
-        private void OnModeCycleClick(object sender, EventArgs e)
+        private void CycleApfOrTwinPeak(object sender, EventArgs e)
         {
             if (modeVFO_A == StringTable.Get(7230) || modeVFO_A == StringTable.Get(11235))
             {
