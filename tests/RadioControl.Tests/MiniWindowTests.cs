@@ -199,6 +199,20 @@ namespace RadioControl.Tests
         }
 
         [Fact]
+        public void MovingTheVoxDelaySliderSendsItsValue()
+        {
+            // The delay goes out as its last two BCD digits: 24 moved one step right sends 0x25.
+            var slider = Control<ColorSlider.ColorSlider>("voxDelaySlider");
+            window.Invoke(new Action(() =>
+            {
+                slider.Value = 24;
+                typeof(ColorSlider.ColorSlider).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(slider, new object[] { new KeyEventArgs(Keys.Right) });
+            }));
+            PumpUntil(() => radio.Settings["1A-0D"][2] == 0x25);
+        }
+
+        [Fact]
         public void AMacroButtonRunsItsMacro()
         {
             // Every macro command is matched against hidden strings, which the stand-in table
