@@ -1054,6 +1054,9 @@ namespace WelveTor
                     string tempTextBox1 = vfoBTextBox.Text;
                     string tempTextBox2 = tempTextBox1.Substring(0, vfobIndex) + Convert.ToString(digPress) + tempTextBox1.Substring(vfobIndex + 1, (tempTextBox1.Length - vfobIndex - 1));
                     string tempTextBox3 = tempTextBox2.Replace(".", "");
+                    if (transverterActive && splitStatus == "ON" && satelliteModeActive == false)
+                        tempTextBox3 = Convert.ToString(Convert.ToDouble(tempTextBox3) - transverterOffset);
+                    IcomBackEnd.SetVFOBFrequency(tempTextBox3);
                     vfoBTextBox.SelectionStart = vfobIndex;
                     vfoBTextBox.SelectionLength = 1;
                 }
