@@ -499,11 +499,13 @@ namespace WelveTor
             // Flags the form as initialised before any port traffic starts. Handlers that read
             // this flag act only from here on.
             this.initializationComplete = true;
-            // Busy-waits on the UI thread until the P3 class reports its port open. The form stays
-            // unresponsive until then, and load never finishes if the port never opens. Polling
-            // must not start before this point.
+            // Waits until the P3 class reports its port open, letting the other windows handle
+            // their messages meanwhile so the port can still be opened. Polling must not start
+            // before this point.
             while (!this._P3Class.portOpened)
             {
+                Application.DoEvents();
+                Thread.Sleep(10);
             }
             // The polling thread starts before civAddress is assigned below, so its first
             // iterations may see the previous or default address.
