@@ -213,10 +213,10 @@ namespace WelveTor
         /// </summary>
         public static byte[] set_S_Meter = { 21, 2, 64 };
 
-        private static byte[] get_PO_Meter_Reading = { 21, 1, 64 };
+        private static byte[] get_PO_Meter_Reading = { 21, 17, 64 };
         private static int get_PO_Meter_Reading_ResponseLength = 16;
 
-        public static byte[] set_PO_Meter = { 21, 1, 64 };
+        public static byte[] set_PO_Meter = { 21, 17, 64 };
 
         private static byte[] get_SWR_Meter_Reading = { 21, 18, 64 };
         private static int get_SWR_Meter_Reading_ResponseLength = 16;
