@@ -67,25 +67,25 @@ namespace RadioControl
 
                             string _length = Convert.ToString(f.Length);
 
-                            // "7100000" has 7 digits and becomes "7.100.000". "145500000" has 9
-                            // and becomes "14.550", losing its last four digits. A length with no
+                            // "7100000" has 7 digits and becomes "7.100.000", "145500000" has 9
+                            // and becomes "145.500.000". A length with no
                             // case (10 digits, four or fewer, or empty) passes through unchanged.
                             switch (_length)
                             {
                                 case "9":
-                                    f = f.Substring(0, 2) + "." + f.Substring(2, 3);
+                                    f = f.Substring(0, 3) + "." + f.Substring(3, 3) + "." + f.Substring(6, 3);
                                     break;
                                 case "8":
-                                    f = f.Substring(0, 3) + "." + f.Substring(3, 3);
+                                    f = f.Substring(0, 2) + "." + f.Substring(2, 3) + "." + f.Substring(5, 3);
                                     break;
                                 case "7":
                                     f = f.Substring(0, 1) + "." + f.Substring(1, 3) + "." + f.Substring(4, 3);
                                     break;
                                 case "6":
-                                    f = f.Substring(0, 2) + "." + f.Substring(2, 3) + "." + f.Substring(5, 3);
+                                    f = f.Substring(0, 3) + "." + f.Substring(3, 3);
                                     break;
                                 case "5":
-                                    f = f.Substring(0, 3) + "." + f.Substring(3, 3) + "." + f.Substring(6, 3);
+                                    f = f.Substring(0, 2) + "." + f.Substring(2, 3);
                                     break;
                                 default:
                                     break;
@@ -240,19 +240,19 @@ namespace RadioControl
                                 switch (_length)
                                 {
                                     case "9":
-                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3);
+                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3) + "." + f.Substring(6, 3);
                                         break;
                                     case "8":
-                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3);
+                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3) + "." + f.Substring(5, 3);
                                         break;
                                     case "7":
                                         f = f.Substring(0, 1) + "." + f.Substring(1, 3) + "." + f.Substring(4, 3);
                                         break;
                                     case "6":
-                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3) + "." + f.Substring(5, 3);
+                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3);
                                         break;
                                     case "5":
-                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3) + "." + f.Substring(6, 3);
+                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3);
                                         break;
                                     default:
                                         break;
@@ -348,19 +348,19 @@ namespace RadioControl
                                 switch (_length)
                                 {
                                     case "9":
-                                        csf = csf.Substring(0, 2) + "." + csf.Substring(2, 3);
+                                        csf = csf.Substring(0, 3) + "." + csf.Substring(3, 3) + "." + csf.Substring(6, 3);
                                         break;
                                     case "8":
-                                        csf = csf.Substring(0, 3) + "." + csf.Substring(3, 3);
+                                        csf = csf.Substring(0, 2) + "." + csf.Substring(2, 3) + "." + csf.Substring(5, 3);
                                         break;
                                     case "7":
                                         csf = csf.Substring(0, 1) + "." + csf.Substring(1, 3) + "." + csf.Substring(4, 3);
                                         break;
                                     case "6":
-                                        csf = csf.Substring(0, 2) + "." + csf.Substring(2, 3) + "." + csf.Substring(5, 3);
+                                        csf = csf.Substring(0, 3) + "." + csf.Substring(3, 3);
                                         break;
                                     case "5":
-                                        csf = csf.Substring(0, 3) + "." + csf.Substring(3, 3) + "." + csf.Substring(6, 3);
+                                        csf = csf.Substring(0, 2) + "." + csf.Substring(2, 3);
                                         break;
                                     default:
                                         break;
@@ -523,19 +523,19 @@ namespace RadioControl
                                 switch (_length)
                                 {
                                     case "9":
-                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3);
+                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3) + "." + f.Substring(6, 3);
                                         break;
                                     case "8":
-                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3);
+                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3) + "." + f.Substring(5, 3);
                                         break;
                                     case "7":
                                         f = f.Substring(0, 1) + "." + f.Substring(1, 3) + "." + f.Substring(4, 3);
                                         break;
                                     case "6":
-                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3) + "." + f.Substring(5, 3);
+                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3);
                                         break;
                                     case "5":
-                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3) + "." + f.Substring(6, 3);
+                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3);
                                         break;
                                     default:
                                         break;
@@ -676,19 +676,19 @@ namespace RadioControl
                                     switch (_length)
                                     {
                                         case "9":
-                                            csf = csf.Substring(0, 2) + "." + csf.Substring(2, 3);
+                                            csf = csf.Substring(0, 3) + "." + csf.Substring(3, 3) + "." + csf.Substring(6, 3);
                                             break;
                                         case "8":
-                                            csf = csf.Substring(0, 3) + "." + csf.Substring(3, 3);
+                                            csf = csf.Substring(0, 2) + "." + csf.Substring(2, 3) + "." + csf.Substring(5, 3);
                                             break;
                                         case "7":
                                             csf = csf.Substring(0, 1) + "." + csf.Substring(1, 3) + "." + csf.Substring(4, 3);
                                             break;
                                         case "6":
-                                            csf = csf.Substring(0, 2) + "." + csf.Substring(2, 3) + "." + csf.Substring(5, 3);
+                                            csf = csf.Substring(0, 3) + "." + csf.Substring(3, 3);
                                             break;
                                         case "5":
-                                            csf = csf.Substring(0, 3) + "." + csf.Substring(3, 3) + "." + csf.Substring(6, 3);
+                                            csf = csf.Substring(0, 2) + "." + csf.Substring(2, 3);
                                             break;
                                         default:
                                             break;
@@ -834,19 +834,19 @@ namespace RadioControl
                                 switch (_length)
                                 {
                                     case "9":
-                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3);
+                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3) + "." + f.Substring(6, 3);
                                         break;
                                     case "8":
-                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3);
+                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3) + "." + f.Substring(5, 3);
                                         break;
                                     case "7":
                                         f = f.Substring(0, 1) + "." + f.Substring(1, 3) + "." + f.Substring(4, 3);
                                         break;
                                     case "6":
-                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3) + "." + f.Substring(5, 3);
+                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3);
                                         break;
                                     case "5":
-                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3) + "." + f.Substring(6, 3);
+                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3);
                                         break;
                                     default:
                                         break;
@@ -976,19 +976,19 @@ namespace RadioControl
                                     switch (_length)
                                     {
                                         case "9":
-                                            csf = csf.Substring(0, 2) + "." + csf.Substring(2, 3);
+                                            csf = csf.Substring(0, 3) + "." + csf.Substring(3, 3) + "." + csf.Substring(6, 3);
                                             break;
                                         case "8":
-                                            csf = csf.Substring(0, 3) + "." + csf.Substring(3, 3);
+                                            csf = csf.Substring(0, 2) + "." + csf.Substring(2, 3) + "." + csf.Substring(5, 3);
                                             break;
                                         case "7":
                                             csf = csf.Substring(0, 1) + "." + csf.Substring(1, 3) + "." + csf.Substring(4, 3);
                                             break;
                                         case "6":
-                                            csf = csf.Substring(0, 2) + "." + csf.Substring(2, 3) + "." + csf.Substring(5, 3);
+                                            csf = csf.Substring(0, 3) + "." + csf.Substring(3, 3);
                                             break;
                                         case "5":
-                                            csf = csf.Substring(0, 3) + "." + csf.Substring(3, 3) + "." + csf.Substring(6, 3);
+                                            csf = csf.Substring(0, 2) + "." + csf.Substring(2, 3);
                                             break;
                                         default:
                                             break;
@@ -1123,19 +1123,19 @@ namespace RadioControl
                                 switch (_length)
                                 {
                                     case "9":
-                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3);
+                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3) + "." + f.Substring(6, 3);
                                         break;
                                     case "8":
-                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3);
+                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3) + "." + f.Substring(5, 3);
                                         break;
                                     case "7":
                                         f = f.Substring(0, 1) + "." + f.Substring(1, 3) + "." + f.Substring(4, 3);
                                         break;
                                     case "6":
-                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3) + "." + f.Substring(5, 3);
+                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3);
                                         break;
                                     case "5":
-                                        f = f.Substring(0, 3) + "." + f.Substring(3, 3) + "." + f.Substring(6, 3);
+                                        f = f.Substring(0, 2) + "." + f.Substring(2, 3);
                                         break;
                                     default:
                                         break;
