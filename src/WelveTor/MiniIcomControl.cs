@@ -535,9 +535,10 @@ namespace WelveTor
             // restored form.
             initializationComplete = true;
 
-            // This blocks the UI thread until _P3Class reports its port open. The polling thread
+            // This waits until _P3Class reports its port open, letting the other windows handle
+            // their messages meanwhile so the port can still be opened. The polling thread
             // below must not start before that.
-            while (!_P3Class.portOpened) { }
+            while (!_P3Class.portOpened) { Application.DoEvents(); Thread.Sleep(10); }
 
             // start Com port thread
             ICOM_Control_thread = new Thread(RadioPollingThread);
