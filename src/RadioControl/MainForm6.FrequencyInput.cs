@@ -383,7 +383,7 @@ namespace RadioControl
 
 		/// <summary>
 		/// Arrow keys step or move between digits, skipping separators. Digit keys and +/- compute
-		/// a replacement digit, with +/- wrapping 9 to 0 and 0 to 9.
+		/// a replacement digit, with +/- wrapping 9 to 0 and 0 to 9, and send the result to VFO B.
 		/// </summary>
 		private void HandleFrequencyKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
@@ -561,6 +561,9 @@ namespace RadioControl
 					string current = frequencyTextBox.Text;
 					string updated = current.Substring(0, cursorIndex) + digit.ToString() + current.Substring(cursorIndex + 1, current.Length - cursorIndex - 1);
 					string updatedDigits = updated.Replace(StringTable.Get(18390), StringTable.Get(15440));
+					if (offsetEnabled && splitStatus == StringTable.Get(18632) && !alternateMode)
+						updatedDigits = Convert.ToString(Convert.ToDouble(updatedDigits) - offsetHz);
+					DeviceCommands.WriteVfoBFrequency(updatedDigits);
 					frequencyTextBox.SelectionStart = cursorIndex;
 					frequencyTextBox.SelectionLength = 1;
 				}
