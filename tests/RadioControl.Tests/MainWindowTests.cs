@@ -123,6 +123,12 @@ namespace RadioControl.Tests
                 .Invoke(window.DisplayBox, new object[] { new KeyEventArgs(Keys.D2) });
             WaitFor(() => radio.FrequencyA == 299);
             WaitFor(() => window.DisplayBox.Text == "299");
+            // The same on the VFO B box.
+            radio.FrequencyB = 999;
+            WaitFor(() => Control<TextBox>("frequencyTextBox").Text == "999");
+            Control<TextBox>("frequencyTextBox").SelectionStart = 0;
+            Raise(Control<TextBox>("frequencyTextBox"), "OnKeyDown", new KeyEventArgs(Keys.D2));
+            WaitFor(() => radio.FrequencyB == 299);
 
             // A mode button: LSB is mode 00, and its button is lit.
             Control<Button>("lsbButton").PerformClick();
