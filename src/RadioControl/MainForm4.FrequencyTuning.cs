@@ -583,10 +583,13 @@ namespace RadioControl
                 if (frequencyStepped == false)
                 {
                     boxText = vfoBFrequencyBox.Text;
-                    // This builds the text with the new digit and strips the separators. The
-                    // result is not written back to the box or sent to the radio here.
+                    // This builds the text with the new digit, strips the separators and sends
+                    // the result to VFO B; the box itself is not written here.
                     newText = boxText.Substring(0, caretIndex) + digit.ToString() + boxText.Substring(caretIndex + 1, boxText.Length - caretIndex - 1);
                     newDigits = newText.Replace(StringTable.GetString(18390), "");
+                    if (splitEnabled && splitStatus == StringTable.Get(18632) && !isAltMode)
+                        newDigits = System.Convert.ToString(System.Convert.ToDouble(newDigits) - splitOffset);
+                    DeviceCommands.WriteVfoBFrequency(newDigits);
                     vfoBFrequencyBox.SelectionStart = caretIndex;
                     vfoBFrequencyBox.SelectionLength = 1;
                 }
