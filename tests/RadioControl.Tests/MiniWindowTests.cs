@@ -92,6 +92,13 @@ namespace RadioControl.Tests
                 .Invoke(window.VfoAFrequencyBox, new object[] { new KeyEventArgs(Keys.D5) });
             PumpUntil(() => radio.FrequencyA == 15074000);
             PumpUntil(() => window.GetFrequency() == "15074000");
+            // The same on the VFO B box.
+            var vfoBBox = (TextBox)typeof(MainForm4).GetField("vfoBFrequencyBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            PumpUntil(() => vfoBBox.Text.StartsWith("7"));
+            vfoBBox.SelectionStart = 0;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(vfoBBox, new object[] { new KeyEventArgs(Keys.D5) });
+            PumpUntil(() => radio.FrequencyB == 5074000);
         }
 
         [Fact]
