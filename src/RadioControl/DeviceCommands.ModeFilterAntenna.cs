@@ -31,12 +31,11 @@ namespace RadioControl
                 try
                 {
                     lastResponse = ReadResponse(DataBlock028, DataBlockLength024);
-                    // A zero first byte marks a failed reply, but parsing still continues and
-                    // result[0] is then overwritten by the mode name below, so this failure text
-                    // does not survive on this path.
+                    // A zero first byte marks a failed reply.
                     if (lastResponse[0] == 0)
                     {
                         result[0] = StringTable.GetString(5825);
+                        return result;
                     }
                     // BitConverter.ToString gives "AA-BB-CC-..." with three characters per byte,
                     // so offset 18 is the start of byte 6 and the 8 characters cover bytes 6 to 8.
@@ -401,11 +400,10 @@ namespace RadioControl
                 try
                 {
                     lastResponse = ReadResponse(DataBlock033, DataBlockLength029);
-                    // As in ReadModeFilter, the failure text set here is replaced by the decoded
-                    // option below.
                     if (lastResponse[0] == 0)
                     {
                         result[0] = StringTable.GetString(5825);
+                        return result;
                     }
 
                     value = lastResponse[5];

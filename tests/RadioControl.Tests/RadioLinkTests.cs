@@ -89,6 +89,17 @@ namespace RadioControl.Tests
                 Assert.Equal(Ok, Exchange(server, 0xFB));
                 Assert.Equal(Failed, Exchange(server, 0xFA));
                 Assert.Equal(Failed, Exchange(server, 0x03));
+                // Nor is a longer frame of another command a reply to the mode read.
+                var stray = new Thread(() =>
+                {
+                    var from = new IPEndPoint(IPAddress.Any, 0);
+                    server.Receive(ref from);
+                    byte[] reply = { 0xFE, 0xFE, 0xE0, 0x98, 0x03, 0x00, 0x40, 0x07, 0x14, 0x00, 0xFD };
+                    server.Send(reply, reply.Length, from);
+                });
+                stray.Start();
+                Assert.Equal(Failed, DeviceCommands.ReadModeFilter(VfoA)[0]);
+                stray.Join();
             }
         }
 
