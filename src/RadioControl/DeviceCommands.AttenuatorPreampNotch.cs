@@ -89,15 +89,17 @@ namespace RadioControl
             {
                 DataBlock039[5] = 0;
             }
-            // Convert.ToInt32 runs before the lock and outside the try, so text that is not a
-            // number throws to the caller instead of returning the 5825 error text. A null channel
-            // gives 0 here and does not throw.
-            int num = Convert.ToInt32(channel);
-            byte[] array = EncodeBcd(num);
-            // Only element [4] of the EncodeBcd result is sent, so just one byte of the channel
-            // number reaches the device. This line always overwrites the zero set above, which
-            // makes that earlier branch have no lasting effect.
-            DataBlock039[5] = array[4];
+            else
+            {
+                // Convert.ToInt32 runs before the lock and outside the try, so text that is not a
+                // number throws to the caller instead of returning the 5825 error text. A null
+                // channel gives 0 here and does not throw.
+                int num = Convert.ToInt32(channel);
+                byte[] array = EncodeBcd(num);
+                // Only element [4] of the EncodeBcd result is sent, so just one byte of the channel
+                // number reaches the device.
+                DataBlock039[5] = array[4];
+            }
             object obj = syncLock;
             string result;
             lock (obj)

@@ -37,6 +37,11 @@ namespace RadioControl.Tests
                 Assert.Equal(2, radio.Mode);
                 Assert.Equal(2, radio.Filter);
                 Assert.Equal(new[] { "", "00", "02" }, DeviceCommands.ReadModeFilter(VfoA));
+
+                // The off text sets the attenuator to 0.
+                Assert.Equal(Ok, DeviceCommands.WriteAttenuator("12"));
+                Assert.Equal(Ok, DeviceCommands.WriteAttenuator(StringTable.GetString(18625)));
+                Assert.Equal("0", DeviceCommands.ReadAttenuator());
             }
             finally
             {
