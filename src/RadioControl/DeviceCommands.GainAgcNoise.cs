@@ -11,21 +11,21 @@ namespace RadioControl
         /// </summary>
         public static string WriteNoiseReduction(string state)
         {
-            if (state == StringTable.Get(18625))
-            {
-                DataBlock078[6] = 0;
-            }
-            else if (state == StringTable.Get(18632))
-            {
-                DataBlock078[6] = 1;
-            }
-            else return StringTable.Get(5825);
-
             // The lock makes the send and its matching read one exchange, so another command
             // cannot interleave its reply. It also serializes writes to the shared static frame
             // arrays and to lastResponse.
             lock(syncLock)
             {
+                if (state == StringTable.Get(18625))
+                {
+                    DataBlock078[6] = 0;
+                }
+                else if (state == StringTable.Get(18632))
+                {
+                    DataBlock078[6] = 1;
+                }
+                else return StringTable.Get(5825);
+
                 Send(DataBlock078, 0, DataBlock078.Length);
                 try
                 {
