@@ -149,17 +149,17 @@ namespace RadioControl
         /// </summary>
         public static string WriteNoiseBlanker(string state)
         {
-            if (state == StringTable.Get(18625))
-            {
-                DataBlock070[6] = 0;
-            }
-            else if (state == StringTable.Get(18632))
-            {
-                DataBlock070[6] = 1;
-            }
-            else return StringTable.Get(5825);
             lock(syncLock)
             {
+                if (state == StringTable.Get(18625))
+                {
+                    DataBlock070[6] = 0;
+                }
+                else if (state == StringTable.Get(18632))
+                {
+                    DataBlock070[6] = 1;
+                }
+                else return StringTable.Get(5825);
                 Send(DataBlock070, 0, DataBlock070.Length);
                 try
                 {
