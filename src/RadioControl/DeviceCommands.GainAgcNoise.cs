@@ -379,25 +379,25 @@ namespace RadioControl
 
         /// <summary>
         /// Uses the inverse of the GetMode mapping. Text that matches none of the three modes
-        /// returns 5825 before the lock is taken.
+        /// returns 5825 before anything is sent.
         /// </summary>
         public static string WriteAgc(string mode)
         {
-            if (mode == StringTable.Get(37986))
-            {
-                DataBlock066[6] = 1;
-            }
-            else if (mode == StringTable.Get(39784))
-            {
-                DataBlock066[6] = 2;
-            }
-            else if (mode == StringTable.Get(39791))
-            {
-                DataBlock066[6] = 3;
-            }
-            else return StringTable.Get(5825);
             lock(syncLock)
             {
+                if (mode == StringTable.Get(37986))
+                {
+                    DataBlock066[6] = 1;
+                }
+                else if (mode == StringTable.Get(39784))
+                {
+                    DataBlock066[6] = 2;
+                }
+                else if (mode == StringTable.Get(39791))
+                {
+                    DataBlock066[6] = 3;
+                }
+                else return StringTable.Get(5825);
                 Send(DataBlock066, 0, DataBlock066.Length);
                 try
                 {
