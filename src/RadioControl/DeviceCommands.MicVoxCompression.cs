@@ -170,24 +170,22 @@ namespace RadioControl
 
 		public static string WriteMonitorStatus(string state)
 		{
-			// The state text must match one of the two resource strings exactly; anything else
-			// returns 5825 before any command is sent.
-			if (state == StringTable.Get(18625))
-			{
-				// The template byte is set before the lock is taken, so two callers racing here
-				// can overwrite each other's byte before either sends.
-				DataBlock090[6] = 0;
-			}
-			else
-			{
-				if (!(state == StringTable.Get(18632)))
-				{
-					return StringTable.Get(5825);
-				}
-				DataBlock090[6] = 1;
-			}
 			lock (syncLock)
 			{
+				// The state text must match one of the two resource strings exactly; anything else
+				// returns 5825 before any command is sent.
+				if (state == StringTable.Get(18625))
+				{
+					DataBlock090[6] = 0;
+				}
+				else
+				{
+					if (!(state == StringTable.Get(18632)))
+					{
+						return StringTable.Get(5825);
+					}
+					DataBlock090[6] = 1;
+				}
 				Send(DataBlock090, 0, DataBlock090.Length);
 				try
 				{
