@@ -287,20 +287,20 @@ namespace RadioControl
 
 		public static string WriteCompressionStatus(string state)
 		{
-			if (state == StringTable.Get(18625))
-			{
-				DataBlock104[6] = 0;
-			}
-			else
-			{
-				if (!(state == StringTable.Get(18632)))
-				{
-					return StringTable.Get(5825);
-				}
-				DataBlock104[6] = 1;
-			}
 			lock (syncLock)
 			{
+				if (state == StringTable.Get(18625))
+				{
+					DataBlock104[6] = 0;
+				}
+				else
+				{
+					if (!(state == StringTable.Get(18632)))
+					{
+						return StringTable.Get(5825);
+					}
+					DataBlock104[6] = 1;
+				}
 				Send(DataBlock104, 0, DataBlock104.Length);
 				try
 				{
@@ -349,20 +349,20 @@ namespace RadioControl
 
 		public static string WriteVoxStatus(string state)
 		{
-			if (state == StringTable.Get(18625))
-			{
-				DataBlock092[6] = 0;
-			}
-			else
-			{
-				if (!(state == StringTable.Get(18632)))
-				{
-					return StringTable.Get(5825);
-				}
-				DataBlock092[6] = 1;
-			}
 			lock (syncLock)
 			{
+				if (state == StringTable.Get(18625))
+				{
+					DataBlock092[6] = 0;
+				}
+				else
+				{
+					if (!(state == StringTable.Get(18632)))
+					{
+						return StringTable.Get(5825);
+					}
+					DataBlock092[6] = 1;
+				}
 				Send(DataBlock092, 0, DataBlock092.Length);
 				try
 				{
