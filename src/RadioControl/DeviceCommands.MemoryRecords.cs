@@ -30,18 +30,18 @@ namespace RadioControl
             tmp = Convert.ToInt32(frequency);
             comandFreq = EncodeBcd(tmp);
 
-            // For this one command the frequency bytes are not written, so the frame keeps
-            // whatever bytes 6 and 7 held from an earlier call.
-            if (lastCommand != StringTable.Get(42260))
-            {
-                DataBlock193[7] = comandFreq[4];
-                DataBlock193[6] = comandFreq[3];
-            }
-
             // Send and read happen under one lock so another command cannot interleave on the
             // serial link or overwrite lastResponse between them.
             lock (syncLock)
             {
+                // For this one command the frequency bytes are not written, so the frame keeps
+                // whatever bytes 6 and 7 held from an earlier call.
+                if (lastCommand != StringTable.Get(42260))
+                {
+                    DataBlock193[7] = comandFreq[4];
+                    DataBlock193[6] = comandFreq[3];
+                }
+
                 Send(DataBlock193, 0, DataBlock193.Length);
 
                 try
