@@ -83,27 +83,27 @@ namespace RadioControl
 
         public static string WriteAttenuator(string channel)
         {
-            // The text compared here (resource 18625) is the same one that stands for the 0 state
-            // in the other methods.
-            if (channel == StringTable.GetString(18625))
-            {
-                DataBlock039[5] = 0;
-            }
-            else
-            {
-                // Convert.ToInt32 runs before the lock and outside the try, so text that is not a
-                // number throws to the caller instead of returning the 5825 error text. A null
-                // channel gives 0 here and does not throw.
-                int num = Convert.ToInt32(channel);
-                byte[] array = EncodeBcd(num);
-                // Only element [4] of the EncodeBcd result is sent, so just one byte of the channel
-                // number reaches the device.
-                DataBlock039[5] = array[4];
-            }
             object obj = syncLock;
             string result;
             lock (obj)
             {
+                // The text compared here (resource 18625) is the same one that stands for the 0
+                // state in the other methods.
+                if (channel == StringTable.GetString(18625))
+                {
+                    DataBlock039[5] = 0;
+                }
+                else
+                {
+                    // Convert.ToInt32 runs outside the try, so text that is not a number throws to
+                    // the caller instead of returning the 5825 error text. A null channel gives 0
+                    // here and does not throw.
+                    int num = Convert.ToInt32(channel);
+                    byte[] array = EncodeBcd(num);
+                    // Only element [4] of the EncodeBcd result is sent, so just one byte of the
+                    // channel number reaches the device.
+                    DataBlock039[5] = array[4];
+                }
                 Send(DataBlock039, 0, DataBlock039.Length);
                 try
                 {
@@ -496,8 +496,8 @@ namespace RadioControl
             {
                 string text = "";
                 // Elements [3] and [4] of the EncodeBcd result go to bytes 7 and 6 of the block.
-                // Unlike WriteAttenuator, this encoding happens inside the lock, so two probes cannot
-                // interleave their writes to DataBlock130.
+                // This encoding happens inside the lock, so two probes cannot interleave their
+                // writes to DataBlock130.
                 byte[] array = EncodeBcd(address);
                 DataBlock130[7] = array[4];
                 DataBlock130[6] = array[3];
