@@ -170,35 +170,33 @@ namespace RadioControl
 
         public static string WritePreamp(string mode)
         {
-            // The mode text is matched to the same 0 to 3 values that ReadPreamp decodes, so
-            // both methods must change together. Text that matches none of them returns the error
-            // text before anything is sent.
-            if (mode == StringTable.GetString(18625))
-            {
-                // DataBlock041 is a shared static block changed outside the lock. Two writers on
-                // different threads could overwrite byte 6 before either one sends.
-                DataBlock041[6] = 0;
-            }
-            else if (mode == StringTable.GetString(18471))
-            {
-                DataBlock041[6] = 1;
-            }
-            else if (mode == StringTable.GetString(18448))
-            {
-                DataBlock041[6] = 2;
-            }
-            else
-            {
-                if (!(mode == StringTable.GetString(18474)))
-                {
-                    return StringTable.GetString(5825);
-                }
-                DataBlock041[6] = 3;
-            }
             object obj = syncLock;
             string result;
             lock (obj)
             {
+                // The mode text is matched to the same 0 to 3 values that ReadPreamp decodes, so
+                // both methods must change together. Text that matches none of them returns the
+                // error text before anything is sent.
+                if (mode == StringTable.GetString(18625))
+                {
+                    DataBlock041[6] = 0;
+                }
+                else if (mode == StringTable.GetString(18471))
+                {
+                    DataBlock041[6] = 1;
+                }
+                else if (mode == StringTable.GetString(18448))
+                {
+                    DataBlock041[6] = 2;
+                }
+                else
+                {
+                    if (!(mode == StringTable.GetString(18474)))
+                    {
+                        return StringTable.GetString(5825);
+                    }
+                    DataBlock041[6] = 3;
+                }
                 Send(DataBlock041, 0, DataBlock041.Length);
                 try
                 {
@@ -257,24 +255,24 @@ namespace RadioControl
 
         public static string WriteAutoNotch(string state)
         {
-            // The on/off texts 18625 and 18632 must match those returned by ReadAutoNotch, so a
-            // read result can be written straight back.
-            if (state == StringTable.GetString(18625))
-            {
-                DataBlock082[6] = 0;
-            }
-            else
-            {
-                if (!(state == StringTable.GetString(18632)))
-                {
-                    return StringTable.GetString(5825);
-                }
-                DataBlock082[6] = 1;
-            }
             object obj = syncLock;
             string result;
             lock (obj)
             {
+                // The on/off texts 18625 and 18632 must match those returned by ReadAutoNotch, so a
+                // read result can be written straight back.
+                if (state == StringTable.GetString(18625))
+                {
+                    DataBlock082[6] = 0;
+                }
+                else
+                {
+                    if (!(state == StringTable.GetString(18632)))
+                    {
+                        return StringTable.GetString(5825);
+                    }
+                    DataBlock082[6] = 1;
+                }
                 Send(DataBlock082, 0, DataBlock082.Length);
                 try
                 {
@@ -330,22 +328,22 @@ namespace RadioControl
 
         public static string WriteManualNotch(string state)
         {
-            if (state == StringTable.GetString(18625))
-            {
-                DataBlock128[6] = 0;
-            }
-            else
-            {
-                if (!(state == StringTable.GetString(18632)))
-                {
-                    return StringTable.GetString(5825);
-                }
-                DataBlock128[6] = 1;
-            }
             object obj = syncLock;
             string result;
             lock (obj)
             {
+                if (state == StringTable.GetString(18625))
+                {
+                    DataBlock128[6] = 0;
+                }
+                else
+                {
+                    if (!(state == StringTable.GetString(18632)))
+                    {
+                        return StringTable.GetString(5825);
+                    }
+                    DataBlock128[6] = 1;
+                }
                 Send(DataBlock128, 0, DataBlock128.Length);
                 try
                 {
@@ -407,27 +405,28 @@ namespace RadioControl
 
         public static string WriteManualNotchWidth(string mode)
         {
-            // The order of these checks sets the 0 to 2 code, which must match ReadManualNotchWidth.
-            if (mode == StringTable.GetString(42901))
-            {
-                DataBlock132[6] = 0;
-            }
-            else if (mode == StringTable.GetString(39784))
-            {
-                DataBlock132[6] = 1;
-            }
-            else
-            {
-                if (!(mode == StringTable.GetString(42910)))
-                {
-                    return StringTable.GetString(5825);
-                }
-                DataBlock132[6] = 2;
-            }
             object obj = syncLock;
             string result;
             lock (obj)
             {
+                // The order of these checks sets the 0 to 2 code, which must match
+                // ReadManualNotchWidth.
+                if (mode == StringTable.GetString(42901))
+                {
+                    DataBlock132[6] = 0;
+                }
+                else if (mode == StringTable.GetString(39784))
+                {
+                    DataBlock132[6] = 1;
+                }
+                else
+                {
+                    if (!(mode == StringTable.GetString(42910)))
+                    {
+                        return StringTable.GetString(5825);
+                    }
+                    DataBlock132[6] = 2;
+                }
                 Send(DataBlock132, 0, DataBlock132.Length);
                 try
                 {
