@@ -151,11 +151,11 @@ namespace RadioControl
         #region WriteSatelliteMode
         public static string WriteSatelliteMode(string state)
         {
-            // The valid state strings and their byte 6 codes are the same as in WriteAfc, but
-            // this method sends a different frame.
-            if (state == StringTable.Get(18632)) { DataBlock278[6] = 0x01; } else if (state == StringTable.Get(18625)) { DataBlock278[6] = 0x00; } else return StringTable.Get(5825);
             lock (syncLock)
             {
+                // The valid state strings and their byte 6 codes are the same as in WriteAfc, but
+                // this method sends a different frame.
+                if (state == StringTable.Get(18632)) { DataBlock278[6] = 0x01; } else if (state == StringTable.Get(18625)) { DataBlock278[6] = 0x00; } else return StringTable.Get(5825);
                 Send(DataBlock278, 0, DataBlock278.Length);
                 try
                 {
