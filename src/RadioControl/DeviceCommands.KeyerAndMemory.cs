@@ -68,11 +68,11 @@ namespace RadioControl
 
         public static string ReadKeyerMemory(string value)
         {
-            DataBlock186[6] = Convert.ToByte(value);
-
             string result;
             lock (syncLock)
             {
+                DataBlock186[6] = Convert.ToByte(value);
+
                 Send(DataBlock186, 0, DataBlock186.Length);
                 try
                 {
@@ -174,10 +174,10 @@ namespace RadioControl
 
         public static string SendVoice(string value)
         {
-            DataBlock189[6] = Convert.ToByte(value);
-
             lock (syncLock)
             {
+                DataBlock189[6] = Convert.ToByte(value);
+
                 Send(DataBlock189, 0, DataBlock189.Length);
                 try
                 {
