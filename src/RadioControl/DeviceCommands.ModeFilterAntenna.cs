@@ -445,40 +445,38 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// The request buffer is modified before syncLock is taken, so a concurrent caller can
-        /// change bytes 5 and 6 between these writes and the send. Any state other than the 18625
-        /// text sends 1.
+        /// Any state other than the 18625 text sends 1.
         /// </summary>
         public static string SaveOptions(string option, string state)
         {
-            if (option == StringTable.GetString(18471))
-            {
-                DataBlock034[5] = 0;
-            }
-            else if (option == StringTable.GetString(18448))
-            {
-                DataBlock034[5] = 1;
-            }
-            else if (option == StringTable.GetString(18474))
-            {
-                DataBlock034[5] = 2;
-            }
-            else if (option == StringTable.GetString(37895))
-            {
-                DataBlock034[5] = 3;
-            }
-
-            if (state == StringTable.GetString(18625))
-            {
-                DataBlock034[6] = 0;
-            }
-            else
-            {
-                DataBlock034[6] = 1;
-            }
-
             lock (syncLock)
             {
+                if (option == StringTable.GetString(18471))
+                {
+                    DataBlock034[5] = 0;
+                }
+                else if (option == StringTable.GetString(18448))
+                {
+                    DataBlock034[5] = 1;
+                }
+                else if (option == StringTable.GetString(18474))
+                {
+                    DataBlock034[5] = 2;
+                }
+                else if (option == StringTable.GetString(37895))
+                {
+                    DataBlock034[5] = 3;
+                }
+
+                if (state == StringTable.GetString(18625))
+                {
+                    DataBlock034[6] = 0;
+                }
+                else
+                {
+                    DataBlock034[6] = 1;
+                }
+
                 Send(DataBlock034, 0, DataBlock034.Length);
                 try
                 {
@@ -499,22 +497,21 @@ namespace RadioControl
 
         /// <summary>
         /// Shares DataBlock034 with SaveOptions but uses byte 5 for the flag and leaves byte 6 as
-        /// the last call set it. Only the 18632 text sends 1; everything else sends 0. The buffer
-        /// is written outside the lock as in SaveOptions.
+        /// the last call set it. Only the 18632 text sends 1; everything else sends 0.
         /// </summary>
         public static string SaveFlag(string state)
         {
-            if (state == StringTable.GetString(18632))
-            {
-                DataBlock034[5] = 1;
-            }
-            else
-            {
-                DataBlock034[5] = 0;
-            }
-
             lock (syncLock)
             {
+                if (state == StringTable.GetString(18632))
+                {
+                    DataBlock034[5] = 1;
+                }
+                else
+                {
+                    DataBlock034[5] = 0;
+                }
+
                 Send(DataBlock034, 0, DataBlock034.Length);
                 try
                 {
