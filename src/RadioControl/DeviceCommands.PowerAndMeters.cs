@@ -295,37 +295,33 @@ namespace RadioControl
         public static string WriteTransceiverStatus(string state)
         {
 
-            if (state == StringTable.Get(18922))
-            {
-                // PreferFreshAudio is changed before the relay command is sent. It keeps the new
-                // value even if the send or the reply fails.
-                if (ConnectionMode == StringTable.Get(46649))
-                {
-                    IcomStreamClient.PreferFreshAudio = false;
-                }
-
-                // Byte 6 of DataBlock064 carries the requested relay state: 0 for 18922 and 1 for
-                // 18840. These match the values ReadTransceiverStatus decodes.
-                DataBlock064[6] = 0;
-            }
-            else if (state == StringTable.Get(18840))
-            {
-                if (ConnectionMode == StringTable.Get(46649))
-                {
-                    IcomStreamClient.PreferFreshAudio = true;
-                }
-
-                DataBlock064[6] = 1;
-            }
-            else
-                return StringTable.Get(5825);
-
             lock (syncLock)
             {
+                if (state == StringTable.Get(18922))
+                {
+                    // PreferFreshAudio is changed before the relay command is sent. It keeps the
+                    // new value even if the send or the reply fails.
+                    if (ConnectionMode == StringTable.Get(46649))
+                    {
+                        IcomStreamClient.PreferFreshAudio = false;
+                    }
 
+                    // Byte 6 of DataBlock064 carries the requested relay state: 0 for 18922 and 1
+                    // for 18840. These match the values ReadTransceiverStatus decodes.
+                    DataBlock064[6] = 0;
+                }
+                else if (state == StringTable.Get(18840))
+                {
+                    if (ConnectionMode == StringTable.Get(46649))
+                    {
+                        IcomStreamClient.PreferFreshAudio = true;
+                    }
 
-                // As with the channel write, the frame was already modified outside the lock, and
-                // the lock covers only the send and read.
+                    DataBlock064[6] = 1;
+                }
+                else
+                    return StringTable.Get(5825);
+
                 Send(DataBlock064, 0, DataBlock064.Length);
 
                 try
