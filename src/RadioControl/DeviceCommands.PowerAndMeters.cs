@@ -221,22 +221,20 @@ namespace RadioControl
         public static string WriteTransceiveStatus(string state)
         {
 
-            // Byte 8 of the shared TransceiveWriteFrame is written before syncLock is taken. An
-            // unknown state returns before anything is sent.
-            if (state == StringTable.Get(18632))
-            {
-                TransceiveWriteFrame[8] = 1;
-            }
-            else if (state == StringTable.Get(18625))
-            {
-                TransceiveWriteFrame[8] = 0;
-            }
-            else
-                return StringTable.Get(5825);
-
             lock (syncLock)
             {
-
+                // Byte 8 of the shared TransceiveWriteFrame carries the state. An unknown state
+                // returns before anything is sent.
+                if (state == StringTable.Get(18632))
+                {
+                    TransceiveWriteFrame[8] = 1;
+                }
+                else if (state == StringTable.Get(18625))
+                {
+                    TransceiveWriteFrame[8] = 0;
+                }
+                else
+                    return StringTable.Get(5825);
 
                 Send(TransceiveWriteFrame, 0, TransceiveWriteFrame.Length);
 
