@@ -345,36 +345,36 @@ namespace RadioControl
 
         public static String WriteScopeCenterFixedMode(String CIVADDR, String Cmd)
         {
-            if (CIVADDR == StringTable.Get(21223))
-            {
-                DataBlock170[6] = 0x00;
-            }
-            else
-            {
-                DataBlock170[6] = 0x01;
-            }
-
-            if (Cmd == StringTable.Get(50546))
-            {
-                DataBlock170[7] = 0x00;
-            }
-            else if (Cmd == StringTable.Get(50559))
-            {
-                DataBlock170[7] = 0x01;
-            }
-            else if (Cmd == StringTable.Get(75697))
-            {
-                DataBlock170[7] = 0x02;
-            }
-            else if (Cmd == StringTable.Get(75712))
-            {
-                DataBlock170[7] = 0x03;
-            }
-
-            // Send is outside the try block, so an exception while writing propagates to the
-            // caller. Only failures while reading the reply are turned into a return string.
             lock (syncLock)
             {
+                if (CIVADDR == StringTable.Get(21223))
+                {
+                    DataBlock170[6] = 0x00;
+                }
+                else
+                {
+                    DataBlock170[6] = 0x01;
+                }
+
+                if (Cmd == StringTable.Get(50546))
+                {
+                    DataBlock170[7] = 0x00;
+                }
+                else if (Cmd == StringTable.Get(50559))
+                {
+                    DataBlock170[7] = 0x01;
+                }
+                else if (Cmd == StringTable.Get(75697))
+                {
+                    DataBlock170[7] = 0x02;
+                }
+                else if (Cmd == StringTable.Get(75712))
+                {
+                    DataBlock170[7] = 0x03;
+                }
+
+                // Send is outside the try block, so an exception while writing propagates to the
+                // caller. Only failures while reading the reply are turned into a return string.
                 Send(DataBlock170, 0, DataBlock170.Length);
                 try
                 {
