@@ -86,17 +86,17 @@ namespace RadioControl
         /// 0x12 can be read but never written.
         /// </summary>
         public static String WriteSplit(string value) {
-            if (value == StringTable.GetString(18625)) {
-                // The command byte is patched in the shared static frame, so the value stays in
-                // DataBlock114 until the next write overwrites it.
-                DataBlock114[5] = 0x00;
-            } else if (value == StringTable.GetString(18632)) {
-                DataBlock114[5] = 0x01;
-            } else {
-                return StringTable.GetString(5825);
-            }
-
             lock (syncLock) {
+                if (value == StringTable.GetString(18625)) {
+                    // The command byte is patched in the shared static frame, so the value stays
+                    // in DataBlock114 until the next write overwrites it.
+                    DataBlock114[5] = 0x00;
+                } else if (value == StringTable.GetString(18632)) {
+                    DataBlock114[5] = 0x01;
+                } else {
+                    return StringTable.GetString(5825);
+                }
+
                 Send(DataBlock114, 0, DataBlock114.Length);
                 try {
                     lastResponse = ReadResponse(DataBlock114, DataBlockLength105);
@@ -241,19 +241,19 @@ namespace RadioControl
         }
 
         public static String WriteTxBw(String value) {
-            // The checks are in the same order as the read mapping, so reading a state and writing
-            // it back reproduces the same byte.
-            if (value == StringTable.GetString(42901)) {
-                DataBlock246[6] = 0x00;
-            } else if (value == StringTable.GetString(39784)) {
-                DataBlock246[6] = 0x01;
-            } else if (value == StringTable.GetString(42910)) {
-                DataBlock246[6] = 0x02;
-            } else {
-                return StringTable.GetString(5825);
-            }
-
             lock (syncLock) {
+                // The checks are in the same order as the read mapping, so reading a state and
+                // writing it back reproduces the same byte.
+                if (value == StringTable.GetString(42901)) {
+                    DataBlock246[6] = 0x00;
+                } else if (value == StringTable.GetString(39784)) {
+                    DataBlock246[6] = 0x01;
+                } else if (value == StringTable.GetString(42910)) {
+                    DataBlock246[6] = 0x02;
+                } else {
+                    return StringTable.GetString(5825);
+                }
+
                 Send(DataBlock246, 0, DataBlock246.Length);
                 try {
                     lastResponse = ReadResponse(DataBlock246, DataBlockLength237);
