@@ -71,6 +71,9 @@ namespace RadioControl
             }
             catch (Exception)
             {
+                // Text that is no number is refused; a new row whose other cell is still empty has
+                // nothing to compare against, so its number stands.
+                e.Cancel = !double.TryParse(Convert.ToString(e.FormattedValue), out _);
             }
         }
         /// <summary>
@@ -120,6 +123,7 @@ namespace RadioControl
             }
             catch (Exception)
             {
+                e.Cancel = !double.TryParse(Convert.ToString(e.FormattedValue), out _);
             }
         }
         /// <summary>
@@ -168,6 +172,7 @@ namespace RadioControl
             }
             catch (Exception)
             {
+                e.Cancel = !double.TryParse(Convert.ToString(e.FormattedValue), out _);
             }
         }
         /// <summary>

@@ -283,5 +283,35 @@ namespace RadioControl.Tests
                 form.Close();
             }
         }
+
+        /// <summary>Text that is no number is refused in a range cell; the stored stop stays.</summary>
+        [Fact]
+        public void ARangeCellRefusesTextThatIsNoNumber()
+        {
+            using (new Dismisser())
+            {
+                System.Data.DataTable table = new System.Data.DataTable(StringTable.GetMessage(7145));
+                foreach (int id in new[] { 7174, 7185, 7196 })
+                    table.Columns.Add(StringTable.GetMessage(id));
+                table.Rows.Add("28000", "28070", "CW");
+                System.Data.DataSet maps = new System.Data.DataSet();
+                maps.Tables.Add(table);
+                maps.WriteXml(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + StringTable.GetMessage(6993));
+                try
+                {
+                    RangeGridForm form = new RangeGridForm();
+                    RangeGrid(form);
+                    DataGridView grid = Field<DataGridView>(form, "grid10m");
+                    Type(grid, 1, "abc");
+                    grid.CancelEdit();
+                    Assert.Equal("28070", grid[1, 0].Value);
+                    form.Close();
+                }
+                finally
+                {
+                    FreshBandMaps();
+                }
+            }
+        }
     }
 }
