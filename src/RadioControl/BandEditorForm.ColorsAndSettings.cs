@@ -209,13 +209,13 @@ namespace RadioControl
 		}
 
 		/// <summary>
-		/// A two-character frequency text is left-padded with "0" so that, for example, "7" style
-		/// codes of length two become three characters; other lengths are returned unchanged.
+		/// A one-character frequency text is left-padded with "0", so "7" becomes the two-digit
+		/// key "07"; other lengths are returned unchanged.
 		/// </summary>
 		public string GetBandKey()
 		{
 			string bandKey = device.FrequencyText;
-			if (bandKey.Length == 2)
+			if (bandKey.Length == 1)
 			{
 				bandKey = "0" + bandKey;
 			}
