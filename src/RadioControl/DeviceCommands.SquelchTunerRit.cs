@@ -53,21 +53,18 @@ namespace RadioControl
 
         public static string WriteDigiSel(string value)
         {
-            // The choice is written into the frame before the lock is taken. DataBlock150 is
-            // shared state, so a concurrent call for the same setting can change byte 6 before
-            // this call sends.
-            if (value == StringTable.Get(18625))
-            {
-                DataBlock150[6] = 0;
-            }
-            else if (value == StringTable.Get(18632))
-            {
-                DataBlock150[6] = 1;
-            }
-            else return StringTable.Get(5825);
-
             lock (syncLock)
             {
+                if (value == StringTable.Get(18625))
+                {
+                    DataBlock150[6] = 0;
+                }
+                else if (value == StringTable.Get(18632))
+                {
+                    DataBlock150[6] = 1;
+                }
+                else return StringTable.Get(5825);
+
                 Send(DataBlock150, 0, DataBlock150.Length);
 
                 try
@@ -467,18 +464,18 @@ namespace RadioControl
 
         public static string WriteRitStatus(string value)
         {
-            if (value == StringTable.Get(18625))
-            {
-                DataBlock118[6] = 0;
-            }
-            else if (value == StringTable.Get(18632))
-            {
-                DataBlock118[6] = 1;
-            }
-            else return StringTable.Get(5825);
-
             lock (syncLock)
             {
+                if (value == StringTable.Get(18625))
+                {
+                    DataBlock118[6] = 0;
+                }
+                else if (value == StringTable.Get(18632))
+                {
+                    DataBlock118[6] = 1;
+                }
+                else return StringTable.Get(5825);
+
                 Send(DataBlock118, 0, DataBlock118.Length);
 
                 try
@@ -535,18 +532,18 @@ namespace RadioControl
 
         public static string WriteXitStatus(string value)
         {
-            if (value == StringTable.Get(18625))
-            {
-                DataBlock120[6] = 0;
-            }
-            else if (value == StringTable.Get(18632))
-            {
-                DataBlock120[6] = 1;
-            }
-            else return StringTable.Get(5825);
-
             lock (syncLock)
             {
+                if (value == StringTable.Get(18625))
+                {
+                    DataBlock120[6] = 0;
+                }
+                else if (value == StringTable.Get(18632))
+                {
+                    DataBlock120[6] = 1;
+                }
+                else return StringTable.Get(5825);
+
                 Send(DataBlock120, 0, DataBlock120.Length);
 
                 try
