@@ -117,6 +117,7 @@ namespace RadioControl
 			}
 			catch (Exception)
 			{
+				e.Cancel = !double.TryParse(Convert.ToString(e.FormattedValue), out _);
 			}
 		}
 
@@ -167,6 +168,7 @@ namespace RadioControl
 			}
 			catch (Exception)
 			{
+				e.Cancel = !double.TryParse(Convert.ToString(e.FormattedValue), out _);
 			}
 		}
 
@@ -216,6 +218,7 @@ namespace RadioControl
 			}
 			catch (Exception)
 			{
+				e.Cancel = !double.TryParse(Convert.ToString(e.FormattedValue), out _);
 			}
 		}
 
@@ -266,6 +269,7 @@ namespace RadioControl
 			}
 			catch (Exception)
 			{
+				e.Cancel = !double.TryParse(Convert.ToString(e.FormattedValue), out _);
 			}
 		}
 
@@ -316,6 +320,7 @@ namespace RadioControl
 			}
 			catch (Exception)
 			{
+				e.Cancel = !double.TryParse(Convert.ToString(e.FormattedValue), out _);
 			}
 		}
 
@@ -366,6 +371,7 @@ namespace RadioControl
 			}
 			catch (Exception)
 			{
+				e.Cancel = !double.TryParse(Convert.ToString(e.FormattedValue), out _);
 			}
 		}
 
@@ -416,6 +422,7 @@ namespace RadioControl
 			}
 			catch (Exception)
 			{
+				e.Cancel = !double.TryParse(Convert.ToString(e.FormattedValue), out _);
 			}
 		}
 
@@ -466,6 +473,7 @@ namespace RadioControl
 			}
 			catch (Exception)
 			{
+				e.Cancel = !double.TryParse(Convert.ToString(e.FormattedValue), out _);
 			}
 		}
 
@@ -516,6 +524,7 @@ namespace RadioControl
 			}
 			catch (Exception)
 			{
+				e.Cancel = !double.TryParse(Convert.ToString(e.FormattedValue), out _);
 			}
 		}
 	}
