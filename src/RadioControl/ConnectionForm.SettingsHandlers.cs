@@ -36,11 +36,11 @@ namespace RadioControl
                 }
                 switch(MessageBox.Show("Make sure Cat Connections are Available, OK to Shutdown?", "Yes or No?", MessageBoxButtons.YesNo))
                 {
-                    // Yes returns without setting DialogResult, so this handler does not close the
+                    // No returns without setting DialogResult, so this handler does not close the
                     // dialog.
-                    case DialogResult.Yes:
-                        return;
                     case DialogResult.No:
+                        return;
+                    case DialogResult.Yes:
                         // For a modal form, setting DialogResult to Cancel closes it.
                         DialogResult = DialogResult.Cancel;
                         break;
