@@ -144,7 +144,7 @@ namespace RadioControl
                     }
 
                     break;
-                // In this layout every position from 0 to 13 has a case.
+                // Fourteen characters have two leading digits. Positions 2, 6 and 10 are separators.
                 case 14:
                     switch (cursorIndex)
                     {
@@ -152,23 +152,17 @@ namespace RadioControl
                             frequency = frequency + step * 10000000000; break;
                         case 1:
                             frequency = frequency + step * 1000000000; break;
-                        case 2:
-                            frequency = frequency + step * 100000000; break;
                         case 3:
                             frequency = frequency + step * 100000000; break;
                         case 4:
                             frequency = frequency + step * 10000000; break;
                         case 5:
                             frequency = frequency + step * 1000000; break;
-                        case 6:
-                            frequency = frequency + step * 100000; break;
                         case 7:
                             frequency = frequency + step * 100000; break;
                         case 8:
                             frequency = frequency + step * 10000; break;
                         case 9:
-                            frequency = frequency + step * 1000; break;
-                        case 10:
                             frequency = frequency + step * 1000; break;
                         case 11:
                             frequency = frequency + step * 100; break;

@@ -328,6 +328,28 @@ namespace RadioControl.Tests
             WaitFor(() => fixture.Radio.FrequencyA == 70200000);
         }
 
+        /// <summary>
+        /// On an eleven-digit VFO B display a step with the cursor on a separator changes nothing,
+        /// and one on the hundred-million digit steps that digit alone.
+        /// </summary>
+        [Fact]
+        public void AStepOnAnElevenDigitDisplayMovesOnlyTheDigitUnderTheCursor()
+        {
+            var box = Control<TextBox>("frequencyTextBox");
+            var cursor = typeof(MainForm6).GetField("cursorIndex", BindingFlags.NonPublic | BindingFlags.Instance);
+            var step = typeof(MainForm6).GetMethod("StepFrequency", BindingFlags.NonPublic | BindingFlags.Instance);
+            string before = box.Text;
+            // The separator string is a stand-in placeholder, so commas (which the parse skips) mark the groups.
+            foreach (var (index, after) in new[] { (2, "10368100000"), (3, "10468100000"), (6, "10368100000"), (10, "10368100000") })
+            {
+                box.Text = "10,368,100,000";
+                cursor.SetValue(fixture.Window, index);
+                step.Invoke(fixture.Window, new object[] { 1 });
+                Assert.Equal(after, box.Text.Replace(StringTable.Get(18390), ""));
+            }
+            box.Text = before;
+        }
+
         [Fact]
         public void AnHrdClientReadsTheFrequencyAndSetsANewOne()
         {
