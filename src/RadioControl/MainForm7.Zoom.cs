@@ -16,8 +16,9 @@ namespace RadioControl
 	{
 		private void OnCountTextChanged(object sender, EventArgs e)
 		{
-			// Convert.ToInt16 throws on non-numeric text or values outside -32768..32767.
-			this.count = Convert.ToInt16(this.countTextBox.Text);
+			// Text that is empty, non-numeric or outside -32768..32767 keeps the count as it was.
+			if (!short.TryParse(this.countTextBox.Text, out short parsed)) return;
+			this.count = parsed;
 			this.settingsStore.SmoothingWindow = this.count;
 			this.decimation = 1;
 		}

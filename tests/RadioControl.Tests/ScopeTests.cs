@@ -322,6 +322,31 @@ namespace RadioControl.Tests
             }
         }
 
+        /// <summary>
+        /// The IQ scope window's count box keeps its count while it is cleared or holds a stray
+        /// character, and takes the next number typed.
+        /// </summary>
+        [Fact]
+        public void TheIqScopesCountBoxKeepsItsCountUntilItHoldsANumber()
+        {
+            Menu("scopeMenuItem").Enabled = true;
+            Menu("scopeMenuItem").PerformClick();
+            var window = Showing<MainForm7>();
+            try
+            {
+                var box = ScopeTests.Field<TextBox>(window, "countTextBox");
+                foreach (string text in new[] { "4", "", "4x" })
+                    box.Text = text;
+                Assert.Equal((short)4, ScopeTests.Field<short>(window, "count"));
+                box.Text = "8";
+                Assert.Equal((short)8, ScopeTests.Field<short>(window, "count"));
+            }
+            finally
+            {
+                Menu("scopeMenuItem").PerformClick();
+            }
+        }
+
         [Fact]
         public void TheRemoteSpectrumWindowDrawsTheStreamedSpectraAndSendsTheDepthAndTheNarrowView()
         {
