@@ -9,7 +9,7 @@ namespace RadioControl
 
         private void OpenWebsite(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("CommonProgramFiles");
+            System.Diagnostics.Process.Start(StringTable.Get(50810));
         }
 
         /// <summary>
