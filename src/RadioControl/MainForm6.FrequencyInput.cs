@@ -193,9 +193,6 @@ namespace RadioControl
 						case 1:
 							frequency += step * 1000000000;
 							break;
-						case 2:
-							frequency += step * 100000000;
-							break;
 						case 3:
 							frequency += step * 100000000;
 							break;
@@ -205,9 +202,6 @@ namespace RadioControl
 						case 5:
 							frequency += step * 1000000;
 							break;
-						case 6:
-							frequency += step * 100000;
-							break;
 						case 7:
 							frequency += step * 100000;
 							break;
@@ -215,9 +209,6 @@ namespace RadioControl
 							frequency += step * 10000;
 							break;
 						case 9:
-							frequency += step * 1000;
-							break;
-						case 10:
 							frequency += step * 1000;
 							break;
 						case 11:

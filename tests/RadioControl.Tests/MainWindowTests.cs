@@ -329,8 +329,8 @@ namespace RadioControl.Tests
         }
 
         /// <summary>
-        /// On an eleven-digit VFO B display a step with the cursor on a separator changes nothing,
-        /// and one on the hundred-million digit steps that digit alone.
+        /// On an eleven-digit VFO B or main VFO display a step with the cursor on a separator changes
+        /// nothing, and one on the hundred-million digit steps that digit alone.
         /// </summary>
         [Fact]
         public void AStepOnAnElevenDigitDisplayMovesOnlyTheDigitUnderTheCursor()
@@ -348,6 +348,13 @@ namespace RadioControl.Tests
                 Assert.Equal(after, box.Text.Replace(StringTable.Get(18390), ""));
             }
             box.Text = before;
+            // The same with the cursor on a separator of the main VFO display.
+            before = fixture.Window.DisplayBox.Text;
+            fixture.Window.DisplayBox.Text = "10,368,100,000";
+            typeof(MainForm6).GetField("cursorPosition", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(fixture.Window, 2);
+            typeof(MainForm6).GetMethod("AddToFrequency", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fixture.Window, new object[] { 1 });
+            Assert.Equal("10368100000", fixture.Window.DisplayBox.Text.Replace(StringTable.Get(18390), ""));
+            fixture.Window.DisplayBox.Text = before;
         }
 
         [Fact]
