@@ -193,13 +193,9 @@ namespace RadioControl
                         case 1:
                             frequency += step * 1000000000;
                             break;
-                        case 2:
-                            frequency += step * 100000000;
-                            break;
                         case 3:
-                            // In the fourteen-character layout, positions 2 and 3, 6 and 7, and 9
-                            // and 10 map to the same weight. This table differs from the evenly
-                            // spaced pattern used for the other lengths.
+                            // In the fourteen-character layout positions 2, 6 and 10 hold
+                            // separators, so the hundred-megahertz digit sits at 3.
                             frequency += step * 100000000;
                             break;
                         case 4:
@@ -208,9 +204,6 @@ namespace RadioControl
                         case 5:
                             frequency += step * 1000000;
                             break;
-                        case 6:
-                            frequency += step * 100000;
-                            break;
                         case 7:
                             frequency += step * 100000;
                             break;
@@ -218,9 +211,6 @@ namespace RadioControl
                             frequency += step * 10000;
                             break;
                         case 9:
-                            frequency += step * 1000;
-                            break;
-                        case 10:
                             frequency += step * 1000;
                             break;
                         case 11:

@@ -99,6 +99,17 @@ namespace RadioControl.Tests
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(vfoBBox, new object[] { new KeyEventArgs(Keys.D5) });
             PumpUntil(() => radio.FrequencyB == 5074000);
+            // On an eleven-digit display (commas mark the groups, as the separator string is a
+            // placeholder) a step with the caret on a separator changes nothing.
+            foreach (var (box, index, step) in new[] { (window.VfoAFrequencyBox, "bandIndex", "ApplyStep") })
+            {
+                string before = box.Text;
+                box.Text = "10,368,100,000";
+                typeof(MainForm4).GetField(index, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, 2);
+                typeof(MainForm4).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { 1 });
+                Assert.Equal("10368100000", box.Text.Replace(StringTable.Get(18390), ""));
+                box.Text = before;
+            }
         }
 
         [Fact]
