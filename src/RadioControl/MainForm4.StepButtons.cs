@@ -221,9 +221,6 @@ namespace RadioControl
                                 case 1:
                                     tmpDouble1 += ButtonSignifiantDigitsX * 1000000000;
                                     break;
-                                case 2:
-                                    tmpDouble1 += ButtonSignifiantDigitsX * 100000000;
-                                    break;
                                 case 3:
                                     tmpDouble1 += ButtonSignifiantDigitsX * 100000000;
                                     break;
@@ -233,9 +230,6 @@ namespace RadioControl
                                 case 5:
                                     tmpDouble1 += ButtonSignifiantDigitsX * 1000000;
                                     break;
-                                case 6:
-                                    tmpDouble1 += ButtonSignifiantDigitsX * 100000;
-                                    break;
                                 case 7:
                                     tmpDouble1 += ButtonSignifiantDigitsX * 100000;
                                     break;
@@ -243,9 +237,6 @@ namespace RadioControl
                                     tmpDouble1 += ButtonSignifiantDigitsX * 10000;
                                     break;
                                 case 9:
-                                    tmpDouble1 += ButtonSignifiantDigitsX * 1000;
-                                    break;
-                                case 10:
                                     tmpDouble1 += ButtonSignifiantDigitsX * 1000;
                                     break;
                                 case 11:

@@ -101,7 +101,7 @@ namespace RadioControl.Tests
             PumpUntil(() => radio.FrequencyB == 5074000);
             // On an eleven-digit display (commas mark the groups, as the separator string is a
             // placeholder) a step with the caret on a separator changes nothing.
-            foreach (var (box, index, step) in new[] { (window.VfoAFrequencyBox, "bandIndex", "ApplyStep") })
+            foreach (var (box, index, step) in new[] { (window.VfoAFrequencyBox, "bandIndex", "ApplyStep"), (vfoBBox, "caretIndex", "StepFrequency") })
             {
                 string before = box.Text;
                 box.Text = "10,368,100,000";
