@@ -770,9 +770,6 @@ namespace WelveTor
                         case 1:
                             aFrequency += numberOfTextLinesToMove * 1000000000;
                             break;
-                        case 2:
-                            aFrequency += numberOfTextLinesToMove * 100000000;
-                            break;
                         case 3:
                             aFrequency += numberOfTextLinesToMove * 100000000;
                             break;
@@ -782,9 +779,6 @@ namespace WelveTor
                         case 5:
                             aFrequency += numberOfTextLinesToMove * 1000000;
                             break;
-                        case 6:
-                            aFrequency += numberOfTextLinesToMove * 100000;
-                            break;
                         case 7:
                             aFrequency += numberOfTextLinesToMove * 100000;
                             break;
@@ -792,9 +786,6 @@ namespace WelveTor
                             aFrequency += numberOfTextLinesToMove * 10000;
                             break;
                         case 9:
-                            aFrequency += numberOfTextLinesToMove * 1000;
-                            break;
-                        case 10:
                             aFrequency += numberOfTextLinesToMove * 1000;
                             break;
                         case 11:
