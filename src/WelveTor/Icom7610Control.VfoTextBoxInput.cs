@@ -713,9 +713,6 @@ namespace WelveTor
                         case 1:
                             currentFreqInt = currentFreqInt + (numberOfTextLinesToMove * 1000000000);
                             break;
-                        case 2:
-                            currentFreqInt = currentFreqInt + (numberOfTextLinesToMove * 100000000);
-                            break;
                         case 3:
                             currentFreqInt = currentFreqInt + (numberOfTextLinesToMove * 100000000);
                             break;
@@ -725,9 +722,6 @@ namespace WelveTor
                         case 5:
                             currentFreqInt = currentFreqInt + (numberOfTextLinesToMove * 1000000);
                             break;
-                        case 6:
-                            currentFreqInt = currentFreqInt + (numberOfTextLinesToMove * 100000);
-                            break;
                         case 7:
                             currentFreqInt = currentFreqInt + (numberOfTextLinesToMove * 100000);
                             break;
@@ -735,9 +729,6 @@ namespace WelveTor
                             currentFreqInt = currentFreqInt + (numberOfTextLinesToMove * 10000);
                             break;
                         case 9:
-                            currentFreqInt = currentFreqInt + (numberOfTextLinesToMove * 1000);
-                            break;
-                        case 10:
                             currentFreqInt = currentFreqInt + (numberOfTextLinesToMove * 1000);
                             break;
                         case 11:
