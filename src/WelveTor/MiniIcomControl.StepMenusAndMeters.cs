@@ -200,9 +200,7 @@ namespace WelveTor
                             break;
                     }
                     break;
-                // The multipliers in this length do not drop one decade per column. Indexes 2 and
-                // 3 both step 100,000,000, 6 and 7 both step 100,000, and 9 and 10 both step
-                // 1,000, so changing one entry changes how the caret maps across the whole row.
+                // With length 14, as "xx.xxx.xxx.xxx", indexes 2, 6 and 10 are periods.
                 case 14:
                     switch (vfobIndex)
                     {
@@ -211,9 +209,6 @@ namespace WelveTor
                             break;
                         case 1:
                             vfoBText3 += (numberOfTextLinesToMove * 1000000000);
-                            break;
-                        case 2:
-                            vfoBText3 += (numberOfTextLinesToMove * 100000000);
                             break;
                         case 3:
                             vfoBText3 += (numberOfTextLinesToMove * 100000000);
@@ -224,9 +219,6 @@ namespace WelveTor
                         case 5:
                             vfoBText3 += (numberOfTextLinesToMove * 1000000);
                             break;
-                        case 6:
-                            vfoBText3 += (numberOfTextLinesToMove * 100000);
-                            break;
                         case 7:
                             vfoBText3 += (numberOfTextLinesToMove * 100000);
                             break;
@@ -234,9 +226,6 @@ namespace WelveTor
                             vfoBText3 += (numberOfTextLinesToMove * 10000);
                             break;
                         case 9:
-                            vfoBText3 += (numberOfTextLinesToMove * 1000);
-                            break;
-                        case 10:
                             vfoBText3 += (numberOfTextLinesToMove * 1000);
                             break;
                         case 11:
