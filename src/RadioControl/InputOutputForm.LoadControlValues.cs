@@ -7,11 +7,11 @@ namespace RadioControl
 	{
 private void LoadControlValues()
 {
-// Two models take a fixed read sequence with no exception handling, so a non-numeric reply or a
-// value outside a slider's Minimum..Maximum throws out of this method and leaves later controls
-// unset.
+// Two models take a fixed read sequence. A level read that fails is skipped; any other failed
+// conversion or a value outside a slider's Minimum..Maximum stops that model's remaining reads
+// silently, as in the branch below.
 string reply;if(icomModel==StringTable.Get(38393))
-{reply=DeviceCommands.ReadSlotValue();gainSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadChannelValue();levelSlider6.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadDataOffModInput();if(reply==StringTable.Get(21362))
+{try{reply=DeviceCommands.ReadSlotValue();if(reply!=StringTable.Get(5825))gainSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadChannelValue();if(reply!=StringTable.Get(5825))levelSlider6.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadDataOffModInput();if(reply==StringTable.Get(21362))
 {isLoaded=true;firstVoiceCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(21367))
 {isLoaded=true;firstVoiceCombo.SelectedIndex=1;}
@@ -51,7 +51,7 @@ else if(reply==StringTable.Get(58734))
 {channelCombo.SelectedIndex=1;}
 // Same read order as the second model below; changing one block without the other makes the two
 // models load different controls.
-reply=DeviceCommands.ReadPairValue();bassSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadVersion();frequencySlider.Value=System.Convert.ToInt32(reply);
+reply=DeviceCommands.ReadPairValue();if(reply!=StringTable.Get(5825))bassSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadVersion();if(reply!=StringTable.Get(5825))frequencySlider.Value=System.Convert.ToInt32(reply);
 reply=DeviceCommands.ReadUsbIfOutLevel();redSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadAccIfOutLevel();blueSlider.Value=System.Convert.ToInt32(reply);
 reply=DeviceCommands.ReadUsbAfBeepOutSelect();if(reply==StringTable.Get(18625))
 {dimmerCombo.SelectedIndex=0;}
@@ -60,9 +60,9 @@ else if(reply==StringTable.Get(18632))
 reply=DeviceCommands.ReadKioskState();if(reply==StringTable.Get(18625))
 {ageCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(18632))
-{ageCombo.SelectedIndex=1;}}
+{ageCombo.SelectedIndex=1;}}catch(System.Exception){}}
 else if(icomModel==StringTable.Get(44164))
-{reply=DeviceCommands.ReadSlotValue();gainSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadChannelValue();levelSlider6.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadDataOffModInput();if(reply==StringTable.Get(21362))
+{try{reply=DeviceCommands.ReadSlotValue();if(reply!=StringTable.Get(5825))gainSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadChannelValue();if(reply!=StringTable.Get(5825))levelSlider6.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadDataOffModInput();if(reply==StringTable.Get(21362))
 {isLoaded=true;firstVoiceCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(21367))
 {isLoaded=true;firstVoiceCombo.SelectedIndex=1;}
@@ -98,7 +98,7 @@ reply=DeviceCommands.ReadAccOutSelect();if(reply==StringTable.Get(75604))
 {channelCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(58734))
 {channelCombo.SelectedIndex=1;}
-reply=DeviceCommands.ReadPairValue();bassSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadVersion();frequencySlider.Value=System.Convert.ToInt32(reply);
+reply=DeviceCommands.ReadPairValue();if(reply!=StringTable.Get(5825))bassSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadVersion();if(reply!=StringTable.Get(5825))frequencySlider.Value=System.Convert.ToInt32(reply);
 reply=DeviceCommands.ReadUsbIfOutLevel();redSlider.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadAccIfOutLevel();blueSlider.Value=System.Convert.ToInt32(reply);
 reply=DeviceCommands.ReadUsbAfBeepOutSelect();if(reply==StringTable.Get(18625))
 {dimmerCombo.SelectedIndex=0;}
@@ -107,7 +107,7 @@ else if(reply==StringTable.Get(18632))
 reply=DeviceCommands.ReadKioskState();if(reply==StringTable.Get(18625))
 {ageCombo.SelectedIndex=0;}
 else if(reply==StringTable.Get(18632))
-{ageCombo.SelectedIndex=1;}}
+{ageCombo.SelectedIndex=1;}}catch(System.Exception){}}
 else
 {try
 {
@@ -118,7 +118,7 @@ if(icomModel==StringTable.Get(38069))
 reply=DeviceCommands.ReadSummaryCode();levelSlider3.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadDetailCode();levelSlider7.Value=System.Convert.ToInt32(reply);
 reply=DeviceCommands.ReadQuaternaryCode();levelSlider4.Value=System.Convert.ToInt32(reply);reply=DeviceCommands.ReadDetailCode();levelSlider7.Value=System.Convert.ToInt32(reply);
 return;}
-// Only this branch and the ones beside it run inside the try; any failed conversion or
+// This branch and the ones beside it run inside the try; any failed conversion or
 // out-of-range slider value stops the remaining reads silently and keeps the controls set so far.
 if(icomModel!=StringTable.Get(42260)&&icomModel!=StringTable.Get(38262))
 {if(icomModel!=StringTable.Get(44223))

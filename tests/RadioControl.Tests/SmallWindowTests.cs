@@ -100,6 +100,17 @@ namespace RadioControl.Tests
                     Assert.Equal(new byte[] { 0x01, 0x28 }, radio.Settings["1A-05-14-00"]);
                     form.Close();
                 }
+
+                // The first model's fixed reads: a level that the radio gives no value for comes
+                // back as the fail text and is skipped, and the reads after it still set theirs.
+                Settings.Default.IcomModel = StringTable.Get(38393);
+                using (var form = new InputOutputForm(new MainWindowDouble().Model))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.Equal(128, Field<ColorSlider.ColorSlider>(form, "frequencySlider").Value);
+                    form.Close();
+                }
             }
             finally
             {
