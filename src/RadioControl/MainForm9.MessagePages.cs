@@ -471,8 +471,8 @@ namespace RadioControl
                         System.String fileName = global::WelveTor.Properties.Settings.Default.TerminalMessageFileName;
                         global::System.Data.DataSet dataSet = new global::System.Data.DataSet(StringTable.GetString(141551));
                         // historyTable is added to a new DataSet only for the write and removed
-                        // afterwards, because a DataTable can belong to one DataSet at a time and
-                        // the next save adds it again.
+                        // afterwards, also when the write fails, because a DataTable can belong to
+                        // one DataSet at a time and the next save adds it again.
                         dataSet.Tables.Add(historyTable);
                         dataSet.WriteXml((fileName));
                         // Settings are saved next to the file so the file name assigned in
@@ -483,6 +483,7 @@ namespace RadioControl
                     }
                     catch (Exception)
                     {
+                        historyTable.DataSet?.Tables.Remove(historyTable);
                         DialogResult r = MessageBox.Show(StringTable.GetString(169568));
                     }
                 }

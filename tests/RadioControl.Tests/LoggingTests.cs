@@ -310,6 +310,35 @@ namespace RadioControl.Tests
             }
         }
 
+        /// <summary>
+        /// A save of the message pages to a folder that is missing fails with its message; the
+        /// next save, to a file that can be written, writes the pages.
+        /// </summary>
+        [Fact]
+        public void AMessagePageSaveAfterAFailedOneIsWritten()
+        {
+            string before = Settings.Default.TerminalMessageFileName;
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            try
+            {
+                using (new SpotTests.Dismisser())
+                using (MainForm9 terminal = new MainForm9(new ModelStandIn().Model))
+                {
+                    MethodInfo save = typeof(MainForm9).GetMethod("SaveTerminalMessages", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Settings.Default.TerminalMessageFileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "pages.xml");
+                    save.Invoke(terminal, null);
+                    Settings.Default.TerminalMessageFileName = file;
+                    save.Invoke(terminal, null);
+                    Assert.True(File.Exists(file));
+                }
+            }
+            finally
+            {
+                Settings.Default.TerminalMessageFileName = before;
+                File.Delete(file);
+            }
+        }
+
         [Fact]
         public void TextTypedInTheTerminalGoesToTheRadioAsCw()
         {
