@@ -274,12 +274,11 @@ namespace RadioControl {
                 {
                     string comment = (string)payload["comment"];
 
-                    // When the comment contains "<", it is cut at the first decimalSeparator and
-                    // each "<" becomes "[". If the separator is absent, Substring throws and the
-                    // outer catch drops the row.
+                    // When the comment contains "<", it is cut at the first decimalSeparator, if it
+                    // has one, and each "<" becomes "[".
                     if ((comment.IndexOf("<") != -1))
                     {
-                        comment = comment.Substring(0, comment.IndexOf(decimalSeparator));
+                        if (comment.IndexOf(decimalSeparator) != -1) { comment = comment.Substring(0, comment.IndexOf(decimalSeparator)); }
                         var builder = new StringBuilder(comment).Replace("<", "[");
                         comment = builder.ToString();
                     }

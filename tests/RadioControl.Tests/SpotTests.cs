@@ -204,6 +204,16 @@ namespace RadioControl.Tests
                 }
                 Assert.Equal("JA1ABC", Calls(form).First());
                 Assert.Equal("15m", Field<DataGridView>(form, "SpotGrid").Rows[0].Cells[4].Value);
+                // A comment with "<" and no decimal separator keeps its row; each "<" shows as "[".
+                Func<List<string>> comments = () => Field<DataGridView>(form, "SpotGrid").Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells[6].Value)).ToList();
+                end = DateTime.UtcNow.AddSeconds(20);
+                while (!comments().Contains("[FT8> -12") && DateTime.UtcNow < end)
+                {
+                    feed.Publish("JA1ABC 15m <FT8> -12");
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                Assert.Contains("[FT8> -12", comments());
                 form.Close();
             }
         }
