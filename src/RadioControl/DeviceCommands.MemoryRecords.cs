@@ -68,8 +68,9 @@ namespace RadioControl
                 catch (Exception)
                 {
                     // A failed read still reports 0xFF in res[0] when byte 17 of the last reply is
-                    // 0xFF; the rest of res stays zero.
-                    if (lastResponse[17] == 0xff)
+                    // 0xFF; the rest of res stays zero, as does res[0] for a reply too short to
+                    // hold byte 17.
+                    if (lastResponse.Length > 17 && lastResponse[17] == 0xff)
                     {
                         res[0] = (byte)0xff;
                     }
@@ -491,7 +492,7 @@ namespace RadioControl
                 {
                     // Same rule as the status request: byte 17 of the last reply decides whether
                     // res[0] is 0xFF or 0.
-                    if (lastResponse[17] == 0xff)
+                    if (lastResponse.Length > 17 && lastResponse[17] == 0xff)
                     {
                         res[0] = (byte)0xff;
                     }
@@ -540,7 +541,7 @@ namespace RadioControl
                 {
                     // This frame checks byte 8 instead of byte 17 to decide whether the failed
                     // read still carries the 0xFF marker.
-                    if (lastResponse[8] == 0xff)
+                    if (lastResponse.Length > 8 && lastResponse[8] == 0xff)
                     {
                         res[0] = (byte)0xff;
                     }

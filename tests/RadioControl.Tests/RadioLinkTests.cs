@@ -42,6 +42,13 @@ namespace RadioControl.Tests
                 Assert.Equal(Ok, DeviceCommands.WriteAttenuator("12"));
                 Assert.Equal(Ok, DeviceCommands.WriteAttenuator(StringTable.GetString(18625)));
                 Assert.Equal("0", DeviceCommands.ReadAttenuator());
+
+                // A memory reply shorter than a record reports no record.
+                Assert.Equal(0, DeviceCommands.BuildStatusResponse("01")[0]);
+                Assert.Equal(0, DeviceCommands.ReadSatelliteMemory("01")[0]);
+                DeviceCommands.ProcessCommand(StringTable.Get(38262));
+                Assert.Equal(0, DeviceCommands.Read705FrequencyMemory(1, "01")[0]);
+                DeviceCommands.ProcessCommand(StringTable.Get(38009));
             }
             finally
             {
