@@ -195,7 +195,7 @@ namespace RadioControl {
 
                     string result;
                     string hex = System.BitConverter.ToString(lastResponse);
-                    if (lastCommand == StringTable.GetString(20791) || lastCommand == StringTable.GetString(38262)) {
+                    if (lastCommand == StringTable.GetString(20791)) {
                         // In hex text each response byte takes three characters, so start 15 is
                         // byte 5 and start 24 is byte 8; these match the two layouts that
                         // WriteDuplexOffset fills at bytes 5-7 or 8-10.

@@ -48,6 +48,9 @@ namespace RadioControl.Tests
                 Assert.Equal(0, DeviceCommands.ReadSatelliteMemory("01")[0]);
                 DeviceCommands.ProcessCommand(StringTable.Get(38262));
                 Assert.Equal(0, DeviceCommands.Read705FrequencyMemory(1, "01")[0]);
+                // For this model the duplex offset is written at and read from the same bytes.
+                Assert.Equal(Ok, DeviceCommands.WriteDuplexOffset("600"));
+                Assert.Equal("600000", DeviceCommands.ReadDuplexOffset());
                 DeviceCommands.ProcessCommand(StringTable.Get(38009));
             }
             finally
