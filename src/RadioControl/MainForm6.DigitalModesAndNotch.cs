@@ -340,10 +340,12 @@ namespace RadioControl
                                 {
                                     string response2 = DeviceCommands.WriteManualNotch(StringTable.Get( 18632));
                                     this.autoNotchCheckBox.Text = StringTable.Get( 48698);
-                                    // Clearing Checked here also raises CheckedChanged again. It
-                                    // re-enters with text 48698 and the box unchecked, so it
-                                    // passes through the branch that sends the off commands.
+                                    // Clearing Checked raises CheckedChanged, which would re-enter
+                                    // this handler with text 48698 unchecked and send that branch's
+                                    // commands too; the handler is off while it is cleared.
+                                    this.autoNotchCheckBox.CheckedChanged -= this.AutoNotchCheckedChanged;
                                     this.autoNotchCheckBox.Checked = false;
+                                    this.autoNotchCheckBox.CheckedChanged += this.AutoNotchCheckedChanged;
                                 }
                                 else
                                     if (this.autoNotchCheckBox.Text == StringTable.Get( 48771))

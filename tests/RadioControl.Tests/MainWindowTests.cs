@@ -357,6 +357,26 @@ namespace RadioControl.Tests
             fixture.Window.DisplayBox.Text = before;
         }
 
+        /// <summary>
+        /// Checking the notch box while it shows its last manual state turns the manual notch on
+        /// and starts the cycle over, in one step: no auto-notch or width command follows it.
+        /// </summary>
+        [Fact]
+        public void CheckingTheNotchBoxInItsLastStateSendsOneStep()
+        {
+            var box = Control<CheckBox>("autoNotchCheckBox");
+            string before = box.Text;
+            box.Checked = false;
+            box.Text = StringTable.Get(48771);
+            foreach (string key in new[] { "16-41", "16-48", "16-57" }) fixture.Radio.Settings.Remove(key);
+            Raise(box, "OnClick", EventArgs.Empty);
+            Assert.Equal(new byte[] { 1 }, fixture.Radio.Settings["16-48"]);
+            Assert.False(fixture.Radio.Settings.ContainsKey("16-41"));
+            Assert.False(fixture.Radio.Settings.ContainsKey("16-57"));
+            Assert.False(box.Checked);
+            box.Text = before;
+        }
+
         [Fact]
         public void AnHrdClientReadsTheFrequencyAndSetsANewOne()
         {
