@@ -199,8 +199,7 @@ namespace WelveTor {
                             break;
                     }
                     break;
-                // Fourteen characters. This table has no gaps for dots, and several neighbouring
-                // indexes share the same step.
+                // Fourteen characters, with the dots at indexes 2, 6 and 10.
                 case 14:
                     switch (vfobIndex) {
                         case 0:
@@ -208,9 +207,6 @@ namespace WelveTor {
                             break;
                         case 1:
                             frequencyText = frequencyText + (1000000000 * numberOfTextLinesToMove);
-                            break;
-                        case 2:
-                            frequencyText = frequencyText + (100000000 * numberOfTextLinesToMove);
                             break;
                         case 3:
                             frequencyText = frequencyText + (100000000 * numberOfTextLinesToMove);
@@ -221,9 +217,6 @@ namespace WelveTor {
                         case 5:
                             frequencyText = frequencyText + (1000000 * numberOfTextLinesToMove);
                             break;
-                        case 6:
-                            frequencyText = frequencyText + (100000 * numberOfTextLinesToMove);
-                            break;
                         case 7:
                             frequencyText = frequencyText + (100000 * numberOfTextLinesToMove);
                             break;
@@ -231,9 +224,6 @@ namespace WelveTor {
                             frequencyText = frequencyText + (10000 * numberOfTextLinesToMove);
                             break;
                         case 9:
-                            frequencyText = frequencyText + (1000 * numberOfTextLinesToMove);
-                            break;
-                        case 10:
                             frequencyText = frequencyText + (1000 * numberOfTextLinesToMove);
                             break;
                         case 11:
