@@ -810,21 +810,21 @@ namespace WelveTor
 
         public static string Set_Transceiver_Status(string status)
         {
-            // Only "RX" and "TX" are accepted; any other text returns "FAILED" without sending.
-            if (status == "RX")
-            {
-                set_Transceiver_Status[6] = 0x00;
-            }
-            else
-                if (status == "TX")
-            {
-                set_Transceiver_Status[6] = 0x01;
-            }
-            else
-                return "FAILED";
-
             lock (_lock)
             {
+                // Only "RX" and "TX" are accepted; any other text returns "FAILED" without sending.
+                if (status == "RX")
+                {
+                    set_Transceiver_Status[6] = 0x00;
+                }
+                else
+                    if (status == "TX")
+                {
+                    set_Transceiver_Status[6] = 0x01;
+                }
+                else
+                    return "FAILED";
+
                 SendData(set_Transceiver_Status, 0, set_Transceiver_Status.Length);
 
                 try                 // just in case
