@@ -328,9 +328,9 @@ namespace WelveTor
         public static string Set_My_TX_Message(string message)
         {
             // As with the callsign, the message is written into the shared template outside the
-            // lock, and Array.Copy needs at least 20 characters or it throws outside any try;
-            // extra characters are dropped.
-            byte[] txBuffer = System.Text.Encoding.ASCII.GetBytes(message);
+            // lock. Shorter text is padded with spaces to 20 characters, and extra characters are
+            // dropped.
+            byte[] txBuffer = System.Text.Encoding.ASCII.GetBytes(message.PadRight(20));
             Array.Copy(txBuffer, 0, set_My_TX_Message, 6, 20);
             lock (_lock)
             {
