@@ -271,10 +271,9 @@ namespace WelveTor
         public static string Set_My_Call(string callsign)
         {
             // The callsign is copied into the shared command template before the lock is taken, so
-            // two concurrent callers can overwrite each other's bytes. Array.Copy always takes 12
-            // bytes, so a callsign shorter than 12 characters throws an ArgumentException outside
-            // any try, and a longer one is cut to 12.
-            byte[] callsignBuffer = System.Text.Encoding.ASCII.GetBytes(callsign);
+            // two concurrent callers can overwrite each other's bytes. A callsign shorter than 12
+            // characters is padded with spaces to 12, and a longer one is cut to 12.
+            byte[] callsignBuffer = System.Text.Encoding.ASCII.GetBytes(callsign.PadRight(12));
             Array.Copy(callsignBuffer, 0, set_My_Call, 6, 12);
             lock (_lock)
             {
