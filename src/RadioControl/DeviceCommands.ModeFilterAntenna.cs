@@ -496,8 +496,9 @@ namespace RadioControl
         }
 
         /// <summary>
-        /// Shares DataBlock034 with SaveOptions but uses byte 5 for the flag and leaves byte 6 as
-        /// the last call set it. Only the 18632 text sends 1; everything else sends 0.
+        /// Shares DataBlock034 with SaveOptions: the flag goes into byte 6, the state byte, and
+        /// byte 5 keeps the option the last call set. Only the 18632 text sends 1; everything else
+        /// sends 0.
         /// </summary>
         public static string SaveFlag(string state)
         {
@@ -505,11 +506,11 @@ namespace RadioControl
             {
                 if (state == StringTable.GetString(18632))
                 {
-                    DataBlock034[5] = 1;
+                    DataBlock034[6] = 1;
                 }
                 else
                 {
-                    DataBlock034[5] = 0;
+                    DataBlock034[6] = 0;
                 }
 
                 Send(DataBlock034, 0, DataBlock034.Length);

@@ -43,6 +43,11 @@ namespace RadioControl.Tests
                 Assert.Equal(Ok, DeviceCommands.WriteAttenuator(StringTable.GetString(18625)));
                 Assert.Equal("0", DeviceCommands.ReadAttenuator());
 
+                // The flag sets the on/off byte of the antenna command and keeps the antenna.
+                Assert.Equal(Ok, DeviceCommands.SaveOptions(StringTable.GetString(18471), StringTable.GetString(18625)));
+                Assert.Equal(Ok, DeviceCommands.SaveFlag(StringTable.GetString(18632)));
+                Assert.Equal(new[] { StringTable.GetString(18471), StringTable.GetString(18632) }, DeviceCommands.ReadAntenna());
+
                 // A memory reply shorter than a record reports no record.
                 Assert.Equal(0, DeviceCommands.BuildStatusResponse("01")[0]);
                 Assert.Equal(0, DeviceCommands.ReadSatelliteMemory("01")[0]);
