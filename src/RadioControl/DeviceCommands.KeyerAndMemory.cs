@@ -313,10 +313,10 @@ namespace RadioControl
 
         public static string WriteKeyerCountTrigger(string gain)
         {
-            DataBlock212[8] = Convert.ToByte(Convert.ToInt32(gain));
-
             lock (syncLock)
             {
+                DataBlock212[8] = Convert.ToByte(Convert.ToInt32(gain));
+
                 Send(DataBlock212, 0, DataBlock212.Length);
                 try
                 {
