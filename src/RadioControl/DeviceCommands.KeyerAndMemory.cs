@@ -400,11 +400,10 @@ namespace RadioControl
             byte[] ritValueHex = new byte[34];
             byte[] modeByte = EncodeBcd(modeNo);
 
-            DataBlock190[7] = modeByte[4];
-            DataBlock190[6] = modeByte[3];
-
             lock (syncLock)
             {
+                DataBlock190[7] = modeByte[4];
+                DataBlock190[6] = modeByte[3];
 
                 Send(DataBlock190, 0, DataBlock190.Length);
                 try
