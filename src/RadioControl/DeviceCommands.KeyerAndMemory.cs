@@ -447,11 +447,11 @@ namespace RadioControl
             int modeNo = Convert.ToInt32(receivedatafrequency);
             byte[] modeByte = EncodeBcd(modeNo);
 
-            DataBlock261[6] = modeByte[4];
-            DataBlock261[5] = modeByte[3];
-
             lock (syncLock)
             {
+                DataBlock261[6] = modeByte[4];
+                DataBlock261[5] = modeByte[3];
+
                 Send(DataBlock261, 0, DataBlock261.Length);
                 try
                 {
