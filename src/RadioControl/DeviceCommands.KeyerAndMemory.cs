@@ -500,13 +500,13 @@ namespace RadioControl
             // has at least 5 bytes.
             statByteHex= EncodeBcd(Convert.ToInt32(statint));
 
-            // This puts index 3 at offset 5 and index 4 at offset 6, which is the reverse of the
-            // byte order used in ReadMemory.
-            DataBlock260[5] = statByteHex[3];
-            DataBlock260[6] = statByteHex[4];
-
             lock (syncLock)
             {
+                // This puts index 3 at offset 5 and index 4 at offset 6, which is the reverse of the
+                // byte order used in ReadMemory.
+                DataBlock260[5] = statByteHex[3];
+                DataBlock260[6] = statByteHex[4];
+
                 Send(DataBlock260, 0, DataBlock260.Length);
                 try
                 {
