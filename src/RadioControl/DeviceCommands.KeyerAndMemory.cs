@@ -25,14 +25,13 @@ namespace RadioControl
             else if (receivedatafrequency == StringTable.GetString(46798)) mode = 18;
             else if (receivedatafrequency == StringTable.GetString(75727)) mode = 16;
 
-            // The request template is shared and static, so it is patched in place; the write
-            // happens outside the lock, so two callers can overwrite each other's bytes before the
-            // send.
-            DataBlock165[6] = mode;
-            DataBlock165[7] = civ;
             string result = "";
             lock (syncLock)
             {
+                // The request template is shared and static, so it is patched in place, inside
+                // the lock, so each caller sends its own bytes.
+                DataBlock165[6] = mode;
+                DataBlock165[7] = civ;
                 Send(DataBlock165, 0, DataBlock165.Length);
                 try
                 {
