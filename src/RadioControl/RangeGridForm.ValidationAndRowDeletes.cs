@@ -192,8 +192,8 @@ namespace RadioControl
                 if (grid160m.RowCount > 2)
                 {
                     // Earlier removals can drop cells from the selection, so only cells still
-                    // selected are acted on.
-                    if (item.Selected)
+                    // selected are acted on. The new-row placeholder cannot be removed and is skipped.
+                    if (item.Selected && !item.OwningRow.IsNewRow)
                     {
 
                         grid160m.Rows.RemoveAt(item.RowIndex);
@@ -217,7 +217,7 @@ namespace RadioControl
             {
                 if (grid30m.RowCount > 2)
                 {
-                    if (item.Selected) grid30m.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected && !item.OwningRow.IsNewRow) grid30m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -235,7 +235,7 @@ namespace RadioControl
             {
                 if (grid20m.RowCount > 2)
                 {
-                    if (item.Selected) grid20m.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected && !item.OwningRow.IsNewRow) grid20m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -255,7 +255,7 @@ namespace RadioControl
             {
                 if (grid17m.RowCount > 2)
                 {
-                    if (item.Selected) grid17m.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected && !item.OwningRow.IsNewRow) grid17m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -275,7 +275,7 @@ namespace RadioControl
             {
                 if (grid12m.RowCount > 2)
                 {
-                    if (item.Selected) grid12m.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected && !item.OwningRow.IsNewRow) grid12m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -295,7 +295,7 @@ namespace RadioControl
             {
                 if (grid15m.RowCount > 2)
                 {
-                    if (item.Selected) grid15m.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected && !item.OwningRow.IsNewRow) grid15m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -315,7 +315,7 @@ namespace RadioControl
             {
                 if (grid40m.RowCount > 2)
                 {
-                    if (item.Selected) grid40m.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected && !item.OwningRow.IsNewRow) grid40m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -335,7 +335,7 @@ namespace RadioControl
             {
                 if (grid60m.RowCount > 2)
                 {
-                    if (item.Selected) grid60m.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected && !item.OwningRow.IsNewRow) grid60m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -355,7 +355,7 @@ namespace RadioControl
             {
                 if (grid80m.RowCount > 2)
                 {
-                    if (item.Selected) grid80m.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected && !item.OwningRow.IsNewRow) grid80m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -375,7 +375,7 @@ namespace RadioControl
             {
                 if (grid10m.RowCount > 2)
                 {
-                    if (item.Selected) grid10m.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected && !item.OwningRow.IsNewRow) grid10m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -397,7 +397,7 @@ namespace RadioControl
             {
                 if (grid6m.RowCount > 2)
                 {
-                    if (item.Selected) grid6m.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected && !item.OwningRow.IsNewRow) grid6m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {
@@ -416,7 +416,7 @@ namespace RadioControl
             {
                 if (grid2m.RowCount > 2)
                 {
-                    if (item.Selected) grid2m.Rows.RemoveAt(item.RowIndex);
+                    if (item.Selected && !item.OwningRow.IsNewRow) grid2m.Rows.RemoveAt(item.RowIndex);
                 }
                 else
                 {

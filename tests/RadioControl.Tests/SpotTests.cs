@@ -294,6 +294,25 @@ namespace RadioControl.Tests
             }
         }
 
+        /// <summary>Delete with a cell of the new-row placeholder selected leaves the placeholder.</summary>
+        [Fact]
+        public void DeletingTheNewRowPlaceholderLeavesIt()
+        {
+            using (new Dismisser())
+            {
+                FreshBandMaps();
+                RangeGridForm form = new RangeGridForm();
+                DataGridView grid = RangeGrid(form);
+                ((System.Data.DataTable)grid.DataSource).Rows.Add(1810, 1840, "CW");
+                int rows = grid.RowCount;
+                grid.ClearSelection();
+                grid[0, grid.NewRowIndex].Selected = true;
+                Field<Button>(form, "delete160mButton").PerformClick();
+                Assert.Equal(rows, grid.RowCount);
+                form.Close();
+            }
+        }
+
         /// <summary>Text that is no number is refused in a range cell; the stored stop stays.</summary>
         [Fact]
         public void ARangeCellRefusesTextThatIsNoNumber()
