@@ -968,16 +968,12 @@ namespace WelveTor
         { 0xFE, 0xFE, 0xE0, 0x01, 0x27, 0x14, 0x00 };       //   0=MODE1/2.5kHz   1=MODE2/10kHz
         private int set_Scope_CF_Mode_Response_Length;
 
-        /// <summary>
-        /// This frame uses subcommand 0x15 with a data byte, while get_Scope_Span uses 0x15 without
-        /// one. The two are told apart only by length.
-        /// </summary>
         private byte[] get_Scope_Hold =
-        { 0xFE, 0xFE, 0x01, 0xE0, 0x27, 0x15, 0x00, 0xFD };
+        { 0xFE, 0xFE, 0x01, 0xE0, 0x27, 0x17, 0x00, 0xFD };
         private int get_Scope_Hold_Response_Length;
 
         public byte[] set_Scope_Hold =
-        { 0xFE, 0xFE, 0xE0, 0x01, 0x27, 0x15, 0x00 };      // 0=OFF 1=ON
+        { 0xFE, 0xFE, 0xE0, 0x01, 0x27, 0x17, 0x00 };      // 0=OFF 1=ON
         private int set_Scope_Hold_Response_Length;
 
         private byte[] get_Scope_Edge =
