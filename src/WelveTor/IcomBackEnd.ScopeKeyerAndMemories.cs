@@ -835,10 +835,9 @@ namespace WelveTor
                         bandStackValue = 0x12;
                         break;
                     }
-                // "GENE" shares code 0x10 with "6".
                 case "GENE":
                     {
-                        bandStackValue = 0x10;
+                        bandStackValue = 0x13;
                         break;
                     }
             }
