@@ -218,7 +218,7 @@ namespace RadioControl
                     }
                 }
 
-                double scaled = Convert.ToDouble(values[6]) * 10;
+                double scaled = Convert.ToDouble(values[6], System.Globalization.CultureInfo.InvariantCulture) * 10;
                 // Convert.ToInt32 rounds to the nearest integer, with halves going to the even
                 // value, so any digit beyond the first decimal place is rounded away.
                 number = Convert.ToInt32(scaled);
@@ -230,7 +230,7 @@ namespace RadioControl
                 DataBlock191[18] = scratchBytes[3];
                 DataBlock191[17] = scratchBytes[2];
 
-                scaled = Convert.ToDouble(values[7]) * 10;
+                scaled = Convert.ToDouble(values[7], System.Globalization.CultureInfo.InvariantCulture) * 10;
                 number = Convert.ToInt32(scaled);
                 scratchBytes = EncodeBcd(number);
 
