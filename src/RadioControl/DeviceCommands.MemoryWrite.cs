@@ -250,8 +250,7 @@ namespace RadioControl
 
                 lock (syncLock)
                 {
-                    // The whole buffer is sent, so any bytes beyond index 32 go out with whatever
-                    // values they already hold.
+                    // The whole buffer is sent: the name ends at index 32 and 0xFD follows it.
                     Send(DataBlock191, 0, DataBlock191.Length);
 
 
