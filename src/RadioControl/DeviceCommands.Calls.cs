@@ -18,7 +18,7 @@ namespace RadioControl
         public static string ReadLicenseStatus() { return ReadSwitch(DataBlock205, DataBlockLength196); }
         public static string WriteLicenseStatus(string state) { return WriteSwitch(DataBlock206, DataBlockLength197, state); }
 
-        // Repeater tone and tone squelch frequencies (1B 00, 1B 01) in tenths of a hertz.
+        // Repeater tone and tone squelch frequencies (1B 00, 1B 01) in hertz, to a tenth ("88.5").
         public static string ReadDeviceId() { return ReadTone(DataBlock199, DataBlockLength190); }
         public static string WriteSerialNumber(string tone) { return WriteTone(DataBlock200, DataBlockLength191, tone); }
         public static string ReadDeviceIdLocked() { return ReadTone(DataBlock203, DataBlockLength194); }
@@ -194,7 +194,7 @@ namespace RadioControl
                 {
                     lastResponse = ReadResponse(frame, replyLength);
                     if (lastResponse[0] == 0) return StringTable.Get(5825);
-                    return Convert.ToString(DecodeBcd(new[] { lastResponse[6], lastResponse[7], lastResponse[8] }));
+                    return Convert.ToString(DecodeBcd(new[] { lastResponse[6], lastResponse[7], lastResponse[8] }) / 10.0, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch (Exception) { return StringTable.Get(5825); }
             }
@@ -206,7 +206,7 @@ namespace RadioControl
             {
                 try
                 {
-                    byte[] bcd = EncodeBcd(Convert.ToInt32(tone));
+                    byte[] bcd = EncodeBcd(Convert.ToInt32(Convert.ToDouble(tone, System.Globalization.CultureInfo.InvariantCulture) * 10));
                     frame[6] = bcd[2];
                     frame[7] = bcd[3];
                     frame[8] = bcd[4];

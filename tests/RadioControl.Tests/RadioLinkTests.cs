@@ -48,6 +48,13 @@ namespace RadioControl.Tests
                 Assert.Equal(Ok, DeviceCommands.SaveFlag(StringTable.GetString(18632)));
                 Assert.Equal(new[] { StringTable.GetString(18471), StringTable.GetString(18632) }, DeviceCommands.ReadAntenna());
 
+                // A tone is read in hertz; a memory saved with it and a ten-letter name goes out whole.
+                Assert.Equal(Ok, DeviceCommands.WriteSerialNumber("88.5"));
+                string tone = DeviceCommands.ReadDeviceId();
+                Assert.Equal("88.5", tone);
+                Assert.Equal(Ok, DeviceCommands.SendCommand(new[] { "1", "", "7100000", "", "", "", tone, tone, "MEMORY ONE", "" }));
+                Assert.Equal(new byte[] { 0x00, 0x08, 0x85 }, System.Linq.Enumerable.Take(System.Linq.Enumerable.Skip(radio.Settings["1A-00-00-01"], 9), 3));
+
                 // A memory reply shorter than a record reports no record.
                 Assert.Equal(0, DeviceCommands.BuildStatusResponse("01")[0]);
                 Assert.Equal(0, DeviceCommands.ReadSatelliteMemory("01")[0]);
