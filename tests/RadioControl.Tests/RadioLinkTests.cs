@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -53,7 +54,7 @@ namespace RadioControl.Tests
                 string tone = DeviceCommands.ReadDeviceId();
                 Assert.Equal("88.5", tone);
                 Assert.Equal(Ok, DeviceCommands.SendCommand(new[] { "1", "", "7100000", "", "", "", tone, tone, "MEMORY ONE", "" }));
-                Assert.Equal(new byte[] { 0x00, 0x08, 0x85 }, System.Linq.Enumerable.Take(System.Linq.Enumerable.Skip(radio.Settings["1A-00-00-01"], 9), 3));
+                Assert.Equal(new byte[] { 0x00, 0x08, 0x85 }, radio.Settings["1A-00-00-01"].Skip(9).Take(3));
 
                 // A memory reply shorter than a record reports no record.
                 Assert.Equal(0, DeviceCommands.BuildStatusResponse("01")[0]);
